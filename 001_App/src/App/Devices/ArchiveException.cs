@@ -1,0 +1,20 @@
+using System;
+using Localization;
+
+namespace App.Devices
+{
+    public class ArchiveException : Exception
+    {
+        public string Detail { get; set; }
+
+        public override string Message
+        {
+            get
+            {
+                // The message is the localized prefix followed by Detail; a null Detail leaves
+                // just the prefix.
+                return StringTable.GetString5() + this.Detail;
+            }
+        }
+    }
+}

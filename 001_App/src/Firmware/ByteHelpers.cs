@@ -1,0 +1,69 @@
+using System.Text;
+using Localization;
+
+namespace Firmware
+{
+	public static class ByteHelpers
+	{
+		/// <summary>
+		/// The 256-entry table is rebuilt on every call. Polynomial 0x1021 (4129) with initial
+		/// value 0xFFFF and no final XOR; an empty array returns 0xFFFF.
+		/// </summary>
+		public static ushort Crc16Ccitt(byte[] bytes)
+		{
+			ushort[] table = new ushort[256];
+			for (int i = 0; i < table.Length; i++)
+			{
+				ushort num = 0;
+				ushort num2 = (ushort)((int)((ushort)((int)((byte)i))) << 8);
+				for (int j = 0; j < 8; j++)
+				{
+					// Compares the top bits of the running value and the shifted index byte, so
+					// each table entry is the CRC of one byte fed in MSB first.
+					if ((((int)num ^ (int)num2) & 32768) != 0)
+					{
+						num = (ushort)(((int)num << 1 ^ 4129));
+					}
+					else
+					{
+						num <<= 1;
+					}
+					num2 = (ushort)((int)num2 << 1);
+				}
+				table[i] = num;
+			}
+			ushort crc = ushort.MaxValue;
+			for (int i = 0; i < bytes.Length; i++)
+			{
+				// The table index is the high byte of crc XORed with the input byte; the cast to
+				// ushort drops the bits shifted out above bit 15.
+				crc = (ushort)((int)crc << 8 ^ (int)table[(int)((byte)((int)crc >> 8 ^ (int)((byte)bytes[i])))]);
+			}
+			return crc;
+		}
+
+		public static string GetLogBytes(byte[] data, string name)
+		{
+			StringBuilder stringBuilder = new StringBuilder();
+			stringBuilder.AppendLine(StringTable.GetString89() + name);
+			// Null and empty data produce the same log text, so the two cases cannot be told apart
+			// in the output.
+			if (data == null || data.Length == 0)
+			{
+				stringBuilder.AppendLine(name + StringTable.GetString90());
+			}
+			else
+			{
+				stringBuilder.Append(StringTable.GetString91());
+				for (int i = 0; i < data.Length; i++)
+				{
+					byte b = data[i];
+					// Bytes are written as unpadded decimal, so 0x0A appears as 10.
+					stringBuilder.Append(b.ToString() + StringTable.GetString92());
+				}
+			}
+			stringBuilder.AppendLine(StringTable.GetString93() + name);
+			return stringBuilder.ToString();
+		}
+	}
+}

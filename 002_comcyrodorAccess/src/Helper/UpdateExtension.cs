@@ -1,0 +1,18 @@
+using System;
+
+namespace com.cyrodor.Access.Helper
+{
+    public static class UpdateExtension
+    {
+
+        /// <summary>
+        /// Forwards the failed-update notice with its command, error, retry count and stop callback
+        /// unchanged.
+        /// </summary>
+        public static void UpdateAppUIFail(object sender, string command, Exception ex, int retryTime, Action<bool> stopUpdate )
+        {
+            Access.Helper.Locator.GetInstance().CompareSecureUI().ShowUpdateFail(sender, command, ex, retryTime, stopUpdate);
+
+        }
+    }
+}

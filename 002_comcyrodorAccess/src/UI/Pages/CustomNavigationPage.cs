@@ -1,0 +1,201 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+
+using Draritia.Core.UI.Pages;
+
+using com.cyrodor.Access.CyroDor.UI.Controls;
+
+using Xamarin.Forms;
+
+namespace com.cyrodor.Access.UI.Pages
+{
+	public partial class CustomNavigationPage : Draritia.Core.UI.Pages.NavigationPage, IExceptionHandler
+	{
+		public static double BarHeight { get; set; }
+		public Action<Action<bool>> HardwareBackBtnHandle { get; private set; }
+		public bool HasLogo
+		{
+			get
+			{
+				return (bool)GetValue(HasLogoProperty);
+			}
+			set
+			{
+				SetValue(HasLogoProperty, value);
+			}
+		}
+		public CustomNavigationPage(Page page) : base(page)
+		{
+			initialize(page);
+			HardwareBackBtnHandle = async responseResult =>
+			{
+				// With two or fewer pages the back press is reported unhandled, so the platform
+				// applies its default.
+				if (Navigation.NavigationStack.Count > 2)
+				{
+					await PopAsync();
+					responseResult(true);
+				}
+				else
+				{
+					responseResult(false);
+				}
+			};
+		}
+		protected override void OnPropertyChanged(string propertyName)
+		{
+			base.OnPropertyChanged(propertyName);
+			if (CurrentPageProperty.PropertyName.Equals(propertyName))
+			{
+				PageChanged?.Invoke();
+				// Title and bar setup is queued on the UI thread, after the page change settles.
+				XUI.UIInvokeAsync(() =>
+				{
+					doInitializeNavigationPage();
+					TriggerNavigationBar?.Execute(this);
+					View titleView = GetTitleView(CurrentPage);
+					if (titleView == null)
+					{
+						titleView = GetTitleView(this);
+						if (titleView != null && titleView is NavigationBarTitleBaseView v)
+						{
+							// A title view set on the navigation page acts as a template: each
+							// page gets a fresh instance of the same type, bound to itself.
+							titleView = (NavigationBarTitleBaseView)Activator.CreateInstance(v.GetType());
+							titleView.BindingContext = CurrentPage;
+							SetTitleView(CurrentPage, titleView);
+						}
+					}
+					else if (titleView is NavigationBarTitleBaseView v)
+					{
+						titleView.BindingContext = CurrentPage;
+					}
+				});
+			}
+		}
+		private void doInitializeNavigationPage()
+		{
+			if (CurrentPage is INavigationBar iNavigationBar)
+			{
+				iNavigationBar.InitializeNavigationBar(CurrentPage, this);
+			}
+		}
+		protected override void OnAppearing()
+		{
+			base.OnAppearing();
+			PageRouter.GetInstance().Route(CurrentPage, this);
+			doInitializeNavigationPage();
+			TriggerNavigationBar?.Execute(this);
+		}
+		public Action PageChanged { get; set; }
+		protected virtual Task<bool> doExceptionHandled(Exception error)
+		{
+			var handler = ExceptionHandlerService.GetListener();
+			// Always passes false for showUI, whatever the caller asked for.
+			if (handler != null)
+				return handler.ExceptionHandled(error, false);
+			return Task.FromResult(false);
+		}
+		public Task<bool> ExceptionHandled(Exception error, bool showUI = false)
+		{
+			return doExceptionHandled(error);
+		}
+		private void initialize(Page page)
+		{
+			Title = " ";
+			Popped += onPopped;
+			Pushed += onPushed;
+		}
+		private void onPopped(object sender, NavigationEventArgs e)
+		{
+			if (e.Page is ContentPage content)
+			{
+				content.OnPopped();
+			}
+		}
+		private void onPushed(object sender, NavigationEventArgs e)
+		{
+			if (e.Page is ContentPage content)
+			{
+				content.OnPushed();
+			}
+		}
+		public async Task<Page> PopAsyncTo(Type pageType, bool isAnimated = true)
+		{
+			try
+			{
+				if (pageType != null)
+				{
+					// Pops one page per call until the top page's type matches exactly; subclasses
+					// do not match.
+					if (CurrentPage != null && CurrentPage.GetType() != pageType)
+					{
+						await Navigation.PopAsync(isAnimated);
+						return await PopAsyncTo(pageType, isAnimated);
+					}
+					return CurrentPage;
+				}
+			}
+			catch (Exception)
+			{
+				// A failed pop retries with the same arguments, so repeated failures recurse
+				// without limit.
+				return await PopAsyncTo(pageType, isAnimated);
+			}
+			return null;
+		}
+		public Page RemovePageTo(Type pageType, Action onComplete = null)
+		{
+			if (pageType != null)
+			{
+				var foundPage = Navigation.NavigationStack.SingleOrDefault(s => s.GetType() == pageType);
+				// If the top page is not a ContentPage, a blank one is pushed first so the target
+				// can end on top after the final pop.
+				if (!(Navigation.NavigationStack.Last() is ContentPage))
+				{
+					Navigation.PushAsync(new ContentPage(false));
+					return RemovePageTo(pageType, onComplete);
+				}
+				else
+				{
+					int count = Navigation.NavigationStack.Count;
+					if (count > 2)
+					{
+						// Walks down from just below the top page, removing each page until the
+						// target type is found; the top page stays for the pop.
+						for (int i = count - 2; i >= 0; i--)
+						{
+							foundPage = Navigation.NavigationStack[i];
+							if (foundPage.GetType() == pageType)
+								break;
+							try
+							{
+								Navigation.RemovePage(foundPage);
+							}
+							catch (Exception)
+							{
+								return RemovePageTo(pageType, onComplete);
+							}
+						}
+						// The pop is not awaited, so onComplete runs after the method has already
+						// returned.
+						Navigation.PopAsync(false).ContinueWith(t =>
+						{
+							onComplete?.Invoke();
+						});
+					}
+					else
+					{
+						onComplete?.Invoke();
+					}
+					// If no page matched, this is the last page looked at, not the target.
+					return foundPage;
+				}
+			}
+			onComplete?.Invoke();
+			return null;
+		}
+	}
+
+}

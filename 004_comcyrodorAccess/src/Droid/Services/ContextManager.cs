@@ -1,0 +1,23 @@
+using Android.App;
+using Android.Views;
+using Cyteno.Core.Android;
+using a;
+
+namespace com.cyrodor.Access.Droid.Services
+{
+    public class ContextManager : ContextMenuBase
+    {
+        public static ActionMode LastActionMode { get; set; }
+
+        public void CloseLastContextMenu()
+        {
+            if (LastActionMode != null)
+                LastActionMode.Finish();
+        }
+
+        public bool IsContextMenuOpen()
+        {
+            return LastActionMode != null;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Reflection;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+
+namespace com.cyrodor.Access.Droid.Utils
+{
+    public static class ExtensionMethods
+    {
+        /// <summary>
+        /// A null child is ignored. A child that already has a parent is detached first, because
+        /// AddView throws if the child still has one.
+        /// </summary>
+        public static void AddViewSafe(this ViewGroup parent, View child)
+        {
+            if (child == null)
+                return;
+
+            preAddViewSafe(child);
+            parent.AddView(child);
+        }
+
+        public static void AddViewSafe(this ViewGroup parent, View child, ViewGroup.LayoutParams param)
+        {
+            if (child == null)
+                return;
+
+            preAddViewSafe(child);
+            parent.AddView(child, param);
+        }
+
+        private static void preAddViewSafe(View child)
+        {
+            var pView = child.Parent as ViewGroup;
+            if (pView != null)
+            {
+                pView.RemoveView(child);
+            }
+        }
+
+        public static T Cast<T>(this Java.Lang.Object obj) where T : class
+        {
+            // Reflection reads a public property named "Instance"; if it is missing or the value
+            // is not a T, the result is null.
+            var propInfo = obj.GetType().GetProperty("Instance");
+            return propInfo == null ? null : propInfo.GetValue(obj, null) as T;
+        }
+
+
+    }
+
+
+}

@@ -1,0 +1,116 @@
+namespace AccessControl
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq.Expressions;
+    using com.cyrodor.Access.DB.Entity;
+    using com.cyrodor.Access.Models;
+    using Cyteno.Core.Services;
+    using Messages;
+
+    public partial class BuildingAccessPolicy : IPredicateBuilder<BuildingAccessEntity>
+    {
+        private bool IsAccessible(BuildingAccessEntity buildingAccessItem)
+        {
+            logTag = string.Format(LogMessages.j(), (object)buildingAccessItem.Id);
+            Log.Debug(logTag, LogMessages.h());
+            Log.Debug(logTag, LogMessages.I() + string.Join<long>(LogMessages.i(), (IEnumerable<long>)cardSystemIds));
+            Log.Debug(logTag, string.Format(LogMessages.J(), (object)openDoorType, (object)autoTriggered));
+            Log.Debug(logTag, string.Format(LogMessages.K(), (object)buildingAccessItem));
+            // The checks short-circuit left to right, so a row that fails an earlier check never
+            // logs the later ones. Direct open types skip the auto-auth checks entirely.
+            return this.IsLicenseAccepted(buildingAccessItem) && this.c(buildingAccessItem) && this.IsCardSystemAllowed(buildingAccessItem) && (this.IsDirectOpenDoorType() || (this.IsAutoAuthModeAllowed(buildingAccessItem) && (this.IsAutoAuthenByTrigger(buildingAccessItem) || this.IsAutoAuthenByDistance(buildingAccessItem))));
+        }
+
+        /// <summary>
+        /// Passes only when the door supports auto authentication and this request was
+        /// auto-triggered.
+        /// </summary>
+        private bool IsAutoAuthenByTrigger(BuildingAccessEntity buildingAccessItem)
+        {
+            bool flag = buildingAccessItem.IsSupportAutoAuthen && this.autoTriggered;
+            Log.Debug(this.logTag, string.Format(LogMessages.k(), (object)flag));
+            return flag;
+        }
+
+        private bool IsAutoAuthenByDistance(BuildingAccessEntity buildingAccessItem)
+        {
+            bool flag = buildingAccessItem.IsSupportAutoAuthen && this.IsWithinDistance(buildingAccessItem);
+            Log.Debug(this.logTag, string.Format(LogMessages.L(), (object)flag));
+            return flag;
+        }
+
+        private bool IsLicenseAccepted(BuildingAccessEntity buildingAccessItem)
+        {
+            bool flag = !buildingAccessItem.IsWaitingToAcceptLicense;
+            Log.Debug(this.logTag, string.Format(LogMessages.l(), (object)flag));
+            return flag;
+        }
+
+        /// <summary>
+        /// A non-zero configured distance takes priority. Only when it is 0 is the door's own
+        /// ActivationDistance used. Example: configured 0, activation 5.0, current 3.2 gives true.
+        /// Equal distances fail because the comparison is strict.
+        /// </summary>
+        private bool IsWithinDistance(BuildingAccessEntity buildingAccessItem)
+        {
+            bool flag = (double)this.configuredDistance > this.currentDistance || (this.configuredDistance == 0L & (double)buildingAccessItem.ActivationDistance > this.currentDistance);
+            Log.Debug(this.logTag, string.Format(LogMessages.M(), (object)flag));
+            return flag;
+        }
+
+        /// <summary>
+        /// True only for Version2 and Version1_Shake.
+        /// </summary>
+        private bool IsDirectOpenDoorType()
+        {
+            OpenDoorType openDoorType = this.openDoorType;
+            bool flag = !(openDoorType != OpenDoorType.Version2 && openDoorType != OpenDoorType.Version1_Shake);
+            Log.Debug(this.logTag, string.Format(LogMessages.m(), (object)flag));
+            return flag;
+        }
+
+        /// <summary>
+        /// An empty cardSystemIds list rejects every door.
+        /// </summary>
+        private bool IsCardSystemAllowed(BuildingAccessEntity buildingAccessItem)
+        {
+            bool flag = this.cardSystemIds.Contains(buildingAccessItem.CardSystemId);
+            Log.Debug(this.logTag, string.Format(LogMessages.n(), (object)flag));
+            return flag;
+        }
+
+        /// <summary>
+        /// A triggered request needs Both or DistanceOnly. An untriggered one needs ShakeOnly or
+        /// Both. The No mode always rejects.
+        /// </summary>
+        private bool IsAutoAuthModeAllowed(BuildingAccessEntity buildingAccessItem)
+        {
+            // The stored long is cast to int, so only values within the int range map onto
+            // AutoAuthMode.
+            AutoAuthMode autoAuthenticateMode = (AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode;
+            if (autoAuthenticateMode == AutoAuthMode.AutoAuthMode_No)
+            {
+                return false;
+            }
+            bool flag = this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.AutoAuthMode_Both || autoAuthenticateMode == AutoAuthMode.AutoAuthMode_DistanceOnly);
+            bool flag2 = !this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.AutoAuthMode_ShakeOnly || autoAuthenticateMode == AutoAuthMode.AutoAuthMode_Both);
+            Log.Debug(this.logTag, string.Format(LogMessages.O(), (object)(AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode, (object)flag, (object)flag2));
+            return flag | flag2;
+        }
+
+        private readonly OpenDoorType openDoorType;
+
+        private readonly bool autoTriggered;
+
+        private readonly double currentDistance;
+
+        private long referenceTime;
+
+        private readonly long configuredDistance;
+
+        private readonly IList<long> cardSystemIds;
+
+        private string logTag;
+    }
+}

@@ -1,0 +1,22 @@
+using System.Threading.Tasks;
+
+namespace AccessControl
+{
+    /// <summary>
+    /// A BLE session holds its parameters and characteristic connection between initialize and
+    /// deinitialize.
+    /// </summary>
+    public interface IBleSession
+    {
+        com.cyrodor.Access.Models.BLEParams Parameters { get; set; }
+        global::App.Readers.ICharacteristicSession Connection { get; set; }
+
+        Task InitializeAsync(IDeviceInfo device);
+        /// <summary>
+        /// Overload that starts a session without a device; isUniversal defaults to false.
+        /// </summary>
+        Task InitializeAsync(bool isUniversal = false);
+
+        Task DeinitializeAsync();
+    }
+}

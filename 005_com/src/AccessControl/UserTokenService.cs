@@ -1,0 +1,7 @@
+namespace AccessControl {
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class UserTokenService {
+    }
+}

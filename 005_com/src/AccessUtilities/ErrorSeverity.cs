@@ -1,0 +1,12 @@
+namespace AccessUtilities
+{
+    public enum ErrorSeverity
+    {
+        /// <summary>
+        /// Info is zero, the least severe level and the default.
+        /// </summary>
+        Info,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,225 @@
+using com.cyrodor.Access.Models.Models;
+using Plugin.BLE.Abstractions;
+using Plugin.BLE.Abstractions.Exceptions;
+using CyroDor.Common.ApiPayloads.Authentication;
+using CyroDor.V2.Extentions;
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using Cyteno.Core.Services;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace AccessUtilities
+{
+    public static partial class LoadingExtensions
+    {
+        #region Loading
+        public static async Task RunWithLoadingText(this Task task , string title , Action onCancel , CancellationToken parentToken = default )
+        {
+            // Exceptions from the wait are logged and swallowed, so callers never see the task
+            // fail.
+            try
+            {
+                // The wait is bounded by a token that ends after the timeout or when parentToken
+                // is cancelled, whichever comes first.
+                CancellationToken cancellationToken = TokenTimeoutHelper.GetTokenWithTimeout(5, parentToken);
+
+                bool middleLoad = false;
+                bool isShowDone = await task.WaitWithLoading
+                (
+                  com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.LOADING,
+                  onCancel,
+                  com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.BUTTON_CANCEL,
+                  middleLoad,
+                  cancellationToken
+                );
+                return;
+            }
+            catch (Exception ex)
+            {
+                Log.Exception(ex);
+            }
+        }
+
+        public static async Task RunWithLoadingIndicator(this Task task , Action<bool> onBindingIndicator)
+        {
+            try
+            {
+                // The callback receives false before the await and true after, so callers bind it
+                // as the inverse of busy.
+                onBindingIndicator(false);
+                await task.ConfigureAwait(false);
+            }
+            finally
+            {
+                // Runs in finally, so the indicator is always set back to true after the task
+                // ends, including on fault or cancellation.
+                onBindingIndicator(true);
+            }
+        }
+
+        public static async Task RunWithLoadingText
+        (
+            this Task task ,
+            string title = null ,
+            bool isTranslate = true ,
+            Action onCancel = null ,
+            string cancelText = null ,
+            CancellationToken cancelToken = default ,
+            bool hideLoadingImmediately = false
+        )
+        {
+            try
+            {
+                // When isTranslate is true, title is used as a resource key; a key with no entry
+                // yields whatever GetString returns for it. A null or empty title skips the
+                // lookup.
+                string titleLoading = !string.IsNullOrEmpty(title) && isTranslate ?
+                     com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.ResourceManager.GetString(title) :
+                     title;
+
+                // hideLoadingImmediately is passed through as the middleLoad flag of
+                // WaitWithLoading.
+                bool middleLoad = hideLoadingImmediately;
+                bool isWaitDone = await task.WaitWithLoading
+                (
+                    titleLoading ,
+                    onCancel ,
+                    cancelText ,
+                    middleLoad ,
+                    cancelToken
+                );
+                return;
+            }
+            catch (Exception ex)
+            {
+                Log.Exception(ex);
+            }
+        }
+
+        public static async Task ShowLoadingText(this Task task , string title , Action onCancel = null , CancellationToken cancelToken = default)
+        {
+            try
+            {
+                var result = await task.WaitWithLoading
+                (
+                    title ,
+                    onCancel ,
+                    com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.BUTTON_CANCEL ,
+                    false ,
+                    cancelToken
+                );
+            }
+            catch (Exception e)
+            {
+                Log.Exception(e);
+            }
+        }
+
+         public static async Task<T> showLoadingPage<T>
+        (
+            this Task<T> task ,
+            Xamarin.Forms.INavigation navigation ,
+            string actionName ,
+            string message ,
+            Action onCancel = null ,
+            CancellationToken cancelToken = default
+        )
+        {
+            bool isPopUpShow = await PopupManager.GetInstance().I().ShowProcessWaitingPage(navigation ,actionName ,message);
+            return await task.ShowLoadingText
+            (
+                com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.LOADING ,
+                onCancel ,
+                cancelToken
+            );
+        }
+
+        public static async Task showLoadingPage
+        (
+            this Task task ,
+            Xamarin.Forms.INavigation navigation ,
+            string actionName ,
+            string message ,
+            Action onCancel = null ,
+            CancellationToken cancelToken = default
+        )
+        {
+            bool isPopUpShow = await PopupManager.GetInstance().I().ShowProcessWaitingPage(navigation , actionName , message);
+            try
+            {
+                await task;
+            }
+            finally
+            {
+                // The waiting page is hidden in finally so it closes even when the task throws;
+                // the exception then still reaches the caller.
+                await PopupManager.GetInstance().I().HideProcessWaitingPage(navigation);
+            }
+        }
+
+        public static async Task showLoading
+        (
+            this Task task ,
+            Xamarin.Forms.INavigation navigation ,
+            string title ,
+            string description ,
+            Action onCancel = null
+
+        )
+        {
+            // A null task shows nothing and completes at once.
+            if (task == null)
+            {
+                return;
+            }
+
+            // Only the default package type gets the full waiting page, and any open loading popup
+            // is hidden first; other package types get the loading text with a cancel button.
+            if (Cyteno.Core.Services.Device.Info.AppPackageType == default(AppPackage))
+            {
+                await PopupManager.GetInstance().I().LoadingHide();
+                await task.showLoadingPage(navigation , title , description);
+            }
+            else
+            {
+                await task.ShowLoadingText
+                (
+                   com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.LOADING ,
+                   onCancel
+                );
+            }
+        }
+        #endregion
+        #region Mac Address
+        public static string ToMACAddressFormat(this string input)
+        {
+            // On a regex failure the input is returned unchanged after the error is logged.
+            string MyReformatedString = input;
+            try
+            {
+                // The pattern is the segment pattern repeated six times, one per address byte, and
+                // each match is rewritten with the separator replacement.
+                string pattern = String.Concat(Enumerable.Repeat(Messages.LogMessages.MacSegment() , 6));
+                string replacement = Messages.LogMessages.MacSeparator();
+                MyReformatedString = Regex.Replace(input , pattern , replacement);
+            }
+            catch(Exception e)
+            {
+                Log.Exception(Messages.LogMessages.LogSource() , Messages.LogMessages.LogMember() , e);
+            }
+            return MyReformatedString;
+        }
+
+        public static double Round2Dec(this double value)
+        {
+            // Uses the default midpoint rounding of Math.Round, so 2.345 may become 2.34 rather
+            // than 2.35 depending on its binary value.
+            return System.Math.Round(value,2);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+namespace AccessUtilities
+{
+    public enum ValidationState
+    {
+        /// <summary>
+        /// NotValidated is zero, the default.
+        /// </summary>
+        NotValidated,
+        Validating,
+        Valid,
+        Invalid,
+        Expired
+    }
+}

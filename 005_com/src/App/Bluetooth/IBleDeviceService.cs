@@ -1,0 +1,11 @@
+using AccessControl;
+namespace App.Bluetooth
+{
+    /// <summary>
+    /// The Device property holds the platform device type T.
+    /// </summary>
+    public interface IBleDeviceService<T> : IDeviceInfo
+    {
+        T Device { get; }
+    }
+}

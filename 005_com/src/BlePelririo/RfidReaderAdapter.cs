@@ -1,0 +1,12 @@
+namespace BlePelririo
+{
+    /// <summary>
+    /// Adds nothing to PelririoBleConnection; it only provides a public parameterless constructor.
+    /// </summary>
+    public class RfidReaderAdapter : PelririoBleConnection
+    {
+        public RfidReaderAdapter()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Platform
+{
+    public enum ReaderType
+    {
+        /// <summary>
+        /// Ble is zero, the default reader type.
+        /// </summary>
+        Ble,
+        Nfc,
+        Rfid,
+        Usb
+    }
+}

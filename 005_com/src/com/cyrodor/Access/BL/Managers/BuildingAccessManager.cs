@@ -1,0 +1,1226 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using AccessControl;
+using AccessUtilities;
+using Platform;
+using big.The;
+using com.cyrodor.Access.BL.Managers.Helper;
+using com.cyrodor.Access.CoreUtils.Services;
+using com.cyrodor.Access.DB;
+using com.cyrodor.Access.DB.Entity;
+using com.cyrodor.Access.DB.Services;
+using com.cyrodor.Access.Helper;
+using com.cyrodor.Access.Helper.Models;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Models.Exceptions;
+using com.cyrodor.Access.Models.ModelsExtension;
+using com.cyrodor.Access.Services;
+using Plugin.Connectivity;
+using com.cyrodor.wallet.authV2.Models;
+using com.cyrodor.wallet.authV2.Services.Contracts;
+using Q.Policies;
+using Cyrodor.ZalleRix.CardSimLib.Card;
+using Cyrodor.ZalleRix.CardSimLib.Exception;
+using Cyteno.Core;
+using Cyteno.Core.Models;
+using Cyteno.Core.Services;
+using Xamarin.Forms;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    public partial class BuildingAccessManager : UserGenericManager<BuildingAccess>
+    {
+        private const string TAG = "BuildingAccessManager";
+        private readonly IEntityCache<BuildingAccess, BuildingAccessEntity> _repository;
+        public event EventHandler OnUpdateWalletSetting;
+        public event EventHandler<BuildingAccessManager> SyncEvent = (sender, args) => { };
+
+        public bool ForceSync { get; set; }
+        public bool SyncFromRemoteNotification { get; set; }
+
+        private class BuildingAccessManagerV2 : RepositoryServiceBase<BuildingAccess,
+            BuildingAccessEntity>
+        {
+            public BuildingAccessManagerV2(
+                IEntityCache<BuildingAccess, BuildingAccessEntity> repository) : base(repository)
+            {
+            }
+
+            /// <summary>
+            /// Here the parent is the owning user, so the filter is on UserId. Credentials linked
+            /// to the user only through a company are not returned.
+            /// </summary>
+            public override IList<BuildingAccess> listByParent(long parentId)
+            {
+                var result = repository.Select(entity => entity.UserId == parentId).ToList();
+                Log.Privacy(TAG, $"listByParent {parentId} from entity {result.Count}");
+                return result;
+            }
+        }
+
+        public BuildingAccessManager()
+            : base()
+        {
+            // The second argument to BuildingAccessRepository is passed as true. Any listByParent
+            // call on managerV2Delegate reads from this same _repository instance.
+            _repository = new BuildingAccessRepository(LocalDatabase.getInstance(), true);
+            managerV2Delegate = new BuildingAccessManagerV2(_repository);
+        }
+
+        /// <summary>
+        /// This loads CardSystem lazily from the card-system registry and stores it on the
+        /// credential, so later channel checks skip the lookup. A null credential, or a card system
+        /// that cannot be resolved, gives an empty list, which makes every has*Channel check false.
+        /// </summary>
+        IList<TransportChannel> getTransportChannels(BuildingAccess ba)
+        {
+            if (ba == null) return new List<TransportChannel>();
+            if (ba.CardSystem == null)
+            {
+                ba.CardSystem = ManagerRegistry.CardSystems().Get(ba.CardSystemID);
+            }
+
+            return ba.CardSystem != null
+                       ? ba.CardSystem.TransportChannels
+                       : new List<TransportChannel>();
+        }
+
+        public bool hasBleChannel(BuildingAccess ba)
+        {
+            return getTransportChannels(ba)?.Contains(TransportChannel.ble) ?? false;
+        }
+
+        public bool hasHceChannel(BuildingAccess ba)
+        {
+            return getTransportChannels(ba)?.Contains(TransportChannel.hce) ?? false;
+        }
+
+        public bool hasAppleVas(BuildingAccess ba)
+        {
+            return getTransportChannels(ba)?.Contains(TransportChannel.apple_vas) ?? false;
+        }
+
+        public bool hasAppleAccess(BuildingAccess ba)
+        {
+            return getTransportChannels(ba)?.Contains(TransportChannel.apple_access) ?? false;
+        }
+
+        /// <summary>
+        /// The lfuni transport channel is what marks a credential as a physical DESFire card.
+        /// </summary>
+        public bool hasPhysicDESFire(BuildingAccess ba)
+        {
+            return getTransportChannels(ba)?.Contains(TransportChannel.lfuni) ?? false;
+        }
+
+        /// <summary>
+        /// The uhf_custom transport channel is what marks a credential as HID iClass.
+        /// </summary>
+        public bool hasHIDiClass(BuildingAccess ba)
+        {
+            return getTransportChannels(ba)?.Contains(TransportChannel.uhf_custom) ?? false;
+        }
+
+        /// <summary>
+        /// Scan-driven lookups log at privacy level rather than debug, so per-scan credential
+        /// details follow the privacy log's rules.
+        /// </summary>
+        private void logDebug(string tag, string message, bool fromScanningCaching = false)
+        {
+            if (fromScanningCaching) Log.Privacy(tag, message);
+            else Log.Debug(tag, message);
+        }
+
+        /// <summary>
+        /// This always returns null, so callers can clear the cached credential for this reader,
+        /// type and leashing mode and report "no match" in one statement.
+        /// </summary>
+        private BuildingAccess checkAndCleanCaching(Reader reader, OpenDoorType type, bool leashingMode)
+        {
+            CredentialCachingHelper.removeCredentialCaching(reader.Serial, type, leashingMode);
+            return null;
+        }
+
+        /// <summary>
+        /// If a cached credential exists for this reader, it is returned at once, and the callback
+        /// refreshes the match in the background. With no cache hit, the lookup runs inline. The
+        /// callback ignores the result of doGetBAToOpenDoor, so any refreshed value reaches the
+        /// cache only through the cacheCredential call inside that method.
+        /// </summary>
+        public async Task<BuildingAccess> GetBAToOpenDoor(Reader reader, OpenDoorType type, bool leashingMode = false, bool getFromScanning = false)
+        {
+            var cachedAccess = CredentialCachingHelper.checkAndGetCredentialFromCaching(reader.Serial, type, leashingMode, getFromScanning, async () =>
+          {
+              await doGetBAToOpenDoor(reader, type, leashingMode, getFromScanning);
+          });
+
+            return cachedAccess ?? await doGetBAToOpenDoor(reader, type, leashingMode, getFromScanning);
+        }
+
+        /// <summary>
+        /// This picks one credential to present to the reader. Candidates must belong to the active
+        /// user, or to a company created by one of the user's accounts. They must also be inside
+        /// their effective period and pass the access rule for the reader's owning door. The
+        /// reader's capabilities then choose the matching path: hardware parsing, key
+        /// authentication, leashing, or Wiegand matching. When several credentials qualify, the one
+        /// with the newest Timestamp wins. It returns null when there is no active user or no
+        /// match.
+        /// </summary>
+        private async Task<BuildingAccess> doGetBAToOpenDoor(Reader reader, OpenDoorType type, bool leashingMode = false, bool fromScanningCaching = false)
+        {
+            Log.Debug(TAG, "Start GetBAToOpenDoor");
+            // Calling .Date truncates to midnight UTC of the day ten minutes ago, so the value is
+            // a day boundary rather than a moment. For example, at 00:05 UTC it gives the previous
+            // day's 00:00, and at 12:00 it gives today's 00:00.
+            var tenMinsAgo = DateTime.UtcNow.AddMinutes(-10).Date;
+            var activeUser = GetActiveUser(true);
+            if (activeUser == null)
+            {
+                var loggerMsg = $"activeUser is null";
+                logDebug(TAG, loggerMsg, fromScanningCaching);
+                return null;
+            }
+            var myAccounts = ManagerRegistry.Users().GetAccounts(activeUser).Select(acc => acc.ID).ToList();
+            // This collects the IDs of organizations whose creator is one of the active user's
+            // accounts. Credentials owned by those companies count as the user's own even when
+            // UserId differs.
+            var myListMyCompanies =
+                from com in bi.I().GetOrganizationManager().GetAll()
+                join acc in myAccounts on com.CreatedBy equals acc
+                select com.ID;
+
+            var myAccIds = myListMyCompanies.ToList();
+
+            Func<BuildingAccess, bool> notYetEffectiveOrExpired = ba => ba.IsInEffective();
+
+            var allBas = GetAll(false, x => x.UserId == activeUser.ID ||
+                                           myAccIds.Contains(x.CompanyId)).Where(notYetEffectiveOrExpired).ToList();
+
+            var filterBasByAccessRule = allBas.Where(x =>
+                x.Rules.HasAccessToDoorId(new List<long> { reader.Owner.ID }, tenMinsAgo)).ToList();
+
+            // Lookups triggered by scanning only consider default credentials, so a background
+            // scan never presents a non-default credential.
+            if (fromScanningCaching)
+                filterBasByAccessRule = filterBasByAccessRule.Where(x => x.IsDefault).ToList();
+
+            var strUmAu = $"filtered {filterBasByAccessRule.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+            logDebug(TAG, strUmAu, fromScanningCaching);
+
+            // Readers that parse card data, or that parse the card number without key
+            // authentication, are matched by hardware parsing. This check comes before the
+            // NeedAuthenticateKey branch, so a reader with both NeedParsingCardData and
+            // NeedAuthenticateKey always takes this path.
+            if (reader.Capabilities.NeedParsingCardData ||
+                (reader.Capabilities.NeedParsingCardNumber && !reader.Capabilities.NeedAuthenticateKey))
+            {
+                Log.Debug(TAG, "CaptureCard(event, serial, type)");
+                var selectedBas = await getBAforHWParsing(filterBasByAccessRule, reader, type);
+                strUmAu = $"by getBAforHWParsing(nt42): {selectedBas.Select(x => new Tuple<long, object>(x.ID, x.CardNumber)).Print()}";
+                logDebug(TAG, strUmAu, fromScanningCaching);
+                // MaxBy on an empty list is expected to return null here, meaning no credential
+                // matched.
+                return selectedBas.MaxBy(x => x.Timestamp);
+            }
+
+            // This is reached only when NeedAuthenticateKey is set and NeedParsingCardData is not.
+            // So matchAccesses stays empty, and key filtering runs on an empty list.
+            if (reader.Capabilities.NeedAuthenticateKey)
+            {
+                IList<BuildingAccess> matchAccesses = new List<BuildingAccess>();
+                if (reader.Capabilities.NeedParsingCardData)
+                    matchAccesses = filterBasByAccessRule;
+                // Only the first DESFire AID is used. -1 is passed when the reader lists none.
+                var matchingKeyAccess = await FilterMatchAccessByKey(matchAccesses, reader.Capabilities.DESFireAIDs?.FirstOrDefault() ?? -1);
+                strUmAu = $"by filterBasByKeys: {matchingKeyAccess.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+                logDebug(TAG, strUmAu, fromScanningCaching);
+                // When the rule-filtered set is empty, the candidates fall back to allBas. allBas
+                // is not filtered by the door's access rule.
+                BuildingAccess baMatched = LatestMatchingAccess(matchAccesses.Any() ? matchAccesses : allBas, matchingKeyAccess);
+                return baMatched;
+            }
+
+            // Only credentials that have at least one wireless or wallet channel (BLE, HCE, Apple
+            // VAS, Apple Access) go on to leashing or Wiegand matching.
+            var baByBle = filterBasByAccessRule.Where(x => hasBleChannel(x) || hasAppleVas(x) || hasHceChannel(x) || hasAppleAccess(x)).ToList();
+            strUmAu =
+                $"allBas for carIds: {filterBasByAccessRule.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+            logDebug(TAG, strUmAu, fromScanningCaching);
+            strUmAu = $"baByBle: {baByBle.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+            logDebug(TAG, strUmAu, fromScanningCaching);
+            // In leashing mode, Wiegand matching is skipped. The newest credential that supports
+            // leashing and has been granted it is returned. It is not written to the credential
+            // cache.
+            if (leashingMode)
+            {
+                BuildingAccess baForLeashing = baByBle.Where(x => x.IsSupportLeashing() && x.IsLeashingCredentialGranted()).MaxBy(x => x.Timestamp);
+                if (baForLeashing == null)
+                {
+                    return checkAndCleanCaching(reader, type, leashingMode);
+                }
+
+                // The credential is encoded to Wiegand bytes only to check that its card number
+                // fits the card format. An InvalidCredentialException rejects the credential and
+                // clears the cache. On success the bytes are used only for logging.
+                byte[] bytesWiegand;
+                try
+                {
+                    bytesWiegand = baForLeashing.CardSystem.CardFormat.TypeMapped.AsBinaryString(baForLeashing.CardNumber)
+                        .ToTheBytesArray();
+                }
+                catch (InvalidCredentialException invalidFacilityCode)
+                {
+                    logDebug(TAG,
+                        $"matched: ({invalidFacilityCode.GetType()}) credential not match with reader {reader.Name}.",
+                        fromScanningCaching);
+                    return checkAndCleanCaching(reader, type, leashingMode);
+                }
+
+                strUmAu =
+                    $"by for leashing (ba, cN, bw): ({baForLeashing.ID}, {baForLeashing.CardNumber}, {bytesWiegand.ToHexString()}){type}";
+                logDebug(TAG, strUmAu, fromScanningCaching);
+                return baForLeashing;
+            }
+
+            // Credentials whose card number cannot be encoded by their card format are dropped
+            // here. bytesList holds the encoded bytes, which are used only for logging.
+            var matchingByWiegand = MatchAccessCredentialByWiegand(baByBle);
+            baByBle = matchingByWiegand.accessMatched.ToList();
+            strUmAu = $"by MatchAccessCredentialByWiegand: {baByBle.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+            logDebug(TAG, strUmAu, fromScanningCaching);
+            foreach (var byteArrays in matchingByWiegand.bytesList)
+            {
+                strUmAu = $"AsBinaryString: {byteArrays.ToHexString()}";
+                logDebug(TAG, strUmAu, fromScanningCaching);
+            }
+
+            if (!baByBle.Any())
+            {
+                return checkAndCleanCaching(reader, type, leashingMode);
+            }
+
+            var baByWiegand = baByBle.MaxBy(x => x.Timestamp);
+            strUmAu =
+                $"LatestMatchingAccess byTimestamp :{baByBle.Select(x => new Tuple<long, double>(x.ID, x.Timestamp)).Print()}( {baByWiegand?.ID} {baByWiegand?.CardNumber})";
+            logDebug(TAG, strUmAu, fromScanningCaching);
+            // Only the Wiegand path stores its match in the per-reader cache. Every path that
+            // returns null clears the cache first.
+            CredentialCachingHelper.cacheCredential(baByWiegand, reader);
+            return baByWiegand;
+        }
+
+        private async Task assignCardType(BuildingAccess buildingAccess)
+        {
+            if (buildingAccess == null) return;
+
+            buildingAccess.CardSystem ??= await ManagerRegistry.CardSystems().GetAsync(buildingAccess.CardSystemID);
+            if (buildingAccess.CardSystem != null && buildingAccess.CardSystem.CardFormat == null)
+            {
+                buildingAccess.CardSystem.CardFormat =
+                    CardSystemManager.GetCardFormat(buildingAccess.CardSystem.CardFormatID);
+            }
+            if (buildingAccess.CardSystem?.CardFormat != null && buildingAccess.CardSystem.CardFormat.CardType == null)
+            {
+                var cardType = await ManagerRegistry.CardTypes().GetAsync(buildingAccess.CardSystem.CardFormat.CardTypeID);
+                buildingAccess.CardSystem.CardFormat.CardType = cardType;
+            }
+        }
+
+        /// <summary>
+        /// For universal mode, candidates come from the user registry's role-based list, not from
+        /// access rules. For end_tap_out, the list narrows to credentials that can leash, but only
+        /// if at least one exists. Otherwise all role credentials stay in play. Nothing here reads
+        /// or writes the credential cache.
+        /// </summary>
+        public async Task<BuildingAccess> getUniversalBAToOpenDoor(Reader reader, OpenDoorType type)
+        {
+            var baByBle = ManagerRegistry.Users().GetBaByRole(this);
+            // This takes a snapshot so the leashing filter is evaluated on a fixed list, not by
+            // enumerating the source again.
+            var baClone = baByBle.ToList();
+            if (type == OpenDoorType.end_tap_out)
+            {
+                var baForLeashingCheck = baClone.Where(x => x.IsSupportLeashing() && x.IsLeashingCredentialGranted());
+                if (baForLeashingCheck.Any())
+                    baByBle = baForLeashingCheck;
+            }
+
+            var matchingByWiegand = MatchAccessCredentialByWiegand(baByBle);
+            baByBle = matchingByWiegand.accessMatched.ToList();
+            foreach (var byteArrays in matchingByWiegand.bytesList)
+            {
+                Log.Privacy(TAG, $"AsBinaryString: {byteArrays.ToHexString()}");
+            }
+
+            if (!baByBle.Any())
+            {
+                return null;
+            }
+
+            BuildingAccess baByWiegand = baByBle.MaxBy(x => x.Timestamp);
+            Log.Privacy(TAG,
+                $"LatestMatchingAccess byTimestamp :{baByBle.Select(x => new Tuple<long, double>(x.ID, x.Timestamp)).Print()}( {baByWiegand?.ID} {baByWiegand?.CardNumber})");
+
+            return baByWiegand;
+        }
+
+        /// <summary>
+        /// This opens a door by hand with a credential that would otherwise be used for leashing.
+        /// The LF context asks for an init package and a disconnect, and waits for the server state
+        /// response. On success, an access report is sent through DoorAccessService. When
+        /// anti-passback applies to the result, the reader's LastAntipassbackTime is stamped so the
+        /// passback rule can act on the next use.
+        /// </summary>
+        public async Task<AuthenticationResult> OpenDoorManuallyForLeashing(
+            BuildingAccess ba, Reader reader, Action<Reader, BuildingAccess> onConnected = null,
+            bool handleTapOutInCentralMode = false, bool runUniversalMode = false)
+        {
+            // ba.CardSystem.CardFormat.TypeMapped must already be filled in before this call (see
+            // assignCardType). If it is not, this initializer throws before any connection is
+            // made.
+            var lfContext = new LfRequestContext(reader)
+            {
+                sendInitPackage = true, // had connect, not need init
+                sendDisconnect = true,
+                waitForResponse = true,// wait send state response to server.
+                connectedDevice = reader.uuid,
+                guidDevice = AuthEngineRegistry.get<IAuthV2Util>().parseUuid(reader.uuid),
+                isLeashingService = false,// open door manually
+                cardType = EnumMapper.map(ba.CardSystem.CardFormat.TypeMapped.Type),
+                technology = EnumMapper.map(ba.CardSystem.CardFormat.TypeMapped.Tech),
+                isUniversal = runUniversalMode,//use for universal mode
+                enableDESFire = ManagerRegistry.BleDesFire().canAuthV2(ba),
+            };
+
+            AuthenticationResult authenticationResult =
+                await AuthenticateByLfOrHf(ba, reader,
+                    OpenDoorType.tap_to_pass, lfContext,
+                    onConnected,
+                    onSendAccessReport: (info) =>
+                    {
+                        DoorAccessService.OnSendAccessReport(ba, reader, "", info);
+                    }, handleTapOutInCentralMode, isManuallyForLeashing: true);
+            // Apply antipassback for manual credential in case universal + OR leashing.
+            if (AntiPassbackRules.NeedApplyAntiPassback(authenticationResult))
+            {
+                reader.LastAntipassbackTime = DateTime.UtcNow;
+            }
+
+            return authenticationResult;
+        }
+
+        /// <summary>
+        /// This authenticates at a reader using the LF path for MIFARE Plus SL1, MIFARE Classic and
+        /// UID-only card systems, and the HF path for all others. The result starts as
+        /// Failed_DeviceTimeMismatch and is returned unchanged when the user's device time check
+        /// fails. Any exception during the exchange is logged and swallowed, so callers always get
+        /// an AuthenticationResult and never an exception.
+        /// </summary>
+        public async Task<AuthenticationResult> AuthenticateByLfOrHf(
+            BuildingAccess ba, Reader reader, OpenDoorType type, LfRequestContext lfContext, Action<Reader, BuildingAccess> onConnected = null,
+            Action<AccessReportInfo> onSendAccessReport = null, bool handleTapOutInCentralMode = false,
+            bool isManuallyForLeashing = false)
+        {
+            AuthenticationResult result;
+            var openDoorResult = new OpenDoorResult(OpenResult.Failed_DeviceTimeMismatch, string.Empty);
+            result = new AuthenticationResult(openDoorResult, reader) { BuildingAccess = ba };
+            // ba.UserID is read here before the null check below, so ba must not be null.
+            var deviceTimeMismatchException = await ManagerRegistry.Users().ValidDate(ba.UserID);
+            if (deviceTimeMismatchException != null)
+            {
+                return result;
+            }
+            if (ba != null)
+                Log.Debug(TAG,
+                    $"open with building Access name: {ba.CardSystem?.BuildingSystem?.Domain}: sensor: {lfContext.connectedDevice}");
+            try
+            {
+                // A leashing session already owns the exchanger, so it is set up again only for
+                // non-leashing requests.
+                if (lfContext.isLeashingService == false)
+                {
+                    Log.Debug(TAG, "AuthenticateByLfOrHf...init exchanger");
+                    await SessionState.GetInstance().GetPelririoEngine().GetPelririoExchanger().InitPelririoExchanger(reader, reader.uuid);
+                }
+
+                if (ba.CardSystem.CardFormat.TypeMapped.Type == CardType.MifarePlus2K_Ct8_2Fc32Cn24_Sl1
+                    || ba.CardSystem.CardFormat.TypeMapped.Type == CardType.MifareClassic
+                    || ba.CardSystem.IsMifareUidOnly())
+                {
+                    var authenticationResult
+                        = await ManagerRegistry.Readers().Access(ba, reader, type, lfContext);
+                    result = authenticationResult;
+                    // Only manual leashing opens report on the LF path, because on the HF path the
+                    // report callback is passed to AccessHf instead. A missing OpenDoorResult is
+                    // reported as Failed_UnknownError.
+                    if (isManuallyForLeashing)
+                    {
+                        AccessReportInfo manualAccessInfo = null;
+                        if (result.OpenDoorResult?.Result == OpenResult.Success)
+                            manualAccessInfo = AccessReportInfo.Builder().SendAccessReportWith(true, "", AndroidBleDelegate.LF_COMMAND_OPEN_DOOR);
+                        else
+                        {
+                            var errorCode = result.OpenDoorResult == null ? OpenResult.Failed_UnknownError : result.OpenDoorResult.Result;
+                            manualAccessInfo = AccessReportInfo.Builder().SendAccessReportWith(false, "", AndroidBleDelegate.LF_COMMAND_OPEN_DOOR, errError: errorCode);
+                        }
+                        onSendAccessReport?.Invoke(manualAccessInfo);
+                    }
+                }
+                else
+                {
+                    var authenticationResult = await ManagerRegistry.Readers().AccessHf(
+                            ba, reader, lfContext, onConnected, onSendAccessReport, handleTapOutInCentralMode);
+                    result = authenticationResult;
+                }
+            }
+            catch (Exception e)
+            {
+                Log.Exception(TAG, "can not open door.", e);
+            }
+
+            Log.Debug(TAG,
+                $"AuthenticateByLfOrHf() type {type}: ====== result is: {result.OpenDoorResult?.Result} ======");
+            return result;
+        }
+
+        public async Task<BuildingAccess> fetchById(BuildingAccess ba, CancellationToken cancellationToken = default)
+        {
+            BuildingAccess result =
+                await ManagerRegistry.Readers().Read<BuildingAccess>(Server.Service.buildingAccess, ba.ID, cancellationToken);
+            return await ProcessSingleNetworkResult(
+                result, this,
+                cancellationToken, function: BuildingAccessExtensions.GetCardSystem);
+        }
+
+        /// <summary>
+        /// The user defaults to the active user. A user with CompanyID below 1 gets an empty list.
+        /// With CompanyID above 0, a full sync goes through the secondary-credentials data sync,
+        /// while fetchCredentialListOnly fetches the credential list directly from the server.
+        /// </summary>
+        public async Task<IList<BuildingAccess>> SyncByUser(bool fetchCredentialListOnly = false, User user = null, CancellationToken cancellationToken = default, bool throwException = false)
+        {
+            if (user == null)
+                user = GetActiveUser(true);
+            Log.Debug(TAG, $"Sync By User : {user.CompanyName} =={user.ID}");
+
+            var userId = user.ID;
+
+            // A regular user has no company, move to the next else
+            if (!fetchCredentialListOnly && user.CompanyID > 0)
+            {
+                return (await SessionState.GetInstance().GetSecondaryCredentials().SyncUserData(user, cancellationToken, throwException))
+                    ?.BuildingAccesses;
+            }
+            else if (user.CompanyID < 1)
+            {
+                return new List<BuildingAccess>();
+            }
+            else
+            {
+                return await FetchByUserAsync(user, userId, user.CompanyID, cancellationToken);
+            }
+        }
+
+        /// <summary>
+        /// This loads the DB cache in the background first. Local data is used when the caller asks
+        /// for it, when the app decides it must run offline, or when the first-time check says so
+        /// on first load. Otherwise each account's user and universal users are synced, and
+        /// credentials whose owner is not in either set are deleted. The result is ordered by most
+        /// recent LastUsed, then by oldest Timestamp.
+        /// </summary>
+        public async Task<IList<BuildingAccess>> SyncAll(bool useLocal = false, CancellationToken cancellationToken = default, bool throwException = false, bool isFirstTimeLoad = false)
+        {
+            // load data from db to memory. it need to execute in background because it will execute long time
+            await Task.Run(() => { GetAll().ToList(); });
+
+            if (useLocal == false)
+            {
+                useLocal = await ManagerRegistry.CheckRunOffline(cancellationToken);
+            }
+
+            if (!useLocal && isFirstTimeLoad)
+            {
+                useLocal = await ManagerRegistry.RunFirstime(cancellationToken);
+            }
+
+            if (useLocal == true)
+            {
+                return await Task.Run(()
+                                          => GetAll()
+                                             .OrderByDescending(o => o.LastUsed)
+                                             .ThenBy(o => o.Timestamp).ToList());
+            }
+
+
+            var activeUser = GetActiveUser(false);
+            // This keeps one user per AccountID, the first one listed, so each account yields
+            // exactly one universal user below.
+            var accountList = new Dictionary<long, User> { };
+
+            var users = await ManagerRegistry.Users().ListByParentAsync(activeUser.AccountID);
+
+            users.ForEach(u =>
+            {
+                if (!accountList.ContainsKey(u.AccountID))
+                {
+                    accountList.Add(u.AccountID, u);
+                }
+            });
+
+            // syncUniversal receives the regular users list as its universalUsers parameter.
+            IList<User> universalUsers = await syncUniversal(accountList, users, useLocal, cancellationToken);
+
+            await ReAuthenticationAndSyncData(useLocal, universalUsers.Concat(users), throwException,
+                                              cancellationToken);
+
+            // The deletion runs after syncing, so the user set includes universal users created
+            // during this pass. Their credentials are not removed.
+            await RemoveBuildingAccessHasNoParent(users.Union(universalUsers));
+            return await Task.Run(()
+                                      => GetAll()
+                                         .OrderByDescending(o => o.LastUsed)
+                                         .ThenBy(o => o.Timestamp).ToList());
+        }
+
+        /// <summary>
+        /// This creates one universal user per account under the stored universal organization.
+        /// Only the last SetUser call gets true as its fourth argument. If the client is not
+        /// authenticated, the call is cancelled, or no universal info is stored, it returns an
+        /// empty list. If the organization is not found on the server, it returns the incoming list
+        /// unchanged.
+        /// </summary>
+        private async Task<IList<User>> syncUniversal(IDictionary<long, User> accountList,
+                                                      IList<User> universalUsers, bool useLocal = false,
+                                                      CancellationToken cancellationToken = default)
+        {
+            if (!ManagerRegistry.Users().IsAuthenticated())
+                return new List<User>();
+
+            var universal = DBI.I().GetUniversalInformationDAO().Get();
+
+            if (cancellationToken.IsCancellationRequested || universal == null)
+                return new List<User>();
+
+            // The organization list goes through the long-term reader policy, with 1 and 5 as its
+            // numeric arguments.
+            var orgList = await NetworkPolicies.LongTermSameActionReader.ExecuteAsync(
+                (token, progress, cachedValue) =>
+                    bi.I().GetOrganizationManager().ListAsync(cancellationToken: token), 1, 5,
+                cancellationToken);
+
+            var universalOrg = orgList?.FirstOrDefault(arg => arg.ID == universal.OrgID);
+
+            if (universalOrg == null)
+                return universalUsers;
+
+            // Filtering a list against itself always leaves it empty. So from here on,
+            // universalUsers holds only the users created in the loop below.
+            universalUsers = universalUsers.Where(arg => !universalUsers.Contains(arg)).ToList();
+            int index = 0;
+
+            // universalUsers is empty at this point, so count equals the number of accounts. For
+            // example, with 3 accounts, count is 3 and the call at index 2 gets true.
+            int count = accountList.Count - universalUsers.Count();
+            Log.Debug(TAG, $"Create Universal User. Have {count} account.");
+
+            foreach (var account in accountList.Values.Select(arg => arg.Account).ToList())
+            {
+                Log.Debug(TAG, $"Create Universal User. At the index {index}.");
+
+                //create new user with new Account
+                var newUser = await ManagerRegistry.Authentication().SetUser(account, universalOrg, null, index == count - 1,
+                         cancellationToken);
+                if (newUser != null)
+                    universalUsers.Add(newUser);
+
+                index += 1;
+            }
+
+            Log.Debug(TAG, $"Universal Users: {universalUsers.Select(user => new Tuple<long, long>(user.AccountID, user.ID))?.Print()}");
+
+            return universalUsers;
+        }
+
+        /// <summary>
+        /// The argument is a fresh manager instance used only to carry flags. Handlers must read
+        /// the flags from it and must not treat it as the live manager.
+        /// </summary>
+        public void TriggerSyncForRemoteNotification()
+        {
+            SyncEvent?.Invoke(this, new BuildingAccessManager { SyncFromRemoteNotification = true });
+        }
+
+        public void TriggerSyncEvent(bool forceSync = false)
+        {
+            SyncEvent?.Invoke(this, new BuildingAccessManager { ForceSync = forceSync });
+        }
+
+        /// <summary>
+        /// This does nothing when running locally or offline. Universal users of accounts other
+        /// than the active one are skipped. Every other user except the active one is
+        /// re-authenticated first, and their credentials are synced under the returned user,
+        /// falling back to the original when re-authentication gives null.
+        /// </summary>
+        private async Task ReAuthenticationAndSyncData(bool useLocal, IEnumerable<User> users, bool throwException,
+                                                       CancellationToken cancellationToken)
+        {
+            if (useLocal == true || await ManagerRegistry.CheckRunOffline(cancellationToken))
+                return;
+
+            var activeUser = await Task.Run(() => GetActiveUser(false), cancellationToken);
+
+            foreach (var user in users)
+            {
+                if (user.IsUniversalUser && user.AccountID != activeUser?.AccountID)
+                    continue;
+
+                User newActiveUser = null;
+
+                if (!user.Equals(activeUser))
+                {
+                    Log.Info(TAG, $"Reauthenticate for Account={user.AccountID}, User={user.ID}");
+                    newActiveUser = await ManagerRegistry.Authentication().ReAuthenticate(user, false, true);
+                }
+
+                var userToSync = newActiveUser ?? user;
+                // useLocal is always false here, so SyncByUser does a full sync for users with a
+                // company.
+                await SyncByUser(useLocal, userToSync, cancellationToken, throwException);
+            }
+        }
+
+        /// <summary>
+        /// This deletes every stored credential whose UserID is not in the given users. An empty
+        /// user list deletes all credentials.
+        /// </summary>
+        private async Task RemoveBuildingAccessHasNoParent(IEnumerable<User> users)
+        {
+            var getAllCountTask = Task.Run(() => GetAll().ToList());
+            var baList = await getAllCountTask;
+            IList<long> userIds = users.Select(user => user.ID).ToList();
+            baList.ForEach(access =>
+            {
+                if (!userIds.Contains(access.UserID))
+                    Delete(access.ID);
+            });
+        }
+
+        /// <summary>
+        /// Credentials of universal users that belong to accounts other than the active one are
+        /// removed. The active account's universal credentials are kept.
+        /// </summary>
+        public async Task RemoveBuildingAccessesOfInactiveUniversalUser()
+        {
+            var activeUser = GetActiveUser(false);
+            var getAllCountTask = Task.Run(() => GetAll().ToList());
+            var baList = await getAllCountTask;
+
+            IList<User> universalUsers = await ManagerRegistry.Users().GetAllAsync(u => u.IsUniversalUser && !u.AccountID.Equals(activeUser.AccountID));
+            IList<long> userIds = universalUsers.Select(user => user.ID).ToList();
+
+            baList.ForEach(access =>
+            {
+                if (userIds.Contains(access.UserID))
+                    Delete(access.ID);
+            });
+        }
+
+        /// <summary>
+        /// After deleting every universal user's credentials, the local DESFire data is resynced so
+        /// it no longer refers to them.
+        /// </summary>
+        public async Task removeAllUniversalCredential()
+        {
+            var getAllCountTask = Task.Run(() => GetAll().ToList());
+            var baList = await getAllCountTask;
+
+            IList<User> universalUsers = await ManagerRegistry.Users().GetAllAsync(u => u.IsUniversalUser);
+            IList<long> userIds = universalUsers.Select(user => user.ID).ToList();
+
+            baList.ForEach(access =>
+            {
+                if (userIds.Contains(access.UserID))
+                    Delete(access.ID);
+            });
+
+            ManagerRegistry.DesFire().syncLocal();
+        }
+
+        /// <summary>
+        /// The local record is deleted only when removal from every credential storage reports
+        /// success. Otherwise the record stays, and false tells the caller.
+        /// </summary>
+        public async Task<bool> Delete(BuildingAccess ba)
+        {
+            bool isProcessed = await RemoveCredentialFromAllStorage(ba).ToObservablePromise();
+            if (isProcessed)
+            {
+                Delete(ba.ID);
+            }
+
+            return isProcessed;
+        }
+
+        public async Task<BuildingAccess> Create(User loggedInUser, BuildingAccess buildingAccesses,
+                                                 CancellationToken cancellationToken = default)
+        {
+            var creatingBuildingAccess =
+                await ManagerRegistry.Readers().Create(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+
+            return await ProcessSingleNetworkResult(
+                creatingBuildingAccess,
+                this,
+                cancellationToken, doAfterGet, loggedInUser);
+        }
+
+        public async Task<BuildingAccess> Update(User loggedInUser, BuildingAccess buildingAccesses,
+                                                 CancellationToken cancellationToken = default)
+        {
+            var updatingBuildingAccess =
+                await ManagerRegistry.Readers().Update(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+
+            return await ProcessSingleNetworkResult(
+                updatingBuildingAccess,
+                this,
+                cancellationToken, doAfterGet, loggedInUser);
+        }
+
+        public async Task<bool> CheckExist(User loggedInUser, BuildingAccess buildingAccesses,
+                                           CancellationToken cancellationToken = default)
+        {
+            var buildingAccessExist =
+                await ManagerRegistry.Readers().Validate(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+            return await ProcessRecordExist(buildingAccessExist);
+        }
+
+        public async Task<bool> CheckCardNumberUsed(User loggedInUser, long cardSystemId, long cardNumber,
+                                                    CancellationToken cancellationToken = default)
+        {
+            var buildingAccessExist =
+                await ManagerRegistry.Readers()
+                    .Get<bool>(Server.Service.buildingAccess, Server.Service.validateCardNumber,
+                               new[]
+                               {
+                                   new KeyValuePair<string, string>("cardsystemid", $"{cardSystemId}"),
+                                   new KeyValuePair<string, string>("cardnumber", $"{cardNumber}")
+                               }, cancellationToken);
+            return await ProcessRecordExist(buildingAccessExist);
+        }
+
+        /// <summary>
+        /// The new values go on both the stored copy and the caller's instance, so the UI object
+        /// stays current without a reload. Nothing is saved if the credential is no longer stored.
+        /// </summary>
+        public async Task UpdateLastLocationUsed(BuildingAccess ba, DateTime lastUsed, string lastLocation)
+        {
+            var activeBa = Get(ba.ID);
+            if (activeBa != null)
+            {
+                activeBa.LastUsed = lastUsed;
+                activeBa.LastLocation = lastLocation;
+                ba.LastUsed = lastUsed;
+                ba.LastLocation = lastLocation;
+
+                await Set(activeBa);
+            }
+        }
+
+        public async Task UpdateLastUsed(BuildingAccess ba, DateTime lastUsed)
+        {
+            var activeBa = Get(ba.ID);
+
+            if (activeBa != null)
+            {
+                activeBa.LastUsed = lastUsed;
+                ba.LastUsed = lastUsed;
+                await Set(activeBa);
+            }
+        }
+
+        public async Task<BuildingAccess> UpdatePin(BuildingAccess ba, string pin,
+                                                    CancellationToken cancellationToken = default)
+        {
+            User loggedInUser = await ManagerRegistry.Users().Activate();
+            BuildingAccess updatingBuildingAccess = await ManagerRegistry.Readers()
+                .Update(ba, Server.Service.buildingAccess, cancellationToken, execute: httpResult => ba.PIN = pin, Server.Service.unassignBuildingPin, new[]
+                {
+                    new KeyValuePair<string, string>("id", ba.ID.ToString())
+                });
+
+            return await ProcessSingleNetworkResult(
+                updatingBuildingAccess,
+                this,
+                cancellationToken, doAfterGet, loggedInUser);
+        }
+
+        protected override BuildingAccess doAfterGet(BuildingAccess access)
+        {
+            return access.GetCardSystem();
+        }
+
+        /// <summary>
+        /// The cached reader match for this credential is dropped before saving, so the next door
+        /// lookup cannot return stale data for it.
+        /// </summary>
+        public async Task<BuildingAccess> SetAndCleanCredentialCaching(BuildingAccess ba)
+        {
+            CredentialCachingHelper.removeCredentialCachingById(ba.ID);
+            return await Set(ba);
+        }
+
+        /// <summary>
+        /// This is iOS only. Every credential that supports Apple Access has its cache time reset
+        /// to now, while keeping its current enabled status. All credentials are then saved.
+        /// </summary>
+        public async Task updateAppleAccessStatusCachingTime()
+        {
+            if (Device.RuntimePlatform == Device.iOS)
+            {
+                var accesses = await GetAllAsync();
+                foreach (var access in accesses)
+                {
+                    if (access.IsSupportAppleAccess())
+                    {
+                        doUpdateLocalCaching(access, access.EnableAppleAccess, DateTime.UtcNow);
+                    }
+                }
+                await Set(accesses);
+            }
+        }
+
+        public bool checkAppleAccessStatusExpire(BuildingAccess ba)
+        {
+            if (ba.IsSupportAppleAccess())
+            {
+                var access = Get(ba.ID);
+                if (access == null) return false;
+                return access.IsAppleAccessStatusExpired();
+            }
+            return false;
+        }
+
+        private void doUpdateLocalCredential(BuildingAccess ba, bool status, DateTime time, AppleWalletInformation appleWalletInformation, DateTime startDate, DateTime expiryDate)
+        {
+            ba.EffectDate = startDate;
+            ba.Expiry = expiryDate;
+            ba.EnableAppleAccess = status;
+            ba.AppleWalletInformation = appleWalletInformation;
+            doUpdateLocalCaching(ba, status, time);
+        }
+
+        /// <summary>
+        /// DisableAppleAccessAfterExporting is always the inverse of the status, and the cache time
+        /// marks when that status was last confirmed. IsAppleAccessStatusExpired is evaluated
+        /// against this time.
+        /// </summary>
+        private void doUpdateLocalCaching(BuildingAccess ba, bool status, DateTime time)
+        {
+            ba.DisableAppleAccessAfterExporting = !status;
+            ba.EnableAppleAccessStatusCacheTime = time;
+        }
+
+        /// <summary>
+        /// This is iOS only, and only when the card system supports Apple Access. The status,
+        /// wallet info and validity dates from the refreshed credential are copied onto both the
+        /// caller's instance and the stored copy, and only the stored copy is saved.
+        /// </summary>
+        public async Task updateAppleAccessStatus(BuildingAccess ba, BuildingAccess baAfterRefresh)
+        {
+            var isSupport = ba.CardSystem.IsSupportAppleAccess();
+            var isIos = Device.RuntimePlatform == Device.iOS;
+            if (isSupport && isIos)
+            {
+
+                bool status = baAfterRefresh.EnableAppleAccess;
+                AppleWalletInformation appleWalletInformation = baAfterRefresh.AppleWalletInformation;
+                DateTime startDate = baAfterRefresh.EffectDate;
+                DateTime expiryDate = baAfterRefresh.Expiry;
+                DateTime time = DateTime.UtcNow;
+                var access = await GetAsync(ba.ID);
+                doUpdateLocalCredential(ba, status, time, appleWalletInformation, startDate, expiryDate);
+                doUpdateLocalCredential(access, status, time, appleWalletInformation, startDate, expiryDate);
+                await Set(access);
+            }
+        }
+
+        public async Task updateAppleAccessStatusAfterExporting(BuildingAccess ba, bool status)
+        {
+            if (ba.IsSupportAppleAccess())
+            {
+                DateTime time = DateTime.UtcNow;
+                var access = await GetAsync(ba.ID);
+                doUpdateLocalCaching(ba, status, time);
+                doUpdateLocalCaching(access, status, time);
+                await Set(access);
+            }
+        }
+
+        /// <summary>
+        /// The card images referenced before and after the base sync are compared. Images no longer
+        /// referenced by this user's credentials are deleted from media storage, so the base sync
+        /// must finish before the second listing.
+        /// </summary>
+        public override async Task<SyncStatus<BuildingAccess>> SyncAll(long parentId, IList<BuildingAccess> models)
+        {
+            var beforeSyncImages = (await ListByParentAsync(parentId)).GetCardImages();
+            var result = await base.SyncAll(parentId, models);
+            var afterSyncImages = (await ListByParentAsync(parentId)).GetCardImages();
+            beforeSyncImages.Except(afterSyncImages).ToList()
+                .ForEach((string image) => { ManagerRegistry.MediaFiles().DeleteMediaFile(image, parentId); });
+
+            return result;
+        }
+
+        public async Task<BuildingAccess> AddSelfEnrollment(User usr, long cardSystemId, string serial,
+                                                            string wiegand, string imageCode = null,
+                                                            long expiry = 0L,
+                                                            CancellationToken cancellationToken = default)
+        {
+            var user = GetActiveUser();
+
+            //use selected card system ID
+            SelfBadgeEnrollmentRequest request = new SelfBadgeEnrollmentRequest { };
+            request.SelectedCardSystemId = cardSystemId;
+            request.ModNumber = serial;
+            request.Wiegand = wiegand;
+            request.ImageCode = imageCode;
+            request.CreatedBy = user.ID;
+            request.Expiry = expiry;
+            var credential = await ManagerRegistry.Readers().Create(request, Server.Service.userManagement,
+                                                         Server.Service.selfBadgeEnrollment,
+                                                         cancellationToken);
+            return await ProcessSingleNetworkResult(
+                credential, this,
+                cancellationToken, doAfterGet, usr);
+        }
+
+        private static Task<bool> IsLocationPermissionGranted()
+        {
+            TaskCompletionSource<bool> checkResult = new TaskCompletionSource<bool>();
+            LocationService.Check(status =>
+            {
+                checkResult.TrySetResult(
+                    status != LocationServiceStatus.CannotOpenPage &&
+                    status != LocationServiceStatus.Denied);
+                Log.Debug(TAG, $"Location permission status {status}");
+            });
+            return checkResult.Task;
+        }
+
+        /// <summary>
+        /// This returns Success when the current rule has no geofence, or has a polygon with no
+        /// boundary points. The check fails when location permission is denied or cannot be asked
+        /// for, when the GPS is fake, or when no fix is found after three attempts. Otherwise the
+        /// result depends on whether the position, with its accuracy, lies in the shape.
+        /// </summary>
+        public static async Task<OpenResult> CheckGeoFencing(BuildingAccess ba, bool isBG)
+        {
+            var state = true;
+            IShape shape;
+            if (ba.CurrentAccessRule != null && ba.CurrentAccessRule.Geofencing != null)
+            {
+                var gft = ba.CurrentAccessRule.Geofencing;
+
+                if (gft.Type == GeoFencingType.circle)
+                {
+                    shape = new Circle(gft.CenterPoint.Lat, gft.CenterPoint.Lng, gft.Radius);
+                }
+                else
+                {
+                    if (gft.BoundaryPoints.Count == 0)
+                    {
+                        return OpenResult.Success;
+                    }
+                    shape = new PolyGon(gft.BoundaryPoints);
+                }
+
+                bool isPermissionGranted = await IsLocationPermissionGranted();
+                if (!isPermissionGranted)
+                {
+                    return OpenResult.Failed_GeoFencingAlert;
+                }
+
+                // Continuous updates start only in the foreground. In the background, the code
+                // relies on an update that is already running, or on the on-demand fetches below.
+                if (!LocationService.IsUdating && !isBG)
+                    LocationService.StartUpdate(true, null, 2000, 1);
+
+
+                Cyteno.Core.Services.GPSPosition positionNow = LocationService.GetLocation();
+
+                // Because location services acquire at a different rate, we use GetLocationNow instead
+                if (positionNow == null)
+                {
+                    // After this line of code, there will be a prompt for location permissions. 
+                    // Only available when permissions are needed
+                    positionNow = await LocationService.GetLocationNow(20, 20);
+                }
+
+                // Max attempt to retrieve location by wifi and cell tower max 3 times.
+                if (positionNow == null)
+                {
+                    // If location is null try one more time
+                    positionNow = await LocationService.GetLocationNow(20, 20);
+                }
+
+                if (positionNow == null)
+                {
+                    // If location is null try one more time
+                    positionNow = await LocationService.GetLocationNow(20, 20);
+                }
+
+                if (positionNow != null)
+                {
+                    if (LocationService.IsFakeGPS())
+                    {
+                        return OpenResult.Failed_GeoFencingAlert_FakeGPS;
+                    }
+
+                    state = shape.FindPoint(positionNow.Latitude, positionNow.Longitude, positionNow.Accuracy);
+                }
+                else
+                {
+                    return OpenResult.Failed_GeoFencingAlert_NoCoordinate;
+                }
+            }
+
+            return state ? OpenResult.Success : OpenResult.Failed_GeoFencingAlert;
+        }
+
+        /// <summary>
+        /// This fails only when the current rule requires an unlocked device and the device is
+        /// locked. With no current rule, the result is always Success.
+        /// </summary>
+        public static OpenResult CheckDeviceUnLock(BuildingAccess ba)
+        {
+            var result = OpenResult.Success;
+            if (ba.CurrentAccessRule != null && ba.CurrentAccessRule.OpenWhenDeviceUnlockOnly)
+            {
+                if (Security.IsDeviceLocked())
+                {
+                    result = OpenResult.Failed_NoAccess_UnlockDevice;
+                }
+            }
+
+            return result;
+        }
+
+
+        public async Task<BuildingAccess> SyncData(User user, BuildingAccess ba,
+            CancellationToken cancellationToken = default)
+        {
+            BuildingAccess result =
+                await ManagerRegistry.Readers().Read<BuildingAccess>(Server.Service.buildingAccess,
+                ba.ID, cancellationToken);
+            return await ProcessSingleNetworkResult(
+                result, this,
+                cancellationToken, doAfterGet, user);
+        }
+
+        /// <summary>
+        /// For company users, FetchByUser receives a creator carrying the given company ID. This is
+        /// the logged-in user object itself when the IDs match, so its CompanyID is overwritten.
+        /// The default non-company ID fetches by user ID only.
+        /// </summary>
+        private async Task<IList<BuildingAccess>> FetchByUserAsync(User loggedInUser,
+                                                                   long userId, long companyId,
+                                                                   CancellationToken cancellationToken = default)
+        {
+            Task<IList<BuildingAccess>> fromServer;
+            if (companyId != User.DEFAULT_NONCOMPANY_ID)
+            {
+                User creator;
+                if (userId == loggedInUser.ID)
+                {
+                    creator = loggedInUser;
+                }
+                else
+                {
+                    creator = new User { ID = userId };
+                }
+
+                creator.CompanyID = companyId;
+                fromServer = bi.I().GetBuildingAccessManager().FetchByUser(creator, cancellationToken: cancellationToken);
+            }
+            else
+            {
+                fromServer = bi.I().GetBuildingAccessManager().FetchByUser(loggedInUser.ID, cancellationToken: cancellationToken);
+            }
+
+
+            return await fromServer;
+        }
+
+        public async Task<IList<BuildingAccess>> FetchByUser(User loggedInUser, long userId, long companyId,
+                                                         CancellationToken cancellationToken = default)
+        {
+            return await ProcessNetworkResult(
+                await FetchByUserAsync(loggedInUser, userId, companyId, cancellationToken),
+                this,
+                cancellationToken,
+                BuildingAccessExtensions.GetCardSystem, loggedInUser);
+        }
+
+        public async Task<string> FetchPassDesign(BuildingAccess credential,
+            CancellationToken cancellationToken = default)
+        {
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
+            var user = await ManagerRegistry.Users().ActivateByLazy(user: null);
+            parameters.addParameter("customerid", user.CompanyID.ToString());
+            parameters.addParameter("platform", Device.RuntimePlatform);
+            parameters.addParameter("cardid", credential.ID.ToString());
+            parameters.addParameter("carddesigntype", ((int)CardDesignType.digiPass).ToString());
+            // The last numeric argument is 604800000, which is 7 × 24 × 3600 × 1000 milliseconds,
+            // one week.
+            return await ManagerRegistry.Readers().CyrodorFetch<string>(Server.Service.library,
+                                                        Server.Service.downloadCardDesign,
+                                                        paramsArray: parameters, null, null, null, 604800000,
+                                                        cancellationToken);
+        }
+
+        /// <summary>
+        /// This overload ignores userID and the activated user, and always sends customer ID "13".
+        /// </summary>
+        public async Task<string> FetchPassDesign(long cardId, long userID = -1,
+            CancellationToken cancellationToken = default)
+        {
+            Dictionary<string, string> parameters = new Dictionary<string, string>();
+            var user = await ManagerRegistry.Users().ActivateByLazy(user: null);
+            parameters.addParameter("customerid", "13");
+            parameters.addParameter("platform", Device.RuntimePlatform);
+            parameters.addParameter("cardid", cardId.ToString());
+            parameters.addParameter("carddesigntype", ((int)CardDesignType.digiPass).ToString());
+            return await ManagerRegistry.Readers().CyrodorFetch<string>(Server.Service.library,
+                                                        Server.Service.downloadCardDesign,
+                                                        paramsArray: parameters, null, null, null, 604800000,
+                                                        cancellationToken);
+        }
+
+        /// <summary>
+        /// This returns null for a null user. Otherwise it reads the user's universal credential
+        /// from the "universal" endpoint and processes it like any other single credential.
+        /// </summary>
+        public async Task<BuildingAccess> FetchUniversalCredential(User user,
+            CancellationToken cancellationToken = default)
+        {
+            if (user == null)
+            {
+                return null;
+            }
+
+            BuildingAccess rs = await ManagerRegistry.Readers()
+                .Read<BuildingAccess>(Server.Service.buildingAccess, "universal",
+                                       new[]
+                                       {
+                                           new KeyValuePair<string, string>("userid", user.ID.ToString())
+                                       }, cancellationToken: cancellationToken);
+
+            return await ProcessSingleNetworkResult(rs,
+                                                    this,
+                                                    cancellationToken, doAfterGet: doAfterGet, user);
+        }
+    }
+}

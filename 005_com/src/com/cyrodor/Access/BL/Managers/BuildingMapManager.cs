@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using com.cyrodor.Access.BL.Utils;
+using com.cyrodor.Access.BL.Stores;
+using com.cyrodor.Access.BL.Tools;
+using com.cyrodor.Access.Models;
+using Newtonsoft.Json;
+using Platform;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    public class BuildingMapManager : CompanyGenericManager<BuildingMap>
+    {
+
+        public async Task<IList<BuildingMap>> FetchByLocation(double latitude, double longitude, int radius)
+        {
+            if (CheckRunOffline())
+            {
+                return null;
+            }
+
+            var query = new Query<BuildingMap>();
+            query.Get(query).Set(Dictionary.BM_FETCH_LAT, latitude).Set(Dictionary.BM_FETCH_LON, longitude).Set(Dictionary.BM_FETCH_RADIUS, radius);
+            return await FetchAll(query);
+        }
+
+
+        public async Task<IList<BuildingMap>> FetchByCompany(User user = null, System.Threading.CancellationToken cancellationToken = default)
+        {
+            if (await ManagerRegistry.CheckRunOffline(cancellationToken))
+            {
+                return null;
+            }
+
+            if (user is null)
+            {
+                user = GetActiveUser(true);
+            }
+
+            var query = new Query<BuildingMap>();
+            query.Get(query).Set(Dictionary.BS_COMPANY_KEY, user.CompanyID).Set(Dictionary.FETCH_LIMIT, Constants.NETWORK_BUILDING_FETCH_LIMIT);
+
+
+            return await FetchAll(query, user, cancellationToken);
+        }
+
+
+
+        /// <summary>
+        /// Returns null for IDs of zero or less; online it stores the fetched map and returns the
+        /// stored copy, offline it reads the local one.
+        /// </summary>
+        public async Task<BuildingMap> Sync(Int64 id, User user = null)
+        {
+            if (id > 0)
+            {
+                if (!await ManagerRegistry.CheckRunOffline())
+                {
+                    var bm = await Fetch(id, user);
+                    if (bm is object)
+                    {
+                        return await Stores.SetAsync(bm);
+                    }
+                }
+                else
+                {
+                    return Get(id);
+                }
+            }
+            return null;
+        }
+
+
+        /// <summary>
+        /// Checks how far the given maps are covered by maps reached through the passes' online
+        /// readers.
+        /// </summary>
+        public async Task<BuildingMapAccessibility> GetAccessibility(IList<BuildingMap> bm, bool useLocal = false, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+        {
+            // An empty or null pass list means no reader covers anything, so NONE is returned
+            // before looking at the maps.
+            var accesses = await ManagerRegistry.BuildingAccesses().SyncAll(useLocal, cancellationToken, false, false);
+
+
+            IDictionary<Int64, BuildingMap> localBms = new Dictionary<Int64, BuildingMap>();
+            if (accesses is null || accesses.Count == 0)
+            {
+                return BuildingMapAccessibility.NONE;
+            }
+
+            for (var k = 0; k < accesses.Count; k++)
+            {
+                var readers = accesses[k].AccessibilityOnlineReaders;
+                if (readers is object)
+                {
+                    for (var j = 0; j < readers.Count; j++)
+                    {
+                        var reader = readers[j];
+                        if (!localBms.ContainsKey(reader.BuildingMapID))
+                        {
+                            // The first reader seen for a map wins; later readers on the same map
+                            // are ignored.
+                            localBms[reader.BuildingMapID] = reader.BuildingMap;
+                        }
+                    }
+                }
+            }
+            // Walks the maps in order and stops at the first one without a reader, so only a
+            // covered prefix counts. Example: maps A,B,C with A and B covered gives i = 2, which
+            // is MIXD; with only B covered i stays 0, which is NONE. An empty list gives i ==
+            // count == 0, which is READER_LOCAL.
+            var count = bm.Count;
+            int i = 0;
+            while (i < count)
+            {
+                var map = bm[i];
+                if (!localBms.ContainsKey(map.ID))
+                {
+                    break;
+                }
+                i++;
+            }
+
+            if (i == count)
+            {
+
+                return BuildingMapAccessibility.READER_LOCAL;
+            }
+
+            if (i > 0)
+            {
+                return BuildingMapAccessibility.MIXD;
+            }
+
+            return BuildingMapAccessibility.NONE;
+
+
+        }
+    }
+}

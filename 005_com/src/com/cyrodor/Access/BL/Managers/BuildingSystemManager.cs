@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using com.cyrodor.Access.BL.Interfaces;
+using com.cyrodor.Access.BL.Locks;
+using com.cyrodor.Access.BL.Stores;
+using com.cyrodor.Access.BL.Utils;
+using com.cyrodor.Access.Models;
+using Platform;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    public class BuildingSystemManager : CompanyGenericManager<BuildingSystem>
+    {
+        /// <summary>
+        /// Attaches lazy providers so related company and contacts are looked up only when read;
+        /// IDs of zero or less leave the provider unset.
+        /// </summary>
+        protected override BuildingSystem doAfterGet(BuildingSystem system)
+        {
+            if (system is object)
+            {
+                if (system.CompanyID > 0)
+                {
+                    // Falls back to the company store when the cache misses.
+                    system.CompanyProvider = () => ManagerRegistry.Companies().CacheGet(system.CompanyID.ToString()) ??
+                    ManagerRegistry.Companies().Get(system.CompanyID);
+                }
+
+                if (system.PrimaryContactID > 0)
+                {
+                    system.PrimaryContactProvider = () => ManagerRegistry.Contacts().CacheGet(system.PrimaryContactID.ToString());
+
+                }
+
+                if (system.SecondaryContactID > 0)
+                {
+                    system.SecondaryContactProvider = () => ManagerRegistry.Contacts().CacheGet(system.SecondaryContactID.ToString());
+
+                }
+            }
+            return system;
+        }
+
+        public async Task<BuildingSystem> Fetch(Int64 id, User user = null, System.Threading.CancellationToken cancellationToken = default)
+        {
+            if (CheckRunOffline())
+            {
+                return null;
+            }
+
+            if (user is null)
+            {
+                user = GetActiveUser();
+            }
+
+            BuildingSystem bs = null;
+            var query = new Query<BuildingSystem>();
+            query.Get(query).Set(Dictionary.BS_ID_KEY, id).Set(Dictionary.BS_COMPANY_KEY, user.CompanyID);
+            
+            bs = await FetchOne(query);
+
+            return bs;
+
+
+        }
+
+
+        public async Task<IList<BuildingSystem>> FetchAll(User user = null, System.Threading.CancellationToken cancellationToken = default )
+        {
+            if (CheckRunOffline())
+            {
+                return null;
+            }
+
+            if (user is null)
+            {
+                user = GetActiveUser(true);
+            }
+
+            var query = new Query<BuildingSystem>();
+
+            query.Get(query).Set(Dictionary.BS_COMPANY_KEY, user.CompanyID).Set(Dictionary.FETCH_LIMIT, Constants.NETWORK_BUILDING_FETCH_LIMIT);
+            
+            return await FetchAll(query,cancellationToken: cancellationToken);
+        }
+
+        public async Task<BuildingSystem> Sync(Int64 id, User user = null,System.Threading.CancellationToken cancellationToken = default)
+        {
+            // Non-positive IDs are rejected before any network or store access.
+            if (id <= 0 )
+            {
+                return null;
+            }
+
+            // Online a missing server record returns null without touching the local copy; offline
+            // the local copy is returned.
+            if (!await ManagerRegistry.CheckRunOffline(cancellationToken))
+            {
+                var bs = await Fetch(id, user, cancellationToken);
+                if (bs is object)
+                {
+                    return await Stores.SetAsync(bs);
+                }
+            }
+            else
+            {
+                return Get(id);
+            }
+
+            return null;
+        }
+
+
+        /// <summary>
+        /// Online it reconciles fetched systems with the company's stored set; offline it lists
+        /// stored systems and returns null without a valid company.
+        /// </summary>
+        public async Task<IList<BuildingSystem>> SyncAll(User user = null, System.Threading.CancellationToken cancellationToken = default)
+        {
+            if (user is null)
+            {
+                user = GetActiveUser(true);
+            }
+            if (!await ManagerRegistry.CheckRunOffline(cancellationToken))
+            {
+                var models = await FetchAll(user, cancellationToken);
+                var status = await SyncAll(user.CompanyID, models);
+                
+                // The installer's card data is resynced only when the stored set changed, and that
+                // call is not awaited.
+                if (status.ModelChanged)
+                {
+                    ManagerRegistry.BleDesFire().syncForInstaller(user, status.Models,cancellationToken);
+                }
+
+                return status.Models;
+            }
+            else
+            {
+                if (user is null || user.CompanyID <= 0)
+                {
+                    return null;
+                }
+
+                return ListByCompany(user.CompanyID);
+            }
+        }
+
+
+        /// <summary>
+        /// Returns false offline without sending; true only means the request was sent without
+        /// throwing.
+        /// </summary>
+        public async Task<bool> UpdateLicenseStatus(Int64 licenseKey, LicenseStatus status, Int64 userId =-1,System.Threading.CancellationToken cancellationToken=default)
+        {
+            if (await ManagerRegistry.CheckRunOffline())
+            {
+                return false;
+            }
+
+
+            var update = new Dictionary<string, Object>();
+            var put = new Dictionary<string, Object>();
+            put.Add(Dictionary.LA_ID_KEY, licenseKey);
+
+            update.Add(Dictionary.LA_STATUS_KEY, (Int32)status);
+            // The user ID goes under the company key; the default -1 is sent as is.
+            update.Add(Dictionary.LA_COMPANY_KEY, userId);
+
+            // The server expects the ID at the top level and the new values nested under the
+            // set-values key.
+            put.Add(Dictionary.DICT_SET_VALUES_KEY, update);
+
+            await Api.Put(Constants.URL_SET_LICENSE_STATUS, put, cancellationToken);
+
+            return true;
+
+        }
+
+        public async Task<LicenseAgreement> RetrieveLicenseAgreementForBuildingAccess(long buildingAccessKey, long userId = -1, System.Threading.CancellationToken cancellationToken = default)
+        {
+            if (CheckRunOffline())
+            {
+                return null;
+            }
+
+
+            var get = new Dictionary<string, Object>();
+            get.Add(Dictionary.BA_ID_KEY, buildingAccessKey);
+ 
+            get.Add(Dictionary.BS_COMPANY_KEY, userId);
+
+
+            return await Api.GetJson<LicenseAgreement>(get, Constants.URL_GET_LICENSE_BY_BUILDING_ACCESS, cancellationToken);
+
+        }
+
+        /// <summary>
+        /// Deletes the system only when no stored company matches its company ID, and returns
+        /// whether it deleted.
+        /// </summary>
+        public bool CheckDelete(BuildingSystem bs)
+        {
+            var cpmpanies = ManagerRegistry.Companies().GetAll(arg => arg.ID == bs.CompanyID);
+            if (cpmpanies == null || cpmpanies.Count == 0)
+            {
+                Delete(bs.ID);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Runs the base cleanup first, then asks each related license agreement and contact store
+        /// to delete its record if no longer needed.
+        /// </summary>
+        protected override void  doAfterDelete(BuildingSystem obj)
+        {
+            base.doAfterDelete(obj);
+            ManagerRegistry.LicenseAgreements().CheckDelete(obj.LicenseAgreementKey);
+            ManagerRegistry.Contacts().CheckDelete(obj.PrimaryContactID);
+            ManagerRegistry.Contacts().CheckDelete(obj.SecondaryContactID);
+
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.CoreUtils;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    /// <summary>
+    /// Persistence manager for CoreDevice entities; all behaviour comes from GenericManager.
+    /// </summary>
+    public class CoreDeviceManager : GenericManager<CoreDevice>
+    {
+    }
+}

@@ -1,0 +1,156 @@
+using com.cyrodor.Access.Models;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using AccessUtilities;
+using Platform;
+using Cyteno.Core.Services;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    /// <summary>
+    /// Sends events, saving failed ones locally and resending them later per stored user.
+    /// </summary>
+    public class EventBaseManager<T> : UserGenericManager<T> where T : UserIdentity, new()
+    {
+        private int iEventSent;
+        private DateTime iEventLastSent = DateTime.MinValue;
+
+        /// <summary>
+        /// Stamps the event with the active user's id, then sends without waiting.
+        /// </summary>
+        public void AddUserInfoAndSendEvent(T bleEvent){
+            var logueduser = GetActiveUser(false);
+            bleEvent.UserID = logueduser.ID;
+            SendEventNoWait(bleEvent);
+        }
+
+        public void SendEventNoWait(T eventReport)
+        {
+            TaskRunner.RunAndNoWait(SendEvent(eventReport));
+        }
+
+        /// <summary>
+        /// Failures are logged, not rethrown; the failure count and first-failure time reset after
+        /// a success.
+        /// </summary>
+        public async Task SendEvent(T eventReport) {
+
+            try
+            {
+                var resultEvent = await doSend(eventReport);
+                if (resultEvent != null)
+                {
+                    iEventSent = 0;
+                    iEventLastSent = DateTime.MinValue;
+                }
+            }
+            catch (Exception e)
+            {
+                Log.WriteOnFile("Queue work error: " + e.Message);
+                // Keeps the time of the first failure in a run, not the latest.
+                if(iEventSent == 0)
+                    iEventLastSent = DateTime.Now;
+                iEventSent++;
+            }
+        }
+
+        /// <summary>
+        /// Subclasses return true to post directly and skip the local save and delete.
+        /// </summary>
+        protected virtual bool IsHasUserInApiContext(long userId) { 
+             return false;
+        }
+
+        protected virtual Task<T> PostEvent(User user, T eventReport)
+        {
+            return Task.FromResult(default(T));
+        }
+
+        /// <summary>
+        /// With save false, as in Resend, a successful post is returned as is and neither saved nor
+        /// deleted; failures are still saved as unposted.
+        /// </summary>
+        private async Task<T> doSend(T eventReport, User user = null, bool save = true)
+        {
+            if(user == null)
+                user = GetActiveUser();
+
+            if (IsHasUserInApiContext(user.ID))
+            {
+                return await PostEvent(user, eventReport);
+            }
+
+            var localReport = await WorkQueue.ExecuteWorkAsync(async (cancellationToken) => {
+        
+                var resultEvent = await PostEvent(user, eventReport);
+                if (resultEvent != null && save)
+                {
+                    Cyteno.Core.Services.Log.Debug("ResultEvent OK: " + eventReport.GetType().Name);
+                    // Simulator users' results are returned without being deleted from local
+                    // storage.
+                    if (user.UserType.Value != UserType.Simulator)
+                    {
+                        resultEvent.UserID = user.ID;
+                        return DeletePosted(resultEvent);
+                    }
+                }
+                // Reached on a failed post, when save is false, or for simulator users.
+                return await SaveAsUnposted(eventReport, user);
+                }
+                , eventReport.ID, TimeSpan.FromSeconds(ConnectivityManager.TIMEOUT), TimeSpan.FromSeconds(ConnectivityManager.TIMEOUT));
+
+            return localReport;
+        }
+
+        /// <summary>
+        /// Only runs once an internet check passes; otherwise stored events wait for the next call.
+        /// </summary>
+        public async Task Resend()
+        {
+            var isConnected = await ConnectivityChecker.CheckInternetAlive();
+           
+            if (!isConnected) return;
+
+            Cyteno.Core.Services.Log.Debug(TAG,"Resend begin - " + typeof(T).Name);
+            var users = await ManagerRegistry.Users().GetAllAsync();
+            var logueduser = GetActiveUser(false);
+            if (users != null && users.Count > 0) { 
+            
+                foreach (User user in users)
+                {
+                    var eventsID = ListAllIds(user.ID);
+                    if (eventsID != null && eventsID.Length > 0)
+                    {
+                        Cyteno.Core.Services.Log.Debug(TAG, "Resend " + typeof(T).Name);
+                        for (int j = 0; j < eventsID.Length; j++)
+                        {
+                            T localEventReport = Get(Convert.ToInt64(eventsID[j]));
+                            if (localEventReport != null)
+                            {
+                                var id = localEventReport.ID;
+                                // Stored events of users other than the logged-in one are sent as
+                                // those users after re-authentication; events whose
+                                // re-authentication fails stay stored.
+                                var resendUser = logueduser == null || user.ID != logueduser.ID ? (await ManagerRegistry.Authentication().ReAuthenticate(user)) : logueduser;
+                                if (resendUser != null)
+                                {
+                                    
+                                    // The local copy is removed only after a post returns a
+                                    // result, so failed resends are kept for another try.
+                                    var result = await doSend(localEventReport, resendUser, false);
+                                    if (result != null)
+                                        Delete(id);
+
+                                }
+                                localEventReport = default(T);
+                            }
+                        
+                        }
+
+                    }
+                }
+            }
+        }
+    }
+}

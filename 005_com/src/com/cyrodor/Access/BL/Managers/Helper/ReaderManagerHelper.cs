@@ -1,0 +1,198 @@
+using System.Runtime.CompilerServices;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using AccessControl;
+using AccessUtilities;
+using Platform;
+using com.cyrodor.Access.BL.Exception;
+using com.cyrodor.Access.BL.Extension;
+using com.cyrodor.Access.BL.Managers;
+using com.cyrodor.Access.BL.Managers.Helper;
+using com.cyrodor.Access.BL.Managers.Reader;
+using com.cyrodor.Access.BL.Models;
+using com.cyrodor.Access.BL.ParseHandling.Reader;
+using com.cyrodor.Access.BL.Servers;
+using com.cyrodor.Access.BL.Servers.Constant;
+using com.cyrodor.Access.BL.Services.Reader;
+using com.cyrodor.Access.Constants;
+using com.cyrodor.Access.Helper;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Models.ModelsExtension;
+using com.cyrodor.wallet.authV2.Models;
+using com.cyrodor.wallet.authV2.Models.Config;
+using com.cyrodor.wallet.authV2.Models.Configuration;
+using com.cyrodor.wallet.authV2.Models.HIDKeyContext;
+using com.cyrodor.wallet.authV2.Models.Pelririo;
+using com.cyrodor.wallet.authV2.Services.Contracts;
+using Plugin.BLE.Abstractions.Contracts;
+using Cyrodor.ZalleRix.CardSimLib.Card;
+using Cyrodor.ZalleRix.CardSimLib.Exceptions;
+using Cyrodor.ZalleRix.CardSimLib.Proto;
+using Cyrodor.ZalleRix.CardSimLib.Utils;
+using Cyteno.Core.Exceptions;
+using Cyteno.Core.Extensions;
+using Cyteno.Core.Security;
+using Cyteno.Core.Services;
+using Cyteno.Core.Util;
+
+namespace com.cyrodor.Access.BL.Managers.Helper
+{
+    public static partial class ReaderManagerHelper
+    {
+        private const string TAG = nameof(ReaderManagerHelper);
+        public const string DEFAULT_S_A_B_R_KEY = "00000000000000000000000000000000";
+        private static SemaphoreSlim locker = new SemaphoreSlim(1, 1);
+
+        public static bool isSupportPki(CardFormatType cardType, Reader sensor)
+        {
+            return cardType.Type.Equals(CardType.MIFARE_PLUS_X) && !sensor.isV4();
+        }
+
+        /// <summary>
+        /// AES-CMAC over data. The key must be a valid AES key length, and the result is always 16
+        /// bytes.
+        /// </summary>
+        public static byte[] CMac16(byte[] key, byte[] data)
+        {
+            byte[] array = new byte[16];
+            var cMac = new Org.BouncyCastle.Crypto.Macs.CMac(new Org.BouncyCastle.Crypto.Engines.AesFastEngine());
+            var param = new Org.BouncyCastle.Crypto.Parameters.KeyParameter(key);
+            cMac.Init(param);
+            cMac.BlockUpdate(data, 0, data.Length);
+            cMac.DoFinal(array, 0);
+            return array;
+        }
+
+        public async static Task<string> GetTransportKeyWithoutLength(Reader reader)
+        {
+            string result = DEFAULT_S_A_B_R_KEY;
+            // A reset reader uses the default key without looking up its card system.
+            if (!reader.IsReset)
+            {
+                var sas = await ManagerRegistry.CardSystems().GetAsync(reader.CardSystemID);
+                result = getTransportKey(sas.AesKey, reader.Serial);
+            }
+
+            return result;
+        }
+
+        public static string getTransportKey(string aesKey, string serial)
+        {
+            // When the card system still holds the default key, that key is returned as is instead
+            // of being derived.
+            if (aesKey == DEFAULT_S_A_B_R_KEY)
+            {
+                return aesKey;
+            }
+
+            // The transport key is the AES-CMAC of the reader serial under the card system key. It
+            // is per reader and 32 hex characters long.
+            return (CMac16(aesKey.toBytes(), serial.toBytes())).toHexString();
+        }
+
+        public async static Task<bool> SwitchToMain(Reader reader)
+        {
+            var lfContext = new LfRequestContext(reader)
+            {
+                sendInitPackage = true,
+                sendDisconnect = false,
+                waitForResponse = true,
+                isLeashingService = false,
+                cardType = wallet.authV2.Models.Card.CardType.SP,
+                technology = wallet.authV2.Models.Card.Technology.Lf125KhzHid,
+                connectedDevice = reader.uuid,
+                guidDevice = AuthEngineRegistry.get<IAuthV2Util>().parseUuid(reader.uuid)
+            };
+
+            try
+            {
+                // The PELRIRIO exchanger must be initialised for this reader before the LF session
+                // begins.
+                await SessionState.GetInstance().GetPelririoEngine().getSABREV2Exchanger().InitPelririoExchanger(reader, reader.uuid, false);
+                await ReaderSessionHelper.BeginLF(lfContext, reader);
+                // The first package carried the init without disconnecting. The switch command is
+                // sent without init and closes the session afterwards.
+                lfContext.sendDisconnect = true;
+                lfContext.sendInitPackage = false;
+                var transportResult = await ReaderSessionHelper.SendLFCommand(lfContext, "FF9900000100", 3, false);
+                return transportResult != null;
+            }
+            catch (System.Exception)
+            {
+                // Any failure is reported as false rather than thrown. EndLF still runs in
+                // finally.
+                return false;
+            }
+            finally
+            {
+                await ReaderSessionHelper.EndLF(lfContext);
+            }
+        }
+
+        private static async Task persistReaderToLocalDb(Reader reader, string bleGuid, bool isLeashing)
+        {
+            // Serialises updates, so two concurrent saves of a reader cannot interleave the
+            // identifier changes and the Set call.
+            await locker.WaitAsync();
+            try
+            {
+                if (reader.PeripheralId == 9)
+                {
+                    if (!bleGuid.IsNullOrEmpty())
+                        reader.HelperIdentifier = bleGuid;
+                    else
+                        reader.HelperIdentifier = reader.Identifier;
+
+                    // An Identifier that duplicates the helper identifier is cleared.
+                    if (reader.Identifier.EndsWith(reader.HelperIdentifier))
+                        reader.Identifier = "";
+
+                    // PeripheralId is set to -1 after the helper identifier is assigned, so this
+                    // branch runs only once per reader.
+                    reader.PeripheralId = -1;
+                    LogInfo("persitReaderToLocalDb helper, HelperIdentifier = " + reader.HelperIdentifier);
+                }
+                else if (reader.IsAdvertiseByAntenna() & isLeashing)
+                {
+                    if (!bleGuid.IsNullOrEmpty())
+                    {
+                        reader.MasterIdentifier = bleGuid;
+
+                        // Likewise, an Identifier that duplicates the master identifier is
+                        // cleared.
+                        if (reader.Identifier != null && reader.Identifier.EndsWith(bleGuid))
+                            reader.Identifier = "";
+                    }
+                }
+                else
+                {
+                    if (!bleGuid.IsNullOrEmpty())
+                        reader.Identifier = bleGuid;
+                }
+
+                // The response mode is updated before the reader is stored, so the saved record
+                // includes it.
+                ManagerRegistry.Readers().UpdateResponseMode(reader, bleGuid);
+
+                await ManagerRegistry.Readers().Set(reader);
+            }
+            finally
+            {
+                locker.Release();
+            }
+        }
+
+        public static bool IsETHS(Reader reader)
+        {
+            // The advertisement must equal the UUID without dashes. The comparison is ordinal and
+            // case-sensitive.
+            return string.Equals(reader.Advertisement, "3420d81a-af2c-11e5-bf7f-feff819cdc9f".Replace("-", ""));
+        }
+
+        private static void LogInfo(string message)
+        {
+            Log.Debug(TAG, message);
+        }
+    }
+}

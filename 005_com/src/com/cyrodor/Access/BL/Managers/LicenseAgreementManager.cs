@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.CoreUtils;
+using com.cyrodor.Access.BL.Exceptions;
+using Newtonsoft.Json;
+using Platform;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    public partial class LicenseAgreementManager : GenericManager<LicenseAgreement>
+    {
+        public LicenseAgreementManager() : base() { }
+
+        /// <summary>
+        /// Returns the cached agreement if present, otherwise fetches it and caches a non-null
+        /// result.
+        /// </summary>
+        public async Task<LicenseAgreement> GetOrFetch(long bsLicenseAgreementKey, long userId = -1)
+        {
+            LicenseAgreement lic = await GetAsync(bsLicenseAgreementKey);
+            if (lic != null)
+            {
+                return lic;
+            }
+
+            lic = await Fetch(bsLicenseAgreementKey, userId);
+
+            if (lic != null)
+            {
+                Set(lic);
+            }
+
+            return lic;
+        }
+
+        /// <summary>
+        /// Deletes the agreement only when no building system still references it; returns whether
+        /// it was deleted.
+        /// </summary>
+        public bool CheckDelete(long id)
+        {
+            IList<BuildingSystem> entities = ManagerRegistry.BuildingSystems().GetAll(arg => arg.LicenseAgreementKey == id);
+            if (entities == null || entities.Count == 0)
+            {
+                Delete(id);
+                return true;
+            }
+            return false;
+        }
+
+    }
+}

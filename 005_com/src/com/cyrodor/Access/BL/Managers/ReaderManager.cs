@@ -1,0 +1,631 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using AccessControl;
+using AccessUtilities;
+using Platform;
+using com.cyrodor.Access.BL.Managers.SensorConfiguration;
+using com.cyrodor.Access.BL.Models;
+using com.cyrodor.Access.CoreUtils;
+using com.cyrodor.Access.DB.Entity;
+using com.cyrodor.Access.Helper.Models;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Models.ModelsExtension;
+using com.cyrodor.Access.Utils;
+using com.cyrodor.wallet.authV2.Models;
+using com.cyrodor.wallet.authV2.Services.Contracts;
+using Cyteno.Core.Services;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions.EventArgs;
+using Plugin.VersionTracking;
+using ReaderManagerHelper = com.cyrodor.Access.BL.Managers.Helper.ReaderManagerHelper;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    public partial class ReaderManager : BaseParentGenericManager<Reader, ChildStore<Reader>>
+    {
+        private const string TAG = nameof(ReaderManager);
+
+        private const string STATUS_ACCESS_DENIED = "ACCESS_DENIED";
+        private const string STATUS_SUCCESS = "SUCCESS";
+
+        private const string DISCONNECT = "DISCONNECT";
+
+        private const string GEN_AUTH_TYPE = "GEN_AUTH_TYPE";
+        private const string GEN_AUTH_KEY_TYPE = "GEN_AUTH_KEY_TYPE";
+
+        private const string GEN_AUTH_TYPE_WIN = "GEN_AUTH_TYPE_WIN";
+        private const string GEN_AUTH_KEY_TYPE_WIN = "GEN_AUTH_KEY_TYPE_WIN";
+
+        private const string GET_BOOTLOADER_COMMAND = "FF41000000";
+        private const string GET_MAC_ADDR_COMMAND = "FF39000000";
+        private const string GET_HARDWARE_COMMAND = "FF40000000";
+        private const string GET_OSDP_COMMAND = "FF6B000000";
+
+        private const ushort WIFI_BUILD_NUMBER_SUPPORT_SSID_FACTORY_CONFIG = 6;
+
+        public const string ACTION_OPEN_DOOR = "OPEN_DOOR";
+        public const string ACTION_COMPUTER_LOGIN = "COMPUTER_LOGIN";
+        public const string ACTION_WINDOW_HELLO = "WINDOW_HELLO";
+        public const string ACTION_LEASHING_V3_CONFIRM = "LEASHING_V3_CONFIRM";
+
+        private const int MIN_SAMPLE_TO_CALIBRATION = 5;
+
+        private const int TIMEOUT_READ_COMMAND = 3000; // 3 seconds timeout
+
+        public const int WATCH_DOG_TIMEOUT = 7000;
+
+        private const int AUTO_RECONNECT_SECONDS = 5;
+
+        private const int AUTO_RECONNECT_TIME = 2;
+        public const string NFC_TYPE = "PHONE_NFC";
+        private const int DEFAULT_RETRY = 4;
+        private const string LF_TYPE = "LF";
+        private const string WIEGAND_TYPE = "WIEGAND";
+        private const string NON_ID_FOR_OLD_FIRMWARE = "NON_ID_FOR_OLD_FIRMWARE";
+
+        public const int OSDP_SECURE_OPTION_OPTINAL_INDEX = 0;
+        public const int OSDP_SECURE_OPTION_FULL_INDEX = 1;
+        public const int OSDP_SECURE_INSTALL_INDEX = 2;
+
+        private const int TIME_DELAY_READ_WIFI = 3000;
+        private const int TIME_DELAY_CONFIG_UNIVERSAL = 5000;
+
+        private bool iDisconnectExcuting = false;
+
+        public RevokedSessionTracker AccessControl { get; }
+
+        public event EventHandler<BuildingAccess> ReaderConnected;
+        public event EventHandler<BuildingAccess> ReaderDisconnected;
+
+        public Action<Reader, AccessEvent, DeviceConnectionState?, BuildingAccess> HFDisconnected { get; set; }
+        public Action<Reader, AccessEvent, DeviceConnectionState?, BuildingAccess> HFLostConnection { get; set; }
+        public event Action<DoorState, String, BuildingAccess> LogHandle;
+
+        public event StartOpenDoor OnStartOpenDoor;
+        public event StartOpenDoor OnStopOpenDoor;
+        public event StartOpenDoor OnStartVibrate;
+
+        private CancellationTokenSource hfCardCancellationTokenSource;
+
+        private readonly IEntityCache<Reader, ReaderEntity> _repository;
+
+        public static IList<string> TagsForLogging
+        {
+            get => tagsForLogging;
+            set => tagsForLogging = value;
+        }
+
+        public Reader PKIReaderConnected { get; set; }
+
+        private IList<ResponseUI> ResponseModeCacheList = new List<ResponseUI>();
+
+        public event Action<SensorChangeInfo> ReadersChanged;
+
+        private IList<string> oneCommandLoggingTags = new List<string>();
+
+        private readonly HashSet<string> iConfigReaders = new HashSet<string>();
+        private readonly IDictionary<long,string> iConnectedPKI = new Dictionary<long, string>();
+        private AccessEvent iAccessEvent = AccessEvent.CONFIRM;
+
+        public bool Reconnecting { get; set; }
+        
+        public async Task UpdateAccessibleCardSystemIDs(long cardSystemId, IList<long> accessibleCardSystemIDs)
+        {
+            IList<Reader> readers = await ReaderManager.Current.GetListByCardSystemId(cardSystemId);
+            foreach (Reader r in readers)
+            {
+                r.AccessibleCardSystemIDs = accessibleCardSystemIDs;
+                // Readers are updated one at a time; an exception stops the loop and leaves the
+                // earlier readers already updated.
+                await ReaderManager.Current.Update(r);
+            }
+        }
+
+        protected override async Task<Reader> doSet(Reader obj)
+        {
+            Log.Privacy(TAG, "doSet.... readerId=" + obj?.ID + ";  readerIdentifier=" + obj?.Identifier + ";  readerName=" + obj?.Name + "; readerFriendlyName" + obj?.FriendlyName + "; readerSerial" + obj?.Serial);
+            return await base.doSet(obj);
+        }
+
+        private AuthenticationResult buildAuthenticationResult(OpenResult openResult, Reader reader, BuildingAccess buildingAccess, string openDoorType = LF_TYPE, bool isOverDESFire = false)
+        {
+            var openDoorResult = new OpenDoorResult(openResult, reader.GetName())
+            {
+                IsOverDESFire = isOverDESFire
+            };
+            var authenticationResult = new AuthenticationResult(openDoorResult, reader)
+            {
+                BuildingAccess = buildingAccess,
+                ReportInfo = new AccessReportInfo()
+                {
+                    Status = openResult == OpenResult.SUCCESS,
+                    OpenDoorRequest = openDoorType,
+                    Action = ACTION_OPEN_DOOR,
+                    OpenResult = openResult
+                }
+            };
+            return authenticationResult;
+        }
+
+        private async Task<AuthenticationResult> AccessLfHelper(BuildingAccess ba, Reader reader, OpenDoorType openType, LfRequestContext lfContext)
+        {
+            return (await AccessControl
+                .access(lfContext.connectedDevice,
+                    () => ReaderManagerHelper.AccessLfHelper(ba, reader, openType, lfContext), false)).Value;
+        }
+
+        public async Task<AuthenticationResult> Access(BuildingAccess ba, Reader reader, OpenDoorType openType, LfRequestContext lfContext)
+        {
+            // A reader being configured is in iConfigReaders from the start of ConfigSecure until
+            // its finally. Access attempts during that window fail with FAILED_CONFIGURING instead
+            // of talking to the reader.
+            if (iConfigReaders.Contains(reader.Identifier))
+            {
+                Log.Error(TAG, "Access: iConfigReaders.contains: " + reader.Identifier);
+                var openDoorResult =  new OpenDoorResult(OpenResult.FAILED_CONFIGURING, reader.GetName());
+                var authenticationResult = new AuthenticationResult(openDoorResult, reader);
+                return authenticationResult;
+            }
+
+            await AppManager.GetInstance().TurnScanningAndBeaconOff();
+
+            LogInfo($"Access... isServerAvailable ? {lfContext.isServerAvailable}");
+            
+            var connectedDevice = BleCrossPlatform.Current.Adapter.ConnectedDevices;
+            Log.Verbose(TAG, $"connectedDevice = {connectedDevice.Count}");
+
+            // While DisconnectHf is running, a new attempt is refused as FAILED_TO_CONNECT rather
+            // than racing the teardown.
+            if (iDisconnectExcuting)
+            {
+                Log.Error(TAG, "disconnecting below close reader");
+                var openDoorResult = new OpenDoorResult(OpenResult.FAILED_TO_CONNECT, reader.GetName());;
+                var authenticationResult = new AuthenticationResult(openDoorResult, reader);
+                return authenticationResult;
+            }
+
+            applyAutoOrRequest(ba, reader, openType);
+
+            string version = VersionTracking.CurrentVersion;
+            var prefix = ReaderService.LATEST_CONFIG_VERSION;
+            Log.Error("HexString", $"App{prefix} with app {version} compare with {reader.ServerConfig}. " +
+                                  $"Air config: {lfContext.airConfigStatus()}" +
+                                  $"UniversalConfig: {lfContext.usefUniversalConfig}" +
+                                  $"OneCommand: {lfContext.oneCommandConfig}");
+
+            // PKI-capable readers are served before the config-version check, so they are never
+            // refused with FAILED_UPDATING.
+            if (ReaderManagerHelper.isSupportPki(ba.CardSystem.CardFormat.TypeMapped, reader))
+            {
+                Log.Error(TAG, "type equal 'PIV or DESFIRE'");
+                var authenResult = await AccessControl
+                    .access(lfContext.connectedDevice, async () 
+                        => await AccessHfHelper(ba, reader, lfContext));
+                // The HF result is rebuilt so the report carries the PIV request type and whether
+                // it ran over DESFire.
+                return buildAuthenticationResult(authenResult.Value.Result, reader, ba, PIV_TYPE, authenResult.Value.IsOverDESFire);
+            }
+            
+            // An LF reader whose config is out of date is not used for access; the caller gets
+            // FAILED_UPDATING and must run a full config first.
+            if (lfContext.needUpdateConfig(reader))
+            {
+                Log.Error(TAG, "Do full-config");
+                var openDoorResult = new OpenDoorResult(OpenResult.FAILED_UPDATING, reader.GetName());
+                var authenticationResult = new AuthenticationResult(openDoorResult, reader);
+                return authenticationResult;
+            }
+
+            return await AccessLfHelper(ba, reader, openType, lfContext);
+        }
+
+        private async Task<OpenDoorResult> AccessHfHelper(BuildingAccess ba, Reader reader, LfRequestContext lfContext,
+            Action<Reader, BuildingAccess> onConnected = null,
+            Action<AccessReportInfo> onSendAccessReport = null,
+            bool handleTapOutInCentralMode = false)
+        {
+            LogInfo("AccessPKI()");
+            var readerName = reader.GetName();
+            var result = new OpenDoorResult(OpenResult.FAILED, readerName);
+            var cert = ba.Certificates;
+            var cardFormatType = ba.CardSystem.CardFormat.TypeMapped;
+
+            try
+            {
+                if (ReaderManagerHelper.isSupportPki(cardFormatType, reader) && cert == null)
+                {
+                    LogInfo("AccessPKI() cert == null ");
+                    result = new OpenDoorResult(OpenResult.FAILED, reader.GetName());
+                }
+                else
+                {
+                    LogInfo("AccessPKI() cert != null ");
+                    var connect = false;
+                    try
+                    {
+                        if (ReaderManagerHelper.isSupportPki(cardFormatType, reader))
+                        {
+                            LogInfo("AccessPKI() type equal CardTypeLib.PIV");
+                        }
+                        else
+                        {
+                            LogInfo("AccessPKI()  we don't have mifare yet");
+                            return result;
+                        }
+
+                        // A new source is made for each attempt. DisconnectHf cancels whichever
+                        // one is current, so it only reaches the latest session.
+                        hfCardCancellationTokenSource = new CancellationTokenSource();
+                        var isConnected = false;
+                        var isDisconnect = false;
+                        var isLost = false;
+
+                        // Outside the leashing service the start and vibrate events fire at once.
+                        // Under leashing they wait until the card actually connects (see
+                        // cardConnectedAction).
+                        if (!lfContext.isLeashingService)
+                        {
+                            LogInfo("AccessPKI() !lfContext.isLeashingService");
+                            OnStartOpenDoor?.Invoke(reader, "", ba);
+                            OnStartVibrate?.Invoke(reader, "", ba);
+                        }
+
+                        var appletContext = new AppletContextV2()
+                        {
+                            cardConnectedAction = () =>
+                            {
+                                LogInfo("AppletContextV2 AccessPKI() RunApplet  cardConnectedAction ");
+                                if (lfContext.isLeashingService)
+                                {
+                                    OnStartOpenDoor?.Invoke(reader, "", ba);
+                                    OnStartVibrate?.Invoke(reader, "", ba);
+                                }
+
+                                isConnected = true;
+                                updateConnectedPKI(true, ba, readerName);
+                                LogInfo("AccessPKI() RunApplet  updateConnectedPKI ");
+                                PKIReaderConnected = reader;
+
+                                if (onConnected != null)
+                                {
+                                    LogInfo("AccessPKI() RunApplet  onConnected ");
+                                    connect = true;
+                                    onConnected(reader, ba);
+                                    onSendAccessReport?.Invoke(new AccessReportInfo(true, "Network Access Connected", ACTION_COMPUTER_LOGIN, 0, "", OpenResult.SUCCESS, true));
+                                }
+                            },
+                            disconnectHandler = () =>
+                            {
+                                LogInfo("AppletContextV2 AccessPKI() RunApplet  disconnect ");
+                                isDisconnect = true;
+                                // Only a clean disconnect of a session that did connect is
+                                // reported here. If the lost handler has already run, isLost
+                                // suppresses this so the session is reported once. The event then
+                                // falls back to CONFIRM for the next session.
+                                if (isConnected && !isLost && HFDisconnected != null)
+                                {
+                                    HFDisconnected(reader, iAccessEvent, DeviceConnectionState.Disconnected, ba);
+                                    iAccessEvent = AccessEvent.CONFIRM;
+                                }
+                            },
+                            lostHandler = async () =>
+                            {
+                                LogInfo("AppletContextV2 AccessPKI() RunApplet  lost ");
+                                isLost = true;
+                                // A lost link first gets one autoReconnect attempt. Reconnecting
+                                // stays true during the attempt so the inner finally keeps the PKI
+                                // entry. HFLostConnection fires, and the entry is cleared, only if
+                                // reconnection fails.
+                                if (isConnected && !isDisconnect && HFLostConnection != null)
+                                {
+                                    Reconnecting = true;
+                                    var reconnected = await autoReconnect(ba, reader, lfContext);
+                                    Reconnecting = false;
+                                    if (!reconnected)
+                                    {
+                                        HFLostConnection(reader, iAccessEvent, DeviceConnectionState.Lost, ba);
+                                        updateConnectedPKI(false, ba, null);
+                                    }
+
+                                    iAccessEvent = AccessEvent.CONFIRM;
+                                }
+                            },
+                            accessReport = () => { },
+                            autoConnect = ba.Custom.AutoStatus == AutoAuthenticateStatus.AUTO,
+                            readerHandleTapOut = true,
+                            retry = Configuration.Get().BleFailedAttempts,
+                            sendInitPackage = false,
+                            pin = Configuration.Get().Passcode.Secret
+                        };
+
+                        await AuthEngineRegistry.get<IAuthV2Helper>().accessHfHelper(cert.mapAuthV2(), lfContext, appletContext);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Error(TAG, "Access Exception: " + ex);
+                        updateConnectedPKI(false, ba, null);
+                        // GetReason maps the exception to a failure result. Both finally blocks
+                        // still run before it returns.
+                        return new OpenDoorResult(GetReason(ex), reader.GetName());
+                    }
+                    finally
+                    {
+                        LogInfo("AccessPKI() PKI finnally 1");
+                        // connect is set only when onConnected was supplied and the card
+                        // connected. Only then is onConnected called again with nulls to signal
+                        // the end, and a disconnect report sent.
+                        if (connect)
+                        {
+                            onConnected?.Invoke(null, null);
+                            onLogHandle(DoorState.Info, DISCONNECT, ba);
+                            // Skipped while a reconnect is in progress, so the connected-PKI entry
+                            // survives a brief link loss.
+                            if (!Reconnecting)
+                            {
+                                updateConnectedPKI(false, ba, null);
+                            }
+
+                            var reportInfo = new AccessReportInfo(result.Result.Equals(OpenResult.SUCCESS), "Network Access Disconneted", ACTION_COMPUTER_LOGIN, 0, "", result.Result, true);
+                            onSendAccessReport?.Invoke(reportInfo);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                // Runs on every exit, including the early returns and the exception path. The
+                // connected reader is always cleared and the app is put back into the disconnected
+                // state.
+                LogInfo("AccessPKI() finally 2 ");
+                PKIReaderConnected = null;
+                await AppManager.GetInstance().ApplyState(ConnectionState.Disconnected);
+            }
+
+            LogInfo("AccessPKI() return result");
+            return result;
+        }
+
+        public async Task<PelririoTransportContext<Nothing>> ReadPelririoInfo(Reader reader, LfRequestContext lfContext)
+        {
+            var state = await AccessControl.access<PelririoTransportContext<Nothing>>(lfContext.connectedDevice,
+                () => ReaderManagerHelper.ReadPelririoInfoHelper(reader, lfContext, -1, false, false), false);
+
+            // Success requires that the access state is neither active nor locked and that the
+            // helper reported success. isOverDesfire defaults to false when no value came back.
+            return new PelririoTransportContext<Nothing>(
+                !state.IsActive && !state.IsLocked && state.Value.isSuccess,
+                state.Value?.isOverDesfire ?? false);
+        }
+
+        public async Task<PelririoTransportContext<ConfigResult>> Config(Reader reader,
+            Action<PelririoConfigContext> handleState, ReaderConfigType type,
+            ReaderConfigType fallbackType = ReaderConfigType.Unknow, CancellationToken cancellationToken = default)
+        {
+            // Leashing is unpaused and scanning stopped before configuration starts.
+            LeashingManager.SetLeashingPaused(false);
+            await AppManager.GetInstance().TurnScanningAndBeaconOff();
+            var result = PelririoTransportContext<ConfigResult>.dummy();
+            try
+            {
+                // Cleared before every config run, whatever type is requested.
+                reader.IsReset = false;
+                
+                LogInfo("Start ConfigSecure");
+                result = await ConfigSecure(reader, handleState, type, fallbackType, cancellationToken);
+            }
+            finally
+            {
+                LogInfo("Config ConfigSecure finally");
+            }
+
+            LogInfo("Config return");
+            
+            return result;
+        }
+
+        private async Task<PelririoTransportContext<ConfigResult>> ConfigSecure(Reader reader,
+            Action<PelririoConfigContext> handleState,
+            ReaderConfigType type = ReaderConfigType.Unknow,
+            ReaderConfigType fallbackType = ReaderConfigType.Unknow,
+            CancellationToken cancellationToken = default)
+        {
+            // The advertisement UUID is set on the reader before the config script is initialised
+            // from it.
+            reader.Advertisement = UtilsHelper.GetBeaconUUID(true);
+
+            var result = PelririoTransportContext<ConfigResult>.dummy();
+            var identifier = reader.Identifier;
+
+            lock (Locker)
+            {
+                iConfigReaders.Add(identifier);
+            }
+
+
+            try
+            {
+                // One-command readers first load one-command data for fallbackType. If none comes
+                // back, the whole config switches to fallbackType. Init is then called again with
+                // the final type.
+                if (reader.IsSupportOneCommand())
+                {
+                    ReaderConfigScript.Init(reader, fallbackType);
+                    await ReaderConfigScript.GetOneCommandData(fallbackType);
+
+                    if (reader.OneConfigData == null)
+                    {
+                        type = fallbackType;
+                    }
+                    else
+                    {
+                        syncTag29Tag38(reader.OneConfigData);
+                    }
+                }
+
+                ReaderConfigScript.Init(reader, type);
+
+                result = await configSecure(reader, handleState, type, cancellationToken);
+            }
+            finally
+            {
+                iConfigReaders.Remove(identifier);
+            }
+
+            return result;
+        }
+
+        public async Task<PelririoTransportContext<Nothing>> EnableDFU(Reader reader)
+        {
+            // 600000 * 2 = 1,200,000, set on the shared configuration. This method never restores
+            // the previous value.
+            Configuration.Get().ConfigTimeOut = 600000 * 2;
+
+            var result = await configBootloaderAsync(reader, WriteCommand.CMD_DFU);
+
+            // One retry after 500 ms, except when the bootloader reported BL_TIMEOUT, where the
+            // first result is returned as is.
+            if (!result.isSuccess && result.nakErrorCode != NakError.BL_TIMEOUT)
+            {
+                await Task.Delay(500);
+                result = await configBootloaderAsync(reader, WriteCommand.CMD_DFU);
+            }
+
+            return result;
+        }
+
+
+        /// <summary>
+        /// Fire-and-forget: the caller does not wait for the report, and failures inside the task
+        /// do not reach the caller. A null info sends nothing.
+        /// </summary>
+        public void SendAccessReport(BuildingAccess ba, Reader reader, AccessReportInfo accessReportInfo)
+        {
+            if (accessReportInfo != null)
+            {
+                Task.Run(async () =>
+                {
+                    var report = await createAccessReport(ba, reader, accessReportInfo);
+                    setReportCert(report);
+                    await ManagerRegistry.AccessReports().SendEvent(report);
+                });
+            }
+        }
+
+        public async Task<Reader> CreateUpdate(Reader reader, CancellationToken cancellationToken = default)
+        {
+            // The timestamp is stored as DateTime ticks of local time.
+            reader.UpdatedDate = DateTime.Now.Ticks;
+            reader.UpdatedBy = CurrentAccount.ID;
+
+            // ID > 0 means the reader is already stored. Otherwise it is created under the current
+            // account, and the instance returned by Create is what the caller gets back.
+            if (reader.ID > 0) await Update(reader, cancellationToken);
+            else
+            {
+                reader.AccountId = CurrentAccount.ID;
+                reader = await Create(reader, cancellationToken);
+            }
+
+            return reader;
+        }
+
+        public async Task<bool> UploadEnterpriseCert(Reader reader,
+            CancellationToken cancellationToken = default)
+        {
+            // Readers without enterprise upload support are left untouched and false is returned.
+            if (reader.IsSupportUploadEnterprise())
+            {
+                Log.Error(TAG, $"UploadEnterpriseCert: Starting uploadEnterpriseCert {reader.Identifier}");
+                await uploadCertificateV4(reader, cancellationToken);
+                Log.Error(TAG, $"UploadEnterpriseCert: Finish uploadEnterpriseCert {reader.Identifier}");
+
+                return true;
+            }
+
+            return false;
+        }
+
+        public async Task DisconnectHf(AccessEvent accessEvent)
+        {
+            if (iConnectedPKI != null && iConnectedPKI.Count > 0)
+            {
+                var canDisconnect = false;
+                // Double-checked flag: only one caller runs the disconnect. Concurrent callers
+                // return at once without waiting, and Access refuses new attempts while the flag
+                // is set.
+                if (!iDisconnectExcuting)
+                {
+                    lock (LockerDisconnect)
+                    {
+                        if (!iDisconnectExcuting)
+                        {
+                            iDisconnectExcuting = true;
+                            canDisconnect = true;
+                        }
+                    }
+                }
+
+                if (canDisconnect)
+                {
+                    try
+                    {
+                        LogInfo("DisconnectHf()");
+                        // The map is emptied before cancelling, so a second call made during
+                        // cancellation finds nothing to disconnect.
+                        iConnectedPKI.Clear();
+                        if (hfCardCancellationTokenSource != null)
+                        {
+                            // The event is stored before Cancel so the disconnect or lost handler
+                            // reports the reason this caller gave. The handlers reset it to
+                            // CONFIRM afterwards.
+                            iAccessEvent = accessEvent;
+                            hfCardCancellationTokenSource.Cancel();
+                        }
+                    }
+                    finally
+                    {
+                        iDisconnectExcuting = false;
+                        LogInfo("DisconnectHf() finally");
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Matches on Identifier or MasterIdentifier but skips a row whose HelperIdentifier equals
+        /// the address. Null when nothing matches.
+        /// </summary>
+        public Reader GetMainReaderByMacAddess(string macAddress)
+        {
+            return _repository
+                .Select(entity => entity.Identifier == macAddress || entity.MasterIdentifier == macAddress, int.MaxValue, false)
+                .FirstOrDefault(r => !string.Equals(r.HelperIdentifier, macAddress));
+        }
+
+        /// <summary>
+        /// Same match as GetMainReaderByMacAddess but without the helper exclusion, so the first
+        /// matching row is returned whatever its role.
+        /// </summary>
+        public Reader GetReaderByMacAddess(string macAddress)
+        {
+            return _repository
+                .Select(entity => entity.Identifier == macAddress || entity.MasterIdentifier == macAddress, int.MaxValue, false)
+                .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Exact Identifier match only, with universal sensors excluded. Null when no normal sensor
+        /// has that identifier.
+        /// </summary>
+        public Reader GetNormalSensor(string identifier)
+        {
+            return _repository
+                .Select(entity => entity.Identifier == identifier, int.MaxValue, false)
+                .Where(reader => !reader.IsUniversalSensor)
+                .FirstOrDefault();
+        }
+    }
+}

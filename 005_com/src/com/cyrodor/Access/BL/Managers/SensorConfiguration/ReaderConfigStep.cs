@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Cyteno.Core.Extensions;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Models.Utils;
+using Cyrodor.ZalleRix.CardSimLib.Proto;
+
+namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
+{
+    public class ReaderConfigStep
+    {
+        public const int NONE_REQUIRE_VERSION = -1;
+        public string Name { get; set; }
+        public ConfigState State { get; private set; }
+        public string Command { get; private set; }
+
+        public bool ReaderValidWithStep { get; private set; } = true;
+
+        /// <summary>
+        /// NONE_REQUIRE_VERSION means the step names no required reader version.
+        /// </summary>
+        public int SupportVersion { get; private set; } = ReaderConfigStep.NONE_REQUIRE_VERSION;
+
+        /// <summary>
+        /// Values below 1 mean no limit on how many data items are sent.
+        /// </summary>
+        public int RuntineDataLength { get; set; } = -1;
+
+        private Reader iReaderConfig;
+        private Func<Reader, bool> iValidReader = null;
+        private Func<BLEOutputParams, string, Reader, bool> RunCondition { get; set; } = null;
+        private Func<Reader, Task<string>> BuildData { get; set; } = null;
+        private Func<Reader, Task<Cyteno.Core.Collections.List<string>>> BuildDataList { get; set; } = null;
+        public Action<Reader, BLEOutputParams> DoAfterWrite { get; set; } = null;
+
+        public Reader ReaderConfig
+        {
+            get
+            {
+                return iReaderConfig;
+            }
+            set
+            {
+                iReaderConfig = value;
+
+                // Setting the reader re-runs the validity check; with no check supplied every
+                // reader counts as valid.
+                ReaderValidWithStep = iValidReader?.Invoke(value) ?? true;
+            }
+        }
+
+        public CONFIGURATION_TAG ConfigurationTag { get; set; }
+        public ApduCmd apduCmd { get; set; }
+
+        public ReaderConfigStep(string name, ConfigState state, string command, Func<Reader, Task<string>> buildDataFunc = null,
+                              Func<BLEOutputParams, string, Reader, bool> beforeWrite = null, Action<Reader, BLEOutputParams> afterWrite = null,
+                              Func<Reader, bool> validReader = null, int supportVersion = NONE_REQUIRE_VERSION)
+        {
+            this.Name = name;
+            this.State = state;
+            this.Command = command;
+            this.BuildData = buildDataFunc;
+            this.RunCondition = beforeWrite;
+            this.DoAfterWrite = afterWrite;
+            this.SupportVersion = supportVersion;
+            this.iValidReader = validReader;
+        }
+
+        public ReaderConfigStep(string name, ConfigState state, string command, Func<Reader, Task<Cyteno.Core.Collections.List<string>>> buildDataListFunc = null,
+                             Func<BLEOutputParams, string, Reader, bool> beforeWrite = null, Action<Reader, BLEOutputParams> afterWrite = null,
+                             Func<Reader, bool> validReader = null, int supportVersion = NONE_REQUIRE_VERSION)
+        {
+            this.Name = name;
+            this.State = state;
+            this.Command = command;
+            this.BuildDataList = buildDataListFunc;
+            this.RunCondition = beforeWrite;
+            this.DoAfterWrite = afterWrite;
+            this.SupportVersion = supportVersion;
+            this.iValidReader = validReader;
+        }
+
+        public async Task<Cyteno.Core.Collections.List<string>> buildData(Reader configReader)
+        {
+            // BuildData takes precedence when both builders are set; the one-string form is
+            // wrapped into a list.
+            if (this.BuildData != null)
+            { 
+                string data = await this.BuildData(configReader);
+                return this.creatListData(data);
+            }
+            else
+            {
+                if (this.BuildDataList != null)
+                    return await this.BuildDataList(configReader);
+                else
+                    return new Cyteno.Core.Collections.List<string>();
+            }
+        }
+
+        Cyteno.Core.Collections.List<string> creatListData(string data)
+        {
+            // A null or empty built string becomes an empty list, never a list holding one empty
+            // item.
+            if (data.IsNullOrEmpty())
+            {
+                return new Cyteno.Core.Collections.List<string>();
+            }
+            else
+            {
+                var listdata = new Cyteno.Core.Collections.List<string>();
+                listdata.Add(data);
+                return listdata;
+            }
+        }
+
+        public async Task<List<string>> GetExercuteData(List<string> data = null, bool isGetDataForOneCommand = false)
+        {
+            // A step whose reader failed the validity check yields an empty list, so no data goes
+            // out for it.
+            if (ReaderValidWithStep)
+            {
+                // Data passed in by the caller wins over the builders, which then are not called.
+                var priData = data == null ? await buildData(this.ReaderConfig) : data;
+
+                // Item count: one-command mode sends at most one item (zero if none); otherwise
+                // RuntineDataLength applies only within 1..Count, else all. Example: Count 5,
+                // RuntineDataLength 3 gives 3; RuntineDataLength 9 or -1 gives 5.
+                int maxDataLength = isGetDataForOneCommand ? Math.Min(1, priData.Count) : ((this.RuntineDataLength < 1 || this.RuntineDataLength > priData.Count) ? priData.Count : this.RuntineDataLength );
+
+                return priData.GetRange(0,maxDataLength);
+            }
+            else
+            {
+                return new List<string>();
+            }
+
+        }
+
+    }
+}

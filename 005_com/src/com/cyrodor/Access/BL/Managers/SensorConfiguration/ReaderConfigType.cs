@@ -1,0 +1,55 @@
+using System.Security.Cryptography;
+using com.cyrodor.Access.CoreUtils;
+using com.cyrodor.Access.Helper;
+using com.cyrodor.Access.TranslatorUtils;
+
+
+namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
+{
+    /// <summary>
+    /// Values are wire bytes; changing them breaks readers.
+    /// </summary>
+    public enum ReaderConfigType
+    {
+        /// <summary>
+        /// The low three bits read as flags: 4 old reader, 2 Tx power, 1 auto-dis; e.g. 0x07 =
+        /// 4+2+1.
+        /// </summary>
+        NewReader = 0x00,
+        NewReaderAutoDis = 0x01,
+        NewReaderTxPower = 0x02,
+        NewReaderTxPowerAutoDis = 0x03,
+        OldReader = 0x04,
+        OldReaderAutoDis = 0x05,
+        OldReaderTxPower = 0x06,
+        OldReaderTxPowerAutoDis = 0x07,
+
+        /// <summary>
+        /// From 0x08 on, values are plain ordinals with no flag meaning.
+        /// </summary>
+        ResetStock = 0x08,
+        IotSensorUsbNewReader = 0x09,
+        IotSensorUsbOldReader = 0x0A,
+        OneCommandNewReader = 0x0B,
+        OneCommandOldReader = 0x0C,
+        OneCommandIotNewSensor = 0x0D,
+        OneCommandIotOldSensor = 0x0E,
+        UpdateOSDP = 0x0F,
+        RestartHidReader = 0x10,
+        SendCLICommand = 0x11,
+        /// <summary>
+        /// Written as 0x012, yet C# reads it as hex 0x12 (18), not decimal 12.
+        /// </summary>
+        SendLocateByCLICommand = 0x012,
+        SendCLICommandAndReboot = 0x013,
+        CustomOSDP = 0x014,
+        UpdateLEDInfo = 0x015,
+        PowerCycleRModule = 0x016,
+        Reboot = 0x017,
+
+        /// <summary>
+        /// Unknow is 0x18, next after Reboot at 0x17.
+        /// </summary>
+        Unknow = 0x18
+    }
+}

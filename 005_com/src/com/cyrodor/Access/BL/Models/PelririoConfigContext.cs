@@ -1,0 +1,19 @@
+namespace com.cyrodor.Access.BL.Models {
+    using com.cyrodor.Access.Models;
+    using com.cyrodor.Access.BL.Managers.SensorConfiguration;
+
+    /// <summary>
+    /// State, reader configuration type and transport flag for one reader configuration step.
+    /// </summary>
+    public class PelririoConfigContext {
+        public ConfigState state { get; set; }
+        public ReaderConfigType type { get; set; }
+        public bool isOverDesfire { get; set; }
+
+        public PelririoConfigContext(ConfigState state, ReaderConfigType type, bool isOverDesfire) {
+            this.state = state;
+            this.type = type;
+            this.isOverDesfire = isOverDesfire;
+        }
+    }
+}

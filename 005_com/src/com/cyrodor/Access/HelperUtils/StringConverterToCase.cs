@@ -1,0 +1,7 @@
+namespace com.cyrodor.Access.HelperUtils
+{
+    public enum StringConverterToCase
+    {
+        Default, Upper, Lower, UpperFirst
+    }
+}

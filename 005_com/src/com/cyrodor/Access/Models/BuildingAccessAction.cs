@@ -1,0 +1,11 @@
+namespace com.cyrodor.Access.Models
+{
+    public enum BuildingAccessAction
+    {
+        edit,
+        delete,
+        add,
+        applePassSuggestExport,
+        applePassRevokeExpired,
+    }
+}

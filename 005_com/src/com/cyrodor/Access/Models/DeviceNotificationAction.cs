@@ -1,0 +1,7 @@
+namespace com.cyrodor.Access.Models {
+    public enum DeviceNotificationAction
+    {
+        terminatedRemote,
+        newDeviceLogin,
+    }
+}

@@ -1,0 +1,6 @@
+namespace com.cyrodor.Access.Models {
+    public enum InvitationAction
+    {
+        Invite, Reinvite
+    }
+}

@@ -1,0 +1,9 @@
+namespace com.cyrodor.Access.Models
+{
+    public enum LeashingState
+    {
+        Unknow,
+        Support,
+        NotSupport
+    }
+}

@@ -1,0 +1,9 @@
+namespace com.cyrodor.Access.Models
+{
+    public enum SettingType
+    {
+        Old,
+        New,
+        Both,
+    }
+}

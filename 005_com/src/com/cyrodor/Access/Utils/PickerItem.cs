@@ -1,0 +1,7 @@
+namespace com.cyrodor.Access.Utils
+{
+    public interface PickerItem
+    {
+        bool Selected { get; set; }
+    }
+}

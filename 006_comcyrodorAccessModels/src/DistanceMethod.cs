@@ -1,0 +1,8 @@
+namespace com.cyrodor.Access.Models
+{
+	public enum DistanceMethod
+	{
+		BLE,
+		Beacon
+	}
+}

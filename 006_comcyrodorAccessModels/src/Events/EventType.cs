@@ -1,0 +1,39 @@
+using System;
+namespace com.cyrodor.Access.Models.Events
+{
+    public enum EventType
+    {
+        /// <summary>
+        /// Unknown event from wallet side
+        /// </summary>
+        WALLET_UNKNOWN = 0,
+        /// <summary>
+        /// Event occured on BLE transportation
+        /// </summary>
+        WALLET_BLE = 1,
+        /// <summary>
+        /// Event occured on API call
+        /// </summary>
+        WALLET_API = 2,
+        /// <summary>
+        /// Exception
+        /// </summary>
+        WALLET_EXCEPTION = 3,
+        /// <summary>
+        /// Values from 4 onward are explicit; new members should take numbers after 16.
+        /// </summary>
+        WALLET_CONFIG_REQUESTED = 4,
+        WALLET_CONFIG_COMPLETED = 5,
+        WALLET_SERVICE_REQUESTED = 6,
+        WALLET_SERVICE_REBOOTED = 7,
+        WALLET_SERVICE_COMPLETED = 8,
+        WALLET_FIRMWARE_UPDATE_REQUESTED = 9,
+        WALLET_FIRMWARE_UPDATE_COMPLETED = 10,
+        WALLET_FILE_DOWNLOAD = 11,
+        WALLET_STARTUP = 12,
+        WALLET_RETRY_CONFIG_COMPLETED = 13,
+        WALLET_RETRY_SERVICE_REQUESTED = 14,
+        WALLET_RETRY_CONFIG_REQUESTED = 15,
+        WALLET_RETRY_FIRMWARE_UPDATE_REQUESTED = 16,
+    }
+}

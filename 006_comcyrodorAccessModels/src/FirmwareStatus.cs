@@ -1,0 +1,23 @@
+using System.ComponentModel;
+using com.cyrodor.Access.CoreUtils;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// The Description values are the short codes used in place of member names; renaming a member
+    /// leaves its code unchanged.
+    /// </summary>
+    public enum FirmwareStatus
+    {
+        [Description("NONE")]
+        None,
+        [Description("B")]
+        Beta,
+        [Description("O")]
+        Old,
+        [Description("R")]
+        Release,
+        [Description("T")]
+        Test
+    }
+}

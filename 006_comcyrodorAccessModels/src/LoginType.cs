@@ -1,0 +1,17 @@
+using com.cyrodor.Access.CoreUtils;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// NotLogin is last, so a default LoginType is Basic rather than NotLogin.
+    /// </summary>
+    public enum LoginType
+    {
+        Basic,
+        Certificate,
+        Google,
+        Otp,
+        OAuth,
+        NotLogin
+    }
+}

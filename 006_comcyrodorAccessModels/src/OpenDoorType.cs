@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+using com.cyrodor.Access.CoreUtils;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// Auto is 0 and is the default; Manual and Shake follow it.
+    /// </summary>
+    public enum OpenDoorType
+    {
+        Auto,
+        Manual,
+        Shake
+    }
+}

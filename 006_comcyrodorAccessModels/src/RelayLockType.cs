@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+using com.cyrodor.Access.CoreUtils;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// None is 3 rather than 0, so a default RelayLockType reads as Relay_1s.
+    /// </summary>
+    public enum RelayLockType
+    {
+        Relay_1s = 0,
+        Relay_3s = 1,
+        Relay_Toggle = 2,
+        None = 3
+    }
+}

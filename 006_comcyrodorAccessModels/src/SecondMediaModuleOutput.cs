@@ -1,0 +1,13 @@
+using com.cyrodor.Access.CoreUtils;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// NONE is 0 and is the default.
+    /// </summary>
+    public enum SecondMediaModuleOutput
+    {
+        NONE,
+        HOST
+    }
+}

@@ -1,0 +1,21 @@
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// NOT_SET is 0, and the rest count up from 1 in declaration order.
+    /// </summary>
+    public enum SensorType
+    {
+        NOT_SET = 0,
+        DOOR,
+        DOOR_WITH_RELAY,
+        GATE,
+        COMPUTER,
+        PRINTER,
+        ELEVATOR,
+        WORKSTATION,
+        VIRTUAL_WALLETS,
+        MEETING_SPACE,
+        DOOR_STRIKE
+    }
+
+}

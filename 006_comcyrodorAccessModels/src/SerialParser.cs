@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// Holds beacon identifiers and encrypted command strings for one reader, mapped from server
+    /// keys.
+    /// </summary>
+    public class SerialParser : Base
+    {
+        public string BeaconEnc { get; set; }
+        public string BeaconMajor { get; set; }
+        public string BeaconMinor { get; set; }
+        public byte[] Command { get; set; }
+        public string DoorName { get; set; }
+        public string DoorNameEnc { get; set; }
+        /// <summary>
+        /// Setting ManufactureDataID also derives the major and minor. The value needs at least 16
+        /// characters, or Substring throws; a null value throws as well.
+        /// </summary>
+        private string manufactureDataID;
+        public string ManufactureDataID
+        {
+            get
+            {
+                return this.manufactureDataID;
+            }
+            set
+            {
+                this.manufactureDataID = value;
+                // Characters 4 to 7 form the major and 12 to 15 the minor, e.g. "AAAA1234BBBB5678"
+                // gives "1234" and "5678".
+                this.BeaconMajor = this.manufactureDataID.Substring(4, 4);
+                this.BeaconMinor = this.manufactureDataID.Substring(12, 4);
+            }
+        }
+
+        public string ManufactureDataIDEnc { get; set; }
+        public string ReadData { get; set; }
+        public string RebootEnc { get; set; }
+        public string ReadDoorNameEnc { get; set; }
+        public string SabrKey { get; set; }
+        public string SabrKeyEnc { get; set; }
+
+        private const string DOOR_NAME = "DOOR_NAME";
+        private const string DOOR_NAME_ENC = "DOOR_NAME_ENC";
+        private const string MANUFACTURE_DATA_ID = "MANUFACTURE_DATA_ID";
+        private const string MANUFACTURE_DATA_ID_ENC = "MANUFACTURE_DATA_ID_ENC";
+        private const string BEACON_ENC = "BEACON_ENC";
+        private const string BEACON_MAJOR = "BEACON_MAJOR";
+        private const string BEACON_MINOR = "BEACON_MINOR";
+        private const string READ_DATA = "READ_DATA";
+        private const string READ_DOOR_NAME_ENC = "READ_DOOR_NAME_ENC";
+        private const string REBOOT_ENC = "REBOOT_ENC";
+        private const string S_A_B_R_KEY = "S_A_B_R_KEY";
+        private const string S_A_B_R_KEY_ENC = "S_A_B_R_KEY_ENC";
+
+        public SerialParser() : base()
+        {
+        }
+
+        public SerialParser(string serial) : base()
+        {
+            this.ManufactureDataID = serial;
+            // These repeat the derivation the property setter already performs.
+            this.BeaconMajor = serial.Substring(4, 4);
+            this.BeaconMinor = serial.Substring(12, 4);
+        }
+
+        public SerialParser(int major, int minor) : base()
+        {
+            // Each part is zero-padded to 8 digits, e.g. major 12 and minor 345 give
+            // "0000001200000345". The setter then reslices this to "0012" and "0345".
+            this.BeaconMajor = major.ToString().PadLeft(8, '0');
+            this.BeaconMinor = minor.ToString().PadLeft(8, '0');
+            this.ManufactureDataID = this.BeaconMajor + this.BeaconMinor;
+        }
+
+        protected override IDictionary<string, string> fieldMap()
+        {
+            var map = base.fieldMap();
+            map[DOOR_NAME] = "DoorName";
+            map[DOOR_NAME_ENC] = "DoorNameEnc";
+            map[MANUFACTURE_DATA_ID] = "ManufactureDataID";
+            map[MANUFACTURE_DATA_ID_ENC] = "ManufactureDataIDEnc";
+            map[BEACON_ENC] = "BeaconEnc";
+            map[REBOOT_ENC] = "RebootEnc";
+            map[READ_DOOR_NAME_ENC] = "ReadDoorNameEnc";
+            map[S_A_B_R_KEY] = "SabrKey";
+            map[S_A_B_R_KEY_ENC] = "SabrKeyEnc";
+            return map;
+        }
+    }
+}

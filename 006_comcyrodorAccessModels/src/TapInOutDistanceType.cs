@@ -1,0 +1,14 @@
+using com.cyrodor.Access.CoreUtils;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// NEAR is 0; the members run from nearest to farthest.
+    /// </summary>
+    public enum TapInOutDistanceType
+    {
+        NEAR,
+        MID,
+        FAR
+    }
+}

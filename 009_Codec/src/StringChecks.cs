@@ -1,0 +1,25 @@
+using System;
+using Cyteno.Core.Extensions;
+using Cyteno.Core.Platform.Util;
+
+namespace Codec {
+    public class StringChecks {
+
+        public static bool IsNotEmpty(string source) {
+
+            return !StringExtension.IsNullOrEmpty(source);
+
+        }
+
+
+        /// <summary>
+        /// Passes straight to string.Replace, so a null str or oldValue throws.
+        /// </summary>
+        public static string ReplaceText(string str, string oldValue, string newValue) {
+            return str.Replace(oldValue, newValue);
+        }
+
+
+
+    }
+}

@@ -1,0 +1,478 @@
+namespace com.cyrodor.Access.TranslatorUtils.Resources {
+    public partial class TranslationData {
+        
+        public static string UPLOAD_CARD_IMAGE_SAVE {
+            get {
+                return ResourceManager.GetString("UPLOAD_CARD_IMAGE_SAVE", resourceCulture);
+            }
+        }
+        
+        public static string UPLOAD_CARD_IMAGE_SUCCESS {
+            get {
+                return ResourceManager.GetString("UPLOAD_CARD_IMAGE_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string UPLOAD_CARD_IMAGE_UPDATING {
+            get {
+                return ResourceManager.GetString("UPLOAD_CARD_IMAGE_UPDATING", resourceCulture);
+            }
+        }
+        
+        public static string UPLOAD_ENTERPRISE_CERT_FAILED {
+            get {
+                return ResourceManager.GetString("UPLOAD_ENTERPRISE_CERT_FAILED", resourceCulture);
+            }
+        }
+        
+        public static string UPSIDEDOWN {
+            get {
+                return ResourceManager.GetString("UPSIDEDOWN", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_ADMIN {
+            get {
+                return ResourceManager.GetString("USER_ROLE_ADMIN", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_ADMIN_EXPLAIN {
+            get {
+                return ResourceManager.GetString("USER_ROLE_ADMIN_EXPLAIN", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_GENERAL {
+            get {
+                return ResourceManager.GetString("USER_ROLE_GENERAL", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_GENERAL_EXPLAIN {
+            get {
+                return ResourceManager.GetString("USER_ROLE_GENERAL_EXPLAIN", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_INSTALLER {
+            get {
+                return ResourceManager.GetString("USER_ROLE_INSTALLER", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_INSTALLER_EXPLAIN {
+            get {
+                return ResourceManager.GetString("USER_ROLE_INSTALLER_EXPLAIN", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_MANAGEMENT {
+            get {
+                return ResourceManager.GetString("USER_ROLE_MANAGEMENT", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_MANAGEMENT_EXPLAIN {
+            get {
+                return ResourceManager.GetString("USER_ROLE_MANAGEMENT_EXPLAIN", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_MONITORING {
+            get {
+                return ResourceManager.GetString("USER_ROLE_MONITORING", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_MONITORING_EXPLAIN {
+            get {
+                return ResourceManager.GetString("USER_ROLE_MONITORING_EXPLAIN", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_REPORTING {
+            get {
+                return ResourceManager.GetString("USER_ROLE_REPORTING", resourceCulture);
+            }
+        }
+        
+        public static string USER_ROLE_REPORTING_EXPLAIN {
+            get {
+                return ResourceManager.GetString("USER_ROLE_REPORTING_EXPLAIN", resourceCulture);
+            }
+        }
+        
+        public static string VERIFY {
+            get {
+                return ResourceManager.GetString("VERIFY", resourceCulture);
+            }
+        }
+        
+        public static string VERIFY_TWO_FA_BLOCKED_AND_SEND_OTP_AFTER_DURATION {
+            get {
+                return ResourceManager.GetString("VERIFY_TWO_FA_BLOCKED_AND_SEND_OTP_AFTER_DURATION", resourceCulture);
+            }
+        }
+        
+        public static string VERIFY_USER_INFORMATION {
+            get {
+                return ResourceManager.GetString("VERIFY_USER_INFORMATION", resourceCulture);
+            }
+        }
+        
+        public static string VERIFY_USER_TITLE {
+            get {
+                return ResourceManager.GetString("VERIFY_USER_TITLE", resourceCulture);
+            }
+        }
+        
+        public static string VERIFYING {
+            get {
+                return ResourceManager.GetString("VERIFYING", resourceCulture);
+            }
+        }
+        
+        public static string VERSION_TITLE {
+            get {
+                return ResourceManager.GetString("VERSION_TITLE", resourceCulture);
+            }
+        }
+        
+        public static string VIEW {
+            get {
+                return ResourceManager.GetString("VIEW", resourceCulture);
+            }
+        }
+        
+        public static string VISUAL_TEMPLATE_NOT_EXISTED {
+            get {
+                return ResourceManager.GetString("VISUAL_TEMPLATE_NOT_EXISTED", resourceCulture);
+            }
+        }
+        
+        public static string WAITING {
+            get {
+                return ResourceManager.GetString("WAITING", resourceCulture);
+            }
+        }
+        
+        public static string WAITING_MESSAGE {
+            get {
+                return ResourceManager.GetString("WAITING_MESSAGE", resourceCulture);
+            }
+        }
+        
+        public static string WALLET_SETTING_NOT_ENABLE {
+            get {
+                return ResourceManager.GetString("WALLET_SETTING_NOT_ENABLE", resourceCulture);
+            }
+        }
+        
+        public static string WALLET_TITLE {
+            get {
+                return ResourceManager.GetString("WALLET_TITLE", resourceCulture);
+            }
+        }
+        
+        public static string WANT_CONTINUE_WITH_LIMIT {
+            get {
+                return ResourceManager.GetString("WANT_CONTINUE_WITH_LIMIT", resourceCulture);
+            }
+        }
+        
+        public static string WARNING {
+            get {
+                return ResourceManager.GetString("WARNING", resourceCulture);
+            }
+        }
+        
+        public static string WARNING_DESFIRE_REQUIRE {
+            get {
+                return ResourceManager.GetString("WARNING_DESFIRE_REQUIRE", resourceCulture);
+            }
+        }
+        
+        public static string WARNING_VAS_CONFIG_INVALID {
+            get {
+                return ResourceManager.GetString("WARNING_VAS_CONFIG_INVALID", resourceCulture);
+            }
+        }
+        
+        public static string WARNING_VAS_REQUIRE {
+            get {
+                return ResourceManager.GetString("WARNING_VAS_REQUIRE", resourceCulture);
+            }
+        }
+        
+        public static string WEB_PROVISIONING_AGREEMENT_NOT_ACCEPTED {
+            get {
+                return ResourceManager.GetString("WEB_PROVISIONING_AGREEMENT_NOT_ACCEPTED", resourceCulture);
+            }
+        }
+        
+        public static string WEB_PROVISIONING_CONFIRMATION {
+            get {
+                return ResourceManager.GetString("WEB_PROVISIONING_CONFIRMATION", resourceCulture);
+            }
+        }
+        
+        public static string WEB_PROVISIONING_NO_PERMISSION_ON_TAG {
+            get {
+                return ResourceManager.GetString("WEB_PROVISIONING_NO_PERMISSION_ON_TAG", resourceCulture);
+            }
+        }
+        
+        public static string WEB_PROVISIONING_NO_VISUAL_TEMPLATE {
+            get {
+                return ResourceManager.GetString("WEB_PROVISIONING_NO_VISUAL_TEMPLATE", resourceCulture);
+            }
+        }
+        
+        public static string WEB_PROVISIONING_START_DATE_INVALID {
+            get {
+                return ResourceManager.GetString("WEB_PROVISIONING_START_DATE_INVALID", resourceCulture);
+            }
+        }
+        
+        public static string WELCOME_CYRODOR_TITLE {
+            get {
+                return ResourceManager.GetString("WELCOME_CYRODOR_TITLE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_ANTENNA_TYPE {
+            get {
+                return ResourceManager.GetString("WIFI_ANTENNA_TYPE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_BOOTLOADER {
+            get {
+                return ResourceManager.GetString("WIFI_BOOTLOADER", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_BOOTLOADER_VERSION {
+            get {
+                return ResourceManager.GetString("WIFI_BOOTLOADER_VERSION", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_CHIP_REVISION {
+            get {
+                return ResourceManager.GetString("WIFI_CHIP_REVISION", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_DISCONNECT_REASON {
+            get {
+                return ResourceManager.GetString("WIFI_DISCONNECT_REASON", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_FW {
+            get {
+                return ResourceManager.GetString("WIFI_FW", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_INFORMATION {
+            get {
+                return ResourceManager.GetString("WIFI_INFORMATION", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_PROFILE {
+            get {
+                return ResourceManager.GetString("WIFI_PROFILE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_PROFILE_ID {
+            get {
+                return ResourceManager.GetString("WIFI_PROFILE_ID", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_TEMPERATURE {
+            get {
+                return ResourceManager.GetString("WIFI_TEMPERATURE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_TYPE_ENTERPRISE {
+            get {
+                return ResourceManager.GetString("WIFI_TYPE_ENTERPRISE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_TYPE_NONE {
+            get {
+                return ResourceManager.GetString("WIFI_TYPE_NONE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_TYPE_OPEN {
+            get {
+                return ResourceManager.GetString("WIFI_TYPE_OPEN", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_TYPE_PERSONAL {
+            get {
+                return ResourceManager.GetString("WIFI_TYPE_PERSONAL", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_UPDATE_FIRMWARE {
+            get {
+                return ResourceManager.GetString("WIFI_UPDATE_FIRMWARE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_UPDATE_FIRMWARE_FAILED {
+            get {
+                return ResourceManager.GetString("WIFI_UPDATE_FIRMWARE_FAILED", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_UPDATE_FIRMWARE_SUCCESSFUL {
+            get {
+                return ResourceManager.GetString("WIFI_UPDATE_FIRMWARE_SUCCESSFUL", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_VERSION {
+            get {
+                return ResourceManager.GetString("WIFI_VERSION", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_KEY_AUTHEN_STATE {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_KEY_AUTHEN_STATE", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_KEY_REGISTER_STATE {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_KEY_REGISTER_STATE", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_KEY_UNKNOW {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_KEY_UNKNOW", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_TAG_AUTHEN_DEVICE_ID {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_TAG_AUTHEN_DEVICE_ID", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_TAG_AUTHEN_KEY {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_TAG_AUTHEN_KEY", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_TAG_AUTHEN_SUCCESS {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_TAG_AUTHEN_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_TAG_REGISTER_CONFIG_DATA {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_TAG_REGISTER_CONFIG_DATA", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_TAG_REGISTER_GENERAL_DATA {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_TAG_REGISTER_GENERAL_DATA", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_TAG_REGISTER_SUCCESS {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_TAG_REGISTER_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string WINDOWHELLO_TAG_UNKNOW {
+            get {
+                return ResourceManager.GetString("WINDOWHELLO_TAG_UNKNOW", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_CONFIG {
+            get {
+                return ResourceManager.GetString("WRITE_CONFIG", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_DESFIRE_CONFIG {
+            get {
+                return ResourceManager.GetString("WRITE_DESFIRE_CONFIG", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_F2F_CONFIG {
+            get {
+                return ResourceManager.GetString("WRITE_F2F_CONFIG", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_SAM_APDU_CONFIG_IS_REQUIRED {
+            get {
+                return ResourceManager.GetString("WRITE_SAM_APDU_CONFIG_IS_REQUIRED", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_SAM_KEY {
+            get {
+                return ResourceManager.GetString("WRITE_SAM_KEY", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_SAM_KEY_APDU {
+            get {
+                return ResourceManager.GetString("WRITE_SAM_KEY_APDU", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_VAS_CONFIG {
+            get {
+                return ResourceManager.GetString("WRITE_VAS_CONFIG", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_WIFI_CONFIG {
+            get {
+                return ResourceManager.GetString("WRITE_WIFI_CONFIG", resourceCulture);
+            }
+        }
+        
+        public static string WRITE_WIFI_PROFILE {
+            get {
+                return ResourceManager.GetString("WRITE_WIFI_PROFILE", resourceCulture);
+            }
+        }
+        
+        public static string YES {
+            get {
+                return ResourceManager.GetString("YES", resourceCulture);
+            }
+        }
+        
+        public static string YESTERDAY_TEXT {
+            get {
+                return ResourceManager.GetString("YESTERDAY_TEXT", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace com.cyrodor.wallet.authV2.Models.Card
+{
+    public enum CardDataType
+    {
+        MifareData,
+        PivData,
+        WindowHelloCardData,
+        PivAndWindowHelloCardData
+    }
+    /// <summary>
+    /// Numbering starts at 1, so default(CardType) is 0, which is not a named member.
+    /// getSupportTech maps that 0 to Mifare.
+    /// </summary>
+    public enum CardType
+    {
+        PIV  =   1,
+        Desfire = 2,
+        MifareClassic1k = 3,
+        MifareClassic4k = 4,
+        PelririoManagement = 5,
+        Lf =    6,
+        FidoU2fHid=7,
+        Bootloader=8,
+        SelfEnrollment=9,
+        SafeProx=10,
+        ExtenderLf=11,
+        MifareClassic256bytes=12,
+        MifareClassic16k=13
+    }
+    /// <summary>
+    /// There are no explicit values, so PCSC is 0 and also the default.
+    /// </summary>
+    public enum Technology
+    {
+        PCSC,
+        Mifare,
+        Type4
+    }
+}

@@ -1,0 +1,10 @@
+namespace Access.Sdk
+{
+    /// <summary>
+    /// Holds no members of its own; everything comes from CancellableSessionBase and the two
+    /// interfaces it declares.
+    /// </summary>
+    public class BiometricAuthService : CancellableSessionBase, IDeviceCapability, ISessionService
+    {
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Threading.Tasks;
+using AccessControl;
+using Xamarin.Forms;
+using com.cyrodor.wallet.sdk.lib.Const;
+
+namespace Access.Sdk
+{
+    public class BiometricAuthService : CancellableSessionBase, IDeviceCapability, ISessionService
+    {
+        private static BiometricAuthService instance2;
+
+        public static IDeviceCapability instance() => instance2 ?? (instance2 = new BiometricAuthService());
+
+        /// <summary>
+        /// True if either fingerprint or face unlock is available.
+        /// </summary>
+        public bool isSupport() => platformService.AllowTouchID() || isFace();
+
+        public bool isFace() => platformService.IsFaceID();
+
+        /// <summary>
+        /// Any parse error in the native result is reported as CANCELLED rather than a distinct
+        /// failure, so a real user cancel and a failed scan look the same here.
+        /// </summary>
+        public async Task<AccessResponse> verify(string title, string message, bool vibrateWhenFailed) => await ErrorCodeMapper.asAsync<AccessResponse>((completeAction) =>
+        {
+            NativeBridge.B().A(title, message, (result) =>
+            {
+                // Only the error half of the parsed pair is checked; a result that parses without
+                // error counts as success whatever its code.
+                if (JsonParser.parseData<SWDKErrorCode>(result).Item2 != null)
+                {
+                    completeAction(AccessResponse.CANCELLED, null);
+                    return;
+                }
+
+                completeAction(AccessResponse.SUCCESS, null);
+            });
+        });
+
+        public void dispose()
+        {
+            platformService.StopListening();
+        }
+
+        /// <summary>
+        /// Resolved once as the global instance when the service is constructed, so the platform
+        /// implementation must be registered before instance() is first called.
+        /// </summary>
+        private readonly IBiometricPlatform platformService = DependencyService.Get<IBiometricPlatform>(DependencyFetchTarget.GlobalInstance);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Access.Sdk
+{
+    /// <summary>
+    /// Lazy singleton with the same unlocked creation as the other services.
+    /// </summary>
+    public class BleStateService : CancellableSessionBase, IBleService, ISessionService
+    {
+        private static BleStateService singleton;
+
+        public static IBleService instance() => singleton ?? (singleton = new BleStateService());
+    }
+}

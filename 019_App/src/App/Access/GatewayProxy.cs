@@ -1,0 +1,1010 @@
+namespace App.Access
+{
+    using System;
+    using System.Reflection;
+    using System.Threading.Tasks;
+    using App.Logging;
+    using Resources;
+
+    /// <summary>
+    /// Wraps each asynchronous LoginManager call in a blocking method that returns the result text.
+    /// Every public call follows the same steps: build a per-call callback holder, log the start,
+    /// create a fresh TaskCompletionSource, start the call, then block on Task.Result until the
+    /// callback supplies a value.
+    /// </summary>
+    public class GatewayProxy : ClientBase
+    {
+        /// <summary>
+        /// Shared single instance created lazily by ReadMode. There is no lock, so two threads
+        /// reaching ReadMode at once can each construct an instance; each works the same, but only
+        /// the last one assigned is kept.
+        /// </summary>
+        private static GatewayProxy instance;
+
+        /// <summary>
+        /// Private so that instances come only from ReadMode. scopeName is inherited from
+        /// ClientBase and is replaced here with the runtime type name, so log lines from this class
+        /// carry that name instead of the string-table default.
+        /// </summary>
+        private GatewayProxy()
+        {
+            this.scopeName = base.GetType().Name;
+        }
+
+        /// <summary>
+        /// Hides ClientBase.ReadMode, which returns an OperationMode read from secure storage. Code
+        /// that calls ReadMode through a ClientBase reference still gets that mode value, not this
+        /// instance.
+        /// </summary>
+        public static new GatewayProxy ReadMode()
+        {
+            if (instance == null)
+            {
+                instance = new GatewayProxy();
+            }
+            return instance;
+        }
+
+        /// <summary>
+        /// Exists so the nested callback classes can log. They hold a GatewayProxy reference but
+        /// cannot reach the protected base Log through it, and the public Log on this class is
+        /// hidden by the new sign-in method of that name.
+        /// </summary>
+        private void WriteLog(string m)
+        {
+            base.Log(m);
+        }
+
+        /// <summary>
+        /// Blocks the calling thread until LoginWithPassword reports back. If the callback is never
+        /// invoked, this call never returns. If it is invoked on the same thread that is waiting,
+        /// for example a UI thread that the SDK posts back to, the wait deadlocks.
+        /// </summary>
+        public string Query(string m, string n)
+        {
+            QueryCallback o = new QueryCallback();
+            o.owner = this;
+            // Names the log entry after the gateway method rather than the LoginManager call.
+            // Every callback kind reuses this field when it logs the result.
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            // A new source is made per call, so each blocking wait sees only its own reply. The
+            // callback holder is also new per call, which keeps concurrent calls from sharing the
+            // completed flag.
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            // The completion must be assigned before this line. Some LoginManager calls may invoke
+            // the callback synchronously, and OnResult would then dereference a null completion.
+            LoginManager.ReadMode().LoginWithPassword(m, n, new Action<string>(o.OnResult));
+            // Task.Result waits without a timeout. If a faulted task reached here it would surface
+            // as an AggregateException, although the shown callbacks only ever set a result.
+            return o.completion.Task.Result;
+        }
+
+        public string Submit(string m, string n)
+        {
+            SubmitCallback o = new SubmitCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().LoginWithGoogle(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Update(string m, string n)
+        {
+            UpdateCallback o = new UpdateCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().LoginWithOAuth(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        /// <summary>
+        /// Hides ClientBase.ReadSetting, which reads secure storage and returns an object. This
+        /// version starts a username sign-in instead, so inside this class a secure-storage read
+        /// must be written as base.ReadSetting.
+        /// </summary>
+        public new string ReadSetting(string m)
+        {
+            LookupCallback n = new LookupCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().LoginWithUsername(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        public string Remove(string m, string n)
+        {
+            RemoveCallback o = new RemoveCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().RemoveAccount(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Search(string m, string n)
+        {
+            SearchCallback o = new SearchCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            // The false flag is passed straight to ResumeAccountSession. Publish calls
+            // RestoreAccountSession with true, so these two are not interchangeable.
+            LoginManager.ReadMode().ResumeAccountSession(m, n, false, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Store(string m, string n)
+        {
+            StoreCallback o = new StoreCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().LoginWithOtp(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Transfer(string m, string n, string o)
+        {
+            TransferCallback p = new TransferCallback();
+            p.owner = this;
+            p.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
+            p.completion = new TaskCompletionSource<string>();
+            p.completed = false;
+            // The fourth argument is fixed at true; callers cannot choose it.
+            LoginManager.ReadMode().ResolveCompanySession(m, n, o, true, new Action<string>(p.OnResult));
+            return p.completion.Task.Result;
+        }
+
+        public string TransferWithLimit(string m, string n, string o, long p)
+        {
+            TransferWithLimitCallback q = new TransferWithLimitCallback();
+            q.owner = this;
+            q.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + q.methodName + StringTable.GetString122());
+            q.completion = new TaskCompletionSource<string>();
+            q.completed = false;
+            // The long limit is passed through to RequestAccountByCompany without any range check
+            // here. Zero or negative values reach the callee as given.
+            LoginManager.ReadMode().RequestAccountByCompany(m, n, o, p, new Action<string>(q.OnResult));
+            return q.completion.Task.Result;
+        }
+
+        public string Import(string m, string n)
+        {
+            ImportCallback o = new ImportCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().LoginWithSso(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Export(string m, string n, string o)
+        {
+            ExportCallback p = new ExportCallback();
+            p.owner = this;
+            p.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
+            p.completion = new TaskCompletionSource<string>();
+            p.completed = false;
+            LoginManager.ReadMode().ScheduleActivationCheck(m, n, o, new Action<string>(p.OnResult));
+            return p.completion.Task.Result;
+        }
+
+        public string Sync(string m, string n)
+        {
+            SyncCallback o = new SyncCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().ScheduleEmailLogin(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Merge(string m, string n)
+        {
+            MergeCallback o = new MergeCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().ScheduleTokenLogin(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        /// <summary>
+        /// Hides ClientBase.Log. A call to Log on this class starts an auth-code sign-in and blocks
+        /// until it finishes, so the class's own logging has to go through base.Log or WriteLog.
+        /// </summary>
+        public new string Log(string m)
+        {
+            LoadCallback n = new LoadCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().LoginWithAuthCode(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        public string Save(string m)
+        {
+            SaveCallback n = new SaveCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().ScheduleLogout(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        public string Replace(string m, string n)
+        {
+            ReplaceCallback o = new ReplaceCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().ScheduleSamlLogin(m, n, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Delete(string m)
+        {
+            DeleteCallback n = new DeleteCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().ScheduleAuthorize(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        public string Fetch(string m)
+        {
+            FetchCallback n = new FetchCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().ScheduleSamlServerLookup(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        public string Verify(string m)
+        {
+            VerifyCallback n = new VerifyCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().ScheduleDeviceCheck(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        /// <summary>
+        /// The third argument is optional. A null value is forwarded unchanged to
+        /// ScheduleUserLookup, so the callee decides what an absent value means.
+        /// </summary>
+        public string Apply(string m, string n, string o = null)
+        {
+            ApplyCallback p = new ApplyCallback();
+            p.owner = this;
+            p.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
+            p.completion = new TaskCompletionSource<string>();
+            p.completed = false;
+            LoginManager.ReadMode().ScheduleUserLookup(m, n, o, new Action<string>(p.OnResult));
+            return p.completion.Task.Result;
+        }
+
+        /// <summary>
+        /// As with Apply, the optional third argument is forwarded as null when it is omitted.
+        /// </summary>
+        public string Commit(string m, string n, string o = null)
+        {
+            CommitCallback p = new CommitCallback();
+            p.owner = this;
+            p.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
+            p.completion = new TaskCompletionSource<string>();
+            p.completed = false;
+            LoginManager.ReadMode().ScheduleUserValidation(m, n, o, new Action<string>(p.OnResult));
+            return p.completion.Task.Result;
+        }
+
+        public string Open(string m)
+        {
+            OpenCallback n = new OpenCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().ScheduleOtpDelivery(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        public string Publish(string m, string n)
+        {
+            PublishCallback o = new PublishCallback();
+            o.owner = this;
+            o.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            o.completion = new TaskCompletionSource<string>();
+            o.completed = false;
+            LoginManager.ReadMode().RestoreAccountSession(m, n, true, new Action<string>(o.OnResult));
+            return o.completion.Task.Result;
+        }
+
+        public string Close(string m)
+        {
+            CloseCallback n = new CloseCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().ScheduleCallLookup(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        public string Check(string m)
+        {
+            CheckCallback n = new CheckCallback();
+            n.owner = this;
+            n.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
+            n.completion = new TaskCompletionSource<string>();
+            n.completed = false;
+            LoginManager.ReadMode().TryResumeSession(m, new Action<string>(n.OnResult));
+            return n.completion.Task.Result;
+        }
+
+        // Nested Types
+        private sealed class QueryCallback
+        {
+            // Fields
+            public bool completed;
+            /// <summary>
+            /// The owner reference is needed only so the result can be logged through WriteLog.
+            /// </summary>
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public QueryCallback()
+            {
+            }
+
+            /// <summary>
+            /// Only the first reply is used. Later replies are dropped without being logged, so one
+            /// start log line pairs with at most one result line. The flag is a plain bool without
+            /// a lock, so two replies racing on different threads can both pass the check.
+            /// TrySetResult still keeps just one value, but two result lines may then be logged.
+            /// </summary>
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    // The result is logged before the waiter is released, so this line always
+                    // comes before anything the caller logs after the call returns. Only this
+                    // callback uses string 159 as the ending; all the other callbacks use 142.
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString159());
+                    // Set before TrySetResult. A reply that re-enters from code resumed by the
+                    // result therefore sees the flag already set and is ignored.
+                    completed = true;
+                    // TrySetResult is used instead of SetResult, so a second completion does not
+                    // throw even if it gets past the flag check.
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class SubmitCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public SubmitCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class UpdateCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public UpdateCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class LookupCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public LookupCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class RemoveCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public RemoveCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class SearchCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public SearchCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class StoreCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public StoreCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class TransferCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public TransferCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class TransferWithLimitCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public TransferWithLimitCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class ImportCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public ImportCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class ExportCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public ExportCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class SyncCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public SyncCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class MergeCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public MergeCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class LoadCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public LoadCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class SaveCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public SaveCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class ReplaceCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public ReplaceCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class DeleteCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public DeleteCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class FetchCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public FetchCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class VerifyCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public VerifyCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class ApplyCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public ApplyCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class CommitCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public CommitCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class OpenCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public OpenCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class PublishCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public PublishCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class CloseCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public CloseCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+
+        private sealed class CheckCallback
+        {
+            // Fields
+            public bool completed;
+            public GatewayProxy owner;
+            public string methodName;
+            public TaskCompletionSource<string> completion;
+
+            // Methods
+            public CheckCallback()
+            {
+            }
+
+            internal void OnResult(string m)
+            {
+                if (!completed)
+                {
+                    owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
+                    completed = true;
+                    completion.TrySetResult(m);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,276 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+
+using App.Access;
+using Resources;
+using com.cyrodor.Access.Heper.Models;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.CoreUtils;
+using com.cyrodor.Access.Utils;
+using com.cyrodor.wallet.sdk.lib.Const;
+using com.cyrodor.wallet.sdk.lib.Models;
+using com.cyrodor.wallet.sdk.lib.utils;
+
+namespace App.Logging
+{
+    /// <summary>
+    /// Single shared instance reached through ReadFlag; the check-then-create there is not locked,
+    /// so concurrent first calls can each build an instance.
+    /// </summary>
+    public class CredentialManager : SecureWalletBase
+    {
+        private IDictionary<com.cyrodor.Access.Models.LicenseStatus, com.cyrodor.wallet.sdk.lib.Models.LicenseStatus> licenseStatusMap = new Dictionary<com.cyrodor.Access.Models.LicenseStatus, com.cyrodor.wallet.sdk.lib.Models.LicenseStatus>
+        {
+          {
+              com.cyrodor.Access.Models.LicenseStatus.ACTIVE,
+              com.cyrodor.wallet.sdk.lib.Models.LicenseStatus.APPROVE
+          },
+          {
+              com.cyrodor.Access.Models.LicenseStatus.INACTIVE,
+              com.cyrodor.wallet.sdk.lib.Models.LicenseStatus.DECLINE
+          },
+          {
+              com.cyrodor.Access.Models.LicenseStatus.PENDING,
+              com.cyrodor.wallet.sdk.lib.Models.LicenseStatus.PENDING
+          },
+          {
+              com.cyrodor.Access.Models.LicenseStatus.UNKNOW,
+              com.cyrodor.wallet.sdk.lib.Models.LicenseStatus.UNKNOW
+          }
+        };
+        private Action<string> logCallback;
+        private static CredentialManager instance;
+        public void SetLogCallback(Action<string> callback) => this.logCallback = callback;
+        public new Action<string> ReadMode() => this.logCallback;
+        /// <summary>
+        /// The scope name comes from the runtime type and is set once here.
+        /// </summary>
+        private CredentialManager() => this.scopeName = this.GetType().Name;
+        public static new CredentialManager ReadFlag()
+        {
+            if (CredentialManager.instance == null)
+                CredentialManager.instance = new CredentialManager();
+            return CredentialManager.instance;
+        }
+        /// <summary>
+        /// Puts every building access from the server into the sync cache one at a time; an empty
+        /// list leaves the cache untouched.
+        /// </summary>
+        private async Task CacheAccessesAsync()
+        {
+            IList<BuildingAccess> all = await SyncService.C().GetAllAsync();
+            for (int index = 0; index < all.Count; ++index)
+                SyncService.C().CacheSet(all[index]);
+        }
+
+        public async Task<IList<CardData>> SyncCardsAsync(bool forceRefresh = false, bool useCache = false)
+        {
+            // Accesses are cached before the sync so the cache is filled by the time the synced
+            // cards are converted.
+            await this.CacheAccessesAsync();
+            string hashCode = SecureStorage.GetLoginKey();
+            // The SyncAll flag is the inverse of forceRefresh, so a forced refresh passes false
+            // there.
+            IList<CardData> sendData = UtilsHelper.ToCardData(await SyncService.C().SyncAll(!forceRefresh, new CancellationToken(), false, useCache));
+            // The synced list is stored under the login key so later calls such as
+            // UpdateAuthenticateAsync can read it back without another network sync.
+            this.WriteSetting(hashCode, (object)sendData);
+            return sendData;
+        }
+
+        public Credential BuildCredential(
+          BuildingAccess access,
+          User user,
+          MediaFile frontImage = null,
+          MediaFile backImage = null)
+        {
+            if (access == null)
+                return (Credential)null;
+            CardSystem cardSystem = access.CardSystem;
+            BuildingSystem buildingSystem = cardSystem?.BuildingSystem;
+            // With no custom settings the card counts as changeable; when changes are disabled,
+            // auto status is reported as DISABLED whatever is stored.
+            bool statusChangeable = access.Custom?.EnabledChangeStatus ?? true;
+            string autoStatus;
+            if (statusChangeable)
+            {
+                // A changeable card without custom settings reports a null auto status rather than
+                // a default.
+                if (access.Custom == null)
+                    autoStatus = (string)null;
+                else
+                    autoStatus = access.Custom.AutoStatus.ToString();
+            }
+            else
+                autoStatus = AutoAuthenticateStatus.DISABLED.ToString();
+            bool sensorConnected = SyncService.L().HasPKIConnected(access.ID);
+            string sensorName = string.Empty;
+            if (sensorConnected)
+                sensorName = SyncService.L().GetConnectedReader(access.ID);
+            return new Credential()
+            {
+                Id = access.ID.ToString(),
+                Username = user?.UserName ?? string.Empty,
+                UserIdentifier = !string.IsNullOrEmpty(access.Name) ? access.Name : user?.UserName,
+                IdentitySystemId = (buildingSystem != null ? buildingSystem.ID.ToString() : (string)null) ?? string.Empty,
+                IdentitySystemName = buildingSystem?.Domain ?? string.Empty,
+                CredentialSystemId = (cardSystem != null ? cardSystem.ID.ToString() : (string)null) ?? string.Empty,
+                CredentialIdentifier = access.CardNumber.ToString(),
+                ContactEmail = buildingSystem?.PrimaryContact?.Email ?? string.Empty,
+                OrganizationName = ((CompanyIdentity)buildingSystem)?.Company?.Name ?? user?.CompanyName,
+                LastUseDate = access.LastUsed,
+                ExpireDate = access.Expiry,
+                EffectiveDate = access.EffectDate,
+                AutoAuthenticate = autoStatus,
+                AutoAuthenticateChangeable = statusChangeable,
+                FrontImagePath = frontImage?.GetFullPath() ?? string.Empty,
+                BackImagePath = backImage?.GetFullPath() ?? string.Empty,
+                IsSupportPassDesign = access.IsSupportVasVisualTemplate,
+                LicenseStatus = this.licenseStatusMap[access.LicenseAgreementStatus],
+                IsSenSorConnected = sensorConnected,
+                ConnectedSensorName = sensorName
+            };
+        }
+
+        private Credential BuildCredential(CardData card)
+        {
+            // Both image lookups read card.Credential, so a card without a credential throws here.
+            MediaFile frontImage = SyncService.K().GetMediaFile(card.FrontImageUrl, card.Credential.UserID);
+            MediaFile backImage = SyncService.K().GetMediaFile(card.BackImageUrl, card.Credential.UserID);
+            BuildingAccess credential = card.Credential;
+            User user = SyncService.M().Get(credential.UserID);
+            return this.BuildCredential(credential, user, frontImage, backImage);
+        }
+
+        public void SyncWithCallback(bool forceRefresh, Action<string> callback)
+        {
+            string methodName = MethodBase.GetCurrentMethod().Name;
+            this.RunGuardedAsync(async () =>
+            {
+                IList<CardData> sendData = await this.SyncCardsAsync(forceRefresh, false);
+                IList<Credential> credentialList = sendData
+                    .Where(card => card.Credential.Visible)
+                    .Select(card => this.BuildCredential(card))
+                    .ToList();
+                callback?.Invoke(credentialList.ToJsonString());
+            }, callback, methodName, false, false);
+        }
+
+        public void SyncRangeWithCallback(long startId, long endId, Action<string> callback)
+        {
+            string methodName = MethodBase.GetCurrentMethod().Name;
+            this.RunGuardedAsync(async () =>
+            {
+                try
+                {
+                    string id = startId.ToAccessId();
+                    // Auto status is only set when the range is a single id and that card has a
+                    // connected sensor; wider ranges do nothing.
+                    if (startId == endId && SyncService.L().HasPKIConnected(endId))
+                        await SyncService.L().SetAutoStatus(id, endId, 1);
+                }
+                catch (Exception ex)
+                {
+                    this.Log(methodName + StringTable.GetString23() + ex.Message + StringTable.GetString21() + ex.StackTrace);
+                }
+            }, callback, methodName, false, false);
+        }
+
+        public void SyncReaderWithCallback(long readerId, bool requireSensor, Action<int> resultCallback)
+        {
+            string methodName = MethodBase.GetCurrentMethod().Name;
+
+            this.RunGuardedAsync(async () =>
+            {
+                SWDKErrorCode swdkErrorCode = await this.UpdateAuthenticateAsync(readerId, requireSensor);
+                resultCallback?.Invoke((int)swdkErrorCode);
+            }, status => resultCallback?.Invoke((int)SWDKErrorCode.FAIL), methodName, false, false);
+        }
+
+        public async Task<SWDKErrorCode> UpdateAuthenticateAsync(long readerId, bool forceUpdate)
+        {
+            SWDKErrorCode result = SWDKErrorCode.FAIL;
+            string methodName = MethodBase.GetCurrentMethod().Name;
+            try
+            {
+                SWDKErrorCode res = this.CheckPrerequisites(false, false);
+                if (res == SWDKErrorCode.SUCCESS)
+                {
+                    string loginKey = SecureStorage.GetLoginKey();
+                    // Picks the card from the list SyncCardsAsync last stored under the login key,
+                    // so nothing is found until a sync has run for the current login; a missing
+                    // card is not an error here.
+                    CardData card = (this.ReadSetting(loginKey) as IList<CardData>)?.Where(cardData => cardData.ID == readerId).FirstOrDefault();
+                    if (card?.Credential?.Custom != null && card.Credential.Custom.EnabledChangeStatus)
+                        await card.UpdateAuthenticate(forceUpdate);
+                }
+
+                // The prerequisite result is returned even when no card matched or the card does
+                // not allow status changes, so SUCCESS does not prove an update ran.
+                result = res;
+            }
+            catch (Exception ex)
+            {
+                this.Log(methodName + StringTable.GetString23() + ex.Message + StringTable.GetString21() + ex.StackTrace);
+            }
+            return result;
+        }
+
+        public async Task<SelfEnrollInfo> EnrollSelfAsync(
+          Reader reader,
+          string accessCode,
+          string label,
+          long identityId,
+          Func<SelfEnrollStep, Task<bool>> stepCallback,
+          CancellationToken cancellation = default(CancellationToken))
+        {
+            SelfEnrollInfo selfEnrollInfo = (SelfEnrollInfo)null;
+            string methodName = MethodBase.GetCurrentMethod().Name;
+            try
+            {
+                await this.CacheAccessesAsync();
+                User user = await SyncService.M().GetAsync(identityId.ToString());
+                if (user != null)
+                {
+                    // Throws FormatException for a non-numeric company id; the catch below then
+                    // turns that into a null result.
+                    long companyId = long.Parse(user.CompanyId);
+                    SelfEnrollmentContext selfEnrollmentContext = await reader.SelfEnrollAsync(
+                        accessCode,
+                        label,
+                        companyId,
+                        () => stepCallback?.Invoke(SelfEnrollStep.TapCard),
+                        () => stepCallback?.Invoke(SelfEnrollStep.ConfirmCard),
+                        cancellation);
+                    // The sensor lookup uses the identity id, not an id from the enrollment
+                    // context.
+                    string sensorName = SyncService.L().GetConnectedReader(identityId.ToString().ToAccessId());
+                    // With no connected sensor the result stays null even after an enrollment
+                    // attempt, so null does not by itself mean an exception occurred.
+                    if (!string.IsNullOrEmpty(sensorName))
+                    {
+                        selfEnrollInfo = new SelfEnrollInfo()
+                        {
+                            ConnectedSensorName = sensorName,
+                            Step = selfEnrollmentContext.StepOnFailed != SelfEnrollStep.None ? selfEnrollmentContext.StepOnFailed : SelfEnrollStep.Success
+                        };
+                    }
+                }
+                else
+                {
+                    this.Log($"{methodName}{StringTable.GetString23()}{StringTable.GetString31()}{StringTable.GetString21()}");
+                }
+            }
+            catch (Exception ex)
+            {
+                this.Log(methodName + StringTable.GetString23() + ex.Message + StringTable.GetString21() + ex.StackTrace);
+                selfEnrollInfo = (SelfEnrollInfo)null;
+            }
+            return selfEnrollInfo;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace com.cyrodor.wallet.sdk.lib.Models
+{
+    public enum LicenseStatus
+    {
+        APPROVE,
+        PENDING,
+        DECLINE,
+        UNKNOW
+    }
+}

@@ -1,0 +1,7 @@
+namespace Draritia.Core.Effects {
+
+  public class CellRoundEffect : RoundEffect {
+    public CellRoundEffect() : base("CellRoundEffect") {
+    }
+  }
+}

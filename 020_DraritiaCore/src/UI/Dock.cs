@@ -1,0 +1,6 @@
+namespace Draritia.Core.UI {
+  public enum Dock {
+    Left, Top,
+    Right, Bottom,
+  }
+}

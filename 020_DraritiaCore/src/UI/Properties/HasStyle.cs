@@ -1,0 +1,6 @@
+namespace Draritia.Core.UI.Properties { 
+
+  public interface HasStyle {
+    string StyleName {get;set;}
+  }
+}

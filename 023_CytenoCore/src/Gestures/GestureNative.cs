@@ -1,0 +1,14 @@
+using Cyteno.Core.Gestures.Recognizers;
+using Xamarin.Forms;
+
+namespace Cyteno.Core.Gestures
+{
+    /// <summary>
+    /// Native side of gesture recognizers, which hooks a recognizer to a view and unhooks it.
+    /// </summary>
+    public interface GestureNative
+    {
+        void Attach(VisualElement view, GestureRecognizer recognizer);
+        void Detach(VisualElement view, GestureRecognizer recognizer);
+    }
+}

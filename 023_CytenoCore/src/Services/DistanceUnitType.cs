@@ -1,0 +1,8 @@
+namespace Cyteno.Core.Services
+{
+    public enum DistanceUnitType
+    {
+        Kilometers,
+        Miles
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyteno.Core.Services
+{
+    public interface LocalizeService
+    {
+        string Language();
+        string Locale();
+    }
+}

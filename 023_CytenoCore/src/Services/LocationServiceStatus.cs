@@ -1,0 +1,11 @@
+namespace Cyteno.Core.Services
+{
+    public enum LocationServiceStatus
+    {
+        NotDetermined,
+        Authorized,
+        AuthorizedAlways,
+        AuthorizedWhenInUse,
+        Restricted
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyteno.Core.Services
+{
+    public enum ScreenMode
+    {
+        Landscape,
+        Portrait
+    }
+}
