@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using TextResources;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 

@@ -25,7 +25,7 @@ namespace Caching
         /// </summary>
         /// <param name="key">Identifier</param>
         /// <param name="value">Data</param>
-        public void Add(T0 key, T1 value)
+        public void Put(T0 key, T1 value)
         {
             // An existing key is removed first, so the update counts as a fresh insert.
             if (concurrentDictionary.ContainsKey(key))
@@ -57,7 +57,7 @@ namespace Caching
         /// </summary>
         /// <param name="key">Record identifier</param>
         /// <returns>true if the record exist, false otherwise</returns>
-        public bool Remove(T0 key)
+        public bool ContainsKey(T0 key)
         {
             lock (concurrentDictionary)
             {
@@ -119,7 +119,7 @@ namespace Caching
         /// </summary>
         /// <param name="predicate">Function to call to search for records</param>
         /// <returns>The result or null</returns>
-        public KeyValuePair<T0, T1> Remove(System.Func<KeyValuePair<T0, T1>, bool> predicate)
+        public KeyValuePair<T0, T1> FirstOrDefault(System.Func<KeyValuePair<T0, T1>, bool> predicate)
         {
             lock (concurrentDictionary)
             {
@@ -131,7 +131,7 @@ namespace Caching
         /// Remove a single element by key
         /// </summary>
         /// <param name="key">Element identifier</param>
-        public bool ContainsKey(T0 key)
+        public bool Remove(T0 key)
         {
             lock (concurrentDictionary)
             {
@@ -145,7 +145,7 @@ namespace Caching
         /// </summary>
         /// <param name="predicate">Predicate to use for search</param>
         /// <returns>true or false</returns>
-        public bool Get(System.Func<KeyValuePair<T0, T1>, bool> predicate)
+        public bool RemoveAllWhere(System.Func<KeyValuePair<T0, T1>, bool> predicate)
         {
             // Lazy query, so the predicate is evaluated again during the removal loop.
             var itemsToBeRemoved = concurrentDictionary.Where(predicate);
@@ -154,7 +154,7 @@ namespace Caching
             {
                 foreach(var item in itemsToBeRemoved)
                 {
-                    ContainsKey(item.Key); 
+                    Remove(item.Key); 
                 }
 
                 return true;
@@ -167,7 +167,7 @@ namespace Caching
         /// </summary>
         /// <param name="index">Element index</param>
         /// <returns>True or false</returns>
-        public bool ContainsKey(int index)
+        public bool RemoveAt(int index)
         {
             if (index < concurrentDictionary.Count && index >= 0)
             {

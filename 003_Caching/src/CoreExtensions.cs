@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using TextResources;
 
 using Cyteno.Core.Services;
 using Xamarin.Forms;

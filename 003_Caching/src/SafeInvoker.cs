@@ -1,5 +1,4 @@
 using System;
-using TextResources;
 using Cyteno.Core.Services;
 
 namespace Caching

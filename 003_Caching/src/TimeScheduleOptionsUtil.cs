@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TextResources;
 
 namespace Caching
 {

@@ -1,4 +1,3 @@
-using TextResources;
 using Cyteno.Core.Services;
 
 namespace Caching

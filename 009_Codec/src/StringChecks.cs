@@ -1,6 +1,5 @@
 using System;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Platform.Util;
 
 namespace Codec {
     public class StringChecks {

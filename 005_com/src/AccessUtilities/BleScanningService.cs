@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AccessControl;
+using Caching;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.wallet.authV2.Models;
-using com.cyrodor.wallet.authV2.Services.Contracts;
 using Messages;
 using Platform;
 using Cyteno.Core.Extensions;
@@ -89,7 +89,7 @@ namespace AccessUtilities
         /// <value>The serials.</value>
         readonly IList<string> serials;
 
-        private readonly DoorState<string, bool> readerAccessResults;
+        private readonly IKeyValueCollection<string, bool> readerAccessResults;
 
         /// <summary>
         /// The do check for reader universal.
@@ -613,7 +613,7 @@ namespace AccessUtilities
         {
             // A reader with no recorded result is allowed, so access is denied only after a check
             // has stored false.
-            return !readerAccessResults.A(reader.Serial) || readerAccessResults.a(reader.Serial);
+            return !readerAccessResults.ContainsKey(reader.Serial) || readerAccessResults.Get(reader.Serial);
         }
 
         private async Task<bool> CheckReaderAccess(Reader reader, bool isRetry = false)
@@ -641,11 +641,11 @@ namespace AccessUtilities
                     var buildingAccess = await ManagerRegistry.BuildingAccesses.GetBAToOpenDoor(reader, default(OpenDoorType), true, true);
                     if (buildingAccess != null)
                     {
-                        readerAccessResults.A(serial, true);
+                        readerAccessResults.Put(serial, true);
                     }
                     else
                     {
-                        readerAccessResults.A(serial, false);
+                        readerAccessResults.Put(serial, false);
                     }
                 }
                 finally

@@ -57,7 +57,7 @@ namespace Cyteno.Core.Extensions
         {
             var appBuildNumber = deviceInfo.AppBuildNumber;
 
-            if (Device.RuntimePlatform == Device.Android)
+            if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android)
             {
                 // FirstOrDefault on pairs returns a default pair whose Key is null when nothing
                 // matches, which the check below catches.

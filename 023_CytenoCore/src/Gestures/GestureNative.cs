@@ -1,5 +1,6 @@
 using Cyteno.Core.Gestures.Recognizers;
 using Xamarin.Forms;
+using GestureRecognizer = Cyteno.Core.Gestures.Recognizers.GestureRecognizer;
 
 namespace Cyteno.Core.Gestures
 {

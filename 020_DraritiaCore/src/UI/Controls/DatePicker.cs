@@ -164,6 +164,9 @@ namespace Draritia.Core.UI.Controls {
         /// callers through the interface reach this setter.
         /// </summary>
         Color TextExtendProperty.TextColor {
+            get {
+                return (Color)GetValue(TextColorProperty);
+            }
             set {
                 SetValue(TextColorProperty, value);
                 base.TextColor = value;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Draritia.Core.UI.Effects.Portables;
 using Draritia.Core.UI.Properties;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;

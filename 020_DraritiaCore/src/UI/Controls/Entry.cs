@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Draritia.Core.UI.Effects.Portables;
 using Draritia.Core.UI.Properties;
 using TranslatorUtils = com.cyrodor.Access.TranslatorUtils;
 using Cyteno.Core.Extensions;

@@ -13,7 +13,7 @@ namespace Draritia.Core.UI.Pages
             = BindableProperty.Create(nameof(TriggerNavigationBar), typeof(ICommand), typeof(NavigationPage),null, BindingMode.OneWay);
 
         public static readonly BindableProperty BarBackgroundGradientColorsProperty
-            = BindableProperty.Create(nameof(BarBackgroundGradientColors), typeof(Color[]), typeof(NavigationPage), null, BindingMode.OneWay);
+            = BindableProperty.Create("BarBackgroundGradientColors", typeof(Color[]), typeof(NavigationPage), null, BindingMode.OneWay);
 
         /// <summary>
         /// The attached properties are set on the pages pushed into the navigation page, not on the

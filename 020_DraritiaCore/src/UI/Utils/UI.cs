@@ -4,37 +4,38 @@ using Draritia.Core.UI.Controls;
 using Draritia.Core.UI.Layouts;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
-using AbsoluteLayout = Draritia.Core.UI.Layouts.AbsoluteLayout;
-using ContentView = Draritia.Core.UI.Layouts.ContentView;
-using Frame = Draritia.Core.UI.Layouts.Frame;
-using Grid = Draritia.Core.UI.Layouts.Grid;
-using RelativeLayout = Draritia.Core.UI.Layouts.RelativeLayout;
-using ScrollView = Draritia.Core.UI.Layouts.ScrollView;
-using StackLayout = Draritia.Core.UI.Layouts.StackLayout;
-using ActivityIndicator = Draritia.Core.UI.Controls.ActivityIndicator;
-using BoxView = Draritia.Core.UI.Controls.BoxView;
-using Button = Draritia.Core.UI.Controls.Button;
-using DatePicker = Draritia.Core.UI.Controls.DatePicker;
-using Editor = Draritia.Core.UI.Controls.Editor;
-using Entry = Draritia.Core.UI.Controls.Entry;
-using Image = Draritia.Core.UI.Controls.Image;
-using Label = Draritia.Core.UI.Controls.Label;
-using ListView = Draritia.Core.UI.Controls.ListView;
-using Picker = Draritia.Core.UI.Controls.Picker;
-using ProgressBar = Draritia.Core.UI.Controls.ProgressBar;
-using SearchBar = Draritia.Core.UI.Controls.SearchBar;
-using Slider = Draritia.Core.UI.Controls.Slider;
-using Switch = Draritia.Core.UI.Controls.Switch;
-using TableView = Draritia.Core.UI.Controls.TableView;
-using TimePicker = Draritia.Core.UI.Controls.TimePicker;
-using WebView = Draritia.Core.UI.Controls.WebView;
-using EntryCell = Draritia.Core.UI.Cells.EntryCell;
-using ImageCell = Draritia.Core.UI.Cells.ImageCell;
-using SwitchCell = Draritia.Core.UI.Cells.SwitchCell;
-using TextCell = Draritia.Core.UI.Cells.TextCell;
 
 namespace Draritia.Core.UI.Utils
 {
+    using AbsoluteLayout = Draritia.Core.UI.Layouts.AbsoluteLayout;
+    using ContentView = Draritia.Core.UI.Layouts.ContentView;
+    using Frame = Draritia.Core.UI.Layouts.Frame;
+    using Grid = Draritia.Core.UI.Layouts.Grid;
+    using RelativeLayout = Draritia.Core.UI.Layouts.RelativeLayout;
+    using ScrollView = Draritia.Core.UI.Layouts.ScrollView;
+    using StackLayout = Draritia.Core.UI.Layouts.StackLayout;
+    using ActivityIndicator = Draritia.Core.UI.Controls.ActivityIndicator;
+    using BoxView = Draritia.Core.UI.Controls.BoxView;
+    using Button = Draritia.Core.UI.Controls.Button;
+    using DatePicker = Draritia.Core.UI.Controls.DatePicker;
+    using Editor = Draritia.Core.UI.Controls.Editor;
+    using Entry = Draritia.Core.UI.Controls.Entry;
+    using Image = Draritia.Core.UI.Controls.Image;
+    using Label = Draritia.Core.UI.Controls.Label;
+    using ListView = Draritia.Core.UI.Controls.ListView;
+    using Picker = Draritia.Core.UI.Controls.Picker;
+    using ProgressBar = Draritia.Core.UI.Controls.ProgressBar;
+    using SearchBar = Draritia.Core.UI.Controls.SearchBar;
+    using Slider = Draritia.Core.UI.Controls.Slider;
+    using Switch = Draritia.Core.UI.Controls.Switch;
+    using TableView = Draritia.Core.UI.Controls.TableView;
+    using TimePicker = Draritia.Core.UI.Controls.TimePicker;
+    using WebView = Draritia.Core.UI.Controls.WebView;
+    using EntryCell = Draritia.Core.UI.Cells.EntryCell;
+    using ImageCell = Draritia.Core.UI.Cells.ImageCell;
+    using SwitchCell = Draritia.Core.UI.Cells.SwitchCell;
+    using TextCell = Draritia.Core.UI.Cells.TextCell;
+
     /// <summary>
     /// Factory helpers for app views, cells and layouts. Each parameterised overload sets StyleId
     /// to the given id and leaves unset any optional value passed as null. It attaches a handler
@@ -716,6 +717,9 @@ namespace Draritia.Core.UI.Utils
 
             return viewCell;
         }
+
+        public static StackLayout StackLayout()
+            => StackLayout<StackLayout>();
 
         public static StackLayout StackLayout(String id,
             String style = null)

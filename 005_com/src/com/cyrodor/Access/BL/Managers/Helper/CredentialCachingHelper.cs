@@ -1,7 +1,6 @@
 namespace com.cyrodor.Access.BL.Managers.Helper {
     using AccessControl;
     using com.cyrodor.Access.CoreUtils;
-    using com.cyrodor.Access.Models;
     using Cyrodor.ZalleRix.CardSimLib.Proto.WalletWiegand;
     using System.Collections.Generic;
     using System.Threading.Tasks;
@@ -21,8 +20,8 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
         /// <summary>
         /// Both caches are bounded at 200 entries. The credential cache is keyed by reader serial.
         /// </summary>
-        private static readonly DoorState<string, BuildingAccess> credentialCachingDict = new BoundedCache<string, BuildingAccess>(CACHE_SIZE);
-        private static readonly DoorState<string, CredentialCommand> credentialCommandCachingDict = new BoundedCache<string, CredentialCommand>(CACHE_SIZE);
+        private static readonly IKeyValueCollection<string, BuildingAccess> credentialCachingDict = new BoundedCache<string, BuildingAccess>(CACHE_SIZE);
+        private static readonly IKeyValueCollection<string, CredentialCommand> credentialCommandCachingDict = new BoundedCache<string, CredentialCommand>(CACHE_SIZE);
 
         /// <summary>
         /// A null result evicts the serial. Non-null results are cached only for long-range doors

@@ -1,0 +1,6 @@
+namespace Codec {
+    /// <summary>
+    /// The handler a Descriptor carries.
+    /// </summary>
+    public delegate void Toggle();
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Globalization;
+using System.Text;
+
+namespace Cyteno.Core.Extensions
+{
+    public static class StringExtension
+    {
+        public static bool IsNullOrEmpty(this string str)
+        {
+            return string.IsNullOrEmpty(str);
+        }
+
+        /// <summary>
+        /// Base64 of the UTF-8 bytes of str.
+        /// </summary>
+        public static string Base64Encode(this string str)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(str));
+        }
+
+        public static string Base64Decode(this string str)
+        {
+            return Encoding.UTF8.GetString(Convert.FromBase64String(str));
+        }
+
+        /// <summary>
+        /// Fills the {0}, {1}... places of format with args.
+        /// </summary>
+        public static string Expand(this string format, params object[] args)
+        {
+            return string.Format(format, args);
+        }
+
+        /// <summary>
+        /// True when str has no upper-case letter.
+        /// </summary>
+        public static bool IsLower(this string str)
+        {
+            return str == str.ToLowerInvariant();
+        }
+
+        /// <summary>
+        /// The index-th piece of str split at separator, e.g. "50%".SubToken(0, "%") gives "50".
+        /// </summary>
+        public static string SubToken(this string str, int index, string separator)
+        {
+            return str.Split(new[] { separator }, StringSplitOptions.None)[index];
+        }
+
+        public static decimal ToDecimal(this string str)
+        {
+            return decimal.Parse(str, CultureInfo.InvariantCulture);
+        }
+    }
+}
