@@ -2,7 +2,6 @@ using System.ComponentModel;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
-using Android.Opengl;
 using Android.Util;
 using Draritia.Core.Android.UI.Extensions;
 using Draritia.Core.Android.UI.Utils;

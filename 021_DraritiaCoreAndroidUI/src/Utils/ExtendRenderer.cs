@@ -3,7 +3,6 @@ namespace Draritia.Core.Android.UI.Utils {
     using global::Android.Content.Res;
     using global::Android.Graphics;
     using global::Android.Graphics.Drawables;
-    using global::Android.Graphics.Drawables.Shapes;
     using global::Android.Util;
     using global::Android.Views;
     using global::Android.Widget;
@@ -15,6 +14,7 @@ namespace Draritia.Core.Android.UI.Utils {
     using Xamarin.Forms;
     using Xamarin.Forms.Platform.Android;
     using Color = Xamarin.Forms.Color;
+    using Rect = global::Android.Graphics.Rect;
     using Size = Xamarin.Forms.Size;
     using TextAlignment = Xamarin.Forms.TextAlignment;
     using View = global::Android.Views.View;

@@ -48,6 +48,14 @@ namespace Cyteno.Core.Extensions
             return str.Split(new[] { separator }, StringSplitOptions.None)[index];
         }
 
+        /// <summary>
+        /// True when str equals one of list; a null or empty list gives false.
+        /// </summary>
+        public static bool EqualsAny(this string str, params string[] list)
+        {
+            return list != null && Array.IndexOf(list, str) >= 0;
+        }
+
         public static decimal ToDecimal(this string str)
         {
             return decimal.Parse(str, CultureInfo.InvariantCulture);

@@ -8,6 +8,7 @@ namespace Cyteno.Core.Services
         Wallet,
         Wallet_Admin,
         Wallet_Swdk,
-        Pelririo_Admin
+        Pelririo_Admin,
+        Huawei
     }
 }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 
-using Cyteno.Core.Android.Services;
 using Cyteno.Core.Services;
 
 namespace App.Templating
@@ -19,7 +18,7 @@ namespace App.Templating
                                   1);
             }
 
-            LogService log = new LogServiceAndroid(NLog.LogManager.GetLogger(
+            LogService log = new AccessUtilities.AppLogService(NLog.LogManager.GetLogger(
                 cF));
             return log;
         }

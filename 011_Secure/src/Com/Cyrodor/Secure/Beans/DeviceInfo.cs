@@ -71,7 +71,7 @@ namespace Com.Cyrodor.Secure.Beans {
 		/// whatever that constructor sets, and nothing is set from here.
 		/// </summary>
 		[Register (".ctor", "()V", "")]
-		public DeviceInfo () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe DeviceInfo () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A handle that is already set means a Java object is bound, so a second one is not
 			// created.

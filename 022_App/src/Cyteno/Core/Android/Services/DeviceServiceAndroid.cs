@@ -1,11 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Android.App;
 using Android.Bluetooth;
 using Android.Content.Res;
 using Android.OS;
-using com.cyrodor.Access.CoreUtils;
 using Xamarin.Forms;
 using Cyteno.Core.Extensions;
 using Math = System.Math;
@@ -425,12 +425,12 @@ protected override void doStopTrackingPowerMode()
 
 protected override string doPathCombine(params string[] paths)
 {
-    return Path.Combine(paths);
+    return System.IO.Path.Combine(paths);
 }
 
 protected override string doFileName(string path)
 {
-    return Path.GetFileName(path);
+    return System.IO.Path.GetFileName(path);
 }
 
 protected override int doThreadId()

@@ -1,0 +1,113 @@
+// Stand-in for Android.Runtime (Mono.Android): the attributes generated code carries, the JNI
+// environment helpers and the resource id manager.
+using System;
+using Java.Interop;
+
+namespace Android.Runtime
+{
+    public interface IJavaObject : IDisposable
+    {
+        IntPtr Handle { get; }
+    }
+
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer = 0,
+        TransferLocalRef = 1,
+        TransferGlobalRef = 2,
+        DoNotRegister = 16,
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property)]
+    public sealed class RegisterAttribute : Attribute
+    {
+        public RegisterAttribute(string name) { Name = name; }
+        public RegisterAttribute(string name, string signature, string connector) : this(name) { Signature = signature; Connector = connector; }
+        public string Name { get; }
+        public string Signature { get; set; }
+        public string Connector { get; set; }
+        public bool DoNotGenerateAcw { get; set; }
+        public int ApiSince { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ResourceDesignerAttribute : Attribute
+    {
+        public ResourceDesignerAttribute(string fullName) { FullName = fullName; }
+        public string FullName { get; }
+        public bool IsApplication { get; set; }
+    }
+
+    /// <summary>The ids a resource class holds are final here: no library resources are merged in.</summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
+
+    public class XAPeerMembers : JniPeerMembers
+    {
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType) : base(jniPeerTypeName, managedPeerType) { }
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType, bool isInterface) : base(jniPeerTypeName, managedPeerType) { }
+    }
+
+    public static class JNIEnv
+    {
+        public static IntPtr NewString(string text) => JniReferences.Add(text);
+
+        public static string GetString(IntPtr value, JniHandleOwnership transfer)
+        {
+            var text = JniReferences.Get(value) as string;
+            if (transfer == JniHandleOwnership.TransferLocalRef)
+                DeleteLocalRef(value);
+            return text;
+        }
+
+        public static void DeleteLocalRef(IntPtr jobject) => JniReferences.Delete(jobject);
+
+        public static void DeleteGlobalRef(IntPtr jobject) => JniReferences.Delete(jobject);
+
+        public static IntPtr ToLocalJniHandle(IJavaObject value) => value == null ? IntPtr.Zero : value.Handle;
+    }
+}
+
+namespace Android.Runtime
+{
+    public static class JNINativeWrapper
+    {
+        /// <summary>Calls into managed code need no JNI wrapping here: the delegate itself.</summary>
+        public static Delegate CreateDelegate(Delegate dlg) => dlg;
+    }
+}
+
+namespace Android.Runtime
+{
+    public class RaiseThrowableEventArgs : EventArgs
+    {
+        public RaiseThrowableEventArgs(Exception e) { Exception = e; }
+        public Exception Exception { get; }
+        public bool Handled { get; set; }
+    }
+
+    /// <summary>The app's environment: an exception no code caught is raised here before the process ends.</summary>
+    public static class AndroidEnvironment
+    {
+        static EventHandler<RaiseThrowableEventArgs> raiser;
+
+        static AndroidEnvironment()
+        {
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) =>
+            {
+                if (e.ExceptionObject is Exception ex) raiser?.Invoke(sender, new RaiseThrowableEventArgs(ex));
+            };
+        }
+
+        public static event EventHandler<RaiseThrowableEventArgs> UnhandledExceptionRaiser
+        {
+            add { raiser += value; }
+            remove { raiser -= value; }
+        }
+    }
+}

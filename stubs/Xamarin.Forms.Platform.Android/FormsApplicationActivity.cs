@@ -1,0 +1,76 @@
+// Stand-in for Xamarin.Forms' Android activity: it shows the Forms application's main page
+// through its renderer and tells the application when it starts, sleeps and resumes.
+using System.ComponentModel;
+using Android.OS;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class FormsApplicationActivity : global::Android.App.Activity
+    {
+        Application application;
+        bool started;
+
+        public Application Application => application;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+        }
+
+        /// <summary>Makes this activity the one the application shows its main page in.</summary>
+        protected void LoadApplication(Application application)
+        {
+            if (this.application != null) this.application.PropertyChanged -= OnApplicationPropertyChanged;
+            this.application = application;
+            application.PropertyChanged += OnApplicationPropertyChanged;
+            SetMainPage();
+        }
+
+        void OnApplicationPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "MainPage") SetMainPage();
+        }
+
+        void SetMainPage()
+        {
+            var page = application.MainPage;
+            if (page == null) return;
+            var renderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, this);
+            SetContentView(renderer.View);
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            if (!started && application != null)
+            {
+                started = true;
+                application.SendStart();
+            }
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+        }
+
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            application?.SendResume();
+        }
+
+        protected override void OnStop()
+        {
+            base.OnStop();
+            application?.SendSleep();
+        }
+
+        /// <summary>The main page handles back first; if it does not, the activity finishes.</summary>
+        public override void OnBackPressed()
+        {
+            if (application?.MainPage != null && application.MainPage.SendBackButtonPressed()) return;
+            base.OnBackPressed();
+        }
+    }
+}
