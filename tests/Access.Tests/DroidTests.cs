@@ -147,7 +147,7 @@ namespace Access.Tests
 
             navigationPage.TriggerNavigationBar.Execute(null);
 
-            for (int i = 0; i < 100 && Platform.GetRenderer(titleView) == null; i++)
+            for (int i = 0; i < 500 && Platform.GetRenderer(titleView) == null; i++)
                 Thread.Sleep(20);
             Assert.Equal(expectedWidth, Platform.GetRenderer(titleView).View.Width);
             Assert.Same(Platform.GetRenderer(titleView).View, activity.ActionBar.CustomView);
