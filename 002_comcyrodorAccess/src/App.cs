@@ -9,12 +9,11 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using com.cyrodor.wallet.internalCore;
-using com.cyrodor.wallet.internalCore.Services.Contracts;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Resources;
 using Cyteno.Core.Services;
 using Cyteno.Core.JSON;
 using Xamarin.Forms;
+using com.cyrodor.wallet.internalCore.Services.Contracts;
 
 namespace com.cyrodor.Access
 {

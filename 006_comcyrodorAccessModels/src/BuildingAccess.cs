@@ -150,6 +150,13 @@ namespace com.cyrodor.Access.Models
 
         public WalletCredentialSetting WalletCredentialSetting { get; set; }
 
+        /// <summary>
+        /// The building system the wallet groups this credential under; not stored.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnoreAttribute]
+        [IgnoreComparision]
+        public BuildingSystem BuildingServer { get; set; }
+
         public string CardBackSideUrl { get; set; }
 
         public string CardInfo
@@ -235,7 +242,7 @@ namespace com.cyrodor.Access.Models
                 // type is found it is kept and never re-derived, even if CardSystem changes later.
                 // Without a CardSystem or format name it stays Generic and is checked again on the
                 // next read.
-                if (iType == BuildingAccessType.Generic)
+                if (iType == BuildingAccessType.None)
                 {
                     string cardFormatName = null;
 
@@ -567,6 +574,11 @@ namespace com.cyrodor.Access.Models
         protected override JSONObject toPut()
         {
             return ToSubmitData();
+        }
+
+        private JSONObject ToSubmitData()
+        {
+            return toJson();
         }
 
         protected override bool toJsonCustom(string key, JSONObject jObj)

@@ -49,6 +49,7 @@ namespace com.cyrodor.Access.Models
 
 		public const string RELAY_LOCK_TRIGGER_API = "RELAY_LOCK_TRIGGER";
 		public const string SDK_CONFIG_API = "SDK_CONFIG";
+		public const string POLLING_INTERVAL_API = "POLLING_INTERVAL";
 
 		public const string IDENTITY_SYSTEM_TYPE_API = "IDENTITY_SYSTEM_TYPE";
 
@@ -113,6 +114,32 @@ namespace com.cyrodor.Access.Models
 
         public System.Collections.Generic.IList<SDKConfig> SDKConfigurations { get; set; } 
 
+		/// <summary>
+		/// How often (in seconds) the readers of this system poll the server; a reader without its
+		/// own interval uses this one.
+		/// </summary>
+		public int PollingInterval { get; set; }
+
+		/// <summary>
+		/// The card format of this system's credentials, as the wallet fetched it; not stored.
+		/// </summary>
+		[Newtonsoft.Json.JsonIgnore]
+		public CardFormat CardFormat { get; set; }
+
+		/// <summary>
+		/// The leashing configurations of every SDK configuration of this system, in order.
+		/// </summary>
+		public System.Collections.Generic.IList<LeashingConfig> GetAllLeashingConfigs()
+		{
+			var result = new System.Collections.Generic.List<LeashingConfig>();
+			if (SDKConfigurations == null) return result;
+			foreach (var sdkConfig in SDKConfigurations)
+			{
+				if (sdkConfig?.LeashingConfigs != null) result.AddRange(sdkConfig.LeashingConfigs);
+			}
+			return result;
+		}
+
 		public IdentitySystemType SystemType { get; set; }
 
 		public IdentitySystemType IdentitySystemType { get; set; }
@@ -152,6 +179,7 @@ namespace com.cyrodor.Access.Models
 			dictionary[LICENSE_AGREEMENT_KEY_API] = "LicenseAgreementKey";
 			dictionary[RELAY_LOCK_TRIGGER_API] = "RelayLockTrigger";
 			dictionary[SDK_CONFIG_API] = "SDKConfigurations";
+			dictionary[POLLING_INTERVAL_API] = "PollingInterval";
 			dictionary[IDENTITY_SYSTEM_TYPE_API] = "IdentitySystemType";
 			// Mapped to CUSTOM_FIELD_API so parseCustom reads the value as a boolean.
 			dictionary[HAS_VISUAL_TEMPLATE] = CUSTOM_FIELD_API;

@@ -1,5 +1,6 @@
 using System;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
+using Cyrodor.ZalleRix.CardSimLib.Proto.WalletWiegand;
 
 namespace com.cyrodor.Access.Models
 {

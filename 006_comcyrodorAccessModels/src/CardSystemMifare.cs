@@ -91,10 +91,10 @@ namespace com.cyrodor.Access.Models
 
 		public byte[] GetSectorData()
 		{
-			// Copying through the stream returns a new array, separate from the one ToByteArray
+			// Copying through the stream returns a new array, separate from the one HexDecode
 			// produced.
 			MemoryStream memoryStream = new MemoryStream();
-			byte[] array = Value.ToByteArray();
+			byte[] array = Value.HexDecode();
 			memoryStream.Write(array, 0, array.Length);
 			return memoryStream.ToArray();
 		}

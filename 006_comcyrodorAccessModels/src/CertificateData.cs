@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
+using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
@@ -113,14 +114,14 @@ namespace com.cyrodor.Access.Models {
                 if (!this.PrivateKey.IsNullOrEmpty() && !this.Cert.IsNullOrEmpty()) {
                     // The cast assumes an RSA CRT private key; any other key type makes the cast
                     // throw.
-                    var privateKey = (RsaPrivateCrtKeyParameters)PrivateKeyFactory.CreateKey(this.PrivateKey.Base64Bytes());
-                    var certBytes = this.Cert.Base64Bytes();
+                    var privateKey = (RsaPrivateCrtKeyParameters)PrivateKeyFactory.CreateKey(Convert.FromBase64String(this.PrivateKey));
+                    var certBytes = Convert.FromBase64String(this.Cert);
                     var certificate = new X509CertificateParser().ReadCertificate(certBytes);
                     if (privateKey == null || certificate == null) {
                         iKeyPair = null;
                     } else {
-                        // The certificate object is stored where the public part of the pair goes.
-                        iKeyPair = new AsymmetricCipherKeyPair(privateKey, certificate);
+                        // The certificate's public key is the public part of the pair.
+                        iKeyPair = new AsymmetricCipherKeyPair(certificate.GetPublicKey(), privateKey);
                     }
                 } else {
                     iKeyPair = null;

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
-using Cyteno.Core.Models;
 using Cyteno.Core.Utils;
 
 

@@ -77,6 +77,7 @@ namespace com.cyrodor.Access.Models
 		WriteWifiPerferBand = 72,
 		WriteSecondMediaHost = 73,
 		WriteEcoBadge = 74,
-		WriteSamKeyApdu = 75
+		WriteSamKeyApdu = 75,
+		UNING_CONFIG = 76
 	}
 }

@@ -21,7 +21,11 @@ namespace com.cyrodor.Access.Models
         HID,
         PKI,
         Farpointe,
-        Indala
+        Indala,
+        PIV,
+        CYVEVEX,
+        MULTI_GYM,
+        GARBEZA_GYM
     }
 
     public enum ActivationMethod
@@ -129,7 +133,18 @@ namespace com.cyrodor.Access.Models
         ErrorFromServer,
         Cancel,
         BuildDataFailed,
-        ReadInforFailed
+        ReadInforFailed,
+        PresentedUnknownCard,
+        C_COMPLETED,
+        MIFARE_SECTOR_NOT_LOGIN,
+        NFC_BADGES_FORCE_ERASE,
+        NFC_READER_FAIL,
+        RESULT_CODE_INT_ERROR,
+        RESULT_CODE_NOT_ACTION,
+        RESULT_USER_CANCELED,
+        SUCCESS = Success,
+        NOT_SUPPORT = NotSupport,
+        TIMEOUT_ERROR = Timeout
     }
 
     public enum AppleAccessDeviceType

@@ -14,7 +14,7 @@ namespace com.cyrodor.Access.Models
             foreach(var val in Enum.GetValues(typeof(SensorType)))
             {
                 var sensorType = (SensorType)val;
-                if (sensorType != SensorType.None)
+                if (sensorType != SensorType.NOT_SET)
                 {
                     // The property initializer runs before this constructor body, so the
                     // dictionary already exists here.

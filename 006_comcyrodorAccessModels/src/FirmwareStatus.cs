@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using com.cyrodor.Access.CoreUtils;
 
 namespace com.cyrodor.Access.Models
 {

@@ -8,7 +8,8 @@ namespace com.cyrodor.Access.Models
 		APPROVE,
 		PENDING,
 		DECLINE,
-		UNKNOW
+		UNKNOW,
+		NOT_UPDATED
 	}
 
 }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
-using Cyteno.Core.Models;
 using Cyteno.Core.Services;
 using ICSharpCode.SharpZipLib.Checksum;
 using Cyteno.Core.Utils;
@@ -167,7 +166,7 @@ namespace com.cyrodor.Access.Models
       var path = GetFullPath();
       // The id is the first 8 bytes of the MD5 of the UTF-8 full path, read in machine byte order.
       // The same path always gives the same id.
-      return BitConverter.ToInt64(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(path)), 0);
+      return BitConverter.ToInt64(System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(path)), 0);
     }
 
     public override string CacheId()

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Newtonsoft.Json;
-using com.cyrodor.Access.CoreUtils;
 
 namespace com.cyrodor.Access.Models
 {

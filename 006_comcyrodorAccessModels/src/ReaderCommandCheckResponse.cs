@@ -24,6 +24,16 @@ namespace com.cyrodor.Access.Models
 
         public bool DesfireSupport{ get; set; }
 
+        /// <summary>
+        /// False, with ResultType READER_RESULT_TYPE_FAILURE, when the server did not answer the
+        /// check.
+        /// </summary>
+        public const int READER_RESULT_TYPE_FAILURE = 1;
+
+        public bool CommandSuccessful { get; set; } = true;
+
+        public int ResultType { get; set; }
+
         #region contances
         /// <summary>
         /// Server warning codes that the client understands; any other code is dropped while

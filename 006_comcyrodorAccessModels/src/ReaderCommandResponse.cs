@@ -18,6 +18,15 @@ namespace com.cyrodor.Access.Models
         public string ConfigProcessUuid { get; set; }
         public string DesfireSession { get; set; }
         public DESFireState DesfireState { get; set; }
+
+        /// <summary>
+        /// Set from the reader's answer to a configuration command: when it must be encrypted,
+        /// EncryptedCommand holds the hex to send on; otherwise StatusCode holds the reader's
+        /// status (hex), or "-1000" when the reader did not answer.
+        /// </summary>
+        public bool MustEncrypted { get; set; }
+        public string EncryptedCommand { get; set; }
+        public string StatusCode { get; set; }
         #endregion
 
         #region APIs

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using com.cyrodor.Access.CoreUtils;
 
 namespace com.cyrodor.Access.Models
 {

@@ -1,6 +1,4 @@
 using System;
-using com.cyrodor.Access.CoreUtils;
-using Cyteno.Core.CommonUtils;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
 

@@ -1,5 +1,4 @@
 using System;
-using Cyteno.Core.CommonUtils;
 using Cyteno.Core.JSON;
 using System.Collections.Generic;
 

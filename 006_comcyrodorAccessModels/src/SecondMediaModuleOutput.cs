@@ -1,4 +1,3 @@
-using com.cyrodor.Access.CoreUtils;
 
 namespace com.cyrodor.Access.Models
 {

@@ -74,7 +74,7 @@ namespace com.cyrodor.Access.Models
 
         public bool AllowCustomerDeviceNumberAllocation { get; set; }
 
-        public Configuration OneConfigData { get; set; } = new Configuration();
+        public Cyrodor.ZalleRix.CardSimLib.Proto.Configuration OneConfigData { get; set; } = new Cyrodor.ZalleRix.CardSimLib.Proto.Configuration();
 
         /// <summary>
         /// Self update is allowed unless the server sends ALLOW_SELF_UPDATE as false.
@@ -153,7 +153,7 @@ namespace com.cyrodor.Access.Models
                     // missing value keeps the default Configuration created at construction
                     // instead of replacing it.
                     var byteArr = confStr.HexStringToByteArray();
-                    OneConfigData = Base.Deserialize<Configuration>(new MemoryStream(byteArr));
+                    OneConfigData = ProtoBuf.Serializer.Deserialize<Cyrodor.ZalleRix.CardSimLib.Proto.Configuration>(new MemoryStream(byteArr));
                 }
 
                 return true;

@@ -15,7 +15,8 @@ namespace com.cyrodor.Access.Models
         WORKSTATION,
         VIRTUAL_WALLETS,
         MEETING_SPACE,
-        DOOR_STRIKE
+        DOOR_STRIKE,
+        Touchers
     }
 
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Cyteno.Core.Models;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Utils;
 

@@ -6,7 +6,6 @@ using System.Reflection;
 using Newtonsoft.Json;
 using System.Text;
 using Cyteno.Core.Extensions;
-using com.cyrodor.wallet.api;
 using Cyteno.Core.JSON;
 using System.Runtime.Serialization;
 using Cyteno.Core.Services;

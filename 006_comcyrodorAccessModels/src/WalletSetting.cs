@@ -24,7 +24,7 @@ namespace com.cyrodor.Access.Models
         /// <summary>
         /// Passes straight through to _leashingPower, so a null _leashingPower throws here.
         /// </summary>
-        public A.t LeashingPower
+        public LeashingPowerUIMode LeashingPower
         {
             get { return _leashingPower.LeashingPowerValue; }
             set { _leashingPower.LeashingPowerValue = value; }

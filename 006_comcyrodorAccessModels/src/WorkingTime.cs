@@ -226,6 +226,80 @@ namespace com.cyrodor.Access.Models
             return double.MinValue;
         }
 
+        /// <summary>
+        /// True when now, on the server's clock, is inside the schedule: within StartDate..DueDate
+        /// (a 0 leaves that side open), on a selected weekday, and between StartTime and EndTime of
+        /// that day (taken modulo one day; an end before the start runs past midnight). Bypass
+        /// (IsSupportFullTime) is always inside.
+        /// </summary>
+        public bool IsInWorkingTime()
+        {
+            if (IsSupportFullTime) return true;
+            var now = convertUtcToServerTime(DateTime.UtcNow);
+            var nowMs = toMilliseconds(now);
+            if (StartDate > 0 && nowMs < getStartDateInMilliSecondOnServerZone()) return false;
+            if (DueDate > 0 && nowMs > getDueDateInMilliSecondOnServerZone()) return false;
+            return isInDayWindow(now);
+        }
+
+        /// <summary>
+        /// Milliseconds until IsInWorkingTime changes; 0 when it never will (bypass, a schedule
+        /// that has ended, or no selected weekday).
+        /// </summary>
+        public long getTimeToChangeState()
+        {
+            if (IsSupportFullTime || WorkingDates == null || WorkingDates.Count == 0) return 0;
+            var now = convertUtcToServerTime(DateTime.UtcNow);
+            var nowMs = toMilliseconds(now);
+            var dueMs = DueDate > 0 ? getDueDateInMilliSecondOnServerZone() : long.MaxValue;
+            if (nowMs > dueMs) return 0;
+            if (StartDate > 0 && nowMs < getStartDateInMilliSecondOnServerZone()) return getStartDateInMilliSecondOnServerZone() - nowMs;
+
+            var start = StartTime % DAY_IN_MILI_SECONDS;
+            var end = EndTime % DAY_IN_MILI_SECONDS;
+            long next = 0;
+            if (isInDayWindow(now))
+            {
+                // Until the end of the current window, which may be tomorrow.
+                var timeOfDay = (long)now.TimeOfDay.TotalMilliseconds;
+                next = end > timeOfDay ? end - timeOfDay : DAY_IN_MILI_SECONDS - timeOfDay + end;
+            }
+            else
+            {
+                // Until the start of the next window on a selected weekday.
+                for (var day = 0; day <= 7 && next == 0; day++)
+                {
+                    var windowStart = now.Date.AddDays(day).AddMilliseconds(start);
+                    if (windowStart > now && WorkingDates.Contains(windowStart.DayOfWeek))
+                    {
+                        next = (long)(windowStart - now).TotalMilliseconds;
+                    }
+                }
+            }
+            if (next > 0 && dueMs != long.MaxValue && nowMs + next > dueMs) return dueMs - nowMs;
+            return next;
+        }
+
+        private bool isInDayWindow(DateTime serverNow)
+        {
+            if (WorkingDates == null || WorkingDates.Count == 0) return false;
+            var start = StartTime % DAY_IN_MILI_SECONDS;
+            var end = EndTime % DAY_IN_MILI_SECONDS;
+            var timeOfDay = (long)serverNow.TimeOfDay.TotalMilliseconds;
+            if (start <= end)
+            {
+                return WorkingDates.Contains(serverNow.DayOfWeek) && timeOfDay >= start && timeOfDay < end;
+            }
+            // Past midnight: the early part belongs to the window that began the day before.
+            if (timeOfDay >= start) return WorkingDates.Contains(serverNow.DayOfWeek);
+            return timeOfDay < end && WorkingDates.Contains(serverNow.AddDays(-1).DayOfWeek);
+        }
+
+        private static long toMilliseconds(DateTime dateTime)
+        {
+            return (long)(dateTime - new DateTime(1970, 1, 1, 0, 0, 0, dateTime.Kind)).TotalMilliseconds;
+        }
+
         protected override IDictionary<string, string> fieldMap()
         {
             var map = base.fieldMap();

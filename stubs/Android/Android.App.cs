@@ -192,6 +192,20 @@ namespace Android.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => ActivityStack.Start(this, intent, requestCode);
 
+        internal Activity ResultTo { get; set; }
+        internal int ResultRequestCode { get; set; } = -1;
+        internal Result ResultCode { get; private set; } = Result.Canceled;
+        internal Intent ResultData { get; private set; }
+
+        /// <summary>The result handed to the activity that started this one for a result, when this one finishes.</summary>
+        public void SetResult(Result resultCode) => SetResult(resultCode, null);
+
+        public void SetResult(Result resultCode, Intent data)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
         /// <summary>This machine has no one to ask and no permission model: each permission is granted.</summary>
         public void RequestPermissions(string[] permissions, int requestCode)
         {
@@ -224,6 +238,11 @@ namespace Android.App
             previous?.PerformPause();
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
+            if (requestCode >= 0 && from is Activity caller)
+            {
+                activity.ResultTo = caller;
+                activity.ResultRequestCode = requestCode;
+            }
             lock (stack) stack.Add(activity);
             activity.PerformCreate(null);
             activity.PerformStart(false);
@@ -236,6 +255,8 @@ namespace Android.App
             bool wasTop = Top == activity;
             activity.PerformPause();
             lock (stack) stack.Remove(activity);
+            if (activity.ResultTo != null)
+                activity.ResultTo.PerformActivityResult(activity.ResultRequestCode, activity.ResultCode, activity.ResultData);
             var next = Top;
             if (wasTop && next != null && !next.IsResumed)
             {
@@ -276,6 +297,11 @@ namespace Android.App
         {
             ForegroundId = id;
             ForegroundNotification = notification;
+        }
+
+        public void StartForeground(int id, Notification notification, [Android.Runtime.GeneratedEnum] Android.Content.PM.ForegroundService foregroundServiceType)
+        {
+            StartForeground(id, notification);
         }
 
         public void StopForeground(bool removeNotification)
@@ -346,6 +372,18 @@ namespace Android.App
 
     public class Notification : Java.Lang.Object
     {
+        public string ChannelId { get; internal set; }
+        public string Title { get; internal set; }
+        public string Text { get; internal set; }
+        public int SmallIcon { get; internal set; }
+        public int Visibility { get; internal set; }
+        public PendingIntent ContentIntent { get; internal set; }
+        public bool Ongoing { get; internal set; }
+        public bool AutoCancel { get; internal set; }
+        public int Priority { get; internal set; }
+        public long When { get; internal set; }
+        public NotificationDefaults Defaults { get; internal set; }
+        public List<AndroidX.Core.App.NotificationCompat.Action> Actions { get; } = new List<AndroidX.Core.App.NotificationCompat.Action>();
     }
 
     [AttributeUsage(AttributeTargets.Class)]

@@ -28,6 +28,8 @@ namespace Android.Content
         public const string KeyguardService = "keyguard";
         public const string AlarmService = "alarm";
         public const string WindowService = "window";
+        public const string UiModeService = "uimode";
+        public const string AudioService = "audio";
 
         public abstract Resources Resources { get; }
         public abstract string PackageName { get; }
@@ -60,6 +62,13 @@ namespace Android.Content
         public virtual void UnregisterReceiver(BroadcastReceiver receiver) => Broadcasts.Unregister(receiver);
 
         public virtual void SendBroadcast(Intent intent) => Broadcasts.Send(this, intent);
+
+        /// <summary>A private preferences file of the app.</summary>
+        public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Open(name);
+
+        public Java.Lang.ICharSequence GetText(int resId) => new Java.Lang.String(Resources.GetString(resId));
+
+        public string GetString(int resId) => Resources.GetString(resId);
 
         /// <summary>No permission model limits this process: each permission is granted.</summary>
         public virtual Android.Content.PM.Permission CheckSelfPermission(string permission) => Android.Content.PM.Permission.Granted;
@@ -206,6 +215,7 @@ namespace Android.Content
                 packageName = (string)root.Attribute("package") ?? packageName;
                 VersionName = (string)root.Attribute(android + "versionName") ?? VersionName;
                 if (int.TryParse((string)root.Attribute(android + "versionCode"), out var code)) VersionCode = code;
+                RequestedPermissions = root.Elements("uses-permission").Select(e => (string)e.Attribute(android + "name")).Where(n => n != null).ToList();
             }
             Resources = new Resources(Resources.System.DisplayMetrics);
             PackageManager = new PackageManager(this);
@@ -215,6 +225,8 @@ namespace Android.Content
 
         public string VersionName { get; }
         public int VersionCode { get; }
+        /// <summary>The uses-permission names of the manifest beside the program.</summary>
+        public IList<string> RequestedPermissions { get; } = new List<string>();
         internal Android.Content.PM.ApplicationInfo Info { get; } = new Android.Content.PM.ApplicationInfo();
         public override Resources Resources { get; }
         public override string PackageName => packageName;
@@ -234,6 +246,11 @@ namespace Android.Content
                         SensorService => new Android.Hardware.SensorManager(),
                         ActivityService => new Android.App.ActivityManager(),
                         VibratorService => new Android.OS.Vibrator(),
+                        AlarmService => new Android.App.AlarmManager(),
+                        NotificationService => new Android.App.NotificationManager(),
+                        UiModeService => new Android.App.UiModeManager(),
+                        AudioService => new Android.Media.AudioManager(),
+                        LocationService => new Android.Locations.LocationManager(),
                         _ => null,
                     };
                     if (service != null) services[name] = service;
@@ -278,6 +295,10 @@ namespace Android.Content
 
         public Intent() { }
         public Intent(string action) { Action = action; }
+        public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
+
+        /// <summary>The activity that would handle the intent: only the app's own activities are on this machine.</summary>
+        public ComponentName ResolveActivity(PackageManager pm) => ComponentType != null && typeof(Android.App.Activity).IsAssignableFrom(ComponentType) ? Component : null;
         public Intent(Context packageContext, Type type) { SetClass(packageContext, type); }
         public Intent(Intent o)
         {
@@ -350,6 +371,7 @@ namespace Android.Content.PM
         Behind = 3,
         Sensor = 4,
         Nosensor = 5,
+        ReverseLandscape = 8,
     }
 
     public enum LaunchMode
@@ -404,6 +426,9 @@ namespace Android.Content.PM
     {
         Activities = 1,
         MetaData = 128,
+        Permissions = 4096,
+        Signatures = 64,
+        SigningCertificates = 134217728,
     }
 
     public class PackageInfo : Java.Lang.Object
@@ -412,6 +437,12 @@ namespace Android.Content.PM
         public string VersionName { get; set; }
         public int VersionCode { get; set; }
         public long LongVersionCode => VersionCode;
+        /// <summary>The permissions the manifest asks for (read with PackageInfoFlags.Permissions).</summary>
+        public IList<string> RequestedPermissions { get; set; }
+        /// <summary>The app's signing certificates (read with PackageInfoFlags.Signatures).</summary>
+        public IList<Signature> Signatures { get; set; }
+        /// <summary>The app's signing information (read with PackageInfoFlags.SigningCertificates).</summary>
+        public SigningInfo SigningInfo { get; set; }
     }
 
     /// <summary>Knows the one package installed here: the running app.</summary>
@@ -425,17 +456,30 @@ namespace Android.Content.PM
 
         internal PackageManager(ProcessContext context) { this.context = context; }
 
+        /// <summary>Nothing on this machine lets the app install other packages.</summary>
+        public bool CanRequestPackageInstalls() => false;
+
         /// <summary>This machine has none of the device features (camera, Bluetooth, NFC...).</summary>
         public bool HasSystemFeature(string featureName) => false;
 
         /// <summary>Nothing installed the app here: no installer.</summary>
         public string GetInstallerPackageName(string packageName) => null;
 
+        public InstallSourceInfo GetInstallSourceInfo(string packageName)
+        {
+            if (packageName != context.PackageName)
+                throw new NameNotFoundException(packageName);
+            return new InstallSourceInfo();
+        }
+
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             if (packageName != context.PackageName)
                 throw new NameNotFoundException(packageName);
-            return new PackageInfo { PackageName = packageName, VersionName = context.VersionName, VersionCode = context.VersionCode };
+            return new PackageInfo { PackageName = packageName, VersionName = context.VersionName, VersionCode = context.VersionCode,
+                RequestedPermissions = flags.HasFlag(PackageInfoFlags.Permissions) ? context.RequestedPermissions : null,
+                Signatures = flags.HasFlag(PackageInfoFlags.Signatures) ? new List<Signature>() : null,
+                SigningInfo = flags.HasFlag(PackageInfoFlags.SigningCertificates) ? new SigningInfo() : null };
         }
 
         public class NameNotFoundException : Java.Lang.Exception
@@ -447,10 +491,19 @@ namespace Android.Content.PM
 
 namespace Android.Content.Res
 {
+    public enum Orientation
+    {
+        Undefined = 0,
+        Portrait = 1,
+        Landscape = 2,
+    }
+
     public class Configuration : Java.Lang.Object
     {
         public Java.Util.Locale Locale => Java.Util.Locale.Default;
         public float FontScale { get; set; } = 1f;
+        /// <summary>The orientation of the screen: this machine's window is upright.</summary>
+        public Android.Content.Res.Orientation Orientation { get; set; } = Android.Content.Res.Orientation.Portrait;
     }
 
     /// <summary>Files of the app's Assets folder beside the program.</summary>
@@ -534,6 +587,28 @@ namespace Android.Content.Res
         }
 
         public Drawable GetDrawable(int id) => GetDrawable(id, null);
+
+        static Dictionary<string, string> strings;
+
+        /// <summary>A string the app holds: its value from the app's res/values XML files (Resources/values/*.xml beside the program).</summary>
+        public string GetString(int id)
+        {
+            if (!Entries().TryGetValue(id, out var entry) || entry.type != "string")
+                throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
+            if (strings == null)
+            {
+                var result = new Dictionary<string, string>();
+                var folder = global::System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "values");
+                if (Directory.Exists(folder))
+                    foreach (var file in Directory.GetFiles(folder, "*.xml"))
+                        foreach (var element in XDocument.Load(file).Root.Elements("string"))
+                            result[(string)element.Attribute("name")] = element.Value;
+                strings = result;
+            }
+            if (!strings.TryGetValue(entry.name, out var value))
+                throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
+            return value;
+        }
 
         static Dictionary<int, (string type, string name)> entries;
 

@@ -23,11 +23,14 @@ namespace Android.Graphics
         public int ToArgb() => argb;
 
         public static Color Argb(int a, int r, int g, int b) => new Color(r, g, b, a);
+        public static Color Rgb(int r, int g, int b) => new Color(r, g, b, 255);
         public static Color Transparent => new Color(0);
         public static Color Black => new Color(unchecked((int)0xff000000));
         public static Color White => new Color(-1);
         public static Color Red => new Color(unchecked((int)0xffff0000));
         public static Color Gray => new Color(unchecked((int)0xff888888));
+        public static Color Blue => new Color(unchecked((int)0xff0000ff));
+        public static Color FloralWhite => new Color(unchecked((int)0xfffffaf0));
 
         public static implicit operator int(Color c) => c.argb;
         public static bool operator ==(Color a, Color b) => a.argb == b.argb;
@@ -125,7 +128,11 @@ namespace Android.Graphics
 
         public void AddCircle(float x, float y, float radius, Direction dir) => circles.Add((x, y, radius, dir));
 
-        public void Reset() => circles.Clear();
+        readonly List<(RectF rect, float rx, float ry, Direction dir)> roundRects = new List<(RectF, float, float, Direction)>();
+
+        public void AddRoundRect(RectF rect, float rx, float ry, Direction dir) => roundRects.Add((rect, rx, ry, dir));
+
+        public void Reset() { circles.Clear(); roundRects.Clear(); }
 
         public class Direction : Java.Lang.Object
         {
@@ -160,6 +167,16 @@ namespace Android.Graphics
         public int Height { get; }
 
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight);
+
+        public enum CompressFormat
+        {
+            Jpeg = 0,
+            Png = 1,
+            Webp = 2,
+        }
+
+        /// <summary>This bitmap holds only its size, no pixels: there is nothing to write, so it reports failure.</summary>
+        public bool Compress(CompressFormat format, int quality, System.IO.Stream stream) => false;
     }
 
     /// <summary>Reads the size of an image file from its header (PNG, GIF, BMP, JPEG).</summary>
@@ -275,6 +292,7 @@ namespace Android.Graphics.Drawables
         public BitmapDrawable() { }
         public BitmapDrawable(Resources res, Bitmap bitmap) { Bitmap = bitmap; }
         public Bitmap Bitmap { get; }
+        public Android.Views.GravityFlags Gravity { get; set; }
         public override int IntrinsicWidth => Bitmap?.Width ?? -1;
         public override int IntrinsicHeight => Bitmap?.Height ?? -1;
     }

@@ -92,12 +92,26 @@ namespace Android.Text
 
     public interface IInputFilter : IJavaObject
     {
+        Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
+    }
+
+    public interface ISpanned : Java.Lang.ICharSequence
+    {
     }
 
     public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
     {
         public InputFilterLengthFilter(int max) { Max = max; }
         public int Max { get; }
+
+        /// <summary>Keeps as much of the new text as fits in Max characters: null accepts it all, an empty text refuses it.</summary>
+        public Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
+        {
+            var keep = Max - ((dest?.ToString().Length ?? 0) - (dend - dstart));
+            if (keep <= 0) return new Java.Lang.String(string.Empty);
+            if (keep >= end - start) return null;
+            return new Java.Lang.String(source.ToString().Substring(start, keep));
+        }
     }
 }
 
@@ -262,6 +276,20 @@ namespace Java.IO
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
         public string CanonicalPath => new System.IO.FileInfo(AbsolutePath).ResolveLinkTarget(true)?.FullName ?? AbsolutePath;
+
+        public static readonly string Separator = System.IO.Path.DirectorySeparatorChar.ToString();
+        public string Parent => System.IO.Path.GetDirectoryName(Path.TrimEnd(System.IO.Path.DirectorySeparatorChar)) is string p && p.Length > 0 ? p : null;
+        public File ParentFile => Parent == null ? null : new File(Parent);
+        public bool IsDirectory => System.IO.Directory.Exists(Path);
+        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
+
+        public bool Mkdirs()
+        {
+            if (IsDirectory) return false;
+            try { System.IO.Directory.CreateDirectory(Path); return true; }
+            catch (System.IO.IOException) { return false; }
+            catch (System.UnauthorizedAccessException) { return false; }
+        }
     }
 
     public class IOException : Java.Lang.Exception

@@ -70,6 +70,7 @@ namespace Android.OS
         public void PutAll(Bundle bundle) { foreach (var pair in bundle.values) values[pair.Key] = pair.Value; }
         public void Remove(string key) => values.Remove(key);
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
+        public string GetString(string key, string defaultValue) => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public bool GetBoolean(string key) => values.TryGetValue(key, out var v) && v is bool b && b;
         public int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
         public long GetLong(string key) => values.TryGetValue(key, out var v) && v is long l ? l : 0L;
@@ -175,6 +176,10 @@ namespace Android.Provider
     /// <summary>The settings store: nothing has been stored in it here, so each name reads as null.</summary>
     public static class Settings
     {
+        public const string ActionManageUnknownAppSources = "android.settings.MANAGE_UNKNOWN_APP_SOURCES";
+        public const string ActionNfcSettings = "android.settings.NFC_SETTINGS";
+        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
+
         public static class Global
         {
             public static string GetString(ContentResolver resolver, string name) => null;
@@ -187,6 +192,9 @@ namespace Android.Provider
 
         public static class System
         {
+            /// <summary>The default notification sound (content://settings/system/notification_sound).</summary>
+            public static readonly Android.Net.Uri DefaultNotificationUri = Android.Net.Uri.Parse("content://settings/system/notification_sound");
+
             public static string GetString(ContentResolver resolver, string name) => null;
         }
     }
@@ -204,8 +212,15 @@ namespace Android.Bluetooth
         /// <summary>This machine has no Bluetooth adapter.</summary>
         public static BluetoothAdapter DefaultAdapter => null;
 
+        public const string ActionRequestEnable = "android.bluetooth.adapter.action.REQUEST_ENABLE";
+        public const int StateOff = 10;
+        public const int StateTurningOn = 11;
+        public const int StateOn = 12;
+        public const int StateTurningOff = 13;
+
         public string Name => null;
         public string Address => null;
+        public bool IsEnabled => false;
     }
 }
 

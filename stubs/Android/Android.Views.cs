@@ -53,6 +53,55 @@ namespace Android.Views
         public View(Context context) { Context = context; }
         public View(Context context, Android.Util.IAttributeSet attrs) : this(context) { }
         public View(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : this(context) { }
+        /// <summary>The constructor Android calls to re-create a managed peer: the view takes the application context.</summary>
+        protected View(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : this(Android.App.Application.Context) { }
+
+        public bool Enabled { get; set; } = true;
+
+        /// <summary>Draws the view; with no surface, a draw happens only when called.</summary>
+        protected virtual void OnDraw(Canvas canvas) { }
+
+        /// <summary>The number of redraws asked for since the view was made.</summary>
+        public int InvalidateCount { get; private set; }
+
+        public void Invalidate() => InvalidateCount++;
+
+        protected virtual void DrawableStateChanged() { }
+
+        public void SetBackgroundResource(int resid) => Background = resid == 0 ? null : Context.Resources.GetDrawable(resid);
+
+        public void SetBackground(Drawable background) => Background = background;
+
+        public void SetBackgroundDrawable(Drawable background) => Background = background;
+
+        public Android.Views.Animations.Animation Animation { get; private set; }
+
+        /// <summary>Runs the animation: with no frames to show, it starts and ends at once.</summary>
+        public void StartAnimation(Android.Views.Animations.Animation animation)
+        {
+            Animation = animation;
+            animation?.Run();
+        }
+
+        public WindowInsetsAnimation.Callback WindowInsetsAnimationCallback { get; private set; }
+
+        public void SetWindowInsetsAnimationCallback(WindowInsetsAnimation.Callback callback) => WindowInsetsAnimationCallback = callback;
+
+        public Color OutlineSpotShadowColor { get; private set; }
+        public Color OutlineAmbientShadowColor { get; private set; }
+        public void SetOutlineSpotShadowColor(int color) => OutlineSpotShadowColor = new Color(color);
+        public void SetOutlineAmbientShadowColor(int color) => OutlineAmbientShadowColor = new Color(color);
+
+        public virtual bool DispatchKeyEvent(KeyEvent e) => false;
+
+        /// <summary>The view's position on the screen: its offset within its parents.</summary>
+        public void GetLocationOnScreen(int[] outLocation)
+        {
+            int x = 0, y = 0;
+            for (View view = this; view != null; view = view.Parent) { x += view.Left; y += view.Top; }
+            outLocation[0] = x;
+            outLocation[1] = y;
+        }
 
         public int PaddingLeft { get; private set; }
         public int PaddingTop { get; private set; }
@@ -89,6 +138,9 @@ namespace Android.Views
             Touch(this, args);
             return args.Handled;
         }
+
+        /// <summary>The view's own handling of a touch; a plain view does not take it.</summary>
+        public virtual bool OnTouchEvent(MotionEvent e) => false;
 
         public interface IOnTouchListener : Android.Runtime.IJavaObject
         {
@@ -135,6 +187,13 @@ namespace Android.Views
         public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
 
         public virtual T FindViewById<T>(int id) where T : View => Id == id ? this as T : null;
+
+        public View FindViewById(int id) => FindViewById<View>(id);
+
+        ViewTreeObserver viewTreeObserver;
+
+        /// <summary>The observer of this view's tree (the root view's one).</summary>
+        public ViewTreeObserver ViewTreeObserver => Parent != null ? RootView.ViewTreeObserver : viewTreeObserver ??= new ViewTreeObserver();
 
         /// <summary>The part of the display this view's window can show: the whole display here.</summary>
         public void GetWindowVisibleDisplayFrame(Rect outRect)
@@ -209,7 +268,15 @@ namespace Android.Views
     /// <summary>An activity's window: its decor view holds the content view.</summary>
     public class Window : Java.Lang.Object
     {
-        internal Window(Context context) { DecorView = new ViewGroup(context); }
+        readonly ViewGroup content;
+
+        internal Window(Context context)
+        {
+            var decor = new ViewGroup(context);
+            content = new ViewGroup(context) { Id = Android.Resource.Id.Content };
+            decor.AddView(content);
+            DecorView = decor;
+        }
 
         public View DecorView { get; }
 
@@ -219,11 +286,12 @@ namespace Android.Views
 
         public T FindViewById<T>(int id) where T : View => DecorView.FindViewById<T>(id);
 
+        public View FindViewById(int id) => DecorView.FindViewById<View>(id);
+
         internal void SetContent(View view)
         {
-            var decor = (ViewGroup)DecorView;
-            while (decor.ChildCount > 0) decor.RemoveView(decor.GetChildAt(0));
-            if (view != null) decor.AddView(view);
+            while (content.ChildCount > 0) content.RemoveView(content.GetChildAt(0));
+            if (view != null) content.AddView(view);
         }
     }
 
@@ -274,6 +342,21 @@ namespace Android.Views
             child.LayoutParameters ??= new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             child.Parent = this;
             children.Add(child);
+        }
+
+        public virtual void AddView(View child, LayoutParams @params)
+        {
+            child.LayoutParameters = @params;
+            AddView(child);
+        }
+
+        /// <summary>Whether a child asked this group and its parents not to intercept its touches.</summary>
+        public bool DisallowInterceptTouchEvent { get; private set; }
+
+        public virtual void RequestDisallowInterceptTouchEvent(bool disallowIntercept)
+        {
+            DisallowInterceptTouchEvent = disallowIntercept;
+            Parent?.RequestDisallowInterceptTouchEvent(disallowIntercept);
         }
 
         public virtual void RemoveView(View child)
@@ -337,6 +420,10 @@ namespace Android.Widget
     /// <summary>Text and its styling; sizes are kept in pixels and converted with the display metrics.</summary>
     public class TextView : View
     {
+        public bool AllCaps { get; private set; }
+
+        public void SetAllCaps(bool allCaps) => AllCaps = allCaps;
+
         const float DefaultTextSizeSp = 14f;
         IInputFilter[] filters = new IInputFilter[0];
         readonly Drawable[] compoundDrawables = new Drawable[4];
@@ -416,6 +503,10 @@ namespace Android.Widget
     public class EditText : TextView
     {
         public EditText(Context context) : base(context) { }
+
+        public bool SelectAllOnFocus { get; private set; }
+
+        public void SetSelectAllOnFocus(bool selectAllOnFocus) => SelectAllOnFocus = selectAllOnFocus;
     }
 
     public class Button : TextView
@@ -454,6 +545,21 @@ namespace Android.Widget
         public Orientation Orientation { get; set; }
         public GravityFlags Gravity { get; private set; } = GravityFlags.Start | GravityFlags.Top;
         public void SetGravity(GravityFlags gravity) => Gravity = gravity;
+
+        /// <summary>Replaces the horizontal part of the gravity, keeping the vertical part.</summary>
+        public void SetHorizontalGravity(GravityFlags horizontalGravity)
+        {
+            var vertical = Gravity & (GravityFlags.Top | GravityFlags.Bottom | GravityFlags.CenterVertical);
+            Gravity = vertical | horizontalGravity;
+        }
+
+        public float WeightSum { get; set; }
+
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public float Weight { get; set; }
+        }
     }
 
     public enum Orientation { Horizontal = 0, Vertical = 1 }

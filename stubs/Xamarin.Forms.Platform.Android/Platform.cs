@@ -48,6 +48,9 @@ namespace Xamarin.Forms.Platform.Android
             return id == 0 ? null : context.Resources.GetDrawable(id, null);
         }
 
+        /// <summary>The id of the app's drawable of that file name, or 0 when it holds none.</summary>
+        public static int GetDrawableByName(string name) => GetDrawableByName(Forms.Context ?? global::Android.App.Application.Context, name);
+
         static int GetDrawableByName(Context context, string name)
         {
             if (string.IsNullOrEmpty(name)) return 0;

@@ -177,6 +177,9 @@ namespace Xamarin.Forms.Platform.Android
 
         protected override FormsEditText CreateNativeControl() => new FormsEditText(Context);
 
+        /// <summary>The native text field of the entry.</summary>
+        protected EditText EditText => Control;
+
         internal override void UpdateNativeControl()
         {
             TextViewUpdates.Text(Control, Element.Text, Element.TextColor);
@@ -257,15 +260,6 @@ namespace Xamarin.Forms.Platform.Android
         {
             Control.SetImageDrawable(Element.Source is FileImageSource file ? ResourceManager.GetDrawable(Context, file.File) : null);
         }
-    }
-
-    /// <summary>A frame: its content's renderer sits in the frame's view group.</summary>
-    public class FrameRenderer : VisualElementRenderer<Frame>
-    {
-        public FrameRenderer(Context context) : base(context) { }
-
-        [Obsolete("Use the constructor that takes a Context.")]
-        public FrameRenderer() { }
     }
 
     /// <summary>The picker of the pre-AppCompat platform.</summary>

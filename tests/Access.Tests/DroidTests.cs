@@ -147,10 +147,10 @@ namespace Access.Tests
 
             navigationPage.TriggerNavigationBar.Execute(null);
 
-            for (int i = 0; i < 500 && Platform.GetRenderer(titleView) == null; i++)
+            for (int i = 0; i < 500 && Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView) == null; i++)
                 Thread.Sleep(20);
-            Assert.Equal(expectedWidth, Platform.GetRenderer(titleView).View.Width);
-            Assert.Same(Platform.GetRenderer(titleView).View, activity.ActionBar.CustomView);
+            Assert.Equal(expectedWidth, Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView).View.Width);
+            Assert.Same(Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView).View, activity.ActionBar.CustomView);
             Assert.Equal(expectedWidth / 3.0, titleView.Width, 3);
         }
 

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using App.Card;
 using App.Devices;
 using Firmware;
-using Localization;
+using Resources;
 using Cyrodor.ZalleRix.CardSimLib;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 
@@ -25,7 +25,7 @@ namespace EspFirmware {
         public FirmwareUpdater(BootloaderConnection bleDataService, ICSharpCode.SharpZipLib.Zip.ZipFile dataStream) {
             this.BleService = bleDataService;
             this.archive = dataStream;
-            this.ApduChannel = new BleApduChannel(bleDataService, bleDataService.PacketSize);
+            this.ApduChannel = new App.Devices.BleApduChannel(bleDataService, bleDataService.PacketSize);
         }
 
         /// <summary>
@@ -57,9 +57,9 @@ namespace EspFirmware {
         private async Task<bool> FlashMainApplicationAsync() {
             try {
                 this.Transport?.Invoke(StringTable.GetString172());
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Authenticating);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
 
-                await ((BleCardSession)this).Connection();
+                await this.Connection();
 
                 await Task.Delay(1000);
 
@@ -73,7 +73,7 @@ namespace EspFirmware {
                 // is sent.
                 await this.SendFlashSizeAsync((uint)this.TotalBytes);
 
-                ((BleConnectionBase)this).Connection()?.Invoke(0, 0);
+                ((BleConnectionBase)this).Connection?.Invoke(0, 0);
                 this.Transport?.Invoke(StringTable.GetString173());
 
                 // The .dat file is uploaded before the .bin, and the start command is only sent
@@ -89,14 +89,14 @@ namespace EspFirmware {
 
                 await Task.Delay(1000);
 
-               var bytes = ResponseValidator.makeBleApduCommand(ApduCmd.EspReaderDfu, null, APDU_CMD_TYPE.DEFAULT);
+               var bytes = ApduHelper.makeBleApduCommand(ApduCmd.EspReaderDfu, null, APDU_CMD_TYPE.DEFAULT);
 
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Authenticated);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticated);
                 // The start command is sent without waiting for a response, so a true result only
                 // means the bytes were written.
                 await this.sendData(bytes);
 
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Transmitted);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Transmitted);
 
                 return true;
             }
@@ -110,9 +110,9 @@ namespace EspFirmware {
         private async Task<bool> FlashEspApplicationAsync() {
             try {
                 this.Transport?.Invoke(StringTable.GetString172());
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Authenticating);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
 
-                await ((BleCardSession)this).Connection();
+                await this.Connection();
 
                 await Task.Delay(1000);
 
@@ -126,21 +126,21 @@ namespace EspFirmware {
                 this.BytesSent = 0;
                 await this.SendFlashSizeAsync((uint)this.TotalBytes);
 
-                ((BleConnectionBase)this).Connection()?.Invoke(0, 0);
+                ((BleConnectionBase)this).Connection?.Invoke(0, 0);
 
                 await this.UploadFileAsync(filename, FirmwarePackageReader.getFileStream(this.archive, this.espPackageFile).BaseStream, FirmwarePackageReader.getFileSize(this.archive, this.espPackageFile),
                     this.DefaultCapacity);
 
                 await Task.Delay(1000);
                 
-                var bytes = ResponseValidator.makeBleApduCommand(this.updateType == ProgressState.Idle ? ApduCmd.EspUpdate : ApduCmd.ChipUpdate, null, APDU_CMD_TYPE.DEFAULT);
+                var bytes = ApduHelper.makeBleApduCommand(this.updateType == ProgressState.Idle ? ApduCmd.EspUpdate : ApduCmd.ChipUpdate, null, APDU_CMD_TYPE.DEFAULT);
 
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Authenticated);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticated);
                 // Unlike the main-application path, this one waits for and checks the device's
                 // reply to the start command.
                 var ret = await this.sendDataAndCheckResponse(bytes, 10);
 
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Transmitted);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Transmitted);
                 return ret;
             }
             catch (Exception e) {

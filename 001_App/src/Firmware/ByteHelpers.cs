@@ -1,5 +1,5 @@
 using System.Text;
-using Localization;
+using Resources;
 
 namespace Firmware
 {

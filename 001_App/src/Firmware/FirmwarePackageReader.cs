@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using ICSharpCode.SharpZipLib.Zip;
-using Localization;
+using Resources;
 using Cyrodor.ZalleRix.CardSimLib;
 using Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor;
 using Cyrodor.ZalleRix.CardSimLib.Proto;

@@ -31,11 +31,11 @@ namespace Firmware
         private ZipFile zipFile;
         private IApduTransport transport;
 
-        private readonly string mainAppDatName = Localization.StringTable.GetString109();
-        private readonly string mainAppBinName = Localization.StringTable.GetString110();
-        private readonly string espImageFileName = Localization.StringTable.GetString111();
-        private readonly string espAppFlashName = Localization.StringTable.GetString112();
-        private readonly string espBootloaderFlashName = Localization.StringTable.GetString113();
+        private readonly string mainAppDatName = Resources.StringTable.GetString109();
+        private readonly string mainAppBinName = Resources.StringTable.GetString110();
+        private readonly string espImageFileName = Resources.StringTable.GetString111();
+        private readonly string espAppFlashName = Resources.StringTable.GetString112();
+        private readonly string espBootloaderFlashName = Resources.StringTable.GetString113();
         private readonly int chunkSize = 512;
 
         private readonly int retryCount = 5; // retry 5 times
@@ -80,7 +80,7 @@ namespace Firmware
         /// </summary>
         private async Task<bool> RunFlashSequence() {
             try {
-                this.GetStatusMessage()?.Invoke(Localization.StringTable.GetString172());
+                this.GetStatusMessage()?.Invoke(Resources.StringTable.GetString172());
 
                 await this.EraseFlash();
 
@@ -88,7 +88,7 @@ namespace Firmware
                 // flash operation before the next command arrives.
                 await Task.Delay(1000);
 
-                this.GetStatusMessage()?.Invoke(Localization.StringTable.GetString173());
+                this.GetStatusMessage()?.Invoke(Resources.StringTable.GetString173());
 
                 string datFilename = FirmwarePackageReader.getMainAppDatFileName(this.zipFile);
                 string binFilename = FirmwarePackageReader.getMainAppBinFileName(this.zipFile);
@@ -101,12 +101,12 @@ namespace Firmware
                 // SendStreamChunks throws.
                 await this.SendNamedFile(mainAppDatName, FirmwarePackageReader.getFileStream(this.zipFile, datFilename).BaseStream, FirmwarePackageReader.getFileSize(this.zipFile, datFilename), this.chunkSize);
                 await Task.Delay(1000);
-                this.GetStatusMessage()?.Invoke(Localization.StringTable.GetString174());
+                this.GetStatusMessage()?.Invoke(Resources.StringTable.GetString174());
                 await this.SendNamedFile(mainAppBinName, FirmwarePackageReader.getFileStream(this.zipFile, binFilename).BaseStream, FirmwarePackageReader.getFileSize(this.zipFile, binFilename), this.chunkSize);
 
                 await Task.Delay(1000);
 
-                var cmd = ResponseValidator.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspReaderDfu, null, APDU_CMD_TYPE.DEFAULT);
+                var cmd = ApduHelper.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspReaderDfu, null, APDU_CMD_TYPE.DEFAULT);
                 await this.sendData(cmd);
 
                 return true;
@@ -124,11 +124,11 @@ namespace Firmware
         /// </summary>
         private async Task<bool> ProgramAppData() {
             try {
-                this.GetStatusMessage()?.Invoke(Localization.StringTable.GetString172());
+                this.GetStatusMessage()?.Invoke(Resources.StringTable.GetString172());
                 await this.EraseFlash();
 
                 await Task.Delay(1000);
-                this.GetStatusMessage()?.Invoke(Localization.StringTable.GetString174());
+                this.GetStatusMessage()?.Invoke(Resources.StringTable.GetString174());
 
                 // Any target other than EspApp reaching here is EspBootloader, so it gets the
                 // bootloader flash name.
@@ -141,7 +141,7 @@ namespace Firmware
 
                 await Task.Delay(1000);
 
-                var cmd = ResponseValidator.makeBleApduCommand((this.updateTarget == UpdateTarget.EspApp) ? Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspDfu : Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspResetAndSwapApp, null, APDU_CMD_TYPE.DEFAULT);
+                var cmd = ApduHelper.makeBleApduCommand((this.updateTarget == UpdateTarget.EspApp) ? Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspDfu : Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspResetAndSwapApp, null, APDU_CMD_TYPE.DEFAULT);
                 var ret = await this.sendDataAndGetReponse(cmd);
 
                 return ret;
@@ -176,18 +176,18 @@ namespace Firmware
             // A one-byte zero payload, i.e. EspFlashOp sub-command 0; it runs before any file is
             // named or written.
             byte[] payload = new byte[1];
-            var command = ResponseValidator.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
+            var command = ApduHelper.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
             if (!await this.sendDataAndGetReponse(command))
-                throw new Exception(Localization.StringTable.GetString175());
+                throw new Exception(Resources.StringTable.GetString175());
         }
 
         private async Task CommitFlash() {
             // Sub-command 3 of EspFlashOp; it is sent once per file, after every chunk has been
             // accepted.
             byte[] payload = { 3 };
-            var command = ResponseValidator.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
+            var command = ApduHelper.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
             if (!await this.sendDataAndGetReponse(command))
-                throw new Exception(Localization.StringTable.GetString176());
+                throw new Exception(Resources.StringTable.GetString176());
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace Firmware
         private async Task SendStreamChunks(Stream stream, long length, int size) {
 
             if(stream == null)
-                throw new Exception(Localization.StringTable.GetString177());
+                throw new Exception(Resources.StringTable.GetString177());
 
             var remainBytes = length;
             long offset = 0;
@@ -214,7 +214,7 @@ namespace Firmware
  
                 if(read == 0) {
                     if (remainBytes != 0)
-                        throw new Exception(Localization.StringTable.GetString178());
+                        throw new Exception(Resources.StringTable.GetString178());
                     else
                         break;
                 }
@@ -226,7 +226,7 @@ namespace Firmware
                     offset += read;
                 }
                 else {
-                    throw new Exception(Localization.StringTable.GetString178());
+                    throw new Exception(Resources.StringTable.GetString178());
                 }
 
                 writtenBytes += read;
@@ -241,7 +241,7 @@ namespace Firmware
             stream.Dispose();
 
             if (remainBytes != 0)
-                throw new Exception(Localization.StringTable.GetString178());
+                throw new Exception(Resources.StringTable.GetString178());
             else
                 return;
 
@@ -261,7 +261,7 @@ namespace Firmware
             System.Array.Copy(BitConverter.GetBytes((UInt32)address), 0, payload, 1, 4);
             System.Array.Copy(data, 0, payload, 5, dataLength);
 
-            var command = ResponseValidator.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
+            var command = ApduHelper.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
             var response = await this.sendDataAndGetReponse(command);
 
             return response;
@@ -273,10 +273,10 @@ namespace Firmware
             // become '?'.
             byte[] payload = new byte[]{1};
             payload = payload.Concat(System.Text.Encoding.ASCII.GetBytes(fileName)).ToArray();
-            var command = ResponseValidator.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
+            var command = ApduHelper.makeBleApduCommand(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.EspFlashOp, payload, APDU_CMD_TYPE.DEFAULT);
 
             if (!await this.sendDataAndGetReponse(command))
-                throw new Exception(Localization.StringTable.GetString179());
+                throw new Exception(Resources.StringTable.GetString179());
         }
 
 
@@ -290,7 +290,7 @@ namespace Firmware
                 await this.transport.sendResponseApdu(data, 1000);
 
                 var ret = await this.transport.readCommandApdu(1000);
-                if (ResponseValidator.checkResponse(ret)) {
+                if (ApduHelper.checkResponse(ret)) {
                     return true;
                 }
             }

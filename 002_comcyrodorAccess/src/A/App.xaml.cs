@@ -1,43 +1,23 @@
-using CardSimLib;
-using Com.Cyrodor.Wallet.Lib.ApplicationDto;
-using Com.Cyrodor.Wallet.Lib.ApplicationDto.User;
-using Com.Cyrodor.Wallet.Lib.Handler;
-using com.cyrodor.Access.BL.Helper;
-using com.cyrodor.Access.BL.KYCv2;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.BL.Managers.Helper;
-using com.cyrodor.Access.CarLib;
-using com.cyrodor.Access.CarLib.BikaCar;
-using com.cyrodor.Access.CarLib.RuplesCar;
-using com.cyrodor.Access.CoreUtils;
-using com.cyrodor.Access.CoreUtils.Helpers;
-using com.cyrodor.Access.Handler.IocManager;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Pcl;
-using com.cyrodor.Access.CyroDor.CredentialHandler;
-using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.Handlers;
-using com.cyrodor.Access.Server.Managers;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI;
-using com.cyrodor.Access.UI.Activities;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.Views;
-using com.cyrodor.wallet.sdk.lib.Dtos;
-using CoreUtils;
 using Draritia.Core;
 using Plugin.SimpleAudioPlayer;
 using Rg.Plugins.Popup.Services;
-using CyroDor.Wallet.SDK.Lib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using ActionTypes = com.cyrodor.Access.Server.ActionTypes;
 using LogLevel = Cyteno.Core.Services.LogLevel;
+using com.cyrodor.Access.Server;
+using com.cyrodor.Access.CoreUtils.Helpers;
+using com.cyrodor.Access.CoreUtils;
 
 namespace A
 {

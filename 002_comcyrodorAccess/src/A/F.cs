@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using B;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;

@@ -254,7 +254,7 @@ namespace A
 
     public static partial class K
     {
-        public static User A(this dc adapter)
+        public static User A(this com.cyrodor.Access.App adapter)
         {
             return a();
         }

@@ -13,12 +13,12 @@ using com.cyrodor.Access.Utils;
 using Xamarin.Forms;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
+using EventType = com.cyrodor.Access.Models.Events.EventType;
 using com.cyrodor.Access.BL.Managers.Helper;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.authV2.Models.Card;
 using com.cyrodor.wallet.authV2.Services.Contracts;
-using da;
 
 namespace A
 {

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
-using AccessApp.Core;
-using AccessApp.Common;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
 using Cyteno.Core.Services;

@@ -1,16 +1,14 @@
-using Acesss.Common;
 using com.cyrodor.Access;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI;
-using Draritia.Core.Managers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Acesss
+namespace com.cyrodor.Access
 {
     public partial class App : Draritia.Core.Application
     {

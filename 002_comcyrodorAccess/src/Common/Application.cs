@@ -1,4 +1,3 @@
-using com.cyrodor.Access.CoreUtils.Extentions;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;

@@ -8,7 +8,7 @@ namespace com.cyrodor.Access.CyroDor
     /// </summary>
     public struct Color
     {
-		public static readonly Color ThemeColorLoginBackground = Xamarin.Forms.Color.FromHex("#294779");
+		public static readonly Xamarin.Forms.Color ThemeColorLoginBackground = Xamarin.Forms.Color.FromHex("#294779");
 
 		/// <summary>
 		/// Expression-bodied properties build a new colour on each read, while a static readonly

@@ -3,7 +3,7 @@ using System;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
-using B = com.cyrodor.Access.Eception;
+using B = AccessUtilities;
 using A = com.cyrodor.wallet.sdk.lib.ThreadUtils;
 
 namespace com.cyrodor.Access.UI
@@ -68,7 +68,7 @@ namespace com.cyrodor.Access.UI
             // Overloads with an optional listener fall back to the shared default. The overloads
             // where the listener is required throw instead.
             if (listener == null)
-                listener = B::ExceptionListeners.GetListener();
+                listener = global::App.Access.ListenerRegistry.GetListener();
 
             return async () =>
             {
@@ -107,7 +107,7 @@ namespace com.cyrodor.Access.UI
             if (handler == null)
                 throw new ArgumentNullException(nameof(handler));
             if (listener == null)
-                listener = B::ExceptionListeners.GetListener();
+                listener = global::App.Access.ListenerRegistry.GetListener();
 
             return async (sender, e) =>
             {
@@ -143,7 +143,7 @@ namespace com.cyrodor.Access.UI
             if (handler == null)
                 throw new ArgumentNullException(nameof(handler));
             if (listener == null)
-                listener = B::ExceptionListeners.GetListener();
+                listener = global::App.Access.ListenerRegistry.GetListener();
 
             return async (sender, e) =>
             {
@@ -289,7 +289,7 @@ namespace com.cyrodor.Access.UI
             if (handler == null)
                 throw new ArgumentNullException(nameof(handler));
             if (listener == null)
-                listener = B::ExceptionListeners.GetListener();
+                listener = global::App.Access.ListenerRegistry.GetListener();
 
             return async (e) =>
             {
@@ -413,7 +413,7 @@ namespace com.cyrodor.Access.UI
             if (handler == null)
                 throw new ArgumentNullException(nameof(handler));
             if (listener == null)
-                listener = B::ExceptionListeners.GetListener();
+                listener = global::App.Access.ListenerRegistry.GetListener();
             return async (sender, e) =>
             {
                 try
@@ -479,7 +479,7 @@ namespace com.cyrodor.Access.UI
             if (handler == null)
                 throw new ArgumentNullException(nameof(handler));
             if (listener == null)
-                listener = B::ExceptionListeners.GetListener();
+                listener = global::App.Access.ListenerRegistry.GetListener();
 
             return async (sender, e) =>
             {

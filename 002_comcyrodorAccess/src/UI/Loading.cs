@@ -11,12 +11,9 @@ using Cyteno.Core.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 using System.Runtime;
-using com.cyrodor.Access.CyroDor.UI.Enums;
-using com.cyrodor.Access.Server.Component.Enums;
-using Cyteno.Core.Services.Device;
-using Cyteno.Core.Services.Header.Model;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.UI.Pages.Popup;
+using static Cyteno.Core.Services.Device;
 
 namespace com.cyrodor.Access.UI
 {

@@ -4,14 +4,11 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using A;
-using DeepCloner.Helpers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Utils;
-using B;
 using Cyteno.Core.Services;
 using Cyteno.Core.Utils;
-using Cyteno.Core.Utils.FileManager;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

@@ -1,9 +1,6 @@
-using DeepCloner.Helpers;
 using Newtonsoft.Json;
 using A;
-using B;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.SettingsConfig;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Utils;
 using Cyteno.Core.Services;

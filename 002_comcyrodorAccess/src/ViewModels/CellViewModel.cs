@@ -1,7 +1,6 @@
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Utils;
-using B;
 using Cyteno.Core.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;

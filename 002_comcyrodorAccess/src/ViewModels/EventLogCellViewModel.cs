@@ -1,8 +1,6 @@
     using System;
     using System.Runtime.CompilerServices;
-    using com.cyrodor.Access.Helpers;
     using com.cyrodor.Access.Models;
-    using com.cyrodor.Access.Models.Server;
     using com.cyrodor.Access.TranslatorUtils;
     using com.cyrodor.Access.TranslatorUtils.Resources;
     using Cyteno.Core.Extensions;
@@ -31,7 +29,7 @@ public class EventLogCellViewModel : BaseViewModel
     private string icon;
     private Color _statusColor;
 
-    public EventLogCellViewModel(AccessReport report, LogItem.ItemType type = LogItem.ItemType.SERVER)
+    public EventLogCellViewModel(AccessReport report, LogItem.ItemType type = LogItem.ItemType.normal)
     {
         // Texts start empty so a null report still yields bindable non-null strings.
         Title = string.Empty;
@@ -58,8 +56,8 @@ public class EventLogCellViewModel : BaseViewModel
 
             Type = type;
             // Pending rows are drawn orange, all others black.
-            StatusColor = type == LogItem.ItemType.PENDING ? Color.Orange : Color.Black;
-            Status = report.Status ? LogItem.StatusType.SUCCESS : LogItem.StatusType.FAILURE;
+            StatusColor = type == LogItem.ItemType.local ? Color.Orange : Color.Black;
+            Status = report.Status ? LogItem.StatusType.Success : LogItem.StatusType.Failure;
             UserName = report.Notes.UserName;
             // Falls back to the reader description when the reader name is null.
             Name = report.ReaderName ?? report.ReaderDescription;
@@ -93,11 +91,11 @@ public class EventLogCellViewModel : BaseViewModel
         switch (propertyName)
         {
             case "Status":
-                if (Status == LogItem.StatusType.SUCCESS)
+                if (Status == LogItem.StatusType.Success)
                 {
                     StatusIcon = ImageSource.FromFile("circle_green.png");
                 }
-                else if (Status == LogItem.StatusType.FAILURE)
+                else if (Status == LogItem.StatusType.Failure)
                 {
                     StatusIcon = ImageSource.FromFile("circle_red.png");
                 }
@@ -218,7 +216,7 @@ public class EventLogCellViewModel : BaseViewModel
     /// <summary>
     /// Derived from Type but raises no change event of its own when Type changes.
     /// </summary>
-    public bool IsLocalLog => Type == LogItem.ItemType.PENDING;
+    public bool IsLocalLog => Type == LogItem.ItemType.local;
 
     public string Name
     {

@@ -1,8 +1,6 @@
-using com.cyrodor.Access.Helper.DataStorage.Realm;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Utils;
-using com.cyrodor.wallet.authV2.Loading;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,8 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Cyteno.Core.Extensions;
-using Xamarin.CommunityToolkit.Markup;
-using Xamarin.Essentials.Implementation;
 
 namespace com.cyrodor.Access.ViewModels
 {

@@ -5,11 +5,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Cyteno.Core.Extensions;
 using System;
-using Xamarin.CommunityToolkit.Markup;
 using com.cyrodor.Access.ViewModels;
 using System.Collections.ObjectModel;
 using Xamarin.Essentials;
-using DeepCloner.Core;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 
 namespace com.cyrodor.Access.ViewModels

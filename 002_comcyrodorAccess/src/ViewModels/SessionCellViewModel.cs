@@ -5,6 +5,7 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels.ViewerPaging;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
+using DeviceInfo = com.cyrodor.Access.Models.DeviceInfo;
 
 namespace com.cyrodor.Access.ViewModels
 {

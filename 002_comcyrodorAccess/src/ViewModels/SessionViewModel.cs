@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.UI.Utils.Helpers;
 using com.cyrodor.Access.ViewModels.ViewerPaging;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;

@@ -4,27 +4,19 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using com.cyrodor.Access.ApiClient.API;
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.CoreUtils.Service;
-using com.cyrodor.Access.BusinessManager;
 using com.cyrodor.Access.Helper;
-using com.cyrodor.Access.Managers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.ModelsEx;
-using com.cyrodor.Access.ModelsEx.BleHelper;
-using com.cyrodor.Access.Resources;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Pages.HomePage.AppleAccess;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.wallet.core.Models;
-using DeepCloner.Core;
-using Cyteno.Core.Base;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Access.Sdk;
+using com.cyrodor.Access.Server;
 namespace com.cyrodor.Access.ViewModels
 {
     /// <summary>
@@ -43,7 +35,7 @@ namespace com.cyrodor.Access.ViewModels
 
         private BuildingAccess CurrentBuildingAccess => iData?.Credential;
 
-        private QMiddle configService => GetService<QMiddle>();
+        private IAccessControlService configService => ServiceLocator.get<IAccessControlService>();
 
         public Func<bool, Task> OnLicenseAgreementDismiss { get; set; }
 

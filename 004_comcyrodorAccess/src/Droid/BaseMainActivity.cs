@@ -13,11 +13,9 @@ using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.Droid.UI.Pages;
 using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Managers;
-using Android.Hardware.Fingerprints;
 using com.cyrodor.Access.BL.Services;
 using com.cyrodor.Access.Droid.Services;
 using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.Services;
 using Plugin.GoogleClient;
 using Plugin.Permissions;
 using com.cyrodor.Access.UI;
@@ -27,20 +25,16 @@ using Xamarin.Forms;
 using Cyteno.Core;
 using Cyteno.Core.Services;
 using Android.Views;
-using com.cyrodor.Access.UI.Extensions;
 using Cyteno.Core.Extensions;
-using AndroidX.Biometric;
 using Plugin.CurrentActivity;
-using com.cyrodor.Access.Server.Services.UploadService;
-using com.cyrodor.Access.BL.Events.OnFireBase;
 using com.cyrodor.Access.CyroDor.UI.Pages;
 using AndroidX.LocalBroadcastManager.Content;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using com.cyrodor.wallet.authV2.Models;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.App.Usage;
 using com.cyrodor.Access.Droid.Utils;
+using Platform;
 using System.Reflection.Emit;
 
 namespace com.cyrodor.Access.Droid
@@ -91,6 +85,7 @@ namespace com.cyrodor.Access.Droid
             SetTheme(Resource.Style.Theme_MainTheme_NoShadow);
 
             base.OnCreate(savedInstanceState);
+            global::App.Resources.ActivityHolder.Initialize(this);
 
             // Forms and the image plugins are initialised before LoadApplication creates App.
             XFInit(savedInstanceState);
@@ -183,7 +178,7 @@ namespace com.cyrodor.Access.Droid
 
         protected virtual void RequestNotifications()
         {
-            AppServices.RequestNotifications();
+            ApplicationService.RequestNotifications();
         }
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
@@ -316,8 +311,8 @@ namespace com.cyrodor.Access.Droid
                     // A notification is raised only when both TYPE and DATA are non-empty.
                     if (!type.IsNullOrEmpty() && !data.IsNullOrEmpty())
                     {
-                        NotificationEvents.OnNotificationReceived(
-                            NotificationConverter.Convert(type, data)
+                        global::Platform.NotificationManager.OnNotificationReceived(
+                            NotificationSerializer.Convert(type, data)
                         );
                     }
 
@@ -340,7 +335,7 @@ namespace com.cyrodor.Access.Droid
                             data2.Add(key, value);
                         }
 
-                        NotificationEvents.OnRemoteNotificationReceived(targetType, data2, true);
+                        global::Platform.NotificationManager.OnRemoteNotificationReceived(targetType, data2, true);
                     }
                 }
             }
@@ -395,7 +390,7 @@ namespace com.cyrodor.Access.Droid
             {
                 System.Console.WriteLine("onUnobservedTaskExceptionsHandler: " + ex.Message + " ==== " + ex.StackTrace);
 
-                Server.CrashReport.SendReport("Android crash", ex, ErrorLevel.Info);
+                CrashReporter.SendReport("Android crash", ex, ErrorLevel.Unhandle);
             }
         }
 
@@ -428,27 +423,27 @@ namespace com.cyrodor.Access.Droid
                 if (!string.IsNullOrEmpty(activeData))
                 {
                     LinkManager.GetInstance().OpenFromUrlData = activeData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.ACTIVE;
+                    LinkManager.GetInstance().OpenFromUrlType = LinkType.Active;
                 }
                 else if (!string.IsNullOrEmpty(changePassData))
                 {
                     LinkManager.GetInstance().OpenFromUrlData = changePassData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.CHANGE_PASS;
+                    LinkManager.GetInstance().OpenFromUrlType = LinkType.ResetPassword;
                 }
                 else if (!string.IsNullOrEmpty(inviteData))
                 {
                     LinkManager.GetInstance().OpenFromUrlData = inviteData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.INVITE;
+                    LinkManager.GetInstance().OpenFromUrlType = LinkType.Invite;
                 }
                 else if (!string.IsNullOrEmpty(loginData))
                 {
                     LinkManager.GetInstance().OpenFromUrlData = loginData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.LOGIN;
+                    LinkManager.GetInstance().OpenFromUrlType = LinkType.Login;
                 }
                 else if (!string.IsNullOrEmpty(otpLoginData))
                 {
                     LinkManager.GetInstance().OpenFromUrlData = otpLoginData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.OTP_LOGIN;
+                    LinkManager.GetInstance().OpenFromUrlType = LinkType.OtpLogin;
                 }
 
                 if (LinkManager.GetInstance().ExistedLinkData())
@@ -461,7 +456,7 @@ namespace com.cyrodor.Access.Droid
         protected override void OnPause()
         {
             // The foreground service starts only when the app is not active as it pauses.
-            if (!AppServices.IsActive()) StartForegroundService();
+            if (ApplicationService.IsInBackground()) StartForegroundService();
 
             var appLock = SessionManager.GetInstance()?.GetAppLock();
             // The last active time is recorded in UTC for the app-lock timeout.

@@ -32,7 +32,7 @@ namespace com.cyrodor.Access.Droid
 
                 // Polls every 100 ms on a pool thread, so the UI thread is not blocked while
                 // restoration runs.
-                while (ForegroundService.IsRestoring)
+                while (Services.ForegroundService.IsRestoring)
                 {
                     Task.Delay(100).Wait();
                 }

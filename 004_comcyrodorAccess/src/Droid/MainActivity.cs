@@ -7,26 +7,19 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Widget;
-using com.cyrodor.Access.CoreUtils;
-using com.cyrodor.Access.Droid.Renderer;
 using com.cyrodor.Access.Droid.Utils;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils;
-using Rg.Plugins.Popup.Droid;
 using Cyteno.Core.Services;
-using Cyteno.Core.Utils;
 using com.cyrodor.Access.Droid.Services;
 using static com.cyrodor.Access.Droid.Utils.Utils;
-using com.cyrodor.Access.Droid.di;
 using com.cyrodor.Access.Utils;
 using System.Timers;
 using Timer = System.Timers.Timer;
 using Xamarin.Forms;
 using Permission = Android.Content.PM.Permission;
 using Android.Content.PM;
-using Android.Locations;
 using Android.Bluetooth.LE;
-using B;
 using Cyteno.Core.Android.Services;
 
 namespace com.cyrodor.Access.Droid
@@ -35,7 +28,8 @@ namespace com.cyrodor.Access.Droid
     {
         NONE,
         BY_OS,
-        BY_USER
+        BY_USER,
+        BY_APP
     }
 
     /// <summary>
@@ -43,6 +37,7 @@ namespace com.cyrodor.Access.Droid
     /// With AutoVerify false, Android does not verify the http host, so other apps may also offer
     /// to handle these links.
     /// </summary>
+    [Activity(Theme = "@style/MainTheme")]
     [IntentFilter(new[] { Intent.ActionView },
         Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable },
         DataScheme = "http",
@@ -55,6 +50,9 @@ namespace com.cyrodor.Access.Droid
         AutoVerify = false)]
     public class MainActivity : BaseMainActivity
     {
+        BroadcastReceiver iBootReceiver;
+        BluetoothReceiver iBluetoothReceiver;
+
         protected override void InitializeForegroundServiceRestoration()
         {
             StartService(new Intent(this, typeof(RestorationService)));
@@ -93,6 +91,11 @@ namespace com.cyrodor.Access.Droid
         protected override void RequestBluetooth()
         {
         }
+        protected override void StartForegroundService()
+        {
+            Utils.Utils.StartForegroundService(this);
+        }
+
         protected override void StopForegroundService()
         {
             // The action string must match the value ForegroundService checks for.
@@ -109,7 +112,7 @@ namespace com.cyrodor.Access.Droid
             catch (Java.Lang.SecurityException e)
             {
                 Log.Exception("MainActivity", "Try access to Bluetooth adapter with excepion", e);
-                ScreenStateTracker.D(true);
+                ScreenStateTracker.ForceChangeScreenInactives(true);
             }
         }
     }

@@ -5,6 +5,7 @@ using com.cyrodor.wallet.authV2.Droid.Services;
 using com.cyrodor.wallet.internalCore.Droid.Services;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using com.cyrodor.Access.Droid.Utils;
+using com.cyrodor.Access.Droid.di;
 using com.cyrodor.wallet.authV2.Models;
 
 namespace com.cyrodor.Access.Droid
@@ -25,6 +26,8 @@ namespace com.cyrodor.Access.Droid
             // through ContextHelper.
             com.cyrodor.wallet.authV2.Droid.Services.Assembly.Init();
             com.cyrodor.wallet.internalCore.Droid.Services.Assembly.Init();
+            com.cyrodor.access.Motion.Assembly.Init();
+            ContextHelper.Init();
 
             setupHce();
         }

@@ -2,7 +2,6 @@
 
 namespace com.cyrodor.Access.Droid
 {
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
 		static Resource()

@@ -1,13 +1,7 @@
 using AccessUtilities;
-using com.cyrodor.Access.BL.Interfaces.Models;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.BL.Services;
-using com.cyrodor.Access.Interfaces;
-using com.cyrodor.Access.Interfaces.Models;
-using com.cyrodor.Access.Interfaces.Server;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.DtoModel;
 using com.cyrodor.Access.Utils;
 using Messages;
 using Newtonsoft.Json;
@@ -20,8 +14,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
-using Cyteno.Core.Services.Both;
-using Cyteno.Core.Utils;
 
 namespace AccessControl
 {
@@ -267,21 +259,21 @@ namespace AccessControl
                     }
 
                     await ApiDispatcher.SyncSite(user);
-                    await ManagerRegistry.BuildingAccesses().SyncAll(false, default, false, false);
+                    await ManagerRegistry.BuildingAccesses.SyncAll(false, default, false, false);
                     await ApiDispatcher.SyncCompany();
                     await ApiDispatcher.SyncUnit();
 
                     // The notification token is sent only when it is non-empty and differs from
                     // the stored old token.
                     if (!Configuration.Get().DeviceToken.IsNullOrEmpty() && !string.Equals(Configuration.Get().OldDeviceToken, Configuration.Get().DeviceToken))
-                        await ManagerRegistry.DeviceInfos().SyncNotificationToken(default);
+                        await ManagerRegistry.DeviceInfos.SyncNotificationToken(default);
 
                     await ApiDispatcher.SyncHistoryAccess();
 
                     // A missing generated configuration skips the contact sync, as does leashing
                     // mode.
                     if (generatedConfiguration != null && generatedConfiguration.LeashingMode == false)
-                        await ManagerRegistry.Contacts().SyncAll(null, default);
+                        await ManagerRegistry.Contacts.SyncAll(null, default);
 
                     await ApiDispatcher.SyncCardSystems();
                     await ApiDispatcher.SyncAccessRules();
@@ -302,15 +294,15 @@ namespace AccessControl
         /// </summary>
         private async Task ResendLog()
         {
-            await ManagerRegistry.AccessReports().Resend();
+            await ManagerRegistry.AccessReports.Resend();
 
-            await ManagerRegistry.ApiEvents().Resend();
+            await ManagerRegistry.ApiEvents.Resend();
 
-            await ManagerRegistry.BleEvents().Resend();
+            await ManagerRegistry.BleEvents.Resend();
 
-            await ManagerRegistry.AppUiEvents().Resend();
+            await ManagerRegistry.AppUiEvents.Resend();
 
-            await ManagerRegistry.Crashes().Resend();
+            await ManagerRegistry.Crashes.Resend();
         }
 
         public void ResendAccessReportAndDeviceSetting(bool isSdkMode = true, bool isRestorationFromBle = false, Action<Exception> onVerifyVersionException = null)
@@ -417,19 +409,19 @@ namespace AccessControl
 
         public async Task<bool> DeleteUser(long userID)
         {
-            var account = ManagerRegistry.Users().Get(userID);
+            var account = ManagerRegistry.Users.Get(userID);
 
             if (account != null)
             {
                 // The universal user of the same account is deleted first, with false, and then
                 // the requested user is deleted with true.
-                var users = ManagerRegistry.Users().GetAll(c => c.AccountID == account.AccountID && c.IsUniversalUser);
+                var users = ManagerRegistry.Users.GetAll(c => c.AccountID == account.AccountID && c.IsUniversalUser);
                 var universalUser = users?.FirstOrDefault();
 
                 if (universalUser != null)
-                    await ManagerRegistry.Users().DeleteUser(universalUser, false);
+                    await ManagerRegistry.Users.DeleteUser(universalUser, false);
 
-                await ManagerRegistry.Users().DeleteUser(account, true);
+                await ManagerRegistry.Users.DeleteUser(account, true);
 
                 return true;
             }
@@ -442,14 +434,14 @@ namespace AccessControl
         {
             try
             {
-                IEnumerable<User> accounts = ManagerRegistry.Users().GetAll();
+                IEnumerable<User> accounts = ManagerRegistry.Users.GetAll();
                 // A null array means every user. An empty array matches none, so nothing is
                 // deleted.
                 if (specialAccountId != null)
                     accounts = accounts.Where(c => specialAccountId.Contains(c.AccountID));
 
                 foreach (var account in accounts)
-                    await ManagerRegistry.Users().DeleteUser(account, true);
+                    await ManagerRegistry.Users.DeleteUser(account, true);
             }
             catch (Exception)
             {
@@ -502,8 +494,8 @@ namespace AccessControl
             // Opens the local database on a worker thread. The two cache loads below are started
             // and not awaited.
             Task.Factory.StartNew(LocalDatabase.getInstance);
-            ManagerRegistry.CardTypes().CacheGetAsync();
-            ManagerRegistry.BuildingSystems().CacheGetAsync();
+            ManagerRegistry.CardTypes.CacheGetAsync();
+            ManagerRegistry.BuildingSystems.CacheGetAsync();
         }
 
         public void TryShutdownBeacon()

@@ -147,13 +147,13 @@ namespace AccessControl
 
             switch (result.Response)
             {
-                case AuthResult.DISMISS:
+                case AuthResult.Cancelled:
                     await SessionState.GetInstance().GetPrimaryCredentials().ToastError(221, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_CANCEL));
                     break;
-                case AuthResult.TIMEOUT:
+                case AuthResult.Timeout:
                     await SessionState.GetInstance().GetPrimaryCredentials().ToastWarning(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_TIMEOUT));
                     break;
-                case AuthResult.NOT_ALLOWED:
+                case AuthResult.NotAvailable:
                     await SessionState.GetInstance().GetPrimaryCredentials().ToastError(223, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.ERROR), SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_NOT_SUPPORTED));
                     break;
                 default:
@@ -314,7 +314,7 @@ namespace AccessControl
 
                 var accessRuleRes = await SessionState.GetInstance().GetPrimaryCredentials().CheckPasscode(buildingAccess, reader, bioAuthTimeout);
                 accessRuleResult.Response = accessRuleRes;
-                if (accessRuleRes == AuthResult.SUCCESS)
+                if (accessRuleRes == AuthResult.Success)
                 {
                     accessRuleResult.Granted = true;
                     authenticateResult.AccessRuleResult = accessRuleResult;
@@ -333,7 +333,7 @@ namespace AccessControl
                 // El caso de que no este inicializado el passcode debe mandar el codigo de puerta errónea con resultado
                 authenticateResult.OpenDoorResult = new OpenDoorResult(OpenResult.ERROR_NO_SECRET, reader.GetName());
                 accessRuleResult.AccessRuleType = LedState.OPERATIONAL;
-                accessRuleResult.Response = AuthResult.FAILED;
+                accessRuleResult.Response = AuthResult.Failed;
                 authenticateResult.AccessRuleResult = accessRuleResult;
                 return authenticateResult;
             }
@@ -371,7 +371,7 @@ namespace AccessControl
                     var accessRuleRes = await SessionState.GetInstance().GetSecondaryCredentials().CheckBioAuth(buildingAccess);
                     accessRuleResult.Response = accessRuleRes;
 
-                    if (accessRuleRes == AuthResult.SUCCESS)
+                    if (accessRuleRes == AuthResult.Success)
                     {
                         accessRuleResult.Granted = true;
                     }

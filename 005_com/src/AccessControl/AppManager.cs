@@ -87,7 +87,7 @@ namespace AccessControl
         {
             // Off Android, a connected PKI reader keeps scanning and beacon running, so this
             // returns without switching anything off.
-            if (Device.RuntimePlatform != Device.Android && ManagerRegistry.Readers().PKIReaderConnected != null)
+            if (Device.RuntimePlatform != Device.Android && ManagerRegistry.Readers.PKIReaderConnected != null)
             {
                 return;
             }

@@ -2,6 +2,7 @@ namespace AccessControl
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Linq.Expressions;
     using com.cyrodor.Access.DB.Entity;
     using com.cyrodor.Access.Models;
@@ -10,6 +11,33 @@ namespace AccessControl
 
     public partial class BuildingAccessPolicy : IPredicateBuilder<BuildingAccessEntity>
     {
+        public BuildingAccessPolicy(OpenDoorType openDoorType, bool autoTriggered, double currentDistance, long referenceTime, long configuredDistance, IList<long> cardSystemIds)
+        {
+            this.openDoorType = openDoorType;
+            this.autoTriggered = autoTriggered;
+            this.currentDistance = currentDistance;
+            this.referenceTime = referenceTime;
+            this.configuredDistance = configuredDistance;
+            this.cardSystemIds = cardSystemIds ?? new List<long>();
+        }
+
+        /// <summary>
+        /// Matches the doors that may be opened now; ignoreLogger is not used by these checks.
+        /// </summary>
+        public Expression<Func<BuildingAccessEntity, bool>> Build(bool ignoreLogger = false)
+        {
+            return buildingAccessItem => this.IsAccessible(buildingAccessItem);
+        }
+
+        /// <summary>
+        /// Passes while the access has not expired at the reference time (ticks); a never-expiring
+        /// access is stored with long.MaxValue.
+        /// </summary>
+        private bool c(BuildingAccessEntity buildingAccessItem)
+        {
+            return buildingAccessItem.ExpireTime > this.referenceTime;
+        }
+
         private bool IsAccessible(BuildingAccessEntity buildingAccessItem)
         {
             logTag = string.Format(LogMessages.j(), (object)buildingAccessItem.Id);

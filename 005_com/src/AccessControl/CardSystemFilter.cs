@@ -1,6 +1,8 @@
 namespace AccessControl
 {
+    using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Linq.Expressions;
     using com.cyrodor.Access.DB.Entity;
     using Messages;
@@ -16,5 +18,14 @@ namespace AccessControl
         }
 
         private readonly IEnumerable<long> buildingSystemIds;
+
+        /// <summary>
+        /// Matches the card systems of the given building systems.
+        /// </summary>
+        public Expression<Func<CardSystemEntity, bool>> Build(bool ignoreLogger = false)
+        {
+            var ids = buildingSystemIds;
+            return cardSystem => ids.Contains(cardSystem.BuildingSystemID);
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace AccessControl {
                 .RetryAsync(3);
 
             await retryPolicy.ExecuteAsync(async () => {
-                user = await ManagerRegistry.Authentication().SetUser(account, company, null, syncNotification, cancellationToken);
+                user = await ManagerRegistry.Authentication.SetUser(account, company, null, syncNotification, cancellationToken);
             });
 
             // Data sync runs only after a successful sign-in; its result replaces the user

@@ -10,6 +10,8 @@ namespace AccessControl
         Closed,
         Locked,
         Unlocked,
-        Error
+        Error,
+        Default,
+        Info
     }
 }

@@ -8,8 +8,8 @@ namespace AccessControl
     /// </summary>
     public interface IBleSession
     {
-        com.cyrodor.Access.Models.BLEParams Parameters { get; set; }
-        global::App.Readers.ICharacteristicSession Connection { get; set; }
+        com.cyrodor.Access.Models.BLE.BLEParams Parameters { get; }
+        global::App.Readers.ICharacteristicSession Connection { get; }
 
         Task InitializeAsync(IDeviceInfo device);
         /// <summary>

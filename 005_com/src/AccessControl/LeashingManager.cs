@@ -212,7 +212,7 @@ namespace AccessControl {
             try {
 				// Turning leashing off is refused while the clean service is on and a PKI reader
 				// is still connected, so an active connection is not dropped.
-				if(GetCleanService().IsOn() && ManagerRegistry.Readers().PKIReaderConnected != null) {
+				if(GetCleanService().IsOn() && ManagerRegistry.Readers.PKIReaderConnected != null) {
 					onError?.Invoke(ErrorCodes.LeashingSettingErrorOnPkiConnection, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.SETTING_LEASHING_ERROR_ONPKICONNECTION));
 				} else {
 					await StopLeashingAndStartBeaconMonitoring(true);

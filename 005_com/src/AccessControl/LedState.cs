@@ -8,6 +8,9 @@ namespace AccessControl
         Off,
         On,
         Blinking,
-        Standard
+        Standard,
+        FULL,
+        INVITATION,
+        OPERATIONAL
     }
 }

@@ -2,6 +2,7 @@ namespace AccessControl
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Linq.Expressions;
     using com.cyrodor.Access.DB.Entity;
     using SQLite;
@@ -89,6 +90,15 @@ namespace AccessControl
             }
         }
 
+        /// <summary>
+        /// Inserts the items one by one as Insert does, each replacing a row with the same Id; the
+        /// result is the number of rows written.
+        /// </summary>
+        public int InsertAll<T>(IEnumerable<T> items) where T : BaseEntity
+        {
+            return items == null ? 0 : items.Sum(item => doInsert(item));
+        }
+
         public T Get<T>(string id) where T : BaseEntity, new()
         {
             return doGet<T>(id);
@@ -137,6 +147,24 @@ namespace AccessControl
         public IEnumerable<T> Query<T>(Expression<Func<T, bool>> queryConditions = null, int limit = int.MaxValue, bool decrypt = true) where T : BaseEntity, new()
         {
             return doQuery(queryConditions, limit, decrypt);
+        }
+
+        /// <summary>
+        /// Runs the condition as SQL, so it must be translatable by SQLite-net; no condition reads
+        /// the whole table. Rows are decrypted only when decrypt is set.
+        /// </summary>
+        protected virtual IEnumerable<T> doQuery<T>(Expression<Func<T, bool>> queryConditions = null, int limit = int.MaxValue, bool decrypt = true) where T : BaseEntity, new()
+        {
+            lock (syncRoot)
+            {
+                var table = connection.Table<T>();
+                var items = (queryConditions == null ? table : table.Where(queryConditions)).Take(limit).ToList();
+                if (decrypt)
+                {
+                    items.ForEach(item => item.Decrypt());
+                }
+                return items;
+            }
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace AccessControl {
           // With automatic opening on, a scan starts only when an access for the reader exists and
           // no earlier authentication is still running.
           if (Configuration.Get().OpenAuto) {
-            var benchmark = await ManagerRegistry.BuildingAccesses().GetBAToOpenDoor(nearest.AssignedReader(), OpenDoorType.Conventional, false, false);
+            var benchmark = await ManagerRegistry.BuildingAccesses.GetBAToOpenDoor(nearest.AssignedReader(), OpenDoorType.Conventional, false, false);
             if (benchmark != null && _pkiTask.IsCompleted) {
               _pkiTask = AutoAuthenticator.AutoAuthenticateByScanning(nearest.AssignedReader(), type);
             }
@@ -54,7 +54,7 @@ namespace AccessControl {
             }
 
             Log.Debug(LogMessages.cx(), "Tapping out 1 - Pki working on another, disconnecting");
-            await ManagerRegistry.Readers().DisconnectHf(AccessEvent.Close);
+            await ManagerRegistry.Readers.DisconnectHf(AccessEvent.Close);
             return true;
           }
 

@@ -23,6 +23,12 @@ namespace AccessControl
         Error = 400,
         Timeout = 401,
         Cancelled = 402,
-        Disconnected = 500
+        Disconnected = 500,
+        DeviceNotFound,
+        DiscoveryError,
+        ReadFailed,
+        StartUpdateFailed,
+        UpdateNotifyFailed,
+        Success
     }
 }

@@ -5,7 +5,6 @@ using com.cyrodor.wallet.authV2.Services.Contracts;
 using System;
 using System.Threading.Tasks;
 using com.cyrodor.wallet.authV2.EventArgs;
-using com.cyrodor.wallet.authV2.Enums; 
 
 namespace AccessUtilities
 {

@@ -12,6 +12,7 @@ using Messages;
 using Platform;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
+using com.cyrodor.wallet.authV2.Services.Contracts;
 
 namespace AccessUtilities
 {
@@ -74,7 +75,7 @@ namespace AccessUtilities
         /// <summary>
         /// the data cache in Scanner, Get from scanner BLE
         /// </summary>
-        readonly GenericCacheAll<BluetoothPeripheralEntry> dataCachedInScanner;
+        readonly GenericCacheAll<BluetoothPeripheralEntry> dataCachedInScanner = new GenericCacheAll<BluetoothPeripheralEntry>();
 
         private IDictionary<string, string> dicBeacons;
 
@@ -103,6 +104,19 @@ namespace AccessUtilities
 
         private readonly int restartScanningDelay;
 
+        /// <summary>
+        /// The session's engine (SessionState.GetPelririoEngine) creates it; the caches start empty.
+        /// </summary>
+        public BleScanningService()
+        {
+            dataCachedInRanging = new ConcurrentBag<object>();
+            dicBeacons = new Dictionary<string, string>();
+            serials = new List<string>();
+            // No bound is named for the access results, so it holds one entry per reader serial.
+            readerAccessResults = new BoundedCache<string, bool>(uint.MaxValue);
+            doCheckForReaderUniversal = new ConcurrentDictionary<string, Boolean>();
+        }
+
         public static void AddBluetoothStateHandler(Action<bool> value)
         {
             bluetoothStateChanged += value;
@@ -118,7 +132,7 @@ namespace AccessUtilities
         /// </summary>
         public IList<BluetoothPeripheralEntry> GetDevices()
         {
-            return dataCachedInScanner.d();
+            return dataCachedInScanner.GetAll();
         }
 
         public void SetBeaconGuids(IDictionary<string, string> value)
@@ -399,7 +413,7 @@ namespace AccessUtilities
                 var readerId = Reader.generateReaderID(manufactureDataID);
                 var keyCache = GetKeyCacheDevice(serial, manufactureDataID);
                 UpdateBackgroundDevice(serial, manufactureDataID);
-                var deviceCached = dataCachedInScanner.A(keyCache);
+                var deviceCached = dataCachedInScanner.Get(keyCache);
                 if (deviceCached == null)
                 {
                     var readerDatabases = ManagerRegistry.Readers.Get(readerId);
@@ -425,7 +439,7 @@ namespace AccessUtilities
                     }
                 }
 
-                dataCachedInScanner.A(keyCache, deviceCached);
+                dataCachedInScanner.Put(keyCache, deviceCached);
 
                 // While paused the connect attempt is skipped and the reading is still recorded.
                 var readerReference =
@@ -489,7 +503,7 @@ namespace AccessUtilities
                 // Generic readers share one serial, so they are keyed by label plus device
                 // identifier.
                 serialCache = device.Label + "-" + device.Identifier.ToString();
-                reader = dataCachedInScanner.A(serialCache)?.AssignedReader;
+                reader = dataCachedInScanner.Get(serialCache)?.AssignedReader;
             }
             else
             {
@@ -555,7 +569,7 @@ namespace AccessUtilities
             {
                 if (!hasPendingUpdate)
                 {
-                    dataCachedInScanner.a(serialCache);
+                    dataCachedInScanner.Remove(serialCache);
                 }
 
                 return;
@@ -563,12 +577,12 @@ namespace AccessUtilities
 
             if (hasPendingUpdate)
             {
-                dataCachedInScanner.A(serialCache, device);
+                dataCachedInScanner.Put(serialCache, device);
                 UpdateReader(device, device.Rssi);
             }
             else
             {
-                dataCachedInScanner.a(serialCache);
+                dataCachedInScanner.Remove(serialCache);
             }
         }
 
@@ -796,7 +810,7 @@ namespace AccessUtilities
             Log.Debug(TAG, $"TryScanningByGuid: {filter}{isClearDeviceCache}");
             // need synchronized to not override data
             await SessionState.GetInstance().GetPrimaryCredentials().RunnerHelperAsync(StartScanCycle, null);
-            dataCachedInScanner.E();
+            dataCachedInScanner.Clear();
         }
 
         /// <summary>
@@ -833,7 +847,7 @@ namespace AccessUtilities
             var newDevice = new BluetoothPeripheralEntry(device.guidDevice, name, rssi, device);
             newDevice.Label = serviceUUID;
             newDevice.Payload = mana;
-            var oldDevice = dataCachedInScanner.d()?.FirstOrDefault(u => u.Identifier.Equals(newDevice.Identifier));
+            var oldDevice = dataCachedInScanner.GetAll()?.FirstOrDefault(u => u.Identifier.Equals(newDevice.Identifier));
 
             // A beacon-named sighting only refreshes a device that is already known, and it keeps
             // that device's real name.
@@ -870,14 +884,14 @@ namespace AccessUtilities
         private Task RefreshDeviceScan()
         {
             Log.Debug(TAG, LogMessages.CC());
-            dataCachedInScanner.C();
+            dataCachedInScanner.Clear();
             return TryScanningByGuid(null, true);
         }
 
         public void ClearCache()
         {
             ClearRangingCache();
-            dataCachedInScanner.C();
+            dataCachedInScanner.Clear();
         }
 
         /// <summary>
@@ -941,7 +955,7 @@ namespace AccessUtilities
         /// <returns><c>true</c> if this instance is alive; otherwise, <c>false</c>.</returns>
         public bool isAlive()
         {
-            if (this.dataCachedInScanner.c() > 0)
+            if (this.dataCachedInScanner.Count > 0)
             {
                 return true;
             }
@@ -1001,7 +1015,7 @@ namespace AccessUtilities
             // The flag is cleared so that the next beacon triggers a new refresh, and the device
             // cache is emptied so that stale readers disappear.
             hasFoundMonitoringDevice = false;
-            dataCachedInScanner.C();
+            dataCachedInScanner.Clear();
 
             if (timerRunnerManualStopScanningTimer != null)
             {
@@ -1014,7 +1028,7 @@ namespace AccessUtilities
 
             if (await getBLEStatus())
             {
-                dataCachedInScanner.e();
+                dataCachedInScanner.Clear();
                 onScanUpdated?.Invoke();
             }
         }

@@ -4,7 +4,7 @@ using App.Readers;
 using BlePelririo;
 using com.cyrodor.Access.Models;
 using Messages;
-using Transport;
+using com.cyrodor.Access.Models.BLE;
 using Log = Cyteno.Core.Services.Log;
 
 namespace AccessUtilities
@@ -155,6 +155,15 @@ namespace AccessUtilities
         {
             ((IBluetoothDevice)Connection).Device = device;
             return Connection.ConnectAsync();
+        }
+
+        /// <summary>
+        /// Connects to the known device of the stored Parameters, as DeviceSessionBase does;
+        /// isUniversal does not change the connection.
+        /// </summary>
+        public Task InitializeAsync(bool isUniversal = false)
+        {
+            return Connection.ConnectToKnownDeviceAsync(Parameters);
         }
 
         public Task<byte[]> ReadCommandApdu()

@@ -9,7 +9,7 @@ namespace AccessUtilities {
     /// Stores building access grants as JSON plus indexed columns used for filtering.
     /// </summary>
     public class BuildingAccessRepository : EntityRepository<BuildingAccess, BuildingAccessEntity> {
-        public BuildingAccessRepository(LocalDatabase dbController, bool cache = true) : base(dbController, cache) { }
+        public BuildingAccessRepository(AccessControl.LocalDatabase dbController, bool cache = true) : base(dbController, cache) { }
         protected override BuildingAccess mapToModel(BuildingAccessEntity entity) {
             // Unreadable JSON yields a placeholder with only the ID, flagged so the base class
             // deletes the row.
@@ -44,7 +44,7 @@ namespace AccessUtilities {
             entity.IsWaitingToAcceptLicense = model.LicenseAgreementStatus == LicenseStatus.New || model.LicenseAgreementStatus == LicenseStatus.Updated;
             // Shake-to-open and mode columns keep their defaults when the grant has no wallet
             // settings.
-            WalletCredentialSetting setting = ManagerRegistry.WalletCredentialSettings().Get(model.ID);
+            WalletCredentialSetting setting = ManagerRegistry.WalletCredentialSettings.Get(model.ID);
             if (setting != null) {
                 entity.IsShakeToOpen = setting.IsShakeToOpen;
                 entity.AutoAuthenticateMode = (int) setting.AutoAuthenticateMode.Value;

@@ -8,7 +8,7 @@ namespace AccessUtilities {
     /// Stores card systems as JSON plus company and building system columns.
     /// </summary>
     public class CardSystemRepository : EntityRepository<CardSystem, CardSystemEntity> {
-        public CardSystemRepository(LocalDatabase dbController, bool cache = true) : base(dbController, cache) { }
+        public CardSystemRepository(AccessControl.LocalDatabase dbController, bool cache = true) : base(dbController, cache) { }
         protected override CardSystem mapToModel(CardSystemEntity entity) {
             CardSystem cardSystem = entity?.JsonData?.deserializeJson<CardSystem>();
             // Unreadable JSON yields an ID-only placeholder flagged for deletion.

@@ -30,7 +30,7 @@ namespace AccessUtilities
             {
                 if (serverWalletSetting == null)
                 {
-                    var saveSetting = ManagerRegistry.WalletSettings().Get(userId);
+                    var saveSetting = ManagerRegistry.WalletSettings.Get(userId);
                     if (saveSetting != null) return saveSetting;
                     else
                     {
@@ -41,7 +41,7 @@ namespace AccessUtilities
                 }
                 else
                 {
-                    var saveSetting = ManagerRegistry.WalletSettings().Get(userId);
+                    var saveSetting = ManagerRegistry.WalletSettings.Get(userId);
                     if (saveSetting == null)
                     {
                         var sv = serverWalletSetting;

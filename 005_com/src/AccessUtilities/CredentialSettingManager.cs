@@ -4,11 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.DL.Dao;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.Requests;
-using com.cyrodor.Access.Server.Responses;
 using Platform;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
@@ -67,7 +63,7 @@ namespace AccessUtilities
                 return;
             }
 
-            var credentialLists = ManagerRegistry.BuildingAccesses()
+            var credentialLists = ManagerRegistry.BuildingAccesses
                 .GetAll(null)
                 .Where(credential => credential.UserID == userId)
                 .Select(id => id.ID);

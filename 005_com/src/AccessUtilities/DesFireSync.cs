@@ -45,7 +45,7 @@ namespace AccessUtilities
 
         async Task verifyUserInDbAndKeep()
         {
-            var cred = ManagerRegistry.Users().GetAll(null);
+            var cred = ManagerRegistry.Users.GetAll(null);
 
             // A null or empty user table means nobody is signed in, so every cached entry is
             // removed.
@@ -55,7 +55,7 @@ namespace AccessUtilities
                 await DeleteAllAsync();
                 return;
             }
-            else if (ManagerRegistry.BuildingAccesses().GetAll(null).Select(k => k.ID).Count() == 0)
+            else if (ManagerRegistry.BuildingAccesses.GetAll(null).Select(k => k.ID).Count() == 0)
             {
                 Log.Debug(TAG, "verifyUserInDbAndKeep - DM USER DB...");
                 await DeleteAllAsync();

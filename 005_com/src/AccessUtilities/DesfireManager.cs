@@ -5,10 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.BL.Managers.desfire;
-using com.cyrodor.Access.DL.Dao;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.Requests;
 using Platform;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
@@ -149,7 +146,7 @@ namespace AccessUtilities
                 return (result: true, systemTime: DateTime.MinValue);
             }
 
-            var buildingSystem = ManagerRegistry.BuildingSystems().Get(identitySystemId);
+            var buildingSystem = ManagerRegistry.BuildingSystems.Get(identitySystemId);
             if (buildingSystem != null)
             {
                 var isServerTimeOut = buildingSystem.UpdatedTime == DateTime.MinValue;
@@ -327,7 +324,7 @@ namespace AccessUtilities
             // Both now and the effective and expiry dates are compared in Java ticks, so they
             // share one unit.
             var now = DateTime.UtcNow.ToJavaTicks();
-            var foundCredentialSystemIDs = ManagerRegistry.CardSystems()
+            var foundCredentialSystemIDs = ManagerRegistry.CardSystems
                 .GetAccessibleCardSystemIDsFromSystem(data.ID);
 
             Log.Privacy(LOG_TAG, string.Format("data type: {0}\n" + "isId: {1}\n" +
@@ -352,7 +349,7 @@ namespace AccessUtilities
                                 return true;
                             }
 
-                            var match = ManagerRegistry.BuildingAccesses().Get(c.Id);
+                            var match = ManagerRegistry.BuildingAccesses.Get(c.Id);
                             // cross check from local
                             if (match == null) return false;
 
@@ -419,7 +416,7 @@ namespace AccessUtilities
 
             // With no card system attached, it looks the card system up by ID. If the lookup
             // returns null, the comparison is against null and fails.
-            var cardSystem = ManagerRegistry.CardSystems().Get(buildingAccess.CardSystemID);
+            var cardSystem = ManagerRegistry.CardSystems.Get(buildingAccess.CardSystemID);
             return listState.FirstOrDefault(entry => entry.GetIdentitySystemId() == cardSystem?.BuildingSystemID &&
                                                      entry.GetState() == ValidationState.loadedLocal) != null;
         }

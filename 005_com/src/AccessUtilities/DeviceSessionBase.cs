@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using AccessControl;
 using App.Readers;
 using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Models.BLE;
 
 namespace AccessUtilities
 {

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.CoreUtils.Constants;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
@@ -94,8 +93,8 @@ namespace AccessUtilities
         {
             // Same unsubscribe-then-subscribe pattern so repeated calls never stack duplicate
             // vibrate handlers.
-            ManagerRegistry.Readers().OnStartVibrate -= OnOpenDoor;
-            ManagerRegistry.Readers().OnStartVibrate += OnOpenDoor;
+            ManagerRegistry.Readers.OnStartVibrate -= OnOpenDoor;
+            ManagerRegistry.Readers.OnStartVibrate += OnOpenDoor;
         }
 
         private static void OnOpenDoor(
@@ -123,7 +122,7 @@ namespace AccessUtilities
             if (ba == null)
             {
                 // With no credential supplied, one is looked up for this reader and open type.
-                ba = await ManagerRegistry.BuildingAccesses().GetBAToOpenDoor(reader, type, false, false);
+                ba = await ManagerRegistry.BuildingAccesses.GetBAToOpenDoor(reader, type, false, false);
             }
 
             var isUniversal = reader.IsUniversalSensor;
@@ -132,7 +131,7 @@ namespace AccessUtilities
             // forced true for the request context.
             if (ba == null && reader.EnableAuthenWithUniversal == true && !reader.IsUniversalSensor)
             {
-                ba = await ManagerRegistry.BuildingAccesses().getUniversalBAToOpenDoor(reader, type);
+                ba = await ManagerRegistry.BuildingAccesses.getUniversalBAToOpenDoor(reader, type);
                 isUniversal = true;
             }
 
@@ -211,7 +210,7 @@ namespace AccessUtilities
 
             try
             {
-                var readers = ManagerRegistry.BuildingAccesses().Get(ba.ID)?.AccessibilityOnlineReaders;
+                var readers = ManagerRegistry.BuildingAccesses.Get(ba.ID)?.AccessibilityOnlineReaders;
                 if (readers == null || readers.Count == 0)
                 {
                     await SessionState.GetInstance().GetPrimaryCredentials().ToastWarning(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_NO_SENSOR), string.Empty);
@@ -250,7 +249,7 @@ namespace AccessUtilities
                 cardType = EnumMapper.map(ba.CardSystem.CardFormat.TypeMapped.Type),
                 technology = EnumMapper.map(ba.CardSystem.CardFormat.TypeMapped.Tech),
                 isUniversal = isUniversal,
-                enableDESFire = ManagerRegistry.BleDesFire().canAuthV2(ba)
+                enableDESFire = ManagerRegistry.BleDesFire.canAuthV2(ba)
             };
             // Readers without hardware info are read first with a 5 timeout; afterwards the
             // context is reset to send the init package and disconnect again with a 3 timeout for
@@ -259,7 +258,7 @@ namespace AccessUtilities
             {
                 lfRequestContext.timeouts = 5;
                 Cyteno.Core.Services.Log.Debug(Cn(), eb() + lfRequestContext.connectedDevice);
-                pelririoParsingResult = await ManagerRegistry.Readers().ReadPelririoInfoWithTimeOut(reader, lfRequestContext, false);
+                pelririoParsingResult = await ManagerRegistry.Readers.ReadPelririoInfoWithTimeOut(reader, lfRequestContext, false);
                 lfRequestContext.sendInitPackage = true;
                 lfRequestContext.timeouts = 3;
                 lfRequestContext.sendDisconnect = true;
@@ -304,7 +303,7 @@ namespace AccessUtilities
             OpenDoorResult openDoorResult = null;
             // Returns SUCCESS only when a non-PKI credential is used while a PKI connection
             // already exists; null otherwise.
-            if (ba != null && ba.CardSystem.CardFormat.TypeMapped.Type != Cyrodor.ZalleRix.CardSimLib.Card.CardType.PKI && ManagerRegistry.Readers().HasPKIConnected())
+            if (ba != null && ba.CardSystem.CardFormat.TypeMapped.Type != Cyrodor.ZalleRix.CardSimLib.Card.CardType.PKI && ManagerRegistry.Readers.HasPKIConnected())
             {
                 openDoorResult = new OpenDoorResult(OpenResult.SUCCESS, string.Empty);
             }
@@ -334,7 +333,7 @@ namespace AccessUtilities
                 // the card is then reordered for this credential.
                 if (ba != null && reader != null && UtilsHelper.CheckResponseMode(reader.GetResponseUiType(bleGui), ResponseUIType.REPORT_ACCESS))
                 {
-                    ManagerRegistry.Readers().SendAccessReport(ba, reader, accessReportInfo);
+                    ManagerRegistry.Readers.SendAccessReport(ba, reader, accessReportInfo);
                     SessionState.GetInstance().GetPrimaryCredentials().ReOrderCard(ba);
                 }
             }
@@ -364,7 +363,7 @@ namespace AccessUtilities
             }
 
             // Beacon major and minor are parsed as hexadecimal, e.g. "1A" becomes 26.
-            Reader reader = await ManagerRegistry.Readers().Generate(Convert.ToInt32(serialParser.BeaconMajor, 16), Convert.ToInt32(serialParser.BeaconMinor, 16), Guid.Empty);
+            Reader reader = await ManagerRegistry.Readers.Generate(Convert.ToInt32(serialParser.BeaconMajor, 16), Convert.ToInt32(serialParser.BeaconMinor, 16), Guid.Empty);
             reader.Name = transaction.sensorName;
             reader.PhoneAuthenticationTimestamp = DateTimes.ToJavaTicks(DateTime.Now);
             // ResponseMode ALL so the report-mode check in OnSendAccessReport passes for this
@@ -381,7 +380,7 @@ namespace AccessUtilities
             }
             else
             {
-                ba = await ManagerRegistry.BuildingAccesses().GetAsync(transaction.credentialId);
+                ba = await ManagerRegistry.BuildingAccesses.GetAsync(transaction.credentialId);
                 // Any positive success count counts as success, regardless of the error field.
                 if (transaction.successCount > 0)
                 {

@@ -7,6 +7,12 @@ namespace AccessUtilities
         /// </summary>
         Info,
         Warning,
-        Error
+        Error,
+        Read,
+        Write,
+        Remove,
+        A,
+        B,
+        a
     }
 }

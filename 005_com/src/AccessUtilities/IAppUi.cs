@@ -5,17 +5,11 @@ using com.cyrodor.Access.BL.Models;
 using Platform;
 using AccessControl;
 using Xamarin.Forms;
-using com.cyrodor.Access.BL.Repository;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.BL.Managers;
 using Plugin.VersionTracking;
-using VersionTrackingService.Abstractions;
 using App.Bluetooth;
-using com.cyrodor.Access.Helper.Exceptions;
 using com.cyrodor.Access.Helper.Models;
-using com.cyrodor.Access.BL.Controls;
 using Newtonsoft.Json;
 using System.Threading;
 using com.cyrodor.Access.Helper;
@@ -64,7 +58,7 @@ namespace AccessUtilities
         /// <summary>
         /// Both sound and vibrates default to true; delayTime defaults to zero.
         /// </summary>
-        Task PushNotification(string title, string message, IExceptionListener listener = null, AccessDataInfoForPushNotificationAndroid data = null, int delayTime = 0, bool sound = true, bool vibrates = true);
+        Task PushNotification(string title, string message, IExceptionListener listener = null, BaseNotify data = null, int delayTime = 0, bool sound = true, bool vibrates = true);
         void onScanningPkiConnected(com.cyrodor.Access.Models.Reader reader, com.cyrodor.Access.Models.BuildingAccess ba);
         void onLeashingPkiConnected(com.cyrodor.Access.Models.Reader reader, com.cyrodor.Access.Models.BuildingAccess ba);
         /// <summary>

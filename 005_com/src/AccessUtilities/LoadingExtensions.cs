@@ -1,8 +1,5 @@
-using com.cyrodor.Access.Models.Models;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Exceptions;
-using CyroDor.Common.ApiPayloads.Authentication;
-using CyroDor.V2.Extentions;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

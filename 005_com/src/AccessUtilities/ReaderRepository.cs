@@ -8,7 +8,7 @@ namespace AccessUtilities {
     /// Stores readers as JSON plus serial and identifier columns for lookup.
     /// </summary>
     public class ReaderRepository : EntityRepository<Reader, ReaderEntity> {
-        public ReaderRepository(LocalDatabase dbController, bool cache = true) : base(dbController, cache) { }
+        public ReaderRepository(AccessControl.LocalDatabase dbController, bool cache = true) : base(dbController, cache) { }
         protected override Reader mapToModel(ReaderEntity entity) {
             Reader reader = entity?.JsonData?.deserializeJson<Reader>();
             // Unreadable JSON yields an ID-only placeholder flagged for deletion.

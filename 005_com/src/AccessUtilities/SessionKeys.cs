@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
 using System.Text;
 using Messages;
-using PCLCrypto;
-using PCLCrypto.Constants;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 
@@ -28,7 +27,7 @@ namespace AccessUtilities
         static readonly string LogTag;
         static readonly object keyLock;
 
-        static ICryptographicKey sessionKey;
+        static Aes sessionKey;
         static byte[] keyData = null;
 
 
@@ -79,7 +78,7 @@ namespace AccessUtilities
 
                 var encryptedBytes = Convert.FromBase64String(source);
 
-                var plain = WinRTCrypto.CryptographicEngine.Decrypt(sessionKey, encryptedBytes);
+                var plain = sessionKey.DecryptCbc(encryptedBytes, new byte[sessionKey.BlockSize / 8]);
                 if (!isGoodPin(plain)) return string.Empty;
                 retval = Encoding.UTF8.GetString(plain, 0, plain.Length);
             }
@@ -120,7 +119,7 @@ namespace AccessUtilities
 
         public static string GenerateRandomKey(int length)
         {
-            return Convert.ToBase64String(WinRTCrypto.CryptographicBuffer.GenerateRandom(length));
+            return Convert.ToBase64String(RandomNumberGenerator.GetBytes(length));
         }
 
         /// <summary>

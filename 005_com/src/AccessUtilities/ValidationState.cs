@@ -9,6 +9,7 @@ namespace AccessUtilities
         Validating,
         Valid,
         Invalid,
-        Expired
+        Expired,
+        loadedLocal
     }
 }

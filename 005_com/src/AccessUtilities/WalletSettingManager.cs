@@ -1,9 +1,5 @@
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.DL.Dao;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.Requests;
-using com.cyrodor.Access.Server.Responses;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Device = Cyteno.Core.Services.Device;

@@ -3,9 +3,9 @@ using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions.Exceptions;
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using Cyteno.Core.Services;
-using BluetoothDevices = System.Collections.Generic.List<Plugin.BLE.Abstractions.Contracts.IDevice>;
 using System.ServiceModel;
 using Plugin.Connectivity;
 using System.Resources;
@@ -17,6 +17,9 @@ using com.cyrodor.Access.Models;
 using Xamarin.Forms;
 using AccessControl;
 using AccessUtilities;
+using com.cyrodor.Access.BL.Models;
+using com.cyrodor.Access.Helper.Models;
+using Platform;
 
 namespace AuthV2Bridge
 {
@@ -33,17 +36,17 @@ namespace AuthV2Bridge
         /// </summary>
         public Task<AuthResult> ChangePassCode()
         {
-            return Task.FromResult(AuthResult.Cancel);
+            return Task.FromResult(AuthResult.Cancelled);
         }
 
         public Task<AuthResult> CheckBioAuth(BuildingAccess ba)
         {
-            return Task.FromResult(AuthResult.Cancel);
+            return Task.FromResult(AuthResult.Cancelled);
         }
 
         public Task<AuthResult> CheckPasscode(BuildingAccess ba, Reader reader, bool forceFingerPrint = false)
         {
-            return Task.FromResult(AuthResult.Cancel);
+            return Task.FromResult(AuthResult.Cancelled);
         }
 
         /// <summary>
@@ -243,6 +246,103 @@ namespace AuthV2Bridge
         public Task WriteStatisticLog(OpenDoorResult result, Reader rd, BuildingAccess ba)
         {
             return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// No page is shown, so the page flows end at once with no user or account.
+        /// </summary>
+        public Task<User> ChangePassword(INavigation navigation, string emailPhone, Company company, PasswordChangeType changeType = PasswordChangeType.Normal, bool changePassOnly = false)
+        {
+            return Task.FromResult<User>(null);
+        }
+
+        public Task<Account> ShowActivationPage(INavigation navigation, Account account, bool fromLink, bool isNeedToPop)
+        {
+            return Task.FromResult<Account>(null);
+        }
+
+        public Task<User> ShowActivationAccountPage(INavigation navigation, Account account, bool fromLink, bool isSetActiveCode = false)
+        {
+            return Task.FromResult<User>(null);
+        }
+
+        public Task<User> showTwoFaPage(INavigation navigation, Account account, IList<Company> companies, string otp, bool acceptJoinOrg, bool isHaveRight, Func<string, bool, Task<User>> processOrganizationsFunc)
+        {
+            return Task.FromResult<User>(null);
+        }
+
+        /// <summary>
+        /// Nothing is synced here; the user comes back as it was given.
+        /// </summary>
+        public Task<User> SyncUserData(User user, CancellationToken cancellationToken = default, bool throwException = false, bool isStartup = false)
+        {
+            return Task.FromResult(user);
+        }
+
+        /// <summary>
+        /// An action sheet resolves as if the cancel button was pressed.
+        /// </summary>
+        public Task<string> ShowActionSheet(string title, string cancel, string destruction, params string[] buttons)
+        {
+            return Task.FromResult(cancel);
+        }
+
+        public Task<AuthenticationResult> ShowAccessRuleResult(AccessRuleResult bioResult, AuthenticationResult authenResult)
+        {
+            return Task.FromResult(authenResult);
+        }
+
+        public Task ShowOpenDoorResult(AuthenticationResult authenticationResult, bool isLeashingManual = false)
+        {
+            return Task.CompletedTask;
+        }
+
+        public void HandleAuthenResult(AuthenticationResult authenticationResult)
+        {
+        }
+
+        public void ShowUpdateFail(object nav, string errMessageTitle, Exception ex, int errCode, Action<bool> restart)
+        {
+        }
+
+        public void OnConfigStateHandle(object iProgressDialog, PelririoConfigContext context)
+        {
+        }
+
+        public void ReOrderCard(BuildingAccess ba)
+        {
+        }
+
+        public void HandleLogoutOrgDefaultEvent()
+        {
+        }
+
+        public void onScanningPkiConnected(Reader reader, BuildingAccess ba)
+        {
+        }
+
+        public void onLeashingPkiConnected(Reader reader, BuildingAccess ba)
+        {
+        }
+
+        public Task PushNotification(string title, string message, IExceptionListener listener, bool sound, bool vibrates)
+        {
+            return Task.CompletedTask;
+        }
+
+        public Task PushNotification(string title, string message, IExceptionListener listener = null, BaseNotify data = null, int delayTime = 0, bool sound = true, bool vibrates = true)
+        {
+            return Task.CompletedTask;
+        }
+
+        public object GetAntiPassbackCell(double current, EventHandler selectIdxChanged, string style = null, bool hasUserManageVal = false, string pickerStyle = "")
+        {
+            return null;
+        }
+
+        public object BuildAntiPassbackValues(double current, bool hasUserManageVal = false)
+        {
+            return null;
         }
     }
 }

@@ -19,11 +19,11 @@ namespace AuthV2Bridge
         public async Task<bool> BeginLF(LfRequestContext lfContext, Action<bool> onUpdateSupportUniversal)
         {
             // Resolved through SessionState on each call, not cached here.
-            return await SessionState.GetInstance().GetPelririoEngine().A().BeginLF(lfContext, onUpdateSupportUniversal);
+            return await SessionState.GetInstance().GetPelririoEngine().BeginLF(lfContext, onUpdateSupportUniversal);
         }
         public async Task<string> InitPelririoExchanger(Reader reader, string identifier, bool forLocalManagement = false)
         {
-            return await SessionState.GetInstance().GetPelririoEngine().A().InitPelririoExchanger(reader, identifier, forLocalManagement);
+            return await SessionState.GetInstance().GetPelririoEngine().InitPelririoExchanger(reader, identifier, forLocalManagement);
         }
         public async Task<ErrorDetailV2> stopService(string uuid)
         {

@@ -58,7 +58,7 @@ namespace AuthV2Bridge
 
         public async Task StopConfigManagement(Reader reader)
         {
-            await ManagerRegistry.Readers().DisconnectManagement(reader.uuid);
+            await ManagerRegistry.Readers.DisconnectManagement(reader.uuid);
         }
     }
 }

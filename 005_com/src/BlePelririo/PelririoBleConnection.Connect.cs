@@ -14,6 +14,7 @@ using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Plugin.BLE;
 using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Models.BLE;
 
 namespace BlePelririo
 {

@@ -8,7 +8,6 @@ using Messages;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Models;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
@@ -48,6 +47,11 @@ namespace BlePelririo
             add => _myConnectionLost += value;
             remove => _myConnectionLost -= value;
         }
+
+        /// <summary>
+        /// Nothing in this class raises it: the reader's answers are read through ReadAsync.
+        /// </summary>
+        public event EventHandler<MessageEventArgs> MessageReceived;
 
         event EventHandler<EventArgs> _myDisconnected;
         public event EventHandler<EventArgs> Disconnected

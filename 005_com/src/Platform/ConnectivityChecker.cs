@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Cyteno.Core.Services;
 using System.Net;
 using Messages;
-using net.cyrodor.Contract;
 
 namespace Platform
 {

@@ -10,10 +10,11 @@ using AccessUtilities;
 using Device = Xamarin.Forms.Device;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
-using Resources = Messages.LogMessages;
 
 namespace Platform
 {
+    using Resources = Messages.LogMessages;
+
     /// <summary>
     /// Builds picker lists of activation and jitter distances, names readers from their model and
     /// chip type, and lays out picker cells.

@@ -97,7 +97,7 @@ namespace Platform
             // never blocks the report.
             try
             {
-                User user = ManagerRegistry.Users().GetActiveUser(false);
+                User user = ManagerRegistry.Users.GetActiveUser(false);
                 if (user != null)
                 {
                     accountID = user.AccountID;

@@ -146,9 +146,9 @@ namespace Platform
             {
 
                 // Migrate all the tables
-                ManagerRegistry.BuildingAccesses().MigrateToDBv2();
-                ManagerRegistry.CardSystems().MigrateToDBv2();
-                ManagerRegistry.Readers().MigrateToDBv2();
+                ManagerRegistry.BuildingAccesses.MigrateToDBv2();
+                ManagerRegistry.CardSystems.MigrateToDBv2();
+                ManagerRegistry.Readers.MigrateToDBv2();
             }
 
             catch (Exception ex)
@@ -169,7 +169,7 @@ namespace Platform
             {
 
               
-                ManagerRegistry.BuildingAccesses().MigrateLicenseStatusForBuildingAccess();
+                ManagerRegistry.BuildingAccesses.MigrateLicenseStatusForBuildingAccess();
 
             }
 
@@ -215,7 +215,7 @@ namespace Platform
 
                 // Readers are cleared before the wallet settings are synced and created in the
                 // same group.
-                await ManagerRegistry.Readers().DeleteAllAsync();
+                await ManagerRegistry.Readers.DeleteAllAsync();
 
             }
 
@@ -238,12 +238,12 @@ namespace Platform
             try
             {
 
-                var list = ManagerRegistry.BuildingAccesses().GetAll();
+                var list = ManagerRegistry.BuildingAccesses.GetAll();
 
               
                 foreach (var building in list) {
 
-                    var setting = ManagerRegistry.WalletCredentialSettings().Get(building.ID); 
+                    var setting = ManagerRegistry.WalletCredentialSettings.Get(building.ID); 
 
                     //  if already is created
                     if (setting != null)
@@ -262,7 +262,7 @@ namespace Platform
                         AutoAuthenticateStatusValue = Configuration.Get().getAuthMode(),
                         BuildingAccessKey = building.ID
                     };
-                    await ManagerRegistry.WalletCredentialSettings().Set(setting);
+                    await ManagerRegistry.WalletCredentialSettings.Set(setting);
 
                 }
                

@@ -17,13 +17,13 @@ namespace Platform {
     /// </summary>
     public abstract class EntityRepository<TModel, TEntity> : IEntityCache<TModel, TEntity> where TModel : Identity, new() where TEntity : BaseEntity, new() {
         private const string Tag = "BaseRepository";
-        private readonly LocalDatabase database;
+        private readonly AccessControl.LocalDatabase database;
         protected readonly IDictionary<long, TModel> modelCache;
         private bool cacheEnabled;
         private bool allLoaded;
         protected abstract TModel mapToModel(TEntity entity);
         protected abstract TEntity mapToEntity(TModel model);
-        protected EntityRepository(LocalDatabase dbController, bool cache = true) {
+        protected EntityRepository(AccessControl.LocalDatabase dbController, bool cache = true) {
             modelCache = new ConcurrentDictionary<long, TModel>();
             database = dbController;
             cacheEnabled = cache;
@@ -168,9 +168,23 @@ namespace Platform {
         public IEnumerable<TEntity> SelectEntity(Expression<Func<TEntity, bool>> queryDelegate, int limit = int.MaxValue) {
             return database.Query<TEntity>(queryDelegate, limit, false).ToList();
         }
+        /// <summary>
+        /// Answers from the cache while it is enabled, else from the database; records dropped as
+        /// corrupt are left out.
+        /// </summary>
+        public IEnumerable<TModel> Select(Expression<Func<TEntity, bool>> queryDelegate, int limit = int.MaxValue, bool ignoreLogger = false) {
+            if (cacheEnabled) {
+                List<TModel> cached = QueryCache(queryDelegate, limit).ToList();
+                LogPrivacy(Tag, $"Select {typeof(TModel).Name} from cache: {cached.Count}", ignoreLogger);
+                return cached;
+            }
+            List<TModel> models = SelectEntity(queryDelegate, limit).Select(new Func<TEntity, TModel>(mapToModel)).Where(model => model != null && !CleanUpIfNeeded(model)).ToList();
+            LogPrivacy(Tag, $"Select {typeof(TModel).Name} from database: {models.Count}", ignoreLogger);
+            return models;
+        }
         private void LogPrivacy(string tag, string message, bool skip = false) {
             if (!skip) {
-                Log.Privacy(tag, message);
+                Cyteno.Core.Services.Log.Privacy(tag, message);
             }
         }
         /// <summary>

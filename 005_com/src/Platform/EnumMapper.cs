@@ -1,12 +1,10 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Plugin.BLE.Abstractions;
-using Plugin.BLE.Abstractions.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions.Exceptions;
 using Polly;
-using Cyrodor.ZalleRix.CardSimLib.Card.Wallet.WalletModels;
 using System;
 using System.IO.Compression;
 using Cyrodor.ZalleRix.CardSimLib.Card;

@@ -15,7 +15,7 @@ namespace Platform
         /// Compares the OS version against the given major and minor.
         /// </summary>
         bool isSupportOsVersion(int major, int minor);
-        LaunchState GetVersionTrackingInfo{get;}
+        LaunchState GetVersionTrackingInfo();
         void ChangeOrientation(int orientation);
         void CheckLocation();
         bool CheckBluetoothPermission();

@@ -1,4 +1,3 @@
-using com.cyrodor.Access.CoreUtils;
 
 namespace Platform
 {
@@ -7,7 +6,7 @@ namespace Platform
         /// <summary>
         /// delayTime defaults to zero; sound and vibrates default to true.
         /// </summary>
-        void Push(string title, string message, AccessDataInfoForPushNotificationAndroid data = null, int delayTime = 0, bool sound = true, bool vibrates = true);
+        void Push(string title, string message, BaseNotify data = null, int delayTime = 0, bool sound = true, bool vibrates = true);
         void RegisterRemoteNotification();
         void UnRegisterRemoteNotification();
         void RefreshRemoteNotification();

@@ -162,7 +162,7 @@ namespace Platform
         {
             // The probe result is stored only while the app is active. Otherwise it is returned
             // without storing, and the next call probes again.
-            if (config.LeashingStatus == LeashingState.Undefined)
+            if (config.LeashingStatus == LeashingState.Unknow)
             {
                 var result = authV2Exchanger.isSupportLeashing();
                 if (AppManager.GetInstance().IsAppActive)

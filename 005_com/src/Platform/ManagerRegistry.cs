@@ -112,7 +112,7 @@ namespace Platform
 
         public static FirmwareManager Firmwares
         {
-            get { return getInstance<Firmware>() as FirmwareManager; }
+            get { return getInstance<com.cyrodor.Access.Models.Firmware>() as FirmwareManager; }
         }
 
         public static LicenseAgreementManager LicenseAgreements
@@ -249,7 +249,7 @@ namespace Platform
             { typeof(DeviceInfo), typeof(DeviceInfoManager) },
             { typeof(AppleAccess), typeof(AppleAccessManager) },
             { typeof(com.cyrodor.Access.Models.DeviceSettings), typeof(DeviceSettingsManager) },
-            { typeof(Firmware), typeof(FirmwareManager) },
+            { typeof(com.cyrodor.Access.Models.Firmware), typeof(FirmwareManager) },
             { typeof(LicenseAgreement), typeof(LicenseAgreementManager) },
             { typeof(MediaFile), typeof(MediaFileManager) },
             { typeof(NotificationRule), typeof(NotificationRuleManager) },

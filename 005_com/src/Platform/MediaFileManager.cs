@@ -10,7 +10,7 @@ using System.Threading;
 using com.cyrodor.Access.BL.Managers;
 using Polly.Retry;
 using Cyteno.Core.Services;
-using static com.cyrodor.Access.Helper;
+using com.cyrodor.Access.Helper;
 
 namespace Platform
 {
@@ -112,7 +112,7 @@ namespace Platform
             if (media == null)
                 return null;
             media.UserID = userId;
-            var res = await ManagerRegistry.MediaFiles().Set(media);
+            var res = await ManagerRegistry.MediaFiles.Set(media);
             return res;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cyteno.Core.Languages;
 using Xamarin.Forms;
 
 namespace Platform

@@ -8,6 +8,11 @@ namespace Platform
         /// </summary>
         Unknown,
         Granted,
-        Denied
+        Denied,
+        // Image scales for the media service: A fits the screen, B keeps the original bytes, High
+        // (any other) is the small list size.
+        A,
+        B,
+        High
     }
 }

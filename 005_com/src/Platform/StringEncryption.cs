@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using System.Text;
 using AccessUtilities;
 using Messages;
-using PCLCrypto;
 using Cyteno.Core.Services;
 
 namespace Platform {
@@ -19,7 +18,7 @@ namespace Platform {
 
 		private static readonly string Tag;
 		private static readonly object Locker;
-		private static ICryptographicKey cryptoKey;
+		private static Aes cryptoKey;
 		private static byte[] keyData = null;
 		private const int MaxDecryptFailures = 10;
 
@@ -57,7 +56,7 @@ namespace Platform {
 				reloadKeyMaterial ();
 				var encrypted = Convert.FromBase64String (source);
 
-				var decrypted = WinRTCrypto.CryptographicEngine.Decrypt (cryptoKey, encrypted);
+				var decrypted = cryptoKey.DecryptCbc (encrypted, new byte[cryptoKey.BlockSize / 8]);
 
 				output = Encoding.UTF8.GetString (decrypted, 0, decrypted.Length);
 			} catch(CryptographicException ex){
@@ -105,7 +104,7 @@ namespace Platform {
 				
 				// Only the engine call is serialized; key reload above runs outside the lock.
 				lock (Locker) {
-					result = Convert.ToBase64String (WinRTCrypto.CryptographicEngine.Encrypt (cryptoKey, data));
+					result = Convert.ToBase64String (cryptoKey.EncryptCbc (data, new byte[cryptoKey.BlockSize / 8]));
 				}
 			}catch(Exception ex){
 				Log.Exception (Tag, LogMessages.SecurityMngrEncryptError (), ex);
@@ -119,7 +118,7 @@ namespace Platform {
 		/// <returns>The random key.</returns>
 		/// <param name="length">The length of the random key bytes to generate.</param>
 		public static string GenerateRandomKey(int length){
-			return Convert.ToBase64String(WinRTCrypto.CryptographicBuffer.GenerateRandom (length));
+			return Convert.ToBase64String(RandomNumberGenerator.GetBytes (length));
 		}
 
 		public static void RemoveKeysFromKeyChain(){

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using com.cyrodor.wallet.authV2.Models.Device;
 using com.cyrodor.Access.Models;
-using Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
 
 namespace Platform
 {
@@ -23,7 +21,7 @@ namespace Platform
             // them.
             if (cardSystems != null && cardSystems.Count > 0)
             {
-                await ManagerRegistry.CardSystems().Set(cardSystems);
+                await ManagerRegistry.CardSystems.Set(cardSystems);
             }
         }
 
@@ -38,7 +36,7 @@ namespace Platform
                 .Where(buildingSystem => buildingSystem.LicenseAgreement != null)
                 .Select(buildingSystem => buildingSystem.LicenseAgreement)
                 .ToList();
-            await ManagerRegistry.LicenseAgreements().Set(licenseAgreements);
+            await ManagerRegistry.LicenseAgreements.Set(licenseAgreements);
         }
 
         /// <summary>
@@ -49,7 +47,7 @@ namespace Platform
             var deviceInfo = user.DeviceInfo;
             if (deviceInfo != null)
             {
-                await ManagerRegistry.DeviceInfos().Set(deviceInfo);
+                await ManagerRegistry.DeviceInfos.Set(deviceInfo);
             }
         }
 
@@ -62,7 +60,7 @@ namespace Platform
             var coreDevice = user.DeviceInfo?.CoreDevice;
             if (coreDevice != null)
             {
-                await ManagerRegistry.CoreDevices().Sync(coreDevice, cancellationToken);
+                await ManagerRegistry.CoreDevices.Sync(coreDevice, cancellationToken);
             }
         }
 
@@ -81,21 +79,21 @@ namespace Platform
 
                 // Readers and the card system are stored for each access before the accesses
                 // themselves are saved at the end.
-                await ManagerRegistry.Readers().Set(access.CardSystem.Readers);
-                await ManagerRegistry.CardSystems().Set(access.CardSystem);
+                await ManagerRegistry.Readers.Set(access.CardSystem.Readers);
+                await ManagerRegistry.CardSystems.Set(access.CardSystem);
 
                 if (access.WalletCredentialSetting != null)
                 {
                     // Cleared before saving so that writing server data is not recorded as a local
                     // modification time.
                     access.WalletCredentialSetting.NeedSaveModifiedTime = false;
-                    await ManagerRegistry.WalletCredentialSettings().Set(access.WalletCredentialSetting);
+                    await ManagerRegistry.WalletCredentialSettings.Set(access.WalletCredentialSetting);
                 }
 
                 /*
                  * Sometimes server return status as offline, in this scenario we should pickup the status in overall access
                  */
-                var localAccess = ManagerRegistry.BuildingAccesses().Get(access.ID);
+                var localAccess = ManagerRegistry.BuildingAccesses.Get(access.ID);
                 // Local preferences survive a sync only for accesses already stored under the same
                 // ID; new accesses keep whatever the server sent.
                 if (localAccess != null)
@@ -110,8 +108,8 @@ namespace Platform
             }
             // Runs after the loop so the stored accesses already carry the local IsDefault,
             // AutoStatus and SendLocation values copied above.
-            await ManagerRegistry.BuildingAccesses().SyncAll(userId, accesses);
-            await ManagerRegistry.BuildingAccesses().updateAppleAccessStatusCachingTime();
+            await ManagerRegistry.BuildingAccesses.SyncAll(userId, accesses);
+            await ManagerRegistry.BuildingAccesses.updateAppleAccessStatusCachingTime();
         }
 
         /// <summary>
@@ -121,7 +119,7 @@ namespace Platform
         {
             // The last-sync time is stamped just before the user is stored.
             user.UpdateLastSync();
-            await ManagerRegistry.Users().Set(user);
+            await ManagerRegistry.Users.Set(user);
         }
 
         /// <summary>
@@ -137,15 +135,15 @@ namespace Platform
             // the combined task, while the others may still complete.
             await Task.WhenAll(new[]
             {
-                ManagerRegistry.BuildingMaps().Set(user.Company.BuildingMaps), // Buildings map
+                ManagerRegistry.BuildingMaps.Set(user.Company.BuildingMaps), // Buildings map
                 SyncCardSystems(user), // Card system
-                ManagerRegistry.BuildingSystems().Set(user.Company.BuildingSystems), // Building system
+                ManagerRegistry.BuildingSystems.Set(user.Company.BuildingSystems), // Building system
                 SyncLicenseAgreements(user), // License agreement
                 SyncDeviceInfo(user), // Device info
                 SyncCoreDevice(user, cancellationToken), // Core device
                 SyncBuildingAccesses(user, userID), // Access
-                ManagerRegistry.Companies().SetCompanyValue(user.Company), //company
-                ManagerRegistry.Contacts().Set(user.Company.Contacts), //contact
+                ManagerRegistry.Companies.SetCompanyValue(user.Company), //company
+                ManagerRegistry.Contacts.Set(user.Company.Contacts), //contact
                 SaveUser(user)
             });
         }

@@ -1,4 +1,3 @@
-using com.cyrodor.Access.CoreUtils;
 using Cyteno.Core.Services;
 
 namespace com.cyrodor.Access.Models.BLE

@@ -112,7 +112,7 @@ namespace com.cyrodor.Access.Models.Events
             {
                 if (!string.IsNullOrEmpty(this.CommandHexStr))
                 {
-                    var cmd = this.CommandHexStr.FromHex();
+                    var cmd = this.CommandHexStr.HexDecode();
 
                     // A single-byte command has no second byte to name, so the raw hex is kept.
                     if (cmd.Length <= 1)

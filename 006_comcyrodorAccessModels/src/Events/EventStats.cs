@@ -169,7 +169,7 @@ namespace com.cyrodor.Access.Models.Events
                     var stream = new MemoryStream();
                     Serializer.Serialize(stream, ExtraInformation);
                     var data = stream.ToArray();
-                    json.Put(key, data.ToHex());
+                    json.Put(key, data.HexEncode());
                 }
 
                 return true;

@@ -6,6 +6,7 @@ namespace com.cyrodor.Access.Models.Events
     public enum StatsLogType
     {
         Stats,
-        AdvancedTesting
+        AdvancedTesting,
+        Invalid
     }
 }

@@ -62,7 +62,7 @@ namespace com.cyrodor.Access.Models.ModelsExtension
         {
             var credentialValid = ba.IsCredentialValid();
             var supportAppleAccess = ba.CardSystem.IsSupportAppleAccess();
-            var isIos = Device.RuntimePlatform == "iOS";
+            var isIos = Xamarin.Forms.Device.RuntimePlatform == "iOS";
             Log.Debug(TAG, $"IsSupportAppleAccess: id: {ba.ID} - credentialValid: {credentialValid} - supportAppleAccess: {supportAppleAccess} - isIos: {isIos}");
             return credentialValid && supportAppleAccess && isIos;
         }

@@ -1,7 +1,7 @@
 using com.cyrodor.Access.CoreUtils.Helpers;
 using Cyrodor.ZalleRix.CardSimLib;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
-using Cyrodor.VG.Strings;
+using FirmwareDescriptor = Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,6 +14,8 @@ using Cyteno.Core.Services;
 
 namespace com.cyrodor.Access.Models.ModelsExtension
 {
+    using Configuration = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
+
     public static class ReaderExtensions
     {
         #region Response CODE

@@ -18,7 +18,7 @@ namespace com.cyrodor.Access.Models.ModelsExtension
                 UserRole role = (UserRole)Enum.Parse(typeof(UserRole), roleString);
                 // HasFlag on a zero-valued member is always true, so NONE must be excluded by
                 // name; General, SubAdmin and Add_Organization are never listed here.
-                if (user.Role.HasFlag(role) && role != UserRole.NONE && role != UserRole.General && role != UserRole.SubAdmin && role != UserRole.Add_Organization)
+                if (user.Role.HasFlag(role) && role != UserRole.None && role != UserRole.General && role != UserRole.SubAdmin && role != UserRole.Add_Organization)
                 {
                     bool addingDeveloper = (role == UserRole.Developer);
                     bool addingAuthorizedAgreementSigner = (role == UserRole.Authorized_Agreement_Signer);

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Threading;
 using System.Net;
 
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Models;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
@@ -96,7 +95,7 @@ namespace AccountClient
 
                 var request = new JSONObject()
                     .Put(StringTable.GetUserNameKey(), credential.ApiUserName)
-                    .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl())
+                    .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform())
                     .Put(StringTable.GetString833(), GetEndpoint().GetNotificationToken())
                     .Put(StringTable.GetString834(), identifier)
                     .Put(StringTable.GetString835(), info.Detail == null ? new JSONObject() : info.Detail.ToPut())
@@ -191,7 +190,7 @@ namespace AccountClient
             var request = new JSONObject()
                 .Put(StringTable.GetUserNameKey(), username)
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetString838(), GetEndpoint().GetDevice().GetAppPackageName())
                 .Put(StringTable.GetString836(), pin);
             var response = await postJson($"{StringTable.GetApiPrefix()}{deviceIdentifier}", request, () => getHeaderToken(username, deviceIdentifier, StringTable.GetHttpPost(), userApiKeyPreActive, null), 0, cancellationToken).ConfigureAwait(false);
@@ -215,7 +214,7 @@ namespace AccountClient
 
             Log.Privacy(StringTable.GetString852(), string.Format(StringTable.GetString853(), request));
 
-            var response = await postJson($"{StringTable.GetApiPrefix()}{deviceIdentifier}", request, () => getHeaderToken(username, deviceIdentifier, StringTable.GetHttpPost(), userApiKeyPreActive, null), ApiServerVersion.v2, 0, cancellationToken).ConfigureAwait(false);
+            var response = await postJson($"{StringTable.GetApiPrefix()}{deviceIdentifier}", request, () => getHeaderToken(username, deviceIdentifier, StringTable.GetHttpPost(), userApiKeyPreActive, null), ApiServerVersion.ApiV2, 0, cancellationToken).ConfigureAwait(false);
 
             var dataObject = await extractDataV3(response, -1, -1, true);
             Log.Privacy(StringTable.GetString852(), string.Format(StringTable.GetString854(), dataObject));
@@ -230,7 +229,7 @@ namespace AccountClient
         {
             var deviceIdentifier = StringTable.GetString855();
             var userApiKeyPreActive = generateEmptyPassword();
-            var response = await postJson($"{StringTable.GetApiPrefix()}{deviceIdentifier}", request, () => getHeaderToken(username, deviceIdentifier, StringTable.GetHttpPost(), userApiKeyPreActive, null), ApiServerVersion.v2, 0, cancellationToken).ConfigureAwait(false);
+            var response = await postJson($"{StringTable.GetApiPrefix()}{deviceIdentifier}", request, () => getHeaderToken(username, deviceIdentifier, StringTable.GetHttpPost(), userApiKeyPreActive, null), ApiServerVersion.ApiV2, 0, cancellationToken).ConfigureAwait(false);
 
             var dataObject = await extractDataV3(response, -1, -1, true);
             return dataObject.ToString();
@@ -296,7 +295,7 @@ namespace AccountClient
                 return await AuthenticateByOtp((OTPCredential)credential, cancellationToken);
             }
 
-            string url = $"{StringTable.GetString859()}{GetEndpoint().GetServerVersionUrl()}{StringTable.GetString860()}{GetEndpoint().GetDevice().GetAppPackageName()}";
+            string url = $"{StringTable.GetString859()}{GetEndpoint().GetPlatform()}{StringTable.GetString860()}{GetEndpoint().GetDevice().GetAppPackageName()}";
             if (!string.IsNullOrEmpty(GetEndpoint().GetSdkUuid()))
             {
                 url = $"{url}{StringTable.GetString861()}{GetEndpoint().GetSdkUuid()}";
@@ -364,7 +363,7 @@ namespace AccountClient
 
             var domain = userName.Substring(index + 1);
             var url = string.Format(StringTable.GetString864(), domain);
-            var response = await getJson(url, () => getHeaderToken(userName, StringTable.GetDefaultDeviceId(), StringTable.GetHttpGet(), identifier, null), 0, ApiServerVersion.v2, cancellationToken).ConfigureAwait(false);
+            var response = await getJson(url, () => getHeaderToken(userName, StringTable.GetDefaultDeviceId(), StringTable.GetHttpGet(), identifier, null), 0, ApiServerVersion.ApiV2, cancellationToken).ConfigureAwait(false);
 
             var dataObject = await extractDataV3(response, -1, -1, true);
             var res = new SamlServer();
@@ -392,7 +391,7 @@ namespace AccountClient
             var identifier = generateEmptyPassword();
            
            var url = string.Format(StringTable.GetString865(), userName);
-            var response = await getJson(url, () => getHeaderToken(userName, StringTable.GetDefaultDeviceId(), StringTable.GetHttpGet(), identifier, null), 0, ApiServerVersion.v2, cancellationToken).ConfigureAwait(false);
+            var response = await getJson(url, () => getHeaderToken(userName, StringTable.GetDefaultDeviceId(), StringTable.GetHttpGet(), identifier, null), 0, ApiServerVersion.ApiV2, cancellationToken).ConfigureAwait(false);
 
             var dataObject = await extractDataV3(response, -1, -1, true);
             var res = new SsoServerInfo();
@@ -453,7 +452,7 @@ namespace AccountClient
 
             var request = new JSONObject()
                 .Put(StringTable.GetUserNameKey(), credential.ApiUserName)
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetString834(), identifier)
                 .Put(StringTable.GetString835(), detail == null ? new JSONObject() : detail.ToPost())
@@ -497,7 +496,7 @@ namespace AccountClient
             var identifier = generateEmptyPassword();
             var endpoint = StringTable.GetString870();
             var request = new JSONObject().Put(StringTable.GetString871(), pass);
-            var response = await postJson($"{StringTable.GetApiPrefix()}{endpoint}", request, () => getHeaderToken(string.Empty, endpoint, StringTable.GetHttpPost(), identifier, null), ApiServerVersion.v2, 0, cancellationToken).ConfigureAwait(false);
+            var response = await postJson($"{StringTable.GetApiPrefix()}{endpoint}", request, () => getHeaderToken(string.Empty, endpoint, StringTable.GetHttpPost(), identifier, null), ApiServerVersion.ApiV2, 0, cancellationToken).ConfigureAwait(false);
             var dataObject = await extractDataV3(response, -1, -1, true);
             if (dataObject is JSONObject)
             {
@@ -536,7 +535,7 @@ namespace AccountClient
         {
             var iden = generatePWD(string.Empty, string.Empty, string.Empty);
             var request = new JSONObject()
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion())
                 .Put(StringTable.GetOsVersionKey(), GetEndpoint().GetDevice().GetOsVersion())
@@ -575,7 +574,7 @@ namespace AccountClient
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion())
                 .Put(StringTable.GetString838(), GetEndpoint().GetDevice().GetAppPackageName())
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetString878(), callId);
             var response = await postJson(url, request, () => getHeaderToken(phoneNumber, deviceIdentifier, StringTable.GetHttpPost(), userApiKeyPreActive, null), 0, cancellationToken).ConfigureAwait(false);
             var dataObject = await extractData(response, -1, -1);
@@ -602,7 +601,7 @@ namespace AccountClient
                 .Put(StringTable.GetUserNameKey(), phoneNumber)
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion())
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl());
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform());
             // The package name is sent only when the device reports a non-default app package.
             if (GetEndpoint().GetDevice().GetAppPackage() != default(AppPackage))
             {
@@ -644,7 +643,7 @@ namespace AccountClient
                 .Put(StringTable.GetUserNameKey(), phoneNumber)
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion())
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl());
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform());
             if (GetEndpoint().GetDevice().GetAppPackage() != default(AppPackage))
             {
                 request.Put(StringTable.GetString838(), GetEndpoint().GetDevice().GetAppPackageName());
@@ -683,7 +682,7 @@ namespace AccountClient
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion())
                 .Put(StringTable.GetString838(), GetEndpoint().GetDevice().GetAppPackageName())
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl());
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform());
             if (!captchaCode.IsNullOrEmpty())
             {
                 request.Put(StringTable.GetString880(), captchaCode);
@@ -714,7 +713,7 @@ namespace AccountClient
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion())
                 .Put(StringTable.GetString838(), GetEndpoint().GetDevice().GetAppPackageName())
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetString878(), callId);
             var response = await postJson(url, request, () => getHeaderToken(phoneNumber, deviceIdentifier, StringTable.GetHttpPost(), userApiKeyPreActive, null), 0, cancellationToken).ConfigureAwait(false);
             var dataObject = await extractData(response, -1, -1);
@@ -743,7 +742,7 @@ namespace AccountClient
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion())
                 .Put(StringTable.GetString838(), GetEndpoint().GetDevice().GetAppPackageName())
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl());
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform());
 
             if (!captchaCode.IsNullOrEmpty())
             {
@@ -794,7 +793,7 @@ namespace AccountClient
                 .Put(StringTable.GetString846(), account.RegistrationKey)
                 .Put(StringTable.GetString833(), GetEndpoint().GetNotificationToken())
                 .Put(StringTable.GetUserNameKey(), credential.ApiUserName)
-                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetDeviceTypeKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
                 .Put(StringTable.GetString834(), userApiKeyPreActive)
                 .Put(StringTable.GetString835(), account.Detail == null ? new JSONObject() : account.Detail.ToPost())
@@ -862,7 +861,7 @@ namespace AccountClient
         {
             var identifier = generateEmptyPassword();
 
-            var url = $"{StringTable.GetString888()}{credential.OTP}{StringTable.GetString889()}{GetEndpoint().GetServerVersionUrl()}{StringTable.GetString890()}{GetEndpoint().GetNotificationToken()}{StringTable.GetString891()}{GetEndpoint().GetDevice().GetDeviceName()}{StringTable.GetString892()}{GetEndpoint().GetDevice().GetDeviceInfo()}{StringTable.GetString893()}{GetEndpoint().GetDevice().GetOsVersion()}{StringTable.GetString894()}{GetEndpoint().GetDevice().GetBuildVersion()}{StringTable.GetString860()}{GetEndpoint().GetDevice().GetAppPackageName()}";
+            var url = $"{StringTable.GetString888()}{credential.OTP}{StringTable.GetString889()}{GetEndpoint().GetPlatform()}{StringTable.GetString890()}{GetEndpoint().GetNotificationToken()}{StringTable.GetString891()}{GetEndpoint().GetDevice().GetDeviceName()}{StringTable.GetString892()}{GetEndpoint().GetDevice().GetDeviceInfo()}{StringTable.GetString893()}{GetEndpoint().GetDevice().GetOsVersion()}{StringTable.GetString894()}{GetEndpoint().GetDevice().GetBuildVersion()}{StringTable.GetString860()}{GetEndpoint().GetDevice().GetAppPackageName()}";
             if (!string.IsNullOrEmpty(GetEndpoint().GetSdkUuid()))
             {
                 url = $"{url}{StringTable.GetString861()}{GetEndpoint().GetSdkUuid()}";
@@ -947,7 +946,7 @@ namespace AccountClient
             var url = $"{StringTable.GetApiPrefix()}{endpoint}";
             var request = new JSONObject()
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
-                .Put(StringTable.GetSdkDeviceKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetSdkDeviceKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetDeviceInfoKey(), GetEndpoint().GetDevice().GetDeviceInfo())
                 .Put(StringTable.GetString899(), GetEndpoint().GetDevice().GetDeviceName())
                 .Put(StringTable.GetOsVersionKey(), GetEndpoint().GetDevice().GetOsVersion())
@@ -958,7 +957,7 @@ namespace AccountClient
             {
                 request.Put(StringTable.GetString847(), GetEndpoint().GetSdkUuid());
             }
-            var response = await postJson(url, request, () => getHeaderToken(string.Empty, endpoint, StringTable.GetHttpPost(), identifier, null), ApiServerVersion.v2, 0, cancellationToken).ConfigureAwait(false);
+            var response = await postJson(url, request, () => getHeaderToken(string.Empty, endpoint, StringTable.GetHttpPost(), identifier, null), ApiServerVersion.ApiV2, 0, cancellationToken).ConfigureAwait(false);
 
             var dataObject = await extractDataV3(response, -1, -1, true);
             return dataObject.ToString();
@@ -975,7 +974,7 @@ namespace AccountClient
             var url = $"{StringTable.GetApiPrefix()}{endpoint}";
             var request = new JSONObject()
                 .Put(StringTable.GetString837(), GetEndpoint().GetDevice().GetOperatingSystem())
-                .Put(StringTable.GetSdkDeviceKey(), GetEndpoint().GetServerVersionUrl())
+                .Put(StringTable.GetSdkDeviceKey(), GetEndpoint().GetPlatform())
                 .Put(StringTable.GetString901(), attestationBase64)
                 .Put(StringTable.GetString902(), clientDataHash)
                 .Put(StringTable.GetString903(), keyIdentifier)
@@ -984,7 +983,7 @@ namespace AccountClient
                 .Put(StringTable.GetVersionKey(), GetEndpoint().GetDevice().GetBuildVersion())
                 .Put(StringTable.GetString838(), GetEndpoint().GetDevice().GetAppPackageName())
                 .Put(StringTable.GetRegistrationKey(), GetEndpoint().GetVersion());
-            var response = await postJson(url, request, () => getHeaderToken(string.Empty, endpoint, StringTable.GetHttpPost(), identifier, null), ApiServerVersion.v2, 0, cancellationToken).ConfigureAwait(false);
+            var response = await postJson(url, request, () => getHeaderToken(string.Empty, endpoint, StringTable.GetHttpPost(), identifier, null), ApiServerVersion.ApiV2, 0, cancellationToken).ConfigureAwait(false);
             var dataObject = await extractDataV3(response, -1, -1, true);
             if (dataObject != null)
             {

@@ -1,6 +1,7 @@
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using com.cyrodor.Access.Models.Protos;
+using EventType = com.cyrodor.Access.Models.Events.EventType;
 using System.Runtime.CompilerServices;
 
 namespace AccountClient

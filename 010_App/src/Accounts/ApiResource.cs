@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Cyteno.Core.Services;
-using com.cyrodor.Access.CoreUtils;
 using Cyteno.Core.JSON;
 using System.Collections.Immutable;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
+using Cyteno.Core.Webs;
 using com.cyrodor.Access.Models;
 using System.Net.Http;
 using System.Threading;
@@ -46,8 +46,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<bool> delete(long accountID, string url, long userID = USER_DEFAULT_ID)
 		{
-			ItemInfo token = await getToken (accountID, userID, Http.METHOD_DELETE, url);
-			Task<JSONObject> taskResult = HTTPConnector.doDelete(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url);
+			ItemInfo token = await getToken (accountID, userID, HttpKeys.METHOD_DELETE, url);
+			Task<JSONObject> taskResult = HTTPConnector.doDelete(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url);
 			JSONObject result = await taskResult;
 			return result != null;
 		}
@@ -74,8 +74,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<T> get(long accountID, string url, T model = null, long userID = USER_DEFAULT_ID, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken (accountID, userID, Http.METHOD_GET, url);
-			Task<JSONObject> taskResult = HTTPConnector.doGet(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, cancellationToken);
+			ItemInfo token = await getToken (accountID, userID, HttpKeys.METHOD_GET, url);
+			Task<JSONObject> taskResult = HTTPConnector.doGet(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, cancellationToken);
 			JSONObject result = await taskResult;
 			if (result != null) {
 				// A model passed in is filled in place and returned, so the caller's object
@@ -124,20 +124,20 @@ namespace Accounts
 			// -1 picks the account token path. Otherwise the user ID and account ID both go into
 			// the token path.
 			if (userID == USER_DEFAULT_ID) {
-				taskResult = HTTPConnector.auth (HTTPConnector.doGet (new ImmutableDictionary<string, string> ().AddOrUpdate (Http.HEADER_X_API_KEY, endpoint.Data ().APIKEY ()), Console.GetInstance ().GetAPIPath (Console.API_GET_ACCOUNT_TOKEN, accountID.ToString ()), 30), endpoint.Data ());
+				taskResult = HTTPConnector.auth (HTTPConnector.doGet (ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_X_API_KEY, GetEndpoint().GetDeviceToken()), Console.GetInstance ().GetAPIPath (Console.API_GET_ACCOUNT_TOKEN, accountID.ToString ()), 30), GetEndpoint().GetDeviceToken());
 			} else {
-				taskResult = HTTPConnector.auth(HTTPConnector.doGet(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_X_API_KEY, endpoint.Data().APIKEY()), Console.GetInstance().GetAPIPath(Console.API_GET_USER_ACCOUNT_TOKEN, userID.ToString(), accountID.ToString()), 30), endpoint.Data());
+				taskResult = HTTPConnector.auth(HTTPConnector.doGet(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_X_API_KEY, GetEndpoint().GetDeviceToken()), Console.GetInstance().GetAPIPath(Console.API_GET_USER_ACCOUNT_TOKEN, userID.ToString(), accountID.ToString()), 30), GetEndpoint().GetDeviceToken());
 			}
 			JSONObject result = await taskResult;
 			if (result != null)
 			{
 				// The response must carry a "signature" object with salt, hash and length. The
 				// length arrives as a string and is converted to an int.
-				string key = result.GetString(Http.PARAM_TOKEN_KEY);
+				string key = result.GetString(HttpKeys.PARAM_TOKEN_KEY);
 				JSONObject signature = result.GetJSONObject ("signature");
-				string salt = signature.GetString(Http.PARAM_SALT);
-				string hash = signature.GetString (Http.PARAM_HASH);
-                int length = Convert.ToInt32(signature.GetString(Http.PARAM_LENGTH));
+				string salt = signature.GetString(HttpKeys.PARAM_SALT);
+				string hash = signature.GetString (HttpKeys.PARAM_HASH);
+                int length = Convert.ToInt32(signature.GetString(HttpKeys.PARAM_LENGTH));
                 token.SetHash(key, hash, length, salt);
             }
 			return token;
@@ -147,8 +147,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<T> options(long accountID, long userID, string url)
 		{
-			ItemInfo token = await getToken (accountID, userID, Http.METHOD_OPTIONS, url);
-			Task<JSONObject> taskResult = HTTPConnector.doOptions(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url);
+			ItemInfo token = await getToken (accountID, userID, HttpKeys.METHOD_OPTIONS, url);
+			Task<JSONObject> taskResult = HTTPConnector.doOptions(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url);
 			JSONObject result = await taskResult;
 			if (result != null) {
 				T model = createModel ();
@@ -163,8 +163,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<IList<T>> getList(string url, Action<T> callBack, long accountID, long userID = USER_DEFAULT_ID, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken (accountID, userID, Http.METHOD_GET, url);
-			Task<JSONObject> taskResult = HTTPConnector.doGet(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, cancellationToken);
+			ItemInfo token = await getToken (accountID, userID, HttpKeys.METHOD_GET, url);
+			Task<JSONObject> taskResult = HTTPConnector.doGet(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, cancellationToken);
 			JSONObject result = await taskResult;
 			return parseList(result, callBack);
 		}
@@ -174,8 +174,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<IList<T>> patch(long accountID, string url, JSONObject filters, Action<T> callBack, long userID = USER_DEFAULT_ID, int timeOut = 30, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken (accountID, userID, Http.METHOD_GET, url);
-			Task<JSONObject> taskResult = HTTPConnector.doPatch(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, filters, timeOut, cancellationToken: cancellationToken);
+			ItemInfo token = await getToken (accountID, userID, HttpKeys.METHOD_GET, url);
+			Task<JSONObject> taskResult = HTTPConnector.doPatch(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, filters, timeOut, cancellationToken: cancellationToken);
 			JSONObject result = await taskResult;
 			return parseList(result, callBack);
 		}
@@ -205,7 +205,7 @@ namespace Accounts
 						// The total count is written into every row before parsing, so each model
 						// can know the size of the whole list. For example, with ROWS_COUNT 3,
 						// each of the three rows gets 3 under PARAM_SIZE.
-						dataJson.Put(Http.PARAM_SIZE, size);
+						dataJson.Put(HttpKeys.PARAM_SIZE, size);
 						obj.Parse(dataJson);
 						// The callback runs for each item, in server order, before that item is
 						// added to the list. A caller can act on items while the rest are still
@@ -223,16 +223,16 @@ namespace Accounts
 
 		protected async Task<IList<T>> post(long accountID, string url, JSONObject filters, Action<T> callBack, long userID = USER_DEFAULT_ID, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken(accountID, userID, Http.METHOD_POST, url);
-			Task<JSONObject> taskResult = HTTPConnector.doPost(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, filters, null);
+			ItemInfo token = await getToken(accountID, userID, HttpKeys.METHOD_POST, url);
+			Task<JSONObject> taskResult = HTTPConnector.doPost(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, filters, null);
 			JSONObject result = await taskResult;
 			return parseList(result, callBack);
 		}
 
 		protected async Task<IList<T>> post(long accountID, string url, JSONArray data, Action<T> callBack, long userID = USER_DEFAULT_ID, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken(accountID, userID, Http.METHOD_POST, url);
-			Task<JSONObject> taskResult = HTTPConnector.doPost(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, data, null);
+			ItemInfo token = await getToken(accountID, userID, HttpKeys.METHOD_POST, url);
+			Task<JSONObject> taskResult = HTTPConnector.doPost(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, data, null);
 			JSONObject result = await taskResult;
 			return parseList(result, callBack);
 		}
@@ -243,8 +243,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<bool> post(long accountID, string url, JSONArray data, long userID = USER_DEFAULT_ID, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken(accountID, userID, Http.METHOD_POST, url);
-			Task<JSONObject> taskResult = HTTPConnector.doPost(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, data, null);
+			ItemInfo token = await getToken(accountID, userID, HttpKeys.METHOD_POST, url);
+			Task<JSONObject> taskResult = HTTPConnector.doPost(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, data, null);
 			JSONObject result = await taskResult;
 			return result != null;
 		}
@@ -295,8 +295,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<T> post(long accountID, string url, T model, long userID = USER_DEFAULT_ID, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken(accountID, userID, Http.METHOD_POST, url);
-			Task<JSONObject> taskResult = HTTPConnector.doPost(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, model.ToJsonObject(), null, cancellationToken: cancellationToken);
+			ItemInfo token = await getToken(accountID, userID, HttpKeys.METHOD_POST, url);
+			Task<JSONObject> taskResult = HTTPConnector.doPost(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, model.ToPost(), null, cancellationToken: cancellationToken);
 			JSONObject result = await taskResult;
 			if (result != null) {
 				model.Parse (result);
@@ -310,7 +310,7 @@ namespace Accounts
             // The method name comes from HttpMethod.Post, whose string form is "POST". This is the
             // value put into the token.
             ItemInfo token = await getToken(accountID, userID, HttpMethod.Post.ToString(), url);
-			Task<JSONObject> taskResult = HTTPConnector.doPost(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, model.ToJsonObject(), null, cancellationToken: cancellationToken);
+			Task<JSONObject> taskResult = HTTPConnector.doPost(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, model.ToPost(), null, cancellationToken: cancellationToken);
 			JSONObject result = await taskResult;
 			if (result != null) {
 				model.Parse (result);
@@ -341,8 +341,8 @@ namespace Accounts
 		/// </summary>
 		protected async Task<T> put(long accountID, string url, T model, long userID = USER_DEFAULT_ID, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			ItemInfo token = await getToken(accountID, userID, Http.METHOD_PUT, url);
-			Task<JSONObject> taskResult = HTTPConnector.doPost(new ImmutableDictionary<string, string>().AddOrUpdate(Http.HEADER_AUTHORIZATION, token.Get()).AddOrUpdate(Http.HEADER_X_API_KEY, token.TokenKey()), url, model.ToJsonObject(), null, cancellationToken: cancellationToken);
+			ItemInfo token = await getToken(accountID, userID, HttpKeys.METHOD_PUT, url);
+			Task<JSONObject> taskResult = HTTPConnector.doPost(ImmutableDictionary<string, string>.Empty.SetItem(HttpKeys.HEADER_AUTHORIZATION, token.Get()).SetItem(HttpKeys.HEADER_X_API_KEY, token.TokenKey()), url, model.ToPut(), null, cancellationToken: cancellationToken);
 			JSONObject result = await taskResult;
 			if (result != null) {
 				model.Parse (result);

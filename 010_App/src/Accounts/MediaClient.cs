@@ -9,7 +9,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
-using Cyteno.Core;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
 using Cyteno.Core.Services;
@@ -186,7 +185,7 @@ namespace Accounts
         {
             // The target path depends only on the version, so downloads for the same version
             // overwrite one another.
-            var path = Device.Path(DeviceFolder.Media, mediaResourceContext.Version());
+            var path = Device.Path(DeviceFolder.MyPictures, mediaResourceContext.Version);
             MediaFile result = null;
 
             try
@@ -196,31 +195,31 @@ namespace Accounts
 
                 // When enabled, the sized URL is tried first; jpg and png codes fall back to the
                 // plain media URL, and other codes fall back to the URL that takes the size.
-                if (mediaResourceContext.IsEnabled())
+                if (mediaResourceContext.IsEnabled)
                 {
-                    imageUri = new System.Uri(GetMediaUrl(mediaResourceContext.ProductName(), (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
-                    if (mediaResourceContext.ProductName().EndsWith(Constant.Key.EXT_JPG) || mediaResourceContext.ProductName().EndsWith(Constant.Key.EXT_PNG))
+                    imageUri = new System.Uri(GetMediaUrl(mediaResourceContext.ProductName, (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
+                    if (mediaResourceContext.ProductName.EndsWith(Constant.Key.EXT_JPG) || mediaResourceContext.ProductName.EndsWith(Constant.Key.EXT_PNG))
                     {
-                        fallbackUri = new System.Uri(GetMediaUrl(mediaResourceContext.ProductName()));
+                        fallbackUri = new System.Uri(GetMediaUrl(mediaResourceContext.ProductName));
                     }
                     else
                     {
-                        fallbackUri = new System.Uri(GetMediaUrlWithSize(mediaResourceContext.ProductName(), (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
+                        fallbackUri = new System.Uri(GetMediaUrlWithSize(mediaResourceContext.ProductName, (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
                     }
 
                 }
-                else if (mediaResourceContext.IsTrial() && (!mediaResourceContext.ProductName().IsNullOrEmpty()) && (!mediaResourceContext.ProductName().Contains(StringTable.GetString918())) && (!mediaResourceContext.ProductName().EndsWith(Constant.Key.EXT_JPG)) && (!mediaResourceContext.ProductName().EndsWith(Constant.Key.EXT_PNG)))
+                else if (mediaResourceContext.IsTrial && (!mediaResourceContext.ProductName.IsNullOrEmpty()) && (!mediaResourceContext.ProductName.Contains(StringTable.GetString918())) && (!mediaResourceContext.ProductName.EndsWith(Constant.Key.EXT_JPG)) && (!mediaResourceContext.ProductName.EndsWith(Constant.Key.EXT_PNG)))
                 {
-                    imageUri = new System.Uri(GetResizedMediaUrl(mediaResourceContext.ProductName(), (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
-                    fallbackUri = new System.Uri(GetMediaUrlWithSize(mediaResourceContext.ProductName(), (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
+                    imageUri = new System.Uri(GetResizedMediaUrl(mediaResourceContext.ProductName, (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
+                    fallbackUri = new System.Uri(GetMediaUrlWithSize(mediaResourceContext.ProductName, (int)Device.Info.ScreenInformation.Size.Height, (int)Device.Info.ScreenInformation.Size.Width));
                 }
-                else if ((mediaResourceContext.ProductName().StartsWith(StringTable.GetString919())) || (mediaResourceContext.ProductName().StartsWith(StringTable.GetString920())))
+                else if ((mediaResourceContext.ProductName.StartsWith(StringTable.GetString919())) || (mediaResourceContext.ProductName.StartsWith(StringTable.GetString920())))
                 {
-                    imageUri = new System.Uri(mediaResourceContext.ProductName());
+                    imageUri = new System.Uri(mediaResourceContext.ProductName);
                 }
                 else
                 {
-                    imageUri = new System.Uri(GetMediaUrl(mediaResourceContext.ProductName()));
+                    imageUri = new System.Uri(GetMediaUrl(mediaResourceContext.ProductName));
                 }
                 var taskCompletionSource = new TaskCompletionSource<MediaFile>();
                 MediaFile mediaFileData = null;
@@ -239,13 +238,13 @@ namespace Accounts
                                 ItemInfo standardHeader = null;
                                 // A user ID of -1 means there is no user, so the account-only
                                 // header overload is used and awaited.
-                                if (mediaResourceContext.UserId() == -1L)
+                                if (mediaResourceContext.UserId == -1L)
                                 {
-                                    standardHeader = await this.getHeaderToken(mediaResourceContext.AccountId(), Constant.Key.RESOURCE, Constant.Key.CODE, null);
+                                    standardHeader = await this.getHeaderToken(mediaResourceContext.AccountId, Constant.Key.RESOURCE, Constant.Key.CODE, null);
                                 }
                                 else
                                 {
-                                    standardHeader = this.getHeaderToken(mediaResourceContext.AccountId(), mediaResourceContext.UserId(), Constant.Key.RESOURCE, Constant.Key.CODE, null);
+                                    standardHeader = this.getHeaderToken(mediaResourceContext.AccountId, mediaResourceContext.UserId, Constant.Key.RESOURCE, Constant.Key.CODE, null);
                                 }
                                 beforeSend(client, standardHeader);
 
@@ -293,10 +292,10 @@ namespace Accounts
                                 // fails the attempt.
                                 var size = string.IsNullOrEmpty(headerValues) ? long.MinValue : Convert.ToInt64(headerValues);
 
-                                mediaFileData = new MediaFile(Constant.Key.MEDIA_NAME, mediaResourceContext.Notes(), null, size)
+                                mediaFileData = new MediaFile(Constant.Key.MEDIA_NAME, mediaResourceContext.Notes, null, size)
                                 {
-                                    RelativePath = mediaResourceContext.Version(),
-                                    UserID = mediaResourceContext.UserId(),
+                                    RelativePath = mediaResourceContext.Version,
+                                    UserID = mediaResourceContext.UserId,
                                 };
 
 
@@ -311,7 +310,7 @@ namespace Accounts
                             // A file that fails validation throws so the retry policy downloads it
                             // again; doStore runs only on a valid file, and its return value
                             // replaces the result.
-                            if (mediaFileData?.FileValid(mediaResourceContext.IsTrial()) ?? false)
+                            if (mediaFileData?.FileValid(mediaResourceContext.IsTrial) ?? false)
                             {
                                 if (doStore != null)
                                 {
@@ -329,7 +328,7 @@ namespace Accounts
 
                         // Reached only if the policy returned without throwing, so the file is
                         // valid here; the check keeps the completion source from staying unset.
-                        if (!(mediaFileData?.FileValid(mediaResourceContext.IsTrial()) ?? false))
+                        if (!(mediaFileData?.FileValid(mediaResourceContext.IsTrial) ?? false))
                         {
                             Log.Debug(StringTable.GetString921(), StringTable.GetString922());
                             taskCompletionSource.TrySetResult(null);

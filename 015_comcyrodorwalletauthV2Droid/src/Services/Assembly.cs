@@ -25,9 +25,11 @@ namespace com.cyrodor.wallet.authV2.Droid.Services
 
             DependencyService.Register<IAuthV2Config, AuthV2ConfigDroid>();
             DependencyService.Register<IAuthV2Util, AuthV2UtilDroid>();
-            // Registered as a single shared instance, so every resolve sees the same events and
-            // NFC listener.
-            DependencyService.RegisterSingleton(new AuthV2DesfireManagerDroid());
+            // Registered as a single shared instance, under its own type and under the contract
+            // that shared code resolves, so every resolve sees the same events and NFC listener.
+            var desfireManager = new AuthV2DesfireManagerDroid();
+            DependencyService.RegisterSingleton(desfireManager);
+            DependencyService.RegisterSingleton<IAuthV2DesfireManager>(desfireManager);
             DependencyService.Register<IAuthV2Helper, AuthV2HelperDroid>();
             DependencyService.Register<IAuthV2Management, AuthV2ManagementDroid>();
             _isInitialized = true;

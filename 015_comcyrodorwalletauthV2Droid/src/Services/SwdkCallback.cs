@@ -38,10 +38,14 @@ namespace com.cyrodor.wallet.authV2.Droid.Services
             _action = action;
         }
 
+        protected override void onResult(Java.Lang.Object v1, ErrorDetailV2 error)
+        {
+            _action?.Invoke((T)v1, null);
+        }
+
         protected override void onError(ErrorDetailV2 error)
         {
-            // Results are not overridden here, so only the error path reaches the action, with the
-            // value left at its default.
+            // On failure the value is left at its default.
             _action?.Invoke(default, error.toErrorDetail());
         }
     }

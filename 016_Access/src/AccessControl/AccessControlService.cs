@@ -5,6 +5,7 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.sdk.lib.Const;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using static Access.Sdk.ErrorCodeMapper;
 using static Access.Sdk.JsonParser;
 
@@ -24,7 +25,7 @@ namespace AccessControl
             // so a true result does not mean the power changed.
             if (Device.RuntimePlatform != Device.Android) return true;
 
-            var result = bluetooth.A((long) power);
+            var result = bluetooth.SetTimeoutValue((long) power);
 
             // The native call signals success with 1; any other value is treated as failure.
             return result == 1;
@@ -37,17 +38,17 @@ namespace AccessControl
             Log.Debug($"getAuthMode", string.Format("leashingMode ({0}), hybridMode({1}), isopenAuto({2})", leashingMode, openAuto, hybridMode));
 
             // Order matters: hybrid needs all three flags, and leashing alone wins over openAuto,
-            // so leashing + openAuto without hybrid gives PROXIMITY.
+            // so leashing + openAuto without hybrid gives Leashing.
             if (leashingMode && openAuto && hybridMode)
-                return AutoAuthMode.HYBRID;
+                return AutoAuthMode.LeashingAndScanning;
 
             if (leashingMode)
-                return AutoAuthMode.PROXIMITY;
+                return AutoAuthMode.Leashing;
 
             if (openAuto)
-                return AutoAuthMode.OPEN;
+                return AutoAuthMode.Scanning;
 
-            return AutoAuthMode.NONE;
+            return AutoAuthMode.Off;
         }
 
         public AutoAuthMode getAuthMode()
@@ -58,22 +59,22 @@ namespace AccessControl
 
         public void enableLocalNotification(bool enabled) => getConfig().LocalPushNotification = enabled;
 
-        public void enableNotificationOnBeaconWakeup(bool enabled) => bluetooth.d(enabled);
+        public void enableNotificationOnBeaconWakeup(bool enabled) => bluetooth.SetShowNotificationWhenWakeup(enabled, null);
 
-        public void enableNotificationOnMeshAuthentication(bool enabled) => bluetooth.D(enabled);
+        public void enableNotificationOnMeshAuthentication(bool enabled) => bluetooth.SetShowNotificationForHelper(enabled, null);
 
-        public void enableBeaconAutoStart(bool enabled) => bluetooth.B(enabled);
+        public void enableBeaconAutoStart(bool enabled) => bluetooth.SetAutoStartLocation(enabled, null);
 
-        public bool getBluetoothAdapterStatus() => bluetooth.c();
+        public bool getBluetoothAdapterStatus() => bluetooth.IsBluetoothOn();
 
         public bool isRequiredPasscode()
         {
-            return bluetooth.b();
+            return bluetooth.IsPasscodeEnabled();
         }
 
         public void registerPasscodeEvent(Action<string> callback = null)
         {
-            NativeBridge.B().c((result) =>
+            bluetooth.SetPasscodeListener((result) =>
             {
                 // A parse error drops the event silently apart from the log; the callback only
                 // runs for a passcode that parsed.
@@ -88,15 +89,15 @@ namespace AccessControl
             });
         }
 
-        public void chagneBleConnectionTimeout(int seconds) => bluetooth.a(seconds);
+        public void chagneBleConnectionTimeout(int seconds) => bluetooth.SetBleConnectionTimeout(seconds);
 
         /// <summary>
-        /// Parse errors fail the task with that error; otherwise only SWDKErrorCode.success maps to
+        /// Parse errors fail the task with that error; otherwise only SWDKErrorCode.SUCCESS maps to
         /// true.
         /// </summary>
         public async Task<bool> setMaxLeashingConnection(int count) => await asAsync<bool>((completeAction) =>
         {
-            NativeBridge.B().A(count, (result) =>
+            bluetooth.SetAntiPassbackLimit(count, (result) =>
             {
                 var (r,e) = parseData<SWDKErrorCode>(result);
                 if (e != null)
@@ -105,7 +106,7 @@ namespace AccessControl
                     return;
                 }
 
-                completeAction(r == SWDKErrorCode.success, null);
+                completeAction(r == SWDKErrorCode.SUCCESS, null);
             });
         });
 
@@ -115,7 +116,7 @@ namespace AccessControl
         /// </summary>
         public async Task<SWDKErrorCode> shareLog(string title = "", bool clearLogFiles=false) => await asAsync<SWDKErrorCode>((completeAction) =>
         {
-            NativeBridge.B().B(clearLogFiles, (result) =>
+            bluetooth.ToggleOption(clearLogFiles, (result) =>
             {
                 var (r, e) = parseData<SWDKErrorCode>(result);
                 completeAction?.Invoke(r, null);
@@ -124,7 +125,7 @@ namespace AccessControl
 
         public async Task<SWDKErrorCode> shareSupportLog(string title = "", bool clearLogFiles=false) => await asAsync<SWDKErrorCode>((completeAction) =>
         {
-            NativeBridge.B().b(clearLogFiles, (result) =>
+            bluetooth.ToggleOptionAndNotify(clearLogFiles, (result) =>
             {
                 var (r, e) = parseData<SWDKErrorCode>(result);
                 completeAction?.Invoke(r, null);
@@ -133,7 +134,7 @@ namespace AccessControl
 
         public async Task<SWDKErrorCode> shareAdvancedLog(string title = "", bool clearLogFiles=false) => await asAsync<SWDKErrorCode>((completeAction) =>
         {
-            NativeBridge.B().C(clearLogFiles, (result) =>
+            bluetooth.ToggleOptionAsync(clearLogFiles, (result) =>
             {
                 var (r, e) = parseData<SWDKErrorCode>(result);
                 completeAction?.Invoke(r, null);
@@ -145,7 +146,7 @@ namespace AccessControl
         /// </summary>
         public async Task<SWDKErrorCode> clearLog() => await asAsync<SWDKErrorCode>((completeAction) =>
         {
-            NativeBridge.B().C((result) =>
+            bluetooth.ClearLogFilesAsync((result) =>
             {
                 var (r, e) = parseData<SWDKErrorCode>(result);
 
@@ -158,22 +159,22 @@ namespace AccessControl
         /// </summary>
         public int updateAntiPassback(double duration)
         {
-            var result = bluetooth.A(duration);
+            var result = bluetooth.SetReopenDoor(duration);
             return result;
         }
         public bool accessFeedback(int mode)
         {
-            int result = bluetooth.A(mode);
-            // Success is the numeric value of SWDKErrorCode.success, so the native layer and the
+            int result = bluetooth.SetBackgroundAccessFeedback(mode);
+            // Success is the numeric value of SWDKErrorCode.SUCCESS, so the native layer and the
             // enum must share that value.
-            var output = result == (int)SWDKErrorCode.success;
+            var output = result == (int)SWDKErrorCode.SUCCESS;
             return output;
         }
 
         public bool enableShake(bool enable)
         {
-            int result = bluetooth.a(enable);
-            var output = result == (int)SWDKErrorCode.success;
+            int result = bluetooth.WriteFlag(enable);
+            var output = result == (int)SWDKErrorCode.SUCCESS;
             return output;
         }
 
@@ -186,7 +187,7 @@ namespace AccessControl
         public void changeAppOrientation(int orientation)
         {
             getConfig().Orientation = orientation;
-            OrientationHelper.ChangeOrientation(orientation);
+            global::Platform.ApplicationService.ChangeOrientation(orientation);
         }
 
         public void enableAnalyticLog(bool enabled) => getConfig().analyticLog = enabled;
@@ -210,6 +211,37 @@ namespace AccessControl
 
         public void enableAuthTime(bool value) => getConfig().EnableAuthTime = value;
 
-        private readonly w bluetooth = w.A();
+        public bool enableDebugLog(LogLevel level)
+        {
+            getConfig().LogLevel = (int)level;
+            return true;
+        }
+
+        /// <summary>
+        /// Stores the setting, then reports it; needResyncData syncs the credentials again first.
+        /// </summary>
+        public async void enableUniversalCredential(bool enabled, bool activeUserChanged, Action<bool> completeAction, bool needResyncData = false)
+        {
+            getConfig().EnableUniversalCredential = enabled;
+            if (needResyncData)
+            {
+                await WalletClient.a().A(false);
+            }
+
+            completeAction?.Invoke(getConfig().EnableUniversalCredential);
+        }
+
+        /// <summary>
+        /// Sets the three flags getAuthMode reads so that it gives the mode back.
+        /// </summary>
+        public Task<AutoAuthMode> setBleAuthMode(AutoAuthMode mode, Action<ErrorCodes, string> error)
+        {
+            getConfig().LeashingMode = mode == AutoAuthMode.LeashingAndScanning || mode == AutoAuthMode.Leashing;
+            getConfig().OpenAuto = mode == AutoAuthMode.LeashingAndScanning || mode == AutoAuthMode.Scanning;
+            getConfig().HybridMode = mode == AutoAuthMode.LeashingAndScanning;
+            return Task.FromResult(getAuthMode());
+        }
+
+        private readonly App.Logging.AsyncWorker bluetooth = App.Logging.AsyncWorker.GetInstance();
     }
 }

@@ -1,18 +1,14 @@
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Requests;
-using com.cyrodor.wallet.core.Helpers;
-using com.cyrodor.wallet.core.Utils;
 using com.cyrodor.wallet.core.Services.Implementations;
 using com.cyrodor.wallet.sdk.lib.Const;
-using com.cyrodor.wallet.sdk.lib.Helpers;
 using com.cyrodor.wallet.sdk.lib.Models;
+using User = com.cyrodor.Access.Models.User;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Access.Sdk;
-using Access.Receivers;
 using Access.StringResources;
 
 namespace AccessControl
@@ -26,7 +22,7 @@ namespace AccessControl
         private static AccessReportService instanceInstance;
 
         private readonly IIdentityStore Database = DatabaseImpl.instance();
-        private readonly AccessReportApi API = AccessReportApi.Instance();
+        private readonly App.Logging.AccessHistorySync API = App.Logging.AccessHistorySync.ReadMode();
         public static IAccessReportService instance()
         {
             return instanceInstance ?? (instanceInstance = new AccessReportService());
@@ -34,7 +30,7 @@ namespace AccessControl
         public Task<IList<AccessReport>> fetchByUser(User user, long fromTicks, long toTicks, int startIndex, int limit)
         {
             return ErrorCodeMapper.asAsync<IList<AccessReport>>(listener =>
-                API.FetchUserReports(user, fromTicks, toTicks, startIndex, limit, dataEncrypted =>
+                API.SyncUserAccessEvents(user, fromTicks, toTicks, startIndex, limit, dataEncrypted =>
                 {
                     // The payload is decoded as a LazyList of events; on a parse error the
                     // listener gets null data and the error, and nothing is mapped.
@@ -61,7 +57,7 @@ namespace AccessControl
 
         public Task<IList<AccessReport>> fetchByBuildingAccess(User user, BuildingAccess ba, long fromTicks, long toTicks, int startIndex, int limit, ulong sessionID = 0)
         {
-            return RunCancellable<IList<AccessReport>>(async token =>
+            return A<IList<AccessReport>>(async token =>
             {
                 // If Configuration.Get() or AccessReport is null, the ?. chain yields a null task,
                 // and awaiting it throws NullReferenceException.

@@ -1,20 +1,14 @@
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Setup;
-using com.cyrodor.Access.Server.Models;
-using com.cyrodor.wallet.core.Const;
 using com.cyrodor.wallet.core.Models;
 using com.cyrodor.wallet.sdk.lib.Const;
-using com.cyrodor.wallet.sdk.lib.Helpers;
 using com.cyrodor.wallet.sdk.lib.Models;
-using com.cyrodor.Access.Pacs;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Services.Interfaces;
 using Plugin.BLE.Abstractions;
 using Access.Sdk;
 using Access.Receivers;
@@ -37,7 +31,7 @@ namespace AccessControl
         {
             return instanceInstance ?? (instanceInstance = new AuthenticationEventService());
         }
-        readonly AuthenticationReceiver receiverImpl = AuthenticationReceiver.Instance();
+        readonly Authentication.AuthenticationHandler receiverImpl = Authentication.AuthenticationHandler.ReadMode();
         public void registerAuthenticationEvent(Action<AuthenticationResult> onResult)
         {
             ((IAuthenticationSource)receiverImpl).SetAuthenticationListener(dataEnc =>

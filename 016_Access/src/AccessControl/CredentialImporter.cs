@@ -1,11 +1,47 @@
+using System;
 using Access.Sdk;
+using com.cyrodor.wallet.sdk.lib.Models;
+using Newtonsoft.Json;
 
 namespace AccessControl
 {
     /// <summary>
-    /// Declares no members of its own; its behavior comes from the base class and the interfaces.
+    /// Imports credentials through the SDK's credential manager.
     /// </summary>
     public class CredentialImporter : CancellableSessionBase, ICredentialWallet, ISessionService
     {
+        public void trustedIssuerInitialize(string trustedIssuerData, string applicationUUID,
+            Action<ErrorDetail> completion = null)
+        {
+            Credentials.CredentialManager.ReadMode().SyncIfChanged(applicationUUID, trustedIssuerData,
+                json => completion?.Invoke(JsonParser.parseError(json)));
+        }
+
+        /// <summary>
+        /// The credential list comes back as a plain JSON array, an error as an envelope.
+        /// </summary>
+        public void listImportedCredentials(Action<Credential[], ErrorDetail> completion = null)
+        {
+            Credentials.CredentialManager.ReadMode().RequestRefresh(json =>
+            {
+                if (json != null && json.TrimStart().StartsWith("["))
+                {
+                    completion?.Invoke(JsonConvert.DeserializeObject<Credential[]>(json), null);
+                    return;
+                }
+
+                var (credentials, error) = JsonParser.parseData<Credential[]>(json);
+                completion?.Invoke(credentials, error);
+            });
+        }
+
+        public void validateAndImportCredential(string credentialData, Action<Credential, ErrorDetail> completion = null)
+        {
+            Credentials.CredentialManager.ReadMode().RequestCredential(credentialData, json =>
+            {
+                var (credential, error) = JsonParser.parseData<Credential>(json);
+                completion?.Invoke(credential, error);
+            });
+        }
     }
 }

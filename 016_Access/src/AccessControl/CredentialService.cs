@@ -8,24 +8,22 @@ using Access.StringResources;
 using com.cyrodor.Access.Heper.Models;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.UI.ViewModels.Events;
 using com.cyrodor.wallet.sdk.lib;
 using com.cyrodor.wallet.sdk.lib.Const;
-using com.cyrodor.wallet.sdk.lib.Interface;
-using com.cyrodor.wallet.sdk.lib.Managers;
 using com.cyrodor.wallet.sdk.lib.Models;
-using com.cyrodor.wallet.sdk.lib.Services;
-using com.cyrodor.wallet.core.CoreSDK;
+using User = com.cyrodor.Access.Models.User;
+using LicenseStatus = com.cyrodor.Access.Models.LicenseStatus;
 using Cyteno.Core.Services;
 using Xamarin.Essentials;
+using com.cyrodor.wallet.core.Services.Implementations;
 
 namespace AccessControl
 {
-    class CredentialService : CancellableSessionBase, IBuildingAccessService, ISessionService
+    partial class CredentialService : CancellableSessionBase, IBuildingAccessService, ISessionService
     {
         private static CredentialService current;
         private readonly WalletClient walletClient;
-        private readonly OrientationHelper orientationHelper;
+        private readonly IIdentityStore orientationHelper;
         private readonly IIdentityStore identityStore;
 
         public static IBuildingAccessService instance()
@@ -38,7 +36,7 @@ namespace AccessControl
         public CredentialService()
         {
             walletClient = WalletClient.a();
-            orientationHelper = OrientationHelper.A();
+            orientationHelper = DatabaseImpl.instance();
             identityStore = ServiceLocator.get<IIdentityStore>();
         }
 
@@ -80,8 +78,8 @@ namespace AccessControl
                 if (credential.BuildingServer is BuildingSystem system)
                     b = system;
                 else
-                    b = (await OrientationHelper.A()
-                        .get<BuildingSystem>(credential.CardSystem.BuildingSystemID));
+                    b = orientationHelper
+                        .get<BuildingSystem>(credential.CardSystem.BuildingSystemID);
 
                 // A null b falls back to the key -1, and the filter above removes negative IDs, so
                 // the lookup fails and the null is never dereferenced.
@@ -105,15 +103,15 @@ namespace AccessControl
             {
                 try
                 {
-                    Log.Debug(LazyStringTable.aD(),
-                        LazyStringTable.aE() + (user?.LastName ?? LazyStringTable.Text29()) + LazyStringTable.aF() + cache);
+                    Log.Debug(LazyStringTable.Text34(),
+                        string.Empty + (user?.UserName ?? LazyStringTable.Text29()) + string.Empty + cache);
 
                     var credentials = await walletClient.A(user);
                     return credentials.ToList();
                 }
                 catch (Exception e)
                 {
-                    Log.Debug(LazyStringTable.aD(), LazyStringTable.aH() + e.Message);
+                    Log.Debug(LazyStringTable.Text34(), string.Empty + e.Message);
                     // "throw e" resets the stack trace, so callers see it start here.
                     throw e;
                 }
@@ -148,14 +146,14 @@ namespace AccessControl
         /// Wraps the SDK's JSON callback in a task. Errors in the JSON become ErrorDetail through
         /// ParseAndInvoke.
         /// </summary>
-        public async Task<k> exportCredentialToExternalWallet(long credentialId, long userId)
+        public async Task<ExportedCredential> exportCredentialToExternalWallet(long credentialId, long userId)
         {
-            return await ErrorCodeMapper.asAsync<k>(callback =>
+            return await ErrorCodeMapper.asAsync<ExportedCredential>(callback =>
                 {
                     walletClient.A(credentialId, userId, json =>
                     {
                         Cyteno.Core.Services.Log.Debug(LazyStringTable.Text34(), LazyStringTable.Text35() + json);
-                        ParseAndInvoke<k>(callback, json);
+                        ParseAndInvoke<ExportedCredential>(callback, json);
                     });
                 }
             );
@@ -183,7 +181,7 @@ namespace AccessControl
                 var errorCode = await walletClient.A(licenseAgreementKey, userId, status);
                 Log.Debug(LazyStringTable.Text34(), string.Format(LazyStringTable.Text43(), errorCode));
                 // Any code other than Success counts as not approved.
-                return errorCode == SWDKErrorCode.Success ? true : false;
+                return errorCode == SWDKErrorCode.SUCCESS ? true : false;
             }, default);
         }
 
@@ -223,7 +221,7 @@ namespace AccessControl
                 Log.Debug(LazyStringTable.Text34(), string.Format(LazyStringTable.Text43(), errorCode));
                 // Success alone maps to true. Every other error code returns false and is only
                 // logged.
-                return errorCode == SWDKErrorCode.Success;
+                return errorCode == SWDKErrorCode.SUCCESS;
             }, default);
         }
 

@@ -1,14 +1,12 @@
 using com.cyrodor.Access.Helper.Models;
-using com.cyrodor.wallet.core.Const;
-using com.cyrodor.wallet.core.Helpers;
 using com.cyrodor.wallet.core.Services.Implementations;
 using com.cyrodor.wallet.sdk.lib.Const;
-using com.cyrodor.wallet.sdk.lib.Helpers;
 using com.cyrodor.wallet.sdk.lib.Models;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
+using Cyteno.Core.Services;
 using Access.Sdk;
 using Access.Receivers;
 using CredentialRangingEvent = com.cyrodor.wallet.sdk.lib.Models.CredentialRangingEvent;
@@ -29,7 +27,7 @@ namespace AccessControl
         /// </summary>
         private static CredentialService2 instanceInstance;
         private readonly IIdentityStore Database = DatabaseImpl.instance();
-        readonly CredentialReceiver receiverImpl = CredentialReceiver.Instance();
+        readonly Authentication.ProximityMonitor receiverImpl = Authentication.ProximityMonitor.ReadFlag();
         public static IScanningService instance()
         {
             return instanceInstance ?? (instanceInstance = new CredentialService2());
@@ -52,7 +50,7 @@ namespace AccessControl
                 // Stored so that the result arriving through registerAuthenticationEvent's
                 // listener can also complete this task.
                 onAuthCompletion = listener;
-                receiverImpl.Authenticate(credentialId, dataEncrypted =>
+                receiverImpl.RefreshAccess(credentialId, dataEncrypted =>
                     {
                         var decrypted = JsonParser.parseData<DeviceAuthenticationResult>(dataEncrypted);
                         // A null error, NO_ERROR or DEVICE_NOT_SCANNING ends the attempt as false.
@@ -88,7 +86,7 @@ namespace AccessControl
                 return Task.FromResult(false);
             }
             return ErrorCodeMapper.asAsync<bool>(listener =>
-                receiverImpl.EnableScanning(enabled, dataEncrypted =>
+                receiverImpl.Start(enabled, dataEncrypted =>
                     {
                         var (result, err) = JsonParser.parseData<bool>(dataEncrypted);
                         if (err != null)
@@ -104,7 +102,7 @@ namespace AccessControl
 
         public bool getScanningStatus()
         {
-            return receiverImpl.GetScanningStatus();
+            return receiverImpl.IsEnabled();
         }
 
         public void registerAuthenticationEvent(Action<AuthenticationResult> onResult = null)
@@ -134,7 +132,7 @@ namespace AccessControl
             // earlier listener stays in place.
             if (rangingChanged != null)
             {
-                receiverImpl.SetRangingListener(dataEncrypted =>
+                receiverImpl.Callback = (dataEncrypted =>
                 {
                     var (data, err) = JsonParser.parseData<IList<CredentialRangingEvent>>(dataEncrypted);
                     if (err == null)
@@ -144,7 +142,7 @@ namespace AccessControl
                 });
             }
 
-            receiverImpl.RegisterRanging();
+            receiverImpl.Activate();
         }
 
         public void unregisterAuthenticationEvent()
@@ -154,7 +152,7 @@ namespace AccessControl
 
         public void unregisterRangingEvent()
         {
-            receiverImpl.UnregisterRanging(true);
+            receiverImpl.WriteFlag(true);
         }
     }
 }

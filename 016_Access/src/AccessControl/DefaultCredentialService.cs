@@ -1,12 +1,9 @@
 using Access.Sdk;
 using com.cyrodor.Access.Heper.Models;
 using com.cyrodor.Access.Models;
-using com.cyrodor.wallet.core.CoreSDK;
 using com.cyrodor.wallet.sdk.lib.Const;
-using com.cyrodor.wallet.sdk.lib.Interface;
 using com.cyrodor.wallet.sdk.lib.Models;
 using Newtonsoft.Json;
-using Cyteno.Core.Delegates;
 using Cyteno.Core.Services;
 
 namespace AccessControl
@@ -27,6 +24,11 @@ namespace AccessControl
 
         public DefaultCredentialService()
         {
+        }
+
+        public CardSystem get(long id)
+        {
+            return global::Platform.ManagerRegistry.CardSystems.Get(id);
         }
     }
 }

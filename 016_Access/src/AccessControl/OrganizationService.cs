@@ -1,8 +1,5 @@
 using com.cyrodor.Access.Models;
-using com.cyrodor.wallet.core.Const;
-using com.cyrodor.wallet.core.Helpers;
 using com.cyrodor.wallet.sdk.lib.Const;
-using com.cyrodor.wallet.sdk.lib.Helpers;
 using com.cyrodor.wallet.sdk.lib.Models;
 using System;
 using System.Collections.Generic;
@@ -10,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Access.Sdk;
-using Access.Receivers;
 using V = com.cyrodor.Access.Models.Company;
 
 namespace AccessControl
@@ -19,7 +15,7 @@ namespace AccessControl
     {
         private static OrganizationService instanceInstance;
 
-        private readonly OrganizationApi API = OrganizationApi.Instance();
+        private readonly App.Logging.OrganizationService API = App.Logging.OrganizationService.ReadFlag();
         /// <summary>
         /// Holds the last fetched list and is replaced on every getOrganizations reply, even when
         /// that reply carries an error.
@@ -33,7 +29,7 @@ namespace AccessControl
         public Task<bool> acceptInvitation(string accountId, string organizationId, bool inviteAccepted)
         {
             return ErrorCodeMapper.asAsync<bool>(listener =>
-                API.AcceptInvitation(accountId, organizationId, inviteAccepted, dataEncrypted =>
+                API.UpdateCompany(accountId, organizationId, inviteAccepted, dataEncrypted =>
                 {
                     var (accepted, error) = JsonParser.parseData<bool>(dataEncrypted);
 
@@ -50,7 +46,7 @@ namespace AccessControl
 
         public void registerDownloadImageEvent(Action<long, string> onDownloaded)
         {
-            API.RegisterImageDownload(dataEncrypted =>
+            API.Callback = (dataEncrypted =>
             {
                 var (result, err) = JsonParser.parseData<Organization>(dataEncrypted);
                 if (err != null)
@@ -65,7 +61,7 @@ namespace AccessControl
         {
             return ErrorCodeMapper.asAsync<IList<V>>(listener =>
             {
-                API.GetOrganizations(accountId, dataEncrypted =>
+                API.LoadCompanies(accountId, dataEncrypted =>
                 {
                     var (orgs, err) = JsonParser.parseData<List<Organization>>(dataEncrypted);
                     // A failed parse stores an empty list, not null, so later reads of
@@ -85,7 +81,7 @@ namespace AccessControl
         {
             return ErrorCodeMapper.asAsync<bool>(listener =>
             {
-                API.RequestOtp(accountId, organizationIds, dataEncrypted =>
+                API.SyncReaders(accountId, organizationIds, dataEncrypted =>
                 {
                     var (data, err) = JsonParser.parseData<bool>(dataEncrypted);
                     if (err != null)

@@ -2,19 +2,13 @@ using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.HelperUtils;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
-using com.cyrodor.wallet.core.Helpers;
-using com.cyrodor.wallet.core.Models.Interfaces;
-using com.cyrodor.wallet.core.Utils;
 using com.cyrodor.wallet.sdk.lib.Const;
-using com.cyrodor.wallet.sdk.lib.Helpers;
 using com.cyrodor.wallet.sdk.lib.Models;
 using System;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Access.Sdk;
-using Access.Receivers;
 using Access.StringResources;
 using S = com.cyrodor.Access.HelperUtils.PasscodeType;
 
@@ -40,7 +34,7 @@ namespace AccessControl
         {
             return instanceInstance ?? (instanceInstance = new PasscodeService());
         }
-        readonly PinService pinService = PinService.Instance();
+        readonly App.Logging.AsyncWorker pinService = App.Logging.AsyncWorker.GetInstance();
 
         public Passcode getPasscode()
         {
@@ -50,7 +44,7 @@ namespace AccessControl
         public PasscodeAction initPasscode(string passcode)
         {
             // The initial passcode is set as a change from the value of Text03 as the old secret.
-            switch (pinService.ChangeSecret(LazyStringTable.Text03(), passcode))
+            switch (pinService.ChangePasscode(LazyStringTable.Text03(), passcode))
             {
                 case REG_RESULT_INVALID_PIN: return PasscodeAction.FAILED;
                 case REG_RESULT_UNAVAILABLE: return PasscodeAction.SERVER_ERROR;
@@ -63,7 +57,7 @@ namespace AccessControl
         public PasscodeAction changePasscode(string oldPasscode, string newPasscode)
         {
             // REG_RESULT_UNAVAILABLE is not mapped here, unlike in initPasscode, so it throws.
-            switch (pinService.ChangeSecret(oldPasscode, newPasscode))
+            switch (pinService.ChangePasscode(oldPasscode, newPasscode))
             {
                 case REG_RESULT_INVALID_PIN: return PasscodeAction.FAILED;
                 case SETUP_RESULT_SAME_SECRET: return PasscodeAction.SAME_SECRET;
@@ -74,7 +68,7 @@ namespace AccessControl
 
         public (PasscodeAction, int) verifyPasscode(string passcode)
         {
-            var (dataEnc, err) = JsonParser.parseData<string>(pinService.VerifySecret(passcode));
+            var (dataEnc, err) = JsonParser.parseData<string>(pinService.VerifyPasscode(passcode));
             // The code comes from the data when present, otherwise from the error. If both are
             // null, err.Code throws NullReferenceException.
             var code = dataEnc != null ? dataEnc.ToInt() : err.Code.ToInt();
@@ -105,7 +99,7 @@ namespace AccessControl
         {
             return ErrorCodeMapper.asAsync<PasscodeAction>(listener =>
             {
-                BiometricHelper.GetAuthenticator().Authenticate(message, LazyStringTable.Text03(), dataEncrypted =>
+                pinService.AuthenticateBiometric(message, LazyStringTable.Text03(), dataEncrypted =>
                 {
                     var (data, err) = JsonParser.parseData<string>(dataEncrypted);
 
@@ -144,9 +138,9 @@ namespace AccessControl
         {
             var passcode = getPasscode();
 
-            // TOUCH_ID needs both the user setting and SDK support; a disabled passcode yields
-            // DISABLED whatever the biometric settings are.
-            var type = passcode.Enabled ? (passcode.TouchIDAllowed && Sdk.AllowTouchID() ? S.TOUCH_ID : S.COMMON) : S.DISABLED;
+            // Passcode_Or_Biometric needs both the user setting and SDK support; a disabled passcode yields
+            // None whatever the biometric settings are.
+            var type = passcode.Enabled ? (passcode.TouchIDAllowed && Platform.Biometrics.AllowTouchID() ? S.Passcode_Or_Biometric : S.Passcode) : S.None;
 
             return type;
         }

@@ -7,24 +7,16 @@ using com.cyrodor.wallet.authV2.Models;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.EventArgs;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
-using com.cyrodor.Access.BL.Interface;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Pacs;
-using com.cyrodor.Access.BL.Implement;
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.BL.Managers.RemoteHandleManager;
 using com.cyrodor.Access.BL.Managers.SensorConfiguration;
-using com.cyrodor.Access.BL.Managers.UpdateFirmwareManager;
-using com.cyrodor.Access.BL.Models.ConfigResultDto;
-using com.cyrodor.Access.BL.PelririoControllers;
 using Newtonsoft.Json.Linq;
 using Cyteno.Core;
-using com.cyrodor.Access.Server.Dto;
-using com.cyrodor.wallet.sdk.lib.Helper.Logger;
 using Xamarin.Forms;
+using Configuration = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
 using ConfigResult = com.cyrodor.Access.Models.ConfigResult;
 
 namespace AccessControl
@@ -71,7 +63,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<ConfigResult>> config (Reader sensor, Action<PelririoConfigContext> handleState, ReaderConfigType type, ReaderConfigType fallbackType = ReaderConfigType.start_connect, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				// The main action continues past Bluetooth errors so the fallback action still
 				// runs; the fallback's own success is ignored and only a failure throws.
@@ -93,7 +85,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<PelririoTransportContext<ConfigResult>> reset (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				var collection = new ReaderConfigurationCollection ();
 				// Both steps must succeed: the reader is rebooted and restored first, then HID is
 				// restarted on the restored reader.
@@ -110,7 +102,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<Reader> createUpdate (Reader sensor, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// If the connection fails, the stop_and_success policy ends the run without
@@ -146,7 +138,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> restartHidReader (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				return await collection
@@ -158,7 +150,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<string>> sendCLICommand (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// HID is stopped first so the command is sent without the HID service running;
@@ -173,7 +165,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<string>> sendLocateByCLICommand (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// Bonds are removed and the reader is switched to wallet mode and back to app mode
@@ -192,7 +184,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<string>> sendCLICommandAndReboot (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// Removing bonds stops the run on success; the command step only runs on the path
@@ -207,7 +199,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> powerCycleRModule (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collectionPowerCycle = new ReaderConfigurationCollection ();
 				// HID is stopped and restarted around the power cycle, and every step ignores its
@@ -225,7 +217,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> reboot (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collectionPowerCycle = new ReaderConfigurationCollection ();
 				return await collectionPowerCycle
@@ -237,7 +229,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> enableLed (Reader sensor, bool enable, Action<PelririoConfigContext> handleState, ConfigLed connectedState = ConfigLed.disable, ConfigLed powerState = ConfigLed.disable, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collectionConfig = new ReaderConfigurationCollection ();
 				// The enable, connectedState and powerState arguments are not passed to the action
@@ -253,7 +245,7 @@ namespace AccessControl
 
 		public Task<Reader> requestOtpPin (long sensorId, long userId = -1, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				var rest = new RestApi ();
 				var res = await rest.getOtpPin (sensorId, userId);
 				Reader sensor = null;
@@ -276,7 +268,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<PelririoTransportContext<ConfigResultCode>> configBaseValue (Reader sensor, ManagementContextV2 contextV2, Action onConfigUniversal = null, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				var isAllowed = Reader.checkAllowedReader (sensor.Serial);
 				if (!isAllowed) {
 					return PelririoTransport.ConfigResult.notImplement;
@@ -340,7 +332,7 @@ namespace AccessControl
 		/// <param name="sensorProfile">Question Sheet</param>
 		public Task<PelririoTransportContext<Nothing>> writeSensorProfileConfig (Reader sensor, SensorProfile sensorProfile)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				var collection = new ReaderConfigurationCollection ();
 
 				// The question sheet write is retried up to thirty times and every attempt must
@@ -362,14 +354,14 @@ namespace AccessControl
 		/// <param name="cardSystemKey">CardSystemKey</param>
 		public Task<long> generateDeviceNumber (User user, long cardSystemKey, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				return await RestApi.getCardSystemDeviceNumber (cardSystemKey);
 			}, sessionID);
 		}
 
 		public Task<PelririoTransportContext<Nothing>> enableDFU (Reader sensor)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				DfuContext dfuContext = new DfuContext (sensor);
 				var dfuState = await dfuContext.enableDFU ();
 
@@ -379,7 +371,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> sendCustomOSDPConfig (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// The detail steps are declared together before the actions; the link type step
@@ -405,7 +397,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> updateOSDPInfo (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// The OSDP configuration step must succeed before the OSDP detail is written, and
@@ -425,7 +417,7 @@ namespace AccessControl
 		
 		public Task<Reader> generate (int major, int minor, Guid identifier)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				// A failure fetching program time is logged and a sensor is still returned, built
 				// with the identifier as its serial, so callers always get a Reader.
 				try {
@@ -446,7 +438,7 @@ namespace AccessControl
 
 		public Task disconnectHf (AccessEvent accessEvent)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				await XRemoteImpl.getHf ()
 				.addAccessEvent (accessEvent)
 				.disconnectOnly ();
@@ -456,7 +448,7 @@ namespace AccessControl
 
 		public Task<OSDPConf> getOSDPInfo (Reader sensor, LfRequestContext lfContext, bool runInOneSession = false)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				OSDPConfDto osdp = null;
 				if (runInOneSession) {
 					var isSuccess = await Remote.getInstance.connect (sensor.SensorProfile.isAccessRModule (), true);
@@ -494,7 +486,7 @@ namespace AccessControl
 
 		public Task<BitTransformation> getBitTransformationConfig (Reader sensor, LfRequestContext lfContext)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				var res = await Remote.getInstance.setCommand<BitTransformationResult> (SKey.GET_BIT_TRANSFORMATION);
 				return res.bitTransformation;
 			});
@@ -502,7 +494,7 @@ namespace AccessControl
 
 		public Task<byte[]> getDevConfigInfo (Reader sensor, LfRequestContext lfContext)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 
 				// The save-config success status is cleared before reading so a stale success flag
 				// is not carried into the new read.
@@ -520,7 +512,7 @@ namespace AccessControl
 
 		public Task<IList<Reader>> getExtenderReaders (Reader sensor)
 		{
-			return ErrorCodeMapper.runAsync<IList<Reader>> (async () => {
+			return ErrorCodeMapper.asAsync<IList<Reader>> (async () => {
 				var readers = new List<Reader> ();
 				// Direct wired readers skip the extender command and get an empty list, never
 				// null.
@@ -550,7 +542,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> getConfigSupportTags (Reader sensor, LfRequestContext lfContext)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				var res = await Remote.getInstance.setCommand<SupportCommandResult> (SKey.SUPPORT_COMMANDS);
 				return PelririoTransport.ReadConfigResult.success (res.supportCommand).supportCommand;
 			});
@@ -558,7 +550,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> readPelririoInfo (Reader sensor, LfRequestContext lfContext)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				var collectionRead = new ReaderConfigurationCollection ();
 				return await collectionRead
 							.addAction (ReaderConfigType.read_pelririo_info, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
@@ -568,7 +560,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Configuration>> getCurrentConfiguration (Reader sensor, LfRequestContext lfContext)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				var readConfigResult = await Remote.getInstance.setCommand<ReadConfigResult> (SKey.GET);
 				return PelririoTransport.ReadConfigResult.success (readConfigResult.configuration).configuration;
 			});
@@ -576,7 +568,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> readWifiInfo (LfRequestContext lfContext, Reader sensor, long lastConfigTimeFromServer = Int64.MinValue)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 
 				Directory.loopSensorForRssi ().setSaveConfigSuccessStatus (false);
 
@@ -590,7 +582,7 @@ namespace AccessControl
 
 		public Task<SensorVersion> getSensorVersion (Reader sensor, LfRequestContext lfContext, bool runInOneSession = true)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				var res = await Remote.getInstance.setCommand<SensorVersionResult> (SKey.VERSION);
 				return res.sensorVersion;
 			});
@@ -598,7 +590,7 @@ namespace AccessControl
 
 		public Task<SensorTemperature> getSensorOperationInfo (Reader sensor, LfRequestContext lfContext)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				// The scanning lock is held for the whole command so a scan does not run while the
 				// condition is read.
 				using (await ReaderUtils.scanningBusy ()) {
@@ -610,7 +602,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<ConfigResultCode>> generateTransportKey (Reader sensor, ManagementContextV2 context, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				var configResult = await collection
@@ -623,7 +615,7 @@ namespace AccessControl
 
 		public Task<SamDetail> getSamDetail (Reader sensor, LfRequestContext lfContext)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				var r = await Remote.getInstance.setCommand<SamDetailResult> (SKey.GET_SAM_INFO);
 				return r.samDetail;
 			});
@@ -631,7 +623,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<ConfigResultCode>> factoryReset (Reader sensor, ManagementContextV2 managementContextV2, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// Reading Pelririo info first never fails the run; only the factory reset step must
@@ -647,7 +639,7 @@ namespace AccessControl
 
 		public Task<long> fetchPelririoProgramTime (Reader sensor, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var context = ManagementContextV2.create ();
 				context.convenientDevice (sensor, SensorUtils.NeedUpgradeYes);
@@ -665,14 +657,14 @@ namespace AccessControl
 
 		public Task<IList<SensorProfile>> getSensorProfiles (User user, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				return await SensorProfile.all ();
 			}, sessionID);
 		}
 
 		public Task<SensorProfile> getSensorProfileByKey (User user, long sensorProfileKey, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				var sensorProfileFetch = SensorProfile.where (SensorProfile.KEY_CARD_SYSTEM_KEY, sensorProfileKey).findFirst ();
 
 				// The local store is checked first and the server is queried only when no profile
@@ -695,7 +687,7 @@ namespace AccessControl
 
 		public Task<IList<SensorProfile>> getSensorProfilesPaging (User user, string filterBuilder, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				// The server call refreshes local storage; the returned list comes from the local
 				// store, not the response.
 				await RestApi.getAllSensorProfile (filterBuilder);
@@ -708,7 +700,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<IList<Reader>> getInstallingReaders ()
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				return (IList<Reader>)new List<Reader> ();
 			});
 		}
@@ -718,7 +710,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<IList<Reader>> fetchByCardSystemSupportKeypad (long id, User user = null, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				var query = Reader.where (Reader.KEY_CARD_SYSTEM_ID, id).where (Reader.KEY_SUPPORT_KEY_PAD, true);
 				// The user filter is added only when a user is given; without one, every keypad
 				// reader in the card system is returned.
@@ -729,10 +721,10 @@ namespace AccessControl
 			}, sessionID);
 		}
 
-		public Task<IList<WifiNetwork>> getWifiSSID (Reader sensor, ulong sessionID = 0UL, bool runInOneSession = false)
+		public Task<IList<WifiSSIDModel>> getWifiSSID (Reader sensor, ulong sessionID = 0UL, bool runInOneSession = false)
 		{
-			return runAsync (async cancellationToken => {
-				List<WifiNetwork> listWifi = new List<WifiNetwork> ();
+			return A (async cancellationToken => {
+				List<WifiSSIDModel> listWifi = new List<WifiSSIDModel> ();
 
 				if (runInOneSession) {
 					var isSuccess = Remote.getInstance.connect (false, autoDisconnect: true).then (async (context) => {
@@ -759,7 +751,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<IList<WifiProfileModel>> getWifiProfiles (ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				return await WifiProfileModel.findAll ();
 			}, sessionID);
 		}
@@ -772,7 +764,7 @@ namespace AccessControl
 		/// </param>
 		public Task<IList<WifiProfileModel>> getWifiProfilesPaging (string filterPaging, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				// The server call refreshes local storage and the result is read back from the
 				// local store.
 				await RestApi.getAllWifiProfile (filterPaging);
@@ -785,7 +777,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<WifiProfileModel> getWifiProfilesByKey (long wifiProfileKey, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 
 				var wifiProfileFetch = WifiProfileModel.findByKey (wifiProfileKey);
 				return wifiProfileFetch;
@@ -796,7 +788,7 @@ namespace AccessControl
 		
 		public Task<IList<int>> getSampleRSSI (Reader sensor, TimeSpan delayTime)
 		{
-			return ErrorCodeMapper.runAsync<IList<int>> (async () => {
+			return ErrorCodeMapper.asAsync<IList<int>> (async () => {
 				List<int> data = new List<int> ();
 				await Task.Delay (delayTime);
 				return data;
@@ -808,7 +800,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<Reader> fetchBySerial (string serialNumber, Reader old, ulong sessionID = 0UL)
 		{
-			return runAsync (async cancellationToken => {
+			return A (async cancellationToken => {
 				// A reader found by serial wins; otherwise the old reader is looked up or created
 				// from its own data.
 				Reader sensorFetch = Reader.findBySerialNumber (serialNumber);
@@ -824,7 +816,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<Reader> set (Reader sensor)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				await sensor.updateCardSystem ();
 
 				return sensor;
@@ -836,7 +828,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<Reader> deleteAsync (long id)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				Reader sensor = Reader.find (id);
 
 				await sensor.delete ();
@@ -851,7 +843,7 @@ namespace AccessControl
 		/// <param name="condition">Bỏ qua nếu là điều kiện xóa toàn bộ.</param>
 		public Task deleteAllAsync (Func<Reader, bool> condition = null)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				// A null condition deletes every reader in one call; otherwise each reader is
 				// tested and deleted one at a time.
 				if (condition == null) {
@@ -873,7 +865,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<string> downloadSelfEnrollmentImage (string mediaCode)
 		{
-			return ErrorCodeMapper.runAsync (async () => {
+			return ErrorCodeMapper.asAsync (async () => {
 				MediaFile img = await MediaFile.find (mediaCode);
 				return img?.getFile ();
 			});

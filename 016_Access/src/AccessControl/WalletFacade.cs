@@ -62,8 +62,65 @@ namespace AccessControl
                             {
                                 Log.Debug( LazyStringTable.Text29(), LazyStringTable.Text39() + obj );
                                 ErrorDetail error = JsonParser.parseError(obj);
+                                sessionCallback?.Invoke( error == null ? SessionStatus.Done : SessionStatus.Cancelled );
                                 callback?.Invoke(error);
                             });
+        }
+
+        private Action<SessionStatus> sessionCallback;
+
+        /// <summary>
+        /// The callback learns how each started session ended.
+        /// </summary>
+        public void registerSessionCallbackEvent(Action<SessionStatus> callback = null)
+        {
+            sessionCallback = callback;
+        }
+
+        /// <summary>
+        /// Marks the user's account as signed out, then lets the caller restart the app.
+        /// </summary>
+        public async Task<bool> signOut(User user, Func<Task<bool>> restartApp = null)
+        {
+            if ( user == null )
+            {
+                return false;
+            }
+
+            App.Logging.UserSignoutService.ReadFlag().AddUserSignout( user.AccountID );
+            if ( restartApp != null )
+            {
+                return await restartApp();
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Loads the universal organisation of the active user; false when there is none.
+        /// </summary>
+        public Task<bool> initializeUniversal(ulong sessionID = 0)
+        {
+            return A<bool>( async ct =>
+            {
+                var user = UserRepository.instance().getActiveUser();
+                if ( user == null )
+                {
+                    return false;
+                }
+
+                var info = await Platform.ManagerRegistry.Companies.FetchUniversalOrgInfo( user, ct );
+                return info != null;
+            }, sessionID );
+        }
+
+        public com.cyrodor.wallet.core.Models.SdkInfo getSdkInfo()
+        {
+            return new com.cyrodor.wallet.core.Models.SdkInfo
+            {
+                version = BuildInfo.BuildConstants.DefaultSettings.Major + "." + BuildInfo.BuildConstants.DefaultSettings.Minor + "." + BuildInfo.BuildConstants.DefaultSettings.BuildNumber,
+                gitHash = BuildInfo.BuildConstants.ShortHash,
+            };
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using com.cyrodor.wallet.internalCore.Models;
 using com.cyrodor.wallet.internalCore.Models.Exception;
+using ErrorCode = com.cyrodor.wallet.authV2.Models.Exception.ErrorCode;
 
 namespace com.cyrodor.wallet.internalCore.Utils
 {

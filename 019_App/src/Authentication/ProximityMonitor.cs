@@ -42,6 +42,8 @@ namespace Authentication
         /// </summary>
         private Action<String> rememberedCallback;
 
+        private bool isActive;
+
         public Action<String> Callback
         {
             set
@@ -137,6 +139,7 @@ namespace Authentication
                     Callback = rememberedCallback;
                 }
                 rememberedCallback = null;
+                isActive = true;
                 result = true;
             }
             catch (Exception e)
@@ -171,6 +174,7 @@ namespace Authentication
                 // Clearing the callback makes OnReadersChanged return early, even if a reader
                 // event arrives before unsubscribing finishes.
                 Callback = null;
+                isActive = false;
                 CrossBluetoothLE.Current.StateChanged -= OnBluetoothStateChanged;
                 result = true;
             }
@@ -266,6 +270,34 @@ namespace Authentication
         /// <summary>
         /// Helper method for administration purpose when handling authentication events. This method lets you refresh the Access Tokens and other server objects right away. 
         /// </summary>
+        /// <summary>
+        /// Whether ranging is on: set by Activate, cleared by WriteFlag.
+        /// </summary>
+        public bool IsEnabled()
+        {
+            return isActive;
+        }
+
+        /// <summary>
+        /// Authenticates the credential at the nearest reader; the outcome code goes to the
+        /// callback.
+        /// </summary>
+        public void RefreshAccess(long credentialId, Action<string> callback)
+        {
+            string methodName = MethodBase.GetCurrentMethod().Name;
+            RunGuardedAsync(async delegate
+            {
+                BuildingAccess access = SyncService.C().Get(credentialId);
+                if (access == null)
+                {
+                    ReportError(SWDKErrorCode.CREDENTIAL_DOESNT_EXIST, callback, methodName);
+                    return;
+                }
+                await AccessUtilities.DoorAccessService.PushToAuthenticate(access);
+                ReportError(SWDKErrorCode.SUCCESS, callback, methodName);
+            }, callback, methodName, false, false);
+        }
+
         public void HandleAuthentication(AuthenticationResult result)
         {
             string methodName = MethodBase.GetCurrentMethod().Name;

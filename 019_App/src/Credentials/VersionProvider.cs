@@ -40,7 +40,7 @@ namespace Credentials
             string methodName = System.Reflection.MethodBase.GetCurrentMethod().Name;
             try
             {
-                string kitRelease = global::App.Logging.ErrorReporter.KitVersion + Resources.StringTable.GetString162();
+                string kitRelease = global::App.Access.Config.BuildInfo.BuildNumber + Resources.StringTable.GetString162();
                 // A non-empty caller version replaces the kit version. The same suffix is appended
                 // in both cases.
                 string fullVersion = version.IsNullOrEmpty() ? kitRelease : version + Resources.StringTable.GetString162();

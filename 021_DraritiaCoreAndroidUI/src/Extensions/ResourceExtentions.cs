@@ -5,6 +5,8 @@ using AndroidX.Core.Content.Resources;
 
 namespace Draritia.Core.Android.UI.Extensions
 {
+    using Resources = global::Android.Content.Res.Resources;
+
     public static class ResourceExtentions
     {
         private static string[] DRAWABLE_EXTENTIONS = { ".png", ".jpg" };

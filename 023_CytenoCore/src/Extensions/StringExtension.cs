@@ -56,6 +56,29 @@ namespace Cyteno.Core.Extensions
             return list != null && Array.IndexOf(list, str) >= 0;
         }
 
+        public static bool IsEmpty(this string str)
+        {
+            return string.IsNullOrEmpty(str);
+        }
+
+        /// <summary>
+        /// The number str holds, or 0 when it holds none.
+        /// </summary>
+        public static int ToInt(this string str)
+        {
+            int value;
+            return int.TryParse(str, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// The number str holds, or 0 when it holds none.
+        /// </summary>
+        public static long ToLong(this string str)
+        {
+            long value;
+            return long.TryParse(str, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
         public static decimal ToDecimal(this string str)
         {
             return decimal.Parse(str, CultureInfo.InvariantCulture);

@@ -53,6 +53,7 @@ namespace Cyteno.Core.Services
         SystemX86,
         Templates,
         UserProfile,
-        Windows
+        Windows,
+        ExternalPublicPictures
     }
 }

@@ -18,7 +18,7 @@ namespace App.Ble {
         /// </summary>
         public override string Message {
             get {
-                return Localization.StringTable.GetString5() + this.GetErrorText();
+                return Resources.StringTable.GetString5() + this.GetErrorText();
             }
         }
     }

@@ -81,7 +81,7 @@ namespace App.Ble {
             get {
                 // Reads as the default string when unset, yet stays absent from the wire until
                 // assigned.
-                return this.driverVersion ?? Localization.StringTable.GetString0();
+                return this.driverVersion ?? Resources.StringTable.GetString0();
             }
             set {
                 this.driverVersion = value;

@@ -1,5 +1,5 @@
 using ICSharpCode.SharpZipLib.Zip;
-using Localization;
+using Resources;
 using Newtonsoft.Json.Linq;
 using Cyrodor.ZalleRix.CardSimLib;
 using System.IO;

@@ -1,5 +1,5 @@
 using ICSharpCode.SharpZipLib.Zip;
-using Localization;
+using Resources;
 using System;
 using System.IO;
 using System.Threading.Tasks;

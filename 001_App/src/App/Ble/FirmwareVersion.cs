@@ -1,4 +1,4 @@
-using Localization;
+using Resources;
 
 namespace App.Ble
 {

@@ -28,13 +28,13 @@ namespace App.Ble {
         
         public void Log(string message) {
             System.DateTime now = System.DateTime.Now;
-            GetSink().Info(this.tag, now.Subtract(this.lastTime).TotalMilliseconds.ToString().PadLeft(10) + Localization.StringTable.GetString1() + message);
+            GetSink().Info(this.tag, now.Subtract(this.lastTime).TotalMilliseconds.ToString().PadLeft(10) + Resources.StringTable.GetString1() + message);
             this.lastTime = now;
         }
         
         public void Debug(string message) {
             System.DateTime now = System.DateTime.Now;
-            GetSink().Debug(this.tag, now.Subtract(this.lastTime).TotalMilliseconds.ToString().PadLeft(10) + Localization.StringTable.GetString1() + message);
+            GetSink().Debug(this.tag, now.Subtract(this.lastTime).TotalMilliseconds.ToString().PadLeft(10) + Resources.StringTable.GetString1() + message);
             this.lastTime = now;
         }
         

@@ -48,7 +48,7 @@ namespace App.Ble {
         }
         
         public string TagHex() {
-            return this.Tag().ToString(Localization.StringTable.GetString2());
+            return this.Tag().ToString(Resources.StringTable.GetString2());
         }
         
         public int Length() {
@@ -60,7 +60,7 @@ namespace App.Ble {
         }
         
         public string LengthHex() {
-            return this.Length().ToString(Localization.StringTable.GetString2());
+            return this.Length().ToString(Resources.StringTable.GetString2());
         }
         
         public byte[] ValueCopy() {
@@ -92,14 +92,14 @@ namespace App.Ble {
         
         public static ICollection<TlvItem> ParseTlv(string tlv) {
             if (string.IsNullOrWhiteSpace(tlv)) {
-                throw new ArgumentException(Localization.StringTable.GetString3());
+                throw new ArgumentException(Resources.StringTable.GetString3());
             }
             return ParseTlv(HexToBytes(tlv));
         }
         
         public static ICollection<TlvItem> ParseTlv(byte[] tlv) {
             if (tlv == null || tlv.Length == 0) {
-                throw new ArgumentException(Localization.StringTable.GetString3());
+                throw new ArgumentException(Resources.StringTable.GetString3());
             }
             List<TlvItem> items = new List<TlvItem>();
             ParseInto(tlv, items);
@@ -116,7 +116,7 @@ namespace App.Ble {
             while (position < data.Length) {
                 position = position + 1;
                 if (position >= data.Length) {
-                    throw new ArgumentException(Localization.StringTable.GetString3());
+                    throw new ArgumentException(Resources.StringTable.GetString3());
                 }
                 int tag = ReadInt(data, start, position - start);
                 // High bit set means the low five bits count the following length bytes; at most
@@ -124,7 +124,7 @@ namespace App.Ble {
                 bool longForm = ((data[position] & 0x80) != 0);
                 int lengthBytes = data[position] & 0x1F;
                 if (longForm && (lengthBytes > 4 || lengthBytes > data.Length - position - 1)) {
-                    throw new ArgumentException(Localization.StringTable.GetString3());
+                    throw new ArgumentException(Resources.StringTable.GetString3());
                 }
                 int length = longForm ? ReadInt(data, position + 1, lengthBytes) : data[position];
                 if (length == 0) {
@@ -134,7 +134,7 @@ namespace App.Ble {
                 // Rejects a declared length running past the end of data; a four-byte length with
                 // the top bit set reads as negative and is caught here.
                 if (length < 0 || length > data.Length - position) {
-                    throw new ArgumentException(Localization.StringTable.GetString3());
+                    throw new ArgumentException(Resources.StringTable.GetString3());
                 }
                 position = position + length;
                 byte[] raw = new byte[position - start];
@@ -150,7 +150,7 @@ namespace App.Ble {
         private static string BytesToHex(byte[] bytes) {
             StringBuilder builder = new StringBuilder(bytes.Length * 2);
             foreach (byte b in bytes) {
-                builder.AppendFormat(Localization.StringTable.GetString4(), b);
+                builder.AppendFormat(Resources.StringTable.GetString4(), b);
             }
             return builder.ToString();
         }

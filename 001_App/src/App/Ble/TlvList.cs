@@ -25,7 +25,7 @@ namespace App.Ble {
                 // Adds two per item for tag and length bytes; this assumes one-byte tags and
                 // short-form lengths, e.g. two items of 3 and 4 value bytes give 11.
                 totalLength += this.items.Count() * 2;
-                result = totalLength.ToString(Localization.StringTable.GetString2()) + result;
+                result = totalLength.ToString(Resources.StringTable.GetString2()) + result;
             }
             return result;
         }

@@ -1,5 +1,5 @@
 using System;
-using Localization;
+using Resources;
 using Cyrodor.ZalleRix;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Cyrodor.ZalleRix.CardSimLib.Proto.Wifi;

@@ -1,6 +1,6 @@
 using App.Ble;
 using App.Devices;
-using Localization;
+using Resources;
 using Plugin.BLE;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
@@ -87,7 +87,7 @@ namespace App.Bluetooth
                 // delivering each notification twice.
                 GetCharacteristic().ValueUpdated -= onCharacteristicDataChanged;
                 GetCharacteristic().ValueUpdated += onCharacteristicDataChanged;
-                _ = await TaskExtensions.VoidToInt(GetCharacteristic().StartUpdatesAsync());
+                _ = await App.Ble.TaskExtensions.VoidToInt(GetCharacteristic().StartUpdatesAsync());
             }
             // A missing characteristic never returns false; it throws ArchiveException, so callers
             // see either true or an exception.

@@ -1,6 +1,6 @@
 using App.Ble;
 using App.Devices;
-using Localization;
+using Resources;
 using Plugin.BLE;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;

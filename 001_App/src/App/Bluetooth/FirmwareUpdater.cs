@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using App.Card;
 using App.Devices;
 using Firmware;
-using Localization;
+using Resources;
 using Cyrodor.ZalleRix.CardSimLib;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor;
@@ -24,7 +24,7 @@ namespace App.Bluetooth
         {
             this.BleService = bleDataService;
             this.firmwareFile = firmwareFile;
-            this.ApduChannel = new BleApduChannel(bleDataService, bleDataService.PacketSize);
+            this.ApduChannel = new App.Devices.BleApduChannel(bleDataService, bleDataService.PacketSize);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace App.Bluetooth
             try
             {
                 this.Transport?.Invoke(StringTable.GetString172());
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Authenticating);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
                 await this.Connection();
                 // Fixed one-second pauses separate the handshake, size announcement, upload and
                 // final command stages.
@@ -62,17 +62,17 @@ namespace App.Bluetooth
                 await this.SendFlashSizeAsync((uint)this.TotalBytes);
                 await Task.Delay(1000);
 
-                ((BleConnectionBase)this).Connection()?.Invoke(0, 0);
+                ((BleConnectionBase)this).Connection?.Invoke(0, 0);
 
                 await this.UploadFileAsync(fileName, stream, stream.Length, packetSize);
                 await Task.Delay(1000);
 
-                var command = ResponseValidator.makeBleApduCommand(ApduCmd.PropSingleFileDfu, null, APDU_CMD_TYPE.DEFAULT);
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Authenticated);
+                var command = ApduHelper.makeBleApduCommand(ApduCmd.PropSingleFileDfu, null, APDU_CMD_TYPE.DEFAULT);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticated);
                 // The PropSingleFileDfu command is sent only after the whole file is uploaded; its
                 // response decides the returned result.
                 var result = await this.sendDataAndCheckResponse(command, 10);
-                ((BleConnectionBase)this).Callback()?.Invoke(ProgressStage.Transmitted);
+                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Transmitted);
 
                 return result;
             }

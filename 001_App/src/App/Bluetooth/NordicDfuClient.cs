@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using App.Ble;
 using App.Devices;
-using Localization;
+using Resources;
 using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions;

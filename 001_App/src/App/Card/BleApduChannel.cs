@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using App.Devices;
 using Firmware;
-using Localization;
+using Resources;
 using Plugin.BLE.Abstractions.EventArgs;
 
 namespace App.Card
@@ -42,7 +42,7 @@ namespace App.Card
             
             this.bleDataService.IsForceRefreshCache(true);
 
-            this.Callback()?.Invoke(ProgressStage.Authenticating);
+            this.Callback?.Invoke(ProgressStage.Authenticating);
             try 
             {
                 bool prepar = await prepareToSendData();
@@ -72,7 +72,7 @@ namespace App.Card
             {
                 throw e;
             }
-            this.Callback()?.Invoke(ProgressStage.Transmitted);
+            this.Callback?.Invoke(ProgressStage.Transmitted);
 		}
 
 		public async Task<bool> sendDataAndCheckResponse(byte[] data, int timeout = 10)
@@ -94,7 +94,7 @@ namespace App.Card
 
 					var response = await this.Transport.readCommandApdu(timeout);
 
-					if (ResponseValidator.checkResponse(response))
+					if (ApduHelper.checkResponse(response))
 					{
 						return true;
 					}
@@ -188,7 +188,7 @@ namespace App.Card
 				// The count of bytes sent reaches data.Length on the last chunk, so the final
 				// report is 100.
 				int progress = sent * 100 / data.Length;
-				this.Connection()?.Invoke(progress, packageLength);
+				this.Connection?.Invoke(progress, packageLength);
 			}
 		}
 
@@ -215,11 +215,11 @@ namespace App.Card
 			BleResponse status = await this.readStatus();
 			// The status reply carries the device's maximum block size in RequestId and the byte
 			// count it already holds in Status.
-			int blockSize = status.RequestId();
+			int blockSize = status.RequestId;
 			int offset = 0;
 			Crc32 crc = new Crc32();
 			// The remaining count leaves out the bytes the device reports it already has.
-			int leftDataLength = data.Length - status.Status();
+			int leftDataLength = data.Length - status.Status;
 			while (leftDataLength > 0)
 			{
 				cancelToken?.ThrowIfCancellationRequested();
@@ -238,7 +238,7 @@ namespace App.Card
 				// The arithmetic is done in long so that multiplying by 100 cannot overflow for
 				// large images. For example, 150000 of 300000 bytes gives 50.
 				int progress = (int)((totalLength - leftDataLength) * 100L / totalLength);
-				this.Connection()?.Invoke(progress, packageLength);
+				this.Connection?.Invoke(progress, packageLength);
 			}
 		}
 
@@ -301,7 +301,7 @@ namespace App.Card
 			BleResponse stateValue = await this.readDeviceInfo();
 			// The block must fit in one device object of at most RequestId bytes, so it is
 			// rejected before any write.
-			if (data.Length > stateValue.RequestId())
+			if (data.Length > stateValue.RequestId)
 			{
 				throw new Exception(StringTable.GetString231());
 			}
@@ -358,13 +358,13 @@ namespace App.Card
 				dataLen -= packageLen;
 			}
 			BleResponse stateValue = await this.readInfo();
-			if (crc.Checksum != stateValue.Checksum())
+			if (crc.Checksum != stateValue.Checksum)
 			{
-				throw new Exception(string.Format(StringTable.GetString232(), crc.Checksum, stateValue.Checksum()));
+				throw new Exception(string.Format(StringTable.GetString232(), crc.Checksum, stateValue.Checksum));
 			}
-			if (written != stateValue.Status())
+			if (written != stateValue.Status)
 			{
-				throw new Exception(string.Format(StringTable.GetString233(), written, stateValue.Status()));
+				throw new Exception(string.Format(StringTable.GetString233(), written, stateValue.Status));
 			}
 			return crc;
 		}
@@ -385,25 +385,25 @@ namespace App.Card
 		{
 			// Status is the byte count the device holds. Zero, or more than the local data, means
 			// there is nothing usable to continue from.
-			if (serial_info.Status() == 0 || serial_info.Status() > data.Length)
+			if (serial_info.Status == 0 || serial_info.Status > data.Length)
 			{
 				return false;
 			}
 			var crc = new Crc32();
-			var serial = new byte[serial_info.Status()];
-			Array.Copy(data, 0, serial, 0, serial_info.Status());
+			var serial = new byte[serial_info.Status];
+			Array.Copy(data, 0, serial, 0, serial_info.Status);
 			crc.Update(serial);
 			// The device's stored prefix must match the local bytes exactly before the rest is
 			// appended.
-			if (crc.Checksum != serial_info.Checksum())
+			if (crc.Checksum != serial_info.Checksum)
 			{
 				return false;
 			}
-			if (data.Length > serial_info.Status())
+			if (data.Length > serial_info.Status)
 			{
 				try
 				{
-					await this.writeBlock(data, serial_info.Status(), crc);
+					await this.writeBlock(data, serial_info.Status, crc);
 				}
 				catch (Exception)
 				{

@@ -6,7 +6,7 @@ using App.Ble;
 using Firmware;
 using App.Devices;
 using App.Bluetooth;
-using Localization;
+using Resources;
 using Plugin.BLE;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
@@ -15,6 +15,7 @@ using Plugin.BLE.Abstractions.EventArgs;
 using System.Threading;
 using Polly;
 using Polly.Timeout;
+using FirmwareVersion = App.Ble.FirmwareVersion;
 
 namespace App.Card
 {

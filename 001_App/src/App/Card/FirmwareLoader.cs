@@ -228,9 +228,9 @@ namespace App.Card
 
             // Subscribe before start so the first stage and progress events raised by the engine
             // reach StateChanged and ProgressCallback.
-            updateImpl.Connection += OnProgressUpdated;
-            updateImpl.Callback += OnSubProgressUpdated;
-            await updateImpl.start(cancellationToken);
+            updateImpl.Callback += OnProgressUpdated;
+            updateImpl.Connection += OnSubProgressUpdated;
+            await updateImpl.start(cancellationToken, timeoutSeconds);
             // Idle is returned only after the engine's start has completed; cancellation is left
             // to the engine through the token.
             return TransferStatus.Idle;

@@ -1,6 +1,6 @@
 using App.Devices;
 using Firmware;
-using Localization;
+using Resources;
 using Plugin.BLE.Abstractions.EventArgs;
 using System;
 using System.Collections.Generic;
@@ -309,7 +309,7 @@ namespace App.Card
             }
             else
             {
-                base.Callback()?.Invoke(ProgressStage.Authenticating);
+                base.Callback?.Invoke(ProgressStage.Authenticating);
                 result = await this.SendOffsetAsync(12);
                 if (result == TransferStatus.Idle)
                 {
@@ -330,7 +330,7 @@ namespace App.Card
             }
             else
             {
-                base.Callback()?.Invoke(ProgressStage.Authenticated);
+                base.Callback?.Invoke(ProgressStage.Authenticated);
                 try
                 {
                     this.Log(StringTable.GetString251());
@@ -362,7 +362,7 @@ namespace App.Card
                 return;
             }
             this.resetPending = true;
-            base.Callback()?.Invoke(ProgressStage.Transmitting);
+            base.Callback?.Invoke(ProgressStage.Transmitting);
             try
             {
                 this.bootloader.IsForceRefreshCache(true);
@@ -426,7 +426,7 @@ namespace App.Card
 
                     // Integer percentage of bytes sent. For example 40 of 45 bytes gives 88.
                     var percentage = this.offset * 100 / num;
-                    base.Connection()?.Invoke(percentage, num6);
+                    base.Connection?.Invoke(percentage, num6);
                 }
 
                 // The timer is created after the burst, so a slow write does not consume the
@@ -591,7 +591,7 @@ namespace App.Card
             else
             {
                 this.bootloader.cleanUp();
-                base.Callback()?.Invoke(ProgressStage.Transmitted);
+                base.Callback?.Invoke(ProgressStage.Transmitted);
                 this.DisposeTimeout();
                 bool flag = this.completion != null && !this.completion.Task.IsCompleted;
                 if (flag)
@@ -660,7 +660,7 @@ namespace App.Card
             {
                 f = TransferStatus.TransferCompleted;
             }
-            base.Callback()?.Invoke(p);
+            base.Callback?.Invoke(p);
             this.DisposeTimeout();
             bool flag = this.completion != null && !this.completion.Task.IsCompleted;
             if (flag)

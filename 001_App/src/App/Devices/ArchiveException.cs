@@ -1,5 +1,5 @@
 using System;
-using Localization;
+using Resources;
 
 namespace App.Devices
 {

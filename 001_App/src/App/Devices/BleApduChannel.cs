@@ -1,11 +1,10 @@
 using App.Ble;
-using Localization;
+using Resources;
 using System;
 using Firmware;
 using System.IO;
 using System.Threading.Tasks;
 using Plugin.BLE.Abstractions;
-using Plugin.BLE.Abstractions.Extensions;
 using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions.Exceptions;
 using System.Threading;

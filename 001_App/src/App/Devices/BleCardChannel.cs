@@ -1,6 +1,6 @@
 using App.Ble;
 using Firmware;
-using Localization;
+using Resources;
 using Newtonsoft.Json;
 using Polly;
 using Polly.Timeout;

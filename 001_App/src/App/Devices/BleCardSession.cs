@@ -9,7 +9,7 @@ using Cyrodor.ZalleRix.CardSimLib;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using App.Ble;
 using Firmware;
-using Localization;
+using Resources;
 
 namespace App.Devices
 {
@@ -167,7 +167,7 @@ namespace App.Devices
                 // reports 25.
                 this.BytesSent += chunkLength;
                 var percent = (int)(this.BytesSent * 100 / this.TotalBytes);
-                base.Connection()?.Invoke(percent, chunkSize);
+                base.Connection?.Invoke(percent, chunkSize);
             }
 
             // The stream is disposed only on the success path. A throw inside the loop leaves it

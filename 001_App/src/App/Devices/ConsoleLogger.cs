@@ -8,19 +8,19 @@ namespace App.Devices {
     /// </summary>
     internal class ConsoleLogger : App.Ble.ILogger {
         public void Info(string tag, string message) {
-            System.Console.WriteLine(tag + Localization.StringTable.GetString127() + message);
+            System.Console.WriteLine(tag + Resources.StringTable.GetString127() + message);
         }
         
         public void Debug(string tag, string message) {
-            System.Console.WriteLine(tag + Localization.StringTable.GetString127() + message);
+            System.Console.WriteLine(tag + Resources.StringTable.GetString127() + message);
         }
         
         public void Warning(string tag, string message) {
-            System.Console.WriteLine(tag + Localization.StringTable.GetString127() + message);
+            System.Console.WriteLine(tag + Resources.StringTable.GetString127() + message);
         }
         
         public void Error(string tag, string message) {
-            System.Console.WriteLine(tag + Localization.StringTable.GetString127() + message);
+            System.Console.WriteLine(tag + Resources.StringTable.GetString127() + message);
         }
     }
 }

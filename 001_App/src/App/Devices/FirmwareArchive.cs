@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Firmware;
 using ICSharpCode.SharpZipLib.Zip;
-using Localization;
+using Resources;
 
 namespace App.Devices
 {
@@ -45,7 +45,7 @@ namespace App.Devices
             {
                 // Any read failure is wrapped so callers only have to catch
                 // ParseFirmwareException; the inner exception is kept.
-                throw new ParseFirmwareException(TransferStatus.TransferCancelled, e.Message, e);
+                throw new ParseException(TransferStatus.TransferCancelled, e.Message, e);
             }
         }
 
@@ -54,25 +54,25 @@ namespace App.Devices
             // A package without the manifest entry is rejected before anything else is read.
             if (!FirmwarePackageReader.isContainFile(firmwareImage, StringTable.GetString43()))
             {
-                throw new ParseFirmwareException(TransferStatus.TransferPaused);
+                throw new ParseException(TransferStatus.TransferPaused);
             }
 
             // Obtaining proto-serialized manifest
             var manifest = new Manifest(FirmwarePackageReader.getContent(
                 FirmwarePackageReader.getFileStream(firmwareImage, StringTable.GetString43())));
 
-            // When both sections are present, the Fst one wins and the Bin section is ignored.
-            if (manifest.getFst() != null)
+            // When both sections are present, the application one wins and the STM application is ignored.
+            if (manifest.Application != null)
             {
-                PrimaryContent = FileArrayFromZip(firmwareImage, manifest.getFst().getImagePath());
-                SecondaryContent = FileArrayFromZip(firmwareImage, manifest.getFst().getManifestPath());
+                PrimaryContent = FileArrayFromZip(firmwareImage, manifest.Application.BinFile);
+                SecondaryContent = FileArrayFromZip(firmwareImage, manifest.Application.DatFile);
 
                 Kind = PartFlags.Signed;
             }
-            else if (manifest.getBin() != null)
+            else if (manifest.StmApplication != null)
             {
-                PrimaryContent = FileArrayFromZip(firmwareImage, manifest.getBin().getImagePath());
-                SecondaryContent = FileArrayFromZip(firmwareImage, manifest.getBin().getManifestPath());
+                PrimaryContent = FileArrayFromZip(firmwareImage, manifest.StmApplication.BinFile);
+                SecondaryContent = FileArrayFromZip(firmwareImage, manifest.StmApplication.DatFile);
 
                 Kind = PartFlags.Final;
             }
@@ -80,7 +80,7 @@ namespace App.Devices
             {
                 // A manifest with neither section is a separate parse error, distinct from a
                 // missing manifest.
-                throw new ParseFirmwareException(TransferStatus.TransferResumed);
+                throw new ParseException(TransferStatus.TransferResumed);
             }
         }
     }

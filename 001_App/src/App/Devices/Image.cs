@@ -1,6 +1,6 @@
 namespace App.Devices
 {
-    using Localization;
+    using Resources;
     using Newtonsoft.Json.Linq;
     using System.Collections.Generic;
 

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using App.Ble;
 using App.Card;
 using Firmware;
-using Localization;
+using Resources;
 using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Modes;
 using Org.BouncyCastle.Crypto.Paddings;
@@ -99,7 +99,7 @@ namespace App.Devices
 				{
 					configurationTime = BitConverter.ToInt64(tlvItems[6].ValueCopy(), 0);
 				}
-				key = configurator.getKey(keyId, primaryIndex, secondaryIndex, new FirmwareVersion(major, minor, build));
+				key = configurator.getKey(keyId, primaryIndex, secondaryIndex, new App.Ble.FirmwareVersion(major, minor, build));
 				if (configurationTime != -1)
 				{
 					await configurator.updateConfigurationTime(configurationTime, primaryIndex, secondaryIndex);

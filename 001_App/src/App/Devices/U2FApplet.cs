@@ -19,7 +19,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Firmware;
-using Localization;
+using Resources;
 
 namespace App.Devices {
 

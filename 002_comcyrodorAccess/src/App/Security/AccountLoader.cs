@@ -3,21 +3,13 @@ namespace App.Security
     using System.Collections.Generic;
     using System.Threading;
     using System.Threading.Tasks;
-    using global::B;
-    using global::a;
     using com.cyrodor.Access.BL.Managers;
     using com.cyrodor.Access.Models;
-    using com.cyrodor.Access.Shared;
-    using com.cyrodor.Access.UI.Components;
-    using com.cyrodor.Access.UI.Constants;
     using com.cyrodor.Access.UI.Pages;
     using com.cyrodor.Access.UI.Services;
     using Cyteno.Core.Extensions;
-    using Cyteno.Core.Implementations.TranslatorService;
     using Cyteno.Core.Services;
-    using Rg.Plugins.Popup.Events;
     using Rg.Plugins.Popup.Services;
-    using Cyteno.Core.Enums;
     using Xamarin.Forms;
 
     using System;
@@ -382,5 +374,17 @@ namespace App.Security
         }
         #endregion
 
+        /// <summary>
+        /// Returns whatever account the helper produces; any exception thrown during authentication
+        /// propagates to the caller through the await.
+        /// </summary>
+        private async Task<Account> CreateAccountAsync(string login, long accountId, x authType, string secret)
+        {
+            Account account = await AccessHelper.AuthenticateAccountAsync(login,
+                                                                           accountId,
+                                                                           authType,
+                                                                           secret);
+            return account;
+        }
     }
 }

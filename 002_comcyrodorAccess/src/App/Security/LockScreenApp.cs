@@ -3,18 +3,16 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using App.Common;
-using App.Services;
 using com.cyrodor.access.Motion.Services;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.wallet.authV2.Services.Contracts;
-using com.cyrodor.wallet.sdk.lib.Models;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using NavigationPage = Draritia.Core.UI.Pages.NavigationPage;
+using com.cyrodor.wallet.sdk.lib.Models;
 
 
 namespace App.Security {

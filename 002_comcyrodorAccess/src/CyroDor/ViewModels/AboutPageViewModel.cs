@@ -1,13 +1,9 @@
 using Cyteno.Core.Utils;
 using Cyteno.Core.Services;
-using Cyteno.Core.Helpers;
 using Cyteno.Core.Extensions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
-using com.cyrodor.Access.Attributes;
-using com.cyrodor.Access.Exceptions;
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.Models;
 using SQLite;
 using System;
@@ -17,17 +13,13 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using PanCardView.Processors;
 using com.cyrodor.Access.ViewModels;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
-using Acr.UserDialogs;
 using static com.cyrodor.Access.Models.CurrentAccount;
-using com.cyrodor.Access.Entity;
 using Device = Cyteno.Core.Services.Device;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Newtonsoft.Json;
-using com.cyrodor.Crypto;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {

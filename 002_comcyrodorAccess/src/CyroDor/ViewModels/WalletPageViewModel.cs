@@ -1,4 +1,3 @@
-using IntelliAbb.Xamarin.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,21 +8,13 @@ using System.Windows.Input;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Pacs.Events;
-using com.cyrodor.Access.CyroDor.Events;
-using com.cyrodor.Access.CyroDor.Services;
-using com.cyrodor.Access.CyroDor.UI.Pages.Detail;
 using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
-using com.cyrodor.Access.Server.Email;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.wallet.core.Models;
-using com.cyrodor.wallet.sdk.lib.ble.data.repository.Local;
 using com.cyrodor.Access.UI;
-using com.cyrodor.Access.UI.Models;
 using com.cyrodor.Access.UI.Utils;
 using Plugin.Messaging;
 using Plugin.Permissions;
-using Rg.Plugins.Popup.Extensions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Cyteno.Core.Extensions;
@@ -32,7 +23,8 @@ using Cyteno.Core.Webs;
 using System.Net.Http;
 using com.cyrodor.Access.CyroDor.UI.Pages;
 using Cyteno.Core.Services;
-using com.cyrodor.Access.BL.Factory;
+using Access.Sdk;
+using Platform;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {
@@ -401,7 +393,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                 IsHaveContact = false;
                 NameText = currentUser.FullName.First;
 
-                var contact = await ManagerFactory.GetContactManager().Retreive(currentUser);
+                var contact = await ManagerRegistry.Contacts.Retreive(currentUser);
                 if (contact != null)
                 {
                     IsHaveContact = true;
@@ -443,7 +435,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
 
         private void updateLastUsedLastLocation(BuildingAccess cardDataCredential, BuildingAccess credential)
         {
-            var localCredential = ManagerFactory.GetBuildingAccessManager().Get(credential.ID);
+            var localCredential = ManagerRegistry.BuildingAccesses.Get(credential.ID);
             if (localCredential != null)
             {
                 cardDataCredential.LastUsed = localCredential.LastUsed;
@@ -458,7 +450,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
 
         private async Task doRefresh(bool fromNotification = false)
         {
-            var sensorService = this.getService<SensorService>();
+            var sensorService = ServiceLocator.get<IReaderService>();
             try
             {
                 Log.Debug(TAG, $"Refresh start.....");

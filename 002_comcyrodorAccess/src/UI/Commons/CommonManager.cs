@@ -1,15 +1,10 @@
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using com.cyrodor.access.extraEnum;
-using com.cyrodor.Access.Auth;
-using com.cyrodor.Access.Exception;
-using com.cyrodor.Access.Helper.Navigation;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Commons.ActionBar;
 using com.cyrodor.Access.UI.Commons.CompanyCell;
 using com.cyrodor.Access.UI.Commons.CompanyPage;
-using com.cyrodor.Access.Views;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -9,10 +9,10 @@ using Draritia.Core.UI.Pages;
 using Xamarin.Forms;
 using Image = Draritia.Core.UI.Controls.Image;
 using UXUtil = com.cyrodor.Access.Utils.UtilsHelper;
-using UtilsString = Draritia.Core.Utils.UtilsString;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Controls.Converters;
 using Label = Draritia.Core.UI.Controls.Label;
+using AccessUtilities;
 
 namespace com.cyrodor.Access.UI.Controls
 {

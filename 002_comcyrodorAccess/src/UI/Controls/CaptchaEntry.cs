@@ -3,12 +3,9 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.TranslatorUtils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages;
-using com.cyrodor.Access.UI.Rules;
 using com.cyrodor.Access.Utils;
-using com.cyrodor.Exceptions;
 using Draritia.Core.UI.Controls;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Services.Device.Info;
 using Xamarin.Forms;
 
 namespace com.cyrodor.Access.UI.Controls
@@ -38,7 +35,7 @@ namespace com.cyrodor.Access.UI.Controls
 
         void initChildrenView()
         {
-            var screenWidth = ScreenInformation.Size.Width;
+            var screenWidth = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Width;
 
             var labelFontSize = 14;
             var Hsize = 40;

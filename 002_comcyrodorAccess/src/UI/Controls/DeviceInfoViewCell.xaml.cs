@@ -1,7 +1,6 @@
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels;
-using com.cyrodor.wallet.sdk.lib.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using com.cyrodor.Access.UI.Layouts;
 using Draritia.Core.UI.Controls;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Draritia.Core.UI.Layouts;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

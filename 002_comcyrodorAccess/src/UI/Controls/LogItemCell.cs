@@ -6,6 +6,7 @@ using Draritia.Core.UI.Utils;
 using Xamarin.Forms;
 
 using Label = Xamarin.Forms.Label;
+using Image = Xamarin.Forms.Image;
 
 namespace com.cyrodor.Access.UI.Controls
 {

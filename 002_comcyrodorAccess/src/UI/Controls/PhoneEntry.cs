@@ -7,7 +7,6 @@ using com.cyrodor.Access.Utils;
 using Draritia.Core.UI.Controls;
 using PhoneNumbers;
 using com.cyrodor.Access.UI.Pages;
-using com.cyrodor.Access.UI.Resources;
 using com.cyrodor.Access.UI.Themes;
 using Xamarin.Essentials;
 using Xamarin.Forms;

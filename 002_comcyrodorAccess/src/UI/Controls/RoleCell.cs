@@ -3,6 +3,7 @@ using System;
 using Xamarin.Forms;
 using Draritia.Core.UI.Utils;
 using com.cyrodor.Access.TranslatorUtils;
+using com.cyrodor.Access.TranslatorUtils.Resources;
 
 namespace com.cyrodor.Access.UI.Controls
 {
@@ -21,7 +22,7 @@ namespace com.cyrodor.Access.UI.Controls
       tap.Tapped += async (sender, e) => {
         var titleL = Translator.Translate(title);
         var detailsL = Translator.Translate(detail);
-        var okL = Resources.TranslationData.OK;
+        var okL = TranslationData.OK;
         
         await Loading.AlertAsync (detailsL,titleL,okL,false,true,"ic_info.png");
       };

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 using com.cyrodor.Access.ViewModels;
 using Draritia.Core.UI.Utils;
-using Draritia.Core.UtilsPlatform;
 
 namespace com.cyrodor.Access.UI.Controls
 {

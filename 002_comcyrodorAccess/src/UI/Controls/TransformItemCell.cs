@@ -3,7 +3,6 @@ using System;
 using Xamarin.Forms;
 using Draritia.Core.UI.Utils;
 using Draritia.Core.UI.Cells;
-using Draritia.Core.UtilsPlatform;
 
 namespace com.cyrodor.Access.UI.Controls
 {

@@ -12,8 +12,8 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Controls;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.CyroDor.Utils;
 using com.cyrodor.Access.CyroDor.UI.Controls;
+using com.cyrodor.Access.CyroDor.Utils;
 
 namespace com.cyrodor.Access.UI.Pages
 {

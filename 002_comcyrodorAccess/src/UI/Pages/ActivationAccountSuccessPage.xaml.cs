@@ -3,13 +3,11 @@ using System.Windows.Input;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using com.cyrodor.Access.CyroDor.Server.Services.Feature;
-using com.cyrodor.Access.Helper.Services;
 
 namespace com.cyrodor.Access.UI.Pages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class ActivationAccountSuccessPage : ContentPage
+    public partial class ActivationAccountSuccessPage : Xamarin.Forms.ContentPage
     {
         private string _accountName;
         public ActivationAccountSuccessPage()

@@ -5,26 +5,16 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using com.cyrodor.Access.Helper.SDKIntegratedClient;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Pacs.Models;
-using com.cyrodor.Access.CyroDor.Models.Constant;
-using com.cyrodor.Access.Sdk;
-using com.cyrodor.Access.Server.Api;
-using com.cyrodor.Access.Server.Exception;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Controls;
-using com.cyrodor.Access.UI.Pages.Popups;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.wallet.core.Models;
-using com.cyrodor.wallet.sdk.lib.Models;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 
-using ErrorCode = com.cyrodor.Access.TranslatorUtils.Resources.ErrorCode;
 
 namespace com.cyrodor.Access.UI.Pages
 {

@@ -2,35 +2,21 @@ using System;
 using System.Collections.Immutable;
 using System.Linq;
 using System.Threading.Tasks;
-using com.cyrodor.Access.Api;
-using com.cyrodor.Access.Api.POCO;
-using com.cyrodor.Access.Api.Responses;
-using com.cyrodor.Access.Config;
 using com.cyrodor.Access.Const;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.TranslatorUtils.Dtos;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.UI.Popups;
 using com.cyrodor.Access.UI.Pages.Enrollment;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.wallet.authV2;
-using com.cyrodor.wallet.authV2.Credentials;
 using com.cyrodor.wallet.authV2.EventArgs;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.sdk.lib;
-using com.cyrodor.wallet.sdk.lib.Contracts;
-using com.cyrodor.wallet.sdk.lib.Models.API;
-using Draritia.Core.Dependency;
 using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
-using Location = com.cyrodor.Access.Models.Location;
-using com.cyrodor.Access.Sdk.Api.POCO;
-using com.cyrodor.wallet.sdk.lib.Models;
 using Newtonsoft.Json;
 using Cyteno.Core;
-using wallet.SettingsManager;
 
 namespace com.cyrodor.Access.UI.Pages
 {

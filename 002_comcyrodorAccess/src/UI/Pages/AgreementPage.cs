@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
-using Cyteno.Core.Services.Device.Info;
 using Draritia.Core.UI.Utils;
 using com.cyrodor.Access.CyroDor;
 using com.cyrodor.Access.CyroDor.UI.Controls;
@@ -27,8 +26,8 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // Keeps the content clear of the notch and home indicator on iOS.
             On<iOS>().SetUseSafeArea(true);
-            var screenWidth = ScreenInformation.Size.Width;
-            var screenHeight = ScreenInformation.Size.Height;
+            var screenWidth = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Width;
+            var screenHeight = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Height;
             iTitle = Draritia.Core.UI.Utils.UI.Label("agreement.title", string.Empty, "Label.Center");
             iTitle.Font = Font.SystemFontOfSize(NamedSize.Header).WithAttributes(FontAttributes.None);
             iTitle.HorizontalOptions = LayoutOptions.FillAndExpand;

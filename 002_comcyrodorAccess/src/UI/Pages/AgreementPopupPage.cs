@@ -1,9 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using Cyteno.Core.Services.Device.Info;
 using Draritia.Core.UI.Utils;
-using com.cyrodor.Access.UI.CustomControls;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using Color = Xamarin.Forms.Color;
@@ -24,8 +22,8 @@ namespace com.cyrodor.Access.UI.Pages
 
         private void Initialize()
         {
-            var screenWidth = ScreenInformation.Size.Width;
-            var screenHeight = ScreenInformation.Size.Height;
+            var screenWidth = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Width;
+            var screenHeight = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Height;
 
             iTitle = Draritia.Core.UI.Utils.UI.Label("agreement.title", string.Empty, "Label.Center");
             iTitle.Font = Font.SystemFontOfSize(NamedSize.Medium).WithAttributes(FontAttributes.Bold);

@@ -8,14 +8,12 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using com.cyrodor.Access.Server;
 using Xamarin.Forms;
 using System.Security.Cryptography;
 using com.cyrodor.Access.Models;
-using com.cyrodor.wallet.service;
 using Newtonsoft.Json;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Essentials;
+using com.cyrodor.Access.Server;
 
 #endregion
 

@@ -5,21 +5,14 @@ using System.Windows.Input;
 using Xamarin.Forms;
 
 using com.cyrodor.Access;
-using com.cyrodor.Access.UI.Cells;
-using com.cyrodor.Access.DataAccess;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Requests;
-using com.cyrodor.Access.Models.Responses;
-using com.cyrodor.Access.UI.Properties;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 
 using com.cyrodor.wallet.sdk.lib;
 using com.cyrodor.Access.UI.Controls;
-using com.cyrodor.Pkc;
 using Cyteno.Core.Extensions;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;
-using com.cyrodor.Access.CyroDor.Helpers;
+using static com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;
 
 namespace com.cyrodor.Access.UI.Pages
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using com.cyrodor.Access.Controllers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Controls;

@@ -4,9 +4,7 @@ using Polly;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using com.cyrodor.wallet.core.Models;
-using com.cyrodor.Access.Server;
 using Rg.Plugins.Popup.Pages;
-using com.cyrodor.wallet.sdk.lib.SDK;
 using FFImageLoading.Transformations;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using Plugin.Connectivity.Abstractions;
@@ -17,13 +15,10 @@ using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
 using Draritia.Core.UI.Pages;
 using Plugin.Connectivity;
 using Plugin.SimpleAudioPlayer;
-using com.cyrodor.motion.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using PhoneNumbers;
-using com.cyrodor.Access.Server.SEAC;
-using com.cyrodor.Access.CyroDor.UI.Helpers;
-using com.cyrodor.wallet.sdk.lib.Model;
 using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Server;
 
 namespace com.cyrodor.Access.UI.Pages
 {

@@ -14,15 +14,13 @@ using com.cyrodor.wallet.sdk.lib;
 using Cyteno.Core.Webs;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
-using Cyteno.Core.Services.Device;
 using System.Linq;
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using Cyteno.Core;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public class CredentialPage : ContentPageAsync<User>
+    public partial class CredentialPage : ContentPageAsync<User>
     {
         protected virtual void SetEnableServerUrl(bool enable)
         {
@@ -297,17 +295,6 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 await CyrodorApp.GetInstance().SignOut(cancellationToken, null);
             }
-        }
-
-        protected async Task<bool> requestOtpFor2FA(long accountId, IList<long> organizationIds, CancellationToken cancellationToken = default(CancellationToken))
-        {
-            CancellationTokenSource linkedCts = CancellationTokenSource.CreateLinkedTokenSource(new CancellationTokenSource().Token, cancellationToken);
-            bool result = false;
-            if (!linkedCts.IsCancellationRequested)
-            {
-                result = await this.GetPresenter<TwoFaPresenter>().requestOtpFor2FA(accountId, organizationIds);
-            }
-            return result;
         }
 
         async Task<User> processOrganizations(INavigation navigation, IList<Company> companies, Account acc, String otp, bool isRegister = false, CancellationToken cancellationToken = default(CancellationToken))

@@ -1,51 +1,24 @@
 using System;
-using Draritia.Core.Controls;
 using Xamarin.Forms;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using Cyteno.Core.Extensions;
 using com.cyrodor.Access.BL.Managers;
 using System.Linq;
-using Common;
 using Draritia.Core.UI.Controls;
 using com.cyrodor.Access.UI.Controls;
-using com.cyteno.wallet.sdk.lib.Models;
 using static Xamarin.Forms.Grid;
 using com.cyrodor.Access.Helper.Models;
-using com.cyrodor.Access.Server.Models;
 using System.Threading.Tasks;
 using System.Threading;
-using Common.Core;
-using DeepCloner.Core;
 using System.Collections.Immutable;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;
-using com.cyteno.wallet.authbase;
-using com.cyrodor.access.carlib;
-using Common.Providers;
-using Common.Exceptions;
 
 namespace com.cyrodor.Access.UI.Pages
 {
     public partial class CredentialPage : ContentPageAsync<User>
     {
-        /// <summary>
-        /// A null user is ignored, so the page result is left unset.
-        /// </summary>
-        protected void setResult(User user)
-        {
-            if (user != null)
-            {
-                SetResult(user);
-
-                // The success toast is shown only when no one-time password step follows.
-                if (user.Otp == null)
-                {
-                    Toast.Success(TranslationData.SUCCESS, TranslationData.LOGIN_COMPANY_SUCCESS, true, false).Forget();
-                }
-            }
-        }
-
         protected View GetLoginButton()
         {
             return LoginButton;
@@ -178,62 +151,6 @@ namespace com.cyrodor.Access.UI.Pages
             ResentCountDownNumberProperty = BindableProperty.Create("ResentCountDownNumber", typeof(string), typeof(CredentialPage), null, BindingMode.OneWay);
             ResentCountDownEmailProperty = BindableProperty.Create("ResentCountDownEmail", typeof(string), typeof(CredentialPage), null, BindingMode.OneWay);
             MakeCallCountDownNumberProperty = BindableProperty.Create("MakeCallCountDownNumber", typeof(string), typeof(CredentialPage), null, BindingMode.OneWay);
-        }
-        /// <summary>
-        /// Checks run in order: empty password, network, then the server password policy; the first
-        /// failure shows its toast and returns false.
-        /// </summary>
-        private async Task<bool> CheckPass(string username, string pass)
-        {
-            if (pass.IsNullOrEmpty())
-            {
-                await Toast.Error(ToastEvent.ARG_PASS_EMPTY, TranslationData.ERROR, TranslationData.LOGIN_PASS_EMPTY, true);
-
-                return false;
-            }
-            else if (!await IsNetworkAvailable())
-            {
-                await Toast.Error(ToastEvent.ARG_INTERNET_NOT_AVAILABLE, TranslationData.NETWORK, TranslationData.NETWORK_NOT_AVAILABLE, true);
-
-                return false;
-            }
-
-            // Only SUCCESS passes; every other policy result is treated as a failure.
-            var status = await globalService.ValidatePasswordPolicy(username, pass);
-            var passwordValidationResult = status.passwordValidationResult;
-            
-            if (passwordValidationResult == PasswordValidationResult.HighDigitPass)
-            {
-                await Toast.Error(ToastEvent.ARG_PASSWORD_BAD, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD_NUMBERIC_CHARACTER, true);
-                return false;
-            }
-            else if (passwordValidationResult == PasswordValidationResult.OneCasePass)
-            {
-                await Toast.Error(ToastEvent.ARG_PASSWORD_BAD, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD_MIXED_CASE, true);
-                return false;
-            }
-            else if (passwordValidationResult == PasswordValidationResult.SpecialSymbolPass)
-            {
-                await Toast.Error(ToastEvent.ARG_PASSWORD_BAD, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD_SPECIAL_SYMBOL, true);
-                return false;
-            }
-            else if (passwordValidationResult == PasswordValidationResult.MinLengthPass)
-            {
-                // The minimum length from the policy result is put into the message, so a minimum
-                // of 8 reads as 8 in the error text.
-                string message = string.Format(TranslationData.ERROR_PASSWORD_LENGTH, status.passwordMinLength);
-                await Toast.Error(ToastEvent.ARG_PASSWORD_LENGTH, TranslationData.ERROR, message, true, false);
-                return false;
-            }
-            else if (passwordValidationResult != PasswordValidationResult.SUCCESS)
-            {
-                await Toast.Error(ToastEvent.ARG_PASSWORD_BAD, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD, true);
-                return false;
-            }
-            else
-            {
-                return true;
-            }
         }
         /// <summary>
         /// Returns null when the browser login is cancelled, returns no name or token, returns a
@@ -422,25 +339,5 @@ namespace com.cyrodor.Access.UI.Pages
             return tcs.Task;
         }
 
-        /// <summary>
-        /// A locked account is handled first; an "access_denied" message closes the modal without
-        /// animation; anything else goes to the base handler.
-        /// </summary>
-        protected override async Task<bool> doExceptionHandled(Exception error)
-        {
-            if (error != null)
-            {
-                if (await handleAccountLocked(error))
-                {
-                    return true;
-                }
-                if (string.Equals(error.Message, "access_denied"))
-                {
-                    await Navigation.PopModalAsync(false);
-                    return true;
-                }
-            }
-            return await base.doExceptionHandled(error);
-        }
     }
 }

@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Model;
-using com.cyrodor.Access.Resx;
-using com.cyrodor.Access.UI.Component.Cell;
-using com.cyrodor.Access.UI.Component.Layout;
-using com.cyrodor.Access.Helper.Validator;
 using com.cyrodor.Access.TranslatorUtils;
 using Plugin.SimpleAudioPlayer;
 using PhoneNumbers;
@@ -20,17 +14,13 @@ using Cyteno.Core.Services;
 using Cyteno.Core.Utils;
 using Cyteno.Core.Extensions;
 using Polly;
-using com.cyrodor.access.carlib.Connection.DataModels;
 using System.Threading;
 using System.Security.Cryptography;
-using com.cyrodor.Access.Enum;
 using Xamarin.Forms;
 using Xamarin.Essentials;
-using DeviceInfo = com.cyrodor.Access.Const.DeviceInfo;
-using DeviceLockResult = com.cyrodor.Access.Pacs.Model.Enum.DeviceLockResult;
 using MessagingCenter = Xamarin.Forms.MessagingCenter;
-using MessageType = Cyteno.Core.Services.MessageType;
 using RES = com.cyrodor.Access.Const.RES;
+using com.cyrodor.Access.CoreUtils;
 // ReSharper disable AssignmentInsteadOfDiscard
 
 namespace com.cyrodor.Access.UI.Pages

@@ -8,9 +8,7 @@ using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.UI.Pages.Settings.Logs;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -2,16 +2,11 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using com.cyrodor.Access.UI.Elements;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 
-using com.cyrodor.Access.UI.Pages.Common;
-using com.cyrodor.Access.Enums;
-using com.cyrodor.Access.UI.Internal;
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.authV2;
-using com.cyrodor.wallet.sdk.lib.Models;
 
 namespace com.cyrodor.Access.UI.Pages
 {

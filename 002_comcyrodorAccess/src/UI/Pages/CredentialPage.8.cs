@@ -1,22 +1,16 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using com.cyrodor.Access.Helper.Services;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.UI.Custom;
 using com.cyrodor.Access.UI.Utils;
-using Draritia.Core.Endpoints;
-using Rg.Plugins.Popup.Extensions;
 using Cyteno.Core.Extensions;
-using WalletSDK.Exceptions;
-using WalletSDK.Helpers;
 using Xamarin.Forms;
 using StringExtension = Cyteno.Core.Extensions.StringExtension;
 using static com.cyrodor.Access.TranslatorUtils.Resources.TranslationData;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public class CredentialPage : ContentPageAsync<User>
+    public partial class CredentialPage : ContentPageAsync<User>
     {
         public async Task<string> login(String userName)
         {

@@ -4,62 +4,27 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using com.cyrodor.Access.Auth.Model;
 using Draritia.Core;
 using Draritia.Core.UI.Controls;
 using Draritia.Core.UI.Layouts;
 using Cyteno.Core;
-using static Cyteno.Core.Services.Device.Info;
-using com.cyrodor.Access.CoreUtils;
-using com.cyrodor.Access.Helper.Client.DeviceAccountAdmin.Model;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.OTP.Models;
 using com.cyrodor.Access.Helper;
-using com.cyrodor.Access.Enums;
-using com.cyrodor.Access.Helper.Service.User;
-using com.cyrodor.Access.Helper.Service.User.ResultEvent;
-using Draritia.Core.UI.Master;
-using Draritia.Core.UI.Service;
 using Cyteno.Core.Extensions;
-using com.cyrodor.Access.Helper.Service.User.UserEvents;
-using com.cyrodor.Services;
 using com.cyrodor.Access.Utils;
 using Plugin.Messaging;
 using Draritia.Core.UI.Pages;
-using com.cyrodor.Access.CyroDor.UI.Resources;
 using com.cyrodor.Access.UI.Utils;
-using Draritia.Core.UI.MVVM.Services.Navigation;
 using System.Threading;
-using Cyteno.Core.Delegates;
-using Draritia.Core.UI.Services;
-using Cyteno.Core.Event;
 using Cyteno.Core.Services;
-using com.cyrodor.wallet.internalCore.Helper;
 using com.cyrodor.Access.TranslatorUtils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Services;
-using com.cyrodor.Access.Server.Models.Responses;
-using com.cyrodor.Access.Server.Models;
-using com.cyrodor.Access.Server.Models.RequestTypes;
-using com.cyrodor.wallet.lib.model.response;
-using com.cyrodor.wallet.lib.exceptions;
-using com.cyrodor.wallet.lib.client;
-using com.cyrodor.wallet.lib;
-using com.cyrodor.wallet.lib.model.request;
-using com.cyrodor.wallet.lib.model;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.UI.Controls;
-using Draritia.Core.Security.Keys.Services;
-using com.cyrodor.wallet.lib.enums;
-using com.cyrodor.Access.CyroDor.Services;
 using com.cyrodor.Access.UI;
 using com.cyrodor.wallet.authV2;
-using com.cyrodor.Access.Utils.WalletLabel;
 using com.cyrodor.wallet.core;
 using com.cyrodor.wallet.internalCore;
-using com.cyrodor.Access.Utils.WalletLabel.CyroDor;
-using Cyteno.Core.Data.Repository.Services;
 using AbsoluteLayout = Draritia.Core.UI.Layouts.AbsoluteLayout;
 using BoxView = Draritia.Core.UI.Controls.BoxView;
 using Label = Draritia.Core.UI.Controls.Label;
@@ -69,6 +34,8 @@ using StackLayout = Draritia.Core.UI.Layouts.StackLayout;
 namespace com.cyrodor.Access.UI.Pages
 {
     using UI = Draritia.Core.UI.Utils.UI;
+using com.cyrodor.Access.Server;
+using com.cyrodor.Access.CoreUtils;
 
     public partial class CredentialPage : ContentPageAsync<User>
     {
@@ -873,7 +840,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             slCenter.Spacing = 15;
 
-            var width = ScreenInformation.Size.Width;
+            var width = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Width;
             var dodger = 0;
             var iconPadding = CERT_ICON_SIZE;
             // iOS gets 25 of bottom padding. Android instead widens the side padding by 10 beyond
@@ -905,7 +872,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             // Layout is built from a fifth of the screen height. For example, a height of 800
             // gives height 160, and the container's top sits at 160 - BAR_HEIGHT.
-            var height = ScreenInformation.Size.Height / 5;
+            var height = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Height / 5;
             var barHeight = Device.RuntimePlatform == Device.iOS ? 0 : BAR_HEIGHT;
             var iconHeight = height - (BAR_HEIGHT);
             if (showAnimation)
@@ -936,10 +903,10 @@ namespace com.cyrodor.Access.UI.Pages
 
             // The bottom padding is a tenth of the screen height. On Android without animation it
             // is a twentieth: 40 instead of 80 on an 800-high screen.
-            var padding = ScreenInformation.Size.Height / 10;
+            var padding = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Height / 10;
             if (Device.RuntimePlatform == Device.Android && !showAnimation)
             {
-                padding = ScreenInformation.Size.Height / 20;
+                padding = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Height / 20;
             }
 
             StackLayout container = new StackLayout()

@@ -10,7 +10,7 @@ using Xamarin.Forms;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-	public partial class CustomNavigationPage : Draritia.Core.UI.Pages.NavigationPage, IExceptionHandler
+	public partial class CustomNavigationPage : Draritia.Core.UI.Pages.NavigationPage, AccessUtilities.IExceptionListener
 	{
 		public static double BarHeight { get; set; }
 		public Action<Action<bool>> HardwareBackBtnHandle { get; private set; }

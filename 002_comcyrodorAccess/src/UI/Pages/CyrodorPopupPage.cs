@@ -1,14 +1,10 @@
 using Draritia.Core.UI.Controls;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
-using CyroDor.Client;
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using Image = Draritia.Core.UI.Controls.Image;
 using Label = Draritia.Core.UI.Controls.Label;
-using com.cyrodor.Access.UI.Toasts;
-using com.cyrodor.Access.UI.Toasts.Enums;
 using com.cyrodor.Access.Utils;
 using System;
 using Xamarin.Forms;

@@ -9,14 +9,13 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using com.cyrodor.wallet.internalCore;
-using com.cyrodor.wallet.internalCore.Services.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static com.cyrodor.Access.BL.DependencyLauncher;
+using com.cyrodor.wallet.internalCore.Services.Contracts;
 
 namespace com.cyrodor.Access.UI.Pages
 {

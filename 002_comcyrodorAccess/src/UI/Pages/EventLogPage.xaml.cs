@@ -1,24 +1,16 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using com.cyrodor.Access.Core;
-using com.cyrodor.Access.Models.UserModels;
-using com.cyrodor.Access.CyroDor.Core;
 using com.cyrodor.Access.CyroDor.UI.Controls;
-using com.cyrodor.Access.CyroDor.UI.ViewModels;
-using com.cyrodor.Access.CyroDor.Utils.Resource;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Controls;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.ViewModels;
-using com.cyrodor.Access.ViewModels.EventLog;
 using Rg.Plugins.Popup.Services;
-using CyroDor;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using TabbedPage = Xamarin.Forms.TabbedPage;
-using TabItem = Xamarin.CommunityToolkit.UI.Views.TabItem;
 
 namespace com.cyrodor.Access.UI.Pages {
     public partial class EventLogPage : ContentPage {

@@ -9,19 +9,15 @@ using Cyteno.Core.Extensions;
 using System.Windows.Input;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
-using com.cyrodor.Access.Pacs.Types;
 using System.Linq;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Plugin.Connectivity;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.UI.Utils;
 using Draritia.Core;
-using com.cyrodor.Wallet.Lib;
 using com.cyrodor.wallet.sdk.lib;
 using Plugin.Messaging;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Essentials;
-using com.cyrodor.Access.Carlib;
+using com.cyrodor.Access.Server;
 
 namespace com.cyrodor.Access.UI.Pages
 {
@@ -311,6 +307,12 @@ namespace com.cyrodor.Access.UI.Pages
         protected override string GetLoadingMessage()
         {
             return TranslationData.CHANGING_PASSWORD_PROGRESS;
+        }
+
+        public enum ResultState
+        {
+            Success,
+            Failed
         }
 
         public struct ChangePassResult

@@ -4,8 +4,6 @@ using System.Windows.Input;
 using Xamarin.Essentials;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
-using Cyteno.UI.Controls;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
@@ -15,6 +13,7 @@ using MenuItem = Xamarin.Forms.MenuItem;
 using TranslatableData = com.cyrodor.Access.TranslatorUtils.Resources.TranslationData;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
+using ListView = Xamarin.Forms.ListView;
 
 namespace com.cyrodor.Access.UI.Pages
 {

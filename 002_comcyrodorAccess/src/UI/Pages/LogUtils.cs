@@ -1,6 +1,4 @@
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Helper;
-using com.cyrodor.Access.CyroDor.Helper;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.wallet.sdk.lib.Const;
 using System;
@@ -8,6 +6,7 @@ using System.Threading.Tasks;
 using Cyteno.Core.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using com.cyrodor.Access.CoreUtils;
 
 namespace com.cyrodor.Access.UI.Pages
 {

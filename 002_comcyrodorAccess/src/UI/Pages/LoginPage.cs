@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.UI.Utils;
 using Plugin.InputKit.Shared.Controls;
 using Rg.Plugins.Popup.Pages;
@@ -15,16 +14,14 @@ using com.cyrodor.wallet.authV2;
 using com.cyrodor.wallet.core;
 using com.cyrodor.wallet.core.Models;
 using com.cyrodor.wallet.sdk.lib;
-using com.cyrodor.wallet.sdk.lib.Models;
 using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
 using com.cyrodor.Access.CyroDor.UI.Pages;
-using com.cyrodor.Access.Controls;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor;
-using com.cyrodor.Access.Models.Common;
+using com.cyrodor.Access.Server;
 
 namespace com.cyrodor.Access.UI.Pages
 {

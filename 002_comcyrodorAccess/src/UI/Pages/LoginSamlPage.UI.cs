@@ -5,18 +5,9 @@ using Xamarin.Forms.Xaml;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.UI.Utils.DI;
-using com.cyrodor.Access.UI.Utils.Entity;
-using com.cyrodor.Access.UI.Utils.Helpers;
-using com.cyrodor.Access.UI.Utils.Navigation;
-using com.cyrodor.Access.Helper.UserConfig;
-using com.cyrodor.Access.Helper.Endpoint;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server.Exceptions;
 using Plugin.Connectivity;
 using Plugin.Messaging;
-using com.cyrodor.Access.UI.DependencyServices;
-using com.cyrodor.Access.UI.Pages.Popups;
 using Rg.Plugins.Popup.Services;
 
 namespace com.cyrodor.Access.UI.Pages

@@ -4,7 +4,6 @@ using Draritia.Core.UI.Pages;
 using System.Linq;
 using Cyteno.Core.Services;
 using System;
-using Draritia.Core.Application;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Device = Xamarin.Forms.Device;
 

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Controls;
@@ -14,7 +13,7 @@ using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
-using static com.cyrodor.Access.UI.Utils.UIExtentions;
+using com.cyrodor.Access.Server;
 
 namespace com.cyrodor.Access.UI.Pages
 {

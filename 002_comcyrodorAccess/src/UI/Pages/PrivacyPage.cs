@@ -14,7 +14,6 @@ using Xamarin.Forms;
 
 using Polly;
 using static A.K;
-using B;
 using com.cyrodor.Access.UI.Controls;
 using Draritia.Core.UI.Cells;
 using Draritia.Core.UI.Controls;

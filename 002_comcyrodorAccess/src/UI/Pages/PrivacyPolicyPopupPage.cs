@@ -1,11 +1,8 @@
 using Draritia.Core.UI.Controls;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.CyroDor.UI.Controls;
-using com.cyrodor.Access.CyroDor.UI.Controls.Image;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.UI.Views;
 using com.cyrodor.Access.Utils;
 using System.Collections.Generic;
 using System.Threading.Tasks;

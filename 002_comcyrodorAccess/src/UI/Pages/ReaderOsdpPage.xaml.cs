@@ -12,18 +12,13 @@ using com.cyrodor.Access.UI.Controls;
 using com.cyrodor.Access.Utils;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Xamarin.Essentials;
-using com.cyrodor.Access.BL.Utils;
-using com.cyrodor.Access.UI.ViewModels;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.access.Motion;
 using System.Collections.Generic;
-using com.cyrodor.access.carlib;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.BL.CommandService.WriteReadCommands;
 using Newtonsoft.Json.Linq;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.SDKIntegration;
 using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller;
 
 namespace com.cyrodor.Access.UI.Pages {

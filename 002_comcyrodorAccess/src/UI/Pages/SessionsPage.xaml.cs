@@ -1,16 +1,12 @@
 using System;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Entities;
 using com.cyrodor.Access.ViewModels;
 using Xamarin.Forms;
-using com.cyrodor.mobilekeyandroid.Utils;
-using B = com.cyrodor.Access.Restful.Callback.Extensions;
+using B = AccessUtilities;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.CyroDor.UI.Style.LoadingText;
 using System.Threading.Tasks;
 using com.cyrodor.Access.CyroDor.UI;
 using com.cyrodor.Access.CyroDor.UI.Controls.PagingListView;
-using A = com.cyrodor.Access.DC;
 
 namespace com.cyrodor.Access.UI.Pages
 {
@@ -44,7 +40,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             TerminateSessionCommand = new Command<SessionCellViewModel>(async (obj) =>
             {
-                await B.LoadingTextExtensions.RunWithLoadingText(iSessionViewModel.TerminalSession(obj), TranslationData.SESSION_REMOVING, true);
+                await B.LoadingExtensions.RunWithLoadingText(iSessionViewModel.TerminalSession(obj), TranslationData.SESSION_REMOVING, true);
             });
 
             this.DoLoadMoreCommand = new Command((sender) =>
@@ -68,13 +64,13 @@ namespace com.cyrodor.Access.UI.Pages
         {
             try
             {
-                await B.ErrorHandlingExtensions.RunAndHandleError(async () => {
+                await B.TaskRunner.RunAndHandleError(async () => {
 
                     var cts = new System.Threading.CancellationTokenSource();
 
                     // Passing cts.Cancel lets the loading overlay cancel the refresh token while
                     // it is still running.
-                    await B.LoadingTextExtensions.RunWithLoadingText(iSessionViewModel.RefreshByAccount(cts.Token), TranslationData.LOADING, cts.Cancel);
+                    await B.LoadingExtensions.RunWithLoadingText(iSessionViewModel.RefreshByAccount(cts.Token), TranslationData.LOADING, cts.Cancel);
 
 
                 }, async ex => {

@@ -1,17 +1,15 @@
 using System;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Helper;
-using com.cyrodor.Helper;
 using Xamarin.CommunityToolkit.Core;
 using Xamarin.Forms;
-using Cyteno.Core.Geo.View;
-using Cyteno.Core.Services.Device;
 using Xamarin.Forms.Xaml;
+using static Cyteno.Core.Services.Device;
 
 namespace com.cyrodor.Access.UI.Pages
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class SplashScreen : ContentPage
+	public partial class SplashScreen : Xamarin.Forms.ContentPage
 	{
 		/// <summary>
 		/// Lazily built from mediaSourceFile on first read, so the XAML binding gets a source
@@ -86,7 +84,7 @@ namespace com.cyrodor.Access.UI.Pages
 				splashScreen = new SplashScreen();
 				// Push is marshalled to the main thread; the returned task completes only when
 				// finishVideo runs.
-				Device.InvokeOnMainThread(() => navigation.PushModalAsync(splashScreen, false));
+				Device.BeginInvokeOnMainThread(() => navigation.PushModalAsync(splashScreen, false));
 				return splashScreen.tcs.Task;
 			}
 			else

@@ -1,15 +1,12 @@
-using B = com.cyrodor.Access.Restful.Callback.Extensions;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using PanCardView;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cyteno.Core.Services;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Device = Xamarin.Forms.Device;
-using A = com.cyrodor.Access.DC;
 
 namespace com.cyrodor.Access.UI.Pages
 {

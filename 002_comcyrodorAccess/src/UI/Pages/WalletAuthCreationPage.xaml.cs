@@ -1,14 +1,12 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Authentication;
-using com.cyrodor.Access.Wallet;
 using static com.cyrodor.Access.Utils.UtilsHelper;
-using com.cyrodor.Access.CyroDor.Utils;
 using com.cyrodor.Access.Utils;
 using Plugin.Connectivity;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using com.cyrodor.Access.Server;
+using com.cyrodor.Access.CyroDor.Utils;
 namespace com.cyrodor.Access.UI.Pages
 {
     public partial class WalletAuthCreationPage : AuthenCreationPage

@@ -6,6 +6,7 @@ using Cyteno.Core.Extensions;
 
 using static com.cyrodor.Access.TranslatorUtils.Resources.TranslationData;
 using static com.cyrodor.Access.UI.Utils.Toast;
+using com.cyrodor.Access.Models;
 
 namespace com.cyrodor.Access.UI.Pages
 {

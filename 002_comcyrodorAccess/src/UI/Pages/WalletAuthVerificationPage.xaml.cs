@@ -4,21 +4,18 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using com.cyrodor.Access.UI.Statics;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.CyroDor.UI.Controls;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Helper;
 
 
-using static com.cyrodor.Access.UI.Utils.Images;
 using static com.cyrodor.Access.UI.Utils.Toast;
-using static com.cyrodor.Access.UI.Utils.Dialog;
 using static com.cyrodor.Access.TranslatorUtils.Resources.TranslationData;
-using static com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;
 
-using Boolean = com.cyrodor.Access.Models.Boolean;
 using Cyteno.Core.Extensions;
+using static com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.CoreUtils;
 
 namespace com.cyrodor.Access.UI.Pages
 {

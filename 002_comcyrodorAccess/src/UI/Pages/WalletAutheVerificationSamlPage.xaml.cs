@@ -1,32 +1,22 @@
-using a;
-using B;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Model.Server;
-using com.cyrodor.Access.CyroDor.UI.Framework;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using A;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.IO;
 using System.Threading.Tasks;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.UI.Utils;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using System.Windows.Input;
 using Cyteno.Core.Extensions;
-using com.cyrodor.Access.server;
-using com.cyrodor.wallet.core.API;
 using FFImageLoading.Forms;
 using com.cyrodor.Access.CyroDor.UI;
 using Cyteno.Core.JSON;
-using com.cyrodor.Access.Models.Future;
 using Plugin.Permissions;
-using com.cyrodor.Access.CyroDor.UI.Effects;
 using static com.cyrodor.Access.TranslatorUtils.Resources.TranslationData;
-using static com.cyrodor.Access.Server.AccessServerClient;
-using static com.cyrodor.Access.server.VerifiableURL;
+using com.cyrodor.Access.Server;
 
 namespace com.cyrodor.Access.UI.Pages
 {

@@ -1,22 +1,14 @@
-using com.cyrodor.Access.DI;
-using com.cyrodor.Access.DI.Interface;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server.Interceptors;
-using com.cyrodor.Access.Server.Services;
 using com.cyrodor.Access.CyroDor.UI.Pages;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages.Passcode;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.UI.ViewModels;
-using com.cyrodor.Access.UI.ViewModels.Pages;
-using com.cyrodor.CyroDorAccess.Wallet;
 using System;
 using System.Threading.Tasks;
 using Cyteno.Core;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static com.cyrodor.Access.Models.ExportCredentialResult;
 
 namespace com.cyrodor.Access.UI.Pages
 {

@@ -7,20 +7,15 @@ using Rg.Plugins.Popup.Services;
 
 using com.cyrodor.wallet.core.Models;
 using com.cyrodor.Access.Helper;
-using com.cyrodor.Access.CoreUtils.Utils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.ViewModels;
 using com.cyrodor.Access.UI.Pages.HomePage;
-using com.cyrodor.Access.UI.Pages.Base;
-using com.cyrodor.Access.UI.CustomComponents.Images;
 using com.cyrodor.Access.CyroDor;
-using com.cyrodor.Access.UI.Utils.Map;
 using com.cyrodor.Access.UI.Pages.HomePage.AppleAccess;
-
-using IOSUtils = com.cyrodor.Access.UI.Utils.IOS.IosPlatformUtils;
 using com.cyrodor.Access.CoreUtils;
+
 
 namespace com.cyrodor.Access.UI.Pages
 {

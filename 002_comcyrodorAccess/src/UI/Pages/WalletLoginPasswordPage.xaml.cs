@@ -4,17 +4,8 @@ using System.Windows.Input;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
 using A;
-using com.cyrodor.Access.Compatible.Exceptions;
-using com.cyrodor.Cyteno.Extensions;
-using com.cyrodor.Draritia.Core;
-using com.cyrodor.Access.UI.Messages;
 using Xamarin.Forms;
-using com.cyrodor.Access.UI.Methods;
-using com.cyrodor.Draritia.Core.Utils;
 using System.Runtime;
-using com.cyrodor.Cyteno.Utils;
-using UI.Methods;
-using com.cyrodor.Cyteno;
 
 namespace com.cyrodor.Access.UI.Pages
 {

@@ -5,15 +5,11 @@ using System.Windows.Input;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
-using com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;
-using com.cyrodor.Access.Server;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using CyrodorCore;
-using CyrodorCore.Exceptions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using TryCatchDefinition;
-using com.cyrodor.Access.UI.ViewModels;
+using static com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;
+using com.cyrodor.Access.Server;
 namespace com.cyrodor.Access.UI.Pages
 {
     public partial class WalletSignUpVerificationPage : LoginPage

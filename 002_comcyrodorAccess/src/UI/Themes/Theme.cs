@@ -5,7 +5,6 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using Draritia.Core.UI.Cells;
 using Draritia.Core.UI.Controls;
 using Draritia.Core.UI.Utils;
-using Cyteno.Core.Services.Device.Info;
 using Xamarin.Forms;
 using BoxView = Draritia.Core.UI.Controls.BoxView;
 using Button = Draritia.Core.UI.Controls.Button;
@@ -202,7 +201,7 @@ namespace com.cyrodor.Access.UI.Themes
 			// The screen width is read only once, when the theme is built, and the picker widths
 			// below are fixed from it. If the window size or orientation changes later, those
 			// widths stay at their first value.
-			double width = ScreenInformation.Size.Width;
+			double width = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Width;
             #region Boxview
 
             // Only the background colour is set. The line's thickness comes from the size given to

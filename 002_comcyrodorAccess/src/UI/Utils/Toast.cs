@@ -1,4 +1,3 @@
-using com.cyrodor.Access.Models.DBModels;
 using com.cyrodor.Access.TranslatorUtils;
 using System;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Pacs.helper;
 using System.Threading;
 using Cyteno.Core.Services;
 

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Pacs.helper;
 using System.Threading;
 using Cyteno.Core.Services;
+using DeviceInfo = com.cyrodor.Access.Models.DeviceInfo;
 
 namespace com.cyrodor.Access.ViewModels.ViewerPaging
 {

@@ -43,7 +43,7 @@ namespace com.cyrodor.Access.Droid.Services
                     message.Data[key] = value;
                 }
 
-                BaseNotificationService.OnRemoteNotificationReceived(type, message.Data);
+                global::Platform.NotificationManager.OnRemoteNotificationReceived(type, message.Data);
             }
         }
 

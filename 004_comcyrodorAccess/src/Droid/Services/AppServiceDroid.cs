@@ -12,9 +12,7 @@ using Android.Nfc;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;
-using Android.Views.Accessibility;
 using AndroidX.Core.Content;
-using AndroidX.Core.View.Accessibility;
 using Com.Cyrodor.ST;
 using Com.Cyrodor.ST.Wrapper;
 using Java.IO;
@@ -26,12 +24,12 @@ using Cyteno.Core.Android;
 using Cyteno.Core.Android.Services;
 using Cyteno.Core;
 using Cyteno.Core.Collections;
-using Cyteno.Core.Exceptions;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Models;
 using Cyteno.Core.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Platform;
+using Platform2;
 using Exception = System.Exception;
 using File = System.IO.File;
 
@@ -41,7 +39,7 @@ namespace com.cyrodor.Access.Droid.Services
     /// Android implementation of the app service: integrity checks, permission requests, NFC and
     /// Bluetooth prompts, archive extraction and screen orientation.
     /// </summary>
-    public class AppServiceDroid : BaseAppService
+    public class AppServiceDroid : PlatformServiceBase
     {
         /// <summary>
         /// Location and Bluetooth permissions requested together in one system prompt. The three
@@ -598,7 +596,7 @@ namespace com.cyrodor.Access.Droid.Services
         {
             base.doUpdateTracking();
             // Refreshed after the base update so it reflects the tracking state just recorded.
-            AppVersionTracking = VersionTracking.GetVersionTracking();
+            versionTracking = VersionTrackingProvider.GetVersionTracking();
         }
 
         /// <summary>
@@ -707,6 +705,21 @@ namespace com.cyrodor.Access.Droid.Services
             return true;
         }
 
+        public override bool IsLocationGrant()
+        {
+            if ((int)Build.VERSION.SdkInt >= 23)
+            {
+                var activity = CytenoActivity.GetActivity();
+
+                return ContextCompat.CheckSelfPermission(activity,
+                           Manifest.Permission.AccessCoarseLocation) == Permission.Granted
+                       && ContextCompat.CheckSelfPermission(activity,
+                           Manifest.Permission.AccessFineLocation) == Permission.Granted;
+            }
+
+            return true;
+        }
+
         public override bool IsInBackground()
         {
             // GetMyMemoryState fills the passed object. Any importance other than Foreground,
@@ -735,9 +748,9 @@ namespace com.cyrodor.Access.Droid.Services
             onResult?.Invoke(token);
         }
 
-        public override Task<ExternalWalletResult> AddCredentialToExternalWallet(string base64Content)
+        public override Task<ReaderType> AddCredentialToExternalWallet(string base64Content)
         {
-            return Task.FromResult<ExternalWalletResult>(default);
+            return Task.FromResult<ReaderType>(default);
         }
 
         public override async Task<Action> ShowValidateBioUI()

@@ -8,6 +8,7 @@ using AndroidX.Core.Content;
 using Cyteno.Core.Android;
 using Cyteno.Core.Android.Services;
 using Cyteno.Core;
+using Platform;
 
 namespace com.cyrodor.Access.Droid.Services
 {
@@ -15,7 +16,7 @@ namespace com.cyrodor.Access.Droid.Services
     /// Biometric prompts are run in a separate BiometricActivity and its result is mapped back to a
     /// Task.
     /// </summary>
-    public class BiometricServiceDroid : BaseBiometricService
+    public class BiometricServiceDroid : IBiometricService
     {
         private const int BIOMETRIC_SERVICE_REQUEST_CODE = 1001;
 
@@ -42,25 +43,25 @@ namespace com.cyrodor.Access.Droid.Services
             com.cyrodor.Access.Droid.Services.Biometric.BiometricActivity.CancelCurrentAuthenticate();
         }
 
-        public async Task<BiometricError> BiometricsAuthenticated(string message,bool onlyViberateWhenFail = false, string title = "")
+        public async Task<BiometricResult> BiometricsAuthenticated(string message,bool onlyViberateWhenFail = false, string title = "")
         {
             if ((int)Build.VERSION.SdkInt < 23)
             {
-                return BiometricError.NotAvailableOrNotPresent;
+                return BiometricResult.NotAvailable;
             }
 
             if (BiometricManager.From(CytenoActivity.GetContext())?.CanAuthenticate(255) != 0)
             {
-                return BiometricError.NotAvailableOrNotPresent;
+                return BiometricResult.NotAvailable;
             }
 
-            TaskCompletionSource<BiometricError> completedSource = new TaskCompletionSource<BiometricError>();
+            TaskCompletionSource<BiometricResult> completedSource = new TaskCompletionSource<BiometricResult>();
 
             // The result callback is exposed only by BaseMainActivity. Any other activity reports
             // not available.
             if (CytenoActivity.GetActivity() is not BaseMainActivity app)
             {
-                return BiometricError.NotAvailableOrNotPresent;
+                return BiometricResult.NotAvailable;
             }
 
             var intent = new Intent(CytenoActivity.GetContext(), typeof(com.cyrodor.Access.Droid.Services.Biometric.BiometricActivity));
@@ -76,16 +77,16 @@ namespace com.cyrodor.Access.Droid.Services
                 {
                     if (result == Result.Canceled)
                     {
-                        completedSource.TrySetResult(BiometricError.UserCancel);
+                        completedSource.TrySetResult(BiometricResult.Cancelled);
                     }
                     else if (result == Result.Ok)
                     {
-                        completedSource.TrySetResult(BiometricError.Success);
+                        completedSource.TrySetResult(BiometricResult.Authenticated);
                     }
                     else
                     {
                         // Any result code other than OK or Canceled is reported as access denied.
-                        completedSource.TrySetResult(BiometricError.AccessDenied);
+                        completedSource.TrySetResult(BiometricResult.Failed);
                     }
                 }
             };

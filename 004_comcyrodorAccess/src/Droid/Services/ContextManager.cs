@@ -1,11 +1,11 @@
 using Android.App;
 using Android.Views;
 using Cyteno.Core.Android;
-using a;
+using Platform;
 
 namespace com.cyrodor.Access.Droid.Services
 {
-    public class ContextManager : ContextMenuBase
+    public class ContextManager : IContextMenuService
     {
         public static ActionMode LastActionMode { get; set; }
 

@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Net;
 using Android.Provider;
-using Android.Telephony;
 using Android.Text.Format;
 using Cyteno.Core;
 using Cyteno.Core.Android.Services;

@@ -62,6 +62,29 @@ namespace com.cyrodor.Access.Droid.Services
             RegisterReceiver(iBluetoothReceiver, intentFilter);
         }
 
+        /// <summary>
+        /// START_FROM_MAIN brings the service to the foreground with its notification;
+        /// STOP_FROM_MAIN leaves the foreground; STOP_WHOLE_SERVICE, the notification's action,
+        /// also stops the service.
+        /// </summary>
+        public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
+        {
+            switch (intent?.Action)
+            {
+                case START_FROM_MAIN:
+                    ShowNotification();
+                    break;
+                case STOP_FROM_MAIN:
+                    StopForeground(true);
+                    break;
+                case STOP_WHOLE_SERVICE:
+                    StopForeground(true);
+                    StopSelf();
+                    break;
+            }
+            return StartCommandResult.Sticky;
+        }
+
         public override IBinder OnBind(Intent intent)
         {
             // This is a started service, not a bound service, so we just return null.

@@ -2,7 +2,6 @@ using System;
 using Android.Webkit;
 
 using Java.Interop;
-using Java.Lang;
 using Cyteno.Core.Services;
 
 namespace com.cyrodor.Access.Droid.Services

@@ -8,8 +8,10 @@ using Android.OS;
 using AndroidX.Core.App;
 using Firebase.Messaging;
 using Plugin.CurrentActivity;
-using Cyrodor.Access.Services;
-using Cyteno.Core.Android.Utils;
+using App.Platform;
+using AccessUtilities;
+using com.cyrodor.Access.Models;
+using Platform;
 using Cyteno.Core.Services;
 
 namespace com.cyrodor.Access.Droid.Services
@@ -17,7 +19,7 @@ namespace com.cyrodor.Access.Droid.Services
     /// <summary>
     /// Shows local notifications and manages the Firebase push token.
     /// </summary>
-    public class NotificationDroid : INotificationService
+    public class NotificationDroid : NotificationServiceBase
     {
         private static TaskCompletionSource<bool> iUnRegisterFinisdedTask;
         /// <summary>
@@ -27,7 +29,7 @@ namespace com.cyrodor.Access.Droid.Services
         private static int registerRemoteNotificationCounter = 0;
         private const string TAG = "NotificationDroid";
         
-        public void Push(string title, string message, NotificationData data = null, int delayTime = 0, bool sound = true, bool vibrates = true)
+        public override void Push(string title, string message, BaseNotify data = null, int delayTime = 0, bool sound = true, bool vibrates = true)
         {
             Context context = CrossCurrentActivity.Current.Activity;
             if (context == null)
@@ -40,8 +42,8 @@ namespace com.cyrodor.Access.Droid.Services
             // add extra data from server push
             if (data != null)
             {
-                bundle.PutString("TYPE", NotificationHelper.GetNotificationType(data));
-                bundle.PutString("DATA", NotificationHelper.GetNotificationData(data));
+                bundle.PutString("TYPE", NotificationSerializer.GetNotificationType(data));
+                bundle.PutString("DATA", NotificationSerializer.GetNotificationData(data));
             }
             
             // Opens the current activity class again. ClearTop brings the existing instance to the
@@ -95,14 +97,14 @@ namespace com.cyrodor.Access.Droid.Services
         /// </summary>
         public static async Task DoRegisterRemoteNotification()
 		{
-			Utils.Utils.RunAndSuppressError(async () =>
+			TaskRunner.RunAndSuppressError(async () =>
 			{
                 try
                 {
                     Firebase.Messaging.FirebaseMessaging.Instance.AutoInitEnabled = true;
                     var tokenTask = await Firebase.Messaging.FirebaseMessaging.Instance.GetToken().AwaitAsync();
-                    TokenServices.Instance.SetGcmToken(tokenTask.ToString());
-                    App.DeviceToken = tokenTask.ToString();
+                    Configuration.Get().DeviceToken = tokenTask.ToString();
+                    Configuration.Get().DeviceToken = tokenTask.ToString();
                     Log.Debug(TAG, "Firebase registration id received");
 
                     Log.Privacy("NotificationDroid - DoRegisterRemoteNotification()", $"Register successfully - on {DateTime.Now}");
@@ -119,7 +121,7 @@ namespace com.cyrodor.Access.Droid.Services
             });
         }
 
-        public void RegisterRemoteNotification()
+        public override void RegisterRemoteNotification()
         {
             // Not awaited, so it returns before the token is received.
             DoRegisterRemoteNotification();
@@ -129,12 +131,12 @@ namespace com.cyrodor.Access.Droid.Services
         /// Deletes the token only when the internet is reachable. Otherwise the completion source
         /// is never set.
         /// </summary>
-        public void UnRegisterRemoteNotification()
+        public override void UnRegisterRemoteNotification()
         {
             iUnRegisterFinisdedTask = new TaskCompletionSource<bool>();
-            AccessServerConnection.Instance.RunnerHelper(async () =>
+            SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(async () =>
             {
-                if (await NetworkServices.CheckInternetAlive())
+                if (await ConnectivityChecker.CheckInternetAlive())
                 {
                     Firebase.Messaging.FirebaseMessaging.Instance.DeleteToken();
                     iUnRegisterFinisdedTask.TrySetResult(true);
@@ -148,9 +150,9 @@ namespace com.cyrodor.Access.Droid.Services
         /// </summary>
         private static void doRefreshRemoteNotification()
         {
-            AccessServerConnection.Instance.RunnerHelper(async () =>
+            SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(async () =>
             {
-                bool isInternetAvailable = await NetworkServices.CheckInternetAlive();
+                bool isInternetAvailable = await ConnectivityChecker.CheckInternetAlive();
                 if (isInternetAvailable)
                 {
                     // delete firebase token
@@ -165,7 +167,7 @@ namespace com.cyrodor.Access.Droid.Services
             });
         }
 
-        public void RefreshRemoteNotification()
+        public override void RefreshRemoteNotification()
         {
             doRefreshRemoteNotification();
         }

@@ -6,17 +6,17 @@ using Xamarin.Forms;
 using AndroidX.Core.Content;
 using Cyteno.Core.Services;
 using AndroidX.Core.App;
-using D;
-using a;
+using Platform;
+using App.Platform;
 
 namespace com.cyrodor.Access.Droid.Services
 {
-    public class PermissionDroid : PermissionBase
+    public class PermissionDroid : PermissionServiceBase
     {
         const string TAG = "[com.cyrodor.Access.Droid.Services.PermissionsDroid]";
         const int PERMISSION_CODE = 245;
         IList<string> iRequestedPermissions;
-        IDictionary<PermissionKind, PermissionStatus> iResults;
+        IDictionary<PermissionType, PermissionResult> iResults;
 
         void add(string permission, IList<string> list)
         {
@@ -26,35 +26,35 @@ namespace com.cyrodor.Access.Droid.Services
             }
         }
 
-        protected override PermissionStatus doCheckStatus(PermissionKind permission)
+        protected override PermissionResult doCheckStatus(PermissionType permission)
         {
             var names = getManifestNames(permission);
 
             if (names == null)
-                return PermissionStatus.Granted;
+                return PermissionResult.Granted;
 
             if (names.Count == 0)
-                return PermissionStatus.Denied;
+                return PermissionResult.Denied;
 
             var activity = Xamarin.Forms.Forms.Context as Android.App.Activity;
 
             if (activity == null)
-                return PermissionStatus.Denied;
+                return PermissionResult.Denied;
 
             for (int i = 0, count = names.Count; i < count; i++)
             {
                 if (AndroidX.Core.Content.ContextCompat.CheckSelfPermission(activity, names[i]) == Android.Content.PM.Permission.Denied)
                 {
-                    return PermissionStatus.Unknown;
+                    return PermissionResult.Unknown;
                 }
             }
 
-            return PermissionStatus.Granted;
+            return PermissionResult.Granted;
         }
 
-        protected override IDictionary<PermissionKind, PermissionStatus> doRequest(params PermissionKind[] permissions)
+        protected override IDictionary<PermissionType, PermissionResult> doRequest(params PermissionType[] permissions)
         {
-            iResults = new Dictionary<PermissionKind, PermissionStatus>();
+            iResults = new Dictionary<PermissionType, PermissionResult>();
 
             int count = permissions.Length;
             var activity = Xamarin.Forms.Forms.Context as Android.App.Activity;
@@ -67,7 +67,7 @@ namespace com.cyrodor.Access.Droid.Services
 
                     if (!iResults.ContainsKey(p))
                     {
-                        iResults.Add(p, PermissionStatus.Denied);
+                        iResults.Add(p, PermissionResult.Denied);
                     }
                 }
 
@@ -80,9 +80,9 @@ namespace com.cyrodor.Access.Droid.Services
             {
                 var p = permissions[i];
 
-                if (CheckStatus(p) == PermissionStatus.Granted)
+                if (CheckStatus(p) == PermissionResult.Granted)
                 {
-                    iResults.Add(p, PermissionStatus.Granted);
+                    iResults.Add(p, PermissionResult.Granted);
                 }
                 else
                 {
@@ -90,7 +90,7 @@ namespace com.cyrodor.Access.Droid.Services
 
                     if (names.Count == 0)
                     {
-                        iResults.Add(p, PermissionStatus.Denied);
+                        iResults.Add(p, PermissionResult.Denied);
                     }
                     else
                     {
@@ -105,13 +105,13 @@ namespace com.cyrodor.Access.Droid.Services
             }
             else
             {
-                var resultsProxy = new Dictionary<PermissionKind, PermissionStatus>();
+                var resultsProxy = new Dictionary<PermissionType, PermissionResult>();
                 AndroidX.Core.App.ActivityCompat.RequestPermissions(activity, list.ToArray(), PERMISSION_CODE);
                 return resultsProxy;
             }
         }
 
-        protected override bool doShowRequest(PermissionKind permission)
+        protected override bool doShowRequest(PermissionType permission)
         {
             var current = Xamarin.Forms.Forms.Context as Android.App.Activity;
             var names = getManifestNames(permission);
@@ -132,13 +132,37 @@ namespace com.cyrodor.Access.Droid.Services
             return false;
         }
 
-        private IList<string> getManifestNames(PermissionKind permission)
+        /// <summary>
+        /// From Android O the app must be allowed to install unknown apps; when it is not, the
+        /// settings page for it is opened, where the device has one. The callback gets whether it
+        /// is allowed now.
+        /// </summary>
+        public override void requestReadUnKownAppPermission(Action<bool> callback)
+        {
+            var activity = Xamarin.Forms.Forms.Context as Android.App.Activity;
+
+            if (activity == null || (int)Android.OS.Build.VERSION.SdkInt < 26 || activity.PackageManager.CanRequestPackageInstalls())
+            {
+                callback?.Invoke(true);
+                return;
+            }
+
+            var intent = new Android.Content.Intent(Android.Provider.Settings.ActionManageUnknownAppSources,
+                Android.Net.Uri.Parse("package:" + activity.PackageName));
+            if (intent.ResolveActivity(activity.PackageManager) != null)
+            {
+                activity.StartActivity(intent);
+            }
+            callback?.Invoke(false);
+        }
+
+        private IList<string> getManifestNames(PermissionType permission)
         {
             IList<string> list = new List<string>();
 
             switch (permission)
             {
-                case PermissionKind.Bluetooth:
+                case PermissionType.Bluetooth:
                     add(Android.Manifest.Permission.Bluetooth, list);
                     add(Android.Manifest.Permission.BluetoothAdmin, list);
                     add(Android.Manifest.Permission.BluetoothConnect, list);
@@ -146,16 +170,16 @@ namespace com.cyrodor.Access.Droid.Services
                     add(Android.Manifest.Permission.BluetoothScan, list);
                     break;
 
-                case PermissionKind.Camera:
+                case PermissionType.Camera:
                     add(Android.Manifest.Permission.Camera, list);
                     break;
 
-                case PermissionKind.LocationWhenInUse:
+                case PermissionType.Location:
                     add(Android.Manifest.Permission.AccessCoarseLocation, list);
                     add(Android.Manifest.Permission.AccessFineLocation, list);
                     break;
 
-                case PermissionKind.Phone:
+                case PermissionType.Phone:
                     add(Android.Manifest.Permission.ReadPhoneState, list);
                     add(Android.Manifest.Permission.CallPhone, list);
                     add(Android.Manifest.Permission.ReadCallLog, list);
@@ -165,7 +189,7 @@ namespace com.cyrodor.Access.Droid.Services
                     add(Android.Manifest.Permission.ProcessOutgoingCalls, list);
                     break;
 
-                case PermissionKind.StorageRead:
+                case PermissionType.Storage:
                     add(Android.Manifest.Permission.ReadExternalStorage, list);
                     add(Android.Manifest.Permission.WriteExternalStorage, list);
                     break;
@@ -177,20 +201,20 @@ namespace com.cyrodor.Access.Droid.Services
             return list;
         }
 
-        private static PermissionKind getName(string permission)
+        private static PermissionType getName(string permission)
         {
             switch (permission)
             {
                 case Android.Manifest.Permission.Bluetooth:
                 case Android.Manifest.Permission.BluetoothAdmin:
-                    return PermissionKind.Bluetooth;
+                    return PermissionType.Bluetooth;
 
                 case Android.Manifest.Permission.Camera:
-                    return PermissionKind.Camera;
+                    return PermissionType.Camera;
 
                 case Android.Manifest.Permission.AccessCoarseLocation:
                 case Android.Manifest.Permission.AccessFineLocation:
-                    return PermissionKind.LocationWhenInUse;
+                    return PermissionType.Location;
 
                 case Android.Manifest.Permission.ReadPhoneState:
                 case Android.Manifest.Permission.CallPhone:
@@ -199,14 +223,14 @@ namespace com.cyrodor.Access.Droid.Services
                 case Android.Manifest.Permission.AddVoicemail:
                 case Android.Manifest.Permission.UseSip:
                 case Android.Manifest.Permission.ProcessOutgoingCalls:
-                    return PermissionKind.Phone;
+                    return PermissionType.Phone;
 
                 case Android.Manifest.Permission.ReadExternalStorage:
                 case Android.Manifest.Permission.WriteExternalStorage:
-                    return PermissionKind.StorageRead;
+                    return PermissionType.Storage;
 
                 default:
-                    return PermissionKind.Unknown;
+                    return PermissionType.Unknown;
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using B;
 using Android.Content;
 using Android.App;
 

@@ -5,11 +5,11 @@ using Android.Net;
 using Android.OS;
 using Cyteno.Core.Android;
 using Cyteno.Core.Services;
-using D;
+using App.Platform;
 
 namespace com.cyrodor.Access.Droid.Services
 {
-    public class VibrationDroid : VibrationBase
+    public class VibrationDroid : VibrationServiceBase
     {
         const string TAG = "[Droid.Services.VibrationDroid]";
 

@@ -19,6 +19,9 @@ using Cyteno.Core.Services;
 using Cyteno.Core.Android;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using com.cyrodor.Access.BL.Managers;
+using AccessControl;
+using AccessUtilities;
 
 namespace com.cyrodor.Access.Droid.Utils
 {
@@ -39,10 +42,10 @@ namespace com.cyrodor.Access.Droid.Utils
 
         public static void CleanUpService(Context context)
         {
-            ConfigurationService.Instance().ResetOpenUrlData();
-            if (ConfigurationService.Instance().isSupportBleAuthMode())
+            LinkManager.GetInstance().ResetOpenUrlData();
+            if (LeashingManager.isSupportBleAuthMode())
             {
-                NotificationWalletService.Instance().Push(string.Empty,
+                global::Platform.NotificationManager.Push(string.Empty,
                     TranslationData.NOTIFY_APP_KILLED);
             }
 
@@ -50,9 +53,9 @@ namespace com.cyrodor.Access.Droid.Utils
             // below do not wait for it to finish.
             _ = System.Threading.Tasks.Task.Run(async () =>
             {
-                await BluetoothReceiverService.GetInstance().BlePowerOff();
+                await AppManager.GetInstance().BlePowerOff();
             });
-            Beacon.DefaultBeacon.GetInstance().TryShutdownBeacon();
+            AccessManager2.GetInstance().TryShutdownBeacon();
 
             // The broadcast is local and limited to this package, so only receivers registered in
             // this process see it.
@@ -76,7 +79,7 @@ namespace com.cyrodor.Access.Droid.Utils
 
                 // A user kill suppresses the alarm only when the last start did not come from HCE;
                 // if either condition differs, the wake-up is still scheduled.
-                if (killReason == APP_KILL_REASON.BY_USER && hceSessionInfoReason == RestorationService.APP_START_BY_HCE.NO)
+                if (killReason == APP_KILL_REASON.BY_USER && hceSessionInfoReason == RestorationService.APP_START_BY_HCE.NONE)
                 {
                     return;
                 }
@@ -144,6 +147,20 @@ namespace com.cyrodor.Access.Droid.Utils
             else if (type == BuildingAccessType.GARBEZA_GYM)
                 id = Resource.Drawable.garbeza_gym;
             return id;
+        }
+
+        /// <summary>
+        /// The bottom of the element on its page, in dp: its height plus the Y of the element and
+        /// of each parent.
+        /// </summary>
+        public static double getOffset(Xamarin.Forms.VisualElement element)
+        {
+            double offset = element.Height;
+            for (var current = element; current != null; current = current.Parent as Xamarin.Forms.VisualElement)
+            {
+                offset += current.Y;
+            }
+            return offset;
         }
 
         public static int GetPixelFromDP(int dp)
@@ -232,6 +249,13 @@ namespace com.cyrodor.Access.Droid.Utils
             }
         }
 
+        public static void StartForegroundService(Context context)
+        {
+            Intent serviceIntent = new Intent(context, typeof(Services.ForegroundService));
+            serviceIntent.SetAction(Services.ForegroundService.START_FROM_MAIN);
+            context.StartForegroundService(serviceIntent);
+        }
+
         public static void StartBackgroundService(Context context)
         {
             // The intent is started from a thread-pool thread, so the caller returns before the
@@ -250,7 +274,7 @@ namespace com.cyrodor.Access.Droid.Utils
             {
                 // Glide requires memory clearing on the main thread, which is why it is run
                 // through the runner here.
-                B.j.GetInstance().I().RunnerHelper(() =>
+                SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(() =>
                 {
                     var glide = Android.Glide.Glide.Get(CytenoActivity.GetContext());
                     glide.ClearMemory();
@@ -291,8 +315,8 @@ namespace com.cyrodor.Access.Droid.Utils
         {
             var info = new RestorationService.HceSessionInfo();
             var sharedPreferences = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(context);
-            // With no stored value the HCE reason defaults to NO.
-            info.hceSession = (RestorationService.APP_START_BY_HCE)sharedPreferences.GetInt(APP_WAKE_UP_HCE_KEY, (int)RestorationService.APP_START_BY_HCE.NO);
+            // With no stored value the HCE reason defaults to NONE.
+            info.hceSession = (RestorationService.APP_START_BY_HCE)sharedPreferences.GetInt(APP_WAKE_UP_HCE_KEY, (int)RestorationService.APP_START_BY_HCE.NONE);
             return info;
         }
 

@@ -13,6 +13,6 @@ namespace App.Bluetooth
         /// <summary>
         /// Connects using stored BLEParams.
         /// </summary>
-        Task ConnectToKnownDeviceAsync(com.cyrodor.Access.Models.BLEParams bleParams);
+        Task ConnectToKnownDeviceAsync(com.cyrodor.Access.Models.BLE.BLEParams bleParams);
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Platform;
-using Cyteno.Core.Languages;
 
 namespace App.Platform
 {

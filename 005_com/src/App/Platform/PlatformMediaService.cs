@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using Platform;
 using Cyteno.Core.Services;
-using Cyteno.Core.Utils;
 using Xamarin.Forms;
 
 namespace App.Platform
@@ -59,6 +58,26 @@ namespace App.Platform
         protected virtual byte[] doGetByteArrayFromImage(string filePath)
         {
             throw new Exception(Constants.NO_INSTANCE);
+        }
+
+        protected virtual Task<bool> doDelete(string filePath)
+        {
+            throw new Exception(Constants.NO_INSTANCE);
+        }
+
+        protected virtual bool doValidImage(string filePath)
+        {
+            throw new Exception(Constants.NO_INSTANCE);
+        }
+
+        public Task<bool> Delete(string filePath)
+        {
+            return doDelete(filePath);
+        }
+
+        public bool ValidImage(string filePath)
+        {
+            return doValidImage(filePath);
         }
 
         public Task<string> GetImageType(string fileName)

@@ -7,7 +7,7 @@ namespace App.Readers
     public interface ICharacteristicSession : global::App.Bluetooth.IBleAdapterService, global::AccessControl.IBluetoothDevice
     {
         event EventHandler<global::AccessControl.MessageEventArgs> MessageReceived;
-        event EventHandler<EventArgs> OperationCompleted;
+        event EventHandler<global::AccessControl.MessageEventArgs> OperationCompleted;
         ICharacteristic Characteristic { get; set; }
         ICharacteristic PendingCharacteristic { get; set; }
         IService Service { get; set; }

@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using App.Auth;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Models;
 using Cyteno.Core.JSON;
 using Cyteno.Core.Webs;

@@ -18,6 +18,9 @@ namespace App.Auth
 		private const string AccessReportPath = "access-report";
 		private const string EndDateTime = "END_DATE_TIME";
 		private const string StartDateTime = "START_DATE_TIME";
+		private const string field_actions = "ACTIONS";
+		private const string field_sensor_name = "SENSOR_NAME";
+		private const string field_sensor_type = "SENSOR_TYPE";
 		public AccessReportEndpoint(PortalClient endPoint): base(endPoint) { }
 
 		protected override string buildURL(long accountID, string template)
@@ -56,8 +59,8 @@ namespace App.Auth
 		{
 			var filter = new JSONObject();
 			// Dates are sent in Java-style ticks, as the server expects them.
-			filter.Put(FIELD_START_DATE_TIME, start.ToJavaTicks());
-			filter.Put(FIELD_END_DATE_TIME, end.ToJavaTicks());
+			filter.Put(StartDateTime, start.ToJavaTicks());
+			filter.Put(EndDateTime, end.ToJavaTicks());
 			filter.Put(field_building_access_id, baID);
 
 			return doList(accountID, userID,
@@ -78,12 +81,12 @@ namespace App.Auth
 			// MinValue.
 			if (start > DateTime.MinValue)
 			{
-				filter.Put(FIELD_START_DATE_TIME, start.ToJavaTicks());
+				filter.Put(StartDateTime, start.ToJavaTicks());
 			}
 
 			if (end > DateTime.MinValue)
 			{
-				filter.Put(FIELD_END_DATE_TIME, end.ToJavaTicks());
+				filter.Put(EndDateTime, end.ToJavaTicks());
 			}
 
 			filter.Put(field_organization_id, orgID);
@@ -103,8 +106,8 @@ namespace App.Auth
 				default)
 		{
 			var filter = new JSONObject();
-			filter.Put(FIELD_START_DATE_TIME, start.ToJavaTicks());
-			filter.Put(FIELD_END_DATE_TIME, end.ToJavaTicks());
+			filter.Put(StartDateTime, start.ToJavaTicks());
+			filter.Put(EndDateTime, end.ToJavaTicks());
 			filter.Put(field_target_id, userID);
 
 
@@ -125,7 +128,7 @@ namespace App.Auth
 			var actions = new List<string>();
 			actions.Add(action_dispatch_for_access);
 			// user must not be null, because user.ID is read here.
-			return List(loggedInUser, null, buildingAccessID, actions, sensorName, SensorType.none, start, end, new List<long>() { user.ID }, null, false, startIndex, limit, cancellationToken);
+			return List(loggedInUser, null, buildingAccessID, actions, sensorName, SensorType.NOT_SET, start, end, new List<long>() { user.ID }, null, false, startIndex, limit, cancellationToken);
 		}
 
 		public Task<IList<AccessReport>> ListByUser(User loggedInUser
@@ -140,6 +143,46 @@ namespace App.Auth
 		}
 
 		/// <summary>
+		/// The full listing. The company narrows it to that organization, a building access of
+		/// -1, an empty sensor name, SensorType.NOT_SET and null or empty lists leave their filter
+		/// off, and the dates always go out as Java ticks. The flag changes nothing in the request.
+		/// </summary>
+		public Task<IList<AccessReport>> List(User loggedInUser
+			, Company company, long buildingAccessID, IList<string> actions, string sensorName, SensorType sensorType, DateTime startDate, DateTime endDate
+			, IList<long> userIds, IList<long> readerIds, bool flag, int startIndex, int limit, CancellationToken cancellationToken = default)
+		{
+			var filter = new JSONObject();
+			filter.Put(StartDateTime, startDate.ToJavaTicks());
+			filter.Put(EndDateTime, endDate.ToJavaTicks());
+			if (company != null)
+				filter.Put(field_organization_id, company.ID);
+			if (buildingAccessID != -1)
+				filter.Put(field_building_access_id, buildingAccessID);
+			if (actions != null && actions.Count > 0)
+				filter.Put(field_actions, toJsonArray(actions));
+			if (!string.IsNullOrEmpty(sensorName))
+				filter.Put(field_sensor_name, sensorName);
+			if (sensorType != SensorType.NOT_SET)
+				filter.Put(field_sensor_type, sensorType.ToString());
+			if (userIds != null && userIds.Count > 0)
+				filter.Put(field_target_id, toJsonArray(userIds));
+			if (readerIds != null && readerIds.Count > 0)
+				filter.Put(field_reader_id, toJsonArray(readerIds));
+
+			return doList(loggedInUser.AccountID, loggedInUser.ID,
+				fillDefaultFilter(filter, empty_string, order_by_reader_creation_time
+					, startIndex, limit), cancellationToken);
+		}
+
+		private static JSONArray toJsonArray<TItem>(IEnumerable<TItem> items)
+		{
+			var array = new JSONArray();
+			foreach (TItem item in items)
+				array.Put(item);
+			return array;
+		}
+
+		/// <summary>
 		/// These overloads fill in -1 for the building access, no sensor name, no readers, and
 		/// false for the flag.
 		/// </summary>
@@ -147,7 +190,7 @@ namespace App.Auth
 			, Company company, IList<string> actions, DateTime startDate, DateTime endDate, IList<long> userIds, int startIndex = 0, int limit = pagingLimit_of_large
 			, CancellationToken cancellationToken = default)
 		{
-			return List(loggedInUser, company, -1, actions, null, SensorType.none, startDate, endDate, userIds,null, false, startIndex, limit, cancellationToken);
+			return List(loggedInUser, company, -1, actions, null, SensorType.NOT_SET, startDate, endDate, userIds,null, false, startIndex, limit, cancellationToken);
 		}
 
 		public Task<IList<AccessReport>> List(User loggedInUser

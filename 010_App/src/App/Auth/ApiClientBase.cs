@@ -24,7 +24,7 @@ namespace App.Auth
         /// reaches the caller as an ordinary JSON response. This happens only on attempts after the
         /// first.
         /// </summary>
-        private static readonly List<ErrorCodes> sBlockingErrors = new List<ErrorCodes> { ErrorCodes.ACCOUNT_ACCESS_BLOCKED };
+        private static readonly List<ErrorCodes> sBlockingErrors = new List<ErrorCodes> { ErrorCodes.ACCOUNT_BLOCKED };
 
         protected static readonly string BaseUrl = string.Format(StringTable.AccountUrlTemplate(), StringTable.NullValue());
 
@@ -294,7 +294,7 @@ namespace App.Auth
         {
             if (response != null)
             {
-                if (accountID > 0 && !response.GetString(StringTable.CheckCodeKey()).IsNullOrWhiteSpace())
+                if (accountID > 0 && !string.IsNullOrWhiteSpace(response.GetString(StringTable.CheckCodeKey())))
                 {
                     updateCheckCode(accountID, response.GetString(StringTable.CheckCodeKey()));
                 }
@@ -315,7 +315,7 @@ namespace App.Auth
 
                     // An invalid-version code may carry a more specific code in a second field.
                     // When it does, that code replaces it before the error is reported.
-                    if (dataErrorCode == ErrorCodes.AUTH_ERR_VER_INVALID && response.Has(StringTable.GetString780()))
+                    if (dataErrorCode == ErrorCodes.APP_VERSION_INVALID && response.Has(StringTable.GetString780()))
                     {
                         dataErrorCode = ApiErrorMapper.GetErrorCode(response.GetString(StringTable.GetString780()));
                     }
@@ -383,15 +383,15 @@ namespace App.Auth
                 // ServiceException below.
                 ErrorCodes appEventErrorCode = unchecked((ErrorCodes)(-1));
                 // An error code is read from the event only when the event carries no action
-                // (AppAction.NON).
-                if (appEvent.Action == AppAction.NON && appEventJSON.Has(StringTable.GetString781()))
+                // (AppAction.NONE).
+                if (appEvent.Action == AppAction.NONE && appEventJSON.Has(StringTable.GetString781()))
                 {
                     var error = appEventJSON.GetString(StringTable.GetString781());
                     appEventErrorCode = ApiErrorMapper.GetErrorCode(error);
                     // With ignoreUnhandle set, an invalid-version code is dropped here without
                     // being sent to the registry. Without it, the event is dispatched and marked
                     // as not ignorable.
-                    if (appEventErrorCode == ErrorCodes.AUTH_ERR_VER_INVALID)
+                    if (appEventErrorCode == ErrorCodes.APP_VERSION_INVALID)
                     {
                         if (ignoreUnhandle)
                         {
@@ -545,7 +545,7 @@ namespace App.Auth
                                              deviceId + StringTable.LogHeaderVersion() + version + StringTable.LogHeaderApiVersion() + apiVersion +
                                              StringTable.LogHeaderEndpoint() + endpoint + StringTable.LogHeaderMethod() + method + StringTable.LogHeaderEnd());
 
-            return ContextManager.Instance().BuildHeaderToken(accountID, userName, deviceId, pwd, version, apiVersion, endpoint, method, token);
+            return ContextManager.Instance.BuildHeaderToken(accountID, userName, deviceId, pwd, version, apiVersion, endpoint, method, token);
         }
 
         protected ItemInfo getHeaderToken(string userName, string endpoint, string method, string pwd, string token = null)
@@ -916,10 +916,10 @@ namespace App.Auth
         protected virtual async Task onError(ServiceException serverException,
             long accountID = -1, long userID = -1, JSONObject serverResponse = null)
         {
-            if (serverException.GetExceptionCode() == ErrorCodes.AUTH_ERR_VER_EXPIRED)
+            if (serverException.GetExceptionCode() == ErrorCodes.VERSION_NEED_TO_UPDATE)
             {
                 await ClientRegistry.GetOrRegisterMain().VerifyVersion(default(CancellationToken), null);
-                throw new ServiceException(ErrorCodes.AUTH_ERR_VER_INVALID, serverException.Message, serverResponse);
+                throw new ServiceException(ErrorCodes.APP_VERSION_INVALID, serverException.Message, serverResponse);
             }
 
             // accountID and userID are stored on the exception through these two setters before it
@@ -1022,7 +1022,7 @@ namespace App.Auth
                 // An expired token is recovered only for a known account (accountID > 0).
                 // Re-authenticating from the stored credential then resends the same delegate.
                 // With accountID 0 the error response comes back unchanged.
-                if (errorCode == ErrorCodes.AUTH_ERR_TOKEN_EXPIRED)
+                if (errorCode == ErrorCodes.ERROR_TOKEN_EXPIRED)
                 {
                     if (accountID > 0)
                     {
@@ -1038,7 +1038,7 @@ namespace App.Auth
                         }
                     }
                 }
-                else if (errorCode == ErrorCodes.AUTH_ERR_VER_EXPIRED)
+                else if (errorCode == ErrorCodes.VERSION_NEED_TO_UPDATE)
                 {
                     await ClientRegistry.GetOrRegisterMain().VerifyVersion(default(CancellationToken), null);
                     return await executeJsonWithRecovery(sendRequest, accountID, false);
@@ -1309,7 +1309,7 @@ namespace App.Auth
             catch
             {
                 // wrong JSON format
-                throw new ServiceException(ErrorCodes.WRONG_JSON_FORMAT, StringTable.InvalidJsonMessage(), null);
+                throw new ServiceException(ErrorCodes.JSON_RESPONSE_INVALID, StringTable.InvalidJsonMessage(), null);
             }
         }
 

@@ -6,7 +6,6 @@ using Accounts;
 using com.cyrodor.Access.Models;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
-using Cyteno.Core.Urls;
 using Cyteno.Core.Webs;
 
 namespace App.Auth
@@ -20,7 +19,7 @@ namespace App.Auth
 		protected const string ApplePassPath = "apple-pass";
 		private const string PersonPath = "/v3/apple-pass/person";
 		private const string RevokeDevicePath = "/v3/apple-pass/self/device/{0}/revoke";
-		public ApplePassEndpoint(PortalClient endPoint) : base(endPoint) { Console.WriteLine ("2"); }
+		public ApplePassEndpoint(PortalClient endPoint) : base(endPoint) { System.Console.WriteLine ("2"); }
 
 		protected override string buildURL(long accountID, string template)
 		{
@@ -35,7 +34,7 @@ namespace App.Auth
 		public async Task<IList<AppleAccess>> getByApplePass(User user, PagingFilter pagingFilter, CancellationToken cancellationToken= default )
 		{
 			// The paging start and limit go into the URL itself rather than into a JSON filter.
-			String url = string.Format (api_path_get_users_count, url_path_apple_pass, pagingFilter.start,pagingFilter.limit);
+			String url = string.Format (api_path_get_users_count, PersonPath, pagingFilter.start,pagingFilter.limit);
 
 			return await getList (url, null, user.AccountID, user.ID,  cancellationToken);
 		}
@@ -45,13 +44,13 @@ namespace App.Auth
 			JSONObject data;
 
 			// deviceUdid is formatted into the path as given, with no encoding or null check.
-			String url = string.Format (api_path_revoke_device_with_apple_access, deviceUdid);
+			String url = string.Format (RevokeDevicePath, deviceUdid);
 			// The token is fetched once, before the request. The lambda hands the same token back
 			// instead of fetching a new one.
 			ItemInfo token = await this.getToken (user.AccountID, user.ID, coreAPIPlatform.access, url);
 			data = await this.getJson (url, ()=> {
 				return token;
-			}, user.AccountID, ApiServerVersion.Version3, cancellationToken);
+			}, user.AccountID, ApiServerVersion.ApiV3, cancellationToken);
 
 			var response = await extractDataV3(data, user.AccountID, user.ID, true);
 			// Success means a non-null response whose text contains "success" in any letter case.

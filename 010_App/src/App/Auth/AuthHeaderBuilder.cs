@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Cyteno.Core;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Cyteno.Core.Utils;
-using Cyteno.Core.Constant;
 using Resources;
 
 namespace App.Auth

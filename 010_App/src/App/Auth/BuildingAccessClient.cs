@@ -28,6 +28,13 @@ namespace App.Auth
 		private const string PARAM_ACTION = "ACTION";
 		private const string PARAM_CHECK_EXISTED = "CHECK_EXISTED";
 		private const string PARAM_DATA_CHECK = "DATA_CHECK";
+		private const string API_CARD_ACCESS_ADD = ROOT_URL;
+		private const string API_CARD_ACCESS_AUTO_AUTHENTICATE = ROOT_URL + "/auto-authenticate";
+		private const string API_CARD_ACCESS_UPDATE_PIN = ROOT_URL + "/pin";
+		private const string API_CARD_NUMBER_USED = ROOT_URL + "?" + PARAM_ACTION + "=" + PARAM_DATA_CHECK;
+		private const string API_CARD_CHECK_IF_EXISTED = ROOT_URL + "?" + PARAM_ACTION + "=" + PARAM_CHECK_EXISTED;
+		private const string API_WALLET_CREDENTIAL_SETTING = ROOT_URL + "/{0}/wallet-setting";
+		private const string GET_BA_BY_ID = ROOT_URL + "/{0}";
 
 		public BuildingAccessClient(PortalClient endPoint) : base(endPoint)
 		{
@@ -74,12 +81,12 @@ namespace App.Auth
 		{
 			// Every occurrence of the base API segment is swapped for the v2 segment, so all URLs
 			// built through these overloads target v2.
-			return base.buildURL(accountID, template).Replace(Common.Constants.Tags.API_BASE, Common.Constants.Tags.API_V2_BASE);
+			return base.buildURL(accountID, template).Replace(Tags.API_BASE, Tags.API_V2_BASE);
 		}
 
 		protected override string buildURL(long accountID, long userID, string template)
 		{
-			return base.buildURL(accountID, userID, template).Replace(Common.Constants.Tags.API_BASE, Common.Constants.Tags.API_V2_BASE);
+			return base.buildURL(accountID, userID, template).Replace(Tags.API_BASE, Tags.API_V2_BASE);
 		}
 
 		public Task<IList<BA>> ListByCardSystem(long accountID, long userID, long cardSystemKey, CancellationToken cancellationToken = default(CancellationToken))
@@ -87,7 +94,7 @@ namespace App.Auth
 			var parameter = new JSON.JSONObject();
 			parameter.Put(UserFields.UserCardSystemID, cardSystemKey);
 
-			return this.doList(accountID, userID, fillDefaultFilter(jsonData: parameter), cancellationToken: cancellationToken);
+			return this.doList(accountID, userID, fillDefaultFilter(filter: parameter), cancellationToken: cancellationToken);
 		}
 
 		/// <summary>
@@ -99,14 +106,14 @@ namespace App.Auth
 			parameter.Put(UserFields.UserKey, userID);
 			parameter.Put(UserFields.UserCompanyID, companyID);
 
-			return this.doList(loggedinAccountID, loggedinUserID, fillDefaultFilter(jsonData: parameter), cancellationToken: cancellationToken);
+			return this.doList(loggedinAccountID, loggedinUserID, fillDefaultFilter(filter: parameter), cancellationToken: cancellationToken);
 		}
 
 		public async Task<BA> UpdateAutoAuthenticate(User usr, BA ba, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			JSON.JSONObject json = new JSON.JSONObject();
 			json.Put(TAG_FIELDS.DB_ID, ba.ID);
-			json.Put(TAG_FIELDS.ACCEPT_LANGUAGE, ba.Custom.AutoStatus == AutoAuthenticateStatus.Enabled ? Tags.ENABLE : Tags.DISABLE);
+			json.Put(TAG_FIELDS.ACCEPT_LANGUAGE, ba.Custom.AutoStatus == AutoAuthenticateStatus.On ? Tags.ENABLE : Tags.DISABLE);
 
 			await this.postJson(API_CARD_ACCESS_AUTO_AUTHENTICATE, json, () =>
 			{
@@ -149,7 +156,7 @@ namespace App.Auth
 				// A setting whose key and modification time are still inside the throttle window
 				// is not sent again. The method then returns null, which the caller cannot tell
 				// apart from a failed update.
-				if (!RequestThrottle.isExpired(setting.BuildingAccessKey, setting.LastModifiedTime))
+				if (!RequestThrottle.isOk(setting.BuildingAccessKey, setting.LastModifiedTime))
 				{
 					Cyteno.Core.Services.Log.Debug(TAG, $"account credential setting has been updated {setting.BuildingAccessKey}");
 					return null;
@@ -163,14 +170,14 @@ namespace App.Auth
 				ItemInfo fnGetHeaderToken() => headerToken;
 
 				JSON.JSONObject jsonResult = await this.postJson(
-					string.Format(API_WALLET_CREDENTIAL_SETTING, setting.BuildingAccessKey), json, fnGetHeaderToken, apiVersion: ApiServerVersion.V2, accountID: user.AccountID, cancellationToken : cancellationToken);
+					string.Format(API_WALLET_CREDENTIAL_SETTING, setting.BuildingAccessKey), json, fnGetHeaderToken, apiVersion: ApiServerVersion.ApiV2, accountID: user.AccountID, cancellationToken : cancellationToken);
 				JSON.JSONObject data = await this.extractData(jsonResult, user.AccountID, user.ID);
 
 				result = WalletCredentialSetting.FromJson(data.ToString());
 
 				// The cache entry is recorded only after a response was parsed, and it is told
 				// whether that response produced a setting.
-				RequestThrottle.checkCaching(setting.BuildingAccessKey, setting.LastModifiedTime, result!=null);
+				RequestThrottle.update(setting.BuildingAccessKey, setting.LastModifiedTime, result!=null);
 			}
 			catch (Exception e)
 			{
@@ -189,13 +196,13 @@ namespace App.Auth
 
 			// Unlike the other calls, this awaits a token issued for the pass-design endpoint
 			// itself, and the delegate below reuses it.
-			ItemInfo headerToken = await this.getToken(user.AccountID, user.ID, Constants.Headers.TAGS.IPHONE_TYPE, API_APPLE_PASS_DESIGN);
+			ItemInfo headerToken = await this.getToken(user.AccountID, user.ID, Constants.Headers.TAGS.IPHONE_TYPE, PASS_DESIGN_URL);
 			ItemInfo fnGetHeaderToken() => headerToken;
 			JSON.JSONObject jsonResult = await this.postJson(
-				API_APPLE_PASS_DESIGN, 
+				PASS_DESIGN_URL, 
 				request, 
 				fnGetHeaderToken,
-				apiVersion: ApiServerVersion.V2, 
+				apiVersion: ApiServerVersion.ApiV2, 
 				accountID: user.AccountID, 
 				cancellationToken: cancellationToken);
 			var data = await this.extractDataV3(jsonResult, user.AccountID, user.ID);
@@ -297,7 +304,7 @@ namespace App.Auth
 			var result = await this.getJson(requestURL, () =>
 			{
 				return getHeaderToken(user.AccountID, user.ID, Constants.Headers.TAGS.APP_ID, Constants.Headers.TAGS.DEVICE_TYPE);
-			}, apiVersion: Cyteno.Core.Webs.ApiServerVersion.V2, cancellationToken: cancellationToken);
+			}, accountID: user.AccountID, serverApiVersion: Cyteno.Core.Webs.ApiServerVersion.ApiV2, cancellationToken: cancellationToken);
 
 			var data = await this.extractDataV3(result, user.AccountID, user.ID);
 
@@ -322,28 +329,28 @@ namespace App.Auth
 		public async Task<AppleAccessData> PrepareProvisioning(DeviceCredentials appleAccessContext, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			JSON.JSONObject request = new JSON.JSONObject();
-			request.Put(TAG_FIELDS.TOKEN, appleAccessContext.CredentialIds());
+			request.Put(TAG_FIELDS.TOKEN, appleAccessContext.CredentialIds);
 
-			string apiUrl = Common.Constants.Tags.API_APPLE_PROVISIONING;
+			string apiUrl = Tags.API_APPLE_PROVISIONING;
 
 			// An enabled context goes to the browser provisioning endpoint with its sync token.
 			// Otherwise the device infos are sent to the plain provisioning endpoint.
-			if (appleAccessContext.IsEnabled())
+			if (appleAccessContext.IsEnabled)
 			{
-				apiUrl = Common.Constants.Tags.API_APPLE_PROVISIONING_BROWSER;
-				request.Put(TAG_FIELDS.BUILDING_ACCESS_KEY, appleAccessContext.SyncToken());
+				apiUrl = Tags.API_APPLE_PROVISIONING_BROWSER;
+				request.Put(TAG_FIELDS.BUILDING_ACCESS_KEY, appleAccessContext.SyncToken);
 			}
 			else
 			{
 				request.Put(TAG_FIELDS.ARRAY_OF_DEVICE_INFOS, appleAccessContext.getDeviceInfosJsonArray());
 			}
 
-			var jsonResult = await this.postJson(Common.Constants.Tags.API_APPLE_BASE + apiUrl, request, () =>
+			var jsonResult = await this.postJson(Tags.API_APPLE_BASE + apiUrl, request, () =>
 			{
-				return getHeaderToken(appleAccessContext.CurrentUser().AccountID, appleAccessContext.CurrentUser().ID, Constants.Headers.TAGS.APP_ID, Constants.Headers.TAGS.IPHONE_TYPE, null);
-			}, ApiServerVersion.V2, cancellationToken: cancellationToken).ConfigureAwait(false);
+				return getHeaderToken(appleAccessContext.CurrentUser.AccountID, appleAccessContext.CurrentUser.ID, Constants.Headers.TAGS.APP_ID, Constants.Headers.TAGS.IPHONE_TYPE, null);
+			}, ApiServerVersion.ApiV2, cancellationToken: cancellationToken).ConfigureAwait(false);
 
-			var data = await this.extractDataV3(jsonResult, appleAccessContext.CurrentUser().AccountID, appleAccessContext.CurrentUser().ID, false);
+			var data = await this.extractDataV3(jsonResult, appleAccessContext.CurrentUser.AccountID, appleAccessContext.CurrentUser.ID, false);
 
 			var result = new AppleAccessData();
 			result.Parse(data as JSON.JSONObject);

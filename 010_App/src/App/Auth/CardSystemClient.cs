@@ -9,10 +9,6 @@ using com.cyrodor.Access.Models;
 using System.Threading.Tasks;
 using System.Linq;
 using System.Threading;
-using Com.CyroDor.Access.Server;
-using Cyteno.Core.Serializers;
-using com.cyrodor.Access.Models.Supports;
-using Cyteno.Core.Annotations;
 using Accounts;
 
 namespace App.Auth
@@ -55,7 +51,7 @@ namespace App.Auth
                 {
                     result.SelfEnrollable = true;
                     result.AesKey = jsonObject.GetString(ApiKeys.selfenrollable);
-                    result.CompanyId = jsonObject.GetString(ApiKeys.company_id).ToLong();
+                    result.CompanyId = Convert.ToInt64(jsonObject.GetString(ApiKeys.company_id));
                 }
                 else
                 {
@@ -251,7 +247,7 @@ namespace App.Auth
         {
             var accessTokenHeader = getHeaderToken(user.AccountID, user.ID, ApiKeys.VISUAL_TEMPLATE_PREVIEW, ApiKeys.ACCESS, null);
 
-            var ashxResult = await postJson(ApiConfigurationProvider.VISUAL_TEMPLATE_PREVIEW(), info.ToJson(), () => accessTokenHeader, Cyteno.Core.Webs.ApiServerVersion.VERSION3, user.AccountID, cancellationToken);
+            var ashxResult = await postJson(ApiConfigurationProvider.VISUAL_TEMPLATE_PREVIEW(), info.ToJson(), () => accessTokenHeader, Cyteno.Core.Webs.ApiServerVersion.ApiV3, user.AccountID, cancellationToken);
 
             // The preview response is read from its data array directly, without the extractData
             // step used by the other calls.
@@ -271,12 +267,12 @@ namespace App.Auth
 
         public async Task<CardSystem> FetchCardSystemById(User user, long cardSystemKey, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var queryBuilder = new StringBuilder(urlSeparate()).Append(ApiKeys.card_system_sys_keys)
-                .Append(urlSeparate()).Append(cardSystemKey);
+            var queryBuilder = new StringBuilder(UrlSeparator).Append(ApiKeys.card_system_sys_keys)
+                .Append(UrlSeparator).Append(cardSystemKey);
 
             // Account 0 is passed to the request here while the token and data extraction still
             // use the user's account.
-            var jsonObject = await getJson(queryBuilder.ToString(), () => getHeaderToken(user.AccountID, user.ID, ApiKeys.card_system_sys_keys, ApiKeys.TOKEN, null), 0L, Cyteno.Core.Webs.ApiServerVersion.VERSION3, cancellationToken);
+            var jsonObject = await getJson(queryBuilder.ToString(), () => getHeaderToken(user.AccountID, user.ID, ApiKeys.card_system_sys_keys, ApiKeys.TOKEN, null), 0L, Cyteno.Core.Webs.ApiServerVersion.ApiV3, cancellationToken);
             var rawData = await extractDataV3(jsonObject, user.AccountID, user.ID, true) as JSONObject;
             var document = new CardSystem();
 

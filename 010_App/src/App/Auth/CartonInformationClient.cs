@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Accounts;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using Newtonsoft.Json.Linq;
@@ -64,7 +63,7 @@ namespace App.Auth
 
             // The header token is passed as a delegate, so it is produced when the request is
             // built rather than here.
-            JSONObject response = (await postJson(url, post, () => getHeaderToken(user.AccountID, user.ID), CyrodorConstants.apiVersion4, 0, cancellationToken).ConfigureAwait(false));
+            JSONObject response = (await postJson(url, post, () => getHeaderToken(user.AccountID, user.ID, CartonResource, PostMethod), CyrodorConstants.apiVersion4, 0, cancellationToken).ConfigureAwait(false));
 
             return await extractDataV3(response, user.AccountID, user.ID).ConfigureAwait(false) is JSONObject data
                 ? new CartonInformation(data)
@@ -107,7 +106,7 @@ namespace App.Auth
                 url.Append(CyrodorPaths.ORDER_BY_ARGUMENT).Append(orderBy);
 
             string postURL = url.ToString();
-            JSONObject response = await getJson(postURL, () => getHeaderToken(user.AccountID, user.ID), 0, CyrodorConstants.apiVersion4, cancellationToken)
+            JSONObject response = await getJson(postURL, () => getHeaderToken(user.AccountID, user.ID, CartonResource, GetMethod), 0, CyrodorConstants.apiVersion4, cancellationToken)
                                              .ConfigureAwait(false);
             // Uses the raw extractor because the list wrapper needs the whole data object, paging
             // details included, not just one record.
@@ -126,7 +125,7 @@ namespace App.Auth
             var post = GetPostRequestObject(carton);
             post.Put(JSONPaths.CARTON_NUMBER, carton.CartonNumber);
 
-            JSONObject response = await putJson(url, post, () => getHeaderToken(user.AccountID, user.ID), CyrodorConstants.apiVersion4, 0, cancellationToken).ConfigureAwait(false);
+            JSONObject response = await putJson(url, post, () => getHeaderToken(user.AccountID, user.ID, CartonResource, PutMethod), CyrodorConstants.apiVersion4, 0, cancellationToken).ConfigureAwait(false);
 
             return await extractDataV3(response, user.AccountID, user.ID).ConfigureAwait(false) is JSONObject data
                 ? new CartonInformation(data)
@@ -139,7 +138,7 @@ namespace App.Auth
             // the body.
             string url = string.Format(CyrodorPaths.cartonByCartonNumber, carton.CartonNumber);
             var post = GetPostRequestObject(carton);
-            JSONObject response = await putJson(url, post, () => getHeaderToken(user.AccountID, user.ID), CyrodorConstants.apiVersion4, 0, cancellationToken).ConfigureAwait(false);
+            JSONObject response = await putJson(url, post, () => getHeaderToken(user.AccountID, user.ID, CartonResource, PutMethod), CyrodorConstants.apiVersion4, 0, cancellationToken).ConfigureAwait(false);
 
             return await extractDataV3(response, user.AccountID, user.ID).ConfigureAwait(false) is JSONObject data
                 ? new CartonInformation(data)

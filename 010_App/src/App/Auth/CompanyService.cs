@@ -158,7 +158,7 @@ namespace App.Auth
 
             var json = await this.postJson(StringTable.FR(),request, headerTokenBuilder, accountId).ConfigureAwait(true);
             // Any non-null data counts as success; its content is not checked.
-            var data = await extractDataV3(json, accountId, null);
+            var data = await extractDataV3(json, accountId, -1);
             if(data != null) {
                 return true;
             }

@@ -1,6 +1,3 @@
-using Cyteno.Core;
-using Cyteno.Core.Constant;
-using Cyteno.Core.Enums;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
 using Cyteno.Core.Utils;

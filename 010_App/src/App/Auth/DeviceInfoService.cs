@@ -4,9 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Cyteno.Core.Collections;
 using Cyteno.Core.JSON;
-using Cyteno.Core.Models;
 using Cyteno.Core.Webs;
 
 namespace App.Auth
@@ -56,7 +54,7 @@ namespace App.Auth
         {
             // A sync is skipped while the current user is joining an org. It returns false without
             // touching the lock.
-            if (ClientRegistry.GetOrRegisterMain().getCurrentUser().isJoiningOrg())
+            if (ClientRegistry.GetOrRegisterMain().GetAuthService().isJoiningOrg())
                 return false;
 
             try
@@ -155,7 +153,7 @@ namespace App.Auth
                                 StringCollector.GENERAL_TEST_SUBJECT);
 
             JSONObject response = await deleteJson(String.Format(StringCollector.URL_FORMAT_V3,
-                                            DeviceInfoAccountResource, deviceKey), () => { return headers; }, accountID, ApiServerVersion.V3);
+                                            DeviceInfoAccountResource, deviceKey), () => { return headers; }, accountID, ApiServerVersion.ApiV3);
 
             response = (await extractDataV3(response, accountID)) as JSONObject;
             return response != null && response.Has(StringCollector.IDENTITY_KEY);

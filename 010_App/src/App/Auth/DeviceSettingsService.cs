@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using Accounts;
 using Cyteno.Core.JSON;
-using Cyteno.Core.Models;
 using Cyteno.Core.Webs;
 
 namespace App.Auth
@@ -39,7 +38,7 @@ namespace App.Auth
             // token instead of a user password.
             string password = generateEmptyPassword();
             var data = await
-            getJson(StringCollector.URL_SETTINGS, () => { return getHeaderToken(credential.ApiUserName,
+            getJson(IdentityName, () => { return getHeaderToken(credential.ApiUserName,
                     StringCollector.URL_BASE, StringCollector.STATUS_ACTIVE,
                     password, info.RegistrationToken); }, cancellationToken: cancellationToken).ConfigureAwait(false);
 

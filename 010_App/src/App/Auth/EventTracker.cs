@@ -2,6 +2,7 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.Models.Protos;
 using Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor;
+using Caching;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using System;
@@ -36,11 +37,11 @@ namespace App.Auth
         /// </summary>
         private static long currentAppTagId;
 
-        private static readonly e<long, EventStats> appEventCache;
+        private static readonly IKeyValueCollection<long, EventStats> appEventCache;
 
-        private static readonly e<long, BleEventStats> bleEventCache;
+        private static readonly IKeyValueCollection<long, BleEventStats> bleEventCache;
 
-        private static readonly e<string, ApiEventStats> apiEventCache;
+        private static readonly IKeyValueCollection<string, ApiEventStats> apiEventCache;
 
         private static IList<EventType> deviceEventTypes;
 
@@ -64,7 +65,7 @@ namespace App.Auth
                 EventTime = javaTicks,
                 ErrorCode = errorCode,
                 ErrorDescription = errorDesc, UserID = userId,
-                EventResult = EventResult.EVENTRESULT_ERROR
+                EventResult = EventResult.FAIL
             };
             // Errors are reported once with no cache entry, since they have no matching end call.
             EventTracker.EventObserver?.Invoke(AccessLevel.Unknown, eventStats);
@@ -78,7 +79,7 @@ namespace App.Auth
             // be ended and stays cached.
             EventTracker.currentAppTagId = javaTicks;
             var evr = new EventStats() {EventTime = javaTicks, RequestTime = javaTicks, EventType = eventType};
-            EventTracker.appEventCache.A(javaTicks, evr);
+            EventTracker.appEventCache.Put(javaTicks, evr);
             EventTracker.EventObserver?.Invoke(AccessLevel.Guest, evr);
         }
 
@@ -102,7 +103,7 @@ namespace App.Auth
         {
             // Does nothing if no app tag is open or its entry was already removed.
             long javaTicks = EventTracker.currentAppTagId;
-            var evr = EventTracker.appEventCache.a(javaTicks);
+            var evr = EventTracker.appEventCache.Get(javaTicks);
             if (evr != null)
             {
                 evr.UpdatedTime = DateTimes.ToJavaTicks(DateTime.UtcNow);
@@ -111,7 +112,7 @@ namespace App.Auth
                 evr.ErrorDescription = eventTagResponse.GetTag();
                 evr.ExtraInformation = EventTracker.BuildStartupInformation(evr, eventTagResponse);
                 EventTracker.EventObserver?.Invoke(AccessLevel.Guest, evr);
-                EventTracker.appEventCache.B(javaTicks);
+                EventTracker.appEventCache.Remove(javaTicks);
                 // Resets the open id after publishing so a repeated end call is ignored.
                 EventTracker.currentAppTagId = -1L;
             }
@@ -146,7 +147,7 @@ namespace App.Auth
                 EventTime = javaTicks, RequestTime = javaTicks, EventType = eventType,
                 ExtraInformation = walletEventExtraInformation
             };
-            EventTracker.bleEventCache.A(javaTicks, bleEventStats);
+            EventTracker.bleEventCache.Put(javaTicks, bleEventStats);
             EventTracker.EventObserver?.Invoke(AccessLevel.Restricted, bleEventStats);
         }
 
@@ -198,7 +199,7 @@ namespace App.Auth
             var eventResult = eventTagResponse.GetLastEventResult();
             var walletEventExtraInformation = eventTagResponse.GetExtraInformation();
             var eventTagId = reader.EventTagId;
-            var evr = EventTracker.bleEventCache.a(eventTagId);
+            var evr = EventTracker.bleEventCache.Get(eventTagId);
             if (evr != null)
             {
                 // Prefers the response's extra information, then the one saved at start, then a
@@ -221,7 +222,7 @@ namespace App.Auth
             EventTracker.EventObserver?.Invoke(AccessLevel.Restricted, bleEventStats);
             // Clears the reader's tag state so later Bluetooth events are no longer tied to this
             // tag.
-            EventTracker.bleEventCache.B(eventTagId);
+            EventTracker.bleEventCache.Remove(eventTagId);
             reader.EventTag = string.Empty;
             reader.EventTagId = -1L;
             reader.StatsLogType = StatsLogType.Invalid;
@@ -278,7 +279,7 @@ namespace App.Auth
                 SensorRssi = reader.RSSI, SensorSerial = reader.Serial, EventTime = ticks, RequestTime = ticks,
                 UserID = userId, Tag = reader.EventTag, StatsLogType = reader.StatsLogType
             };
-            EventTracker.bleEventCache.A(ticks, bleEventStats);
+            EventTracker.bleEventCache.Put(ticks, bleEventStats);
             EventTracker.EventObserver?.Invoke(AccessLevel.Standard, bleEventStats);
         }
 
@@ -293,7 +294,7 @@ namespace App.Auth
             }
 
             var eventStatsId = eventBleResponse.GetReader().EventStatsId;
-            var evr = EventTracker.bleEventCache.a(eventStatsId);
+            var evr = EventTracker.bleEventCache.Get(eventStatsId);
             if (evr != null)
             {
                 evr.EventResult = eventBleResponse.GetResult();
@@ -301,7 +302,7 @@ namespace App.Auth
                 evr.DataLength = eventBleResponse.GetDataLength();
                 evr.UpdatedTime = DateTimes.ToJavaTicks(DateTime.UtcNow);
                 EventTracker.EventObserver?.Invoke(AccessLevel.Standard, evr);
-                EventTracker.bleEventCache.B(eventStatsId);
+                EventTracker.bleEventCache.Remove(eventStatsId);
             }
         }
 
@@ -312,7 +313,7 @@ namespace App.Auth
             long userId = eventApiRequest.GetUserId();
             var ticks = DateTimes.ToJavaTicks(DateTime.UtcNow);
             var evr = new ApiEventStats() { RequestUrl = requestUrl, Data = data, EventTime = ticks, RequestTime = ticks, UserID = userId, EventType = EventType.EVENT_HTTP};
-            EventTracker.apiEventCache.A(EventTracker.BuildApiKey(requestUrl, data), evr);
+            EventTracker.apiEventCache.Put(EventTracker.BuildApiKey(requestUrl, data), evr);
             EventTracker.EventObserver?.Invoke(AccessLevel.Elevated, evr);
         }
 
@@ -326,14 +327,14 @@ namespace App.Auth
             var result = eventApiResponse.GetResult();
             var errorCode = eventApiResponse.GetErrorCode();
             var key = EventTracker.BuildApiKey(requestUrl, data);
-            var evr = EventTracker.apiEventCache.a(key);
+            var evr = EventTracker.apiEventCache.Get(key);
             if (evr != null)
             {
                 evr.EventResult = result;
                 evr.ErrorCode = errorCode;
                 evr.UpdatedTime = DateTimes.ToJavaTicks(DateTime.UtcNow);
                 EventTracker.EventObserver?.Invoke(AccessLevel.Elevated, evr);
-                EventTracker.apiEventCache.B(key);
+                EventTracker.apiEventCache.Remove(key);
             }
         }
 
@@ -342,9 +343,9 @@ namespace App.Auth
             EventTracker.EventObserver = null;
             EventTracker.currentAppTagId = -1L;
             // Each cache is created with a capacity of 200 entries.
-            EventTracker.appEventCache = new d<long, EventStats>(200u);
-            EventTracker.bleEventCache = new d<long, BleEventStats>(200u);
-            EventTracker.apiEventCache = new d<string, ApiEventStats>(200u);
+            EventTracker.appEventCache = new BoundedCache<long, EventStats>(200u);
+            EventTracker.bleEventCache = new BoundedCache<long, BleEventStats>(200u);
+            EventTracker.apiEventCache = new BoundedCache<string, ApiEventStats>(200u);
             // Event types whose end call is deferred until finalTag.
             var eventTypes = new List<EventType>();
             eventTypes.Add(EventType.EVENT_READ_ONLY);

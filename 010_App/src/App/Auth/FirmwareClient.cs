@@ -10,6 +10,8 @@ using Resources;
 
 namespace App.Auth
 {
+    using Firmware = com.cyrodor.Access.Models.Firmware;
+
     public class FirmwareClient : ApiResource<Firmware>
     {
         protected const string FirmwareSegment = "firmware";
@@ -47,7 +49,7 @@ namespace App.Auth
         /// <param name="cancellationToken">cancellation token</param>
         public async Task<Firmware> fetchById(User usr, long id, CancellationToken cancellationToken = default)
         {
-            var json = await getJson(string.Format(StringTable.gB(), id), () => getHeaderToken(usr.AccountID, usr.ID, StringTable.Ey(), StringTable.FX(), null), 0, ApiServerVersion.Version, cancellationToken).ConfigureAwait(false);
+            var json = await getJson(string.Format(StringTable.gB(), id), () => getHeaderToken(usr.AccountID, usr.ID, StringTable.Ey(), StringTable.FX(), null), 0, ApiServerVersion.ApiV1, cancellationToken).ConfigureAwait(false);
 
             var jobj = await extractData(json, usr.AccountID, usr.ID);
 
@@ -59,9 +61,9 @@ namespace App.Auth
 
         public async Task<bool> updateFirewareUsingWifi(User user, long sensorId, long firmwareId, CancellationToken cancellationToken = default)
         {
-            // This request targets ApiServerVersion.Version2, while fetchById uses
-            // ApiServerVersion.Version.
-            var response = await putJson(StringTable.gb(), new JSONObject().Put(StringTable.dW(), sensorId).Put(StringTable.gC(), firmwareId), () => getHeaderToken(user.AccountID, user.ID, StringTable.Ey(), StringTable.r(), null), ApiServerVersion.Version2, 0, cancellationToken).ConfigureAwait(false);
+            // This request targets ApiServerVersion.ApiV2, while fetchById uses
+            // ApiServerVersion.ApiV1.
+            var response = await putJson(StringTable.gb(), new JSONObject().Put(StringTable.dW(), sensorId).Put(StringTable.gC(), firmwareId), () => getHeaderToken(user.AccountID, user.ID, StringTable.Ey(), StringTable.r(), null), ApiServerVersion.ApiV2, 0, cancellationToken).ConfigureAwait(false);
 
             // The false argument and the V3 extraction differ from fetchById, which uses
             // extractData; keep each call paired with its own API version.

@@ -33,7 +33,7 @@ namespace App.Auth
             jSONObject.Put(StringTable.fq(), (object)licenseKey);
             JSONObject root = await postJson(str, jSONObject, () => getHeaderToken(accountID, userID, StringTable.EZ(), StringTable.FY(), null), accountID, default(System.Threading.CancellationToken)).ConfigureAwait(continueOnCapturedContext: false);
             root = getData(root);
-            return LicenseStatus.Pass;
+            return root != null && root.Has(StringTable.Ew()) ? (LicenseStatus)Enum.Parse(typeof(LicenseStatus), root.GetString(StringTable.Ew())) : LicenseStatus.UNKNOW;
         }
     }
 }

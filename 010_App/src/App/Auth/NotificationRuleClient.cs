@@ -17,7 +17,7 @@ namespace App.Auth
         
         protected override ApiServerVersion GetApiServerVersion()
         {
-            return Cyteno.Core.Webs.ApiServerVersion.V3;
+            return Cyteno.Core.Webs.ApiServerVersion.ApiV3;
         }
 
         public NotificationRuleClient(PortalClient endPoint) : base(endPoint)
@@ -75,7 +75,7 @@ namespace App.Auth
             // The token is requested for the notification search template and the target URL
             // before the GET is issued.
             var auth = await getToken(accountID, userID, StringTable.URL_TEMPLATE_ACCESS_V1_NOTIFICATION_SEARCH(), url);
-            var json = await getJson(url, () => auth, 0, ApiServerVersion.V3, cancellationToken).ConfigureAwait(false);
+            var json = await getJson(url, () => auth, 0, ApiServerVersion.ApiV3, cancellationToken).ConfigureAwait(false);
             // The final true argument is passed through to the v3 extraction; the shown code does
             // not bear out its meaning.
             var data = await extractDataV3(json, accountID, userID, true);

@@ -106,7 +106,7 @@ namespace App.Auth
             // If platform detection throws, the raw hardware string is used as the platform.
             try
             {
-                _platform = Device.OnPlatform(GetPlatform(device.GetHardware()), StringTable.GetIosPlatformName(), StringTable.GetAndroidPlatformName());
+                _platform = Xamarin.Forms.Device.OnPlatform(GetPlatform(device.GetHardware()), StringTable.GetIosPlatformName(), StringTable.GetAndroidPlatformName());
             }
             catch (Exception e)
             {
@@ -495,7 +495,7 @@ namespace App.Auth
         private async Task<PortalSettings> ExtendRetrievePortalSettings(CancellationToken cancellationToken,
             string portalSettingsUrl, int timeout)
         {
-            var result = await JSONRequest.GetAsync(portalSettingsUrl, null, timeout, ApiServerVersion.V1, cancellationToken);
+            var result = await JSONRequest.GetAsync(portalSettingsUrl, null, timeout, ApiServerVersion.ApiV1, cancellationToken);
             // A cancellation that arrives during the request discards the result that was already
             // fetched.
             cancellationToken.ThrowIfCancellationRequested();
@@ -730,7 +730,7 @@ namespace App.Auth
             CancellationToken cancellationToken = default(CancellationToken))
         {
             HttpWebResponse response = null;
-            var exceptionToLaunch = new ServiceException(ErrorCodes.REQUEST_FAILED, StringTable.GetRequestFailed(), null);
+            var exceptionToLaunch = new ServiceException(ErrorCodes.CANNOT_RETREIVE_API_VERSION, StringTable.GetRequestFailed(), null);
             var isHandshakeFailure = false;
             try
             {
@@ -791,7 +791,7 @@ namespace App.Auth
             catch (WebException e)
             {
                 if (e.Status == WebExceptionStatus.TrustFailure || isHandshakeFailure)
-                    throw new ServiceException(ErrorCodes.SDK_ERROR_HANDSHAKE_FAILURE, StringTable.GetRequestFailed(), null);
+                    throw new ServiceException(ErrorCodes.SERVER_CERT_INVALID, StringTable.GetRequestFailed(), null);
                 throw exceptionToLaunch;
             }
             catch (Exception e)
@@ -850,14 +850,14 @@ namespace App.Auth
                                 if (string.Equals(jsonError, StringTable.GetCertificateErrorValue()))
                                 {
                                     throw new ServiceException(
-                                        ErrorCodes.AUTHENTICATION_SDK_ERROR_KEY_CONFIG,
+                                        ErrorCodes.CONFIG_ERROR_FROM_SERVER,
                                         jsonError, null);
                                 }
 
                             }
                             else
                             {
-                                throw new ServiceException(ErrorCodes.REQUEST_FAILED, StringTable.GetRequestFailed(), null);
+                                throw new ServiceException(ErrorCodes.CANNOT_RETREIVE_API_VERSION, StringTable.GetRequestFailed(), null);
                             }    
                         }
                     }

@@ -393,7 +393,7 @@ namespace App.Auth {
             var payload = new JSONObject().Put(fz(), command).Put(gW(), reader.DeviceId).Put(gw(), reader.BLEMacAddress).Put(gX(), reader.HardwareType).Put(Fz(), reader.Serial);
 
             ReaderCommandResponse result = new ReaderCommandResponse();
-            result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+            result.ResultCode = ConfigResultCode.Timeout;
 
             // The token is fetched once, before the request, and the lambda hands back that same
             // value every time it runs. The other command methods call getHeaderToken inside the
@@ -402,7 +402,7 @@ namespace App.Auth {
           
             // Sent to the v2 server version, unlike RequestOtpPin and ControlRelay, which use the
             // client's default.
-            var res = await postJson(uS, payload, () => token, ApiServerVersion.v2, 0L, cancellationToken);
+            var res = await postJson(uS, payload, () => token, ApiServerVersion.ApiV2, 0L, cancellationToken);
 
             var jsonRes = await extractDataV3(res, accountID, cyrodorAdminID, true) as JSONObject;
   
@@ -411,7 +411,7 @@ namespace App.Auth {
             if (jsonRes == null)
             {
                 result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                result.ResultCode = ConfigResultCode.Cancel;
             }
             else
             {
@@ -441,15 +441,15 @@ namespace App.Auth {
 
             // The header token here is built with r(), while the write calls use FY(); the same
             // pairing holds for the other update and upload calls.
-            var res = await putJson(uS, new JSONObject().Put(ee(), data).Put(fz(), command).Put(gW(), reader.DeviceId).Put(gw(), reader.BLEMacAddress).Put(gX(), reader.HardwareType).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), r()), ApiServerVersion.v2, 0L, cancellationToken);
+            var res = await putJson(uS, new JSONObject().Put(ee(), data).Put(fz(), command).Put(gW(), reader.DeviceId).Put(gw(), reader.BLEMacAddress).Put(gX(), reader.HardwareType).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), r()), ApiServerVersion.ApiV2, 0L, cancellationToken);
 
             ReaderCommandResponse result = new ReaderCommandResponse();
-            result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+            result.ResultCode = ConfigResultCode.Timeout;
 
             var jsonRes = await extractDataV3(res, accountID, cyrodorAdminID, true) as JSONObject;
             if (jsonRes == null) {
                 result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                result.ResultCode = ConfigResultCode.Cancel;
             } else {
                 result = new ReaderCommandResponse(jsonRes);
             }
@@ -474,15 +474,15 @@ namespace App.Auth {
             // to.
             string uS = buildURL(accountID, cyrodorAdminID, bb());
 
-            var res = await postJson(uS, new JSONObject().Put(fz(), command).Put(gW(), reader.DeviceId).Put(gw(), reader.BLEMacAddress).Put(gX(), reader.HardwareType).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), FY()), ApiServerVersion.v2, 0L, cancellationToken);
+            var res = await postJson(uS, new JSONObject().Put(fz(), command).Put(gW(), reader.DeviceId).Put(gw(), reader.BLEMacAddress).Put(gX(), reader.HardwareType).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), FY()), ApiServerVersion.ApiV2, 0L, cancellationToken);
 
             ReaderCommandResponse result = new ReaderCommandResponse();
-            result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+            result.ResultCode = ConfigResultCode.Timeout;
             // No third argument is passed to extractDataV3 here, unlike the reset calls.
             var jsonRes = await extractDataV3(res, accountID, cyrodorAdminID) as JSONObject;
             if (jsonRes == null) {
                 result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                result.ResultCode = ConfigResultCode.Cancel;
             } else {
                 result = new ReaderCommandResponse(jsonRes);
             }
@@ -509,17 +509,17 @@ namespace App.Auth {
                 string uS = GetString736();
 
                 ReaderCommandResponse result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+                result.ResultCode = ConfigResultCode.Timeout;
 
                 // Unlike UpdateResetPelririo, this payload carries no serial number.
-                var res = await putJson(uS, new JSONObject().Put(ee(), data).Put(fz(), command).Put(gW(), reader.DeviceId).Put(gw(), reader.BLEMacAddress).Put(gX(), reader.HardwareType), () => getHeaderToken(accountID, cyrodorAdminID, ec(), r()), ApiServerVersion.v2, 0L, cancellationToken);
+                var res = await putJson(uS, new JSONObject().Put(ee(), data).Put(fz(), command).Put(gW(), reader.DeviceId).Put(gw(), reader.BLEMacAddress).Put(gX(), reader.HardwareType), () => getHeaderToken(accountID, cyrodorAdminID, ec(), r()), ApiServerVersion.ApiV2, 0L, cancellationToken);
                 var jsonRes = await extractDataV3(res, accountID, cyrodorAdminID, true) as JSONObject;
 
                 // A missing payload inside the try block still gives RESULT_USER_CANCELED; only
                 // thrown exceptions reach the catch.
                 if (jsonRes == null) {
                     result = new ReaderCommandResponse();
-                    result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                    result.ResultCode = ConfigResultCode.Cancel;
                 } else {
                     result = new ReaderCommandResponse(jsonRes);
                 }
@@ -551,15 +551,15 @@ namespace App.Auth {
 
             // The config write sends only the command, BLE MAC and serial; the device ID and
             // hardware type are left out.
-            var res = await postJson(uS, new JSONObject().Put(fz(), command).Put(gw(), reader.BLEMacAddress).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), FY()), ApiServerVersion.v2, 0L, cancellationToken);
+            var res = await postJson(uS, new JSONObject().Put(fz(), command).Put(gw(), reader.BLEMacAddress).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), FY()), ApiServerVersion.ApiV2, 0L, cancellationToken);
 
             ReaderCommandResponse result = new ReaderCommandResponse();
-            result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+            result.ResultCode = ConfigResultCode.Timeout;
 
             var jsonRes = await extractDataV3(res, accountID, cyrodorAdminID) as JSONObject;
             if (jsonRes == null) {
                 result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                result.ResultCode = ConfigResultCode.Cancel;
             } else {
                 result = new ReaderCommandResponse(jsonRes);
             }
@@ -581,14 +581,14 @@ namespace App.Auth {
         public async Task<ReaderCommandResponse> UploadReponseWritePelririoConfig(long accountID, long cyrodorAdminID, string command,  string data, Reader reader, CancellationToken cancellationToken = default(CancellationToken)) {
             string uS = buildURL(accountID, cyrodorAdminID, bb());
            
-            var res = await this.postJson(uS, new JSONObject().Put(fz(),command).Put(ee(), data).Put(gw(), reader.BLEMacAddress).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), r()), ApiServerVersion.v2, 0L, cancellationToken);
+            var res = await this.postJson(uS, new JSONObject().Put(fz(),command).Put(ee(), data).Put(gw(), reader.BLEMacAddress).Put(Fz(), reader.Serial), () => getHeaderToken(accountID, cyrodorAdminID, ec(), r()), ApiServerVersion.ApiV2, 0L, cancellationToken);
 
             ReaderCommandResponse result = new ReaderCommandResponse();
-            result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+            result.ResultCode = ConfigResultCode.Timeout;
             var jsonRes = await extractDataV3(res, accountID, cyrodorAdminID) as JSONObject;
             if (jsonRes == null) {
                 result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                result.ResultCode = ConfigResultCode.Cancel;
             } else {
                 result = new ReaderCommandResponse(jsonRes);
             }
@@ -644,12 +644,12 @@ namespace App.Auth {
             var jsonRes = await this.extractDataV3(res, user.AccountID, user.ID) as JSONObject;
 
             ReaderCommandResponse result = new ReaderCommandResponse();
-            result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+            result.ResultCode = ConfigResultCode.Timeout;
             // Same mapping as the other command calls: no payload means RESULT_USER_CANCELED,
             // otherwise the server response is parsed.
             if (jsonRes == null) {
                 result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                result.ResultCode = ConfigResultCode.Cancel;
             } else {
                 result = new ReaderCommandResponse(jsonRes);
             }
@@ -673,7 +673,7 @@ namespace App.Auth {
 
             long readerSerialNumber = 0;
 
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
 
             var jsonRes = await this.extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
 
@@ -729,11 +729,11 @@ namespace App.Auth {
             var res = await postJson(uS, new JSONObject().Put(fz(), command).Put(dO(),data.ToArray()).Put(gW(), reader.DeviceId), () => getHeaderToken(user.AccountID, user.ID, ec(), r()), cardSystemID, user.AccountID, cancellationToken);
 
             ReaderCommandResponse result = new ReaderCommandResponse();
-            result.ResultCode = ConfigResultCode.TIMEOUT_ERROR;
+            result.ResultCode = ConfigResultCode.Timeout;
             var jsonRes = await extractDataV3(res, user.AccountID, user.ID) as JSONObject;
             if (jsonRes == null) {
                 result = new ReaderCommandResponse();
-                result.ResultCode = ConfigResultCode.RESULT_USER_CANCELED;
+                result.ResultCode = ConfigResultCode.Cancel;
             } else {
                 result = new ReaderCommandResponse(jsonRes);
             }
@@ -781,7 +781,7 @@ namespace App.Auth {
 
             string uS = sb.ToString();
 
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
             var obj = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
             if (obj != null) {
                 // A null payload gives an empty list, never null.
@@ -809,7 +809,7 @@ namespace App.Auth {
 
 
             var wifiProfiles = new List<WifiProfileModel>();
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
             var obj = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
             if (obj != null) {
                 wifiProfiles = genericParse<WifiProfileModel>(obj);
@@ -832,7 +832,7 @@ namespace App.Auth {
             var uS = string.Format(GetString765(), wifiProfileKey);
 
             WifiProfileModel wifiProfileModel = null;
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
             // The last flag passed to extractDataV3 is false here, while the other Wi-Fi and
             // sensor reads pass true.
             var obj = await extractDataV3(res, user.AccountID, user.ID, false) as JSONObject;
@@ -868,7 +868,7 @@ namespace App.Auth {
             // The Wi-Fi type is sent as the WifiType enum name; a value outside the enum is sent
             // as its number in text.
             body.Put(GetString769(), ((WifiType)reader.WifiType).ToString());
-            if (reader.WifiType == (int)WifiType.ENTERPRISE) {
+            if (reader.WifiType == (int)WifiType.WPA2_ENTERPRISE) {
                 // Only EnterpriseWifiMode 2 selects GetString771(); any other value, including 0,
                 // selects GetString770().
                 var mode = reader.EnterpriseWifiMode == 2 ? GetString771() : GetString770();
@@ -877,7 +877,7 @@ namespace App.Auth {
 
             body.Put(GetString773(), reader.WifiName);
 
-            var res = await postJson(uS, body, () => getHeaderToken(user.AccountID, user.ID, ec(), FY()), ApiServerVersion.v2, 0L, cancellationToken);
+            var res = await postJson(uS, body, () => getHeaderToken(user.AccountID, user.ID, ec(), FY()), ApiServerVersion.ApiV2, 0L, cancellationToken);
             var result = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
 
             // Success means only that a payload came back; its content is not checked.
@@ -916,7 +916,7 @@ namespace App.Auth {
 
             string uS = sb.ToString();
 
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
             var obj = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
             if (obj != null) {
                 sensorProfiles = genericParse<SensorProfile>(obj);
@@ -967,7 +967,7 @@ namespace App.Auth {
 
             string uS = sb.ToString();
 
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
             var obj = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
             if (obj != null) {
                 // A null payload gives an empty list, never null.
@@ -990,7 +990,7 @@ namespace App.Auth {
             var uS = string.Format(GetString776(), sensorProfileKey);
 
             SensorProfile sensorProfile = null;
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
             var obj = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
             if (obj != null) {
                 sensorProfile = new SensorProfile(obj);
@@ -1025,7 +1025,7 @@ namespace App.Auth {
 
             string uS = sb.ToString();
 
-            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.v2, cancellationToken);
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
             var obj = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
             if (obj != null) {
                 // A null payload gives an empty list, never null.
@@ -1046,7 +1046,7 @@ namespace App.Auth {
         public async Task<long> GenerateDeviceNumber(User user, long cardSystemKey, CancellationToken cancellationToken = default(CancellationToken)) {
             var uS = GetString778();
             // The account ID is passed to postJson after the server version, not in the body.
-            var res = await postJson(uS, new JSONObject().Put(Ej(), cardSystemKey), () => getHeaderToken(user.AccountID, user.ID, ec(), FY()), ApiServerVersion.v2, user.AccountID, cancellationToken);
+            var res = await postJson(uS, new JSONObject().Put(Ej(), cardSystemKey), () => getHeaderToken(user.AccountID, user.ID, ec(), FY()), ApiServerVersion.ApiV2, user.AccountID, cancellationToken);
             var jsonRes = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
             // A present but unreadable device number gives 0 through GetLong's fallback, and only
             // a missing field gives -1.

@@ -20,6 +20,12 @@ namespace App.Auth
         private int _retryCount = -1;
         private ReaderPollingType _pollingType;
 
+        /// <summary>
+        /// The reader-list filter that ReaderClient.ListByCompany sends, with the company key and
+        /// paging written into it.
+        /// </summary>
+        public Cyteno.Core.JSON.JSONObject AbleReaderFilter { get; set; }
+
         public string GetReaderId()
         {
             return _readerId;

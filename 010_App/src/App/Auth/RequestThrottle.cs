@@ -1,6 +1,4 @@
 using System;
-using Cyteno.Core.Logic;
-using Cyteno.Core.Scheduler;
 using Cyteno.Core.Services;
 
 namespace App.Auth

@@ -15,9 +15,9 @@ namespace App.Auth
             Type resourceClassForEndPoint = null;
 
             var appPackage = endPoint.GetDevice().GetAppPackageType();
-            // Only Pro and Enterprise packages consult the mapping; every other package always
+            // Only the admin packages consult the mapping; every other package always
             // gets TResource itself.
-            if (appPackage == AppPackage.Pro || appPackage == AppPackage.Enterprise)
+            if (appPackage == AppPackage.Wallet_Admin || appPackage == AppPackage.Pelririo_Admin)
                 resourceClassForEndPoint = GetClass(TypeMappings.Mappings, resourceClass);
 
             // A missing mapping falls back to the requested type, so unmapped resources still get

@@ -1,11 +1,9 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Accounts;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using Cyteno.Core.JSON;
-using Cyteno.Core.Logic;
 using Cyteno.Core.Services;
 using Cyteno.Core.Webs;
 

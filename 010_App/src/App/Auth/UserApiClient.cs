@@ -213,21 +213,21 @@ namespace App.Auth
             ItemInfo headerToken = await getToken(user.AccountID, user.ID, StringTable.FX(), th);
             // A missing result becomes an empty string, so callers cannot tell "no key" apart from
             // an empty key.
-            return (await extractDataV3(await getJson(th, () => headerToken,  user.AccountID, ApiServerVersion.API_V3, cancellationToken),user.AccountID,user.ID, woToken:true))?.ToString()??"";
+            return (await extractDataV3(await getJson(th, () => headerToken,  user.AccountID, ApiServerVersion.ApiV3, cancellationToken),user.AccountID,user.ID, ignoreUnhandle: true))?.ToString()??"";
         }
 
         public async Task<string> GetVirtalWalletData(User user, long userid, string firmwareVersion, string macAddress, CancellationToken cancellationToken = default(CancellationToken))
         {
             string th = string.Format(StringTable.GetString810(), StringTable.GetString811(), userid, firmwareVersion, macAddress);
             ItemInfo headerToken = await getToken(user.AccountID, user.ID, StringTable.FX(), th);
-            return (await extractDataV3(await getJson(th, () => headerToken, user.AccountID, ApiServerVersion.API_V3, cancellationToken), user.AccountID, user.ID, woToken: true))?.ToString() ?? "";
+            return (await extractDataV3(await getJson(th, () => headerToken, user.AccountID, ApiServerVersion.ApiV3, cancellationToken), user.AccountID, user.ID, ignoreUnhandle: true))?.ToString() ?? "";
         }
 
         public async Task<IList<CardCredential>> FetchEcoBadgeCredential(User user, string ecoBadgeSerial, CancellationToken cancellationToken = default(CancellationToken))
         {
             string th =StringTable.GetString812()+ ecoBadgeSerial;
             ItemInfo headerToken = await getToken(user.AccountID, user.ID, StringTable.FX(), th);
-            JSONArray array = (await extractDataV3(await getJson(th,  () => headerToken, user.AccountID, ApiServerVersion.API_V3, cancellationToken),user.AccountID,user.ID, woToken:true)) as JSONArray;
+            JSONArray array = (await extractDataV3(await getJson(th,  () => headerToken, user.AccountID, ApiServerVersion.ApiV3, cancellationToken),user.AccountID,user.ID, ignoreUnhandle: true)) as JSONArray;
             // This assumes the V3 response is a JSON array. A null or non-array result makes the
             // cast yield null and this call throw. An empty array gives an empty list.
             int count = array.Length();
@@ -247,7 +247,7 @@ namespace App.Auth
         {
             string th = string.Format(StringTable.GY(), StringTable.GetString813(), deviceInfoKey);
             ItemInfo headerToken = await getToken(accountId, userId, StringTable.GZ(), th);
-            return (await extractDataV3(await deleteJson(th, () => headerToken, accountId, ApiServerVersion.API_V3), accountId, userId, woToken :true))?.ToString() ?? "";
+            return (await extractDataV3(await deleteJson(th, () => headerToken, accountId, ApiServerVersion.ApiV3), accountId, userId, ignoreUnhandle: true))?.ToString() ?? "";
         }
 
         public async Task<User> ReInvite(long loggedInAccountId, long loggedIdUserID, long userId, CancellationToken cancellationToken = default(CancellationToken))

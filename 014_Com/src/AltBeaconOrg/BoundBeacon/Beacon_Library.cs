@@ -504,11 +504,15 @@ delegate void _JniMarshal_PPIL_V (IntPtr jnienv, IntPtr klass, int p0, IntPtr p1
 delegate int _JniMarshal_PPI_I (IntPtr jnienv, IntPtr klass, int p0);
 delegate IntPtr _JniMarshal_PPI_L (IntPtr jnienv, IntPtr klass, int p0);
 delegate void _JniMarshal_PPI_V (IntPtr jnienv, IntPtr klass, int p0);
+delegate IntPtr _JniMarshal_PPIiiLL_L (IntPtr jnienv, IntPtr klass, int p0, uint p1, uint p2, IntPtr p3, IntPtr p4);
+delegate IntPtr _JniMarshal_PPIiiL_L (IntPtr jnienv, IntPtr klass, int p0, uint p1, uint p2, IntPtr p3);
 delegate IntPtr _JniMarshal_PPJJJ_L (IntPtr jnienv, IntPtr klass, long p0, long p1, long p2);
 delegate void _JniMarshal_PPJJZ_V (IntPtr jnienv, IntPtr klass, long p0, long p1, bool p2);
 delegate IntPtr _JniMarshal_PPJL_L (IntPtr jnienv, IntPtr klass, long p0, IntPtr p1);
 delegate IntPtr _JniMarshal_PPJ_L (IntPtr jnienv, IntPtr klass, long p0);
 delegate void _JniMarshal_PPJ_V (IntPtr jnienv, IntPtr klass, long p0);
+delegate IntPtr _JniMarshal_PPJiiLL_L (IntPtr jnienv, IntPtr klass, long p0, uint p1, uint p2, IntPtr p3, IntPtr p4);
+delegate IntPtr _JniMarshal_PPJiiL_L (IntPtr jnienv, IntPtr klass, long p0, uint p1, uint p2, IntPtr p3);
 delegate IntPtr _JniMarshal_PPLILJL_L (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, IntPtr p2, long p3, IntPtr p4);
 delegate IntPtr _JniMarshal_PPLILJ_L (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, IntPtr p2, long p3);
 delegate void _JniMarshal_PPLILJ_V (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, IntPtr p2, long p3);
@@ -529,11 +533,13 @@ delegate bool _JniMarshal_PPLL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0, IntPtr
 delegate short _JniMarshal_PPLS_S (IntPtr jnienv, IntPtr klass, IntPtr p0, short p1);
 delegate int _JniMarshal_PPL_I (IntPtr jnienv, IntPtr klass, IntPtr p0);
 delegate IntPtr _JniMarshal_PPL_L (IntPtr jnienv, IntPtr klass, IntPtr p0);
-delegate void _JniMarshal_PPL_V (IntPtr jnienv, IntPtr klass, IntPtr p0);
+// _JniMarshal_PPL_V: built from its copy in 011_Secure src/__NamespaceMapping__.cs (the Droid build holds both bindings in one assembly)
 delegate bool _JniMarshal_PPL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0);
 delegate void _JniMarshal_PPZI_V (IntPtr jnienv, IntPtr klass, bool p0, int p1);
 delegate IntPtr _JniMarshal_PPZ_L (IntPtr jnienv, IntPtr klass, bool p0);
-delegate void _JniMarshal_PPZ_V (IntPtr jnienv, IntPtr klass, bool p0);
+// _JniMarshal_PPZ_V: built from its copy in 011_Secure src/__NamespaceMapping__.cs
+delegate IntPtr _JniMarshal_PPZiiLL_L (IntPtr jnienv, IntPtr klass, bool p0, uint p1, uint p2, IntPtr p3, IntPtr p4);
+delegate IntPtr _JniMarshal_PPZiiL_L (IntPtr jnienv, IntPtr klass, bool p0, uint p1, uint p2, IntPtr p3);
 delegate sbyte _JniMarshal_PP_B (IntPtr jnienv, IntPtr klass);
 delegate double _JniMarshal_PP_D (IntPtr jnienv, IntPtr klass);
 delegate int _JniMarshal_PP_I (IntPtr jnienv, IntPtr klass);
@@ -544,5 +550,6 @@ delegate long _JniMarshal_PP_J (IntPtr jnienv, IntPtr klass);
 delegate IntPtr _JniMarshal_PP_L (IntPtr jnienv, IntPtr klass);
 delegate void _JniMarshal_PP_V (IntPtr jnienv, IntPtr klass);
 delegate bool _JniMarshal_PP_Z (IntPtr jnienv, IntPtr klass);
+delegate IntPtr _JniMarshal_PPiiL_L (IntPtr jnienv, IntPtr klass, uint p0, uint p1, IntPtr p2);
 
 #pragma warning restore 1591

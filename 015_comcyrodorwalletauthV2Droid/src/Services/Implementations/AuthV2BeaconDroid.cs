@@ -33,7 +33,7 @@ namespace com.cyrodor.wallet.authV2.Droid.Services.Implementations
             _beaconService.RegisterDelegate(isLeashing,
                 new SwdkCallback<BeaconWrapper>((beaconWrapper, error) =>
                 {
-                    var sourceList = beaconWrapper.GetBeacons();
+                    var sourceList = beaconWrapper?.GetBeacons();
 
                     if (sourceList == null || sourceList.Length == 0)
                     {

@@ -41,7 +41,7 @@ namespace com.cyrodor.wallet.authV2.Droid.Services.Implementations
         {
             // The mapping runs only when the getter returns a value; a null getter yields null
             // data.
-            kit.SetDataGetter(new BleDataGetter((e) => getter?.Invoke(e).map()));
+            kit.SetDataGetter(new BleDataGetter((e) => getter?.Invoke(e)?.map()));
         }
 
         private HceListener _listener;

@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.OS;
-using com.cyrodor.wallet.authV2.Droid.AbstractClass;
 using com.cyrodor.wallet.authV2.Droid.Services.Utils;
 using com.cyrodor.wallet.authV2.EventArgs;
 using com.cyrodor.wallet.authV2.Models;
@@ -17,6 +16,9 @@ using System.Threading.Tasks;
 using Com.Cyrodor.Swdk.Authv2kit.Ble;
 using BluetoothPeripheralV2 = com.cyrodor.wallet.authV2.Models.BluetoothPeripheralV2;
 using BleResponseContextV2 = com.cyrodor.wallet.authV2.Models.BleResponseContextV2;
+using ErrorDetailV2 = com.cyrodor.wallet.authV2.Models.ErrorDetailV2;
+using KeyCreatorV2 = com.cyrodor.wallet.authV2.Models.KeyCreatorV2;
+using LfRequestContext = com.cyrodor.wallet.authV2.Models.LfRequestContext;
 using Exception = System.Exception;
 
 

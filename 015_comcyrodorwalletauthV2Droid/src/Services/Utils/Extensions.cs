@@ -128,7 +128,7 @@ public static class Extensions
     {
         return other switch
         {
-            CardType.Piv => eCardType.Piv,
+            CardType.PIV => eCardType.Piv,
             CardType.Desfire => eCardType.Desfire,
             CardType.MifareClassic1k => eCardType.MifareClassic1k,
             CardType.MifareClassic4k => eCardType.MifareClassic4k,
@@ -149,7 +149,7 @@ public static class Extensions
     {
         return other switch
         {
-            Technology.Pcsc => eTechnology.Pcsc,
+            Technology.PCSC => eTechnology.Pcsc,
             Technology.Mifare => eTechnology.Mifare,
             Technology.Type4 => eTechnology.Type4,
             _ => eTechnology.Mifare,

@@ -7,10 +7,7 @@ namespace Access.Sdk {
     using Newtonsoft.Json;
     using Cyteno.Core.Extensions;
     using com.cyrodor.Access.Helper;
-    using com.cyrodor.Access.Pacs;
-    using com.cyrodor.Access.Server;
     using com.cyrodor.wallet.sdk.lib.Models;
-    using com.cyrodor.wallet.sdk.lib.Exceptions;
     using com.cyrodor.wallet.sdk.lib.Const;
     using com.cyrodor.wallet.sdk.lib;
     using com.cyrodor.wallet.core.Models;
@@ -21,10 +18,12 @@ namespace Access.Sdk {
     using Plugin.BLE.Abstractions.Contracts;
     using System.Linq;
     using Plugin.BLE.Abstractions.Exceptions;
-    using com.cyrodor.Access.Models.VCR3;
     using AccessControl;
     using Access.StringResources;
     using User = com.cyrodor.Access.Models.User;
+    using Account = com.cyrodor.Access.Models.Account;
+    using Captcha = com.cyrodor.Access.Models.Captcha;
+    using Credential = com.cyrodor.Access.Models.Credential;
 
     class AccountClient : CancellableSessionBase, IAccountService, ISessionService {
         static AccountClient sharedInstance;
@@ -225,7 +224,7 @@ namespace Access.Sdk {
             // This runs through the cancellable session base. sessionID 0 is the default passed
             // when the caller gives none.
             return this.A<Account>(async (CancellationToken token) => {
-                return await cre.authenticate(token);
+                return await Platform.ManagerRegistry.Authentication.Authenticate(cre, false, token);
             }, sessionID);
         }
 
@@ -236,7 +235,7 @@ namespace Access.Sdk {
         /// <param name="user">User.</param>
         public Task<User> setUser(User user, ulong sessionID = 0) {
             return this.A<User> (async (CancellationToken token) => {
-                return await SessionClient.getInstance().setUser(user, token);
+                return await Platform.ManagerRegistry.Authentication.SetUser(user, false, token);
             }, sessionID);
         }
 

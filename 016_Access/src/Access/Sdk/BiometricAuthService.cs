@@ -20,22 +20,22 @@ namespace Access.Sdk
         public bool isFace() => platformService.IsFaceID();
 
         /// <summary>
-        /// Any parse error in the native result is reported as CANCELLED rather than a distinct
+        /// Any parse error in the native result is reported as Cancelled rather than a distinct
         /// failure, so a real user cancel and a failed scan look the same here.
         /// </summary>
-        public async Task<AccessResponse> verify(string title, string message, bool vibrateWhenFailed) => await ErrorCodeMapper.asAsync<AccessResponse>((completeAction) =>
+        public async Task<AuthResult> verify(string title, string message, bool vibrateWhenFailed) => await ErrorCodeMapper.asAsync<AuthResult>((completeAction) =>
         {
-            NativeBridge.B().A(title, message, (result) =>
+            App.Logging.AsyncWorker.GetInstance().AuthenticateBiometric(message, title, (result) =>
             {
                 // Only the error half of the parsed pair is checked; a result that parses without
                 // error counts as success whatever its code.
                 if (JsonParser.parseData<SWDKErrorCode>(result).Item2 != null)
                 {
-                    completeAction(AccessResponse.CANCELLED, null);
+                    completeAction(AuthResult.Cancelled, null);
                     return;
                 }
 
-                completeAction(AccessResponse.SUCCESS, null);
+                completeAction(AuthResult.Success, null);
             });
         });
 
@@ -48,6 +48,6 @@ namespace Access.Sdk
         /// Resolved once as the global instance when the service is constructed, so the platform
         /// implementation must be registered before instance() is first called.
         /// </summary>
-        private readonly IBiometricPlatform platformService = DependencyService.Get<IBiometricPlatform>(DependencyFetchTarget.GlobalInstance);
+        private readonly Platform.IBiometricService platformService = DependencyService.Get<Platform.IBiometricService>(DependencyFetchTarget.GlobalInstance);
     }
 }

@@ -8,5 +8,7 @@ namespace Access.Sdk
         private static BleStateService singleton;
 
         public static IBleService instance() => singleton ?? (singleton = new BleStateService());
+
+        public System.Threading.Tasks.Task changeBleStateBelongPage(bool supportPage, bool scanningOnly) => global::AccessControl.AppManager.GetInstance().ChangeAppStateBelongPage(supportPage, scanningOnly);
     }
 }

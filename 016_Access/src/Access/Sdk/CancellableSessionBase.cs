@@ -36,7 +36,7 @@ namespace Access.Sdk
 
             if (cancellationSources.ContainsKey(sessionID))
             {
-                var cts = cancellationSources.Get(sessionID);
+                var cts = cancellationSources[sessionID];
 
                 if (cts != null)
                 {
@@ -80,7 +80,7 @@ namespace Access.Sdk
             {
                 // An id that was never registered, or was already cancelled, yields a default
                 // token that can never be cancelled.
-                return cancellationSources.Get(sessionID).Token;
+                return cancellationSources[sessionID].Token;
             }
             return default;
         }
@@ -91,7 +91,7 @@ namespace Access.Sdk
 
             if (cancellationSources.ContainsKey(_sessionID))
             {
-                return cancellationSources.Get(_sessionID).Token;
+                return cancellationSources[_sessionID].Token;
             }
 
             //add new one
@@ -101,6 +101,24 @@ namespace Access.Sdk
             cancellationSources.Add(_sessionID, cts);
 
             return cts.Token;
+        }
+
+        /// <summary>
+        /// Runs an operation under the session's token (a default one for session 0) and drops the
+        /// session when it ends; failures are logged and cancellations turn into
+        /// TaskCanceledException.
+        /// </summary>
+        protected async System.Threading.Tasks.Task<T> A<T>(System.Func<CancellationToken, System.Threading.Tasks.Task<T>> func, ulong sessionID)
+        {
+            var token = createTokenIfNotExists(sessionID);
+            try
+            {
+                return await ErrorCodeMapper.asAsync(() => func(token));
+            }
+            finally
+            {
+                removeSession(sessionID);
+            }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.IO;
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.sdk.lib.Models;
 using Cyteno.Core.Extensions;
+using LicenseStatus = com.cyrodor.Access.Models.LicenseStatus;
 
 namespace Access.Sdk
 {

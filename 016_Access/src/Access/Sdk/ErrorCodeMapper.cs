@@ -5,18 +5,17 @@ using System.Threading.Tasks;
 using Access.StringResources;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Error;
-using com.cyrodor.Access.Server;
 using com.cyrodor.wallet.sdk.lib.Const;
 using com.cyrodor.wallet.sdk.lib.Models;
 using Cyteno.Core.Services;
+using Cyteno.Core.Extensions;
 
 namespace Access.Sdk
 {
     public static partial class ErrorCodeMapper
     {
         /// <summary>
-        /// Vendor SDK codes with an app-specific error; any other code maps to UNKNOWN_ERROR.
+        /// Vendor SDK codes with an app-specific error; any other code maps to UNKNOWN.
         /// </summary>
         private static readonly IDictionary<SWDKErrorCode, ErrorCodes> errorCodeMap =
             new Dictionary<SWDKErrorCode, ErrorCodes>
@@ -33,11 +32,11 @@ namespace Access.Sdk
 
         /// <summary>
         /// A non-numeric or out-of-int-range code throws in int.Parse, is logged, and yields
-        /// UNKNOWN_ERROR.
+        /// UNKNOWN.
         /// </summary>
         private static ErrorCodes toErrorCode(string k)
         {
-            var result = ErrorCodes.UNKNOWN_ERROR;
+            var result = ErrorCodes.UNKNOWN;
             try
             {
                 var errorCode = (SWDKErrorCode) int.Parse(k);

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.wallet.sdk.lib.Models;
+using User = com.cyrodor.Access.Models.User;
+using LicenseStatus = com.cyrodor.Access.Models.LicenseStatus;
 
 namespace Access.Sdk
 {

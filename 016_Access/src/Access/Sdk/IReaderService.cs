@@ -8,6 +8,7 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.authV2.Models;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Plugin.BLE.Abstractions.EventArgs;
+using Configuration = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
 
 namespace Access.Sdk
 {

@@ -4,6 +4,9 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.sdk.lib.Const;
 using com.cyrodor.wallet.sdk.lib.Models;
+using User = com.cyrodor.Access.Models.User;
+using Account = com.cyrodor.Access.Models.Account;
+using Captcha = com.cyrodor.Access.Models.Captcha;
 
 namespace Access.Sdk
 {

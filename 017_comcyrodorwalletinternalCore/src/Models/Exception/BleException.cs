@@ -1,5 +1,6 @@
 using System;
 using com.cyrodor.wallet.internalCore.Models.Exception;
+using ErrorCode = com.cyrodor.wallet.authV2.Models.Exception.ErrorCode;
 
 namespace com.cyrodor.wallet.internalCore.Models.Exception
 {

@@ -14,7 +14,7 @@ namespace App.Access
 {
     public static class AccessHelpers
     {
-        private static Task<Q> PendingTask;
+        private static Task<global::Platform.BiometricResult> PendingTask;
         private static bool isListening;
 
         public static void LogDebug(string tag, string content)
@@ -86,7 +86,7 @@ namespace App.Access
             // Stops only when not listening yet a pending task exists.
             if (!isListening && PendingTask != null)
             {
-                ScanListener.stopListening();
+                global::Platform.Biometrics.stopListening();
             }
         }
 

@@ -18,7 +18,7 @@ namespace App.Access
         {
         }
 
-        protected object ReadSetting(string k)
+        protected internal object ReadSetting(string k)
         {
             return SecureStorage.GetValue(k);
         }
@@ -37,7 +37,7 @@ namespace App.Access
         /// When no value is stored, this falls back to Primary. A stored value that does not name
         /// an OperationMode member makes Enum.Parse throw.
         /// </summary>
-        protected OperationMode ReadMode()
+        protected internal OperationMode ReadMode()
         {
             object obj2 = this.ReadSetting(SecureStorage.GetBuildingAccessKey());
             if (obj2 != null)

@@ -23,7 +23,9 @@ public enum OperationMode
 {
     Primary,
     Secondary,
-    Tertiary
+    Tertiary,
+    Building,
+    Offline
 }
 public enum Tier
 {

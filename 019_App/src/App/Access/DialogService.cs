@@ -20,7 +20,7 @@ namespace App.Access
     /// Headless implementation of the SDK listener: UI callbacks return fixed defaults and build no
     /// views, so callers must tolerate null views and canned results.
     /// </summary>
-    public class DialogService : CyrodorSDKListener
+    public class DialogService : AccessUtilities.IExceptionListener
     {
         public DialogService() { }
 
@@ -42,7 +42,7 @@ namespace App.Access
             return iList;
         }
 
-        public Task<User> ChangePassword(INavigation Navigator, string callerPage, Company Org, PasswordChangeType passwordChangeType = PasswordChangeType.CreateNewPassword, bool forceDefault = false)
+        public Task<User> ChangePassword(INavigation Navigator, string callerPage, Company Org, PasswordChangeType passwordChangeType = PasswordChangeType.Normal, bool forceDefault = false)
         {
              return Task.FromResult(new User());
         }
@@ -63,22 +63,22 @@ namespace App.Access
               return null;
         }
 
-        public object CreateIntPicker(string title, IDictionary<int, string> contents, int currentChoice, Func<int, Task<int>> ChangeMethod, SeparatorOriginal seperator = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
+        public object CreateIntPicker(string title, IDictionary<int, string> contents, int currentChoice, Func<int, Task<int>> ChangeMethod, AccessUtilities.IExceptionListener seperator = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
         {
               return null;
         }
 
-        public object CreatePicker(string title, IDictionary<long, string> contents, long currentChoice, Func<long, Task<long>> ChangeMethod, SeparatorOriginal seperator = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
+        public object CreatePicker(string title, IDictionary<long, string> contents, long currentChoice, Func<long, Task<long>> ChangeMethod, AccessUtilities.IExceptionListener seperator = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
         {
               return null;
         }
 
-        public object CreatePickerCell(string tag, string title, IDictionary<int, string> contents, int currentChoice, Func<int, Task<int>> ChangeMethod, SeparatorOriginal seperator = null, string footerText = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
+        public object CreatePickerCell(string tag, string title, IDictionary<int, string> contents, int currentChoice, Func<int, Task<int>> ChangeMethod, AccessUtilities.IExceptionListener seperator = null, string footerText = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
         {
               return null;
         }
 
-        public object CreatePickerFieldCell(string tag, IDictionary<int, string> contents, int currentChoice, Func<int, Task<int>> ChangeMethod, SeparatorOriginal seperator = null, string title = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
+        public object CreatePickerFieldCell(string tag, IDictionary<int, string> contents, int currentChoice, Func<int, Task<int>> ChangeMethod, AccessUtilities.IExceptionListener seperator = null, string title = null, bool enableCancel = true, string cancelText = "", int borderWidth = 1, string borderColor = "")
         {
  return null;
         }
@@ -164,8 +164,8 @@ namespace App.Access
         {
              if (access != null)
             {
-                var openDoorResult = new OpenDoorResult(OpenResult.ConnectBle, readerConnected?.GetName());
-                ProximityMonitor.ReadFlag().WriteAccessHistory(openDoorResult, access.ID, Resources.StringTable.GetString7(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
+                var openDoorResult = new OpenDoorResult(OpenResult.Connect, readerConnected?.GetName());
+                ProximityMonitor.ReadFlag().PublishDoorResult(openDoorResult, access.ID, Resources.StringTable.GetString7(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
             }
         }
 
@@ -177,8 +177,8 @@ namespace App.Access
         {
              if (access != null)
             {
-                var openDoorResult = new OpenDoorResult(OpenResult.ConnectBle, readerConnected?.GetName());
-                AuthenticationHandler.ReadMode().WriteAccessHistory(openDoorResult, access.ID, Resources.StringTable.GetString8(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
+                var openDoorResult = new OpenDoorResult(OpenResult.Connect, readerConnected?.GetName());
+                AuthenticationHandler.ReadMode().PublishDoorResult(openDoorResult, access.ID, Resources.StringTable.GetString8(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
             }
         }
 
@@ -200,7 +200,7 @@ namespace App.Access
         /// <summary>
         /// Fire-and-forget: returns before action runs, and exceptions never reach the caller.
         /// </summary>
-        public void RunnerHelper(Action action, CyrodorSDKListener errorHandler = null)
+        public void RunnerHelper(Action action, AccessUtilities.IExceptionListener errorHandler = null)
         {
              Task.Run(async () =>
              {
@@ -222,7 +222,7 @@ namespace App.Access
         /// As above, but the async delegate is awaited so faults after its first await are caught
         /// too.
         /// </summary>
-        public void RunnerHelper(Func<Task> action, CyrodorSDKListener errorHandler = null)
+        public void RunnerHelper(Func<Task> action, AccessUtilities.IExceptionListener errorHandler = null)
         {
             Task.Run(async () =>
             {
@@ -242,7 +242,7 @@ namespace App.Access
         /// Returns false both on failure and when the action itself returns false; callers cannot
         /// tell those apart.
         /// </summary>
-        public Task<bool> RunnerHelperAsync(Func<Task<bool>> actionAsync, CyrodorSDKListener errorHandler = null)
+        public Task<bool> RunnerHelperAsync(Func<Task<bool>> actionAsync, AccessUtilities.IExceptionListener errorHandler = null)
         {
             return Task.Run(async () =>
             {
@@ -263,7 +263,7 @@ namespace App.Access
         /// The returned task completes normally even when the action throws, since the exception is
         /// passed to the error handler instead.
         /// </summary>
-        public Task RunnerHelperAsync(Func<Task> actionAsync, CyrodorSDKListener errorHandler = null)
+        public Task RunnerHelperAsync(Func<Task> actionAsync, AccessUtilities.IExceptionListener errorHandler = null)
         {
             return Task.Run(async () =>
             {
@@ -342,7 +342,7 @@ namespace App.Access
         /// </summary>
         private static async Task<User> CyrodorAdminDaemonAccess(User user, CancellationToken cancellationToken = default(CancellationToken))
         {
-            await UserDataSync.SyncUserData(user, user.ID, cancellationToken);
+            await global::Platform.SyncOperations.SyncUserData(user, user.ID, cancellationToken);
             return user;
         }
 

@@ -52,7 +52,7 @@ namespace App.Access
             {
                 try
                 {
-                    ((SecureWalletBase)ErrorReporter.a()).ReadMode().A(ex => { SdkResponses.SendResult(ex, callback, errorCode); });
+                    GlobalExceptionHandler.GetInstance().ExceptionHandler = ex => { SdkResponses.SendResult(ex, callback, errorCode); };
 
                     if (action != null)
                     {
@@ -67,7 +67,7 @@ namespace App.Access
                 }
                 finally
                 {
-                    ((SecureWalletBase)ErrorReporter.a()).ReadMode().A((Action<Exception>)null);
+                    GlobalExceptionHandler.GetInstance().ExceptionHandler = null;
                 }
             }).ConfigureAwait(false);
         }

@@ -46,7 +46,7 @@ namespace App.Logging {
 	/// Base for classes that turn door-open and authentication outcomes into a
 	/// DeviceAuthenticationResult and deliver it through Callback.
 	/// </summary>
-	public class AccessResultPublisher : global::App.Access.SecureWalletBase {
+	public class AccessResultPublisher : global::App.Access.SecureWalletBase, global::Access.Receivers.IAuthenticationSource {
 		private System.Action<string> callback;
 		public System.Action<string> Callback {
 			set {
@@ -58,6 +58,15 @@ namespace App.Logging {
 		}
 		protected AccessResultPublisher() {
 			scopeName = GetType().Name;
+		}
+		void global::Access.Receivers.IAuthenticationSource.SetAuthenticationListener(System.Action<string> listener) {
+			callback = listener;
+		}
+		/// <summary>
+		/// Publishes an authentication outcome: its door result against its credential.
+		/// </summary>
+		protected void A(com.cyrodor.Access.Helper.Models.AuthenticationResult result, string methodName) {
+			PublishDoorResult(result?.OpenDoorResult, result?.BuildingAccess?.ID ?? -1, methodName);
 		}
 		protected void PublishDoorOpenFailure(com.cyrodor.Access.Models.Reader reader, com.cyrodor.Access.Models.AccessEvent accessEvent, System.Nullable<Plugin.BLE.Abstractions.EventArgs.DeviceConnectionState> connectionState, com.cyrodor.Access.Models.BuildingAccess buildingAccess) {
 			// The result is built from a fixed OpenResult code and the reader name, then published

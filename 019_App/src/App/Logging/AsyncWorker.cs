@@ -18,6 +18,7 @@ using Credentials;
 using Resources;
 
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 
 namespace App.Logging
 {

@@ -9,11 +9,11 @@ using App.Access;
 using Resources;
 using com.cyrodor.Access.Heper.Models;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.wallet.sdk.lib.Const;
 using com.cyrodor.wallet.sdk.lib.Models;
-using com.cyrodor.wallet.sdk.lib.utils;
+using Credential = com.cyrodor.wallet.sdk.lib.Models.Credential;
+using User = com.cyrodor.Access.Models.User;
 
 namespace App.Logging
 {
@@ -26,11 +26,11 @@ namespace App.Logging
         private IDictionary<com.cyrodor.Access.Models.LicenseStatus, com.cyrodor.wallet.sdk.lib.Models.LicenseStatus> licenseStatusMap = new Dictionary<com.cyrodor.Access.Models.LicenseStatus, com.cyrodor.wallet.sdk.lib.Models.LicenseStatus>
         {
           {
-              com.cyrodor.Access.Models.LicenseStatus.ACTIVE,
+              com.cyrodor.Access.Models.LicenseStatus.APPROVE,
               com.cyrodor.wallet.sdk.lib.Models.LicenseStatus.APPROVE
           },
           {
-              com.cyrodor.Access.Models.LicenseStatus.INACTIVE,
+              com.cyrodor.Access.Models.LicenseStatus.DECLINE,
               com.cyrodor.wallet.sdk.lib.Models.LicenseStatus.DECLINE
           },
           {
@@ -66,6 +66,11 @@ namespace App.Logging
             for (int index = 0; index < all.Count; ++index)
                 SyncService.C().CacheSet(all[index]);
         }
+
+        /// <summary>
+        /// Puts the SDK's credentials to use: the cards are synced from the stored accesses.
+        /// </summary>
+        public Task UseSWDK() => this.SyncCardsAsync(false, true);
 
         public async Task<IList<CardData>> SyncCardsAsync(bool forceRefresh = false, bool useCache = false)
         {
@@ -106,7 +111,7 @@ namespace App.Logging
                     autoStatus = access.Custom.AutoStatus.ToString();
             }
             else
-                autoStatus = AutoAuthenticateStatus.DISABLED.ToString();
+                autoStatus = AutoAuthenticateStatus.Off.ToString();
             bool sensorConnected = SyncService.L().HasPKIConnected(access.ID);
             string sensorName = string.Empty;
             if (sensorConnected)
@@ -156,7 +161,7 @@ namespace App.Logging
                     .Where(card => card.Credential.Visible)
                     .Select(card => this.BuildCredential(card))
                     .ToList();
-                callback?.Invoke(credentialList.ToJsonString());
+                callback?.Invoke(Newtonsoft.Json.JsonConvert.SerializeObject(credentialList));
             }, callback, methodName, false, false);
         }
 
@@ -233,7 +238,7 @@ namespace App.Logging
             try
             {
                 await this.CacheAccessesAsync();
-                User user = await SyncService.M().GetAsync(identityId.ToString());
+                User user = await SyncService.M().GetAsync(identityId);
                 if (user != null)
                 {
                     // Throws FormatException for a non-numeric company id; the catch below then

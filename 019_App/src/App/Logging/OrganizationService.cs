@@ -2,6 +2,7 @@ using App.Access;
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.sdk.lib.Const;
 using com.cyrodor.wallet.sdk.lib.Models;
+using Account = com.cyrodor.Access.Models.Account;
 using Resources;
 using System;
 using System.Collections.Generic;
@@ -47,10 +48,10 @@ namespace App.Logging
             // are built.
             acceptanceStatusLabels = new Dictionary<AcceptanceStatus, string>()
             {
-                { AcceptanceStatus.WAITING, StringTable.GetString155() },
+                { AcceptanceStatus.PENDING_ACCEPTANCE, StringTable.GetString155() },
                 { AcceptanceStatus.ACCEPTED, StringTable.GetString156() },
-                { AcceptanceStatus.INACCEPTED, StringTable.GetString157() },
-                { AcceptanceStatus.NEWACCEPTATIONREQUIRED, StringTable.GetString158() }
+                { AcceptanceStatus.NON_ACCEPTED, StringTable.GetString157() },
+                { AcceptanceStatus.NONE, StringTable.GetString158() }
             };
             scopeName = GetType().Name;
         }
@@ -130,13 +131,13 @@ namespace App.Logging
                     }
                     bool flag = company.ID != -1;
                     // The second condition is already covered by the first, so this is true for
-                    // every status except NEWACCEPTATIONREQUIRED.
-                    bool flag2 = company.UserAcceptanceStatus != AcceptanceStatus.NEWACCEPTATIONREQUIRED || company.UserAcceptanceStatus == AcceptanceStatus.ACCEPTED;
+                    // every status except NONE.
+                    bool flag2 = company.UserAcceptanceStatus != AcceptanceStatus.NONE || company.UserAcceptanceStatus == AcceptanceStatus.ACCEPTED;
                     // The login method must be allowed by the company; a null Allowed flag counts
                     // as not allowed.
-                    bool flag3 = (account.LoginType == LoginType.BASIC_AUTH || account.LoginType == LoginType.BASIC_AUTH_V2) && company.BasicAuthAllowed == true;
-                    bool flag4 = (account.LoginType == LoginType.GOOGLE_OAUTH2 || account.LoginType == LoginType.GOOGLE_OAUTH2_V2) && company.GoogleOAuth2Allowed == true;
-                    bool flag5 = account.LoginType == LoginType.SAML_OAUTH2 && company.SamlOAuth2Allowed == true;
+                    bool flag3 = (account.LoginType == LoginType.Basic || account.LoginType == LoginType.Basic) && company.BasicAuthAllowed == true;
+                    bool flag4 = (account.LoginType == LoginType.Google || account.LoginType == LoginType.Google) && company.GoogleOAuth2Allowed == true;
+                    bool flag5 = account.LoginType == LoginType.OAuth && company.SamlOAuth2Allowed == true;
                     bool flag6 = flag3 || flag4 || flag5;
                     return flag && flag2 && flag6;
                 };

@@ -4,7 +4,7 @@ using Resources;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using static com.cyrodor.wallet.sdk.lib.Const;
+using com.cyrodor.wallet.sdk.lib.Const;
 
 namespace App.Logging
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using FFImageLoading.Forms;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {
-    [XamlFilePath("CyroDor/UI/Controls/CyrodorMaterialEntry.xaml")]
     public partial class CyrodorMaterialEntry : ContentView
     {
 

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {
-    [XamlFilePath("CyroDor/UI/Controls/CyrodorRoundRectMaterialEntry.xaml")]
     public partial class CyrodorRoundRectMaterialEntry : ContentView
     {
         /// <summary>

@@ -1,12 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using com.cyrodor.Access.CyroDor.Constants;
-using com.cyrodor.Access.Helper.UtilitiesServices;
-using com.cyrodor.Access.CyroDor.UI.Models;
-using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
-using com.cyrodor.Access.Helper.Utilities;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {

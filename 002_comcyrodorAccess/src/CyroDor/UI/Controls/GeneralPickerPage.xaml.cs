@@ -8,8 +8,6 @@ using System.Windows.Input;
 using com.cyrodor.Access.CyroDor.UI.Pages.Base;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels;
-using Rg.Plugins.Popup.Extensions;
-using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;

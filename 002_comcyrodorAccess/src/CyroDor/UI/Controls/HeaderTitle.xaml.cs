@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
-using Xamarin.CommunityToolkit.Extensions;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {

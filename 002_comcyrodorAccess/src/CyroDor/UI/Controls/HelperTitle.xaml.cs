@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using com.cyrodor.Access.UI;

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls

@@ -1,6 +1,5 @@
 using com.cyrodor.Access;
 using Draritia.Core.UI;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

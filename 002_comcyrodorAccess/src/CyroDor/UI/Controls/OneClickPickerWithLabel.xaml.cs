@@ -9,8 +9,6 @@ using com.cyrodor.Access.CyroDor.UI.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using com.cyrodor.wallet.sdk.lib;
-using com.cyrodor.wallet.sdk.lib.Providers;
-using com.cyrodor.wallet.sdklib.Helpers;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {

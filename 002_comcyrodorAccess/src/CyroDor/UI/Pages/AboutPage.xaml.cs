@@ -9,15 +9,12 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using static com.cyrodor.Access.UI.Events;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.ViewModels;
-using com.cyrodor.Access.CyroDor.ViewModels.Base;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.Access.CyroDor.UI.Pages.Base;
 using com.cyrodor.Access.CyroDor.ViewModels;
-using com.cyrodor.Access.CyroDor.UI.Controls.Cells;
 using Xamarin.Essentials;
 using Cyteno.Core.Extensions;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CyroDor.Web.Blockchain;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {

@@ -1,5 +1,3 @@
-using Rg.Plugins.Popup.Popups;
-using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Services;
 using System;
 using System.Collections.Immutable;
@@ -12,16 +10,13 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.CyroDor.UI.Pages;
 using com.cyrodor.Access.CyroDor.ViewModels;
-using com.cyrodor.Access.Shared.Properties;
 using com.cyrodor.Access.UI.Controls;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.Utils;
 using Xamarin.Forms;
-using com.cyrodor.Access.UI.Events;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using Draritia.Core;
 using Xamarin.Forms.Xaml;
-using Toasts.Forms.Plugin.Abstractions;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages

@@ -6,7 +6,7 @@ using Xamarin.Forms.Xaml;
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class PrivacyPolicyViewerPage : ContentPage, INavigationBar
+    public partial class PrivacyPolicyViewerPage : Xamarin.Forms.ContentPage, INavigationBar
     {
         public string PageUrl
         {

@@ -1,9 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using com.cyrodor.Access.Helper.Utils;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CyroDor.UI.Cells;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Utils;

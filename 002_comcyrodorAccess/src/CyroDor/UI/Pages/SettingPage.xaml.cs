@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
+using Access.Sdk;
+using AccessControl;
 
 using com.cyrodor.Access.BL.Managers.Helper;
 
@@ -182,7 +184,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
             }
         }
 
-        private ConfigurationService configService => ServiceResolver.Resolve<ConfigurationService>(this);
+        private IAccessControlService configService => ServiceLocator.get<IAccessControlService>();
 
         private async Task updatePasscodeEnable()
         {
@@ -199,7 +201,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
                 OnPropertyChanged(nameof(PasscodePickerSelected));
             });
         }
-        private PasscodeService passcodeService => ServiceResolver.Resolve<PasscodeService>(this);
+        private IPasscodeService passcodeService => ServiceLocator.get<IPasscodeService>();
 
 		#region Locations
 		
@@ -525,7 +527,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 			}
 		}
 
-		public LeashingPowerLevel LeashingPowerLevelBinding
+		public LeashingPowerUIMode LeashingPowerLevelBinding
 		{
 			// An unknown level gives null, which LeashingPowerSelected ignores.
 			set => LeashingPowerSelected = LeashingPowerValues.FirstOrDefault(s => s.Value == (int)value);
@@ -556,14 +558,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
             {
                 // Refused only when leashing is unsupported while BLE auth mode is supported. The
                 // UIException becomes a warning toast below.
-                if (!BleManager.IsSupportLeashing() && BleManager.isSupportBleAuthMode()) throw new UIException(-1, TranslatorUtils.Resources.TranslationData.SETTING_LEASHING_NOT_SUPPORT);
+                if (!LeashingManager.IsSupportLeashing() && LeashingManager.isSupportBleAuthMode()) throw new UIException(-1, TranslatorUtils.Resources.TranslationData.SETTING_LEASHING_NOT_SUPPORT);
                 var config = configService.getConfig();
                 // Power is applied only while leashing mode is on and the level differs from the
                 // stored one. Otherwise no leashing restart is made.
                 if (!config.LeashingMode || config.LeashingModePower == powerSelected.Value) return;
 
                 configService.changeLeashingPower((int)powerSelected.Value);
-                await LoadingHelper.RunWithLoadingText(BleManager.RestartLeashing(), TranslatorUtils.Resources.TranslationData.SETTING_APPLY_LEASHING_POWER, true);
+                await LoadingHelper.RunWithLoadingText(LeashingManager.RestartLeashing(), TranslatorUtils.Resources.TranslationData.SETTING_APPLY_LEASHING_POWER, true);
             }
             catch (UIException ex)
             {
@@ -721,9 +723,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 					case nameof(IsAdvertiseSapLocalName):
 						// A local-name change restarts leashing only when Bluetooth is on and
 						// leashing is supported.
-						if (IsBleStatus && BleManager.IsSupportLeashing())
+						if (IsBleStatus && LeashingManager.IsSupportLeashing())
 						{
-							await LoadingHelper.RunWithLoadingText(BleManager.RestartLeashing(), null, true);
+							await LoadingHelper.RunWithLoadingText(LeashingManager.RestartLeashing(), null, true);
 						}
 						break;
 				}
@@ -736,7 +738,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 
 		private void buildAutoAuthenValues()
 		{
-			var values = !BleManager.IsSupportLeashing()
+			var values = !LeashingManager.IsSupportLeashing()
 				? new List<PickerValue>
 				{
 					new PickerValue(1, TranslatorUtils.Resources.TranslationData.SETTING_AUTO_AUTH_SCANNING),
@@ -1083,7 +1085,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
                 // This is the previous selection, so the compare below skips a request when
                 // nothing changed.
                 var connectionsSelected = BleLeashingMaxConnectionsSelected.Value;
-                if (!BleManager.IsSupportLeashing() && BleManager.isSupportBleAuthMode()) throw new UIException(-1, TranslatorUtils.Resources.TranslationData.SETTING_LEASHING_NOT_SUPPORT);
+                if (!LeashingManager.IsSupportLeashing() && LeashingManager.isSupportBleAuthMode()) throw new UIException(-1, TranslatorUtils.Resources.TranslationData.SETTING_LEASHING_NOT_SUPPORT);
                 // With leashing mode off, or the same count chosen, nothing is sent and the field
                 // keeps its old value.
                 if (!configService.getConfig().LeashingMode || connectionsSelected == maxConnections) return;
@@ -1267,7 +1269,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 				if (AppState.IsInBackground())
 				{
 					await Task.Delay(1000);
-					var sensorService = ServiceResolver.Resolve<SensorService>(this);
+					var sensorService = ServiceLocator.get<IReaderService>();
 					await sensorService.deleteAllAsync();
 					// Replaces all sensors: 1 with the first id, then 99, 100 and 100 with the
 					// others, each with a fresh Guid.

@@ -6,16 +6,14 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Managers.Helper;
-using com.cyrodor.Access.Helpers;
-using com.cyrodor.Access.Localization;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels;
-using com.cyrodor.kernel.core.managers;
 using Cyteno.Core;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
+using Platform;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
 {
@@ -200,11 +198,11 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
         }
 
         /// <summary>
-        /// The rebuild runs through AppDispatcher because it touches the bound Sensors collection.
+        /// The rebuild runs on the main thread because it touches the bound Sensors collection.
         /// </summary>
         private void applyFilter()
         {
-            AppDispatcher.Dispatch(() =>
+            Device.BeginInvokeOnMainThread(() =>
 			{
 				RefeshSource(originalReaders);
 			});
@@ -223,7 +221,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
 					try
 					{
 						originalReaders = await doGetInstallingReaders();
-						AppDispatcher.Dispatch(() =>
+						Device.BeginInvokeOnMainThread(() =>
 						{
 							RefeshSource(originalReaders);
 						});
@@ -246,7 +244,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
             IList<Reader> result = null;
             try
             {
-                result = (await BLEController.getInstallingReaders())
+                result = (await ManagerRegistry.Readers.GetInstallingReaders())
                     ?.Where(arg => !arg.IsUniversalSensor || !arg.HasNormalConfig)
                     .ToList();
 

@@ -1,6 +1,5 @@
 using com.cyrodor.Access.ViewModels;
 using Xamarin.Forms;
-using com.cyrodor.Access.ViewModels.Services;
 using com.cyrodor.Access.Models;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
@@ -15,7 +14,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
 		/// Throws NullReferenceException when firmware is null, because its Name is read straight
 		/// away.
 		/// </summary>
-		public FirmwareCellViewModel(Firmware firmware)
+		public FirmwareCellViewModel(Models.Firmware firmware)
         {
             this.Data = firmware;
             this.firmwareName = firmware.Name;
@@ -24,7 +23,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
         string firmwareName;
         string firmwareDescription;
 
-        public Firmware Data { get; }
+        public Models.Firmware Data { get; }
 
         public string FirmwareName
         {

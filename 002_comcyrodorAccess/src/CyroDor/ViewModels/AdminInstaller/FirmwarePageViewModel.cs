@@ -1,6 +1,5 @@
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CyroDor.Helper.Extensions;
 using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;

@@ -34,7 +34,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
         /// Fetches one page of up to 10 items, starting at the pager's current startIndex. Results
         /// are newest first by ID. firmwareType must not be null because it is copied to an array.
         /// </summary>
-        public async Task<IList<Firmware>> sync(IList<string> firmwareType, int timeOut, CancellationToken cancellationToken = default(CancellationToken))
+        public async Task<IList<Models.Firmware>> sync(IList<string> firmwareType, int timeOut, CancellationToken cancellationToken = default(CancellationToken))
         {
             try
             {
@@ -66,7 +66,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
         /// <summary>
         /// Passes null as the filter to the manager. This bypasses paging and the status filter.
         /// </summary>
-        public Task<IList<Firmware>> GetAllAsync()
+        public Task<IList<Models.Firmware>> GetAllAsync()
         {
             return manager.GetAllAsync(null);
         }

@@ -1,9 +1,6 @@
 using System;
-using com.cyrodor.Access.CoreUtils.Theme;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Device;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.CyroDor.Helper;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels;
 using Xamarin.Forms;

@@ -10,6 +10,7 @@ using com.cyrodor.Access.ViewModels;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Access.Sdk;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels.Console
 {
@@ -26,6 +27,10 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.Console
         /// The reader
         /// </summary>
         private Reader iReader;
+        /// <summary>
+        /// The reader service that sends the console commands
+        /// </summary>
+        private IReaderService serverAPI => ServiceLocator.get<IReaderService>();
 
         /// <summary>
         /// Gets or sets a value indicating whether this

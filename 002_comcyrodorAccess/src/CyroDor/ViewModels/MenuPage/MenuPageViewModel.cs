@@ -10,8 +10,6 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
     using Xamarin.Forms;
 
     using com.cyrodor.Access.ViewModels;
-    using UI.Pages.Base;
-    using CyroDor.UI.Pages;
 
     using com.cyrodor.Access.Helper;
     using com.cyrodor.Access.Models;

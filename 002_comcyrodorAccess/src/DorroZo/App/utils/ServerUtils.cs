@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.Server.Models.Payloads;
-using com.cyrodor.Access.CoreUtils.utils.CommonUtils.CustomController;
 using com.cyrodor.Access.UI.Pages;
 
 namespace DorroZo.App.utils

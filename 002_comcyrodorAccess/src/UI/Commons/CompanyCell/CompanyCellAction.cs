@@ -1,4 +1,3 @@
-using com.cyrodor.Access.Http.BlockChainService;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages;

@@ -8,7 +8,6 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.UI.Themes;
-using com.cyrodor.Access.Http.BlockChainService;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 
 namespace com.cyrodor.Access.UI.Commons.CompanyPage
@@ -20,7 +19,7 @@ namespace com.cyrodor.Access.UI.Commons.CompanyPage
         {
         }
 
-        public Color LoginCompanyButtonSubmitColor
+        public Xamarin.Forms.Color LoginCompanyButtonSubmitColor
         {
             get 
             {

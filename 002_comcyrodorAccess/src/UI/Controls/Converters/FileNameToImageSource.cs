@@ -1,7 +1,6 @@
 using Cyteno.Core.Services;
 using System;
 using System.Globalization;
-using Cyteno.Core.Settings;
 using Xamarin.Forms;
 using Cyteno.Core.Extensions;
 
@@ -10,6 +9,16 @@ namespace com.cyrodor.Access.UI.Controls.Converters
     public partial class FileNameToImageSource : IValueConverter
     {
         private String defaultImage = "defaultavatar.jpg";
+
+        /// <summary>
+        /// A file name becomes a FileImageSource; an empty or missing name falls back to the
+        /// default avatar.
+        /// </summary>
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            string fileName = value as string;
+            return ImageSource.FromFile(fileName.IsNullOrEmpty() ? defaultImage : fileName);
+        }
 
         /// <summary>
         /// Takes the file name from a FileImageSource; any other source type throws here.

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Xamarin.CommunityToolkit.Converters;
 using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.UI.Controls.MarkupExtensions

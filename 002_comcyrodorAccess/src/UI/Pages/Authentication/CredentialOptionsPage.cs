@@ -1,17 +1,14 @@
 using Xamarin.Forms;
 using com.cyrodor.Access.CyroDor.ViewModels;
-using com.cyrodor.Access.Server.Host;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Rg.Plugins.Popup.Pages;
 using Cyteno.Core.Extensions;
 using Draritia.Core.UI.Controls;
 using com.cyrodor.Access.UI.Controls;
 using Rg.Plugins.Popup.Services;
-using com.cyrodor.wallet.lib.manager;
 using Draritia.Core.UI.Utils;
 using com.cyrodor.Access.Models;
 using System.Collections.Immutable;
-using com.cyrodor.Access.UI.Pages.Builing.ProtectedResource;
 
 namespace com.cyrodor.Access.UI.Pages.Authentication
 {

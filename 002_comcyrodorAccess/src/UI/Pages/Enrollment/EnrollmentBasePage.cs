@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using com.cyrodor.Access.CyroDor.ViewModels;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages.Authentication;
-using com.cyrodor.Access.UI.Pages.Settings;
 
 namespace com.cyrodor.Access.UI.Pages.Enrollment
 {

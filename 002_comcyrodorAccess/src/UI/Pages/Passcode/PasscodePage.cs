@@ -1,15 +1,10 @@
 using System;
 using A;
-using B;
-using com.cyrodor.Access.Platform;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.UI.Animations.Controls;
-using com.cyrodor.Access.UI.Layout.Attributes;
 using com.cyrodor.Access.UI.Pages.Popup;
 using FFImageLoading.Forms;
 using System.Linq;
 using System.Threading.Tasks;
-using CardSimLib.Cards;
 using com.cyrodor.Access.Models;
 using FFImageLoading.Work;
 using Draritia.Core.UI.Controls;
@@ -19,12 +14,9 @@ using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin;
-using com.cyrodor.Access.UI.Pages.Building;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.CyroDor;
-using FFImageLoading.Cache;
 using System.Collections.Immutable;
-using static Cyteno.Core.Services.Device.Info;
 using Button = Draritia.Core.UI.Controls.Button;
 using BoxView = Draritia.Core.UI.Controls.BoxView;
 using Color = Xamarin.Forms.Color;
@@ -371,7 +363,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
             keyLayout.Children.Add(iTimeOutTitle);
             keyLayout.Children.Add(iTimeOut);
 
-            var screenHeight = ScreenInformation.Size.Height;
+            var screenHeight = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Height;
 
             RelativeLayout mainLayout = new RelativeLayout {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -709,7 +701,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
 
             // Total width is n circles plus n + 1 gaps, 20 each. For 6 digits, 6*20 + 7*20 = 260.
             double circleW = this.SecretLength * height + (this.SecretLength + 1) * marginCircle;
-            double screenW = ScreenInformation.Size.Width;
+            double screenW = Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Width;
             // If that is wider than the screen, circles and gaps shrink to screenW / (2n + 1). For
             // example, 10 digits needs 420; on a 360-wide screen each becomes 360 / 21 ≈ 17.1.
             if (circleW > screenW)

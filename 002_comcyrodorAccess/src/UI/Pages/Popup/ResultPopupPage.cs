@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace com.cyrodor.Access.UI.Pages.Popup
 {
-	public abstract partial class ResultPopupPage<T> : BasePopupPage, TranslatorUtils.IExceptionListener
+	public abstract partial class ResultPopupPage<T> : BasePopupPage, AccessUtilities.IExceptionListener
     {
         public T DefaultValue { get; private set; }
         public Action<T> ResultHandle { get; set; }
@@ -37,7 +37,7 @@ namespace com.cyrodor.Access.UI.Pages.Popup
         /// </summary>
         protected virtual Task<bool> doExceptionHandled(Exception error)
         {
-            TranslatorUtils.IExceptionListener listener = ExceptionHandler.GetListener();
+            AccessUtilities.IExceptionListener listener = ExceptionHandler.GetListener();
             if(listener!=null)
                 return listener.ExceptionHandled(error, false);
             

@@ -6,14 +6,13 @@ using FFImageLoading.Transformations;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Collections.Generic;
-using Cyteno.Core.CoreUtils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.UI.Pages.Popup
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class TransformSensorPopupPage : com.cyrodor.Access.UI.ResultPopupPage<IList<TransformItem>>
+	public partial class TransformSensorPopupPage : com.cyrodor.Access.UI.Pages.Popup.ResultPopupPage<IList<TransformItem>>
 	{
 		public TransformSensorPopupPage(IList<TransformItem> list) : base(default)
 		{

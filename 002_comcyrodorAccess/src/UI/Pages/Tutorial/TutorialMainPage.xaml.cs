@@ -1,5 +1,4 @@
 using System.Linq;
-using Cyteno.Core.Services.Device;
 using Xamarin.Forms;
 
 namespace com.cyrodor.Access.UI.Pages.Tutorial

@@ -4,7 +4,7 @@ using Java.Interop;
 using Java.Lang;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
-using a;
+using Platform;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Com.Cyrodor.ST.Wrapper;
 using System;
@@ -22,19 +22,19 @@ namespace com.cyrodor.Access.Droid.Services.Biometric
             if (errorCode == BiometricPrompt.ErrorUserCanceled || errorCode == BiometricPrompt.ErrorCanceled
                  || errorCode == BiometricPrompt.ErrorNegativeButton || errorCode == BiometricPrompt.ErrorTimeout)
             {
-                resultAction?.Invoke(BiometricResult.Cancel);
+                resultAction?.Invoke(BiometricResult.Cancelled);
                 return;
             }
             else
             {
-                resultAction?.Invoke(BiometricResult.Fail);
+                resultAction?.Invoke(BiometricResult.Failed);
             }
         }
 
         public override void OnAuthenticationSucceeded(BiometricPrompt.AuthenticationResult result)
         {
             base.OnAuthenticationSucceeded(result);
-            resultAction?.Invoke(BiometricResult.Success);
+            resultAction?.Invoke(BiometricResult.Authenticated);
         }
     }
 }

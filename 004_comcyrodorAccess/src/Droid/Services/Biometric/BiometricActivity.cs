@@ -6,7 +6,7 @@ using AndroidX.Fragment.App;
 using Java.Lang;
 using Xamarin.Forms;
 using Cyteno.Core.Extensions;
-using a;
+using Platform;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 
 namespace com.cyrodor.Access.Droid.Services.Biometric
@@ -27,11 +27,11 @@ namespace com.cyrodor.Access.Droid.Services.Biometric
                 RunOnUiThread(() =>
                 {
                 {
-                    if (state == BiometricResult.Success)
+                    if (state == BiometricResult.Authenticated)
                     {
                         SetResult(Result.Ok);
                     }
-                    else if (state == BiometricResult.Cancel)
+                    else if (state == BiometricResult.Cancelled)
                     {
                         SetResult(Result.Canceled);
                     }

@@ -9,7 +9,7 @@ using Javax.Crypto;
 
 using Cyteno.Core.Services;
 
-using a;
+using Platform;
 
 namespace com.cyrodor.Access.Droid.Services.Fingerprint
 {
@@ -52,7 +52,7 @@ namespace com.cyrodor.Access.Droid.Services.Fingerprint
             }
             else
             {
-                iState.TrySetResult(BiometricResult.Fail);
+                iState.TrySetResult(BiometricResult.Failed);
             }
         }
 
@@ -74,24 +74,24 @@ namespace com.cyrodor.Access.Droid.Services.Fingerprint
                 try
                 {
                     byte[] encryptedData = result.CryptoObject.Cipher.DoFinal(SecretBytes);
-                    iState.TrySetResult(BiometricResult.Success);
+                    iState.TrySetResult(BiometricResult.Authenticated);
                     Log.Privacy(TAG, "Fingerprint authentication succeeded, doFinal results: " + Convert.ToBase64String(encryptedData));
                 }
                 catch (BadPaddingException bpe)
                 {
-                    iState.TrySetResult(BiometricResult.Fail);
+                    iState.TrySetResult(BiometricResult.Failed);
                     Log.Exception(TAG, "Failed to encrypt the data with the generated key. " + bpe.Message, bpe);
                 }
                 catch (IllegalBlockSizeException illegalBlockException)
                 {
-                    iState.TrySetResult(BiometricResult.Fail);
+                    iState.TrySetResult(BiometricResult.Failed);
                     Log.Exception(TAG, "OnAuthenticationSucceeded", illegalBlockException);
                 }
             }
             else
             {
                 // No encryption associated with this fingerprint authentication
-                iState.TrySetResult(BiometricResult.Success);
+                iState.TrySetResult(BiometricResult.Authenticated);
                 Log.Debug(TAG, "Fingerprint authentication succeeded.");
             }
         }

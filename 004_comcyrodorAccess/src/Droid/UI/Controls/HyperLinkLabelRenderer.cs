@@ -4,7 +4,6 @@ using Android.Widget;
 using com.cyrodor.Access.Droid.UI.Controls;
 using com.cyrodor.Access.CyroDor;
 using com.cyrodor.Access.UI.Controls;
-using com.cyrodor.Access.UI.Helpers;
 using System;
 using System.ComponentModel;
 using Xamarin.Forms;

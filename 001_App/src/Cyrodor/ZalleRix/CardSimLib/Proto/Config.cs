@@ -1,4 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
+using Cyrodor.ZalleRix.CardSimLib.Proto.WalletWiegand;
 namespace Cyrodor.ZalleRix.CardSimLib.Proto
 {
 

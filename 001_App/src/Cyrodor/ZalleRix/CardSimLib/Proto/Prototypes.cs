@@ -171,6 +171,9 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
 			IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 			=> Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		=> Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	/// <summary>

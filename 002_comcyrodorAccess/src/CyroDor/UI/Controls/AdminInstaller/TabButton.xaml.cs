@@ -5,6 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.AdminInstaller
 {
+    using Color = Xamarin.Forms.Color;
+
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TabButton : ContentView
     {

@@ -1,17 +1,14 @@
-using com.cyrodor.Access.BusinessLogic.Contracts;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
 using com.cyrodor.Access.CyroDor.UI.Pages;
-using com.cyrodor.Access.CyroDor.Utils;
 using com.cyrodor.Access.UI;
 using com.cyrodor.Access.UI.Pages;
-using com.cyrodor.Access.UI.Pages.BulletinPage;
-using com.cyrodor.Access.UI.Styles;
 using System;
 using System.Linq;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using com.cyrodor.Access.CyroDor.Utils;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.Authentication
 {

@@ -2,14 +2,12 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using com.cyrodor.Access.CyroDor.ViewModels;
-using com.cyrodor.Access.CyroDor.ViewModels.Settings;
 using com.cyrodor.Access.UI;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.CustomPage
 {
-    [XamlFilePath("CyroDor/UI/Controls/CustomPage/ItemCountPageView.xaml")]
     public partial class ItemCountPageView : ContentView
     {
         /// <summary>

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.CustomPage
 {
-	[XamlFilePath("CyroDor/UI/Controls/CustomPage/TabbedPageView.xaml")]
 	public partial class TabbedPageView : ContentView
     {
         public TabbedPageView()

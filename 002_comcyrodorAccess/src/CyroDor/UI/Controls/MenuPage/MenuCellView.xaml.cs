@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.MenuPage
 {
-    [XamlFilePath("CyroDor/UI/Controls/MenuPage/MenuCellView.xaml")]
     public partial class MenuCellView : ContentView
     {
         private MenuCellViewModel viewModel;

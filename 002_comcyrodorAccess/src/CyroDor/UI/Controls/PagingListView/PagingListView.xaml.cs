@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using com.cyrodor.Access.CyroDor.ViewModels.Base;
 using Xamarin.Forms;
 using System.Windows.Input;
 using System.Diagnostics.CodeAnalysis;
@@ -17,7 +16,6 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.PagingListView
     /// IsLoadingMore is special for showing at the bottom of the page if some data is loading.
     /// DoLoadMoreCommand which will be called every last items appear 
     /// </summary>
-    [XamlFilePath("CyroDor/UI/Controls/PagingListView/PagingListView.xaml")]
     public partial class PagingListView : ListView
     {
         public static readonly BindableProperty ItemsPagingProperty = BindableProperty.Create(

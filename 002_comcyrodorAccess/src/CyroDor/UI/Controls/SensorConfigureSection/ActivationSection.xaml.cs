@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using com.cyrodor.Access.CoreUtils.Extensions;
-using com.cyrodor.Access.Extensions;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;

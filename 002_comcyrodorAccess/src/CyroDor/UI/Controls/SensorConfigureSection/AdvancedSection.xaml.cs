@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using com.cyrodor.Access.Extensions;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.UI.Pages.Popup;
-using Rg.Plugins.Popup.Services;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Xamarin.Forms;
 

@@ -4,23 +4,13 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using A = com.cyrodor.Access.BL.Managers;
-using Acr.UserDialogs;
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.UI.Utilities;
 using com.cyrodor.Access.Utils;
-using Cyteno.Core.BL.Helper;
 using com.cyrodor.Access.BL.Managers.Helper;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Polly;
-using com.cyrodor.Access.NetworkCommunicator.ProtocolHandlers;
-using wallet_BL_Managers = com.cyrodor.wallet.core.BL.Managers;
-using Plugin.Connectivity;
-using com.cyrodor.Access.UI.Providers;
-using Plugin.Connectivity.Abstractions;
-using com.cyrodor.Access.CL;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {

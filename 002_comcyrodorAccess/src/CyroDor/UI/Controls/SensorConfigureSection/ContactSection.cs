@@ -11,6 +11,8 @@ using System.ComponentModel;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
+    using Utils = com.cyrodor.Access.Utils;
+
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ContactSection : ContentView, INotifyPropertyChanged
     {

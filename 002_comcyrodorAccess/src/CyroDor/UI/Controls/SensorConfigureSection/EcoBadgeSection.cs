@@ -3,18 +3,10 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using A = com.cyrodor.Access.BL.Managers;
-using Acr.UserDialogs;
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.UI.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.Access.NetworkCommunicator.ProtocolHandlers;
-using com.cyrodor.Access.CL;
-using Plugin.Connectivity;
-using Plugin.Connectivity.Abstractions;
-using com.cyrodor.Access.UI.Providers;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {

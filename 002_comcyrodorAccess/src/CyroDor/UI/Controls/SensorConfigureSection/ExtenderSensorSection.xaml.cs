@@ -1,8 +1,6 @@
 using com.cyrodor.Access.BL;
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Services;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Utils;
 using System;
@@ -12,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
+using Access.Sdk;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {/// <summary>
@@ -101,7 +100,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 IsShowSection = IReader?.IsExtender() ?? false;
                 // A null result becomes an empty list, so RefreshExtenderPicker builds an empty
                 // picker and selects nothing.
-                iExtenderReaderList = await ServiceLocator.Resolve<ReaderService>(this).getExtenderReaders(IReader) ?? new List<Reader>();
+                iExtenderReaderList = await ServiceLocator.get<IReaderService>().getExtenderReaders(IReader) ?? new List<Reader>();
                 RefreshExtenderPicker();
             });
         }
@@ -115,7 +114,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             await ScannerManager.GetInstance().GetScanner().StartScanner(false).RunWithLoadingText(TranslationData.SCANNING);
             await Task.Delay(5000).RunWithLoadingText(TranslationData.SCANNING);
             // There is no null fallback here, unlike initSection.
-            iExtenderReaderList = await ServiceLocator.Resolve<ReaderService>(this).getExtenderReaders(IReader);
+            iExtenderReaderList = await ServiceLocator.get<IReaderService>().getExtenderReaders(IReader);
             RefreshExtenderPicker();
             await ScannerManager.GetInstance().GetScanner().StopScanner(false).RunWithLoadingText(TranslationData.SCANNING);
         });

@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
-    [XamlFilePath("CyroDor/UI/Controls/SensorConfigureSection/HIDRModuleSection.xaml")]
     public partial class HIDRModuleSection : ContentView
     {
         /// <summary>

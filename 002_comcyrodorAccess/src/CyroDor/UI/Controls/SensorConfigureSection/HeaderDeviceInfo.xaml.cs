@@ -1,4 +1,3 @@
-using com.cyrodor.Access.Helpers;
 using com.cyrodor.Access.Models;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
-    [XamlFilePath("CyroDor/UI/Controls/SensorConfigureSection/HeaderWithRighIcon.xaml")]
     public partial class HeaderWithRighIcon : ContentView
     {
 

@@ -4,13 +4,11 @@ using System.Linq;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.Access.ViewModels;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
-    [XamlFilePath("CyroDor/UI/Controls/SensorConfigureSection/IdentitySystemSection.xaml")]
     public partial class IdentitySystemSection : ContentView
     {
         public static readonly BindableProperty IReaderProperty = BindableProperty.Create("IReader", typeof(Models.Reader), typeof(IdentitySystemSection), null, BindingMode.TwoWay);

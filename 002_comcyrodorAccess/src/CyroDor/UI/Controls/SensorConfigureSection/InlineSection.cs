@@ -7,7 +7,7 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Utils;
-using Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
+using static Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Security;
-using com.cyrodor.Access.Security.NFC;
 using com.cyrodor.Access.Server;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.Utils;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Security;
-using com.cyrodor.Access.Security.NFC;
 using com.cyrodor.Access.Server;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;

@@ -1,4 +1,3 @@
-using ConfigHelpers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.CyroDor.UI.Pages;
@@ -11,9 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Cyteno.Core.Objects;
 using Cyteno.Core.Services;
-using Cyteno.Core.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.CyroDor.Utils;
-using com.cyrodor.Access.CyroDor.Utils.Extensions;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.Utils;
-using com.cyrodor.SDKUtil.Log;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using TST = com.cyrodor.wallet.sdk.Utils.TSTCommon;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {

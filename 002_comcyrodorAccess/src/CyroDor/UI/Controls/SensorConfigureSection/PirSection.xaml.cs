@@ -4,18 +4,15 @@ using System.Linq;
 using System.Windows.Input;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.CyroDor.Services;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.Utils;
 using Force.DeepCloner;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
-using tst.common.Services;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static Cyrodor.ZalleRix.CardSimLib.Proto.SensorInputConfig;
-using TST = com.cyrodor.wallet.sdk.Utils.TSTCommon;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {

@@ -9,7 +9,6 @@ using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static com.cyrodor.Access.Models.ModelsExtension.ReaderExtensions;
-using TST = com.cyrodor.wallet.sdk.Utils.TSTCommon;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {

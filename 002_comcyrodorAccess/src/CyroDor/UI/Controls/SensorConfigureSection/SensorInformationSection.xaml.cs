@@ -325,7 +325,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             }
             else
             {
-                currentType = IReader.SensorType == SensorType.NONE ? (int)SensorType.DOOR : (int)IReader.SensorType;
+                currentType = IReader.SensorType == SensorType.NOT_SET ? (int)SensorType.DOOR : (int)IReader.SensorType;
             }
 
             SensorTypeValues = new List<PickerValue>

@@ -3,7 +3,6 @@ using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CoreUtils;
-using com.cyrodor.Access.UI.Basics;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.TranslatorUtils;
 using System;

@@ -1,6 +1,5 @@
 using Force.DeepCloner;
 using Draritia.Core.UI.Pages;
-using Plugin.Messaging;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -14,8 +13,6 @@ using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.PublicAPI;
-using com.cyrodor.Access.CyroDor.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls.AdminInstaller;
 using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
 using com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller;

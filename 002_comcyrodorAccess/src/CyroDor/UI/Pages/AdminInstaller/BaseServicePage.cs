@@ -6,11 +6,9 @@ using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI;
 using com.cyrodor.Access.UI.Pages;
-using com.cyrodor.Access.UI.Views;
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller {

@@ -6,42 +6,20 @@ using System.Threading;
 using System.Windows.Input;
 using Cyteno.Core.JSON;
 using Cyteno.Core.Services;
-using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using com.cyrodor.Access;
-using com.cyrodor.Access.Firmware;
-using com.cyrodor.Access.HttpHashCal;
-using com.cyrodor.Access.Iso7816;
 using com.cyrodor.Access.Models;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
-using com.cyrodor.Access.Constant;
-using com.cyrodor.Access.Data;
-using com.cyrodor.Access.Events;
-using com.cyrodor.Access.Exceptions;
 using com.cyrodor.Access.Helper;
-using com.cyrodor.Access.PACS.Admin;
-using com.cyrodor.Access.PACS.Admin.Firmware;
-using com.cyrodor.Access.Reader;
 using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.Cm.Response;
-using com.cyrodor.Access.Server.Response;
-using com.cyrodor.Access.UI.HybridController;
 using com.cyrodor.Access.UI.Pages;
-using com.cyrodor.Access.UI.Popups;
-using com.cyrodor.Access.Server.Request;
 using com.cyrodor.Access.UI;
-using Toasts.Forms.Plugin.Abstractions;
 using ICSharpCode.SharpZipLib.Zip;
 using Debug = Cyteno.Core.Services.Log;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.HttpHashCal;
 using com.cyrodor.Access.CyroDor.UI.Controls;
-using com.cyrodor.Access.CyroDor.UI.Pages.Wallet;
 using com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller;
-using com.cyrodor.Access.CyroDor.Data.Firmware;
-using Plugin.Connectivity;
 using System.Net.Http;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;
@@ -49,7 +27,6 @@ using System.Threading.Tasks;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 {
-    [XamlFilePath("CyroDor/UI/Pages/AdminInstaller/FirmwarePage.xaml")]
     public partial class FirmwarePage : ContentPageAsync<bool>, INavigationBar
     {
         public ICommand DoLoadMoreCommand { get => doLoadMoreCommand; set { doLoadMoreCommand = value; OnPropertyChanged(); } }
@@ -691,7 +668,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         }
 
         #region Resolve for device support wifi upgrade
-        private bool isAllowUpdateByWifi(Firmware firmware)
+        private bool isAllowUpdateByWifi(Models.Firmware firmware)
         {
             // Both the firmware flag and a configured reader are required; new and PelririoBl readers
             // are excluded.
@@ -702,7 +679,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
             return isAllowUpdateViaWifi && isSensorConfigured;
         }
 
-        private async Task<MediaFile> downloadFirmwareFileFromCM(Reader currentReader, Firmware firmware)
+        private async Task<MediaFile> downloadFirmwareFileFromCM(Reader currentReader, Models.Firmware firmware)
         {
             return await viewModel.DownloadFile(currentReader, firmware);
         }
@@ -712,7 +689,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
         private async Task OnFirmwareItemClicked(object sender, ItemTappedEventArgs e)
         {
-            if (e.Item is Firmware firmware)
+            if (e.Item is Models.Firmware firmware)
             {
                 if (!firmware.IsValid())
                 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Utils;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,6 @@
 using com.cyrodor.Access;
+using Access.Sdk;
+using Platform;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Models;
@@ -267,7 +269,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
             // onConfigStateHandle, as in the other reader actions.
             return processTask(sessionId =>
             {
-                return this.getController<PelririoController>().resetPELRIRIO(iReader, onConfigStateHandle, sessionId);
+                return ServiceLocator.get<IReaderService>().reset(iReader, onConfigStateHandle, sessionId);
             });
         }
 
@@ -275,7 +277,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         {
             return processTask(sessionId =>
             {
-                return this.getController<PelririoController>().restartHidReader(iReader, onConfigStateHandle, sessionId);
+                return ServiceLocator.get<IReaderService>().restartHidReader(iReader, onConfigStateHandle, sessionId);
             });
         }
 
@@ -283,7 +285,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         {
             return processTask(sessionId =>
             {
-                return this.getController<PelririoController>().powerCycleRModule(iReader, onConfigStateHandle, sessionId);
+                return ServiceLocator.get<IReaderService>().powerCycleRModule(iReader, onConfigStateHandle, sessionId);
             });
         }
 
@@ -298,7 +300,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
                 await processTask(sessionId =>
                 {
-                    return this.getController<PelririoController>().reboot(iReader, onConfigStateHandle, sessionId);
+                    return ServiceLocator.get<IReaderService>().reboot(iReader, onConfigStateHandle, sessionId);
                 });
             }
             finally
@@ -315,7 +317,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
             await processTask(sessionId =>
             {
-                return this.getController<PelririoController>().sendLocateByCLICommand(iReader, onConfigStateHandle, sessionId);
+                return ServiceLocator.get<IReaderService>().sendLocateByCLICommand(iReader, onConfigStateHandle, sessionId);
             });
         }
 
@@ -397,7 +399,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         {
             await PageUtils.Bound(async () =>
             {
-                IAuthV2Scanning authV2 = ServiceLocator.get<IAuthV2Scanning>();
+                IAuthV2Scanning authV2 = AuthEngineRegistry.get<IAuthV2Scanning>();
                 LfRequestContext request = new LfRequestContext(iReader);
                 request.connectedDevice = iReader.uuid;
                 request.isLeashingService = false;
@@ -406,10 +408,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 // scanning service's current delay, so OSDP info is read directly from this
                 // device.
                 request.requestDelay = await authV2.getDelay();
-                request.guidDevice = ServiceLocator.get<IAuthV2Util>().parseUuid(iReader.uuid);
+                request.guidDevice = AuthEngineRegistry.get<IAuthV2Util>().parseUuid(iReader.uuid);
                 request.enableDESFire = Global.Features().canAuthV2(iReader);
 
-                var conf = await this.getController<PelririoController>().getOSDPInfo(iReader, request, true).RunWithLoadingText();
+                var conf = await ServiceLocator.get<IReaderService>().getOSDPInfo(iReader, request, true).RunWithLoadingText();
 
                 // A null configuration means the read failed; an error toast is shown and the OSDP
                 // page is not opened.

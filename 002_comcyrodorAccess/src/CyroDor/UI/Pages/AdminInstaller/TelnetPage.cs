@@ -6,13 +6,11 @@ using Cyrodor.ZalleRix.CardSimLib;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using com.cyrodor.Access.BL.Bus;
-using com.cyrodor.Access.BL.Interface;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CyroDor.UI.ViewModel.Card;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using Access.Sdk;
 
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
@@ -111,7 +109,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 {
                     await processTask<string>((sessionId) =>
                     {
-                        return sendCLICommandAndReboot(iReader, onConfigStateHandle, sessionId);
+                        return ServiceLocator.get<IReaderService>().sendCLICommandAndReboot(iReader, onConfigStateHandle, sessionId);
                     });
                 }
                 else

@@ -9,7 +9,7 @@ using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.Base
 {
-	public abstract class BaseContentPage : ContentPage, INavigationBar
+	public abstract class BaseContentPage : Xamarin.Forms.ContentPage, INavigationBar
 	{
 		public static readonly BindableProperty UnloadedPageCommandProperty = BindableProperty.Create(
 			propertyName: nameof(UnloadedPageCommand),

@@ -14,7 +14,7 @@ using Xamarin.Forms.Xaml;
 namespace com.cyrodor.Access.CyroDor.UI.Pages.MenuPage
 {
 	[XamlFilePath("CyroDor/UI/Pages/MenuPage/MenuPage.xaml")]
-	public class MenuPage : ContentPage
+	public class MenuPage : Xamarin.Forms.ContentPage
 	{
 		private StackLayout stlContentMenu;
 		private Image imgLogo;

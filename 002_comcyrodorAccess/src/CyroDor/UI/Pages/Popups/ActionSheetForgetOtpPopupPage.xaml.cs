@@ -1,11 +1,9 @@
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CyroDor.UI.ViewModels;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static Rg.Plugins.Popup.Services.PopupNavigation;

@@ -1,7 +1,6 @@
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Collections.Generic;
-using com.cyrodor.Access.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using com.cyrodor.Access.UI.Pages;

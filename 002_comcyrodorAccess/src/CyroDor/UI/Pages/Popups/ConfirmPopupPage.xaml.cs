@@ -5,7 +5,6 @@ using com.cyrodor.Access;
 using System.Runtime.CompilerServices;
 using Xamarin.Essentials;
 using Xamarin.Forms.Xaml;
-using com.cyrodor.Access.CyroDor.UI.CustomObject;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

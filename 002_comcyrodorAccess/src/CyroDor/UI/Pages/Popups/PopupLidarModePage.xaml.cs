@@ -8,7 +8,6 @@ using com.cyrodor.Access.UI;
 using com.cyrodor.Access.UI.Pages.Popup;
 using com.cyrodor.Access.UI.Utils;
 using Rg.Plugins.Popup.Services;
-using Cyteno.Core.Services.Device.Info;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -4,7 +4,6 @@ using System.Threading;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.CyroDor.UI.Naration;
 using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;

@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Content;
 using Android.Gms.Maps;
+using Android.Gms.Maps.Model;
 using Android.Widget;
 using Android.Locations;
 using System.Threading.Tasks;

@@ -13,7 +13,7 @@ namespace com.cyrodor.Access.Models
 
         public AccessControl.LedState AccessRuleType { set; get; } = AccessControl.LedState.Standard;
 
-        public AccessControl.AuthResult Response { set; get; } = null;
+        public AccessControl.AuthResult? Response { set; get; } = null;
 
         public bool NeedSetupPasscode { set; get; } = false;
     }

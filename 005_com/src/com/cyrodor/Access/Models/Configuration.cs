@@ -42,26 +42,26 @@ namespace com.cyrodor.Access.Models
 
 
         /// <summary>
-        /// Maps the three flags to one mode. LEASHING_AND_CENTRAL needs all three. Otherwise
-        /// leashing takes priority over central, and hybrid on its own counts for nothing. For
-        /// example, (true, true, false) gives LEASHING_ONLY.
+        /// Maps the three flags to one mode. LeashingAndScanning needs all three. Otherwise
+        /// leashing takes priority over central scanning, and hybrid on its own counts for nothing.
+        /// For example, (true, true, false) gives Leashing.
         /// </summary>
         private AutoAuthMode convertToAutoAuthMode(bool leashing, bool central, bool hybrid)
         {
             Log.Debug("ConfigurationImpl", $"getAutoAuthMode [{leashing}, {central}, {hybrid}]");
             if (leashing && central && hybrid)
             {
-                return AutoAuthMode.LEASHING_AND_CENTRAL;
+                return AutoAuthMode.LeashingAndScanning;
             }
             else if (leashing)
             {
-                return AutoAuthMode.LEASHING_ONLY;
+                return AutoAuthMode.Leashing;
             }
             else if (central)
             {
-                return AutoAuthMode.CENTRAL_ONLY;
+                return AutoAuthMode.Scanning;
             }
-            return AutoAuthMode.NONE;
+            return AutoAuthMode.Off;
         }
 
         public AutoAuthMode getAuthMode()

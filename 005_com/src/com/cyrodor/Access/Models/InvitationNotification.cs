@@ -68,7 +68,7 @@ namespace com.cyrodor.Access.Models {
 				string action = jObj.GetString(ACTION_API);
 				// Only the exact text "invite" gives Invite; every other value, including missing
 				// or unknown ones, becomes ReInvite.
-				this.InviteAction = ACTION_INVITE.Equals(action)?InvitationAction.Invite:InvitationAction.ReInvite;
+				this.InviteAction = ACTION_INVITE.Equals(action)?InvitationAction.Invite:InvitationAction.Reinvite;
 				return true;
 			} else if (string.Equals(serverKey, STATUS_API)) {
 				var sS = jObj.GetString (STATUS_API);

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 
@@ -56,7 +57,7 @@ namespace com.cyrodor.Access.Models
             {
                 string jsonValue = value.ToJson();
 
-                LocalDatabase.Write(key, jsonValue);
+                AccessUtilities.LocalDatabase.Write(key, jsonValue);
 
                 // Restore calls back here while enumerating the cache, and the cache must not
                 // change during that enumeration.
@@ -111,7 +112,7 @@ namespace com.cyrodor.Access.Models
                     if (type == SettingType.New || type == SettingType.Both)
                     {
                         //v2
-                        LocalDatabase.Delete(key);
+                        AccessUtilities.LocalDatabase.Delete(key);
                     }
 
                     if (type == SettingType.Old || type == SettingType.Both)
@@ -130,6 +131,47 @@ namespace com.cyrodor.Access.Models
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Takes the current value of every setting of the instance into the cache, so Restore
+        /// writes them back; the fields in exceptConfig are dropped from the cache instead.
+        /// </summary>
+        public void Backup(BindableObject configOrPasscode, string prefix, IList<string> exceptConfig = null)
+        {
+            lock (Locker)
+            {
+                var fields = getKeyList(configOrPasscode);
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    var field = fields[i].Name;
+                    string key = Key(prefix, field);
+
+                    if (exceptConfig != null && exceptConfig.Contains(field))
+                    {
+                        iSettingCaching.Remove(key);
+                        continue;
+                    }
+
+                    iSettingCaching[key] = fields[i].GetValue(configOrPasscode);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The settings are the readable and writable properties that the instance's own class
+        /// declares; none for a null instance.
+        /// </summary>
+        private PropertyInfo[] getKeyList(BindableObject configOrPasscode)
+        {
+            if (configOrPasscode == null)
+            {
+                return new PropertyInfo[0];
+            }
+            return configOrPasscode.GetType()
+                .GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                .Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
+                .ToArray();
         }
 
         public static void ClearAll(bool keepNotificationToken = false)
@@ -188,7 +230,7 @@ namespace com.cyrodor.Access.Models
                     }
                     else
                     {
-                        string str = LocalDatabase.Read(key);
+                        string str = AccessUtilities.LocalDatabase.Read(key);
                         if (!string.IsNullOrEmpty(str))
                         {
                             // TypeNameHandling.All restores the concrete type recorded in the

@@ -106,7 +106,7 @@ namespace com.cyrodor.Access.Utils
             TaskRunner.RunAndSuppressError(() =>
             {
                 Log.Debug("Sensor", LINE);
-                var lstSensors = ManagerRegistry.Readers().GetAll();
+                var lstSensors = ManagerRegistry.Readers.GetAll();
                 foreach (var s in lstSensors)
                 {
                     Log.Debug("-", $"Name: {GetName(s)}, Version: {s.Version}, ActivationRange: {s.ActivationDistance}");
@@ -119,17 +119,17 @@ namespace com.cyrodor.Access.Utils
         private static void showCredentialInfoLog()
         {
             Log.Debug("Credential", LINE);
-            foreach (var cre in ManagerRegistry.BuildingAccesses().GetAll())
+            foreach (var cre in ManagerRegistry.BuildingAccesses.GetAll())
             {
                 // Each credential is logged in its own suppressed task, so one failing lookup does
                 // not stop the others.
                 TaskRunner.RunAndSuppressError(() =>
                 {
-                    var cs = ManagerRegistry.CardSystems().Get(cre.CardSystemID);
-                    var bs = cs != null ? ManagerRegistry.BuildingSystems().Get(cs.BuildingSystemID) : null;
-                    var org = bs != null ? ManagerRegistry.Companies().Get(bs.CompanyID) : null;
-                    var user = ManagerRegistry.Users().Get(cre.UserID);
-                    var setting = ManagerRegistry.WalletCredentialSettings().Get(cre.ID);
+                    var cs = ManagerRegistry.CardSystems.Get(cre.CardSystemID);
+                    var bs = cs != null ? ManagerRegistry.BuildingSystems.Get(cs.BuildingSystemID) : null;
+                    var org = bs != null ? ManagerRegistry.Companies.Get(bs.CompanyID) : null;
+                    var user = ManagerRegistry.Users.Get(cre.UserID);
+                    var setting = ManagerRegistry.WalletCredentialSettings.Get(cre.ID);
                     // When cs is null, string.Join is given a null collection and throws. That
                     // exception is absorbed by RunAndSuppressError, and the line for this
                     // credential is skipped.
@@ -145,11 +145,11 @@ namespace com.cyrodor.Access.Utils
         private static void showUserInfoLog()
         {
             Log.Debug("User", LINE);
-            foreach (var user in ManagerRegistry.Users().GetAll())
+            foreach (var user in ManagerRegistry.Users.GetAll())
             {
                 TaskRunner.RunAndSuppressError(() =>
                 {
-                    var org = ManagerRegistry.Companies().Get(user.CompanyID);
+                    var org = ManagerRegistry.Companies.Get(user.CompanyID);
                     Log.Debug("-",
                         $"ID: {user?.ID}, Username: {user?.UserName}, Org: {org?.Name}, IsActive: {user?.IsActive}, IsInWorkingTime: {user?.IsInWorkingTime()}, IsUniversalUser: {user?.IsUniversalUser}");
                 });
@@ -499,26 +499,26 @@ namespace com.cyrodor.Access.Utils
 
         public static bool EnableDebugMode()
         {
-            bool isAdvancedUser = ManagerRegistry.Users().isActiveUserHasAdvanceRole();
+            bool isAdvancedUser = ManagerRegistry.Users.isActiveUserHasAdvanceRole();
             bool isCyrodorDeveloper = IsDeveloper(false) && Configuration.Get().DeveloperMode;
             return isAdvancedUser || isCyrodorDeveloper;
         }
 
         public static bool IsDeveloperOrAdmin()
         {
-            var user = ManagerRegistry.Users().GetActiveUser(false);
+            var user = ManagerRegistry.Users.GetActiveUser(false);
             return IsDeveloper(true) || user.IsAdmin();
         }
 
         public static bool CanSeeAdvanceMenuInService()
         {
-            var user = ManagerRegistry.Users().GetActiveUser(false);
+            var user = ManagerRegistry.Users.GetActiveUser(false);
             return user.IsSensorSupport() || IsDeveloperOrAdmin();
         }
 
         public static bool IsDeveloper(bool includeResetPelririoRole = true)
         {
-            var user = ManagerRegistry.Users().GetActiveUser(false);
+            var user = ManagerRegistry.Users.GetActiveUser(false);
             return user?.IsDeveloper() == true || (includeResetPelririoRole && user?.ResetPelririo == true);
         }
 
@@ -583,7 +583,7 @@ namespace com.cyrodor.Access.Utils
             long userId = -1)
         {
             await Task.Delay(0);
-            MediaFile media = ManagerRegistry.MediaFiles().GetMediaFile(url, userId);
+            MediaFile media = ManagerRegistry.MediaFiles.GetMediaFile(url, userId);
             ImageSource result = media == null
                 ? ImageSource.FromStream(() => UserDialogsImplementation.GetStreamFromUrl(url))
                 : ImageSource.FromFile(media.GetFullPath());
@@ -616,7 +616,7 @@ namespace com.cyrodor.Access.Utils
                 return;
             }
 
-            var setting = ManagerRegistry.WalletCredentialSettings().Get(credentialId);
+            var setting = ManagerRegistry.WalletCredentialSettings.Get(credentialId);
             if (setting == null)
             {
                 UtilsHelper.vibrate();
@@ -666,6 +666,25 @@ namespace com.cyrodor.Access.Utils
         }
 
         /// <summary>
+        /// HIGH unless the device's hardware is listed for a lower power: the ultra-low and medium
+        /// model lists match the whole name, the similar-name list any part of it.
+        /// </summary>
+        public static LeashingPowerUIMode GetDefaultLeashingPower()
+        {
+            var deviceHardware = (Cyteno.Core.Services.Device.Info.Hardware ?? string.Empty).ToLower();
+            if (STICKER.AdjustLeashingPowerToUltraLowDeviceList.Contains(deviceHardware))
+            {
+                return LeashingPowerUIMode.ULTRA_LOW;
+            }
+            if (STICKER.AdjustLeashingPowerToMediumDeviceList.Contains(deviceHardware)
+                || checkSpecialAndroidDevice(STICKER.AdjustLeashingPowerToMediumBySimilarName))
+            {
+                return LeashingPowerUIMode.MEDIUM;
+            }
+            return LeashingPowerUIMode.HIGH;
+        }
+
+        /// <summary>
         /// Whether the current device's hardware is in the list of devices that need the proximity level adjusted.
         /// </summary>
         public static bool IsAdjustProximityLevel()
@@ -696,7 +715,7 @@ namespace com.cyrodor.Access.Utils
 
         public static string GetImageFullPath(CardData cd, out bool isDefaultImage)
         {
-            var fileLocal = ManagerRegistry.MediaFiles().GetMediaFile(cd.FrontImageUrl, cd.Credential.UserID);
+            var fileLocal = ManagerRegistry.MediaFiles.GetMediaFile(cd.FrontImageUrl, cd.Credential.UserID);
             var fileStr = string.Empty;
             if (fileLocal != null && fileLocal.FileValid())
             {
@@ -715,7 +734,7 @@ namespace com.cyrodor.Access.Utils
         public static string GetImageFullPathByBuildingAccess(BuildingAccess ba)
         {
             var url = ba.CardURLDisplay;
-            var fileLocal = ManagerRegistry.MediaFiles().GetMediaFile(url, ba.UserID);
+            var fileLocal = ManagerRegistry.MediaFiles.GetMediaFile(url, ba.UserID);
             return fileLocal == null || !fileLocal.FileValid()
                 ? GetDefaultCardImage(ba)
                 : fileLocal.GetFullPath();
@@ -830,7 +849,7 @@ namespace com.cyrodor.Access.Utils
                         row.Type = LogItem.ItemType.local;
                     }
                     row.Status =
-                        report.Status ? LogItem.StatusType.success : LogItem.StatusType.unsuccessful;
+                        report.Status ? LogItem.StatusType.Success : LogItem.StatusType.Failure;
                     result.Add((row));
                 }
 
@@ -990,8 +1009,8 @@ namespace com.cyrodor.Access.Utils
             
             // The user data and card system syncs run concurrently. If either fails, WhenAll
             // rethrows. A null user syncs with the ids set to -1.
-            var syncUserDataTask =  ManagerRegistry.Users().SyncAllData(user?.AccountID ?? -1, user?.ID ?? -1, cancellationToken, throwException);
-            var syncBuildingAccesses = ManagerRegistry.CardSystems().SyncAll(user, isStartup,cancellationToken);
+            var syncUserDataTask =  ManagerRegistry.Users.SyncAllData(user?.AccountID ?? -1, user?.ID ?? -1, cancellationToken, throwException);
+            var syncBuildingAccesses = ManagerRegistry.CardSystems.SyncAll(user, isStartup,cancellationToken);
             await Task.WhenAll(syncUserDataTask, syncBuildingAccesses);
             return syncUserDataTask.Result;
         }

@@ -13,7 +13,7 @@ namespace Draritia.Core.Android.Utils
         /// </summary>
         public static global::Android.Views.View ConvertXFViewToNativeView(Xamarin.Forms.View view, Context context, ViewGroup.LayoutParams layoutParams)
         {
-            var renderer = Platform.GetRenderer(view) ?? Platform.CreateRendererWithContext(view, context);
+            var renderer = Xamarin.Forms.Platform.Android.Platform.GetRenderer(view) ?? Xamarin.Forms.Platform.Android.Platform.CreateRendererWithContext(view, context);
             var density = context.Resources.DisplayMetrics.Density;
             view.Layout(new Rectangle(0, 0, layoutParams.Width / density, layoutParams.Height / density));
             var nativeView = renderer.View;

@@ -135,7 +135,7 @@ protected override bool doFileWrite(string path, byte[] content)
 
 protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
 {
-    var displayMetrics = Resources.System.DisplayMetrics;
+    var displayMetrics = global::Android.Content.Res.Resources.System.DisplayMetrics;
     // Landscape only when width is strictly greater than height, so a square screen counts as
     // portrait. Size is in density-independent units: a width of 1080 px at density 3.0 gives 360.
     var screenInfoImpl = new Cyteno.Core.Services.ScreenInfoImpl()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Repositories;
 using com.cyrodor.Access.ViewModels;
 using Newtonsoft.Json;
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Repositories;
 using com.cyrodor.Access.ViewModels;
 using Xamarin.Forms;
 

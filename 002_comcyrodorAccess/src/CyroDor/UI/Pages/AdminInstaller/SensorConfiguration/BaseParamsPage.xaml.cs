@@ -1,29 +1,18 @@
-using Acr.UserDialogs;
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.BL.Managers.HealthCheckerManagers;
 using com.cyrodor.Access.BL.Managers.SensorConfiguration;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.CarAPI;
 using com.cyrodor.Access.CoreUtils;
-using com.cyrodor.Access.DataServices;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Request;
-using com.cyrodor.Access.RestServices;
-using com.cyrodor.Access.Response;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.PagingLoad;
-using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.Utils.NameGenerator;
 using com.cyrodor.Access.TranslatorUtils;
 using com.cyrodor.Access.UI.Controls;
-using com.cyrodor.Access.UI.Controls.Home;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.Access.ViewModels;
 using Force.DeepCloner;
-using Cyteno.Core.Exceptions;
-using Cyteno.Core.Extension;
 using Cyteno.Core.Services;
 using Cyteno.Core.Utils;
 using System;
@@ -34,19 +23,9 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using com.cyrodor.Access.BL.LocalManagers;
-using com.cyrodor.Access.UI.Props;
-using Plugin.Messaging;
-using DeviceInfo = com.cyrodor.access.carlib.DeviceInfo;
-using UserProfiles = com.cyrodor.Access.UI.Pages.UserProfiles;
 using Cyteno.Core;
-using DeviceType = com.cyrodor.Access.Models.DeviceType;
-using com.cyrodor.Access.Utils.Extensions;
 using com.cyrodor.Access.UI.Utils;
-using com.cyrodor.Access.BL.LocalManagers.BL;
-using com.cyrodor.Access.BL.LocalManagers.SensorCommunication;
 using System.ComponentModel;
-using com.cyrodor.Access.CoreUtils.ABC;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 {
@@ -76,12 +55,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
             InitializeComponent();
         }
 
-        protected void buildSensorName(SensorType sensorType = SensorType.NONE)
+        protected void buildSensorName(SensorType sensorType = SensorType.NOT_SET)
         {
             // Universal sensors are named from the original reader's Name, and other sensors from
             // the advertised name. Existing readers keep their name.
             var readerName = iReader.IsUniversalSensor ? iOriginalReader.Name : iReader.FullAdvertisedName;
-            var curSensorType = sensorType == SensorType.NONE ? iReader.SensorType : sensorType;
+            var curSensorType = sensorType == SensorType.NOT_SET ? iReader.SensorType : sensorType;
             if (iReader.IsNewReader())
             {
                 iReader.Name = SensorSetupHelper.GenerateReaderName(readerName, iReader.GetChipType(), true,

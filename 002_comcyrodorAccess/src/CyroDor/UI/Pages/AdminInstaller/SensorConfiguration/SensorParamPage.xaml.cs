@@ -15,6 +15,7 @@ using Cyrodor.ZalleRix.CardSimLib.Card;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Access.Sdk;
 using static com.cyrodor.Access.Models.ModelsExtension.ReaderExtensions;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
@@ -569,7 +570,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                 iWifiSection.IsEnableWifi = false;
             }
 
-            var transportData = await AdminInstallerService.writeSensorProfileConfig(iReader, CurrentSensorProfile);
+            var transportData = await ServiceLocator.get<IReaderService>().writeSensorProfileConfig(iReader, CurrentSensorProfile);
             return transportData;
         }
 

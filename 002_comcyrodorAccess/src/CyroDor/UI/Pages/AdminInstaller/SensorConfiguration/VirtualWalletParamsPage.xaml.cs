@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.BL.Managers.EcoBadge;
 using com.cyrodor.Access.BL.Managers.SensorConfiguration;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
@@ -18,7 +17,6 @@ using Xamarin.Forms;
 using Cyteno.Core.Services;
 using System.Threading;
 using System.Threading.Tasks;
-using com.cyrodor.Access.BL.Ecobadge;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using com.cyrodor.Access.Models;
-using cyrodor;
 using Cyteno.Core.Services;
 
 namespace com.cyrodor.Access.BL.Managers

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using com.cyrodor.Access.CoreUtils.Utilities;
 using com.cyrodor.Access.Models;
 using Cyteno.Core.Services;
 

@@ -4,21 +4,14 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Threading;
-using Cyteno.Core.Utils;
-using Cyteno.Core.Cryptography;
 using System.Text;
 using com.cyrodor;
 using Cyteno.Core.JSON;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Connect;
 using Xamarin.Essentials;
-using com.cyrodor.Access.Server;
 using Polly;
 using System.Net.Http;
-using Cyteno.Core.Extensions.JSONWebToken;
-using Cyteno.Core.Protocol.TCP_IP;
 using Cyteno.Core.Services;
-using com.cyrodor.api;
 using Platform;
 
 namespace com.cyrodor.Access.BL.Managers
@@ -149,8 +142,8 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<User> Active(Account acc, String email, String pin, Company company)
         {
             acc = await this.Active(acc, acc.Credential, pin);
-            var userMan = ManagerRegistry.Users();
-            User user = await ManagerRegistry.Users().Fetch(acc, company);
+            var userMan = ManagerRegistry.Users;
+            User user = await ManagerRegistry.Users.Fetch(acc, company);
             return await userMan.SetActiveUser(user, false);
         }
 
@@ -194,8 +187,8 @@ namespace com.cyrodor.Access.BL.Managers
         {
             Account acc = await this.Authenticate(credential);
 
-            var userMan = ManagerRegistry.Users();
-            User user = await ManagerRegistry.Users().Fetch(acc, company);
+            var userMan = ManagerRegistry.Users;
+            User user = await ManagerRegistry.Users.Fetch(acc, company);
 
             return await userMan.SetActiveUser(user, false);
         }
@@ -447,7 +440,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         async Task<User> FetchUser(Account acc, Company company, String otp,CancellationToken cancellationToken=default)
         {
-            return await ManagerRegistry.Users().Fetch(acc, company, otp, cancellationToken);
+            return await ManagerRegistry.Users.Fetch(acc, company, otp, cancellationToken);
         }
 
         public async Task<User> SetUser(Account acc, Company company, String otp, Boolean syncNotification, CancellationToken cancellationToken = default(CancellationToken))
@@ -467,7 +460,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             try
             {
-                await ManagerRegistry.Users().SetActiveUser(user, false);
+                await ManagerRegistry.Users.SetActiveUser(user, false);
 
                 if (syncNotification)
                 {
@@ -477,7 +470,7 @@ namespace com.cyrodor.Access.BL.Managers
                     }
                     else //out of sync -> re-sync
                     {
-                        await ManagerRegistry.DeviceInfos().SyncNotificationToken(cancellationToken);
+                        await ManagerRegistry.DeviceInfos.SyncNotificationToken(cancellationToken);
                     }
                 }
 
@@ -762,7 +755,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> VerifyAttestation(string attestationBase64, string clientDataHash, string keyIdentifier, string challenge, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var activeUser = ManagerRegistry.Users().GetActive();
+            var activeUser = ManagerRegistry.Users.GetActive();
             if (activeUser != null)
             {
                 var regRsp = await CyroDorDevice.GetInstance().VerifyAttestation(activeUser.Account.Credential.Username, null, attestationBase64, clientDataHash, keyIdentifier, challenge);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using com.cyrodor.Access.BL.Utils;
 using com.cyrodor.Access.Models;
 using Newtonsoft.Json;
 using Platform;
@@ -50,7 +49,7 @@ namespace com.cyrodor.Access.BL.Managers
                 var csID = access.CardSystemID; // make sure it is using getter in case configurator
                 if (access.CardSystem is null)
                 {
-                    access.CardSystem = ManagerRegistry.CardSystems().Get(csID);
+                    access.CardSystem = ManagerRegistry.CardSystems.Get(csID);
                 }
             }
             return access;
@@ -69,7 +68,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             access.IsDefault = true;
-            await ManagerRegistry.BuildingAccesses().Set(access);
+            await ManagerRegistry.BuildingAccesses.Set(access);
             return access;
         }
 

@@ -6,26 +6,19 @@ using System.Threading.Tasks;
 using AccessControl;
 using AccessUtilities;
 using Platform;
-using big.The;
 using com.cyrodor.Access.BL.Managers.Helper;
-using com.cyrodor.Access.CoreUtils.Services;
 using com.cyrodor.Access.DB;
 using com.cyrodor.Access.DB.Entity;
-using com.cyrodor.Access.DB.Services;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Exceptions;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Services;
 using Plugin.Connectivity;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.authV2.Services.Contracts;
-using Q.Policies;
 using Cyrodor.ZalleRix.CardSimLib.Card;
-using Cyrodor.ZalleRix.CardSimLib.Exception;
 using Cyteno.Core;
-using Cyteno.Core.Models;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 
@@ -80,7 +73,7 @@ namespace com.cyrodor.Access.BL.Managers
             if (ba == null) return new List<TransportChannel>();
             if (ba.CardSystem == null)
             {
-                ba.CardSystem = ManagerRegistry.CardSystems().Get(ba.CardSystemID);
+                ba.CardSystem = ManagerRegistry.CardSystems.Get(ba.CardSystemID);
             }
 
             return ba.CardSystem != null
@@ -183,7 +176,7 @@ namespace com.cyrodor.Access.BL.Managers
                 logDebug(TAG, loggerMsg, fromScanningCaching);
                 return null;
             }
-            var myAccounts = ManagerRegistry.Users().GetAccounts(activeUser).Select(acc => acc.ID).ToList();
+            var myAccounts = ManagerRegistry.Users.GetAccounts(activeUser).Select(acc => acc.ID).ToList();
             // This collects the IDs of organizations whose creator is one of the active user's
             // accounts. Credentials owned by those companies count as the user's own even when
             // UserId differs.
@@ -308,7 +301,7 @@ namespace com.cyrodor.Access.BL.Managers
             logDebug(TAG, strUmAu, fromScanningCaching);
             // Only the Wiegand path stores its match in the per-reader cache. Every path that
             // returns null clears the cache first.
-            CredentialCachingHelper.cacheCredential(baByWiegand, reader);
+            CredentialCachingHelper.StoreBuildingAccess(reader.Serial, baByWiegand, type, leashingMode);
             return baByWiegand;
         }
 
@@ -316,7 +309,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             if (buildingAccess == null) return;
 
-            buildingAccess.CardSystem ??= await ManagerRegistry.CardSystems().GetAsync(buildingAccess.CardSystemID);
+            buildingAccess.CardSystem ??= await ManagerRegistry.CardSystems.GetAsync(buildingAccess.CardSystemID);
             if (buildingAccess.CardSystem != null && buildingAccess.CardSystem.CardFormat == null)
             {
                 buildingAccess.CardSystem.CardFormat =
@@ -324,7 +317,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
             if (buildingAccess.CardSystem?.CardFormat != null && buildingAccess.CardSystem.CardFormat.CardType == null)
             {
-                var cardType = await ManagerRegistry.CardTypes().GetAsync(buildingAccess.CardSystem.CardFormat.CardTypeID);
+                var cardType = await ManagerRegistry.CardTypes.GetAsync(buildingAccess.CardSystem.CardFormat.CardTypeID);
                 buildingAccess.CardSystem.CardFormat.CardType = cardType;
             }
         }
@@ -337,7 +330,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<BuildingAccess> getUniversalBAToOpenDoor(Reader reader, OpenDoorType type)
         {
-            var baByBle = ManagerRegistry.Users().GetBaByRole(this);
+            var baByBle = ManagerRegistry.Users.GetBaByRole(this);
             // This takes a snapshot so the leashing filter is evaluated on a fixed list, not by
             // enumerating the source again.
             var baClone = baByBle.ToList();
@@ -392,7 +385,7 @@ namespace com.cyrodor.Access.BL.Managers
                 cardType = EnumMapper.map(ba.CardSystem.CardFormat.TypeMapped.Type),
                 technology = EnumMapper.map(ba.CardSystem.CardFormat.TypeMapped.Tech),
                 isUniversal = runUniversalMode,//use for universal mode
-                enableDESFire = ManagerRegistry.BleDesFire().canAuthV2(ba),
+                enableDESFire = ManagerRegistry.BleDesFire.canAuthV2(ba),
             };
 
             AuthenticationResult authenticationResult =
@@ -428,7 +421,7 @@ namespace com.cyrodor.Access.BL.Managers
             var openDoorResult = new OpenDoorResult(OpenResult.Failed_DeviceTimeMismatch, string.Empty);
             result = new AuthenticationResult(openDoorResult, reader) { BuildingAccess = ba };
             // ba.UserID is read here before the null check below, so ba must not be null.
-            var deviceTimeMismatchException = await ManagerRegistry.Users().ValidDate(ba.UserID);
+            var deviceTimeMismatchException = await ManagerRegistry.Users.ValidDate(ba.UserID);
             if (deviceTimeMismatchException != null)
             {
                 return result;
@@ -443,7 +436,7 @@ namespace com.cyrodor.Access.BL.Managers
                 if (lfContext.isLeashingService == false)
                 {
                     Log.Debug(TAG, "AuthenticateByLfOrHf...init exchanger");
-                    await SessionState.GetInstance().GetPelririoEngine().GetPelririoExchanger().InitPelririoExchanger(reader, reader.uuid);
+                    await SessionState.GetInstance().GetPelririoEngine().InitPelririoExchanger(reader, reader.uuid);
                 }
 
                 if (ba.CardSystem.CardFormat.TypeMapped.Type == CardType.MifarePlus2K_Ct8_2Fc32Cn24_Sl1
@@ -451,7 +444,7 @@ namespace com.cyrodor.Access.BL.Managers
                     || ba.CardSystem.IsMifareUidOnly())
                 {
                     var authenticationResult
-                        = await ManagerRegistry.Readers().Access(ba, reader, type, lfContext);
+                        = await ManagerRegistry.Readers.Access(ba, reader, type, lfContext);
                     result = authenticationResult;
                     // Only manual leashing opens report on the LF path, because on the HF path the
                     // report callback is passed to AccessHf instead. A missing OpenDoorResult is
@@ -471,7 +464,7 @@ namespace com.cyrodor.Access.BL.Managers
                 }
                 else
                 {
-                    var authenticationResult = await ManagerRegistry.Readers().AccessHf(
+                    var authenticationResult = await ManagerRegistry.Readers.AccessHf(
                             ba, reader, lfContext, onConnected, onSendAccessReport, handleTapOutInCentralMode);
                     result = authenticationResult;
                 }
@@ -489,7 +482,7 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<BuildingAccess> fetchById(BuildingAccess ba, CancellationToken cancellationToken = default)
         {
             BuildingAccess result =
-                await ManagerRegistry.Readers().Read<BuildingAccess>(Server.Service.buildingAccess, ba.ID, cancellationToken);
+                await ManagerRegistry.Readers.Read<BuildingAccess>(Server.Service.buildingAccess, ba.ID, cancellationToken);
             return await ProcessSingleNetworkResult(
                 result, this,
                 cancellationToken, function: BuildingAccessExtensions.GetCardSystem);
@@ -560,7 +553,7 @@ namespace com.cyrodor.Access.BL.Managers
             // exactly one universal user below.
             var accountList = new Dictionary<long, User> { };
 
-            var users = await ManagerRegistry.Users().ListByParentAsync(activeUser.AccountID);
+            var users = await ManagerRegistry.Users.ListByParentAsync(activeUser.AccountID);
 
             users.ForEach(u =>
             {
@@ -596,7 +589,7 @@ namespace com.cyrodor.Access.BL.Managers
                                                       IList<User> universalUsers, bool useLocal = false,
                                                       CancellationToken cancellationToken = default)
         {
-            if (!ManagerRegistry.Users().IsAuthenticated())
+            if (!ManagerRegistry.Users.IsAuthenticated())
                 return new List<User>();
 
             var universal = DBI.I().GetUniversalInformationDAO().Get();
@@ -631,7 +624,7 @@ namespace com.cyrodor.Access.BL.Managers
                 Log.Debug(TAG, $"Create Universal User. At the index {index}.");
 
                 //create new user with new Account
-                var newUser = await ManagerRegistry.Authentication().SetUser(account, universalOrg, null, index == count - 1,
+                var newUser = await ManagerRegistry.Authentication.SetUser(account, universalOrg, null, index == count - 1,
                          cancellationToken);
                 if (newUser != null)
                     universalUsers.Add(newUser);
@@ -682,7 +675,7 @@ namespace com.cyrodor.Access.BL.Managers
                 if (!user.Equals(activeUser))
                 {
                     Log.Info(TAG, $"Reauthenticate for Account={user.AccountID}, User={user.ID}");
-                    newActiveUser = await ManagerRegistry.Authentication().ReAuthenticate(user, false, true);
+                    newActiveUser = await ManagerRegistry.Authentication.ReAuthenticate(user, false, true);
                 }
 
                 var userToSync = newActiveUser ?? user;
@@ -718,7 +711,7 @@ namespace com.cyrodor.Access.BL.Managers
             var getAllCountTask = Task.Run(() => GetAll().ToList());
             var baList = await getAllCountTask;
 
-            IList<User> universalUsers = await ManagerRegistry.Users().GetAllAsync(u => u.IsUniversalUser && !u.AccountID.Equals(activeUser.AccountID));
+            IList<User> universalUsers = await ManagerRegistry.Users.GetAllAsync(u => u.IsUniversalUser && !u.AccountID.Equals(activeUser.AccountID));
             IList<long> userIds = universalUsers.Select(user => user.ID).ToList();
 
             baList.ForEach(access =>
@@ -737,7 +730,7 @@ namespace com.cyrodor.Access.BL.Managers
             var getAllCountTask = Task.Run(() => GetAll().ToList());
             var baList = await getAllCountTask;
 
-            IList<User> universalUsers = await ManagerRegistry.Users().GetAllAsync(u => u.IsUniversalUser);
+            IList<User> universalUsers = await ManagerRegistry.Users.GetAllAsync(u => u.IsUniversalUser);
             IList<long> userIds = universalUsers.Select(user => user.ID).ToList();
 
             baList.ForEach(access =>
@@ -746,7 +739,7 @@ namespace com.cyrodor.Access.BL.Managers
                     Delete(access.ID);
             });
 
-            ManagerRegistry.DesFire().syncLocal();
+            ManagerRegistry.DesFire.syncLocal();
         }
 
         /// <summary>
@@ -768,7 +761,7 @@ namespace com.cyrodor.Access.BL.Managers
                                                  CancellationToken cancellationToken = default)
         {
             var creatingBuildingAccess =
-                await ManagerRegistry.Readers().Create(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+                await ManagerRegistry.Readers.Create(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
 
             return await ProcessSingleNetworkResult(
                 creatingBuildingAccess,
@@ -780,7 +773,7 @@ namespace com.cyrodor.Access.BL.Managers
                                                  CancellationToken cancellationToken = default)
         {
             var updatingBuildingAccess =
-                await ManagerRegistry.Readers().Update(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+                await ManagerRegistry.Readers.Update(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
 
             return await ProcessSingleNetworkResult(
                 updatingBuildingAccess,
@@ -792,7 +785,7 @@ namespace com.cyrodor.Access.BL.Managers
                                            CancellationToken cancellationToken = default)
         {
             var buildingAccessExist =
-                await ManagerRegistry.Readers().Validate(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+                await ManagerRegistry.Readers.Validate(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
             return await ProcessRecordExist(buildingAccessExist);
         }
 
@@ -800,7 +793,7 @@ namespace com.cyrodor.Access.BL.Managers
                                                     CancellationToken cancellationToken = default)
         {
             var buildingAccessExist =
-                await ManagerRegistry.Readers()
+                await ManagerRegistry.Readers
                     .Get<bool>(Server.Service.buildingAccess, Server.Service.validateCardNumber,
                                new[]
                                {
@@ -843,8 +836,8 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<BuildingAccess> UpdatePin(BuildingAccess ba, string pin,
                                                     CancellationToken cancellationToken = default)
         {
-            User loggedInUser = await ManagerRegistry.Users().Activate();
-            BuildingAccess updatingBuildingAccess = await ManagerRegistry.Readers()
+            User loggedInUser = await ManagerRegistry.Users.Activate();
+            BuildingAccess updatingBuildingAccess = await ManagerRegistry.Readers
                 .Update(ba, Server.Service.buildingAccess, cancellationToken, execute: httpResult => ba.PIN = pin, Server.Service.unassignBuildingPin, new[]
                 {
                     new KeyValuePair<string, string>("id", ba.ID.ToString())
@@ -969,7 +962,7 @@ namespace com.cyrodor.Access.BL.Managers
             var result = await base.SyncAll(parentId, models);
             var afterSyncImages = (await ListByParentAsync(parentId)).GetCardImages();
             beforeSyncImages.Except(afterSyncImages).ToList()
-                .ForEach((string image) => { ManagerRegistry.MediaFiles().DeleteMediaFile(image, parentId); });
+                .ForEach((string image) => { ManagerRegistry.MediaFiles.DeleteMediaFile(image, parentId); });
 
             return result;
         }
@@ -989,7 +982,7 @@ namespace com.cyrodor.Access.BL.Managers
             request.ImageCode = imageCode;
             request.CreatedBy = user.ID;
             request.Expiry = expiry;
-            var credential = await ManagerRegistry.Readers().Create(request, Server.Service.userManagement,
+            var credential = await ManagerRegistry.Readers.Create(request, Server.Service.userManagement,
                                                          Server.Service.selfBadgeEnrollment,
                                                          cancellationToken);
             return await ProcessSingleNetworkResult(
@@ -1113,7 +1106,7 @@ namespace com.cyrodor.Access.BL.Managers
             CancellationToken cancellationToken = default)
         {
             BuildingAccess result =
-                await ManagerRegistry.Readers().Read<BuildingAccess>(Server.Service.buildingAccess,
+                await ManagerRegistry.Readers.Read<BuildingAccess>(Server.Service.buildingAccess,
                 ba.ID, cancellationToken);
             return await ProcessSingleNetworkResult(
                 result, this,
@@ -1168,14 +1161,14 @@ namespace com.cyrodor.Access.BL.Managers
             CancellationToken cancellationToken = default)
         {
             Dictionary<string, string> parameters = new Dictionary<string, string>();
-            var user = await ManagerRegistry.Users().ActivateByLazy(user: null);
+            var user = await ManagerRegistry.Users.ActivateByLazy(user: null);
             parameters.addParameter("customerid", user.CompanyID.ToString());
             parameters.addParameter("platform", Device.RuntimePlatform);
             parameters.addParameter("cardid", credential.ID.ToString());
             parameters.addParameter("carddesigntype", ((int)CardDesignType.digiPass).ToString());
             // The last numeric argument is 604800000, which is 7 × 24 × 3600 × 1000 milliseconds,
             // one week.
-            return await ManagerRegistry.Readers().CyrodorFetch<string>(Server.Service.library,
+            return await ManagerRegistry.Readers.CyrodorFetch<string>(Server.Service.library,
                                                         Server.Service.downloadCardDesign,
                                                         paramsArray: parameters, null, null, null, 604800000,
                                                         cancellationToken);
@@ -1188,12 +1181,12 @@ namespace com.cyrodor.Access.BL.Managers
             CancellationToken cancellationToken = default)
         {
             Dictionary<string, string> parameters = new Dictionary<string, string>();
-            var user = await ManagerRegistry.Users().ActivateByLazy(user: null);
+            var user = await ManagerRegistry.Users.ActivateByLazy(user: null);
             parameters.addParameter("customerid", "13");
             parameters.addParameter("platform", Device.RuntimePlatform);
             parameters.addParameter("cardid", cardId.ToString());
             parameters.addParameter("carddesigntype", ((int)CardDesignType.digiPass).ToString());
-            return await ManagerRegistry.Readers().CyrodorFetch<string>(Server.Service.library,
+            return await ManagerRegistry.Readers.CyrodorFetch<string>(Server.Service.library,
                                                         Server.Service.downloadCardDesign,
                                                         paramsArray: parameters, null, null, null, 604800000,
                                                         cancellationToken);
@@ -1211,7 +1204,7 @@ namespace com.cyrodor.Access.BL.Managers
                 return null;
             }
 
-            BuildingAccess rs = await ManagerRegistry.Readers()
+            BuildingAccess rs = await ManagerRegistry.Readers
                 .Read<BuildingAccess>(Server.Service.buildingAccess, "universal",
                                        new[]
                                        {

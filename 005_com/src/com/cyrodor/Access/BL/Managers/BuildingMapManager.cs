@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using com.cyrodor.Access.BL.Utils;
-using com.cyrodor.Access.BL.Stores;
-using com.cyrodor.Access.BL.Tools;
 using com.cyrodor.Access.Models;
 using Newtonsoft.Json;
 using Platform;
@@ -80,7 +77,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             // An empty or null pass list means no reader covers anything, so NONE is returned
             // before looking at the maps.
-            var accesses = await ManagerRegistry.BuildingAccesses().SyncAll(useLocal, cancellationToken, false, false);
+            var accesses = await ManagerRegistry.BuildingAccesses.SyncAll(useLocal, cancellationToken, false, false);
 
 
             IDictionary<Int64, BuildingMap> localBms = new Dictionary<Int64, BuildingMap>();

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using com.cyrodor.Access.BL.Interfaces;
-using com.cyrodor.Access.BL.Locks;
-using com.cyrodor.Access.BL.Stores;
-using com.cyrodor.Access.BL.Utils;
 using com.cyrodor.Access.Models;
 using Platform;
 
@@ -23,19 +19,19 @@ namespace com.cyrodor.Access.BL.Managers
                 if (system.CompanyID > 0)
                 {
                     // Falls back to the company store when the cache misses.
-                    system.CompanyProvider = () => ManagerRegistry.Companies().CacheGet(system.CompanyID.ToString()) ??
-                    ManagerRegistry.Companies().Get(system.CompanyID);
+                    system.CompanyProvider = () => ManagerRegistry.Companies.CacheGet(system.CompanyID.ToString()) ??
+                    ManagerRegistry.Companies.Get(system.CompanyID);
                 }
 
                 if (system.PrimaryContactID > 0)
                 {
-                    system.PrimaryContactProvider = () => ManagerRegistry.Contacts().CacheGet(system.PrimaryContactID.ToString());
+                    system.PrimaryContactProvider = () => ManagerRegistry.Contacts.CacheGet(system.PrimaryContactID.ToString());
 
                 }
 
                 if (system.SecondaryContactID > 0)
                 {
-                    system.SecondaryContactProvider = () => ManagerRegistry.Contacts().CacheGet(system.SecondaryContactID.ToString());
+                    system.SecondaryContactProvider = () => ManagerRegistry.Contacts.CacheGet(system.SecondaryContactID.ToString());
 
                 }
             }
@@ -131,7 +127,7 @@ namespace com.cyrodor.Access.BL.Managers
                 // call is not awaited.
                 if (status.ModelChanged)
                 {
-                    ManagerRegistry.BleDesFire().syncForInstaller(user, status.Models,cancellationToken);
+                    ManagerRegistry.BleDesFire.syncForInstaller(user, status.Models,cancellationToken);
                 }
 
                 return status.Models;
@@ -202,7 +198,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public bool CheckDelete(BuildingSystem bs)
         {
-            var cpmpanies = ManagerRegistry.Companies().GetAll(arg => arg.ID == bs.CompanyID);
+            var cpmpanies = ManagerRegistry.Companies.GetAll(arg => arg.ID == bs.CompanyID);
             if (cpmpanies == null || cpmpanies.Count == 0)
             {
                 Delete(bs.ID);
@@ -218,9 +214,9 @@ namespace com.cyrodor.Access.BL.Managers
         protected override void  doAfterDelete(BuildingSystem obj)
         {
             base.doAfterDelete(obj);
-            ManagerRegistry.LicenseAgreements().CheckDelete(obj.LicenseAgreementKey);
-            ManagerRegistry.Contacts().CheckDelete(obj.PrimaryContactID);
-            ManagerRegistry.Contacts().CheckDelete(obj.SecondaryContactID);
+            ManagerRegistry.LicenseAgreements.CheckDelete(obj.LicenseAgreementKey);
+            ManagerRegistry.Contacts.CheckDelete(obj.PrimaryContactID);
+            ManagerRegistry.Contacts.CheckDelete(obj.SecondaryContactID);
 
         }
     }

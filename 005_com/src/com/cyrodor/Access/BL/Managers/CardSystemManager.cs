@@ -1,13 +1,8 @@
 using AccessControl;
 using AccessUtilities;
-using com.cyrodor.Access.Client;
 using com.cyrodor.Access.DB.Entity;
-using com.cyrodor.Access.Interface.Core;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.Access.Protocol.Smplified;
-using com.cyrodor.Access.SQLite;
-using com.cyrodor.Access.SQLite.Interface;
 using Platform;
 using System;
 using System.Collections.Concurrent;
@@ -19,7 +14,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
-using Cyteno.Core.Services.DataSource.Interface;
 using Xamarin.Forms.Internals;
 using Devices = Cyteno.Core.Services.Device;
 
@@ -122,7 +116,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             base.doBeforeSet(cardSystem);
 
-            cardSystem.BuildingSystem = cardSystem.BuildingSystem ?? ManagerRegistry.BuildingSystems().CacheGet($"{cardSystem.BuildingSystemID}");
+            cardSystem.BuildingSystem = cardSystem.BuildingSystem ?? ManagerRegistry.BuildingSystems.CacheGet($"{cardSystem.BuildingSystemID}");
         }
 
         /// <summary>
@@ -139,7 +133,7 @@ namespace com.cyrodor.Access.BL.Managers
             var buildingSystemId = cardSystem.BuildingSystemID;
 
 
-            cardSystem.BuildingSystem = cardSystem.BuildingSystem ?? ManagerRegistry.BuildingSystems().CacheGet($"{buildingSystemId}");
+            cardSystem.BuildingSystem = cardSystem.BuildingSystem ?? ManagerRegistry.BuildingSystems.CacheGet($"{buildingSystemId}");
             cardSystem.CardFormat = cardSystem.CardFormat ?? GetCardFormat(cardFormatId);
 
 
@@ -152,7 +146,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public static CardFormat GetCardFormat(long cardFormatId)
         {
-            var listOfCT = ManagerRegistry.CardTypes().GetAll();
+            var listOfCT = ManagerRegistry.CardTypes.GetAll();
 
             for (int i = 0, size = listOfCT.Count; i < size; i++)
             {
@@ -170,7 +164,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public void DeleteByUserAsync(long userId)
         {
-            var lisBAcc = ManagerRegistry.BuildingAccesses().GetAll();
+            var lisBAcc = ManagerRegistry.BuildingAccesses.GetAll();
             var byUserCardSystemIds = lisBAcc.Where(buildingAccess => buildingAccess.UserID == userId)
                                              .Select(access => access.CardSystemID);
 
@@ -294,12 +288,12 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 if (rolesCanGetBuildingSystemList(user))
                 {
-                    buildingSystems = await ManagerRegistry.BuildingSystems()
+                    buildingSystems = await ManagerRegistry.BuildingSystems
                         .SyncAll(user, cancellationToken);
                 }
                 else
                 {
-                    buildingSystems = ManagerRegistry.BuildingSystems()
+                    buildingSystems = ManagerRegistry.BuildingSystems
                         .ListByCompany(user.CompanyID);
                 }
             }
@@ -335,12 +329,12 @@ namespace com.cyrodor.Access.BL.Managers
                 {
                     if (rolesCanGetBuildingSystemList(user))
                     {
-                        await ManagerRegistry.BuildingSystems()
+                        await ManagerRegistry.BuildingSystems
                             .SyncAll(user, cancellationToken);
                     }
                     else
                     {
-                        ManagerRegistry.BuildingSystems().ListByCompany(user.CompanyID);
+                        ManagerRegistry.BuildingSystems.ListByCompany(user.CompanyID);
                     }
                 }
                 catch (AggregateException exObj)

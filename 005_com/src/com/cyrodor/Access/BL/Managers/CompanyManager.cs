@@ -35,7 +35,7 @@ namespace com.cyrodor.Access.BL.Managers
             // The wallet setting is saved before the company itself.
             if(company.WalletSetting != null)
             {
-                await ManagerRegistry.WalletSettings().Set(company.WalletSetting);
+                await ManagerRegistry.WalletSettings.Set(company.WalletSetting);
             }
             return await Set(company);
         }
@@ -55,7 +55,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             // Check if any user belongs to the company
-            IList<User> users = ManagerRegistry.Users().ListByCompany(id);
+            IList<User> users = ManagerRegistry.Users.ListByCompany(id);
             // A null result counts the same as an empty list.
             if (users == null || users.Count == 0)
             {
@@ -70,7 +70,7 @@ namespace com.cyrodor.Access.BL.Managers
         protected override void doBeforeDelete(long id)
         {
             // Building maps are removed before the company row is deleted.
-            ManagerRegistry.BuildingMaps().DeleteByCompany(id);
+            ManagerRegistry.BuildingMaps.DeleteByCompany(id);
         }
 
         protected override void doAfterDelete(Company obj)
@@ -83,7 +83,7 @@ namespace com.cyrodor.Access.BL.Managers
                 {
                     // Each building system is only checked; CheckDelete decides whether it is
                     // still in use.
-                    ManagerRegistry.BuildingSystems().CheckDelete(bs);
+                    ManagerRegistry.BuildingSystems.CheckDelete(bs);
                 }
             }
 
@@ -91,7 +91,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 // The primary contact is checked in the same way and may be kept when something
                 // else still uses it.
-                ManagerRegistry.Contacts().CheckDelete(obj.PrimaryContactID);
+                ManagerRegistry.Contacts.CheckDelete(obj.PrimaryContactID);
             }
         }
 

@@ -62,7 +62,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 long id = company.PrimaryContactID;
                 // The local store is checked first; the server is asked only on a miss.
-                Contact contact = ManagerRegistry.Contacts().Get(id);
+                Contact contact = ManagerRegistry.Contacts.Get(id);
 
                 if(contact == null)
                 {

@@ -1,5 +1,4 @@
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CoreUtils;
 
 namespace com.cyrodor.Access.BL.Managers
 {

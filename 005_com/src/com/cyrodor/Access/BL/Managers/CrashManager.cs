@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace com.cyrodor.Access.BL.Managers
 {
-	public class CrashManager : GenericManager<Models.Crash>
+	public class CrashManager : GenericManager<Access.Models.Crash>
 	{
 		private const string TAG = "com.cyrodor.Access.BL.Managers";
 

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using Platform;
 using Cyteno.Core.Services;
+using DeviceInfo = com.cyrodor.Access.Models.DeviceInfo;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -13,7 +14,7 @@ namespace com.cyrodor.Access.BL.Managers
     {
         public async Task<DeviceInfo> Fetch(User user)
         {
-            return await ManagerRegistry.DeviceInfos().Fetch(user.DeviceInfo.ID);
+            return await ManagerRegistry.DeviceInfos.Fetch(user.DeviceInfo.ID);
         }
 
         /// <summary>
@@ -31,7 +32,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<bool> TryCleanNotificationToken(CancellationToken cancellationToken = default(CancellationToken))
         {
-            var users = await ManagerRegistry.Users().GetAllAsync(cancellationToken: cancellationToken);
+            var users = await ManagerRegistry.Users.GetAllAsync(cancellationToken: cancellationToken);
             var usersList = users?.ToList() ?? new List<User>();
             if (usersList == null || !usersList.Any()) return false;
             
@@ -73,7 +74,7 @@ namespace com.cyrodor.Access.BL.Managers
             // it; with no users it yields an empty list.
             async Task<IList<long>> ActiveUserIdsCreator()
             {
-                var users = await ManagerRegistry.Users().GetAllAsync(null);
+                var users = await ManagerRegistry.Users.GetAllAsync(null);
                 IList<long> activeUserIds = new List<long>();
                 if (users != null && users.Count > 0)
                     activeUserIds = users.Select(u => u.ID).ToList();
@@ -95,7 +96,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// <param name="cancellationToken">Cancellation token.</param>
         private async Task<bool> SyncNotificationTokenLocal(long accountID, long userID, string deviceNotificationToken = "", Func<Task<IList<long>>> activeUserIdsCreator = default, CancellationToken cancellationToken = default)
         {
-            var user = await ManagerRegistry.Users().GetAsync(userID, cancellationToken: cancellationToken);
+            var user = await ManagerRegistry.Users.GetAsync(userID, cancellationToken: cancellationToken);
             var deviceInfo = user.DeviceInfo;
             // A device with no ID is fetched or created; one that has an ID is updated in place
             // with the device's current token.
@@ -126,7 +127,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<IList<DeviceInfo>> FetchByUser(User loggedInUser, User user, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await ManagerRegistry.DeviceInfos().FetchByAccount(
+            return await ManagerRegistry.DeviceInfos.FetchByAccount(
                 new PagingFilter {
                     Where = new Dictionary<string, string> {
                         { nameof(DeviceInfo.FullName), user.FullName.TrimAll() }

@@ -1,7 +1,5 @@
 using Polly;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.BL.Exceptions;
-using com.cyrodor.Access.CoreUtils;
 using System;
 using Newtonsoft.Json;
 

@@ -113,7 +113,7 @@ namespace com.cyrodor.Access.BL.Managers
             if (!isConnected) return;
 
             Cyteno.Core.Services.Log.Debug(TAG,"Resend begin - " + typeof(T).Name);
-            var users = await ManagerRegistry.Users().GetAllAsync();
+            var users = await ManagerRegistry.Users.GetAllAsync();
             var logueduser = GetActiveUser(false);
             if (users != null && users.Count > 0) { 
             
@@ -132,7 +132,7 @@ namespace com.cyrodor.Access.BL.Managers
                                 // Stored events of users other than the logged-in one are sent as
                                 // those users after re-authentication; events whose
                                 // re-authentication fails stay stored.
-                                var resendUser = logueduser == null || user.ID != logueduser.ID ? (await ManagerRegistry.Authentication().ReAuthenticate(user)) : logueduser;
+                                var resendUser = logueduser == null || user.ID != logueduser.ID ? (await ManagerRegistry.Authentication.ReAuthenticate(user)) : logueduser;
                                 if (resendUser != null)
                                 {
                                     

@@ -283,6 +283,20 @@ namespace com.cyrodor.Access.BL.Managers
                 return doAfterGet(m);
             });
         }
+        protected virtual IList<TModel> doGetAll(System.Func<TModel, bool> condition = null)
+        {
+            if (JsonExtensions.isMigratedToDBv2(typeof(TModel))
+                && managerV2Delegate != null)
+            {
+                return managerV2Delegate.GetAll()
+                    .Where(m => condition == null || condition(m))
+                    .Select(m => doAfterGet(m)).ToList();
+            }
+            return Stores.List(condition, m =>
+            {
+                return doAfterGet(m);
+            });
+        }
         protected virtual Task<IList<TModel>> doGetAllAsync(System.Func<TModel, bool> condition = null)
         {
             if (JsonExtensions.isMigratedToDBv2(typeof(TModel))

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.CoreUtils;
-using com.cyrodor.Access.BL.Exceptions;
 using Newtonsoft.Json;
 using Platform;
 
@@ -41,7 +39,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public bool CheckDelete(long id)
         {
-            IList<BuildingSystem> entities = ManagerRegistry.BuildingSystems().GetAll(arg => arg.LicenseAgreementKey == id);
+            IList<BuildingSystem> entities = ManagerRegistry.BuildingSystems.GetAll(arg => arg.LicenseAgreementKey == id);
             if (entities == null || entities.Count == 0)
             {
                 Delete(id);

@@ -1,5 +1,3 @@
-using com.cyrodor.Access.BL.Exceptions;
-using com.cyrodor.Access.BL.Validators;
 using com.cyrodor.Access.Models;
 using Polly;
 

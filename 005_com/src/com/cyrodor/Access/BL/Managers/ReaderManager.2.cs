@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System;
 using com.cyrodor.Access.BL.Managers.SensorConfiguration;
 using Force.DeepCloner;
-using ObjectDumping;
 
 using System.Collections.Generic;
 using com.cyrodor.Access.Models;
@@ -13,12 +12,11 @@ using com.cyrodor.Access.BL.Managers.Helper;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using System.Threading;
 using com.cyrodor.wallet.authV2.Models;
-using static com.cyrodor.wallet.authV2.Models.Card;
+using com.cyrodor.wallet.authV2.Models.Card;
 using com.cyrodor.Access.BL.Models;
 using Cyteno.Core.Services;
 using System.Collections;
 using Newtonsoft.Json;
-using com.cyrodor.Access.BL.Managers.V2.Caches;
 using System.Linq;
 using Cyteno.Core.Extensions;
 using Platform;
@@ -26,8 +24,7 @@ using AccessUtilities;
 using System.Collections.Concurrent;
 using ProtoBuf;
 using com.cyrodor.Access.Models.ModelsExtension;
-using static com.cyrodor.Access.BL.Language.LanguageKeys;
-using com.cyrodor.Access.BL.Models.LocalManagement;
+using Configuration = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -599,22 +596,22 @@ namespace com.cyrodor.Access.BL.Managers
 
             return new CreatorSensorGetter(
                 // key getter
-                func: (major, minor) => key.IsNullOrEmpty() ? ManagerRegistry.Readers().GetTransportKey(major, minor) : key,
+                func: (major, minor) => key.IsNullOrEmpty() ? ManagerRegistry.Readers.GetTransportKey(major, minor) : key,
                 updateConfigurationTime: async (time, major, minor, uuid) => {
-                    await ManagerRegistry.Readers().UpdateConfigurationTime(time, major, minor, uuid.IsNullOrEmpty()
+                    await ManagerRegistry.Readers.UpdateConfigurationTime(time, major, minor, uuid.IsNullOrEmpty()
                             ? uuid
                             : cutils.parseUuid(uuid).ToString());
                 },
                 updateSilentMode: async (response, major, minor, uuid) =>
                 {
-                    await ManagerRegistry.Readers().UpdateSilentMode(
+                    await ManagerRegistry.Readers.UpdateSilentMode(
                         (ResponseUIType)response,
                         major, minor,
                         uuid.IsNullOrEmpty() ? uuid : cutils.parseUuid(uuid).ToString());
                 },
                 updateSupportUniversal: async (enableUniversal, major, minor, uuid) =>
                 {
-                    await ManagerRegistry.Readers().UpdateSupportUniversal(enableUniversal,
+                    await ManagerRegistry.Readers.UpdateSupportUniversal(enableUniversal,
                         major, minor,
                         uuid.IsNullOrEmpty() ? uuid : cutils.parseUuid(uuid).ToString(),
                         onUpdateSupportUniversal);
@@ -652,7 +649,7 @@ namespace com.cyrodor.Access.BL.Managers
             var serialParser = new SerialParser("-1", "-1");
             // then set to manufacture data
 
-            var cs = ManagerRegistry.CardSystems().Get(cardSystemID);
+            var cs = ManagerRegistry.CardSystems.Get(cardSystemID);
 
             var keyStr = cs.AesKey;
             serialParser.setKey(keyStr);
@@ -691,7 +688,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 if(reader.CardSystemID != reader.CardSystemIdFromSerial)
                 {
-                    reader.AccessibleCardSystemIDs = ManagerRegistry.CardSystems().GetAccessibleCardSystemIDs(reader.CardSystemIdFromSerial);
+                    reader.AccessibleCardSystemIDs = ManagerRegistry.CardSystems.GetAccessibleCardSystemIDs(reader.CardSystemIdFromSerial);
                 }
 
                 return reader;
@@ -707,7 +704,7 @@ namespace com.cyrodor.Access.BL.Managers
                 Serial = serial
             };
 
-            reader.AccessibleCardSystemIDs = ManagerRegistry.CardSystems().GetAccessibleCardSystemIDs(reader.CardSystemIdFromSerial);
+            reader.AccessibleCardSystemIDs = ManagerRegistry.CardSystems.GetAccessibleCardSystemIDs(reader.CardSystemIdFromSerial);
 
             await Set(reader);
 
@@ -726,7 +723,7 @@ namespace com.cyrodor.Access.BL.Managers
                 key = "00000000000000000000000000000000";
             }
 
-            var tmpCardSys = ManagerRegistry.CardSystems().Get(cardSystemIdFromSerial);
+            var tmpCardSys = ManagerRegistry.CardSystems.Get(cardSystemIdFromSerial);
 
             if (tmpCardSys != null)
             {

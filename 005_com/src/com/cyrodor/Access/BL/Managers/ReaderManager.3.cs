@@ -5,10 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Managers.Helper;
-using com.cyrodor.Access.CoreUtils;
-using com.cyrodor.Access.File;
 using com.cyrodor.Access.Helper.Models;
-using com.cyrodor.Access.Helper.Services;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using Cyrodor.ZalleRix.CardSimLib;
@@ -19,21 +16,14 @@ using com.cyrodor.wallet.authV2.Models;
 using AccessUtilities;
 using static com.cyrodor.Access.BL.Managers.Helper.OpenDoorRequestHelper;
 using Cyteno.Core.JSON;
-using com.cyrodor.Access.Data.DataStore;
 using static com.cyrodor.Access.BL.Managers.Helper.ReaderManagerHelper;
-using Com.Cyrodor.JavaConvertGoLibrary;
-using com.cyrodor.Access.Exceptions;
-using C;
 using Cyteno.Core.Extensions;
 using SensorConfiguration = com.cyrodor.Access.BL.Managers.SensorConfiguration;
-using com.cyrodor.Access.Constants;
 using AccessControl;
 using Platform;
 using com.cyrodor.Access.BL.Services;
 using Cyteno.Core.Services;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.Managers;
-using static com.cyrodor.Access.Models.Building;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -115,7 +105,7 @@ namespace com.cyrodor.Access.BL.Managers
 
 		public async Task<IList<WifiProfileModel>> GetWifiProfiles(CancellationToken cancellationToken = default(CancellationToken))
 		{
-			User user = ManagerRegistry.Users().GetActiveUser();
+			User user = ManagerRegistry.Users.GetActiveUser();
 
 			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
 
@@ -148,7 +138,7 @@ namespace com.cyrodor.Access.BL.Managers
 
 		public async Task<IList<WifiProfileModel>> GetWifiProfilesPaging(string filterPaging, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			User user = ManagerRegistry.Users().GetActiveUser();
+			User user = ManagerRegistry.Users.GetActiveUser();
 
 			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
 
@@ -179,7 +169,7 @@ namespace com.cyrodor.Access.BL.Managers
 
 		public async Task<WifiProfileModel> GetWifiProfileByKey(long wifiProfileKey, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			User user = ManagerRegistry.Users().GetActiveUser();
+			User user = ManagerRegistry.Users.GetActiveUser();
 
 			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
 
@@ -429,13 +419,13 @@ namespace com.cyrodor.Access.BL.Managers
 		public async Task<IList<Reader>> GetInstallingReaders()
 		{
 			var readersToConfigure = new List<Reader>();
-			IEnumerable<Reader> sabres = SessionState.GetInstance().GetPelririoEngine().GetSensorSetService().getCachedSensorSet()
-													.Select((x) => { return x.getReader(); });
+			IEnumerable<Reader> sabres = SessionState.GetInstance().GetPelririoEngine().GetDevices()
+													.Select((x) => { return x.AssignedReader; });
 
 			// A reader counts as blank when its serial is empty or the all-zero 16-digit serial.
 			readersToConfigure.AddRange(sabres.Where(r => r.Serial.IsNullOrEmpty() || r.Serial.Equals("0000000000000000")));
 
-			User user = ManagerRegistry.Users().GetActiveUser();
+			User user = ManagerRegistry.Users.GetActiveUser();
 			// Blank readers have already been collected, but no active user yields null rather
 			// than a partial list.
 			if (user == null)
@@ -444,8 +434,8 @@ namespace com.cyrodor.Access.BL.Managers
 			}
 
 			List<CardSystem> credentialList = new List<CardSystem>();
-			credentialList.AddRange(await ManagerRegistry.CardSystems().ListByCompanyAsync(user.CompanyID));
-			IEnumerable<CardSystem> universals = ManagerRegistry.CardSystems().getUniversals();
+			credentialList.AddRange(await ManagerRegistry.CardSystems.ListByCompanyAsync(user.CompanyID));
+			IEnumerable<CardSystem> universals = ManagerRegistry.CardSystems.getUniversals();
 			credentialList.AddRange(universals);
 
 			// Adds readers bound to one of the company's card systems or to a universal one.
@@ -463,8 +453,8 @@ namespace com.cyrodor.Access.BL.Managers
 		public IList<Reader> GetBlankReaders()
 		{
 			var readersToConfigure = new List<Reader>();
-			IEnumerable<Reader> sabres = SessionState.GetInstance().GetPelririoEngine().GetSensorSetService().getCachedSensorSet()
-													.Select((x) => { return x.getReader(); });
+			IEnumerable<Reader> sabres = SessionState.GetInstance().GetPelririoEngine().GetDevices()
+													.Select((x) => { return x.AssignedReader; });
 
 			readersToConfigure.AddRange(sabres.Where(r => r.Serial.IsNullOrEmpty() || r.Serial.Equals("0000000000000000")));
 
@@ -474,8 +464,8 @@ namespace com.cyrodor.Access.BL.Managers
 		public IList<Reader> GetBlankOrUniversalReaders(Int64 universalCardSystemID)
 		{
 			var readersToConfigure = new List<Reader>();
-			IEnumerable<Reader> sabres = SessionState.GetInstance().GetPelririoEngine().GetSensorSetService().getCachedSensorSet()
-													.Select((x) => { return x.getReader(); });
+			IEnumerable<Reader> sabres = SessionState.GetInstance().GetPelririoEngine().GetDevices()
+													.Select((x) => { return x.AssignedReader; });
 
 			// Universal readers qualify only with a positive ID, a matching serial-derived card
 			// system, and no normal configuration yet.
@@ -514,46 +504,7 @@ namespace com.cyrodor.Access.BL.Managers
 
 		public Task<IList<int>> GetSampleRSSI(Reader reader, TimeSpan delayTime)
 		{
-			return SessionState.GetInstance().GetPelririoEngine().GetSensorSetService().GetSampleRSSI(reader, delayTime);
-		}
-
-		public async Task UpdateConfigurationTime(long time, uint major, uint minor, string identifier = "")
-		{
-			// Falls back to card system 0 when none matches major. It throws only if neither
-			// exists.
-			var passingCardSystem = (await ManagerRegistry.CardSystems().GetPassingCardSystemAsync(major)) ?? (await ManagerRegistry.CardSystems().GetPassingCardSystemAsync((uint)0));
-			if (passingCardSystem == null)
-			{
-				throw new Exception("Cannot found any card system to update configuration time");
-			}
-
-			var keyPairList = new List<KeyValuePair<int, string>>();
-			// The configuration time is sent as hex text of the long value.
-			keyPairList.Add(new KeyValuePair<int, string>(Reader.CONFIG_TIME_SETTING, getHexFromLong(time)));
-			await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.SetReaderConfiguration(major.ToString(), minor.ToString(), passingCardSystem.Serial,
-					keyPairList, identifier);
-		}
-
-		async Task UpdateSupportUniversal(bool enableUniversal, uint major, uint minor, string identifier = "", Action<bool> onUpdateSupportUniversal = null)
-		{
-			// Same fallback to card system 0 as for the configuration time.
-			var passingCardSystem = (await ManagerRegistry.CardSystems().GetPassingCardSystemAsync(major)) ?? (await ManagerRegistry.CardSystems().GetPassingCardSystemAsync((uint)0));
-			if (passingCardSystem == null)
-			{
-				throw new Exception("Cannot found any card system to update configuration time");
-			}
-
-			var keyPairList = new List<KeyValuePair<int, string>>();
-			// The universal-card flag is sent as "01" for enabled and "00" for disabled.
-			keyPairList.Add(new KeyValuePair<int, string>(Reader.PELRIRIO_ALLOW_UNIVERSAL_CARD, enableUniversal ? "01" : "00"));
-			await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.SetReaderConfiguration(major.ToString(), minor.ToString(), passingCardSystem.Serial,
-					keyPairList, identifier);
-
-			// The callback only ever receives true, and only after the server call returned. An
-			// exception skips it.
-			onUpdateSupportUniversal?.Invoke(true);
+			return SessionState.GetInstance().GetPelririoEngine().GetSampleRSSI(reader, delayTime);
 		}
 
 		public void UpdateResponseMode(Reader reader, string identifier)
@@ -615,7 +566,7 @@ namespace com.cyrodor.Access.BL.Managers
 			// server call is made for it.
 			if (!string.Equals(identifier, SensorConfiguration.SensorConfiguration.HELP_SENSOR_SERIAL, StringComparison.OrdinalIgnoreCase))
 			{
-				var passingCardSystem = (await ManagerRegistry.CardSystems().GetPassingCardSystemAsync(major)) ?? (await ManagerRegistry.CardSystems().GetPassingCardSystemAsync((uint)0));
+				var passingCardSystem = (await ManagerRegistry.CardSystems.GetPassingCardSystemAsync(major)) ?? (await ManagerRegistry.CardSystems.GetPassingCardSystemAsync((uint)0));
 				if (passingCardSystem == null)
 				{
 					throw new Exception("Cannot found any card system to update configuration time");
@@ -638,12 +589,12 @@ namespace com.cyrodor.Access.BL.Managers
 			// Either half being zero makes this a no-op.
 			if (major == 0 || minor == 0) { return; }
 			long readerId = Reader.generateReaderID((Int32)major, (Int32)minor);
-			var reader = ManagerRegistry.Readers().Get(readerId);
+			var reader = ManagerRegistry.Readers.Get(readerId);
 			// Only fills an empty device ID and never overwrites an existing one.
 			if (reader != null && string.IsNullOrEmpty(reader.DeviceId))
 			{
 				reader.DeviceId = deviceID;
-				await ManagerRegistry.Readers().Set(reader);
+				await ManagerRegistry.Readers.Set(reader);
 			}
 		}
 
@@ -655,7 +606,7 @@ namespace com.cyrodor.Access.BL.Managers
 			if (major != 0 || minor != 0)
 			{
 				logger.Debug("-----------------");
-				var cardSystem = ManagerRegistry.CardSystems().Get(major);
+				var cardSystem = ManagerRegistry.CardSystems.Get(major);
 				logger.Debug($"Got card system: {major}");
 				if (cardSystem != null)
 				{

@@ -3,43 +3,26 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using com.cyrodor.Access.BL.Abstractions;
-using com.cyrodor.Access.BL.Helper;
 using com.cyrodor.Access.BL.Managers.Helper;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.BL.Utils;
-using com.cyrodor.Access.BL.Webservices;
 using com.cyrodor.Access.Models;
-using com.cyrodor.wallet.authservice.Models.Payloads.Request;
-using com.cyrodor.wallet.authservice.Models.Payloads.Response;
 using Plugin.Settings.Abstractions;
 using Polly;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Cyteno.Core;
 using Cyteno.Core.Extensions;
 using static com.cyrodor.Access.BL.Managers.Helper.ReaderSessionHelper;
-using static com.cyrodor.Access.BL.Managers.SensorConfiguration;
-using static com.cyrodor.Access.Models.SensorProfile.ActuationType;
-using com.cyrodor.wallet.authV2.Models.Responses;
+using com.cyrodor.Access.BL.Managers.SensorConfiguration;
 using com.cyrodor.wallet.authV2.Models.Card;
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.Services;
 using com.cyrodor.Access.Models.BLE;
 using ManagementContext = com.cyrodor.wallet.authV2.Models.ManagementContextV2;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using com.cyrodor.wallet.authV2.Models;
-using com.cyrodor.Access.Services.Contracts;
-using com.cyrodor.Access.Core;
 using ICSharpCode.SharpZipLib.Zip.Compression;
-using static com.cyrodor.Access.Models.Scheduler;
-using com.cyrodor.Access.Server.WebApi;
-using com.cyrodor.Access.CoreUtils.Helper;
-using com.cyrodor.Access.BL.Managers.ReaderWifi;
 using App.Bluetooth;
 using AccessUtilities;
 using Platform;
-using static com.cyrodor.Access.BL.Managers.Helper.DeviceManagerHelper;
-using static com.cyrodor.Access.BL.Abstractions.IManagerRepository;
 using Newtonsoft.Json;
 using System.ServiceModel.Security;
 using Xamarin.Forms;
@@ -631,13 +614,13 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async System.Threading.Tasks.Task UpdateDBReader(Reader preader)
         {
-            var _reader = await ManagerRegistry.Readers().GetAsync(preader.LocalStoreId());
+            var _reader = await ManagerRegistry.Readers.GetAsync(preader.LocalStoreId());
             // The store is written only when a stored copy exists and differs from the given
             // reader. An unknown reader is not inserted.
             if (_reader != null && _reader.IsChangedModelDb(preader))
             {
                 _reader = _reader.UpdateModelDb(preader);
-                await ManagerRegistry.Readers().Set(_reader);
+                await ManagerRegistry.Readers.Set(_reader);
             }
         }
 
@@ -710,7 +693,7 @@ namespace com.cyrodor.Access.BL.Managers
                             isLeashingService = false,
                             cardType = CardType.PIV,
                             technology = Technology.Mifare,
-                            enableDESFire = ManagerRegistry.BleDesFire().canAuthV2(reader)
+                            enableDESFire = ManagerRegistry.BleDesFire.canAuthV2(reader)
                         };
                         try
                         {
@@ -720,14 +703,14 @@ namespace com.cyrodor.Access.BL.Managers
                             // The init package is sent once by BeginLF. It is cleared here so the
                             // reads that follow on the same context do not send it again.
                             lfContext.sendInitPackage = false;
-                            PelririoTransportContext<Nothing> readInfoResult = await ManagerRegistry.Readers().ReadPelririoInfo(reader, lfContext);
+                            PelririoTransportContext<Nothing> readInfoResult = await ManagerRegistry.Readers.ReadPelririoInfo(reader, lfContext);
                             cancellationToken.ThrowIfCancellationRequested();
                             var wifiMacInfo = PelririoTransportContext<Nothing>.dummy();
                             // The Wi-Fi read runs only after the main info read succeeds.
                             // Otherwise wifiMacInfo stays the dummy context.
                             if (readInfoResult.isSuccess)
                             {
-                                wifiMacInfo = await ManagerRegistry.Readers().ReadWifiInfo(reader, lfContext);
+                                wifiMacInfo = await ManagerRegistry.Readers.ReadWifiInfo(reader, lfContext);
                             }
                             cancellationToken.ThrowIfCancellationRequested();
                             // The result becomes true only when both reads succeed and all three
@@ -736,11 +719,11 @@ namespace com.cyrodor.Access.BL.Managers
                             if (readInfoResult.isSuccess && wifiMacInfo.isSuccess)
                             {
                                 cancellationToken.ThrowIfCancellationRequested();
-                                await ManagerRegistry.Readers().GetSensorVersion(reader, lfContext, refresh: true);
+                                await ManagerRegistry.Readers.GetSensorVersion(reader, lfContext, refresh: true);
                                 cancellationToken.ThrowIfCancellationRequested();
-                                await ManagerRegistry.Readers().GetSamDetail(reader, lfContext);
+                                await ManagerRegistry.Readers.GetSamDetail(reader, lfContext);
                                 cancellationToken.ThrowIfCancellationRequested();
-                                await ManagerRegistry.Readers().GetCurrentConfiguration(reader, lfContext);
+                                await ManagerRegistry.Readers.GetCurrentConfiguration(reader, lfContext);
                                 cancellationToken.ThrowIfCancellationRequested();
                                 result = true;
                             }

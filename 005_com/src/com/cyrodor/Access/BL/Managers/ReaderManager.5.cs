@@ -15,6 +15,7 @@ using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.wallet.authV2.Models;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Cyteno.Core.Services;
+using com.cyrodor.Access.Models.BLE;
 
 namespace com.cyrodor.Access.BL.Managers
 {        

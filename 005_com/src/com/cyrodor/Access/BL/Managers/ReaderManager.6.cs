@@ -1,24 +1,17 @@
 using com.cyrodor.Access.BL.Managers.Helper;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.BL.Models.ResponseModels;
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using Polly;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
-using Shared.Models;
 using Cyteno.Core.Extensions;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Shared.Services.Device.Contracts;
-using static Cyteno.Core.Constants;
-using Cyteno.Core.Helpers;
 using Xamarin.Essentials;
 using ProtoBuf;
 using Xamarin.Forms;
-using com.cyrodor.Access.CoreUtils.Helper;
-using com.cyrodor.Access.CoreUtils.Http;
 using Cyrodor.ZalleRix.CardSimLib;
 using AccessControl;
 using AccessUtilities;
@@ -36,7 +29,7 @@ namespace com.cyrodor.Access.BL.Managers
             BLESecureParams.PeripheralUUID = reader.Identifier;
             try
             {
-                var cardSystem = ManagerRegistry.CardSystems().Get(reader.CardSystemIdFromSerial);
+                var cardSystem = ManagerRegistry.CardSystems.Get(reader.CardSystemIdFromSerial);
                 var key = "00000000000000000000000000000000";
                 if (cardSystem != null && !string.Equals(reader.Serial, "0000000000000000"))
                 {
@@ -85,7 +78,7 @@ namespace com.cyrodor.Access.BL.Managers
                 var key = string.Empty;
                 try
                 {
-                    var cardSystem = ManagerRegistry.CardSystems().Get(reader.CardSystemIdFromSerial);
+                    var cardSystem = ManagerRegistry.CardSystems.Get(reader.CardSystemIdFromSerial);
                     key = "00000000000000000000000000000000";
                     if (cardSystem != null && !string.Equals(reader.Serial, "0000000000000000"))
                     {
@@ -119,8 +112,8 @@ namespace com.cyrodor.Access.BL.Managers
             string serialHex = "-1", string pelririoKey = "-1", bool isRead = true, string encryptData = "-1")
         {
             return string.Equals(command, "-1")
-                ? await ManagerRegistry.CardSystems().GenerateManufacture(cardSystemID, "-1", "-1", "-1", "-1", "-1", false, "-1")
-                : await ManagerRegistry.CardSystems().GenerateManufacture(cardSystemID, command, txPower == -1 ? "-1" : HexConverter.ToHex(ReaderManager.getRssi(txPower)), string.Equals(doorName, "-1") ? "-1" : HexConverter.TextToHex(doorName),
+                ? await ManagerRegistry.CardSystems.GenerateManufacture(cardSystemID, "-1", "-1", "-1", "-1", "-1", false, "-1")
+                : await ManagerRegistry.CardSystems.GenerateManufacture(cardSystemID, command, txPower == -1 ? "-1" : HexConverter.ToHex(ReaderManager.getRssi(txPower)), string.Equals(doorName, "-1") ? "-1" : HexConverter.TextToHex(doorName),
                     serialHex, string.Equals(pelririoKey, "-1") ? "-1" : pelririoKey,
                     isRead, encryptData);
         }

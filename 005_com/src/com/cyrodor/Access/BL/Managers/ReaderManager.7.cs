@@ -46,7 +46,7 @@ namespace com.cyrodor.Access.BL.Managers
             if (time != -1 && major != 0 && minor != 0)
             {
                 var readerKey = Reader.generateReaderID(Convert.ToInt32(major), Convert.ToInt32(minor));
-                var reader = ManagerRegistry.Readers().Get(readerKey);
+                var reader = ManagerRegistry.Readers.Get(readerKey);
                 // The stored time only moves forward, so an older or equal time never overwrites a
                 // newer one. An empty identifier matches any reader stored under the same key.
                 if (reader != null && reader.LastConfigTime < time &&
@@ -57,7 +57,7 @@ namespace com.cyrodor.Access.BL.Managers
                     // count as stale after a configuration change.
                     reader.ReadNameTime = DateTime.MinValue;
                     logger.Debug("UpdateConfigurationTime: configuration changed. Force to update hardware info");
-                    await ManagerRegistry.Readers().Set(reader);
+                    await ManagerRegistry.Readers.Set(reader);
                     return;
                 }
                 Log.Debug(TAG, $"UpdateSupportUniversal: cannot find reader with key: {readerKey}");
@@ -74,11 +74,11 @@ namespace com.cyrodor.Access.BL.Managers
                 // The callback runs before the lookup, so it fires even when no reader is stored
                 // under the key.
                 onUpdateSupportUniversal?.Invoke(enableUniversal);
-                var reader = ManagerRegistry.Readers().Get(readerKey);
+                var reader = ManagerRegistry.Readers.Get(readerKey);
                 if (reader != null)
                 {
                     reader.EnableAuthenWithUniversal = enableUniversal;
-                    await ManagerRegistry.Readers().Set(reader);
+                    await ManagerRegistry.Readers.Set(reader);
                     return;
                 }
                 Log.Debug(TAG, $"UpdateSupportUniversal: cannot find reader with key: {readerKey}");

@@ -8,7 +8,6 @@ using AccessUtilities;
 using Platform;
 using com.cyrodor.Access.BL.Managers.SensorConfiguration;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.DB.Entity;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
@@ -27,6 +26,7 @@ namespace com.cyrodor.Access.BL.Managers
     public partial class ReaderManager : BaseParentGenericManager<Reader, ChildStore<Reader>>
     {
         private const string TAG = nameof(ReaderManager);
+        private static readonly NLog.Logger logger = NLog.LogManager.GetLogger(TAG);
 
         private const string STATUS_ACCESS_DENIED = "ACCESS_DENIED";
         private const string STATUS_SUCCESS = "SUCCESS";
@@ -477,26 +477,6 @@ namespace com.cyrodor.Access.BL.Managers
             return result;
         }
 
-        public async Task<PelririoTransportContext<Nothing>> EnableDFU(Reader reader)
-        {
-            // 600000 * 2 = 1,200,000, set on the shared configuration. This method never restores
-            // the previous value.
-            Configuration.Get().ConfigTimeOut = 600000 * 2;
-
-            var result = await configBootloaderAsync(reader, WriteCommand.CMD_DFU);
-
-            // One retry after 500 ms, except when the bootloader reported BL_TIMEOUT, where the
-            // first result is returned as is.
-            if (!result.isSuccess && result.nakErrorCode != NakError.BL_TIMEOUT)
-            {
-                await Task.Delay(500);
-                result = await configBootloaderAsync(reader, WriteCommand.CMD_DFU);
-            }
-
-            return result;
-        }
-
-
         /// <summary>
         /// Fire-and-forget: the caller does not wait for the report, and failures inside the task
         /// do not reach the caller. A null info sends nothing.
@@ -509,7 +489,7 @@ namespace com.cyrodor.Access.BL.Managers
                 {
                     var report = await createAccessReport(ba, reader, accessReportInfo);
                     setReportCert(report);
-                    await ManagerRegistry.AccessReports().SendEvent(report);
+                    await ManagerRegistry.AccessReports.SendEvent(report);
                 });
             }
         }

@@ -8,24 +8,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using AccessUtilities;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.Helper.Caching;
 using com.cyrodor.Access.Helper.Models;
-using com.cyrodor.Access.Helper.Utils;
-using com.cyrodor.Access.IoC;
-using com.cyrodor.Access.Mail;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Server;
-using com.cyrodor.Access.Server.API;
-using com.cyrodor.Access.Server.Exceptions;
-using com.cyrodor.Access.Server.SDK;
-using MobileServices.Security;
 using Platform;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Helpers;
 using Cyteno.Core.Services;
-using static com.cyrodor.Access.Helper.Utils.Execute;
-using static com.cyrodor.Access.Models.Constant;
-using DateTimeHelper = com.cyrodor.Access.Models.DateTimeHelper;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -58,7 +45,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         private async Task updateServerTime(DateTime serverTime)
         {
-            var allUsers = await ManagerRegistry.Users().GetAllAsync(null);
+            var allUsers = await ManagerRegistry.Users.GetAllAsync(null);
             foreach (var user in allUsers)
             {
                 if (user.DeviceInfo != null)
@@ -126,7 +113,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             var device = (await UnitOfWork.DeviceInfo.GetAllAsync()).FirstOrDefault(ora => ora.AccountId == user.AccountID);
             if (device != null) await UnitOfWork.DeviceInfo.DeleteAsync(device.ID);
-            await ManagerRegistry.Users().DeleteAsync(user.ID);
+            await ManagerRegistry.Users.DeleteAsync(user.ID);
 
             Log.Debug(TAG, "Delete Done");
         }
@@ -151,12 +138,12 @@ namespace com.cyrodor.Access.BL.Managers
             var user = base.doAfterGet(instance);
             if (user.CompanyID > 0)
             {
-                user.CompanyProvider = () => ManagerRegistry.Companies().CacheGet(user.CompanyID.ToString())
-                                     ?? ManagerRegistry.Companies().Get(user.CompanyID);
+                user.CompanyProvider = () => ManagerRegistry.Companies.CacheGet(user.CompanyID.ToString())
+                                     ?? ManagerRegistry.Companies.Get(user.CompanyID);
             }
             else if (user.CompanyID == -2)
             {
-                user.CompanyProvider = () => ManagerRegistry.Companies().GetSystemOrganization();
+                user.CompanyProvider = () => ManagerRegistry.Companies.GetSystemOrganization();
             }
 
             return user;
@@ -164,9 +151,9 @@ namespace com.cyrodor.Access.BL.Managers
 
         protected override void doBeforeDelete(long id)
         {
-            ManagerRegistry.AccessReports().DeleteByUser(id);
-            ManagerRegistry.BuildingAccesses().DeleteByUser(id);
-            ManagerRegistry.Firmwares().DeleteByUser(id);
+            ManagerRegistry.AccessReports.DeleteByUser(id);
+            ManagerRegistry.BuildingAccesses.DeleteByUser(id);
+            ManagerRegistry.Firmwares.DeleteByUser(id);
         }
 
         protected override void doBeforeSet(User instance)
@@ -230,9 +217,9 @@ namespace com.cyrodor.Access.BL.Managers
             if (userIdLoggedIn == userId)
             {
                 User currentUser = CyrodorAccessApp.Instance.AppState.CurrentUser;
-                user.CompanyID = await ManagerRegistry.Users().GetCompanyKeyByUserId(currentUser.ID);
+                user.CompanyID = await ManagerRegistry.Users.GetCompanyKeyByUserId(currentUser.ID);
 
-                Company accountCompany = await ManagerRegistry.Companies().GetAsync(user.CompanyID);
+                Company accountCompany = await ManagerRegistry.Companies.GetAsync(user.CompanyID);
 
                 if (accountCompany != null)
                 {
@@ -257,12 +244,12 @@ namespace com.cyrodor.Access.BL.Managers
                         accountCompany.SecurityKey = security.ID;
                     }
 
-                    await ManagerRegistry.Companies().SetCompanyValue(accountCompany);
+                    await ManagerRegistry.Companies.SetCompanyValue(accountCompany);
                 }
             }
             else // if fetch another account
             {
-                var fullUser = await ManagerRegistry.Users().GetUser(new CyrodorAccessRequest
+                var fullUser = await ManagerRegistry.Users.GetUser(new CyrodorAccessRequest
                 {
                     accountId = Configuration.Get().AccountId
                 });
@@ -306,8 +293,8 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> SyncAllData(long accountId, long userID, CancellationToken cancellationToken = default(CancellationToken), bool throwException = false)
         {
-            IList<User> fetchUsers = await ManagerRegistry.Users().GetAllAsync(m => m.AccountID == accountId);
-            var userId = await ManagerRegistry.Users().GetUserIDBy(accountId);
+            IList<User> fetchUsers = await ManagerRegistry.Users.GetAllAsync(m => m.AccountID == accountId);
+            var userId = await ManagerRegistry.Users.GetUserIDBy(accountId);
             var resp = await CyrodorApi.Create().ApiFind("accounts", accountId, cancellationToken).GetObjectAsync<AccountFull>();
 
             bool allUserInThisAreFilled = false;
@@ -325,7 +312,7 @@ namespace com.cyrodor.Access.BL.Managers
 
                     if (userId != -1)
                     {
-                        currentUser = await ManagerRegistry.Users().GetAsync(userId);
+                        currentUser = await ManagerRegistry.Users.GetAsync(userId);
                         currentUser.Account = await UnitOfWork.Accounts.GetAsync(accountId);
                     }
 
@@ -345,12 +332,12 @@ namespace com.cyrodor.Access.BL.Managers
                             var userResp = await CyrodorApi.Create().GetPublicKeys(user.CompanyID, acs, null, cancellationToken);
                             if (userResp != null)
                             {
-                                var userInDb = user.CompanyID > 0 ? await ManagerRegistry.Users().GetAsync(user.ID) : currentUser;
+                                var userInDb = user.CompanyID > 0 ? await ManagerRegistry.Users.GetAsync(user.ID) : currentUser;
                                 if (userInDb != null)
                                 {
                                     if (!userResp.ApprovalStatus.Equals("Accepted"))
                                     {
-                                        await ManagerRegistry.Users().DeleteUser(userInDb);
+                                        await ManagerRegistry.Users.DeleteUser(userInDb);
                                         continue;
                                     }
 
@@ -366,7 +353,7 @@ namespace com.cyrodor.Access.BL.Managers
 
                                     userInDb.AccountID = accountId;
                                     userInDb.SetLoginOfflineDetail(new DateTimeOffset(resp.LastLoggedIn).DateTime);
-                                    await ManagerRegistry.Users().Set(userInDb);
+                                    await ManagerRegistry.Users.Set(userInDb);
                                     if (user.CompanyID == userId && updatedUser == null)
                                     {
                                         updatedUser = userInDb;
@@ -376,7 +363,7 @@ namespace com.cyrodor.Access.BL.Managers
                                 }
                                 else
                                 {
-                                    Company b = await ManagerRegistry.Companies().GetAsync(user.CompanyID);
+                                    Company b = await ManagerRegistry.Companies.GetAsync(user.CompanyID);
                                     user.IsUniversalUser = user.CompanyID == -1;
                                     user.AccountID = accountId;
                                     user.Account = await UnitOfWork.Accounts.GetAsync(accountId);
@@ -387,7 +374,7 @@ namespace com.cyrodor.Access.BL.Managers
                                     user.InvitationStatus = userResp.ApprovalStatus;
                                     user.LoginOfflineExpiration = new DateTimeOffset(resp.LastLoggedIn).DateTime;
                                     user.SetLoginOfflineDetail();
-                                    await ManagerRegistry.Users().Set(user);
+                                    await ManagerRegistry.Users.Set(user);
                                     if (user.CompanyID == userId && updatedUser == null)
                                     {
                                         updatedUser = user;
@@ -401,7 +388,7 @@ namespace com.cyrodor.Access.BL.Managers
                             }
                             else
                             {
-                                await ManagerRegistry.Users().DeleteUser(user);
+                                await ManagerRegistry.Users.DeleteUser(user);
                             }
                         }
                         catch (Exception e)
@@ -504,7 +491,7 @@ namespace com.cyrodor.Access.BL.Managers
 
                             Log.Debug("listUserTotal: " + listUserTotal + " companyId : " + updatedUser.CompanyID + " mfa :" + updatedUser.MfaIdentifierOrganizationIdpId + " password login : " + updatedUser.AllowPasswordLogin);
 
-                            await ManagerRegistry.Users().Set(updatedUser);
+                            await ManagerRegistry.Users.Set(updatedUser);
                         }
 
                         if (user2Fa != null)
@@ -542,7 +529,7 @@ namespace com.cyrodor.Access.BL.Managers
                     {
                         if (!buildingSystemFetch.Any(b => b.Value == null || b.Value.ID == buildingIdToUse || b.Value.ID == ba.BuildingSystemID))
                         {
-                            await ManagerRegistry.BuildingAccesses().DeleteAsync(buildingAccess.ID);
+                            await ManagerRegistry.BuildingAccesses.DeleteAsync(buildingAccess.ID);
                             continue;
                         }
                     }
@@ -558,7 +545,7 @@ namespace com.cyrodor.Access.BL.Managers
 
                             if (cardSystem1 == null)
                             {
-                                cardSystem1 = await ManagerRegistry.AccessReports().Set(cardSystemResp);
+                                cardSystem1 = await ManagerRegistry.AccessReports.Set(cardSystemResp);
                             }
 
                             var readers = await UnitOfWork.Readers.GetAllAsync(m => m.CardSystemID == cardSystem1.ID);
@@ -631,7 +618,7 @@ namespace com.cyrodor.Access.BL.Managers
                         }
                     }
 
-                    await ManagerRegistry.BuildingAccesses().Set(ba);
+                    await ManagerRegistry.BuildingAccesses.Set(ba);
                 }
 
                 var behaviors = await UnitOfWork.AccessSettings.GetAllAsync(access => access.AccountId == accountId && access.AccessType != AccessType.FreeAccess);
@@ -660,7 +647,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> Fetch(Account account, Company company, string otp = null, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var user = await ManagerRegistry.Users().GetAsync(account.UserID);
+            var user = await ManagerRegistry.Users.GetAsync(account.UserID);
             return await UpdateAndStoreUser(account, company, user, user.CompanyID);
         }
 
@@ -670,9 +657,9 @@ namespace com.cyrodor.Access.BL.Managers
             if (userIdLoggedIn == userId)
             {
                 User currentUser = CyrodorAccessApp.Instance.AppState.CurrentUser;
-                long companyKeyByUserId = await ManagerRegistry.Users().GetCompanyKeyByUserId(currentUser.ID);
+                long companyKeyByUserId = await ManagerRegistry.Users.GetCompanyKeyByUserId(currentUser.ID);
 
-                Company companyValue = await ManagerRegistry.Companies().GetAsync(companyKeyByUserId);
+                Company companyValue = await ManagerRegistry.Companies.GetAsync(companyKeyByUserId);
                 return await Fetch(CyrodorAccessApp.Instance.AppState.CurrentUser.Account, companyValue, null); // this api fetch user and working time
             }
             else
@@ -692,9 +679,9 @@ namespace com.cyrodor.Access.BL.Managers
 
             await Set(user);
 
-            if (company != null && ManagerRegistry.Companies().Get(companyId) == null)
+            if (company != null && ManagerRegistry.Companies.Get(companyId) == null)
             {
-                await ManagerRegistry.Companies().SetCompanyValue(company);
+                await ManagerRegistry.Companies.SetCompanyValue(company);
             }
 
             return user;
@@ -702,9 +689,9 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> Fetch(Account account, long companyKey, CancellationToken cancellationToken = default(CancellationToken))
         {
-            User user = await ManagerRegistry.Users().GetAsync(account.UserID);
+            User user = await ManagerRegistry.Users.GetAsync(account.UserID);
 
-            Company company = await ManagerRegistry.Companies().GetAsync(companyKey);
+            Company company = await ManagerRegistry.Companies.GetAsync(companyKey);
 
             return await UpdateAndStoreUser(account, company, user, companyKey);
         }
@@ -726,7 +713,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             var key = await generateAesKey();
 
-            Company companyValue = await ManagerRegistry.Companies().GetAsync(companyKey);
+            Company companyValue = await ManagerRegistry.Companies.GetAsync(companyKey);
 
             universalUser.VirtualWalletEcryptionKey = key;
 
@@ -793,7 +780,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> Update(User user, CancellationToken cancellationToken = default(CancellationToken))
         {
-            User user1 = await ManagerRegistry.Users().CreateOrUpdateAsync(user);
+            User user1 = await ManagerRegistry.Users.CreateOrUpdateAsync(user);
 
             Log.Debug("Login to SerCom", "Login with User.Update remote success");
 
@@ -880,7 +867,7 @@ namespace com.cyrodor.Access.BL.Managers
                 newApprovalStatus.InvitationStatus = acceptanceStatus;
                 newApprovalStatus.ID = account.UserID;
 
-                await ManagerRegistry.Users().SetUserApprovalStatus(newApprovalStatus);
+                await ManagerRegistry.Users.SetUserApprovalStatus(newApprovalStatus);
 
                 return result;
             }
@@ -899,10 +886,10 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 Log.Info(TAG, "deleting default company ()");
 
-                await ManagerRegistry.Firmwares().DeleteAsync(m => m.AccountId == currentUser.AccountID);
+                await ManagerRegistry.Firmwares.DeleteAsync(m => m.AccountId == currentUser.AccountID);
 
-                var users = await ManagerRegistry.Users().GetAllAsync(m => m.AccountID == currentUser.AccountID);
-                await ManagerRegistry.Users().DeleteAsync(users.Where(ff => ff.CompanyID != newCompanyId));
+                var users = await ManagerRegistry.Users.GetAllAsync(m => m.AccountID == currentUser.AccountID);
+                await ManagerRegistry.Users.DeleteAsync(users.Where(ff => ff.CompanyID != newCompanyId));
 
                 await UnitOfWork.BuildingAccess.DeleteAsync(m => m.AccountID == currentUser.AccountID);
 
@@ -1087,7 +1074,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 var keystoreData = Encoding.Default.GetString(Convert.FromBase64String(result.Keystore.GetRawText()));
 
-                var adminUser = await ManagerRegistry.Users().GetAsync(user.ID);
+                var adminUser = await ManagerRegistry.Users.GetAsync(user.ID);
 
                 adminUser.VirtualWalletEcryptionKey = keystoreData;
 
@@ -1106,7 +1093,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             if (user != null)
             {
-                var credential = ManagerRegistry.BuildingAccesses().GetAll().FirstOrDefault(cre => cre.UserID == user.ID);
+                var credential = ManagerRegistry.BuildingAccesses.GetAll().FirstOrDefault(cre => cre.UserID == user.ID);
 
                 return user.IsSensorSupport() && credential == null;
             }

@@ -78,7 +78,7 @@ namespace com.cyrodor.Access.BL.Models {
             if (ignoreCaching 
                 || this.iLastUser != this.ActiveUserID
                 || iUser == null) {
-                this.iUser = ManagerRegistry.Users().Get(ActiveUserID);
+                this.iUser = ManagerRegistry.Users.Get(ActiveUserID);
             }
             this.iLastUser = this.ActiveUserID;
             return iUser;

@@ -19,6 +19,7 @@ using Xamarin.Forms;
 using Cyteno.Core.Services;
 using Cyteno.Core.Extensions;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
+using BluetoothState = Plugin.BLE.Abstractions.BluetoothState;
 using Device = Xamarin.Forms.Device;
 
 namespace com.cyrodor.Access.Heper.Models
@@ -206,7 +207,7 @@ namespace com.cyrodor.Access.Heper.Models
 
                 if (Connected)
                 {
-                    ReaderName = ManagerRegistry.Readers().GetConnectedReader(Credential.ID);
+                    ReaderName = ManagerRegistry.Readers.GetConnectedReader(Credential.ID);
 
                     LedBorder = Color.Red;
                 }
@@ -448,7 +449,7 @@ namespace com.cyrodor.Access.Heper.Models
                     this.Credential.IsDefault = value;
                     // The change is saved without waiting, so the value in the cache may lag
                     // briefly behind the UI.
-                    ManagerRegistry.BuildingAccesses().SetAndCleanCredentialCaching(this.Credential).Forget();
+                    ManagerRegistry.BuildingAccesses.SetAndCleanCredentialCaching(this.Credential).Forget();
                 }
 
                 this.FireChange(CardData.IsDefaultProperty);
@@ -616,12 +617,12 @@ namespace com.cyrodor.Access.Heper.Models
                 IsDefault = Credential.IsDefault;
                 // The initial connection state is read directly from the reader manager, because
                 // reader events that fired before subscribing are not replayed.
-                Connected = ManagerRegistry.Readers().HasPKIConnected(ba.ID);
+                Connected = ManagerRegistry.Readers.HasPKIConnected(ba.ID);
 
-                ManagerRegistry.Readers().ReaderConnected += readerConnected;
-                ManagerRegistry.Readers().ReaderDisconnected += readerDisonnected;
-                ManagerRegistry.Readers().OnStartOpenDoor += startOpenDoor;
-                ManagerRegistry.Readers().OnStopOpenDoor += stopOpenDoor;
+                ManagerRegistry.Readers.ReaderConnected += readerConnected;
+                ManagerRegistry.Readers.ReaderDisconnected += readerDisonnected;
+                ManagerRegistry.Readers.OnStartOpenDoor += startOpenDoor;
+                ManagerRegistry.Readers.OnStopOpenDoor += stopOpenDoor;
 
                 // The current Bluetooth state is cached before subscribing, so the LED has a known
                 // starting state before any StateChanged event arrives.
@@ -639,7 +640,7 @@ namespace com.cyrodor.Access.Heper.Models
         {
             if (ID > 0)
             {
-                var ba = await ManagerRegistry.BuildingAccesses().GetAsync(ID);
+                var ba = await ManagerRegistry.BuildingAccesses.GetAsync(ID);
                 if (ba != null)
                     SetData(ba);
             }
@@ -665,11 +666,11 @@ namespace com.cyrodor.Access.Heper.Models
 
         public void ClearEvents()
         {
-            ManagerRegistry.Readers().ReaderConnected -= readerConnected;
-            ManagerRegistry.Readers().ReaderDisconnected -= readerDisonnected;
-            ManagerRegistry.Readers().OnStartOpenDoor -= startOpenDoor;
-            ManagerRegistry.Readers().OnStopOpenDoor -= stopOpenDoor;
-            ManagerRegistry.Readers().ReadersChanged -= updateLEDColor;
+            ManagerRegistry.Readers.ReaderConnected -= readerConnected;
+            ManagerRegistry.Readers.ReaderDisconnected -= readerDisonnected;
+            ManagerRegistry.Readers.OnStartOpenDoor -= startOpenDoor;
+            ManagerRegistry.Readers.OnStopOpenDoor -= stopOpenDoor;
+            ManagerRegistry.Readers.ReadersChanged -= updateLEDColor;
 
             IBluetoothLE ble = CrossBluetoothLE.Current;
             iBleState = ble.State;
@@ -749,7 +750,7 @@ namespace com.cyrodor.Access.Heper.Models
                                                         AutoAuthenticateStatus.DISABLED;
                 // Unlike IsDefault, this save is awaited, so callers know the new status is stored
                 // once the task completes.
-                await ManagerRegistry.BuildingAccesses().SetAndCleanCredentialCaching(this.Credential);
+                await ManagerRegistry.BuildingAccesses.SetAndCleanCredentialCaching(this.Credential);
             }
         }
 
@@ -758,7 +759,7 @@ namespace com.cyrodor.Access.Heper.Models
         {
             var url = isFront ? ba.CardURLDisplay : ba.CardBackSideUrl;
 
-            var file = ManagerRegistry.MediaFiles().GetMediaFile(url, ba.UserID);
+            var file = ManagerRegistry.MediaFiles.GetMediaFile(url, ba.UserID);
             // An empty url counts as downloaded, so no fetch is started for a credential that has
             // no image on that side.
             var downloaded = url.IsNullOrEmpty() || (file != null && file.FileValid());
@@ -775,7 +776,7 @@ namespace com.cyrodor.Access.Heper.Models
             if (!downloaded)
                 Task.Run(async () =>
                 {
-                    var mediaFile = await ManagerRegistry.MediaFiles().RefreshMediaFile(url);
+                    var mediaFile = await ManagerRegistry.MediaFiles.RefreshMediaFile(url);
                     if (mediaFile != null && mediaFile.Url == url && mediaFile.FileValid())
                     {
                         // Both image properties are raised whatever the side, so bindings on

@@ -86,7 +86,7 @@ namespace Com.Cyrodor.Swdk.Desfire.Models
 		/// this type resolves against it.
 		/// </summary>
 		static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/cyrodor/swdk/desfire/models/TransactionInfo", typeof (TransactionInfo));
-		public long CredentialId {
+		public unsafe long CredentialId {
 			[Register ("getCredentialId", "()J", "")] get {
 				const string __id = "getCredentialId.()J";
 				try {
@@ -99,7 +99,7 @@ namespace Com.Cyrodor.Swdk.Desfire.Models
 			}
 		}
 
-		public long CredentialSystemId {
+		public unsafe long CredentialSystemId {
 			[Register ("getCredentialSystemId", "()J", "")] get {
 				const string __id = "getCredentialSystemId.()J";
 				try {
@@ -110,7 +110,7 @@ namespace Com.Cyrodor.Swdk.Desfire.Models
 			}
 		}
 
-		public string? Error {
+		public unsafe string? Error {
 			[Register ("getError", "()Ljava/lang/String;", "")] get {
 				const string __id = "getError.()Ljava/lang/String;";
 				try {
@@ -123,7 +123,7 @@ namespace Com.Cyrodor.Swdk.Desfire.Models
 			}
 		}
 
-		public long Id {
+		public unsafe long Id {
 			[Register ("getId", "()J", "")] get {
 				const string __id = "getId.()J";
 				try {
@@ -134,7 +134,7 @@ namespace Com.Cyrodor.Swdk.Desfire.Models
 			}
 		}
 
-		public string Serial {
+		public unsafe string Serial {
 			[Register ("getSerial", "()Ljava/lang/String;", "")] get {
 				const string __id = "getSerial.()Ljava/lang/String;";
 				try {
@@ -145,7 +145,7 @@ namespace Com.Cyrodor.Swdk.Desfire.Models
 			}
 		}
 
-		public string SensorName {
+		public unsafe string SensorName {
 			[Register ("getSensorName", "()Ljava/lang/String;", "")] get {
 				const string __id = "getSensorName.()Ljava/lang/String;";
 				try {
@@ -156,7 +156,7 @@ namespace Com.Cyrodor.Swdk.Desfire.Models
 			}
 		}
 
-		public int SuccessCount {
+		public unsafe int SuccessCount {
 			[Register ("getSuccessCount", "()I", "")] get {
 				const string __id = "getSuccessCount.()I";
 				try {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Pacs;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.wallet.sdk.lib.Models;
 using Newtonsoft.Json;
@@ -16,7 +15,8 @@ using Cyteno.Core.Services;
 using Cyteno.Core.Extensions;
 using Thickness = Xamarin.Forms.Thickness;
 using Xamarin.Forms;
-using Cyteno.Core.Services.Device;
+using static Cyteno.Core.Services.Device;
+using Device = Xamarin.Forms.Device;
 
 namespace com.cyrodor.wallet.core.Models
 {
@@ -63,7 +63,7 @@ namespace com.cyrodor.wallet.core.Models
                 // The auto-authenticate choice is mirrored into the credential's custom settings
                 // so both stay in step; it is skipped when Custom is null.
                 if (Credential.Custom != null) 
-                    Credential.Custom.AutoStatus = value ? AutoAuthenticateStatus.Enable : AutoAuthenticateStatus.Disable;
+                    Credential.Custom.AutoStatus = value ? AutoAuthenticateStatus.On : AutoAuthenticateStatus.Off;
 
                 FireChange(nameof(AutoAuthenticate));
             }
@@ -224,9 +224,9 @@ namespace com.cyrodor.wallet.core.Models
             // Any proximity value not listed shows gray, the same as unknown.
             Led = ev.CredentialProximity switch
             {
-                CredentialProximity.ProximityUnknown => Color.Gray,
-                CredentialProximity.ProximityFar => Color.Yellow,
-                CredentialProximity.ProximityImmediate => GreenLed,
+                CredentialProximity.Unknown => Color.Gray,
+                CredentialProximity.DeviceZone => Color.Yellow,
+                CredentialProximity.AuthenticationZone => GreenLed,
                 _ => Color.Gray
             };
         }

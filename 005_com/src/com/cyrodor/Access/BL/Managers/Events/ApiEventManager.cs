@@ -1,9 +1,7 @@
 using com.cyrodor.Access.BL.Managers;
-using com.cyrodor.Access.CoreUtils.Extensions;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using com.cyrodor.Access.Models.Protos;
-using com.cyrodor.Access.Models.RequestModel;
 using ProtoBuf;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;

@@ -3,22 +3,18 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using com.cyrodor.Access.BL.Initializers;
 using com.cyrodor.Access.BL.Managers.SensorConfiguration;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.CoreUtils.Extensions;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.Models.Protos;
-using com.cyrodor.Access.SDKWrap;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.protocol;
 using com.cyrodor.wallet.authV2.Models;
 using ProtoBuf;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
-using static com.cyrodor.wallet.authV2.Models.SensorCommand;
+using EventType = com.cyrodor.Access.Models.Events.EventType;
 
 namespace com.cyrodor.Access.BL.Managers.Events
 {

@@ -1,11 +1,12 @@
 namespace com.cyrodor.Access.BL.Managers.Helper {
     using AccessControl;
-    using com.cyrodor.Access.CoreUtils;
     using Cyrodor.ZalleRix.CardSimLib.Proto.WalletWiegand;
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using Cyteno.Core.Extensions;
     using Cyteno.Core.Services;
+    using Caching;
+    using com.cyrodor.Access.Models;
 
     //Temporarily add one class for all caching credential element here 
     //Everything within this class is written to facilitate the business of the caching credential. Please don't use it for any other business
@@ -43,7 +44,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
         /// starts. Otherwise the cached value is returned and a background refresh is started
         /// without being awaited.
         /// </summary>
-        public static BuildingAccess GetBuildingAccessFromCache(string serial, OpenDoorType type, bool leashingMode, bool getFromScanning, System.Func<Task> getCredentialForNextUsing) {
+        public static BuildingAccess checkAndGetCredentialFromCaching(string serial, OpenDoorType type, bool leashingMode, bool getFromScanning, System.Func<Task> getCredentialForNextUsing) {
             if (isCachingCredentialForLeashing(type, leashingMode) && credentialCachingDict.ContainsKey(serial)) {
                 if (getFromScanning) {
                     return new BuildingAccess();
@@ -62,14 +63,14 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
             return type == OpenDoorType.LONG_RANGE && leashingMode;
         }
 
-        private static void removeCredentialCaching(string serial, OpenDoorType type, bool leashingMode) {
+        public static void removeCredentialCaching(string serial, OpenDoorType type, bool leashingMode) {
             if (isCachingCredentialForLeashing(type, leashingMode) && (credentialCachingDict.ContainsKey(serial))) {
                 Log.Debug(TAG, "Remove credential caching for: " + serial);
                 credentialCachingDict.Remove(serial);
             }
         }
 
-        public static void RemoveById(long id) {
+        public static void removeCredentialCachingById(long id) {
             // FirstOrDefault on a miss yields a default pair with a null Value. The ID check
             // guards against that case, and only the first matching entry is removed.
             var elementInfo = credentialCachingDict.FirstOrDefault(i => i.Value.ID == id);
@@ -79,15 +80,23 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
             }
         }
 
+        /// <summary>
+        /// Empties both caches.
+        /// </summary>
+        public static void clear() {
+            credentialCachingDict.RemoveAllWhere(i => true);
+            credentialCommandCachingDict.RemoveAllWhere(i => true);
+        }
+
         public static void RemoveByUser(User user) {
             credentialCachingDict.RemoveAllWhere(i => i.Value.UserID == user.ID);
         }
 
-        public static void StoreCommandCredential(string serial, BuildingAccess ba, CredentialCommand command) {
+        public static void doCommandCaching(string serial, BuildingAccess ba, CredentialCommand command) {
             credentialCommandCachingDict.Put(getCommandCachingKey(serial, ba), command);
         }
 
-        public static CredentialCommand GetCommandCredentialCaching(string serial, BuildingAccess ba, long timestamp) {
+        public static CredentialCommand checkAndGetCommandFromCaching(string serial, BuildingAccess ba, long timestamp) {
             var key = getCommandCachingKey(serial, ba);
             if (timestamp == REFRESH_CACHING) {
                 if (credentialCommandCachingDict.ContainsKey(key)) {

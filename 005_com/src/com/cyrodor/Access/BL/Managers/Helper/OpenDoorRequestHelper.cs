@@ -3,31 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using AccessControl;
-using com.cyrodor.Access.BL.Exception;
-using com.cyrodor.Access.BL.Extension;
-using com.cyrodor.Access.BL.Managers.Reader;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.BL.Servers.Constant;
-using com.cyrodor.Access.Constants;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using com.cyrodor.security;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.authV2.Models.Card;
-using com.cyrodor.wallet.authV2.Models.Pelririo;
 using Cyrodor.ZalleRix.CardSimLib.Card;
-using Cyrodor.ZalleRix.CardSimLib.Exceptions;
-using Cyrodor.ZalleRix.CardSimLib.Models;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
-using Cyrodor.ZalleRix.CardSimLib.Proto.WalletWiegand;
-using Cyrodor.ZalleRix.CardSimLib.Utils;
-using Cyrodor.ZalleRix.ZalleRixInfo;
 using Xamarin.Essentials;
-using Cyteno.Core.Exceptions;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Security;
 using Cyteno.Core.Services;
-using Cyteno.Core.Util;
+using Cyrodor.ZalleRix.CardSimLib.Proto.WalletWiegand;
 
 namespace com.cyrodor.Access.BL.Managers.Helper
 {

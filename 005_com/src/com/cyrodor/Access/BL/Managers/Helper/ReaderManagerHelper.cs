@@ -5,36 +5,19 @@ using System.Threading.Tasks;
 using AccessControl;
 using AccessUtilities;
 using Platform;
-using com.cyrodor.Access.BL.Exception;
-using com.cyrodor.Access.BL.Extension;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.BL.Managers.Helper;
-using com.cyrodor.Access.BL.Managers.Reader;
 using com.cyrodor.Access.BL.Models;
-using com.cyrodor.Access.BL.ParseHandling.Reader;
-using com.cyrodor.Access.BL.Servers;
-using com.cyrodor.Access.BL.Servers.Constant;
-using com.cyrodor.Access.BL.Services.Reader;
-using com.cyrodor.Access.Constants;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.wallet.authV2.Models;
-using com.cyrodor.wallet.authV2.Models.Config;
-using com.cyrodor.wallet.authV2.Models.Configuration;
-using com.cyrodor.wallet.authV2.Models.HIDKeyContext;
-using com.cyrodor.wallet.authV2.Models.Pelririo;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using Plugin.BLE.Abstractions.Contracts;
 using Cyrodor.ZalleRix.CardSimLib.Card;
-using Cyrodor.ZalleRix.CardSimLib.Exceptions;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
-using Cyrodor.ZalleRix.CardSimLib.Utils;
-using Cyteno.Core.Exceptions;
 using Cyteno.Core.Extensions;
-using Cyteno.Core.Security;
 using Cyteno.Core.Services;
-using Cyteno.Core.Util;
 
 namespace com.cyrodor.Access.BL.Managers.Helper
 {
@@ -70,7 +53,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             // A reset reader uses the default key without looking up its card system.
             if (!reader.IsReset)
             {
-                var sas = await ManagerRegistry.CardSystems().GetAsync(reader.CardSystemID);
+                var sas = await ManagerRegistry.CardSystems.GetAsync(reader.CardSystemID);
                 result = getTransportKey(sas.AesKey, reader.Serial);
             }
 
@@ -109,7 +92,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             {
                 // The PELRIRIO exchanger must be initialised for this reader before the LF session
                 // begins.
-                await SessionState.GetInstance().GetPelririoEngine().getSABREV2Exchanger().InitPelririoExchanger(reader, reader.uuid, false);
+                await SessionState.GetInstance().GetPelririoEngine().InitPelririoExchanger(reader, reader.uuid, false);
                 await ReaderSessionHelper.BeginLF(lfContext, reader);
                 // The first package carried the init without disconnecting. The switch command is
                 // sent without init and closes the session afterwards.
@@ -173,9 +156,9 @@ namespace com.cyrodor.Access.BL.Managers.Helper
 
                 // The response mode is updated before the reader is stored, so the saved record
                 // includes it.
-                ManagerRegistry.Readers().UpdateResponseMode(reader, bleGuid);
+                ManagerRegistry.Readers.UpdateResponseMode(reader, bleGuid);
 
-                await ManagerRegistry.Readers().Set(reader);
+                await ManagerRegistry.Readers.Set(reader);
             }
             finally
             {

@@ -1,12 +1,9 @@
 namespace com.cyrodor.Access.BL.Managers.Helper {
     using AccessControl;
     using com.cyrodor.Access.BL.Models;
-    using com.cyrodor.Access.CoreUtils;
-    using com.cyrodor.Access.Exceptions;
     using com.cyrodor.Access.Models;
     using com.cyrodor.Access.Models.ModelsExtension;
     using com.cyrodor.wallet.authV2;
-    using com.cyrodor.wallet.authV2.Exception;
     using com.cyrodor.wallet.authV2.Models;
     using com.cyrodor.wallet.authV2.Services;
     using com.cyrodor.wallet.authV2.Services.Contracts;
@@ -17,6 +14,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
     using System.Linq;
     using System.Threading.Tasks;
     using Cyteno.Core.Services;
+    using com.cyrodor.Access.Models.BLE;
 
     public static partial class ReaderSessionHelper {
         private const int DEFAULT_TIMEOUT = 40;
@@ -99,7 +97,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
             if (!managementContextV2.isInSession) {
                 throw new Exception("Need Init Managerment First");
             }
-            return await ManagerRegistry.Readers().writeEncryptCommand(managementContextV2, reader, encryptedCommand, isReboot);
+            return await ManagerRegistry.Readers.writeEncryptCommand(managementContextV2, reader, encryptedCommand, isReboot);
         }
 
         /// <summary>
@@ -268,14 +266,14 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
             PelririoTransportContext<byte[]> result = null;
             Exception exception = null;
             try {
-                ManagerRegistry.BleEvents().trackBleEvent(sensor, command);
+                ManagerRegistry.BleEvents.trackBleEvent(sensor, command);
                 result = await doSendLFCommand(lfContext, command, failedAttempts, throwIfNotSuccess);
                 return result;
             } catch (Exception ex) {
                 exception = ex;
                 throw;
             } finally {
-                ManagerRegistry.BleEvents().summaryBleEvent(result, sensor, exception);
+                ManagerRegistry.BleEvents.summaryBleEvent(result, sensor, exception);
             }
         }
 

@@ -1,7 +1,6 @@
 namespace com.cyrodor.Access.BL.Managers.Helper {
     using System;
     using System.Threading.Tasks;
-    using com.cyrodor.Access.CoreUtils;
     using Cyteno.Core.Extensions;
     using Cyteno.Core.Services;
 

@@ -1,4 +1,3 @@
-using Cyteno.Core.Serialization;
 
 namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 {

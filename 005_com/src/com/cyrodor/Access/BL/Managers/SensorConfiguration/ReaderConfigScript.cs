@@ -13,12 +13,10 @@ using com.cyrodor.Access.BL.Managers.Helper;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
-using Cyteno.Core.Helpers;
 using Cyteno.Core.Services;
 using Console = System.Console;
-using LogLevel = Platform.LogLevel;
-using com.cyrodor.Access.Api;
 using AccessControl;
+using com.cyrodor.Access.Models.BLE;
 
 namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 {
@@ -1230,7 +1228,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                 {
                     Console.WriteLine($"=========================== Config Time ==========================");
                     Console.WriteLine($"=========================== {DateTime.Now:yyyy/MM/dd HH:mm:ss} ==========================");
-                    Platform.ManagerRegistry.Readers().TriggeredLog(LogMessages.VO_CONFIG_READER_START);
+                    Platform.ManagerRegistry.Readers.TriggeredLog(LogMessages.VO_CONFIG_READER_START);
                     Console.WriteLine($"Config Start : Card System ID : {usingReader.CardSystemID} Type : {type}");
                     Console.WriteLine($"=========================== End ==========================");
                 }
@@ -1526,7 +1524,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 
                     Console.WriteLine($"=========================== Finish Config ==========================");
                     Console.WriteLine($"=========================== {DateTime.Now:yyyy/MM/dd HH:mm:ss} ==========================");
-                    Platform.ManagerRegistry.Readers().TriggeredLog(LogMessages.VO_CONFIG_READER_END);
+                    Platform.ManagerRegistry.Readers.TriggeredLog(LogMessages.VO_CONFIG_READER_END);
                 }
 
                 return result.Context;
@@ -1589,7 +1587,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         private static async Task processErrorResult(Platform.IAuthV2Flow configExchangerManagement, ConfigResult result, bool isBuildDataForOneCommand, Reader reader)
         {
             DeviceConnectStatusAlertManagement.Instance.Cancel();
-            Platform.ManagerRegistry.Readers().TriggeredLog(LogMessages.VO_CONFIG_CANCEL);
+            Platform.ManagerRegistry.Readers.TriggeredLog(LogMessages.VO_CONFIG_CANCEL);
             result.IsCritical = true;
 
             if (!isBuildDataForOneCommand && configExchangerManagement != null)
@@ -1613,7 +1611,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             // Step payloads are hex strings and are turned into bytes only here, right before
             // sending.
             byte[] cmdBytes = await Converters.HexString2BytesAsync(data.Data);
-            Platform.ManagerRegistry.Readers().BleLog("Begin sendPIN() Bytes length = " + cmdBytes.Length);
+            Platform.ManagerRegistry.Readers.BleLog("Begin sendPIN() Bytes length = " + cmdBytes.Length);
             // The bytes are flagged as a password only when the step's Names equals the Wi-Fi
             // password name.
             var passwordParam = PasswordParams.Create(cmdBytes, NAMES.WIFI_PASSWORD.Equals(step.Names));
@@ -1642,7 +1640,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                 // The erase command is sent without a step and without a state callback, and its
                 // result is not checked.
                 byte[] cmdBytes = await Converters.HexString2BytesAsync("FF60000001");
-                Platform.ManagerRegistry.Readers().BleLog("Begin sendPIN() Bytes = " + string.Join(",", cmdBytes));
+                Platform.ManagerRegistry.Readers.BleLog("Begin sendPIN() Bytes = " + string.Join(",", cmdBytes));
                 var passwordParam = PasswordParams.Create(cmdBytes, false);
                 await ConnectionManager.Instance
                     .WriteReaderData<ReaderConfigStepData>(null, AccessUtilities.SessionState.GetInstance().UsingReader, passwordParam, null);
@@ -1873,10 +1871,10 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             // is no building, and then 0 is kept.
             if (distance == 0)
             {
-                var buildingSystemId = Platform.ManagerRegistry.CardSystems().GetBuildingSystemId(reader.CardSystemID);
+                var buildingSystemId = Platform.ManagerRegistry.CardSystems.GetBuildingSystemId(reader.CardSystemID);
                 if (buildingSystemId != long.MinValue)
                 {
-                    distance = Platform.ManagerRegistry.BuildingSystems().Get(buildingSystemId).ActivationDistance;
+                    distance = Platform.ManagerRegistry.BuildingSystems.Get(buildingSystemId).ActivationDistance;
                 }
             }
 
@@ -1923,7 +1921,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         {
             // On reset the name is cleared to an empty string.
             var name = reader.IsReset ? "" : reader.Name;
-            return Platform.ManagerRegistry.Readers().GetHexName(name);
+            return Platform.ManagerRegistry.Readers.GetHexName(name);
         }
 
         private static async Task<string> doGetSerialData(Reader reader)
@@ -1941,7 +1939,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             }
             else
             {
-                serial = await Platform.ManagerRegistry.CardSystems().GenerateManufactureV2(reader.CardSystemID);
+                serial = await Platform.ManagerRegistry.CardSystems.GenerateManufactureV2(reader.CardSystemID);
                 reader.IsAlreadyFetchSerial = true;
                 if (reader.IsUniversalSensor && string.IsNullOrEmpty(reader.UniversalSerial))
                 {
@@ -1981,12 +1979,12 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         {
             Log.Debug(nameof(ReaderConfigScript), "UUID: " + reader.Uuid);
 
-            return Platform.ManagerRegistry.Readers().GetHexUuid(reader.Uuid);
+            return Platform.ManagerRegistry.Readers.GetHexUuid(reader.Uuid);
         }
 
         public static async Task<string> GetLeashingUUIDData(Reader reader)
         {
-            return Platform.ManagerRegistry.Readers().GetHexLeashingUUID(reader.LeashingUUIDList);
+            return Platform.ManagerRegistry.Readers.GetHexLeashingUUID(reader.LeashingUUIDList);
         }
 
         public static async Task<string> GetLeashingEnableData(Reader reader)
@@ -2006,7 +2004,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 
         public static async Task<string> GetKeypadConfigData(Reader reader)
         {
-            return Platform.ManagerRegistry.Readers().GetHexKeypadConfig(reader.KeypadConfig);
+            return Platform.ManagerRegistry.Readers.GetHexKeypadConfig(reader.KeypadConfig);
         }
 
         public static async Task<string> GetMifareSectorsData(Reader reader)
@@ -2292,10 +2290,10 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             // becomes "2C".
             if (pollingInterval == 0)
             {
-                var buildingSystemId = Platform.ManagerRegistry.CardSystems().GetBuildingSystemId(reader.CardSystemID);
+                var buildingSystemId = Platform.ManagerRegistry.CardSystems.GetBuildingSystemId(reader.CardSystemID);
                 if (buildingSystemId != long.MinValue)
                 {
-                    pollingInterval = Platform.ManagerRegistry.BuildingSystems().Get(buildingSystemId).PollingInterval;
+                    pollingInterval = Platform.ManagerRegistry.BuildingSystems.Get(buildingSystemId).PollingInterval;
                 }
             }
             return new byte[] { (byte)pollingInterval }.ToHexString();
@@ -2305,7 +2303,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         {
             try
             {
-                var timeFromServer = await Platform.ManagerRegistry.Readers().FetchServerTime();
+                var timeFromServer = await Platform.ManagerRegistry.Readers.FetchServerTime();
 
                 // A server time below 1 yields empty data, so the step is skipped and
                 // LastConfigTime is left unchanged.
@@ -2364,7 +2362,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                 case -1:
                     break;
                 default:
-                    await Platform.ManagerRegistry.DeviceInfos().GetConfig(reader, true, true);
+                    await Platform.ManagerRegistry.DeviceInfos.GetConfig(reader, true, true);
                     break;
 
 

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.Utils;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
+using com.cyrodor.Access.Models.BLE;
 
 namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 {

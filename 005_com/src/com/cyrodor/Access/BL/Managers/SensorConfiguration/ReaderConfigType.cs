@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using com.cyrodor.Access.CoreUtils;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.TranslatorUtils;
 
@@ -50,6 +49,12 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         /// <summary>
         /// Unknow is 0x18, next after Reboot at 0x17.
         /// </summary>
-        Unknow = 0x18
+        Unknow = 0x18,
+        Configure,
+        CreateReader,
+        NormalReader,
+        PullDataG1Stock,
+        ReadSAM,
+        UpdateStockDeleteCred
     }
 }

@@ -1,4 +1,7 @@
+using System;
+using System.Threading.Tasks;
 using AccessControl;
+using Caching;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Models;
 using Cyteno.Core.Services;
@@ -29,7 +32,33 @@ namespace com.cyrodor.Access.BL.Managers.desfire
         /// <summary>
         /// Per-identity-system cache keyed by a long, shared statically across the app.
         /// </summary>
-        static readonly BytesAttribute<long, CacheData> identitySystemCaching = new BytesAttribute<long, CacheData>();
+        static readonly SyncDictionary<long, CacheData> identitySystemCaching = new SyncDictionary<long, CacheData>();
+
+        /// <summary>
+        /// Expired unless the system's data was cached, holds DESFire data and is younger than
+        /// CACHING_TIME minutes. The cache is keyed by system only, so type does not change the
+        /// answer.
+        /// </summary>
+        public static bool isExpired(long identitySystemId, Type type)
+        {
+            if (!identitySystemCaching.ContainsKey(identitySystemId))
+            {
+                return true;
+            }
+            var cached = identitySystemCaching[identitySystemId];
+            return !cached.data.hasDesfireData() || cached.dateTime.AddMinutes(CACHING_TIME) < DateTime.Now;
+        }
+
+        public static void clear(long identitySystemId, Type type)
+        {
+            identitySystemCaching.Remove(identitySystemId);
+        }
+
+        public static Task reset()
+        {
+            identitySystemCaching.Clear2();
+            return Task.CompletedTask;
+        }
         
     }
 }

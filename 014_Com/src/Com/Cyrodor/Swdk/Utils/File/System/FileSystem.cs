@@ -82,7 +82,7 @@ public sealed class FileSystem : Java.Lang.Object
     /// This calls the Java getter each time it is read. The returned Path is a new wrapper over the
     /// Java result.
     /// </summary>
-    public Path CachesDirectory {
+    public unsafe Path CachesDirectory {
         // Metadata.xml XPath method reference: path="/api/package[@name='com.cyrodor.swdk.utils.file.system']/class[@name='FileSystem']/method[@name='getCachesDirectory' and count(parameter)=0]"
         [Register ("getCachesDirectory", "()Lcom/cyrodor/swdk/utils/file/system/Path;", "")]
         get {
@@ -95,7 +95,7 @@ public sealed class FileSystem : Java.Lang.Object
         }
     }
 
-    public Path ContentsDirectory {
+    public unsafe Path ContentsDirectory {
         // Metadata.xml XPath method reference: path="/api/package[@name='com.cyrodor.swdk.utils.file.system']/class[@name='FileSystem']/method[@name='getContentsDirectory' and count(parameter)=0]"
         [Register ("getContentsDirectory", "()Lcom/cyrodor/swdk/utils/file/system/Path;", "")]
         get {
@@ -104,7 +104,7 @@ public sealed class FileSystem : Java.Lang.Object
         }
     }
 
-    public Path TemporaryDirectory {
+    public unsafe Path TemporaryDirectory {
         // Metadata.xml XPath method reference: path="/api/package[@name='com.cyrodor.swdk.utils.file.system']/class[@name='FileSystem']/method[@name='getTemporaryDirectory' and count(parameter)=0]"
         [Register ("getTemporaryDirectory", "()Lcom/cyrodor/swdk/utils/file/system/Path;", "")]
         get {

@@ -1,8 +1,4 @@
 using com.cyrodor.Access.Models;
-using com.cyrodor.wallet.core.Const;
-using com.cyrodor.wallet.sdk.lib.Helpers;
-using com.cyrodor.wallet.sdk.lib.Models;
-using com.cyrodor.Access.Pacs;
 using Newtonsoft.Json;
 using System;
 using System.Collections;

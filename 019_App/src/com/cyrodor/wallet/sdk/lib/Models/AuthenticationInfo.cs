@@ -15,6 +15,8 @@ namespace com.cyrodor.wallet.sdk.lib.Models
         /// Off unless the server enables it.
         /// </summary>
         public bool IsByPassActive { get; set; } = false;
+        public string verificationType { get; set; }
+        public string challengeOverview { get; set; }
 
     }
 }

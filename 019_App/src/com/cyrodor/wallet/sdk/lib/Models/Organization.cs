@@ -10,5 +10,17 @@ namespace com.cyrodor.wallet.sdk.lib.Models
         public string Status { get; set; }
         public string Image { get; set; }
         public bool HasReachedLimit { get; set; }
+
+        /// <summary>
+        /// The organisation as the app's company.
+        /// </summary>
+        public com.cyrodor.Access.Models.Company transformCompany()
+        {
+            return new com.cyrodor.Access.Models.Company
+            {
+                ID = long.TryParse(Id, out var id) ? id : -1L,
+                Name = Name,
+            };
+        }
     }
 }

@@ -17,6 +17,8 @@ namespace com.cyrodor.wallet.sdk.lib.Models
         VerifyCard,
         ConfirmCard,
         ConfirmSaveCard,
-        UploadingCard
+        UploadingCard,
+        None,
+        Success
     }
 }

@@ -7,5 +7,7 @@ namespace com.cyrodor.wallet.sdk.lib.Models
     {
         public SelfEnrollResult result { get; set; }
         public string ContactUser { get; set; }
+        public string ConnectedSensorName { get; set; }
+        public SelfEnrollStep Step { get; set; }
     }
 }

@@ -8,6 +8,12 @@ namespace Com.Cyrodor.Swdk.Auth.V2.Contracts.Desfire {
 	public partial interface IDesfireAuthService : global::Android.Runtime.IJavaObject, global::Java.Interop.IJavaPeerable {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.cyrodor.swdk.auth.v2.contracts.desfire']/interface[@name='IDesfireAuthService']/method[@name='getAuthenticator' and count(parameter)=0]"
 		[Register ("getAuthenticator", "()Lcom/cyrodor/swdk/desfire/contracts/IDesfireReducer;", "GetGetAuthenticatorHandler:Com.Cyrodor.Swdk.Auth.V2.Contracts.Desfire.IDesfireAuthServiceInvoker, com.cyrodor.wallet.authV2.binding.Droid, Culture=neutral, PublicKeyToken=null")]
+		// The getter's JNI signature "()Lcom/cyrodor/swdk/desfire/contracts/IDesfireReducer;"
+		// is shared with the redeclaration in IBleDesfireAuthService. If either one changes,
+		// both must change together. Close, ProcessCommand and SetDelegate all dispatch
+		// through IDesfireAuthServiceInvoker. ProcessCommand accepts a nullable APDU array but
+		// declares a non-null byte array result. The delegate passed to SetDelegate is
+		// nullable.
 		global::Com.Cyrodor.Swdk.Desfire.Contracts.IDesfireReducer Authenticator { get; }
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.cyrodor.swdk.auth.v2.contracts.desfire']/interface[@name='IDesfireAuthService']/method[@name='close' and count(parameter)=0]"

@@ -2,13 +2,23 @@ using System;
 using Android.Runtime;
 
 namespace Com.Cyrodor.Swdk.Auth.V2.Internal.Hardware {
+	/// <summary>
+	/// Binds IHardware, which exposes a device identifier and a settings-change hook.
+	/// </summary>
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.cyrodor.swdk.auth.v2.internal.hardware']/interface[@name='IHardware']"
 	[Register ("com/cyrodor/swdk/auth/v2/internal/hardware/IHardware", "", "Com.Cyrodor.Swdk.Auth.V2.Internal.Hardware.IHardwareInvoker")]
-	internal partial interface IHardware : global::Java.Interop.IJavaPeerable {
+	internal partial interface IHardware : global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Java.Interop.IJavaPeerable {
+		/// <summary>
+		/// Returns a Java byte[] as a managed byte[], according to the signature ()[B.
+		/// </summary>
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.cyrodor.swdk.auth.v2.internal.hardware']/interface[@name='IHardware']/method[@name='getUid' and count(parameter)=0]"
 		[Register ("getUid", "()[B", "GetGetUidHandler:Com.Cyrodor.Swdk.Auth.V2.Internal.Hardware.IHardwareInvoker, com.cyrodor.wallet.authV2.binding.Droid")]
 		byte[] GetUid ();
 
+		/// <summary>
+		/// The callback is a Kotlin Function1; the parameter is named enabled, yet its argument
+		/// type is not stated in the signature.
+		/// </summary>
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.cyrodor.swdk.auth.v2.internal.hardware']/interface[@name='IHardware']/method[@name='onSystemSettingChanged' and count(parameter)=1 and parameter[1][@type='kotlin.jvm.functions.Function1']]"
 		[Register ("onSystemSettingChanged", "(Lkotlin/jvm/functions/Function1;)V", "GetOnSystemSettingChanged_Lkotlin_jvm_functions_Function1_Handler:Com.Cyrodor.Swdk.Auth.V2.Internal.Hardware.IHardwareInvoker, com.cyrodor.wallet.authV2.binding.Droid")]
 		void OnSystemSettingChanged (global::Kotlin.Jvm.Functions.IFunction1 enabled);

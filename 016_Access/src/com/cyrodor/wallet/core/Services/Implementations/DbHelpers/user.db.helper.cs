@@ -9,7 +9,7 @@ public class UserDbHelper : DatabaseImpl
     public User getActiveUser(bool throwIfNull = false)
     {
         // A resolves the member by the name "GetActiveUser"; Item1 is invoked on the Item2 target.
-        var method = A<User>("GetActiveUser");
+        var method = getDb<User>("GetActiveUser");
         // The argument array must match the target's single bool parameter, or Invoke throws.
         return (User)method.Item1.Invoke(method.Item2, new object[]
         {

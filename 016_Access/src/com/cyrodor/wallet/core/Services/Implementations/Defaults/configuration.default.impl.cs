@@ -52,7 +52,7 @@ public class ConfigurationDefaultImpl : CancellableSessionBase, IAccessControlSe
     /// </summary>
     public Task<SWDKErrorCode> clearLog()
     {
-        return Task.FromResult(SWDKErrorCode.ERROR_SUCCESSFUL);
+        return Task.FromResult(SWDKErrorCode.SUCCESS);
     }
 
     public void enableAdvertiseSapLocalName(bool enabled)
@@ -110,7 +110,7 @@ public class ConfigurationDefaultImpl : CancellableSessionBase, IAccessControlSe
 
     public AutoAuthMode getAuthMode()
     {
-        return AutoAuthMode.None;
+        return AutoAuthMode.Off;
     }
 
     public bool getBluetoothAdapterStatus()
@@ -139,7 +139,7 @@ public class ConfigurationDefaultImpl : CancellableSessionBase, IAccessControlSe
     /// </summary>
     public Task<AutoAuthMode> setBleAuthMode(AutoAuthMode mode, Action<ErrorCodes, string> error)
     {
-        return Task.FromResult(AutoAuthMode.None);
+        return Task.FromResult(AutoAuthMode.Off);
     }
 
     public void setLeashingV3Interval(int ms)
@@ -153,17 +153,17 @@ public class ConfigurationDefaultImpl : CancellableSessionBase, IAccessControlSe
 
     public Task<SWDKErrorCode> shareLog(string title = "", bool clearLogFiles = false)
     {
-        return Task.FromResult(SWDKErrorCode.ERROR_SUCCESSFUL);
+        return Task.FromResult(SWDKErrorCode.SUCCESS);
     }
 
     public Task<SWDKErrorCode> shareSupportLog(string title = "", bool clearLogFiles = false)
     {
-        return Task.FromResult(SWDKErrorCode.ERROR_SUCCESSFUL);
+        return Task.FromResult(SWDKErrorCode.SUCCESS);
     }
 
     public Task<SWDKErrorCode> shareAdvancedLog(string title = "", bool clearLogFiles = false)
     {
-        return Task.FromResult(SWDKErrorCode.ERROR_SUCCESSFUL);
+        return Task.FromResult(SWDKErrorCode.SUCCESS);
     }
 
     /// <summary>

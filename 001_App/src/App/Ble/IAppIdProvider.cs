@@ -1,0 +1,7 @@
+namespace App.Ble {
+    /// <summary>
+    /// Gives the app id bytes sent to a reader.
+    /// </summary>
+    public interface IAppIdProvider {
+    }
+}

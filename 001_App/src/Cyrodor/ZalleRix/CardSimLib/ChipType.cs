@@ -1,0 +1,67 @@
+namespace Cyrodor.ZalleRix.CardSimLib
+{
+    /// <summary>
+    /// The kind of device a reader reports: the hardware type the server keeps, the revision of the
+    /// reader's firmware version, and the chip of a firmware package manifest. Each value is
+    /// distinct; -1 (UNDEFINED) means the chip type is unknown.
+    /// </summary>
+    public enum ChipType
+    {
+        UNDEFINED = -1,
+        UNIDENTIFIED = 0,
+        BLE_STD = 1,
+        BGM111_ELACTEC = 2,
+        BGM113_RFIDEAS = 3,
+        BLUEGIGA113_RFIDEAS = 4,
+        CYPRESS_WL = 5,
+        PROXESS = 6,
+        PROXIMITY = 7,
+        Proximity_Configver_Option2 = 8,
+        PROXSMART = 9,
+        SMA = 10,
+        FOB = 11,
+        MOBILE = 12,
+        WIFI = 13,
+        EXTENDER = 14,
+        RELAY = 15,
+        RELAY_24V = 16,
+        INLINE = 17,
+        INLINE_24V = 18,
+        INLINE_G3 = 19,
+        INLINE_G3_24V = 20,
+        IOT_SENSOR = 21,
+        IOT_SENSOR_G3 = 22,
+        IOT_SENSOR_G4 = 23,
+        USB_SENSOR_G4 = 24,
+        USB_SENSOR_HINGES_G4 = 25,
+        ECOBT = 26,
+        ECOBT_G3 = 27,
+        ECOBT_G4 = 28,
+        DoorStrikeV4 = 29,
+        NRF52_LFHF = 30,
+        NRF52_USB = 31,
+        NRF52_RELAY = 32,
+        NRF52_INLINE = 33,
+        NRF52_INLINE_G3 = 34,
+        NRF52_INLINE_G3_SECURED = 35,
+        NRF52_INLINE_USB = 36,
+        NRF52_IOT_SENSOR = 37,
+        NRF52_IOT_SENSOR_G3 = 38,
+        NRF52_IOT_SENSOR_G4 = 39,
+        NRF52_IOT_SENSOR_USB = 40,
+        NRF52_IOT_SENSOR_USB_G4 = 41,
+        NRF52_IOT_SENSOR_USB_G4_PROGRAMMER = 42,
+        NRF52_HID_R_MODULE = 43,
+        NRF52_HID_R_MODULE_G3 = 44,
+        NRF52_HID_R_MODULE_G4 = 45,
+        NRF52_EXTENDER = 46,
+        NRF52_EXCITOR = 47,
+        NRF52_BAGE_HOLDER = 48,
+        NRF52_BSI = 49,
+        NRF52_MODULE_DOOR_STRIKE_V4 = 50,
+        DESFire = 51,
+        Mifare = 52,
+        AppleWallet = 53,
+        ZalleRixApp = 54
+    }
+}

@@ -1,0 +1,9 @@
+namespace Firmware
+{
+    /// <summary>
+    /// The key of a PIV key pair entry; RsaKeyHolder holds an RSA private key.
+    /// </summary>
+    public abstract class e
+    {
+    }
+}

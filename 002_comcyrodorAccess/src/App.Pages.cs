@@ -1,0 +1,59 @@
+using System;
+using com.cyrodor.Access.BL.Models;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.UI.Pages;
+using Xamarin.Forms;
+
+namespace com.cyrodor.Access
+{
+    /// <summary>
+    /// The App's pages: every page is shown modally over a blank root held by a
+    /// CustomNavigationPage, which Login looks for.
+    /// </summary>
+    public partial class App
+    {
+        partial void createRootPage()
+        {
+            MainPage = new CustomNavigationPage(new Xamarin.Forms.ContentPage());
+        }
+
+        protected override Draritia.Core.UI.Themes.Theme doInitializeTheme()
+        {
+            return new com.cyrodor.Access.UI.Themes.Theme();
+        }
+
+        /// <summary>
+        /// Shows the splash video once per stored configuration, then the home page when a user is
+        /// active, else the sign-in page.
+        /// </summary>
+        async partial void showFirstPages()
+        {
+            try
+            {
+                if (!Configuration.Get().SplashScreenHasShowed)
+                {
+                    await SplashScreen.StartSplashScreen(MainPage.Navigation);
+                    Configuration.Get().SplashScreenHasShowed = true;
+                }
+
+                if (AppState.Get()?.GetActiveUser() != null)
+                {
+                    await MainPage.Navigation.PushModalAsync(new MainPage(), false);
+                }
+                else
+                {
+                    await MainPage.Navigation.PushModalAsync(new CustomNavigationPage(new WalletLoginPage()), false);
+                }
+            }
+            catch (Exception e)
+            {
+                Cyteno.Core.Services.Log.Error(TAG, e.ToString());
+            }
+        }
+
+        async partial void showPasscodeValidation()
+        {
+            await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PushAsync(new UI.Pages.Passcode.PasscodePage(UI.Pages.Passcode.PasscodeTarget.Validate));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Auth
+{
+    public static class EndPointKeys
+    {
+        public const string MANUFLIST = "MANUFLIST";
+    }
+}

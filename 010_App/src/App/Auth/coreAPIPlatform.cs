@@ -1,0 +1,7 @@
+namespace App.Auth
+{
+    public static class coreAPIPlatform
+    {
+        public const string access = "get";
+    }
+}

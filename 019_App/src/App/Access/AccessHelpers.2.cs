@@ -1,9 +1,0 @@
-namespace App.Access
-{
-    /// <summary>
-    /// Holds no members; extension helpers can be added here.
-    /// </summary>
-    public static class AccessHelpers
-    {
-    }
-}
