@@ -1,4 +1,5 @@
 using NLog;
+using LogLevel = NLog.LogLevel;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Messages;
