@@ -340,6 +340,8 @@ namespace Android.Runtime
             if (value == null) return null;
             return value as System.Collections.Generic.IList<T> ?? new System.Collections.Generic.List<T>((System.Collections.Generic.IEnumerable<T>)value);
         }
+
+        public static System.IntPtr ToLocalJniHandle(System.Collections.Generic.IList<T> items) => Java.Interop.JniReferences.Add(items);
     }
 }
 

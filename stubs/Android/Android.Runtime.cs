@@ -70,6 +70,29 @@ namespace Android.Runtime
         public static void DeleteGlobalRef(IntPtr jobject) => JniReferences.Delete(jobject);
 
         public static IntPtr ToLocalJniHandle(IJavaObject value) => value == null ? IntPtr.Zero : value.Handle;
+
+        // Older generated code (JNIEnv.*) as the SDK binding in 014 calls it. No Java class is loaded
+        // in this process, so looking one up fails as it would on a device lacking the library.
+        public static IntPtr GetMethodID(IntPtr kls, string name, string signature) => throw new Java.Lang.NoSuchMethodError(name);
+        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => throw new Java.Lang.NoSuchMethodError("");
+        public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => throw new Java.Lang.NoSuchMethodError("");
+        public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod) => throw new Java.Lang.NoSuchMethodError("");
+        public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => throw new Java.Lang.NoSuchMethodError("");
+        public static unsafe double CallDoubleMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => throw new Java.Lang.NoSuchMethodError("");
+        /// <summary>A Java array is a copy of the managed one, held in the table.</summary>
+        public static IntPtr NewArray<T>(T[] array) => JniReferences.Add(array == null ? null : (T[])array.Clone());
+        public static Array GetArray(IntPtr array_ptr, JniHandleOwnership transfer, Type element_type)
+        {
+            var value = JniReferences.Get(array_ptr) as Array;
+            if (transfer == JniHandleOwnership.TransferLocalRef) DeleteLocalRef(array_ptr);
+            return value == null ? null : (Array)value.Clone();
+        }
+        public static void CopyArray<T>(IntPtr src, T[] dest) { if (JniReferences.Get(src) is T[] value && dest != null) Array.Copy(value, dest, Math.Min(value.Length, dest.Length)); }
+        public static void CopyArray<T>(T[] src, IntPtr dest) { if (JniReferences.Get(dest) is T[] value && src != null) Array.Copy(src, value, Math.Min(value.Length, src.Length)); }
+        public static bool IsInstanceOf(IntPtr obj, IntPtr clazz) => JniReferences.Get(obj) != null && JniReferences.Get(obj) == JniReferences.Get(clazz);
+        public static string GetClassNameFromInstance(IntPtr jobject) => JniReferences.Get(jobject)?.GetType().FullName;
+        public static IntPtr GetObjectClass(IntPtr jobject) => throw new Java.Lang.NoClassDefFoundError(GetClassNameFromInstance(jobject));
+        public static IntPtr NewGlobalRef(IntPtr jobject) => jobject;
     }
 }
 

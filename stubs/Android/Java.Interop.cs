@@ -88,8 +88,18 @@ namespace Java.Interop
         readonly JniPeerMembers members;
         internal JniInstanceMethods(JniPeerMembers members) { this.members = members; }
 
-        public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => throw members.Missing();
-        public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) => throw members.Missing();
+        /// <summary>
+        /// A managed subclass of a bound class gets its Java peer (its Java-callable wrapper) as an
+        /// entry in this process's table; the bound Java class itself is not in this process.
+        /// </summary>
+        public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters)
+        {
+            if (declaringType == members.ManagedPeerType) throw members.Missing();
+            return new JniObjectReference(JniReferences.Add(new object()));
+        }
+        public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) => JniReferences.Set(self.PeerReference.Handle, new WeakReference(self));
+        public char InvokeNonvirtualCharMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.Missing();
+        public double InvokeVirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.Missing();
         public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.Missing();
         public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.Missing();
         public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.Missing();
@@ -132,6 +142,7 @@ namespace Java.Interop
         public long GetInt64Value(string encodedMember) => throw members.Missing();
         public bool GetBooleanValue(string encodedMember) => throw members.Missing();
         public string GetStringValue(string encodedMember) => throw members.Missing();
+        public void SetValue(string encodedMember, JniObjectReference value) => throw members.Missing();
     }
 
     public sealed class JniInstanceFields
@@ -141,6 +152,7 @@ namespace Java.Interop
 
         public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => throw members.Missing();
         public int GetInt32Value(string encodedMember, IJavaPeerable self) => throw members.Missing();
+        public void SetValue(string encodedMember, IJavaPeerable self, JniObjectReference value) => throw members.Missing();
     }
 
     /// <summary>The table of JNI references of this process: each handle names a Java object it holds.</summary>
@@ -167,6 +179,11 @@ namespace Java.Interop
                 objects.TryGetValue(handle, out var value);
                 return value is WeakReference weak ? weak.Target : value;
             }
+        }
+
+        public static void Set(IntPtr handle, object value)
+        {
+            lock (objects) objects[handle] = value;
         }
 
         public static void Delete(IntPtr handle)

@@ -69,6 +69,11 @@ namespace Java.Lang
 
         public virtual string ToString2() => base.ToString();
 
+        public static explicit operator bool(Object value) => ((Boolean)value).BooleanValue();
+        public static explicit operator long(Object value) => ((Number)value).LongValue();
+        public static explicit operator string(Object value) => value?.ToString();
+        public static implicit operator Object(string value) => value == null ? null : new String(value);
+
         public void Dispose()
         {
             Dispose(true);
@@ -86,9 +91,15 @@ namespace Java.Lang
         }
     }
 
-    public class Throwable : System.Exception, IJavaObject
+    public class Throwable : System.Exception, IJavaObject, IJavaPeerable
     {
         public Throwable() { }
+        public Throwable(IntPtr javaReference, JniHandleOwnership transfer) { }
+        public JniObjectReference PeerReference => default;
+        public virtual JniPeerMembers JniPeerMembers => null;
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => typeof(Throwable);
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer) { }
         public Throwable(string message) : base(message) { }
         public Throwable(string message, System.Exception inner) : base(message, inner) { }
         public IntPtr Handle => IntPtr.Zero;
@@ -99,6 +110,7 @@ namespace Java.Lang
     {
         public Exception() { }
         public Exception(string message) : base(message) { }
+        public Exception(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
     public class Error : Throwable
@@ -112,6 +124,11 @@ namespace Java.Lang
         public LinkageError(string message) : base(message) { }
     }
 
+    public class NoSuchMethodError : LinkageError
+    {
+        public NoSuchMethodError(string name) : base(name) { }
+    }
+
     /// <summary>Thrown when a bound Java class is not in this process.</summary>
     public class NoClassDefFoundError : LinkageError
     {
@@ -122,6 +139,7 @@ namespace Java.Lang
     {
         public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
+        public RuntimeException(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
     public class IllegalArgumentException : RuntimeException
@@ -175,6 +193,7 @@ namespace Java.Lang
         public int IntValue() => System.Convert.ToInt32(Value);
         public long LongValue() => System.Convert.ToInt64(Value);
         public double DoubleValue() => System.Convert.ToDouble(Value);
+        public float FloatValue() => System.Convert.ToSingle(Value);
     }
 
     public sealed class Integer : Number

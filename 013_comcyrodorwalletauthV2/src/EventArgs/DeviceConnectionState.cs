@@ -10,6 +10,7 @@ namespace com.cyrodor.wallet.authV2.EventArgs
     {
         Lost,
         Disconnected,
-        Unknown
+        Unknown,
+        Connected
     }
 }
