@@ -147,7 +147,7 @@ namespace Access.Tests
 
             navigationPage.TriggerNavigationBar.Execute(null);
 
-            for (int i = 0; i < 500 && Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView) == null; i++)
+            for (int i = 0; i < 500 && (Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView) == null || activity.ActionBar.CustomView == null || Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView).View.Width == 0); i++)
                 Thread.Sleep(20);
             Assert.Equal(expectedWidth, Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView).View.Width);
             Assert.Same(Xamarin.Forms.Platform.Android.Platform.GetRenderer(titleView).View, activity.ActionBar.CustomView);

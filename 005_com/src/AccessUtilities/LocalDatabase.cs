@@ -232,10 +232,10 @@ namespace AccessUtilities
         /// </summary>
         public static string getDBPath(string dbName = DefaultDatabaseName)
         {
-            var directory = Device.Path(DeviceFolder.Documents) + LogMessages.bB();
-            if (!Device.DirectoryExists(LogMessages.bb(), DeviceFolder.Documents))
+            var directory = Device.Path(DeviceFolder.MyDocuments) + LogMessages.bB();
+            if (!Device.DirectoryExists(LogMessages.bb(), DeviceFolder.MyDocuments))
             {
-                Device.DirectoryCreate(LogMessages.bb(), DeviceFolder.Documents);
+                Device.DirectoryCreate(LogMessages.bb(), DeviceFolder.MyDocuments);
             }
 
             return Path.Combine(directory, dbName);

@@ -29,15 +29,12 @@ namespace Access.Sdk
             Action<Reader, AccessEvent, DeviceConnectionState?, BuildingAccess> HFLostConnection);
 
         /// <summary>
-        /// When no fallback type is given, the fallback combines the TerminationCharPipe and
-        /// AppendCharPipe flags, so ReaderConfigType is used as a bit-flag set.
+        /// When no fallback type is given, the fallback is Unknow, as in ReaderManager.Config.
         /// </summary>
         Task<PelririoTransportContext<ConfigResult>> config(Reader sensor,
             Action<PelririoConfigContext> handleState,
             ReaderConfigType type,
-            ReaderConfigType fallbackType = (ReaderConfigType) (
-                ReaderConfigType.TerminationCharPipe | ReaderConfigType.AppendCharPipe
-            ),
+            ReaderConfigType fallbackType = ReaderConfigType.Unknow,
             ulong sessionID = 0);
 
         Task<PelririoTransportContext<ConfigResult>> reset(Reader sensor,
@@ -65,12 +62,12 @@ namespace Access.Sdk
             Action<PelririoConfigContext> handleState, ulong sessionID = 0);
 
         /// <summary>
-        /// With both LED states left at LED_NEVER_CHANGE, only the enable flag is applied and the
+        /// With both LED states left at NONE, only the enable flag is applied and the
         /// connected and power LED behaviour stays as it was.
         /// </summary>
         Task<PelririoTransportContext<Nothing>> enableLed(Reader sensor, bool enable,
-            Action<PelririoConfigContext> handleState, ConfigLed connectedState = ConfigLed.LED_NEVER_CHANGE,
-            ConfigLed powerState = ConfigLed.LED_NEVER_CHANGE, ulong sessionID = 0);
+            Action<PelririoConfigContext> handleState, ConfigLed connectedState = ConfigLed.NONE,
+            ConfigLed powerState = ConfigLed.NONE, ulong sessionID = 0);
 
         /// <summary>
         /// A user identifier of -1 is the default when no user is passed.
