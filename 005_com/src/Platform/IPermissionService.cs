@@ -15,5 +15,7 @@ namespace Platform
         /// Returns a bool for the given permission.
         /// </summary>
         bool ShowRequest(PermissionType permission);
+
+        void requestReadUnKownAppPermission(System.Action<bool> callback);
     }
 }

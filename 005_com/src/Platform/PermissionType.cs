@@ -12,6 +12,8 @@ namespace Platform
         Camera,
         Notifications,
         Storage,
-        Nfc
+        Nfc,
+        Phone,
+        Unknown
     }
 }

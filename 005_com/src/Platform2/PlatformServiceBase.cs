@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using Cyteno.Core.Extensions;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using Platform;
 using Messages;
 
@@ -37,7 +38,7 @@ namespace Platform2
         /// </summary>
         protected virtual DeviceFolder GetDeviceFolder()
         {
-            return DeviceFolder.Document;
+            return DeviceFolder.MyDocuments;
         }
 
         public LaunchState GetVersionTrackingInfo()

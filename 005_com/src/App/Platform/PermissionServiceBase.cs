@@ -19,6 +19,7 @@ namespace App.Platform
         protected virtual PermissionResult doCheckStatus(PermissionType permission) { throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
         protected virtual IDictionary<PermissionType, PermissionResult> doRequest(params PermissionType[] permissions){ throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
         protected virtual bool doShowRequest(PermissionType permission) { throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
+        public virtual void requestReadUnKownAppPermission(Action<bool> callback) { throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
 
         public IDictionary<PermissionType, PermissionResult> Request(params PermissionType[] permissions)
         {
