@@ -39,6 +39,12 @@ namespace com.cyrodor.Access.Models
         public static BleDesFireData emptyBleData(long id, bool isSupport = true) => new BleDesFireData { ID = id, IsSupport = isSupport };
 
         public static DesFireData emptyHceData(long id, bool isSupport = true) => new DesFireData { ID = id, IsSupport = isSupport };
+
+        /// <summary>
+        /// Fetched data replaces the cache only when it is at least as new as the check time and
+        /// as the user's creation.
+        /// </summary>
+        public bool CanUpdate(DateTime userCreatedTime, DateTime checkTime) => UpdatedTime >= checkTime && UpdatedTime >= userCreatedTime;
     }
 
     public class DesfireCredentialSystem

@@ -25,7 +25,8 @@ namespace com.cyrodor.Access.Models
         PIV,
         CYVEVEX,
         MULTI_GYM,
-        GARBEZA_GYM
+        GARBEZA_GYM,
+        NFC_ONSITE
     }
 
     public enum ActivationMethod
@@ -72,7 +73,8 @@ namespace com.cyrodor.Access.Models
         /// REJECTED has the same value, 3, as NON_ACCEPTED. The two compare equal, and ToString may
         /// return either name.
         /// </summary>
-        REJECTED = 3
+        REJECTED = 3,
+        ALREADY_LINKED
     }
 
     public enum AppAction
@@ -200,6 +202,8 @@ namespace com.cyrodor.Access.Models
         LongPress,
         TapOut,
         Shake,
-        Other
+        Other,
+        HandleLogin,
+        CONFIRM
     }
 }

@@ -9,6 +9,7 @@ namespace com.cyrodor.Access.Models
     {
         Auto,
         Manual,
-        Shake
+        Shake,
+        LOAD
     }
 }

@@ -64,7 +64,12 @@ namespace com.cyrodor.Access.Models
         NfcFailedNoCred,
         NfcFailedNoAid,
         NfcAuthFailed,
-        PushToOpenOff
+        PushToOpenOff,
+        ACCESS_DENIED,
+        HCE_CANCELLED,
+        Fallback,
+        AdminUnlock,
+        FAILED_UPDATING
     }
 
 }

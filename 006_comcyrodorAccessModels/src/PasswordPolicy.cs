@@ -22,7 +22,13 @@ namespace com.cyrodor.Access.Models
     [System.Runtime.Serialization.EnumMember(Value = "PASSWORD_SPECIAL_CHAR_REQUIRED_ERROR")]
     PasswordSpecialCharRequiredError = 4,
     [System.Runtime.Serialization.EnumMember(Value = "PASSWORD_SEQUENTIAL_CHARACTERS_ERROR")]
-    PasswordSequentialCharactersError = 5
+    PasswordSequentialCharactersError = 5,
+    [System.Runtime.Serialization.EnumMember(Value = "PASSWORD_EMPTY")]
+    PasswordEmpty = 6,
+    [System.Runtime.Serialization.EnumMember(Value = "PASSWORD_PREVENT_USERNAME")]
+    PasswordPreventUsername = 7,
+    [System.Runtime.Serialization.EnumMember(Value = "PASSWORD_PREVENT_KEYWORDS")]
+    PasswordPreventKeywords = 8
   }
 
   public class PasswordValidationStatus

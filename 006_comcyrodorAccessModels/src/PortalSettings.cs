@@ -38,5 +38,17 @@ namespace com.cyrodor.Access.Models
             // Only double quotes are stripped. Single quotes stay in the value.
             return (startIndex != -1) ? tokens.ElementAt(startIndex).Value.ToString().Replace("\"", "") : String.Empty;
         }
+
+        /// <summary>
+        /// The BLE access UUIDs the portal hands out; null when it names none.
+        /// </summary>
+        public long[] BLEAccessUUIDs { get; set; }
+
+        public string Checksum { get; set; }
+
+        /// <summary>
+        /// The newest app version the portal knows; null when it names none.
+        /// </summary>
+        public AppVersionInfo LatestAppVersion { get; set; }
     }
 }

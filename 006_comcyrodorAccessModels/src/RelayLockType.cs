@@ -10,6 +10,10 @@ namespace com.cyrodor.Access.Models
         Relay_1s = 0,
         Relay_3s = 1,
         Relay_Toggle = 2,
-        None = 3
+        None = 3,
+        NOT_SUPPORTED = 4,
+        HOLD_CONTACT = 5,
+        MOMENTARY = 6,
+        NO_OUTPUT = 7
     }
 }

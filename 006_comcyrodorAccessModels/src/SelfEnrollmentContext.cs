@@ -15,5 +15,10 @@ namespace com.cyrodor.Access.Models
         public SelfEnrollmentContext()
         {
         }
+
+        /// <summary>
+        /// The step at which a self-enrolment stopped; None when it went through.
+        /// </summary>
+        public com.cyrodor.wallet.sdk.lib.Models.SelfEnrollStep StepOnFailed { get; set; } = com.cyrodor.wallet.sdk.lib.Models.SelfEnrollStep.None;
     }
 }

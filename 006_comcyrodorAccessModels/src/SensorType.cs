@@ -16,7 +16,17 @@ namespace com.cyrodor.Access.Models
         VIRTUAL_WALLETS,
         MEETING_SPACE,
         DOOR_STRIKE,
-        Touchers
+        Touchers,
+        TOUCHER_READER,
+        READER,
+        ARMADILLO_READER,
+        TOUCHER_POCKET,
+        BT101,
+        BT0801,
+        BT0802,
+        BLE_SENSOR_T0815,
+        BLE_SENSOR_T08151,
+        BLE_SENSOR_L0815
     }
 
 }

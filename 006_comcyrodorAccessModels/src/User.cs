@@ -355,6 +355,10 @@ namespace com.cyrodor.Access.Models
 		public string Token { get; set; }
 		public string UserName { get; set; }
 		public RequiredOtpAtLoginEnum? RequiredOtpAtLogin { get; set; }
+		/// <summary>
+		/// When the user was created; MinValue when the server did not say.
+		/// </summary>
+		public DateTime CreatedTime { get; set; } = DateTime.MinValue;
 
 		private string _userInfo;
 

@@ -114,6 +114,11 @@ namespace com.cyrodor.Access.Models
         public override bool NeedSaveModifiedTime { get; set; } = true;
 
         /// <summary>
+        /// The user the setting was fetched for; -1 until it is stored for one.
+        /// </summary>
+        public long UserId { get; set; } = -1;
+
+        /// <summary>
         /// Only the listed values and edit flags are compared. Other base fields such as
         /// LastModifiedTime do not affect equality.
         /// </summary>

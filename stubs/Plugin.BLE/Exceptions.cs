@@ -9,4 +9,11 @@ namespace Plugin.BLE.Abstractions.Exceptions
         {
         }
     }
+
+    public class TimeoutException : Exception
+    {
+        public TimeoutException(string message) : base(message)
+        {
+        }
+    }
 }

@@ -1,8 +1,17 @@
 using System;
+using System.Linq;
+using System.Threading.Tasks;
+using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
+using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using com.cyrodor.Access.UI;
 using com.cyrodor.Access.UI.Controls.Converters;
+using com.cyrodor.Access.UI.Pages;
+using com.cyrodor.Access.UI.Pages.Popup;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
+using static Cyrodor.ZalleRix.CardSimLib.Proto.BitTransformation;
 
 namespace Access.Tests
 {
@@ -101,6 +110,197 @@ namespace Access.Tests
         public void PrivacyVersionIsShownAfterItsLabel()
         {
             Assert.Equal(TranslationData.ABOUT_PRIVACY_VERSION + " (2.1)", convert(new PrivacyVersionToString(), "2.1"));
+        }
+    }
+
+    /// <summary>
+    /// The confirm popups the pages ask the user through (002 CyroDor ConfirmPopupPage and the
+    /// wallet variant), the command the pages bind their buttons to (UI/CustomCommand.cs), and the
+    /// sensor and transformation tables of the installer screens.
+    /// </summary>
+    [Collection("Forms")]
+    public class AppPopupsTests
+    {
+        static AppPopupsTests()
+        {
+            Forms.Init(new Android.App.Activity(), null);
+            if (Application.Current == null)
+                new Application();
+        }
+
+        private static async Task<T> pushed<T>(Func<T, bool> match) where T : Rg.Plugins.Popup.Pages.PopupPage
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var page = PopupNavigation.Instance.PopupStack.OfType<T>().LastOrDefault(match);
+                if (page != null)
+                {
+                    page.SendAppearing();
+                    return page;
+                }
+                await Task.Delay(50);
+            }
+            throw new TimeoutException();
+        }
+
+        private static T find<T>(Element root, Func<T, bool> match) where T : Element
+        {
+            foreach (var child in ((IElementController)root).LogicalChildren)
+            {
+                if (child is T found && match(found))
+                    return found;
+                var inner = find(child, match);
+                if (inner != null)
+                    return inner;
+            }
+            return null;
+        }
+
+        private static Button button(Element root, string text)
+        {
+            return find<Button>(root, b => b.Text == text);
+        }
+
+        private static async Task<T> within<T>(Task<T> task)
+        {
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
+            return await task;
+        }
+
+        [Theory]
+        [InlineData("Yes", true)]
+        [InlineData("No", false)]
+        public async Task ConfirmAnswersWhichButtonWasTapped(string tapped, bool accepted)
+        {
+            var message = "confirm " + tapped;
+            var answer = ConfirmPopupPage.ShowConfirm("title", message, "Yes", "No");
+
+            var page = await pushed<ConfirmPopupPage>(p => p.Message == message);
+            button(page, tapped).SendClicked();
+
+            Assert.Equal(accepted, await within(answer));
+            Assert.DoesNotContain(page, PopupNavigation.Instance.PopupStack);
+        }
+
+        [Fact]
+        public void OnlyTheAcceptButtonsCountAsYes()
+        {
+            Assert.True(PopupResult.Accept.isAccepted());
+            Assert.True(PopupResult.Other.isAccepted());
+            Assert.False(PopupResult.Cancel.isAccepted());
+            Assert.False(PopupResult.Close.isAccepted());
+        }
+
+        [Fact]
+        public async Task ASecondTapWhileClosingGivesNoSecondAnswer()
+        {
+            int answers = 0;
+            var closed = new TaskCompletionSource<PopupResult>();
+            ConfirmPopupPage.Show("title", "tap twice", "Yes", "No", (sender, result) =>
+            {
+                answers++;
+                closed.TrySetResult(result);
+            });
+
+            var page = await pushed<ConfirmPopupPage>(p => p.Message == "tap twice");
+            var reject = button(page, "No");
+            reject.SendClicked();
+            reject.SendClicked();
+
+            Assert.Equal(PopupResult.Cancel, await within(closed.Task));
+            await Task.Delay(200);
+            Assert.Equal(1, answers);
+        }
+
+        [Fact]
+        public async Task TheWalletConfirmPopupAnswersThroughItsOwnView()
+        {
+            var closed = new TaskCompletionSource<PopupResult>();
+            var page = new ConfirmPopupWalletPage { Title = "wallet", Message = "wallet confirm", AcceptButton = "Go", RejectButton = "Back" };
+            page._resultHandler = (sender, result) => closed.TrySetResult(result);
+            await PopupNavigation.Instance.PushAsync(page);
+            page.SendAppearing();
+
+            button(page, "Go").SendClicked();
+
+            Assert.Equal(PopupResult.Accept, await within(closed.Task));
+        }
+
+        [Fact]
+        public async Task ACommandOnAControlRunsOnceAtATimeAndUnlocksEvenAfterAFailure()
+        {
+            int runs = 0;
+            var gate = new TaskCompletionSource<bool>();
+            var command = new CustomCommand(async parameter =>
+            {
+                runs++;
+                if (!await gate.Task)
+                    throw new InvalidOperationException("run failed");
+            });
+            var control = new Button();
+
+            command.Execute(control);
+            command.Execute(control);
+            Assert.Equal(1, runs);
+
+            gate.SetResult(false);
+            await Task.Delay(100);
+            command.Execute(control);
+            Assert.Equal(2, runs);
+        }
+
+        [Fact]
+        public void ACommandWithoutAControlIsNotLocked()
+        {
+            int runs = 0;
+            var gate = new TaskCompletionSource<bool>();
+            var command = new CustomCommand(async parameter =>
+            {
+                runs++;
+                await gate.Task;
+            });
+
+            command.Execute(null);
+            command.Execute("text");
+            Assert.Equal(2, runs);
+            gate.SetResult(true);
+        }
+
+        [Fact]
+        public async Task AProgressPopupShowsTheRoundedPercentWithItsStepText()
+        {
+            var progress = new LoadingPopupPage("Syncing", null, true) { extraText = " (3/7)" };
+            progress.PercentComplete = 42.6;
+
+            Label percent = null;
+            for (int i = 0; i < 100 && percent == null; i++)
+            {
+                percent = find<Label>(progress, l => l.Text == "43% (3/7)");
+                await Task.Delay(20);
+            }
+            Assert.NotNull(percent);
+            Assert.Equal("Syncing", progress.GetId());
+            Assert.Equal("LoadingPopupPage", new LoadingPopupPage(null, null, false).GetId());
+        }
+
+        [Theory]
+        [InlineData(SensorType.GATE, "sensor_parking.png")]
+        [InlineData(SensorType.DOOR_STRIKE, "sensor_door_strike.png")]
+        [InlineData(SensorType.WORKSTATION, "sensor_workstation.png")]
+        [InlineData(SensorType.READER, "sensor_door.png")]
+        public void AReaderShowsTheImageOfItsSensorType(SensorType type, string image)
+        {
+            var converter = new SensorTypeToImage();
+            Assert.Equal(image, converter.Convert(new Reader { SensorType = type }, typeof(string), null, null));
+            Assert.Equal(string.Empty, converter.Convert(null, typeof(string), null, null));
+        }
+
+        [Fact]
+        public void TransformationsAreTitledByTheirTranslation()
+        {
+            Assert.Equal(TranslationData.SENSOR_CONFIG_ADVANCED_TRANSFROMATION_ALGIRITH_CASI_TO_H10384, new TransformItem(TransformationAlgorithm.CasiToH10348).TitleString);
+            Assert.Equal(TranslationData.SENSOR_CONFIG_ADVANCED_TRANSFROMATION_ALGIRITH_CSN_REVERSE_BYTES, new TransformItem(TransformationAlgorithm.CsnReverseBytes).TitleString);
+            Assert.Null(new TransformItem(TransformationAlgorithm.AlgorithmUnknown).TitleString);
         }
     }
 }

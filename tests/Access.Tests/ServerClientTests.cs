@@ -22,7 +22,7 @@ namespace Access.Tests
     /// The server client layer (010 and its plumbing in Cyteno.Core.Webs) against a local
     /// HttpListener on 127.0.0.1 at a free port.
     /// </summary>
-    public class ServerClientTests : IDisposable
+    public partial class ServerClientTests : IDisposable
     {
         /// <summary>
         /// Plain HttpClient handler, as the platform supplies one on a device.

@@ -71,6 +71,18 @@ namespace Access.Tests
     }
 
     /// <summary>
+    /// An SDK error that comes with no listener of its own goes to the headless UI, which takes it.
+    /// </summary>
+    public class WalletSdkListenerTests
+    {
+        [Fact]
+        public async Task AnErrorWithNoListenerIsTakenByTheHeadlessUi()
+        {
+            Assert.True(await ListenerRegistry.GetListener().ExceptionHandled(new InvalidOperationException("boom")));
+        }
+    }
+
+    /// <summary>
     /// The JSON envelope the SDK answers with, and enum lookup by value.
     /// </summary>
     public class WalletSdkEnvelopeTests

@@ -46,7 +46,7 @@ namespace com.cyrodor.Access.UI
             // any guard.
             if (parameter == null || !(parameter is VisualElement))
             {
-                TaskRunner.PlayCustom(async () => { await taskForExecute(parameter); }, null);
+                AccessUtilities.TaskRunner.RunAndHandleError(async () => { await taskForExecute(parameter); }, null);
             }
             else
             {
@@ -60,7 +60,7 @@ namespace com.cyrodor.Access.UI
                     return;
                 }
 
-                TaskRunner.PlayCustom(async () =>
+                AccessUtilities.TaskRunner.RunAndHandleError(async () =>
                 {
                     try
                     {

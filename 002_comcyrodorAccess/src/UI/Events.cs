@@ -89,7 +89,7 @@ namespace com.cyrodor.Access.UI
                     // When the listener reports the exception as not handled, it propagates out of
                     // the returned delegate. The loading message has already been hidden and the
                     // error reported by this point, and finally still re-enables the sender.
-                    if (!await listener.ExceptionHandled(e, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(e, showUI: false)) throw;
                 }
                 finally
                 {
@@ -121,7 +121,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -163,7 +163,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -205,7 +205,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -238,7 +238,7 @@ namespace com.cyrodor.Access.UI
             }
             catch (Exception ex)
             {
-                if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
             }
         }
 
@@ -267,7 +267,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -303,7 +303,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -336,7 +336,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -358,7 +358,7 @@ namespace com.cyrodor.Access.UI
             }
             catch (Exception ex)
             {
-                if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
             }
             // Reached only when the listener handled the exception. Callers then get default(T),
             // such as null or 0, and cannot tell it apart from a real result of that value.
@@ -380,7 +380,7 @@ namespace com.cyrodor.Access.UI
             }
             catch (Exception ex)
             {
-                if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
             }
         }
 
@@ -399,7 +399,7 @@ namespace com.cyrodor.Access.UI
                 }
                 catch (Exception ex)
                 {
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
             };
         }
@@ -428,7 +428,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -460,7 +460,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {
@@ -493,7 +493,7 @@ namespace com.cyrodor.Access.UI
                 {
                     afterBound(title, ex);
 
-                    if (!await listener.ExceptionHandled(ex, throwException: false)) throw;
+                    if (!await listener.ExceptionHandled(ex, showUI: false)) throw;
                 }
                 finally
                 {

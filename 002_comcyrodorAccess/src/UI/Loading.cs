@@ -23,8 +23,8 @@ namespace com.cyrodor.Access.UI
 
         public static async Task AlertAsync(string message, string title = null, string okText = null, bool closeWhenTouchOutside = false, bool newStyle = true, string typeIcon = "ic_info.png")
         {
-            // When alerts are suppressed, this returns at once without showing anything.
-            if (!AlertHelper.IsAlertSuppressed())
+            // While the app is in the background, this returns at once without showing anything.
+            if (!Platform.ApplicationService.IsInBackground())
             {
                   // showCancel is false, so no reject text reaches the popup and it shows a single
                   // button.
@@ -34,10 +34,10 @@ namespace com.cyrodor.Access.UI
 
         public static async Task<bool> GenericAlertAsync(string message, string title = null, string okText = null, string cancelText = null, Color? textColorCancel = null, string typeIcon = "ic_info.png")
         {
-            // When alerts are suppressed, this returns false, so callers cannot tell a suppressed
-            // alert from a rejection.
+            // While the app is in the background, this returns false, so callers cannot tell a
+            // suppressed alert from a rejection.
             bool result = false;
-            if (!AlertHelper.IsAlertSuppressed())
+            if (!Platform.ApplicationService.IsInBackground())
             {
                 result = await ConfirmAsync(message: message, title: title, okText: okText, cancelText: cancelText,
                                     textColorCancel: textColorCancel, typeIcon: typeIcon);
@@ -71,9 +71,9 @@ namespace com.cyrodor.Access.UI
             // The reference is dropped at once, but the pop runs later on the UI thread. It pops
             // every popup on the stack, confirm and prompt pages included, not just the busy one.
             Loading.LoadingPopupPageInstance = null;
-            UIThread.BeginInvoke(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
-                await PopupNavigationHelper.PopAllAsync(PopupNavigation.Instance, false);
+                await PopupNavigation.Instance.PopAllAsync(false);
             });
         }
 
@@ -100,7 +100,7 @@ namespace com.cyrodor.Access.UI
             // Pages from Progress and ShowLoading are not stored in the tracked instance, so Hide
             // never closes them. Callers must keep the returned page and pass it to StopProgress.
             var dialog = new LoadingPopupPage(getText(title, isTranslate), onCancel, true);
-            UIThread.BeginInvoke(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 await showPopUp(dialog);
             });
@@ -175,7 +175,7 @@ namespace com.cyrodor.Access.UI
             TaskCompletionSource<PopupResult> tcs = new TaskCompletionSource<PopupResult>();
             Task<PopupResult> resultTask = tcs.Task;
 
-            UIThread.BeginInvoke(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 await Loading.ShowConfirmPopupPage(title, message, okText ?? TranslationData.OK, cancelText, textColorCancel,
                                                     (object sender, PopupResult accept) =>
@@ -198,7 +198,7 @@ namespace com.cyrodor.Access.UI
             TaskCompletionSource<PopupResult> tcs = new TaskCompletionSource<PopupResult>();
             Task<PopupResult> resultTask = tcs.Task;
 
-            UIThread.BeginInvoke(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 // The message is passed as an empty string, and the formatted text is set on the
                 // page after it has been pushed.
@@ -222,7 +222,7 @@ namespace com.cyrodor.Access.UI
         {
             TaskCompletionSource<PopupResult> tcs = new TaskCompletionSource<PopupResult>();
             Task<PopupResult> resultTask = tcs.Task;
-            UIThread.BeginInvoke(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 if (popupOptions.ResultHandler == null)
                 {
@@ -249,7 +249,7 @@ namespace com.cyrodor.Access.UI
             TaskCompletionSource<PopupResult> tcs = new TaskCompletionSource<PopupResult>();
             Task<PopupResult> resultTask = tcs.Task;
 
-            UIThread.BeginInvoke(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 // OK text falls back to the translated OK label. Cancel text is dropped when
                 // showCancel is false.
@@ -275,7 +275,7 @@ namespace com.cyrodor.Access.UI
             // from the page's own Result task, after the push has finished.
             var page = new PromptPopupPage(message, title, okText, cancelText);
 
-            await UIThread.InvokeAsync(async () =>
+            await Device.InvokeOnMainThreadAsync(async () =>
             {
                     await PopupNavigation.Instance.PushAsync(page);
             });
@@ -286,7 +286,7 @@ namespace com.cyrodor.Access.UI
         {
             var page = new PromptPopupPage(string.Empty, title, okText, cancelText);
 
-            await UIThread.InvokeAsync(async () =>
+            await Device.InvokeOnMainThreadAsync(async () =>
             {
                 await PopupNavigation.Instance.PushAsync(page);
             });
@@ -316,7 +316,7 @@ namespace com.cyrodor.Access.UI
                 // the push is still pending already sees it as set and does not create a second
                 // page.
                 Loading.LoadingPopupPageInstance = new LoadingPopupPage(getText(title, isTranslate), onCancel, false);
-                await UIThread.InvokeAsync(async () => { await showPopUp(Loading.LoadingPopupPageInstance); });
+                await Device.InvokeOnMainThreadAsync(async () => { await showPopUp(Loading.LoadingPopupPageInstance); });
                 return true;
             }
             else
@@ -342,7 +342,7 @@ namespace com.cyrodor.Access.UI
         {
             if (Loading.LoadingPopupPageInstance != null)
             {
-                await UIThread.InvokeAsync(async () =>
+                await Device.InvokeOnMainThreadAsync(async () =>
                 {
                     // Checked again inside the UI callback because Hide or ResetLoading may have
                     // cleared the instance between the outer check and this dispatch. True is
@@ -359,13 +359,13 @@ namespace com.cyrodor.Access.UI
         private static async Task showPopUp(PopupPage page)
         {
             if (page != null)
-                await SafePopupNavigation.PushAsync(PopupNavigation.Instance, page);
+                await PopupNavigation.Instance.PushAsync(page);
         }
 
         public static LoadingPopupPage ShowLoading(string title = null, bool isTranslate = true)
         {
             var loadingPopupPage = new LoadingPopupPage(getText(title, isTranslate), null, false);
-            UIThread.BeginInvoke(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 await showPopUp(loadingPopupPage);
             });
@@ -379,12 +379,12 @@ namespace com.cyrodor.Access.UI
             var dialog = progressDialog;
             if (dialog != null)
             {
-                await UIThread.InvokeAsync(async () =>
+                await Device.InvokeOnMainThreadAsync(async () =>
                 {
                     // Removal waits on the secure-screen helper first, so the busy popup is not
                     // taken down before that step completes.
-                    await SecureScreenHelper.TryWaitSecureScreen();
-                    await PopupNavigationHelper.RemovePageAsync(PopupNavigation.Instance, dialog, false);
+                    await Platform.ApplicationService.TryWaitSecureScreen();
+                    await PopupNavigation.Instance.RemovePageAsync(dialog, false);
                     dialog = null;
                 });
 

@@ -33,7 +33,7 @@ namespace AccessControl {
 
         private AccessManager () {
             // init
-            UserRepository.GetInstance().Initialize();
+            UserRepository.instance();
         }
 
         #endregion

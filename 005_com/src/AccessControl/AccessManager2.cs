@@ -73,6 +73,9 @@ namespace AccessControl
             {
                 accountTokenHandler = new UserTokenService();
             }
+            // The server client asks here for a user's token and hands each new account token here.
+            global::App.Auth.ClientRegistry.GetOrRegisterMain().SetOnAccountTokenChange(UpdateUserTokenForAccountWithPolicy);
+            global::App.Auth.ClientRegistry.GetOrRegisterMain().SetOnAccountTokenRetrieve(RetrievingAccountToken);
         }
 
         private void WriteLog(string log)
@@ -246,12 +249,12 @@ namespace AccessControl
             {
                 // Set before any request so that every sync call in this attempt uses the
                 // configured endpoint version.
-                ServiceContainer.Resolve<IApiVersionCheckerWithCaching>().EndpointVersion = Configuration.Get().EndpointVersion;
+                global::App.Auth.ClientRegistry.GetOrRegisterMain().SetVersion(Configuration.Get().EndpointVersion);
                 await ApiDispatcher.SyncAccessHistories();
 
                 try
                 {
-                    GeneratedConfiguration generatedConfiguration = null;
+                    DeviceSettings generatedConfiguration = null;
 
                     if (Configuration.Get().GeneratedConfigurationModel != null)
                     {
@@ -313,10 +316,17 @@ namespace AccessControl
                 // order, and a throw in one skips the ones after it, including version
                 // verification.
                 if (Configuration.Get().AutoStartBaseOnLocation)
-                    await ControlService.Run();
+                    await LeashingManager.GetBeaconDevice().On();
 
                 await ResendLog();
-                await VerifyGeneratedConfigurationVersion.GetInstance(isSdkMode, isRestorationFromBle).VerifyVersion(onVerifyVersionException);
+                try
+                {
+                    await global::App.Auth.ClientRegistry.GetOrRegisterMain().VerifyVersion();
+                }
+                catch (Exception e)
+                {
+                    onVerifyVersionException?.Invoke(e);
+                }
             }).Forget();
         }
 
@@ -357,14 +367,14 @@ namespace AccessControl
                         // off and auto-connect is set.
                         if (!(!Configuration.Get().OpenAuto && !Configuration.Get().HybridMode && SessionState.GetIsAutoConnect()))
                         {
-                            await LeashingManager.GetInstance().Restart();
+                            await LeashingManager.GetConnectionDevice().Restart();
                         }
 
                         if (LeashingManager.IsSupportLeashing() && Configuration.Get().LeashingMode)
                         {
                             await AppManager.GetInstance().BlePowerOn(ConnectionState.PowerOn);
 
-                            await LeashingManager.GetService().On();
+                            await LeashingManager.GetConnectionDevice().On();
                         }
                     }
                 }
@@ -462,7 +472,7 @@ namespace AccessControl
         {
             try
             {
-                await AppManager.GetInstance().UpdateBuildingAccesses(true);
+                await ManagerRegistry.BuildingAccesses.SyncAll(true);
             }
             catch (Exception e)
             {
@@ -476,7 +486,7 @@ namespace AccessControl
             if (!enable)
                 return;
 
-            LocationService.Check();
+            LocationService.Check(null);
 
             await StartUpdateLocation();
         }

@@ -178,35 +178,35 @@ namespace AccessControl
             AccessRuleResult accessRuleResult = new AccessRuleResult();
             // Set early so the auto-authenticate early return below already carries the invitation
             // rule type.
-            if (activationMethod == (ActivationMethod.ADD_PARTY))
+            if (activationMethod == (ActivationMethod.BIOMETRIC))
             {
                 accessRuleResult.AccessRuleType = LedState.INVITATION;
             }
 
-            if (buildingAccess.Type != BuildingAccessType.NFC_ONSITE && buildingAccess.Custom.AutoStatus == AutoAuthenticateStatus.ACTIVE && openDoorType == OpenDoorType.ADD_PARTY)
+            if (buildingAccess.Type != BuildingAccessType.NFC_ONSITE && buildingAccess.Custom.AutoStatus == AutoAuthenticateStatus.On && openDoorType == OpenDoorType.Auto)
             {
                 authenticateResult.AccessRuleResult = accessRuleResult;
                 return authenticateResult;
             }
 
             // Check license
-            if ((buildingAccess?.LicenseAgreementStatus == LicenseStatus.ACCEPTED) || (buildingAccess?.LicenseAgreementStatus == LicenseStatus.PENDING_TO_UPDATE_AS_ACCEPTED))
+            if ((buildingAccess?.LicenseAgreementStatus == LicenseStatus.APPROVE) || (buildingAccess?.LicenseAgreementStatus == LicenseStatus.NOT_UPDATED))
             {
-                authenticateResult.OpenDoorResult = new OpenDoorResult(OpenResult.ERROR_BUILDING_ACCESS_CLOSED, buildingAccess?.CardSystem?.BuildingSystem?.Domain);
+                authenticateResult.OpenDoorResult = new OpenDoorResult(OpenResult.LicenseAgreement, buildingAccess?.CardSystem?.BuildingSystem?.Domain);
                 return authenticateResult;
             }
 
             Cyteno.Core.Services.Log.Debug(LogMessages.Tag(), "checkAccessRule BlueTooth results..");
             var result = await BuildingAccessManager.CheckGeoFencing(buildingAccess, SessionState.GetIsAutoConnect());
-            if (result != OpenResult.NONE)
+            if (result != OpenResult.Success)
             {
                 // Stamping the reader's antipassback time on every denial or prompt records that
                 // this reader was just handled.
                 reader.LastAntipassbackTime = DateTime.UtcNow;
 
                 accessRuleResult.GeoGranted = false;
-                authenticateResult.OpenDoorResult = new OpenDoorResult(result);
-                authenticateResult.ReportInfo = new AccessReportInfo(false, result.ToString("G"), "geo_checked", 0, Generators.NextDouble(), result);
+                authenticateResult.OpenDoorResult = new OpenDoorResult(result, reader.GetName());
+                authenticateResult.ReportInfo = new AccessReportInfo(false, result.ToString("G"), "geo_checked", 0, "", result);
                 authenticateResult.AccessRuleResult = accessRuleResult;
                 return authenticateResult;
             }
@@ -214,12 +214,12 @@ namespace AccessControl
             OpenResult unlockResult = BuildingAccessManager.CheckDeviceUnLock(buildingAccess);
             // The lock is read live as well, so a manager result of "locked" is ignored if the
             // device has been unlocked since.
-            if (unlockResult == OpenResult.ERROR_DEVICE_LOCKED && Cyteno.Core.Services.Security.IsDeviceLocked())
+            if (unlockResult == OpenResult.DeviceLocking && Cyteno.Core.Services.Security.IsDeviceLocked())
             {
                 reader.LastAntipassbackTime = DateTime.UtcNow;
 
                 var message = string.Format(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_UNLOCK_DEVICE_AUTHENTICATION_REQUIRE), reader.GetName());
-                await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), message, instantPush: true);
+                await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), message, delayTime: 0);
 
                 if (stopService != null)
                 {
@@ -234,7 +234,7 @@ namespace AccessControl
                 if (Cyteno.Core.Services.Security.IsDeviceLocked())
                 {
                     accessRuleResult.DeviceLocking = true;
-                    authenticateResult.OpenDoorResult = new OpenDoorResult(unlockResult);
+                    authenticateResult.OpenDoorResult = new OpenDoorResult(unlockResult, reader.GetName());
                     authenticateResult.AccessRuleResult = accessRuleResult;
                     return authenticateResult;
                 }
@@ -244,15 +244,15 @@ namespace AccessControl
             // method stays Standard, falls to the last branch and is never granted.
             LedState accessRuleType = LedState.Standard;
 
-            if (activationMethod == ActivationMethod.POSPORT)
+            if (activationMethod == ActivationMethod.PASSCODE_OR_BIOMETRIC)
             {
                 accessRuleType = LedState.FULL;
             }
-            else if (activationMethod == ActivationMethod.SCAN_QR)
+            else if (activationMethod == ActivationMethod.PASSCODE)
             {
                 accessRuleType = LedState.OPERATIONAL;
             }
-            else if (activationMethod == ActivationMethod.ADD_PARTY)
+            else if (activationMethod == ActivationMethod.BIOMETRIC)
             {
                 accessRuleType = LedState.INVITATION;
             }
@@ -272,7 +272,7 @@ namespace AccessControl
 
                     var biometricsMsg = string.Format(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_REQUIRE), reader.GetName());
                     await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING),
-                        biometricsMsg, instantPush: true);
+                        biometricsMsg, delayTime: 0);
 
                     if (stopService != null)
                     {
@@ -288,7 +288,7 @@ namespace AccessControl
                             Cyteno.Core.Services.Log.Info(LogMessages.Tag(), LogMessages.BioTimeoutLog());
 
                             var timeoutMsg = string.Format(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_TIMEOUT), buildingAccess.CardSystem.DisplayName);
-                            await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), timeoutMsg, instantPush: true);
+                            await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), timeoutMsg, delayTime: 0);
                         }
 
                         authenticateResult.AccessRuleResult = accessRuleResult;
@@ -298,7 +298,7 @@ namespace AccessControl
                     if (SessionState.GetIsAutoConnect())
                     {
                         await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING),
-                            SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_FAILED), instantPush: true);
+                            SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_FAILED), delayTime: 0);
 
                         if (stopService != null)
                         {
@@ -310,7 +310,7 @@ namespace AccessControl
                 // Only ADD_PARTY and POSPORT can reach this flag as true, and within this branch
                 // only POSPORT does, since ADD_PARTY maps to INVITATION. When true, a failed check
                 // is reported as posport_biometric_check with ERROR_PASSCODE_NEED.
-                bool bioAuthTimeout = activationMethod == ActivationMethod.ADD_PARTY || activationMethod == ActivationMethod.POSPORT;
+                bool bioAuthTimeout = activationMethod == ActivationMethod.BIOMETRIC || activationMethod == ActivationMethod.PASSCODE_OR_BIOMETRIC;
 
                 var accessRuleRes = await SessionState.GetInstance().GetPrimaryCredentials().CheckPasscode(buildingAccess, reader, bioAuthTimeout);
                 accessRuleResult.Response = accessRuleRes;
@@ -323,7 +323,7 @@ namespace AccessControl
 
                 if (bioAuthTimeout)
                 {
-                    authenticateResult.ReportInfo = new AccessReportInfo(false, accessRuleRes.ToString("G"), "posport_biometric_check", 0, Generators.NextDouble(), OpenResult.ERROR_PASSCODE_NEED);
+                    authenticateResult.ReportInfo = new AccessReportInfo(false, accessRuleRes.ToString("G"), "posport_biometric_check", 0, "", OpenResult.Passcode);
                 }
                 authenticateResult.AccessRuleResult = accessRuleResult;
                 return authenticateResult;
@@ -331,7 +331,7 @@ namespace AccessControl
             else if (accessRuleType == LedState.OPERATIONAL && !passcodeInitialized)
             {
                 // El caso de que no este inicializado el passcode debe mandar el codigo de puerta errónea con resultado
-                authenticateResult.OpenDoorResult = new OpenDoorResult(OpenResult.ERROR_NO_SECRET, reader.GetName());
+                authenticateResult.OpenDoorResult = new OpenDoorResult(OpenResult.Passcode, reader.GetName());
                 accessRuleResult.AccessRuleType = LedState.OPERATIONAL;
                 accessRuleResult.Response = AuthResult.Failed;
                 authenticateResult.AccessRuleResult = accessRuleResult;
@@ -344,7 +344,7 @@ namespace AccessControl
                 if (SessionState.GetIsAutoConnect())
                 {
                     var biometricMsg = string.Format(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_REQUIRE), reader.GetName());
-                    await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), biometricMsg, instantPush: true);
+                    await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), biometricMsg, delayTime: 0);
                 }
 
                 // Unlike the branch above, stopService runs here even without auto-connect.
@@ -358,7 +358,7 @@ namespace AccessControl
                     if (SessionState.GetIsAutoConnect())
                     {
                         var message = string.Format(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_BIO_AUTHENTICATION_TIMEOUT), buildingAccess.CardSystem.DisplayName);
-                        await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), message, instantPush: true);
+                        await SessionState.GetInstance().GetPrimaryCredentials().PushNotification(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING), message, delayTime: 0);
                     }
 
                     authenticateResult.AccessRuleResult = accessRuleResult;
@@ -379,7 +379,7 @@ namespace AccessControl
                     {
                         // The report text uses the geofence result, which is always NONE at this
                         // point, and not the biometric response.
-                        authenticateResult.ReportInfo = new AccessReportInfo(false, result.ToString("G"), "posport_biometric_check", 0, Generators.NextDouble(), OpenResult.ERROR_PASSCODE_NEED);
+                        authenticateResult.ReportInfo = new AccessReportInfo(false, result.ToString("G"), "posport_biometric_check", 0, "", OpenResult.Passcode);
                     }
                 }
 

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 
 namespace AccessControl
 {

@@ -93,7 +93,7 @@ namespace AccessControl
         private bool IsDirectOpenDoorType()
         {
             OpenDoorType openDoorType = this.openDoorType;
-            bool flag = !(openDoorType != OpenDoorType.Version2 && openDoorType != OpenDoorType.Version1_Shake);
+            bool flag = !(openDoorType != OpenDoorType.Auto && openDoorType != OpenDoorType.Shake);
             Log.Debug(this.logTag, string.Format(LogMessages.m(), (object)flag));
             return flag;
         }
@@ -117,12 +117,12 @@ namespace AccessControl
             // The stored long is cast to int, so only values within the int range map onto
             // AutoAuthMode.
             AutoAuthMode autoAuthenticateMode = (AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode;
-            if (autoAuthenticateMode == AutoAuthMode.AutoAuthMode_No)
+            if (autoAuthenticateMode == AutoAuthMode.Off)
             {
                 return false;
             }
-            bool flag = this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.AutoAuthMode_Both || autoAuthenticateMode == AutoAuthMode.AutoAuthMode_DistanceOnly);
-            bool flag2 = !this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.AutoAuthMode_ShakeOnly || autoAuthenticateMode == AutoAuthMode.AutoAuthMode_Both);
+            bool flag = this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.LeashingAndScanning || autoAuthenticateMode == AutoAuthMode.Leashing);
+            bool flag2 = !this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.Scanning || autoAuthenticateMode == AutoAuthMode.LeashingAndScanning);
             Log.Debug(this.logTag, string.Format(LogMessages.O(), (object)(AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode, (object)flag, (object)flag2));
             return flag | flag2;
         }

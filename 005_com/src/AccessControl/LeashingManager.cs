@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using AccessUtilities;
 using Platform;
@@ -7,18 +8,46 @@ using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Exceptions;
-using Xamarin.Forms;
 using Cyteno.Core.Services;
 
 namespace AccessControl {
 	public static partial class LeashingManager {
         public static event EventHandler<AuthenticationEventArgs> Changed;
 
-        public static bool IsLeashingPaused { get; set; }
-        public static bool IsScanningPaused { get; set; }
+        private static bool isLeashingPaused;
+        private static bool isScanningPaused;
+
+        public static bool IsLeashingPaused() => isLeashingPaused;
+        public static void SetLeashingPaused(bool value) => isLeashingPaused = value;
+        public static bool IsScanningPaused() => isScanningPaused;
+        public static void SetScanningPaused(bool value) => isScanningPaused = value;
+
+        public static void AddChanged(EventHandler<AuthenticationEventArgs> handler) => Changed += handler;
+        public static void RemoveChanged(EventHandler<AuthenticationEventArgs> handler) => Changed -= handler;
 
         private static readonly string TAG;
         private static readonly LeashingService _leashingService;
+        private static readonly App.Ble.ToggleGate _connectionDevice;
+        private static readonly App.Ble.ToggleGate _scanningDevice;
+        private static readonly App.Ble.ToggleGate _beaconDevice;
+
+        /// <summary>
+        /// One leashing service for the app; its results are handed on to Changed. Leashing,
+        /// scanning and beacon monitoring each sit behind a gate that only switches on a change.
+        /// </summary>
+        static LeashingManager()
+        {
+            TAG = nameof(LeashingManager);
+            _leashingService = new LeashingService();
+            _leashingService.AuthenticationCompleted += (sender, e) => Changed?.Invoke(sender, e);
+            _connectionDevice = new App.Ble.ToggleGate(StartLeashingMode, _leashingService.StopLeashing);
+            _scanningDevice = new App.Ble.ToggleGate(() => SessionState.GetInstance().GetPelririoEngine().StartScanning(true), () => SessionState.GetInstance().GetPelririoEngine().StartScanning(false));
+            _beaconDevice = new App.Ble.ToggleGate(() => SessionState.GetInstance().GetPelririoEngine().StartBeaconing(true), () => SessionState.GetInstance().GetPelririoEngine().StartBeaconing(false));
+        }
+
+        public static App.Ble.ToggleGate GetConnectionDevice() => _connectionDevice;
+        public static App.Ble.ToggleGate GetScanningDevice() => _scanningDevice;
+        public static App.Ble.ToggleGate GetBeaconDevice() => _beaconDevice;
 
         private static async Task StartLeashingMode()
         {
@@ -28,23 +57,23 @@ namespace AccessControl {
 
         public static async Task CleanUpDirtyService()
         {
-            await GetCleanService().Off();
+            await GetConnectionDevice().Off();
             // Waits 500 ms after switching the service off before returning.
             await Task.Delay(500);
         }
 
         public static async Task RestartLeashing()
         {
-            await GetCleanService().Restart();
+            await GetConnectionDevice().Restart();
             await TryHandleUnableToAdvertise();
         }
 
         public static async Task restartScanning()
         {
-            await GetNabScanner().Off();//For stop case scanning                
+            await GetScanningDevice().Off();//For stop case scanning                
             // Waits 2 seconds between turning the scanner off and on again.
             await Task.Delay(2000);
-            await GetNabScanner().On();
+            await GetScanningDevice().On();
         }
 
         public static Task<bool> isAdvertising()
@@ -56,7 +85,7 @@ namespace AccessControl {
         {
             // The advertising recheck only runs on the platform this comparison selects; elsewhere
             // the method returns immediately.
-            if(Device.RuntimePlatform == LogMessages.v())
+            if(Xamarin.Forms.Device.RuntimePlatform == LogMessages.v())
             {
                 // Waits 2.5 seconds before checking whether advertising actually started, then
                 // restarts once if it has not; there is no further retry.
@@ -65,14 +94,14 @@ namespace AccessControl {
                 if(!isAdvertising)
                 {
                     Log.Debug(TAG, "Leashing cannot advertise at this time, trying to start it again!");
-                    await GetCleanService().Restart();
+                    await GetConnectionDevice().Restart();
                 }
             }
         }
 
         public static async Task LeashingOn()
         {
-            await GetCleanService().On();
+            await GetConnectionDevice().On();
             await TryHandleUnableToAdvertise();
         }
 
@@ -109,16 +138,24 @@ namespace AccessControl {
             return _leashingService.IsSupportLeashing();
         }
 
+        /// <summary>
+        /// True when one of the stored credentials can be used over BLE.
+        /// </summary>
+        public static bool isSupportBleChannel()
+        {
+            return ManagerRegistry.BuildingAccesses.GetAll().Any(ManagerRegistry.BuildingAccesses.hasBleChannel);
+        }
+
         public static bool isSupportBleAuthMode()
         {
-            return isSupportBleChannel() && WalletSettingHelper.doCheckAutoAuthMode() != AutoAuthMode.Disabled;
+            return isSupportBleChannel() && WalletSettingHelper.doCheckAutoAuthMode() != AutoAuthMode.Off;
         }
 
         public static async Task WaitForStartingLeashingMode(bool showLoading = true)
         {
             // When the clean service is already on, the state is switched to A at once and the
             // rest is skipped.
-            if(GetCleanService().IsOn()) {
+            if(GetConnectionDevice().IsOn()) {
                 await AppManager.GetInstance().ChangeAppState(ConnectionState.A);
                 return;
             } else if(Configuration.Get().LeashingMode && IsSupportLeashing()) {
@@ -194,14 +231,14 @@ namespace AccessControl {
 
 					result = true;
 				} else {
-					onError?.Invoke(ErrorCodes.LeashingSettingNotSupport, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.SETTING_LEASHING_NOT_SUPPORT));
+					onError?.Invoke(ErrorCodes.START_LEASHING_NOT_SUPPORT, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.SETTING_LEASHING_NOT_SUPPORT));
 				}
 			} catch(UIException ex) {
 				// Only UIException restores the earlier settings; any other exception propagates
 				// and leaves the new settings in place.
 				ChangeAutoAuthenticateSettings(oldLeashingMode, oldOpenAuto, oldHybridMode);
                 onChangeAutoAuthenticateSettings?.Invoke(oldLeashingMode, oldOpenAuto, oldHybridMode);
-				onError?.Invoke(ErrorCodes.LeashingSettingErrorUnknown, ex.ErrorMessageConstant);
+				onError?.Invoke(ErrorCodes.START_LEASHING_EXCEPTIONS, ex.ErrorMessageConstant);
 			}
 			return result;
         }
@@ -212,14 +249,14 @@ namespace AccessControl {
             try {
 				// Turning leashing off is refused while the clean service is on and a PKI reader
 				// is still connected, so an active connection is not dropped.
-				if(GetCleanService().IsOn() && ManagerRegistry.Readers.PKIReaderConnected != null) {
-					onError?.Invoke(ErrorCodes.LeashingSettingErrorOnPkiConnection, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.SETTING_LEASHING_ERROR_ONPKICONNECTION));
+				if(GetConnectionDevice().IsOn() && ManagerRegistry.Readers.PKIReaderConnected != null) {
+					onError?.Invoke(ErrorCodes.STOP_LEASHING_PKI_EXISTED_ERROR, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.SETTING_LEASHING_ERROR_ONPKICONNECTION));
 				} else {
 					await StopLeashingAndStartBeaconMonitoring(true);
 					result = true;
 				}
 			} catch(UIException ex) {
-				onError?.Invoke(ErrorCodes.LeashingSettingControllerFailed, ex.ErrorMessageConstant);
+				onError?.Invoke(ErrorCodes.STOP_LEASHING_EXCEPTIONS, ex.ErrorMessageConstant);
 			}
 
             return result;

@@ -21,13 +21,13 @@ namespace AccessControl {
           // With automatic opening on, a scan starts only when an access for the reader exists and
           // no earlier authentication is still running.
           if (Configuration.Get().OpenAuto) {
-            var benchmark = await ManagerRegistry.BuildingAccesses.GetBAToOpenDoor(nearest.AssignedReader(), OpenDoorType.Conventional, false, false);
+            var benchmark = await ManagerRegistry.BuildingAccesses.GetBAToOpenDoor(nearest.AssignedReader, OpenDoorType.Manual, false, false);
             if (benchmark != null && _pkiTask.IsCompleted) {
-              _pkiTask = AutoAuthenticator.AutoAuthenticateByScanning(nearest.AssignedReader(), type);
+              _pkiTask = AccessUtilities.DoorAccessService.FilterCredentialsAndAuthenticate(nearest.AssignedReader, type);
             }
           }
           
-          double smoothedRssi = nearest.AssignedReader().AverageRssi(500, 500, null);
+          double smoothedRssi = nearest.AssignedReader.AverageRssi(500, 500, null);
           Log.Debug(LogMessages.cx(), $"HandlePkiAuthenticating: {smoothedRssi} - Threshold: {Configuration.Get().TapIn}");
           
 
@@ -49,12 +49,12 @@ namespace AccessControl {
             if (_pkiTask.IsCompleted) {
               Log.Debug(LogMessages.cx(), "Tapping in 1");
               
-              _pkiTask = AutoAuthenticator.AutoAuthenticateByScanning(nearest.AssignedReader(), OpenDoorType.Remote);
+              _pkiTask = AccessUtilities.DoorAccessService.FilterCredentialsAndAuthenticate(nearest.AssignedReader, OpenDoorType.Auto);
               return true;
             }
 
             Log.Debug(LogMessages.cx(), "Tapping out 1 - Pki working on another, disconnecting");
-            await ManagerRegistry.Readers.DisconnectHf(AccessEvent.Close);
+            await ManagerRegistry.Readers.DisconnectHf(AccessEvent.TapOut);
             return true;
           }
 

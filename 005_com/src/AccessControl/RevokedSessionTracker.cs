@@ -29,5 +29,55 @@ namespace AccessControl
         private static readonly object syncRoot = new object();
 
         private const int TimeoutMilliseconds = 30000;
+
+        /// <summary>
+        /// What one access to a reader core found: IsActive when another access to the same core
+        /// was already running, IsLocked when this access was refused for that reason (exclusive
+        /// access), and the action's result in Value (default when it did not run).
+        /// </summary>
+        public class AccessState<T>
+        {
+            public bool IsActive { get; set; }
+            public bool IsLocked { get; set; }
+            public T Value { get; set; }
+        }
+
+        /// <summary>
+        /// Runs action as an access to the reader core the id names (the same key tryRemoveByCoreUuid
+        /// drops). With exclusive set, an access while another one to that core runs is refused
+        /// (IsLocked) without running; otherwise it runs and reports IsActive. The core is marked
+        /// busy only by the access that found it free, until that access ends.
+        /// </summary>
+        public async System.Threading.Tasks.Task<AccessState<T>> access<T>(string coreUuidWithSessionId, System.Func<System.Threading.Tasks.Task<T>> action, bool exclusive = false)
+        {
+            var coreUuid = AuthEngineRegistry.get<IAuthV2Util>().getUuid(coreUuidWithSessionId) ?? string.Empty;
+            var state = new AccessState<T>();
+            bool owner;
+            lock (syncRoot)
+            {
+                owner = coreUuids.TryAdd(coreUuid, 0);
+            }
+
+            state.IsActive = !owner;
+            if (state.IsActive && exclusive)
+            {
+                state.IsLocked = true;
+                return state;
+            }
+
+            try
+            {
+                state.Value = await action();
+            }
+            finally
+            {
+                if (owner)
+                {
+                    tryRemoveByCoreUuid(coreUuidWithSessionId);
+                }
+            }
+
+            return state;
+        }
     }
 }

@@ -2,6 +2,6 @@ namespace AccessControl {
     /// <summary>
     /// Holds no members.
     /// </summary>
-    public class UserTokenService {
+    public partial class UserTokenService {
     }
 }

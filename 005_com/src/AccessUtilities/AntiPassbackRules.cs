@@ -22,7 +22,7 @@ namespace AccessUtilities
             // Without a reader response, only Fallback, Granted and AdminUnlock apply
             // anti-passback; a null result returns false.
             var openResult = authenticationResult?.OpenDoorResult?.Result;
-            return openResult == OpenResult.Fallback || openResult == OpenResult.Granted || openResult == OpenResult.AdminUnlock;
+            return openResult == OpenResult.Fallback || openResult == OpenResult.Success || openResult == OpenResult.AdminUnlock;
         }
     }
 }

@@ -91,5 +91,33 @@ namespace AccessUtilities
             Log.Debug(TAG, $"setBleDataGetter");
             AuthEngineRegistry.get<IAuthV2DesfireManager>().setBleDesfireDataGetter(fetchDesfireData);
         }
+
+        /// <summary>
+        /// The reader asks by its card-system id; the answer is the first application and
+        /// verification key of the first credential of the cached credential system that lists
+        /// that id, or null when none does.
+        /// </summary>
+        BleDESFireDataWrapper fetchDesfireData(long cardSystemId)
+        {
+            var credential = GetAll(null)
+                .SelectMany(data => data.CredentialSystems)
+                .Where(system => system.RelativeIds.Contains(cardSystemId))
+                .SelectMany(system => system.Credentials)
+                .FirstOrDefault();
+            var application = credential?.Keysets.SelectMany(keyset => keyset.Applications).FirstOrDefault();
+            var key = application?.VerificationKey.FirstOrDefault();
+            if (key == null)
+            {
+                Log.Debug(TAG, $"fetchDesfireData no data for {cardSystemId}");
+                return null;
+            }
+            return new BleDESFireDataWrapper
+            {
+                appId = application.ApplicationId,
+                credentialId = credential.Id,
+                verifyKeyNum = (int)key.KeyNumber,
+                verifyKeyValue = key.Value
+            };
+        }
     }
 }

@@ -689,7 +689,60 @@ namespace AccessUtilities
             context.enableDESFire = ManagerRegistry.BleDesFire.canAuthV2(reader);
 
             Log.Debug(TAG, LogMessages.EJ() + uuid);
-            return await ManagerRegistry.Readers.ReadPelririoInfoWithTimeOut(reader, context, true);
+            return await ManagerRegistry.Readers.UpdateConfigToReaderHelper(reader, context, true);
+        }
+
+        /// <summary>
+        /// Checks a sighted reader through CheckReaderAccess (reading its info when needed) and
+        /// tells whether the user may use it; onDenied runs when the reader is not usable.
+        /// </summary>
+        private async Task<bool> ConnectReader(Reader reader, bool isRetry, Action<Reader> onDenied)
+        {
+            var isChecked = await CheckReaderAccess(reader, isRetry);
+            if (!isChecked || !CanAccessReader(reader))
+            {
+                onDenied?.Invoke(reader);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A reader without hardware info, or one seen again under a new identifier, is read.
+        /// </summary>
+        private bool ShouldReadPelririoInfo(Reader reader, bool isRetry)
+        {
+            return isRetry || !reader.HasHardwareInfo();
+        }
+
+        /// <summary>
+        /// A serial belongs to a universal sensor when the card system it encodes (characters 4 to
+        /// 7, hexadecimal, as ReaderManager.Generate reads it) is a universal card system.
+        /// </summary>
+        private bool IsUniversalSensorSerial(string serial)
+        {
+            if (serial == null || serial.Length < 16)
+            {
+                return false;
+            }
+            var cardSystemId = Convert.ToInt64(new SerialParser(serial).BeaconMajor, 16);
+            return ManagerRegistry.CardSystems.getUniversals().Any(cardSystem => cardSystem.ID == cardSystemId);
+        }
+
+        /// <summary>
+        /// A reader advertising the blank serial has no configuration yet.
+        /// </summary>
+        private bool HasNormalConfig(byte[] payload)
+        {
+            return payload != null && payload.Length > 0 && !IAuthV2Util.toSerial(payload).Equals(LogMessages.BlankSerial);
+        }
+
+        /// <summary>
+        /// A beacon of a reader already in the scanner cache refreshes that entry's last-seen time.
+        /// </summary>
+        private void UpdateBackgroundDevice(string serial, string manufactureDataID)
+        {
+            dataCachedInScanner.Get(GetKeyCacheDevice(serial, manufactureDataID))?.updateTime();
         }
 
         private async Task<long> GetDelay()
@@ -787,7 +840,7 @@ namespace AccessUtilities
         /// <returns>The guids.</returns>
         private List<Guid> GetGuids()
         {
-            return STICKER.BLEAdvertisementServiceUUIDCollection.Select(Guid.Parse).ToList();
+            return Enumerable.ToList(STICKER.BLEAdvertisementServiceUUIDCollection.Select(Guid.Parse));
         }
 
         /// <summary>

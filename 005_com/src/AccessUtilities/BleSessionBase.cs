@@ -24,6 +24,8 @@ namespace AccessUtilities
 
         private string _key;
 
+        private CardSimContext _cardSimContext;
+
         public void SetDeviceComm(ICharacteristicSession value)
         {
             _deviceComm = value;
@@ -214,6 +216,31 @@ namespace AccessUtilities
         public void Setup(BLEParams bleParams, Cyrodor.ZalleRix.CardSimLib.Card.CardType type, Cyrodor.ZalleRix.CardSimLib.Card.Technology tech, string key)
         {
             setCardSimContext(bleParams, type, tech, key);
+        }
+
+        /// <summary>
+        /// The card this session presents, set up by Setup on the session's connection.
+        /// </summary>
+        protected CardSimContext GetCardSimContext()
+        {
+            return _cardSimContext;
+        }
+
+        private void setCardSimContext(BLEParams bleParams, Cyrodor.ZalleRix.CardSimLib.Card.CardType type, Cyrodor.ZalleRix.CardSimLib.Card.Technology tech, string key)
+        {
+            SetParams(bleParams);
+            SetKey(key);
+            _cardSimContext = new CardSimContext(Connection, bleParams, type, tech, key);
+        }
+
+        /// <summary>
+        /// The APDU channel of the card; its link starts receiving once the connection has its
+        /// notify characteristic.
+        /// </summary>
+        protected SessionApduChannel GetApduChannel()
+        {
+            _ = GetCardSimContext().GetExchanger().startBleService();
+            return GetCardSimContext().ApduChannel;
         }
 
         public void WriteSecure(byte[] data)

@@ -35,13 +35,13 @@ namespace AccessUtilities {
             if (custom == null) {
                 isAutoEnabled = false;
             } else {
-                isAutoEnabled = custom.AutoStatus == AutoAuthenticateStatus.Enable;
+                isAutoEnabled = custom.AutoStatus == AutoAuthenticateStatus.On;
             }
             // Auto-authentication counts as supported when it is enabled or when its status is
             // still Unknown.
             bool isSupportAutoAuthen = isAutoEnabled || model.Custom?.AutoStatus == AutoAuthenticateStatus.Unknown;
             entity.IsSupportAutoAuthen = isSupportAutoAuthen;
-            entity.IsWaitingToAcceptLicense = model.LicenseAgreementStatus == LicenseStatus.New || model.LicenseAgreementStatus == LicenseStatus.Updated;
+            entity.IsWaitingToAcceptLicense = model.LicenseAgreementStatus == LicenseStatus.PENDING;
             // Shake-to-open and mode columns keep their defaults when the grant has no wallet
             // settings.
             WalletCredentialSetting setting = ManagerRegistry.WalletCredentialSettings.Get(model.ID);

@@ -78,11 +78,40 @@ namespace AccessUtilities
 
         private static readonly string TAG = nameof(WalletSettingHelper);
 
+        /// <summary>
+        /// A new WalletSetting carries the model's own defaults.
+        /// </summary>
+        private static WalletSetting GetDefaultSetting()
+        {
+            return new WalletSetting();
+        }
+
+        /// <summary>
+        /// The auto-authenticate mode the stored credentials allow: leashing and scanning are each
+        /// on when any credential's setting (or the default setting) allows them; Off when none does.
+        /// </summary>
+        public static AutoAuthMode doCheckAutoAuthMode()
+        {
+            bool isLeashing = false;
+            bool isScanning = false;
+            foreach (var credential in ManagerRegistry.BuildingAccesses.GetAll(null))
+            {
+                var setting = ManagerRegistry.WalletCredentialSettings.Get(credential.ID) ?? getDefaultCredentialSetting();
+                var mode = setting.AutoAuthenticateStatusValue;
+                isLeashing |= mode == AutoAuthMode.Leashing || mode == AutoAuthMode.LeashingAndScanning;
+                isScanning |= mode == AutoAuthMode.Scanning || mode == AutoAuthMode.LeashingAndScanning;
+            }
+            if (isLeashing && isScanning) return AutoAuthMode.LeashingAndScanning;
+            if (isLeashing) return AutoAuthMode.Leashing;
+            if (isScanning) return AutoAuthMode.Scanning;
+            return AutoAuthMode.Off;
+        }
+
         public static WalletCredentialSetting getDefaultCredentialSetting()
         {
             // Defaults: shake-to-open off, anti-passback 2, feedback and auto-authentication set
             // to automatic.
-            return new WalletCredentialSetting { IsShakeToOpen = false, AntiPassbackValue = 2, AccessFeedbackValue = AccessFeedbackType.Auto, AutoAuthenticateStatusValue = AutoAuthMode.Auto };
+            return new WalletCredentialSetting { IsShakeToOpen = false, AntiPassbackValue = 2, AccessFeedbackValue = AccessFeedbackType.Vibrate, AutoAuthenticateStatusValue = AutoAuthMode.Leashing };
         }
     }
 }

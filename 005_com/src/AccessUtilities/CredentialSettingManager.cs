@@ -26,10 +26,10 @@ namespace AccessUtilities
         {
             var sep = com.cyrodor.Access.Server.Server.S;
             var api = sep.Call("wallet_v2");
-            var credentialSystemIDs = settings.Select(setting => setting.CardSystemId).ToArray();
+            var credentialSystemIDs = settings.Select(setting => setting.BuildingSystemKey).ToArray();
             var req = new GetSettingRequest()
             {
-                UserId = user!.PlayId,
+                UserId = user!.AccountID,
                 UserRole = user.Role,
                 CredentialSystemIds = credentialSystemIDs
             };
@@ -38,7 +38,7 @@ namespace AccessUtilities
             // settings for another user are dropped before caching.
             var res = await api.GetAllSettingWithPlayId(
                 req,
-                (model) => user.PlayId.Equals(model.UserId),
+                (model) => user.AccountID.Equals(model.UserId),
                 cancellationToken
             );
 
@@ -51,8 +51,30 @@ namespace AccessUtilities
             // The cache is keyed by the user's local Id, not by PlayId, so lookups must use
             // User.Id.
             SetCachedItems(getListValuePath(nameof(WalletCredentialSetting.UserId)),
-                new List<string>() {user.Id.ToString()},
+                new List<string>() {user.ID.ToString()},
                 values: walletCredentialSettings);
+        }
+
+        private static string getListValuePath(string propertyName)
+        {
+            return propertyName;
+        }
+
+        /// <summary>
+        /// Stores the values under the given key: each value's property at path is set to the key
+        /// before it is saved.
+        /// </summary>
+        private async Task SetCachedItems(string path, IList<string> keys, IList<WalletCredentialSetting> values)
+        {
+            var property = typeof(WalletCredentialSetting).GetProperty(path);
+            foreach (var key in keys)
+            {
+                foreach (var value in values)
+                {
+                    property.SetValue(value, Convert.ChangeType(key, property.PropertyType));
+                    await Set(value);
+                }
+            }
         }
 
         public void DeleteByUserAsync(long userId)

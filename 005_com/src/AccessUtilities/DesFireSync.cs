@@ -2,7 +2,6 @@ namespace AccessUtilities
 {
     using global::Platform;
     using Cyteno.Core.Services;
-    using Xamarin.Forms;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -20,7 +19,7 @@ namespace AccessUtilities
         {
             // Skipped entirely when the runtime platform name matches the LOCAL configuration
             // name.
-            if (Device.RuntimePlatform == nameof(Configuration.LOCAL))
+            if (Xamarin.Forms.Device.RuntimePlatform == nameof(Configuration.LOCAL))
                 return;
 
             if (await ConnectivityChecker.CheckInternet(cancellationToken) && user != null && user.ID > 0)
@@ -78,6 +77,21 @@ namespace AccessUtilities
         DesFireData getValidCredential(DesFireData data)
         {
             return getValidCredential(data, true);
+        }
+
+        /// <summary>
+        /// Hands the valid credentials of the stored data to the NFC card emulation; each entry is
+        /// validated on a copy, so the stored data keeps all its credentials.
+        /// </summary>
+        Task refreshCredentials()
+        {
+            var hceData = GetAll()
+                .Select(data => getValidCredential(DesFireData.fromJson<DesFireData>(data.toJson())))
+                .Where(data => data.CredentialSystems.Any(system => system.Credentials.Length > 0))
+                .Select(data => data.toJson())
+                .ToList();
+            AuthEngineRegistry.get<com.cyrodor.wallet.authV2.Services.Contracts.IAuthV2DesfireManager>().setHceDesfireData(hceData);
+            return Task.CompletedTask;
         }
     }
 }

@@ -102,10 +102,15 @@ namespace AccessUtilities
 
         protected DesFireCache()
         {
-            LOG_TAG = GetType().RootName();
+            LOG_TAG = GetType().Name;
         }
 
         public abstract Task syncLocal();
+
+        /// <summary>
+        /// The data type this cache holds, as the server and DesfireCaching take it.
+        /// </summary>
+        public System.Type Type => typeof(T0);
 
         public Action<CredentialEntry, bool> GetChangedHandler()
         {
@@ -120,11 +125,97 @@ namespace AccessUtilities
         public async Task syncByCredential(User user, IList<BuildingAccess> credentials,
             CancellationToken cancellationToken)
         {
+            await fetchAndStore(user, credentials, cancellationToken);
         }
 
         protected async Task fetchAndStore(User user, IList<BuildingAccess> credentials,
             CancellationToken cancellationToken)
         {
+            foreach (var credential in credentials)
+            {
+                var (expired, checkTime) = checkExpire(credential);
+                if (expired)
+                {
+                    await fetchAndStore(user, credential, checkTime, cancellationToken);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fetches and stores the data of each expired building system, for the installer.
+        /// </summary>
+        protected async Task fetchAndStore(User user, IList<BuildingSystem> buildingSystems,
+            CancellationToken cancellationToken)
+        {
+            foreach (var buildingSystem in buildingSystems)
+            {
+                var (expired, checkTime) = checkExpire(buildingSystem.ID);
+                if (!expired)
+                {
+                    continue;
+                }
+                var data = await fetch(user, buildingSystem.ID, checkTime, cancellationToken);
+                if (data != null)
+                {
+                    await store(data, buildingSystem.ID, -1L);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Marks each stored data entry loaded, one entry per credential it holds (creator -1 when
+        /// it holds none).
+        /// </summary>
+        public void loadLocalData()
+        {
+            foreach (var data in GetAll())
+            {
+                setLoaded(data, getFirstCredId(data));
+            }
+        }
+
+        private Task apply(T0 data, BuildingAccess credential)
+        {
+            return store(data, credential.CardSystem.BuildingSystemID, credential.ID);
+        }
+
+        private async Task store(T0 data, long identitySystemId, long credentialId)
+        {
+            data.ID = identitySystemId;
+            data.IdentitySystemId = identitySystemId;
+            await Set(data);
+            setLoaded(data, credentialId);
+        }
+
+        private void setLoaded(T0 data, long credentialId)
+        {
+            var ids = data.CredentialSystems.SelectMany(system => system.Credentials).Select(c => c.Id).ToList();
+            if (ids.Count == 0)
+            {
+                ids.Add(credentialId);
+            }
+            foreach (var id in ids)
+            {
+                var entry = new CredentialEntry(typeof(T0).Name, data.IdentitySystemId, id, ValidationState.loadedLocal);
+                listState.Remove(entry);
+                listState.Add(entry);
+                callHandle(entry, true);
+            }
+        }
+
+        /// <summary>
+        /// Deletes the data of the building systems of the credentials that match.
+        /// </summary>
+        protected async Task deleteByCredential(CancellationToken cancellationToken, Func<BuildingAccess, bool> condition)
+        {
+            var systemIds = ManagerRegistry.BuildingAccesses.GetAll(condition)
+                .Select(credential => credential.CardSystem?.BuildingSystemID ?? ManagerRegistry.CardSystems.Get(credential.CardSystemID)?.BuildingSystemID ?? -1L)
+                .ToList();
+            foreach (var entry in listState.Where(entry => systemIds.Contains(entry.GetIdentitySystemId())).ToList())
+            {
+                listState.Remove(entry);
+            }
+            await DeleteAllAsync(data => systemIds.Contains(data.ID));
         }
 
         private T0 findLocal(long identitySystemId)
@@ -285,11 +376,11 @@ namespace AccessUtilities
         {
             T0 data = default(T0);
 
-            var response = await ServerUtil.fetchCurrentTime(user!.PlayId);
+            var response = await ServerUtil.fetchCurrentTime(user!.AccountID);
 
             // Fetches only when the server clock has reached checkTime or passed it. This stops a
             // fetch of data stamped ahead of server time. A failed time call means no fetch.
-            if (response.IsSuccess && response.Data.DateTime.ToDateTime() <= checkTime)
+            if (response.IsSuccess && response.Data.DateTime.FromJavaTicks() <= checkTime)
             {
                 data = await this.fetch(user, credential.CardSystem.BuildingSystemID,
                     checkTime,
@@ -299,11 +390,11 @@ namespace AccessUtilities
             // BLE data is never applied here, even when it was fetched.
             if (data != null && !(data is BleDesFireData))
             {
-                this.apply(data, credential);
+                await this.apply(data, credential);
             }
             else
             {
-                Log.Status(LOG_TAG,
+                Log.Info(LOG_TAG,
                     $"DesFire Data with credentialID={credential.CardSystem.BuildingSystemID} is either null" +
                     $" or expired.");
             }

@@ -36,12 +36,12 @@ namespace AccessUtilities
 
         protected override string doPathCombine(params string[] paths)
         {
-            return Path.Combine(paths);
+            return System.IO.Path.Combine(paths);
         }
 
         protected override string doFileName(string path)
         {
-            return Path.GetFileName(path);
+            return System.IO.Path.GetFileName(path);
         }
 
         protected override bool doDirectoryExists(string path)

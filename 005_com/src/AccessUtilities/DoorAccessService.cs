@@ -69,15 +69,15 @@ namespace AccessUtilities
 
         async static void openDoorResultEventNotification(object sender, AuthenticationEventArgs leashingResult)
         {
-            if (leashingResult.Result() != null)
+            if (leashingResult.Result != null)
             {
-                if (leashingResult.Result().ReportInfo != null)
+                if (leashingResult.Result.ReportInfo != null)
                 {
                     // Results arriving through the leashing event are reported as non-BLE mode
                     // before the access report is sent.
-                    leashingResult.Result().ReportInfo.BleMode = false;
+                    leashingResult.Result.ReportInfo.BleMode = false;
                 }
-                await onSendAccessReportAndShowResult(leashingResult.Result());
+                await onSendAccessReportAndShowResult(leashingResult.Result);
             }
         }
 
@@ -217,7 +217,7 @@ namespace AccessUtilities
                 }
                 else
                 {
-                    await FilterNearestSensorAndAuthenticate(readers, OpenDoorType.GLOBAL, listener, ba);
+                    await FilterNearestSensorAndAuthenticate(readers, OpenDoorType.Manual, listener, ba);
                 }
             }
             catch (Exception e)
@@ -258,26 +258,27 @@ namespace AccessUtilities
             {
                 lfRequestContext.timeouts = 5;
                 Cyteno.Core.Services.Log.Debug(Cn(), eb() + lfRequestContext.connectedDevice);
-                pelririoParsingResult = await ManagerRegistry.Readers.ReadPelririoInfoWithTimeOut(reader, lfRequestContext, false);
+                pelririoParsingResult = await ManagerRegistry.Readers.UpdateConfigToReaderHelper(reader, lfRequestContext, false);
                 lfRequestContext.sendInitPackage = true;
                 lfRequestContext.timeouts = 3;
                 lfRequestContext.sendDisconnect = true;
             }
             if (pelririoParsingResult)
             {
-                // A reader without BLE push-to-open cannot serve a GLOBAL request, so the user is
+                // A reader without BLE push-to-open cannot serve a Manual request, so the user is
                 // told to load the leash first.
-                if (!reader.BLEPushToOpen && type == OpenDoorType.GLOBAL)
+                if (!reader.BLEPushToOpen && type == OpenDoorType.Manual)
                 {
-                    authenticationResult.OpenDoorResult = new OpenDoorResult(OpenResult.LOAD_LEASH_FIRST, reader.GetName());
+                    authenticationResult.OpenDoorResult = new OpenDoorResult(OpenResult.PushToOpenOff, reader.GetName());
                 }
-                else if (!reader.BLEPushToOpen && (type == OpenDoorType.GLOBAL || type == OpenDoorType.LOAD))
+                else if (!reader.BLEPushToOpen && (type == OpenDoorType.Manual || type == OpenDoorType.LOAD))
                 {
                 }
                 else
                 {
                     Cyteno.Core.Services.Log.Debug(Cn(), eC() + reader?.uuid);
-                    authenticationResult = await AuthenticateWithLfContext(reader, ba, type, lfRequestContext, listener);
+                    authenticationResult = await ManagerRegistry.BuildingAccesses.AuthenticateByLfOrHf(ba, reader, type, lfRequestContext,
+                        onSendAccessReport: (info) => OnSendAccessReport(ba, reader, "", info));
                 }
             }
             // Every outcome, including the defaults above, is passed to the secondary credentials
@@ -291,9 +292,9 @@ namespace AccessUtilities
             OpenDoorResult openDoorResult = null;
             // Both a stacked and an expired license agreement block the open; null means no
             // license problem.
-            if (ba != null && (ba.LicenseAgreementStatus == LicenseStatus.IS_STACKED || ba.LicenseAgreementStatus == LicenseStatus.EXPIRED))
+            if (ba != null && (ba.LicenseAgreementStatus == LicenseStatus.PENDING || ba.LicenseAgreementStatus == LicenseStatus.DECLINE))
             {
-                openDoorResult = new OpenDoorResult(OpenResult.LICENSE_AGREEMENT, ba?.CardSystem?.BuildingSystem?.Domain);
+                openDoorResult = new OpenDoorResult(OpenResult.LicenseAgreement, ba?.CardSystem?.BuildingSystem?.Domain);
             }
             return openDoorResult;
         }
@@ -303,9 +304,9 @@ namespace AccessUtilities
             OpenDoorResult openDoorResult = null;
             // Returns SUCCESS only when a non-PKI credential is used while a PKI connection
             // already exists; null otherwise.
-            if (ba != null && ba.CardSystem.CardFormat.TypeMapped.Type != Cyrodor.ZalleRix.CardSimLib.Card.CardType.PKI && ManagerRegistry.Readers.HasPKIConnected())
+            if (ba != null && ba.CardSystem.CardFormat.TypeMapped.Type != Cyrodor.ZalleRix.CardSimLib.Card.CardType.PKI && ManagerRegistry.Readers.HasPKIConnected(ba.ID))
             {
-                openDoorResult = new OpenDoorResult(OpenResult.SUCCESS, string.Empty);
+                openDoorResult = new OpenDoorResult(OpenResult.Success, string.Empty);
             }
             return openDoorResult;
         }
@@ -315,7 +316,7 @@ namespace AccessUtilities
             // The report is sent for every outcome, but the result UI is shown only for
             // non-success; a null result also counts as non-success.
             OnSendAccessReport(authenticationResult?.BuildingAccess, authenticationResult?.Reader, authenticationResult?.BleGuid, authenticationResult?.ReportInfo);
-            if (authenticationResult?.OpenDoorResult?.Result != OpenResult.SUCCESS)
+            if (authenticationResult?.OpenDoorResult?.Result != OpenResult.Success)
             {
                 await SessionState.GetInstance().GetSecondaryCredentials().ShowOpenDoorResult(authenticationResult);
             }
@@ -376,7 +377,7 @@ namespace AccessUtilities
             // and no report is sent since ba stays null.
             if (transaction.credentialId == -1)
             {
-                result = OpenResult.READER_NOT_FOUND;
+                result = OpenResult.NoSensorFound;
             }
             else
             {
@@ -384,7 +385,7 @@ namespace AccessUtilities
                 // Any positive success count counts as success, regardless of the error field.
                 if (transaction.successCount > 0)
                 {
-                    result = OpenResult.HCE_SUCCESS;
+                    result = OpenResult.NfcSuccess;
                     UtilsHelper.vibrate(ba?.ID ?? -1);
                 }
                 else if (transaction.error == ee())
@@ -393,15 +394,15 @@ namespace AccessUtilities
                 }
                 else if (transaction.error == eF())
                 {
-                    result = OpenResult.HCE_TIMEOUT;
+                    result = OpenResult.Timeout;
                 }
                 else
                 {
-                    result = OpenResult.HCE_FAILED;
+                    result = OpenResult.NfcFailed;
                 }
             }
 
-            bool status = result == OpenResult.HCE_SUCCESS;
+            bool status = result == OpenResult.NfcSuccess;
             AuthenticationResult authenticationResult = new AuthenticationResult(new OpenDoorResult(result, transaction.sensorName), reader)
             {
                 ReportInfo = new AccessReportInfo()
@@ -410,7 +411,7 @@ namespace AccessUtilities
                     OpenDoorRequest = ef(),
                     TransactionId = transaction.id,
                     Action = eG(),
-                    OpenResult = result == OpenResult.HCE_SUCCESS ? OpenResult.ERROR : result
+                    OpenResult = result == OpenResult.NfcSuccess ? OpenResult.Fail : result
                 },
                 BuildingAccess = ba
             };

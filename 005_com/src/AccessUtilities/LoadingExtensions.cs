@@ -29,7 +29,7 @@ namespace AccessUtilities
                 (
                   com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.LOADING,
                   onCancel,
-                  com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.BUTTON_CANCEL,
+                  com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.CANCEL_BUTTON,
                   middleLoad,
                   cancellationToken
                 );
@@ -37,7 +37,7 @@ namespace AccessUtilities
             }
             catch (Exception ex)
             {
-                Log.Exception(ex);
+                Log.Exception(nameof(LoadingExtensions), string.Empty, ex);
             }
         }
 
@@ -93,7 +93,7 @@ namespace AccessUtilities
             }
             catch (Exception ex)
             {
-                Log.Exception(ex);
+                Log.Exception(nameof(LoadingExtensions), string.Empty, ex);
             }
         }
 
@@ -105,14 +105,14 @@ namespace AccessUtilities
                 (
                     title ,
                     onCancel ,
-                    com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.BUTTON_CANCEL ,
+                    com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.CANCEL_BUTTON ,
                     false ,
                     cancelToken
                 );
             }
             catch (Exception e)
             {
-                Log.Exception(e);
+                Log.Exception(nameof(LoadingExtensions), string.Empty, e);
             }
         }
 
@@ -126,13 +126,14 @@ namespace AccessUtilities
             CancellationToken cancelToken = default
         )
         {
-            bool isPopUpShow = await PopupManager.GetInstance().I().ShowProcessWaitingPage(navigation ,actionName ,message);
-            return await task.ShowLoadingText
+            bool isPopUpShow = await SessionState.GetInstance().GetPrimaryCredentials().ShowProcessWaitingPage(navigation ,actionName ,message);
+            await task.ShowLoadingText
             (
                 com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.LOADING ,
                 onCancel ,
                 cancelToken
             );
+            return await task;
         }
 
         public static async Task showLoadingPage
@@ -145,7 +146,7 @@ namespace AccessUtilities
             CancellationToken cancelToken = default
         )
         {
-            bool isPopUpShow = await PopupManager.GetInstance().I().ShowProcessWaitingPage(navigation , actionName , message);
+            bool isPopUpShow = await SessionState.GetInstance().GetPrimaryCredentials().ShowProcessWaitingPage(navigation , actionName , message);
             try
             {
                 await task;
@@ -154,7 +155,7 @@ namespace AccessUtilities
             {
                 // The waiting page is hidden in finally so it closes even when the task throws;
                 // the exception then still reaches the caller.
-                await PopupManager.GetInstance().I().HideProcessWaitingPage(navigation);
+                await SessionState.GetInstance().GetPrimaryCredentials().HideProcessWaitingPage(navigation);
             }
         }
 
@@ -178,7 +179,7 @@ namespace AccessUtilities
             // is hidden first; other package types get the loading text with a cancel button.
             if (Cyteno.Core.Services.Device.Info.AppPackageType == default(AppPackage))
             {
-                await PopupManager.GetInstance().I().LoadingHide();
+                await SessionState.GetInstance().GetPrimaryCredentials().LoadingHide();
                 await task.showLoadingPage(navigation , title , description);
             }
             else
@@ -188,6 +189,33 @@ namespace AccessUtilities
                    com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.LOADING ,
                    onCancel
                 );
+            }
+        }
+
+        /// <summary>
+        /// Shows the loading popup until the task ends or the token is cancelled, then hides it;
+        /// true when the task ended first.
+        /// </summary>
+        public static async Task<bool> WaitWithLoading(this Task task , string title , Action onCancel , string cancelText , bool middleLoad , CancellationToken cancellationToken)
+        {
+            var appUi = SessionState.GetInstance().GetPrimaryCredentials();
+            await appUi.LoadingShow(title , false , onCancel);
+            try
+            {
+                var cancelled = new TaskCompletionSource<bool>();
+                using (cancellationToken.Register(() => cancelled.TrySetResult(false)))
+                {
+                    bool isDone = await Task.WhenAny(task , cancelled.Task) == task;
+                    if (isDone)
+                    {
+                        await task;
+                    }
+                    return isDone;
+                }
+            }
+            finally
+            {
+                await appUi.LoadingHide();
             }
         }
         #endregion

@@ -53,7 +53,7 @@ namespace AccessUtilities
         {
             if (interceptor != null)
             {
-                return interceptor(ErrorSeverity.A, key, data);
+                return interceptor(ErrorSeverity.Write, key, data);
             }
 
             if (data.IsNullOrEmpty())
@@ -117,7 +117,7 @@ namespace AccessUtilities
         {
             if (interceptor != null)
             {
-                return interceptor(ErrorSeverity.a, key, string.Empty);
+                return interceptor(ErrorSeverity.Read, key, string.Empty);
             }
 
             SQLObject e = GetSQLObject(key);
@@ -138,7 +138,7 @@ namespace AccessUtilities
         {
             if (interceptor != null)
             {
-                string str = interceptor(ErrorSeverity.B, key, string.Empty);
+                string str = interceptor(ErrorSeverity.Remove, key, string.Empty);
                 // Convert.ToInt32 on a null string yields 0.
                 return Convert.ToInt32(str);
             }

@@ -101,7 +101,9 @@ namespace AccessUtilities
             {
                 //validate
                 var crc = System.BitConverter.ToUInt32(pin, KeyLength);
-                var computeCrc = Crc32.Instance.ComputeHash(pin, 0, KeyLength);
+                var crc32 = new App.Devices.Crc32();
+                crc32.Update(pin, 0, KeyLength);
+                var computeCrc = crc32.Checksum;
 
                 if (crc != computeCrc)
                 {

@@ -142,5 +142,26 @@ namespace AccessUtilities
                 times.Add(time);
             }
         }
+
+        /// <summary>
+        /// Set once a portal's app token has been handed on (UtilsHelper.ConfigServerApi).
+        /// </summary>
+        public bool requestAuthTaskCompleteUpdateSetting { get; set; }
+
+        /// <summary>
+        /// Stand-in for the app-token check, whose engine is not part of this code: no token is
+        /// ever accepted, so onResult always gets false.
+        /// </summary>
+        public void configureToken(string checksum, string version, string variant, string appName, string appNameTest, Action<bool> onResult)
+        {
+            onResult?.Invoke(false);
+        }
+
+        /// <summary>
+        /// Stand-in, as configureToken: with no token accepted, no authentication is requested.
+        /// </summary>
+        public void doCheckAndRequestAuthentication(string valueEncrypted)
+        {
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace AuthV2Bridge
     /// never show anything, and every view factory returns null, so callers must not assume a
     /// control exists.
     /// </summary>
-    public class AccessUiService : IAppUi
+    public class AccessUiService : IAppUi, IExceptionListener
     {
         /// <summary>
         /// Every authentication prompt resolves to Cancel, so no passcode or biometric check can

@@ -18,7 +18,7 @@ namespace AuthV2Bridge
         {
             IAuthV2Management authV2Management = AuthEngineRegistry.get<IAuthV2Management>();
             long delay = await authV2Management.getDelay();
-            ManagementContextV2 context = new ManagementContextV2(reader.uuid, EnumMapper.map(Technology.NBA), EnumMapper.map(CardType.ConfigurationCard), enableDesfire);
+            ManagementContextV2 context = new ManagementContextV2(reader.uuid, EnumMapper.map(Technology.Type4), EnumMapper.map(Cyrodor.ZalleRix.CardSimLib.Card.CardType.PelririoManagement), enableDesfire);
             ErrorDetailV2 error = await authV2Management.initExchanger(context, 4);
             // Waits the delay reported by the management service so the reader has time to answer
             // before the read.

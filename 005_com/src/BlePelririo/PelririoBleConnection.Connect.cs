@@ -168,6 +168,30 @@ namespace BlePelririo
             }
         }
 
+        /// <summary>
+        /// Connects to the known device within ConnectTimeout, then takes the service named by
+        /// bleParams and its write (command), notify and read characteristics.
+        /// </summary>
+        private async Task PrepareBleConnectionAsync(BLEParams bleParams)
+        {
+            if (_device == null)
+            {
+                throw new ResultException(ReaderEventCode.DeviceNotFound, "No known device to connect");
+            }
+
+            await WaitForTaskWithTimeoutAsync(ConnectAsync(), ConnectTimeout);
+
+            Service = await _device.Device.GetServiceAsync(Guid.Parse(bleParams.ServiceUUID));
+            if (Service == null)
+            {
+                throw new ResultException(ReaderEventCode.DeviceNotFound, "Service " + bleParams.ServiceUUID + " not found");
+            }
+
+            ActiveCharacteristic = await Service.GetCharacteristicAsync(Guid.Parse(bleParams.WriteCharacteristicUUID));
+            Characteristic = await Service.GetCharacteristicAsync(Guid.Parse(bleParams.NotifyCharacteristicUUID));
+            PendingCharacteristic = await Service.GetCharacteristicAsync(Guid.Parse(bleParams.ReadCharacteristicUUID));
+        }
+
         #endregion Restart, off, on Bluetooth
         #region Disconnect
 
@@ -180,7 +204,7 @@ namespace BlePelririo
                 if (_device != null &&
                     ExistingConnectedDevice(_device.Id))
                 {
-                    LogHelper.Instance.Info("--- DisconnectAsync");
+                    Log.Info(ClassName, "--- DisconnectAsync");
 
                     var stopwatch = new System.Diagnostics.Stopwatch();
                     stopwatch.Start();
@@ -188,16 +212,16 @@ namespace BlePelririo
                     stopwatch.Stop();
                     Console.WriteLine("[DisconnectAsync] took " + stopwatch.ElapsedMilliseconds);
 
-                    LogHelper.Instance.Info("--- DisconnectAsync Done");
+                    Log.Info(ClassName, "--- DisconnectAsync Done");
                 }
                 else
                 {
-                    LogHelper.Instance.Info("--- DisconnectAsync skipped, maybe disconnected");
+                    Log.Info(ClassName, "--- DisconnectAsync skipped, maybe disconnected");
                 }
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Exception("--- DisconnectAsync() error", e);
+                Log.Exception(ClassName, "--- DisconnectAsync() error", e);
             }
         }
 
@@ -208,7 +232,7 @@ namespace BlePelririo
                 if (_device != null &&
                     ExistingConnectedDevice(_device.Id))
                 {
-                    LogHelper.Instance.Debug("--- DisconnectAsync");
+                    Log.Debug(ClassName, "--- DisconnectAsync");
 
                     var stopwatch = new System.Diagnostics.Stopwatch();
                     stopwatch.Start();
@@ -216,16 +240,16 @@ namespace BlePelririo
                     stopwatch.Stop();
                     Console.WriteLine("[DisconnectAsync] took " + stopwatch.ElapsedMilliseconds);
 
-                    LogHelper.Instance.Info("--- DisconnectAsync Done");
+                    Log.Info(ClassName, "--- DisconnectAsync Done");
                 }
                 else
                 {
-                    LogHelper.Instance.Info("--- DisconnectAsync skipped, maybe disconnected");
+                    Log.Info(ClassName, "--- DisconnectAsync skipped, maybe disconnected");
                 }
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Exception("--- DisconnectAsync() error", e);
+                Log.Exception(ClassName, "--- DisconnectAsync() error", e);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
+using Cyteno.Core.JSON;
 using Cyteno.Core.Services;
 using com.cyrodor.Access.BL.Services;
 using com.cyrodor.Access.Models;
@@ -115,6 +116,58 @@ namespace Platform
             {
                 await trySendReport(accountID, userName, title, GetCrashMessage(e, shouldSend), level);
             });
+        }
+
+        /// <summary>
+        /// Sends a stored report again; CrashManager deletes the record when this returns true.
+        /// </summary>
+        public static Task<bool> Send(long accountID, string userName, JSONObject json)
+        {
+            return global::App.Auth.ClientRegistry.GetOrRegisterMain().GetRequestQueue().Send(accountID, userName, json);
+        }
+
+        /// <summary>
+        /// A report that cannot be sent now is stored, so CrashManager.Resend sends it later.
+        /// </summary>
+        private static async Task<bool> doSendRequest(long accountID, string userName, string title, string crashDetails, ErrorLevel type)
+        {
+            var json = new JSONObject().Put(LEVEL, type.ToString()).Put(MSG, title + Environment.NewLine + crashDetails);
+            try
+            {
+                if (await Send(accountID, userName, json))
+                {
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogStatus(LOG_PREFIX, ex.Message);
+            }
+            await ManagerRegistry.Crashes.Set(new Crash(DateTime.UtcNow.Ticks, userName, json));
+            return false;
+        }
+
+        /// <summary>
+        /// IGNORED_ERROR for an ignored exception type or a server error code not allowed for
+        /// sending; otherwise the server error code, or 0 for any other exception.
+        /// </summary>
+        private static int GetErrorCode(Exception e)
+        {
+            if (e != null && ignoreCrashTypes != null && ignoreCrashTypes.Contains(e.GetType()))
+            {
+                return IGNORED_ERROR;
+            }
+            if (e is global::App.Auth.ServiceException serviceError)
+            {
+                var code = serviceError.GetExceptionCode();
+                return allowSendingCrashTypes != null && allowSendingCrashTypes.Contains(code) ? (int)code : IGNORED_ERROR;
+            }
+            return 0;
+        }
+
+        private static string GetCrashMessage(Exception e, int errorCode)
+        {
+            return LOG_BANNER + Environment.NewLine + BuildNumber + Environment.NewLine + (errorCode > 0 ? errorCode + Environment.NewLine : string.Empty) + e;
         }
 
         private static void LogStatus(string tag, string methodName)

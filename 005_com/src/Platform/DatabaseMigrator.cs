@@ -7,6 +7,7 @@ using Cyteno.Core.Extensions;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.BL.Models;
 using Messages;
+using AccessUtilities;
 
 namespace Platform
 {
@@ -283,6 +284,35 @@ namespace Platform
             // This awaits only the start of the background work, so the step reports success
             // whatever RunInBackground later does.
             await Task.Run(RunInBackground).Forget();
+            return true;
+        }
+
+        /// <summary>
+        /// Syncs the building accesses again, which stores their readers anew after DeleteAllReaders.
+        /// </summary>
+        private static async Task RunInBackground()
+        {
+            await ManagerRegistry.BuildingAccesses.SyncAll();
+        }
+
+        /// <summary>
+        /// Stores for each user the wallet setting merged from the stored one and the one their
+        /// company sent.
+        /// </summary>
+        private static async Task<bool> SyncUserWalletSettings()
+        {
+            try
+            {
+                foreach (var user in ManagerRegistry.Users.GetAll())
+                {
+                    await ManagerRegistry.WalletSettings.Set(WalletSettingHelper.doLogicWalletSetting(user.ID, user.Company?.WalletSetting));
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+                return false;
+            }
             return true;
         }
 

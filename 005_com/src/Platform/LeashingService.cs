@@ -66,7 +66,14 @@ namespace Platform
                     await OnLeashingConnectionStateChanged(errorConnectedDevice, disconnect, errorDetail, accessRuleChecker, onConnected);
                 });
 
-                await authV2Exchanger.startLeashing();
+                await authV2Exchanger.startLeashing(new BleConfigV2
+                {
+                    advertisingUUID = config.LeashingUUID,
+                    advertisingInterval = config.LeashingV3Interval,
+                    power = (int)config.LeashingModePower,
+                    maxConnection = config.BleLeashingMaxConnections,
+                    advertiseSapLocalName = bleServiceName
+                });
             }
             finally
             {
@@ -125,6 +132,8 @@ namespace Platform
                         accessRuleCheckerCancelToken = null;
                     }
 
+                    leashingConnectionTasks.TryRemove(guid, out _);
+
                     // Listeners get a null sender and null args when a reader disconnects.
                     AuthenticationCompleted?.Invoke(null, null);
 
@@ -141,6 +150,85 @@ namespace Platform
             }
         }
 
+        /// <summary>
+        /// A reader connected to the leashing service: its credential is looked up, the access rules
+        /// are checked, and the card is presented when no rule applies or the check is granted.
+        /// When the rules had the user act first (the connection was stopped for it), a granted
+        /// check opens the door by hand instead. With no credential, or a refused check, the reader
+        /// is disconnected.
+        /// </summary>
+        async Task ConnectReader(
+            Func<BuildingAccess, Reader, OpenDoorType, Func<Task>, Task<AuthenticationResult>> accessRuleChecker,
+            Action<Reader, BuildingAccess> onConnected,
+            string connectedDevice)
+        {
+            var uuid = authV2Util.getUuid(connectedDevice);
+            var target = await detectCard(authV2Util.parseUuid(uuid), connectedDevice, true);
+            var ba = target.GetBuildingAccess();
+            var reader = target.GetReader();
+            var isUniversal = target.GetKeyCreator()?.isRunningUniversalMode ?? false;
+
+            if (ba == null || reader == null)
+            {
+                await authV2Exchanger.disconnectNoCred(uuid);
+                return;
+            }
+
+            if (!await syncTime(ba))
+            {
+                await authV2Exchanger.disconnect(uuid);
+                return;
+            }
+
+            var stopped = false;
+            accessRuleCheckerCancelToken = new CancellationTokenSource();
+            var token = accessRuleCheckerCancelToken.Token;
+            this.accessRuleChecker = accessRuleChecker(ba, reader, OpenDoorType.Auto, async () =>
+            {
+                stopped = true;
+                await authV2Exchanger.disconnect(uuid);
+            });
+            var authenticationResult = await this.accessRuleChecker;
+            var accessRuleResult = authenticationResult?.AccessRuleResult;
+
+            if (authenticationResult?.OpenDoorResult != null)
+            {
+                this.accessRuleChecker = null;
+                if (!stopped)
+                    await authV2Exchanger.disconnect(uuid);
+                authenticationResult.Reader = reader;
+                authenticationResult.BuildingAccess = ba;
+                authenticationResult.BleGuid = authV2Util.parseUuid(uuid).ToString();
+                OnAuthenticationCompleted(authenticationResult);
+            }
+            else if (accessRuleResult?.Granted == true && stopped)
+            {
+                await autoOpenDoor(ba, reader, onConnected, token, accessRuleResult.NeedSetupPasscode, isUniversal);
+            }
+            else if (!stopped && (accessRuleResult == null || accessRuleResult.Granted || accessRuleResult.AccessRuleType == LedState.Standard))
+            {
+                this.accessRuleChecker = null;
+                await OnAccessCard(connectedDevice, ba, reader, onConnected, isUniversal);
+            }
+            else
+            {
+                this.accessRuleChecker = null;
+                if (!stopped)
+                    await authV2Exchanger.disconnect(uuid);
+            }
+        }
+
+        /// <summary>
+        /// The reader's answer to the exchange is kept on the reader, where the anti-passback rule
+        /// looks for it; an error leaves no answer.
+        /// </summary>
+        void OnExchangeResult(Reader reader, byte[] data, ErrorDetailV2 errorDetail)
+        {
+            if (errorDetail != null)
+                Log.Debug(LogMessages.TAG, LogMessages.LEASHING_CONNECTION_ERROR + reader.Name + " " + errorDetail.Message);
+            reader.AuthenticationResponse = errorDetail == null ? data : null;
+        }
+
         async Task ReleaseOnError(string connectedDevice, Exception exception)
         {
             Log.Debug(LogMessages.TAG, LogMessages.LEASHING_CONNECTION_ERROR + connectedDevice + LogMessages.LEASHING_CONNECTION_ERROR_STACK + exception.StackTrace);
@@ -151,6 +239,17 @@ namespace Platform
                 await authV2Exchanger.stopService(connectedDevice);
             else
                 Log.Debug(LogMessages.TAG, LogMessages.LEASHING_DEVICE_REMOVED + connectedDevice + LogMessages.LEASHING_DEVICE_REMOVED_SUFFIX);
+        }
+
+        /// <summary>
+        /// True while a leashing connection is open: to the given reader, or to any reader when
+        /// none is given.
+        /// </summary>
+        public bool IsInConnection(Reader reader = null)
+        {
+            if (reader == null)
+                return !leashingConnectionTasks.IsEmpty;
+            return reader.uuid != null && leashingConnectionTasks.ContainsKey(reader.uuid);
         }
 
         public bool canConfigTxPower()
@@ -220,7 +319,7 @@ namespace Platform
         {
             // Beacon major and minor are converted to Int32 to build the reader for this device.
             var reader = await ManagerRegistry.Readers.Generate(Convert.ToInt32(keyCreator.beaconMajor), Convert.ToInt32(keyCreator.beaconMinor), uuid);
-            BuildingAccess ba = await ManagerRegistry.BuildingAccesses.GetBAToOpenDoor(reader, OpenDoorType.AUTO, true, false);
+            BuildingAccess ba = await ManagerRegistry.BuildingAccesses.GetBAToOpenDoor(reader, OpenDoorType.Auto, true, false);
 
             return new LeashingTarget(ba, reader, keyCreator);
         }
@@ -316,29 +415,29 @@ namespace Platform
 
             // Unknown card types and UID-only card systems go straight to access, without setting
             // up the exchanger again.
-            if (cardType.Type == Cyrodor.ZalleRix.CardSimLib.Card.CardType.UNKNOWN || ba.CardSystem.IsMifareUidOnly())
+            if (cardType.Type == Cyrodor.ZalleRix.CardSimLib.Card.CardType.Unknown || ba.CardSystem.IsMifareUidOnly())
             {
                 Log.Debug(LogMessages.TAG, LogMessages.SETTING_LEASHING_OPEN_DOOR + connectedDevice + LogMessages.SETTING_LEASHING_OPEN_DOOR_UID);
 
-                var authenticationResult = await ManagerRegistry.Readers.Access(ba, reader, OpenDoorType.AUTO, requestContext);
+                var authenticationResult = await ManagerRegistry.Readers.Access(ba, reader, OpenDoorType.Auto, requestContext);
 
                 authenticationResult.Reader = reader;
                 authenticationResult.BleGuid = authV2Util.parseUuid(uuid).ToString();
                 authenticationResult.BuildingAccess = ba;
                 OnAuthenticationCompleted(authenticationResult);
             }
-            else if (cardType.Type == Cyrodor.ZalleRix.CardSimLib.Card.CardType.MIFARE_UL && !ba.CardSystem.IsMifareUidOnly())
+            else if (cardType.Type == Cyrodor.ZalleRix.CardSimLib.Card.CardType.MifareID && !ba.CardSystem.IsMifareUidOnly())
             {
                 Log.Debug(LogMessages.TAG, LogMessages.SETTING_LEASHING_OPEN_DOOR + connectedDevice);
 
                 // MIFARE UL sends the UID hex as card data and forces the exchanger to be set up
                 // again before access.
-                requestContext.cardDataType = CardDataType.MIFARE_UID;
+                requestContext.cardDataType = CardDataType.MifareData;
                 requestContext.cardDataValue = ba.UidHex;
 
-                reInitExchanger(requestContext, ba.Custom.AutoStatus == AutoAuthenticateStatus.AUTO, reader, true);
+                reInitExchanger(requestContext, ba.Custom.AutoStatus == AutoAuthenticateStatus.On, reader, true);
 
-                var authenticationResult = await ManagerRegistry.Readers.Access(ba, reader, OpenDoorType.AUTO, requestContext);
+                var authenticationResult = await ManagerRegistry.Readers.Access(ba, reader, OpenDoorType.Auto, requestContext);
 
                 authenticationResult.Reader = reader;
                 authenticationResult.BuildingAccess = ba;
@@ -373,7 +472,7 @@ namespace Platform
         {
             Log.Debug(LogMessages.TAG, LogMessages.LEASHING_V2_ACCESS_HF_START);
 
-            var isAuto = ba.Custom.AutoStatus == AutoAuthenticateStatus.AUTO;
+            var isAuto = ba.Custom.AutoStatus == AutoAuthenticateStatus.On;
             // Set-up here is not forced, unlike the MIFARE UL path.
             reInitExchanger(requestContext, isAuto, reader, false);
 

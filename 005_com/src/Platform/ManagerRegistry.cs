@@ -3,6 +3,8 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.Events;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using AccessUtilities;
 using Messages;
 using com.cyrodor.Access.BL.Managers;
@@ -23,6 +25,14 @@ namespace Platform
         {
             get { return Manager.Offline; }
             set { Manager.Offline = value; }
+        }
+
+        /// <summary>
+        /// True when the app is set offline, else when the internet cannot be reached.
+        /// </summary>
+        public static async Task<bool> CheckRunOffline(CancellationToken cancellationToken = default)
+        {
+            return Offline || !await ConnectivityChecker.CheckInternetAlive(cancellationToken);
         }
 
         public static AccessReportManager AccessReports

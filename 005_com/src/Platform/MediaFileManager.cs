@@ -82,7 +82,7 @@ namespace Platform
                         // The URL is validated only when a new download is started; callers that
                         // join a pending download skip this check.
                         fileName.ValidateURL();
-                        task = DownloadMedia(fileName);
+                        task = DownloadMedia(fileName, userId, savingPath);
                         _ongoingCalls.Add(savingPath, task);
 
                     }
@@ -107,6 +107,26 @@ namespace Platform
             }
         }
 
+        /// <summary>
+        /// Downloads the picture a media code or URL names into the user's saving path (relative to
+        /// the pictures folder) and stores the record for that user; null when it fails.
+        /// </summary>
+        private Task<MediaFile> DownloadMedia(string code, long userId, string savingPath)
+        {
+            var user = ManagerRegistry.Users.GetActiveUser(false);
+            var context = new global::App.Auth.LicenseSettings
+            {
+                AccountId = user?.AccountID ?? -1L,
+                UserId = userId,
+                IsEnabled = true,
+                IsTrial = true,
+                ProductName = code,
+                Version = savingPath,
+                Notes = "image/jpeg"
+            };
+            return global::App.Auth.ClientRegistry.GetOrRegisterMain().GetNavigator().Download(context, media => SaveUserMedia(userId, media));
+        }
+
         private async Task<MediaFile> SaveUserMedia(long userId, MediaFile media)
         {
             if (media == null)
@@ -127,7 +147,7 @@ namespace Platform
                     var fileName = await MediaService.SaveMediaBytes(fileAsBytes, code, scale);
                     if (!fileName.IsNullOrEmpty())
                     {
-                        return await MediaService.GetMediaFile(fileName, DeviceConstants.USER_ID);
+                        return await MediaService.GetMediaFile(fileName, FolderCst.PREF_CACHE);
                     }
                 }
 

@@ -1,4 +1,7 @@
+using System.Threading;
 using System.Threading.Tasks;
+using App.Auth;
+using Polly;
 using Xamarin.Forms;
 using System.IO;
 using System.IO.Compression;
@@ -115,7 +118,7 @@ namespace Platform
         static void CleanAppChildMedia(string mediaFolder)
         {
             var appFolder = DEMO_FOLDER + mediaFolder;
-            var appFolderPath = Device.Path(DeviceFolder.Data, appFolder);
+            var appFolderPath = Device.Path(DeviceFolder.ApplicationData, appFolder);
 
             TryToDeleteFolder(appFolderPath);
         }
@@ -223,6 +226,26 @@ namespace Platform
         public static string CropImage(string filePath, string fileName, float padX, float padY)
         {
             return Instance.CropImage(filePath, fileName, padX, padY);
+        }
+
+        /// <summary>
+        /// Uploads the picture for the active user and returns the media code the server gives,
+        /// or an empty string when no user is signed in; a failed upload is tried again up to
+        /// retryCount times.
+        /// </summary>
+        public static async Task<string> Upload(MediaFile mediaFile, CancellationToken cancellationToken, int retryCount)
+        {
+            var user = ManagerRegistry.Users.GetActiveUser(false);
+            if (user == null) return string.Empty;
+            return await Policy.Handle<Exception>(e => !(e is OperationCanceledException)).RetryAsync(retryCount).ExecuteAsync(() =>
+                ClientRegistry.GetOrRegisterMain().GetNavigator().PostUploadImage(user.AccountID, user.ID, Instance.ReadStream(mediaFile.GetFullPath()), mediaFile.FileType, cancellationToken));
+        }
+
+        public static async Task<string> UploadP12File(Stream file, CancellationToken cancellationToken)
+        {
+            var user = ManagerRegistry.Users.GetActiveUser(false);
+            if (user == null) return string.Empty;
+            return await ClientRegistry.GetOrRegisterMain().GetNavigator().PostUploadP12File(user.AccountID, user.ID, file, cancellationToken);
         }
 
         static Task<byte[]> ResizeImage(byte[] fileAsBytes, float width, float height)

@@ -116,6 +116,22 @@ namespace Platform
         }
 
         /// <summary>
+        /// Records one RSSI sighting: the RSSI shifted by the proximity level, the sighting time,
+        /// and on the assigned reader its RSSI and the distance (metres) worked out from it.
+        /// </summary>
+        public void updateDistanceForReader(RssiInfo rssiInfo)
+        {
+            Rssi = AdjustRangeByProximityLevel(rssiInfo.Rssi);
+            updateTime();
+            if (AssignedReader != null)
+            {
+                AssignedReader.RSSI = Rssi;
+                AssignedReader.Distance = ManagerRegistry.RangeAdjusts.GetDistanceInCm(AssignedReader);
+                Distance = AssignedReader.Distance;
+            }
+        }
+
+        /// <summary>
         /// isOutOfDate
         /// </summary>
         public bool isOutOfDate()

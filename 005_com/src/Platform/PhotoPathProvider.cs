@@ -40,7 +40,7 @@ namespace Platform
         /// </summary>
         public string getKey(string str)
         {
-            str = str.RemoveAll(LogMessages.EmptyStringToCursorSelectionChange).RemoveAll(LogMessages.CursorSelectionChange).Split('?')[0];
+            str = Codec.StringHelper.RemoveAll(Codec.StringHelper.RemoveAll(str, LogMessages.EmptyStringToCursorSelectionChange), LogMessages.CursorSelectionChange).Split('?')[0];
             return str;
         }
 
@@ -52,6 +52,20 @@ namespace Platform
         {
             var path = _buildPath(userPre);
             return Device.PathCombine(path, validateFileName(fileName));
+        }
+
+        /// <summary>
+        /// The bare file name of a name or path, with the .jpg extension when it has none; an empty
+        /// name gives a new IMG_ name stamped with the current time.
+        /// </summary>
+        public string validateFileName(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return string.Format(FileNameFormat, DateTime.Now.ToString(format));
+            }
+            fileName = Path.GetFileName(fileName);
+            return Path.HasExtension(fileName) ? fileName : fileName + Path.GetExtension(FileNameFormat);
         }
 
         public string getRootPath()

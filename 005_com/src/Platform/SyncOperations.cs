@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
+using CardOutput = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration.CardOutput;
 
 namespace Platform
 {
@@ -120,6 +121,18 @@ namespace Platform
             // The last-sync time is stamped just before the user is stored.
             user.UpdateLastSync();
             await ManagerRegistry.Users.Set(user);
+        }
+
+        /// <summary>
+        /// The company lists the sync writes are set to empty lists where the server sent none.
+        /// </summary>
+        private static void NormalizeCompanyLists(User user)
+        {
+            var company = user.Company;
+            company.BuildingMaps = company.BuildingMaps ?? new System.Collections.Generic.List<BuildingMap>();
+            company.CardSystems = company.CardSystems ?? new System.Collections.Generic.List<CardSystem>();
+            company.BuildingSystems = company.BuildingSystems ?? new System.Collections.Generic.List<BuildingSystem>();
+            company.Contacts = company.Contacts ?? new System.Collections.Generic.List<Contact>();
         }
 
         /// <summary>

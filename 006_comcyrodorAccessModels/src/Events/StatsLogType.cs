@@ -7,6 +7,8 @@ namespace com.cyrodor.Access.Models.Events
     {
         Stats,
         AdvancedTesting,
-        Invalid
+        Invalid,
+        POST,
+        TAG
     }
 }

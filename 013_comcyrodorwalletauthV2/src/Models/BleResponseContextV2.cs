@@ -11,5 +11,15 @@ namespace com.cyrodor.wallet.authV2.Models
         public byte[] responseBytes { get; set; } = Array.Empty<byte>();
 
         public Boolean isOverDesfire{ get; set; }
+
+        /// <summary>
+        /// The transport error of the exchange; null when it succeeded.
+        /// </summary>
+        public ErrorDetailV2 error { get; set; }
+
+        /// <summary>
+        /// Milliseconds the exchange took.
+        /// </summary>
+        public long elapsedTime { get; set; }
     }
 }

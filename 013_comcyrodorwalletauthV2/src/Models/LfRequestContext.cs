@@ -149,6 +149,34 @@ namespace com.cyrodor.wallet.authV2.Models
 
         public object sensor {get;set;}
 
+        /// <summary>
+        /// Milliseconds to wait before BeginLF tries again after a failed attempt.
+        /// </summary>
+        public int timeBetweenRetry { get; set; } = 1000;
+
+        /// <summary>
+        /// Whether the server could be reached when the request was made.
+        /// </summary>
+        public bool isServerAvailable { get; set; } = true;
+
+        /// <summary>
+        /// The request carries the universal configuration to the reader.
+        /// </summary>
+        public bool usefUniversalConfig { get; set; }
+
+        /// <summary>
+        /// The request carries a one-command configuration to the reader.
+        /// </summary>
+        public bool oneCommandConfig { get; set; }
+
+        /// <summary>
+        /// Which configuration the request carries over the air, for the log.
+        /// </summary>
+        public string airConfigStatus()
+        {
+            return oneCommandConfig ? "one-command" : (usefUniversalConfig ? "universal" : "none");
+        }
+
         public LfRequestContext() { }
 
         /// <summary>

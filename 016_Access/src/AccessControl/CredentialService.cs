@@ -54,7 +54,7 @@ namespace AccessControl
             var credentials = repoCreds.Where(x => x.CardSystem.BuildingSystemID > -1
                                                    && x.Visible && x.UserID == user.ID)
                 .OrderBy(x => x.AccessibilityReaderNearestDistance)
-                .ToListRange();
+                .ToList();
             // Card formats are fetched once for all distinct building system IDs instead of once
             // per group.
             var dicCardFormat = await WalletClient.a()

@@ -190,7 +190,7 @@ namespace Credentials
             {
                 // The request runs only from the refresh callback, whatever that result is. The
                 // return keeps it from also running directly.
-                DataRefresher.GetInstance().Refresh(async result =>
+                App.Logging.CredentialManager.ReadFlag().SyncWithCallback(true, async result =>
                 {
                     await this.ExecuteAsync(key, payload, callback);
                 });
@@ -317,7 +317,7 @@ namespace Credentials
 
                                         Custom = new BuildingAccessCustom()
                                         {
-                                            AutoStatus = AutoAuthenticateStatus.MANUAL,
+                                            AutoStatus = AutoAuthenticateStatus.Off,
                                             EnabledChangeStatus = true
                                         }
                                     };
@@ -400,5 +400,68 @@ namespace Credentials
         }
 
         #endregion
+
+        /// <summary>
+        /// Takes the trusted issuer's data: the SWDK certificate must verify against itself and is
+        /// stored as the local certificate, the issuer's root must be signed by it, and every
+        /// credential key pair by the root. Only then is the key's hash stored, so SyncIfChanged
+        /// sees the same key as unchanged.
+        /// </summary>
+        private async Task ExecuteAsync(string key, string payload, Action<string> callback)
+        {
+            String methodName = nameof(ExecuteAsync);
+            Models.TrustedIssuerData issuerData;
+            try
+            {
+                issuerData = new Models.TrustedIssuerData(payload);
+            }
+            catch (Exception)
+            {
+                this.ReportError(SWDKErrorCode.INVALID_CONTENT_SIGNATURE, callback, methodName);
+                return;
+            }
+
+            Org.BouncyCastle.X509.X509Certificate swdkCertificate = issuerData.SwdkCertificate == null ? null :
+                new Org.BouncyCastle.X509.X509CertificateParser().ReadCertificate(issuerData.SwdkCertificate);
+            if (swdkCertificate == null || !swdkCertificate.IsValidNow || !IsSelfSigned(swdkCertificate))
+            {
+                this.ReportError(SWDKErrorCode.SWDK_CERTIFICATE_INVALID, callback, methodName);
+                return;
+            }
+            CertificateCrypto.SaveLocalCertificate(swdkCertificate);
+
+            if (issuerData.IssuerData == null || !CertificateCrypto.VerifyAndStoreCertificate(issuerData.IssuerData))
+            {
+                this.ReportError(SWDKErrorCode.ROOT_DATA_INVALID, callback, methodName);
+                return;
+            }
+
+            if (issuerData.CertAndKeys == null || issuerData.CertAndKeys.Count == 0)
+            {
+                this.ReportError(SWDKErrorCode.CREDENTIAL_CERTIFICATES_DONT_EXIST, callback, methodName);
+                return;
+            }
+            if (!CertificateCrypto.VerifyCredentialPairs(issuerData.CertAndKeys))
+            {
+                this.ReportError(SWDKErrorCode.CREDENTIAL_CERTIFICATES_INVALID, callback, methodName);
+                return;
+            }
+
+            this.WriteSetting(SecureStorage.GetPasscodeKey(), MD5.GetMd5String(key));
+            this.ReportErrorWithOptions(SWDKErrorCode.SUCCESS, callback, methodName, true);
+        }
+
+        private static bool IsSelfSigned(Org.BouncyCastle.X509.X509Certificate certificate)
+        {
+            try
+            {
+                certificate.Verify(certificate.GetPublicKey());
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
     }
 }

@@ -83,5 +83,25 @@ namespace Cyteno.Core.Extensions
         {
             return decimal.Parse(str, CultureInfo.InvariantCulture);
         }
+
+        /// <summary>
+        /// The bytes that the base64 text str holds.
+        /// </summary>
+        public static byte[] Base64Bytes(this string str)
+        {
+            return Convert.FromBase64String(str);
+        }
+
+        /// <summary>
+        /// Throws UriFormatException when str is empty or is no well-formed absolute or relative
+        /// URL.
+        /// </summary>
+        public static void ValidateURL(this string str)
+        {
+            if (string.IsNullOrWhiteSpace(str) || !Uri.IsWellFormedUriString(str, UriKind.RelativeOrAbsolute))
+            {
+                throw new UriFormatException(str);
+            }
+        }
     }
 }

@@ -9,6 +9,8 @@ namespace Cyteno.Core.Services
         Wallet_Admin,
         Wallet_Swdk,
         Pelririo_Admin,
-        Huawei
+        Huawei,
+        RELEASE,
+        Enterprise
     }
 }

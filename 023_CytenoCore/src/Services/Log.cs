@@ -172,5 +172,13 @@ namespace Cyteno.Core.Services
         {
             IsIgnoreLog = value;
         }
+
+        /// <summary>
+        /// The calling source file's name, as a log tag.
+        /// </summary>
+        public static string Tag([System.Runtime.CompilerServices.CallerFilePath] string callerFilePath = "")
+        {
+            return System.IO.Path.GetFileNameWithoutExtension(callerFilePath);
+        }
     }
 }

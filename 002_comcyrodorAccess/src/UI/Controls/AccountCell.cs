@@ -19,7 +19,7 @@ namespace com.cyrodor.Access.UI.Controls
     /// </summary>
     public class AccountCell : Draritia.Core.UI.Cells.ViewCell
     {
-        private ImageButton iImgCrential;
+        private Xamarin.Forms.ImageButton iImgCrential;
         public EventHandler CellTapped { get; set; }
         public EventHandler DeleteEvent { get; set; }
         /// <summary>
@@ -76,7 +76,7 @@ namespace com.cyrodor.Access.UI.Controls
             Label role = Draritia.Core.UI.Utils.UI.Label("account.role", null, "Label.Description");
             role.SetBinding(Label.TextProperty, "User", BindingMode.OneWay, new UserRoleToString());
 
-            iImgCrential = new ImageButton();
+            iImgCrential = new Xamarin.Forms.ImageButton();
             // iImgCrential was assigned on the line above, so this reads the button's own default
             // visibility. Callers set IsVisibleCredential afterwards to show the button.
             iImgCrential.IsVisible = IsVisibleCredential;

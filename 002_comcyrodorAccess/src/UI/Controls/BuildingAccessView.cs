@@ -18,6 +18,11 @@ namespace com.cyrodor.Access.UI.Controls
 {
     public partial class BuildingAccessView : Grid, IExceptionListener
     {
+        private Label iCardURL;
+        private Image iImgCredential;
+        private Image iImgCard;
+        private Image iIsDefault;
+
         public Action<BuildingAccess> TappedOnCheck { get; set; }
         public BuildingAccessView()
         {
@@ -68,7 +73,7 @@ namespace com.cyrodor.Access.UI.Controls
             iIsDefault.Source = ImageSource.FromFile(isDefault);
             // TappedOnCheck must be assigned before the tick can be tapped, since it is invoked
             // without a null check.
-            iIsDefault._(T => { TappedOnCheck.Invoke((BuildingAccess)BindingContext); });
+            iIsDefault.AddTap(T => { TappedOnCheck.Invoke((BuildingAccess)BindingContext); });
 
             Image signalImage = global::Draritia.Core.UI.Utils.UI.Image("cc.img.signal", string.Empty, Aspect.AspectFit, false, "img.cell");
             Image imgSource = global::Draritia.Core.UI.Utils.UI.Image("cc.img.readertype", string.Empty, Aspect.AspectFit, false, "img.cell");
@@ -184,7 +189,7 @@ namespace com.cyrodor.Access.UI.Controls
         /// </summary>
         public Task<bool> ExceptionHandled(Exception error, bool showUI = false)
         {
-            IExceptionListener listener = ExceptionListener.GetListener();
+            IExceptionListener listener = global::App.Access.ListenerRegistry.GetListener();
             if (listener != null)
             {
                 return listener.ExceptionHandled(error, false);

@@ -14,6 +14,7 @@ using static com.cyrodor.Access.TranslatorUtils.Resources.TranslationData;
 using ViewCell = Draritia.Core.UI.Cells.ViewCell;
 using Label = Draritia.Core.UI.Controls.Label;
 using BoxView = Draritia.Core.UI.Controls.BoxView;
+using Device = Xamarin.Forms.Device;
 
 namespace com.cyrodor.Access.UI.Controls
 {

@@ -90,7 +90,7 @@ namespace com.cyrodor.Access.UI.Controls
                 styleID + BUTTON,
                 imageSource,
                 Aspect.AspectFit,
-                styleClass: "Icon.Img.Button"
+                style: "Icon.Img.Button"
             );
 
             // Input transparent so taps pass through to the outer stack, where the gesture
@@ -110,7 +110,7 @@ namespace com.cyrodor.Access.UI.Controls
             this.iLabel = Draritia.Core.UI.Utils.UI.Label(
                 styleID + LABEL,
                 text,
-                styleClass: "Label.Img.Button"
+                style: "Label.Img.Button"
             );
 
             // Also input transparent for the same reason; the 10-unit left padding separates text

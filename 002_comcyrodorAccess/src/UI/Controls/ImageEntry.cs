@@ -94,10 +94,10 @@ namespace com.cyrodor.Access.UI.Controls
 
             // Entry element
             this.TextEntry = Draritia.Core.UI.Utils.UI.Entry<Draritia.Core.UI.Controls.Entry>(
-                styleClass: "Entry.Image.Entry",
-                preferenceKey: placeHolderKey,
-                defaultText: defaultText,
-                styleId: styleID + ENTRY);
+                style: "Entry.Image.Entry",
+                placeHolderTranslateKey: placeHolderKey,
+                text: defaultText,
+                id: styleID + ENTRY);
 
             if (hasIcon)
             {

@@ -24,7 +24,7 @@ namespace com.cyrodor.Access.UI.Controls
 
 			// The image source follows Distance through the converter, so a change in distance
 			// swaps the signal icon.
-			imageReaderState.SetBinding<Reader> (Image.SourceProperty, reader => reader.Distance, BindingMode.OneWay, new com.cyrodor.Access.UI.Controls.Converters.DistanceToRSSIImage ());
+			imageReaderState.SetBinding<Reader> (Xamarin.Forms.Image.SourceProperty, reader => reader.Distance, BindingMode.OneWay, new com.cyrodor.Access.UI.Controls.Converters.DistanceToRSSIImage ());
 
 
 			var labelName = Draritia.Core.UI.Utils.UI.Label ("sc.cyrodor.access.name", String.Empty, "Label.Left");

@@ -19,11 +19,30 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using PhoneNumbers;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Server;
+using App.Access;
+using AccessUtilities;
+using Platform;
+using AccessControl;
+using com.cyrodor.wallet.sdk.lib;
 
 namespace com.cyrodor.Access.UI.Pages
 {
     public partial class ContentPage : Draritia.Core.UI.Pages.ContentPage, IListener, GestureDetector, INavigationBar
     {
+        // Below this battery level (percent) CheckBattery warns.
+        const int PRIVACY_PADDING_TOP = 20;
+        private static ConfirmPopupPage bluetoothAskingPopup;
+        private ConfirmPopupPage nfcAskingPopup;
+        private bool iBatteryWarningShowing;
+        private bool iInternetRequired;
+        private bool iRunned;
+        protected string iTransactionID;
+
+        public ContentPage(bool internetRequired = false)
+        {
+            iInternetRequired = internetRequired;
+        }
+
         protected int screenWidth
         {
             get
@@ -124,7 +143,7 @@ namespace com.cyrodor.Access.UI.Pages
             if (!iBatteryWarningShowing && !ReviewMode.IsInReview() && checkBattery)
             {
                 var listener = ListenerRegistry.GetListener();
-                ThreadHelper.runOnUIThread(async () =>
+                ThreadUtils.H(async () =>
                 {
                     try
                     {
@@ -167,7 +186,7 @@ namespace com.cyrodor.Access.UI.Pages
             }
             else
             {
-                await CheckBluetooth(PlatformService.IsBluetoothTurnOn(), isForceShowWarning);
+                await CheckBluetooth(ApplicationService.IsBluetoothEnabled(), isForceShowWarning);
             }
             return true;
         }
@@ -184,7 +203,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 // A power-off event only prompts when BLE auth mode is supported, unless the
                 // caller forces the warning, as DoCheckBluetooth(true) does.
-                if (isForceShowWarning || UserAssets.isSupportBleAuthMode())
+                if (isForceShowWarning || LeashingManager.isSupportBleAuthMode())
                 {
                     await showBleWarning();
                 }
@@ -219,11 +238,11 @@ namespace com.cyrodor.Access.UI.Pages
                                                                        {
                                                                            if (Device.RuntimePlatform == Device.iOS)
                                                                            {
-                                                                               PlatformService.GoPhoneSetting();
+                                                                               ApplicationService.GoPhoneSetting();
                                                                            }
                                                                            else
                                                                            {
-                                                                               PlatformService.RequestBluetooth();
+                                                                               ApplicationService.RequestBluetooth();
                                                                            }
                                                                        }
                                                                        // Runs on both Settings and Later, freeing the slot
@@ -262,7 +281,7 @@ namespace com.cyrodor.Access.UI.Pages
                 return;
             }
 
-            if (!PlatformService.IsSupportNfc())
+            if (!ApplicationService.IsSupportNfc())
             {
                 return;
             }
@@ -272,7 +291,7 @@ namespace com.cyrodor.Access.UI.Pages
                 return;
             }
 
-            var status = Repo.get<IAuthV2DesfireManager>().isNfcEnabled();
+            var status = AuthEngineRegistry.get<IAuthV2DesfireManager>().isNfcEnabled();
             await CheckNfc(status);
         }
 
@@ -301,7 +320,7 @@ namespace com.cyrodor.Access.UI.Pages
                                                                     {
                                                                         if (result.isAccepted())
                                                                         {
-                                                                            PlatformService.RequestNfc();
+                                                                            ApplicationService.RequestNfc();
                                                                         }
                                                                         nfcAskingPopup = null;
                                                                     },
@@ -356,7 +375,7 @@ namespace com.cyrodor.Access.UI.Pages
         }
         protected virtual async void showInternetError()
         {
-            await SafeRunner.RunAndHandleError(async () =>
+            await TaskRunner.RunAndHandleError(async () =>
             {
                 if (await Loading.ConfirmAsync(TranslationData.CP_NO_INTERNET, TranslationData.ALERT, TranslationData.LOGIN_ERROR_RETRY, TranslationData.CANCEL, true, false, false, true, "ic_internet.png"))
                 { //retry
@@ -438,11 +457,11 @@ namespace com.cyrodor.Access.UI.Pages
 
         protected virtual async Task doAppearing()
         {
-            ThreadHelper.runOnUIThreadWithReader((reader) =>
+            ThreadUtils.H(async () =>
             {
-                CheckBattery(reader);
+                CheckBattery(SessionState.GetInstance().UsingReader);
 
-            });
+            }, this);
         }
         protected virtual Task<bool> doBeforeExceptionHandled(Exception error)
         {
@@ -457,7 +476,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // The retry prompt only appears on pages that opted in through requireInternet(true).
             // The listener still receives the error afterwards.
-            if (iInternetRequired && PlatformService.CheckNoInternetException(error))
+            if (iInternetRequired && ApplicationService.CheckNoInternetException(error))
                 showInternetError();
             var listener = ListenerRegistry.GetListener();
             if (listener != null)
@@ -573,15 +592,15 @@ namespace com.cyrodor.Access.UI.Pages
         {
             try
             {
-                if (PlatformService.inNavigatingStack(page))
+                if (ApplicationService.inNavigatingStack(page))
                 {
-                    page = (Page)PlatformService.popNavigatingItems(page);
+                    page = (Page)ApplicationService.popNavigatingItems(page);
                 }
                 else
                 {
-                    if (PlatformService.isNavigationStackExpandable())
+                    if (ApplicationService.isNavigationStackExpandable())
                     {
-                        PlatformService.pushNavigatingItems(page);
+                        ApplicationService.pushNavigatingItems(page);
                     }
                 }
 

@@ -7,11 +7,13 @@ using Draritia.Core.UI.Pages;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 
 using Xamarin.Forms;
+using App.Access;
 
 namespace com.cyrodor.Access.UI.Pages
 {
 	public partial class CustomNavigationPage : Draritia.Core.UI.Pages.NavigationPage, AccessUtilities.IExceptionListener
 	{
+		public static readonly BindableProperty HasLogoProperty = BindableProperty.Create(nameof(HasLogo), typeof(bool), typeof(CustomNavigationPage), false);
 		public static double BarHeight { get; set; }
 		public Action<Action<bool>> HardwareBackBtnHandle { get; private set; }
 		public bool HasLogo
@@ -50,7 +52,7 @@ namespace com.cyrodor.Access.UI.Pages
 			{
 				PageChanged?.Invoke();
 				// Title and bar setup is queued on the UI thread, after the page change settles.
-				XUI.UIInvokeAsync(() =>
+				Device.InvokeOnMainThreadAsync(() =>
 				{
 					doInitializeNavigationPage();
 					TriggerNavigationBar?.Execute(this);
@@ -91,7 +93,7 @@ namespace com.cyrodor.Access.UI.Pages
 		public Action PageChanged { get; set; }
 		protected virtual Task<bool> doExceptionHandled(Exception error)
 		{
-			var handler = ExceptionHandlerService.GetListener();
+			var handler = ListenerRegistry.GetListener();
 			// Always passes false for showUI, whatever the caller asked for.
 			if (handler != null)
 				return handler.ExceptionHandled(error, false);

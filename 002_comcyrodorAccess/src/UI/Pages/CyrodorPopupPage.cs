@@ -66,7 +66,7 @@ namespace com.cyrodor.Access.UI.Pages
             // Only popups that opted in are closed when the page goes inactive; others stay open.
             if (this.CloseWhenUnActive)
             {
-                Helpers.MainHelpers.PopPageOnUiThread(async () => { await PopupNavigation.Instance.PopAsync(false); });
+                Device.BeginInvokeOnMainThread(async () => { await PopupNavigation.Instance.PopAsync(false); });
             }
         }
 
@@ -78,6 +78,63 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 iTitleLabel.TextColor = color;
             }
+        }
+
+        /// <summary>
+        /// Logo and title on top, the description under them and one button per action in a row
+        /// at the bottom; a close callback also puts the close button in the top corner, which
+        /// only calls it.
+        /// </summary>
+        protected View CreateMainView(string title, string message, PopupAction[] actions, Action onClose)
+        {
+            iLogo = Draritia.Core.UI.Utils.UI.Image("popup.logo", null);
+            iLogo.WidthRequest = ICON_SIZE;
+            iLogo.HeightRequest = ICON_SIZE;
+
+            iTitleLabel = Draritia.Core.UI.Utils.UI.Label("popup.title", string.Empty);
+            iTitleLabel.Text = title;
+            iTitleLabel.FontAttributes = FontAttributes.Bold;
+            iTitleLabel.VerticalOptions = LayoutOptions.Center;
+
+            var header = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = PADDING };
+            header.Children.Add(iLogo);
+            header.Children.Add(iTitleLabel);
+            if (onClose != null)
+            {
+                CloseButton.Clicked += (sender, e) => onClose();
+                CloseButton.HorizontalOptions = LayoutOptions.EndAndExpand;
+                header.Children.Add(CloseButton);
+            }
+
+            iDescription = Draritia.Core.UI.Utils.UI.Label("popup.description", string.Empty);
+            iDescription.Text = message;
+            iDescription.MaxLines = MAX_DESCRIPTION_LINES;
+            iDescription.LineBreakMode = LineBreakMode.TailTruncation;
+            iDescription.MinimumHeightRequest = DESCRIPTION_MINIMUM_HEIGHT;
+
+            var buttons = new StackLayout { Orientation = StackOrientation.Horizontal, HorizontalOptions = LayoutOptions.End, Spacing = PADDING };
+            for (int i = 0; i < (actions?.Length ?? 0); i++)
+            {
+                PopupAction popupAction = actions[i];
+                View button = CreateButton("popup.action." + i, popupAction.text, sender => popupAction.action?.Invoke(), popupAction.textSize);
+                button.WidthRequest = MAX_BUTTON_WIDTH;
+                buttons.Children.Add(button);
+            }
+
+            var body = new StackLayout { Padding = new Thickness(PADDING, POPUP_PADDING_TOP, PADDING, PADDING), Spacing = PADDING };
+            body.Children.Add(header);
+            body.Children.Add(iDescription);
+            body.Children.Add(buttons);
+
+            return new Frame
+            {
+                Content = body,
+                BackgroundColor = Color.White,
+                CornerRadius = PADDING,
+                Padding = 0,
+                Margin = new Thickness(2 * PADDING),
+                VerticalOptions = LayoutOptions.Center
+            };
         }
 
         private View CreateButton(string id, string text, Action<object> action, double textSize = double.MinValue)
@@ -93,7 +150,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             // The cast yields null if CreatePopupButton returns another type, and the next lines
             // would then throw.
-            DefaultButton button = Utils.UtilsHelper.CreatePopupButton(id, text, handler) as DefaultButton;
+            DefaultButton button = UtilsHelper.CreatePopupButton(id, text, handler) as DefaultButton;
             if (textSize > 0)
             {
                 button.FontSize = textSize;

@@ -12,6 +12,8 @@ namespace com.cyrodor.Access.UI.Pages
 {
     public class ErrorBase : ContentPage
     {
+        private bool showReset;
+
         /// <summary>
         /// The title and message keys are translation keys passed to the shared label helper, not
         /// display text. The base constructor is called with false.

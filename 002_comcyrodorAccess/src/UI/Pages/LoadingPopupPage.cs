@@ -52,6 +52,51 @@ namespace com.cyrodor.Access.UI.Pages
             { iLoadingLabel.Text = value; }
         }
 
+        /// <summary>
+        /// The indicator sits in the middle, the title under it and, for a progress popup, the
+        /// percent under the title; a cancel hook gets the close button in the top corner.
+        /// </summary>
+        public LoadingPopupPage(string title, Action onCancel, bool showPercent)
+        {
+            iTitle = title;
+            CancelAction = onCancel;
+            CloseWhenBackgroundIsClicked = false;
+
+            var layout = new RelativeLayout();
+            layout.Children.Add(IndicatorFactory.GetIndicatorView(),
+                Constraint.RelativeToParent(parent => (parent.Width - INDICATOR_SIZE) / 2),
+                Constraint.RelativeToParent(parent => (parent.Height - INDICATOR_SIZE) / 2),
+                Constraint.Constant(INDICATOR_SIZE),
+                Constraint.Constant(INDICATOR_SIZE));
+
+            iLoadingLabel = Draritia.Core.UI.Utils.UI.Label("loading.popup.title", string.Empty);
+            iLoadingLabel.Text = title;
+            iLoadingLabel.TextColor = Color.White;
+            layout.Children.Add(iLoadingLabel,
+                Constraint.RelativeToParent(parent => (parent.Width - GetLoadingLabelWidth(parent)) / 2),
+                Constraint.RelativeToParent(parent => (parent.Height + INDICATOR_SIZE) / 2 + PADDING));
+
+            if (showPercent)
+            {
+                iPercentLabel = Draritia.Core.UI.Utils.UI.Label("loading.popup.percent", string.Empty);
+                iPercentLabel.TextColor = Color.White;
+                layout.Children.Add(iPercentLabel,
+                    Constraint.RelativeToParent(parent => (parent.Width - GetPercentLabelWidth(parent)) / 2),
+                    Constraint.RelativeToParent(parent => (parent.Height + INDICATOR_SIZE) / 2 + 2 * PADDING + GetLoadingLabelHeight(parent)));
+                UpdatePercentText();
+            }
+
+            if (onCancel != null)
+            {
+                CloseButton.Clicked += OnCancelClicked;
+                layout.Children.Add(CloseButton,
+                    Constraint.RelativeToParent(parent => parent.Width - CLOSE_BUTTON_SIZE - PADDING),
+                    Constraint.Constant(PADDING));
+            }
+
+            Content = layout;
+        }
+
         public void UpdateTitle(string title)
         {
             iLoadingLabel.Text = title;

@@ -18,19 +18,4 @@ namespace com.cyrodor.Access.UI.Pages
         void CompleteByDefault();
         void SetCanceled();
     }
-
-    /// <summary>
-    /// A page that sets up the navigation bar of the CustomNavigationPage showing it.
-    /// </summary>
-    public interface INavigationBar
-    {
-        void InitializeNavigationBar(Xamarin.Forms.Page page, CustomNavigationPage customNavigationPage);
-    }
-
-    /// <summary>
-    /// Marks a page that listens to the app's events.
-    /// </summary>
-    public interface IListener
-    {
-    }
 }

@@ -67,7 +67,7 @@ namespace com.cyrodor.Access.UI.Pages
             this.AcceptPolicy().Forget();
             Models.Configuration.Get().ResetPrivacyPolicyTimeout();
             // Popping is posted to the UI thread because this handler may run off it.
-            Helpers.MainHelpers.PopPageOnUiThread(async () => { await PopupNavigation.Instance.PopAsync(false); });
+            Device.BeginInvokeOnMainThread(async () => { await PopupNavigation.Instance.PopAsync(false); });
 
 
         }

@@ -5,6 +5,11 @@ namespace com.cyrodor.Access.UI.Pages
 {
 	public abstract partial class ContentPage<T> : ContentPage
 	{
+		// The value the caller's task gets when the page is popped without a result.
+		public T DefaultValue { get; private set; }
+		// Completes the caller's task; set by BaseResultPage or by a PageAsync wrapper.
+		public System.Action<T> ResultHandle { get; set; }
+
 		/// <summary>
 		/// Pages with a result pass false to the base constructor; what that flag controls lives in
 		/// the base class.
@@ -24,6 +29,8 @@ namespace com.cyrodor.Access.UI.Pages
 
 	public abstract partial class BaseResultPage<T> : ContentPage<T>, ResultPage
 	{
+		private TaskPage<T> iTask;
+
 		protected BaseResultPage(T defaultValue = default(T)) : base(defaultValue)
 		{
 			iTask = new TaskPage<T>();
@@ -59,6 +66,9 @@ namespace com.cyrodor.Access.UI.Pages
 
 	public partial class PageAsync<TResult, TPage> : ResultPage where TPage : ContentPage<TResult>
 	{
+		private TaskPage<TResult> iTask;
+		public TPage Page { get; private set; }
+
 		public Task<TResult> Result => iTask.Result;
 
 		public PageAsync(TPage page)

@@ -1057,6 +1057,51 @@ namespace App.Auth {
             return -1;
         }
 
+        /// <summary>
+        /// Sends configuration values of the reader named by its major and minor, the key of its
+        /// card system and its identifier, such as its response mode under Reader.CONFIG_MODE; each
+        /// value goes as its config key and its text. True when the server answered with data.
+        /// </summary>
+        public async Task<bool> SetReaderConfiguration(User user, string major, string minor, long cardSystemKey, IList<KeyValuePair<int, string>> configs, string identifier, CancellationToken cancellationToken = default(CancellationToken)) {
+            var configList = new JSONArray();
+            foreach (var config in configs) {
+                configList.Put(new JSONObject().Put(CONFIG_KEY, config.Key).Put(CONFIG_VALUE, config.Value));
+            }
+            var body = new JSONObject().Put(MAJOR, major).Put(MINOR, minor).Put(CARD_SYSTEM_KEY, cardSystemKey).Put(CONFIGS, configList).Put(IDENTIFIER, identifier);
+
+            var res = await postJson(READERS + CONFIGURATION_PATH, body, () => getHeaderToken(user.AccountID, user.ID, ec(), FY()), ApiServerVersion.ApiV2, 0L, cancellationToken);
+            var result = await extractDataV3(res, user.AccountID, user.ID, true);
+
+            return result != null;
+        }
+
+        /// <summary>
+        /// Asynchronously retrieves the sensor profile applied to the sensor with the given serial;
+        /// null when the server returns none.
+        /// </summary>
+        public async Task<SensorProfile> FetchAppliedProfileForSensor(User user, string sensorSerial, CancellationToken cancellationToken = default(CancellationToken)) {
+            var uS = READERS + "/" + sensorSerial + APPLIED_PROFILE_PATH;
+
+            SensorProfile sensorProfile = null;
+            var res = await getJson(uS, () => getHeaderToken(user.AccountID, user.ID, ec(), FX()), 0, ApiServerVersion.ApiV2, cancellationToken);
+            var obj = await extractDataV3(res, user.AccountID, user.ID, true) as JSONObject;
+            if (obj != null) {
+                sensorProfile = new SensorProfile(obj);
+            }
+
+            return sensorProfile;
+        }
+
+        private const string CONFIGURATION_PATH = "/configuration";
+        private const string APPLIED_PROFILE_PATH = "/applied-profile";
+        private const string MAJOR = "MAJOR";
+        private const string MINOR = "MINOR";
+        private const string CARD_SYSTEM_KEY = "CARD_SYSTEM_KEY";
+        private const string CONFIGS = "CONFIGS";
+        private const string CONFIG_KEY = "KEY";
+        private const string CONFIG_VALUE = "VALUE";
+        private const string IDENTIFIER = "IDENTIFIER";
+
         #endregion
     }
 }

@@ -1,7 +1,7 @@
 namespace App.Access
 {
     /// <summary>
-    /// The listener that takes SDK errors when a caller gives none; the headless DialogService
+    /// The listener that takes SDK errors when a caller gives none; the headless AccessUiService
     /// until another is set.
     /// </summary>
     public static class ListenerRegistry
@@ -10,7 +10,7 @@ namespace App.Access
 
         public static AccessUtilities.IExceptionListener GetListener()
         {
-            return listener ?? (listener = new DialogService());
+            return listener ?? (listener = new global::AuthV2Bridge.AccessUiService());
         }
 
         public static void SetListener(AccessUtilities.IExceptionListener value)

@@ -9,7 +9,7 @@ namespace App.Logging
         private static AppContextHolder instance;
         private static string sessionToken;
         private static bool sessionActive;
-        private global::App.Access.DialogService helper = new global::App.Access.DialogService();
+        private global::AuthV2Bridge.AccessUiService helper = new global::AuthV2Bridge.AccessUiService();
 
         public static AppContextHolder GetInstance()
         {
@@ -18,7 +18,7 @@ namespace App.Logging
             return instance;
         }
 
-        public global::App.Access.DialogService GetHelper()
+        public global::AuthV2Bridge.AccessUiService GetHelper()
         {
             return helper;
         }

@@ -172,11 +172,10 @@ namespace App.Logging
             {
                 try
                 {
-                    string id = startId.ToAccessId();
-                    // Auto status is only set when the range is a single id and that card has a
-                    // connected sensor; wider ranges do nothing.
+                    // The sensor session is only disconnected when the range is a single id and
+                    // that card has a connected sensor; wider ranges do nothing.
                     if (startId == endId && SyncService.L().HasPKIConnected(endId))
-                        await SyncService.L().SetAutoStatus(id, endId, 1);
+                        await SyncService.L().DisconnectHf(AccessEvent.TapOut);
                 }
                 catch (Exception ex)
                 {
@@ -241,9 +240,7 @@ namespace App.Logging
                 User user = await SyncService.M().GetAsync(identityId);
                 if (user != null)
                 {
-                    // Throws FormatException for a non-numeric company id; the catch below then
-                    // turns that into a null result.
-                    long companyId = long.Parse(user.CompanyId);
+                    long companyId = user.CompanyID;
                     SelfEnrollmentContext selfEnrollmentContext = await reader.SelfEnrollAsync(
                         accessCode,
                         label,
@@ -253,7 +250,7 @@ namespace App.Logging
                         cancellation);
                     // The sensor lookup uses the identity id, not an id from the enrollment
                     // context.
-                    string sensorName = SyncService.L().GetConnectedReader(identityId.ToString().ToAccessId());
+                    string sensorName = SyncService.L().GetConnectedReader(identityId);
                     // With no connected sensor the result stays null even after an enrollment
                     // attempt, so null does not by itself mean an exception occurred.
                     if (!string.IsNullOrEmpty(sensorName))
@@ -276,6 +273,66 @@ namespace App.Logging
                 selfEnrollInfo = (SelfEnrollInfo)null;
             }
             return selfEnrollInfo;
+        }
+    }
+
+    /// <summary>
+    /// The self-enrolment of a card at a reader, strung together from the app's own calls: the
+    /// server says whether the reader's card system takes self-enrolled cards (and the key the
+    /// reader reads the card with), the reader reads the tapped card's Wiegand, the server checks
+    /// it against the card system, the user confirms and the credential is added.
+    /// </summary>
+    public static class ReaderEnrollment
+    {
+        /// <summary>
+        /// The returned context's StepOnFailed names the step that stopped the enrolment, None
+        /// when the credential was added.
+        /// </summary>
+        public static async Task<SelfEnrollmentContext> SelfEnrollAsync(
+            this Reader reader,
+            string coreUuid,
+            string serial,
+            long companyId,
+            Func<Task<bool>> tapCard,
+            Func<Task<bool>> confirmCard,
+            CancellationToken cancellationToken = default(CancellationToken))
+        {
+            long cardSystemId = reader.CardSystemID;
+            SelfEnrollmentContext context = await SyncService.e().CheckSelfEnroll(cardSystemId, serial, cancellationToken);
+            context.CardSystemId = cardSystemId;
+            // The server names the company the card system enrols for; without it the user's.
+            if (context.CompanyId <= 0)
+                context.CompanyId = companyId;
+            if (!context.SelfEnrollable)
+            {
+                context.StepOnFailed = SelfEnrollStep.Start;
+                return context;
+            }
+
+            string wiegand = await SyncService.L().GetWiegand(reader, coreUuid, serial, context.AesKey, () => tapCard?.Invoke(), cancellationToken);
+            if (string.IsNullOrEmpty(wiegand))
+            {
+                context.StepOnFailed = SelfEnrollStep.TapCard;
+                return context;
+            }
+
+            if (!await SyncService.e().CheckWiegand(cardSystemId, wiegand, cancellationToken))
+            {
+                context.StepOnFailed = SelfEnrollStep.VerifyCard;
+                return context;
+            }
+
+            Task<bool> confirmed = confirmCard?.Invoke();
+            if (confirmed != null && !await confirmed)
+            {
+                context.StepOnFailed = SelfEnrollStep.ConfirmCard;
+                return context;
+            }
+
+            BuildingAccess credential = await SyncService.C().AddSelfEnrollment(SyncService.M().GetActiveUser(false), cardSystemId, serial, wiegand, cancellationToken: cancellationToken);
+            if (credential == null)
+                context.StepOnFailed = SelfEnrollStep.UploadingCard;
+            return context;
         }
     }
 }

@@ -354,35 +354,35 @@ namespace App.Logging
             }
 
             var status = await SyncService.GetInstance().ValidatePasswordPolicy(password, username);
-            if (status.passwordValidationResult == PasswordValidationResult.VALID)
+            if (status.passwordValidationResult == PasswordValidationResult.Valid)
             {
                 tcs.TrySetResult(SWDKErrorCode.SUCCESS);
             }
-            else if (status.passwordValidationResult == PasswordValidationResult.EMPTY)
+            else if (status.passwordValidationResult == PasswordValidationResult.PasswordEmpty)
             {
                 tcs.TrySetResult(SWDKErrorCode.PASSCODE_EMPTY);
             }
-            else if (status.passwordValidationResult == PasswordValidationResult.NUMERIC_CHARACTER_INVALID)
+            else if (status.passwordValidationResult == PasswordValidationResult.PasswordAlphaNumericRequiredError)
             {
                 tcs.TrySetResult(SWDKErrorCode.PASSCODE_NUMERIC_CHARACTER_INVALID);
             }
-            else if (status.passwordValidationResult == PasswordValidationResult.MIXED_CASE_INVALID)
+            else if (status.passwordValidationResult == PasswordValidationResult.PasswordMixedCaseRequiredError)
             {
                 tcs.TrySetResult(SWDKErrorCode.PASSCODE_MIXED_CASE_INVALID);
             }
-            else if (status.passwordValidationResult == PasswordValidationResult.SPECIAL_SYMBOL_INVALID)
+            else if (status.passwordValidationResult == PasswordValidationResult.PasswordSpecialCharRequiredError)
             {
                 tcs.TrySetResult(SWDKErrorCode.PASSCODE_SPECIAL_SYMBOL_INVALID);
             }
-            else if (status.passwordValidationResult == PasswordValidationResult.CHARACTER_LENGTH_OUT_OF_RANGE)
+            else if (status.passwordValidationResult == PasswordValidationResult.PasswordMinLengthError)
             {
                 tcs.TrySetResult(SWDKErrorCode.PASSCODE_LENGTH_INVALID);
             }
-            else if (status.passwordValidationResult == PasswordValidationResult.CONTAINS_USERNAME)
+            else if (status.passwordValidationResult == PasswordValidationResult.PasswordPreventUsername)
             {
                 tcs.TrySetResult(SWDKErrorCode.PASSCODE_CONTAINS_USERNAME);
             }
-            else if (status.passwordValidationResult == PasswordValidationResult.CONTAINS_KEYWORD)
+            else if (status.passwordValidationResult == PasswordValidationResult.PasswordPreventKeywords)
             {
                 tcs.TrySetResult(SWDKErrorCode.PASSCODE_CONTAINS_KEYWORD);
             }

@@ -14,11 +14,11 @@ namespace com.cyrodor.Access.Applications.Events.UseCases
             // Any type other than Error or Warning keeps the INFO default.
             string defaultValue = TranslationData.INFO;
 
-            if (newEvent.Type == MessageType.Error)
+            if (newEvent.Type == MessageType.ERROR)
             {
                 defaultValue = TranslationData.ERROR;
             }
-            else if (newEvent.Type == MessageType.Warning)
+            else if (newEvent.Type == MessageType.WARNING)
             {
                 defaultValue = TranslationData.WARNING;
             }

@@ -15,7 +15,7 @@ namespace com.cyrodor.Access.UI.Commons.CompanyCell
             var companyWithAccount = new CompanyWithAccount
             {
                 Company = data,
-                IsPendingConfirmation = data.UserAcceptanceStatus == AcceptanceStatus.PENDING,
+                IsPendingConfirmation = data.UserAcceptanceStatus == AcceptanceStatus.PENDING_ACCEPTANCE,
                 MaxDeviceText = string.Format(TranslationData.COMPANY_MAXIMUM_DEVICE_STATUS, data.UserDeviceStatus?.MaxNumberDevice ?? 0),
                 IsAlreadyLoggedIn = data.IsAlreadyLoggedIn,
                 TwoFaRequiredText = TranslationData.REQUIRE_TWO_FACTOR,
@@ -37,7 +37,7 @@ namespace com.cyrodor.Access.UI.Commons.CompanyCell
         public  bool ValidateCompany(CompanyWithAccount companyWithAccount)
         {           
             return !(companyWithAccount.IsAlreadyLoggedIn)
-                && (companyWithAccount.Company.UserAcceptanceStatus == AcceptanceStatus.PENDING
+                && (companyWithAccount.Company.UserAcceptanceStatus == AcceptanceStatus.PENDING_ACCEPTANCE
                 || string.IsNullOrEmpty(companyWithAccount.Company.AuthenticationRequired)
                 );
 

@@ -15,16 +15,16 @@ namespace com.cyrodor.Access.UI.Controls.Converters
     {
         private IDictionary<SensorType, string> SENSOR_TYPE_IMG_MAPPING = new Dictionary<SensorType, string>()
         {
-            { SensorType.Door, "sensor_door.png" },
-            { SensorType.Parking, "sensor_parking.png" },
-            { SensorType.Computer, "sensor_computer.png" },
-            { SensorType.DoorWithRelay, "sensor_door_with_relay.png" },
-            { SensorType.Elevator, "sensor_elevator.png" },
-            { SensorType.Printer, "sensor_printer.png" },
-            { SensorType.Workstations, "sensor_workstation.png" },
-            { SensorType.VirtualWallets, "sensor_virtua_wallets.png" },
-            { SensorType.MeetingSpace, "sensor_meeting_space.png" },
-            { SensorType.DoorStrike, "sensor_door_strike.png" },
+            { SensorType.DOOR, "sensor_door.png" },
+            { SensorType.GATE, "sensor_parking.png" },
+            { SensorType.COMPUTER, "sensor_computer.png" },
+            { SensorType.DOOR_WITH_RELAY, "sensor_door_with_relay.png" },
+            { SensorType.ELEVATOR, "sensor_elevator.png" },
+            { SensorType.PRINTER, "sensor_printer.png" },
+            { SensorType.WORKSTATION, "sensor_workstation.png" },
+            { SensorType.VIRTUAL_WALLETS, "sensor_virtua_wallets.png" },
+            { SensorType.MEETING_SPACE, "sensor_meeting_space.png" },
+            { SensorType.DOOR_STRIKE, "sensor_door_strike.png" },
         };
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

@@ -8,6 +8,7 @@ namespace com.cyrodor.Access.UI.Pages.Popup
 {
 	public abstract partial class ResultPopupPage<T> : BasePopupPage, AccessUtilities.IExceptionListener
     {
+        private TaskPage<T> iTask;
         public T DefaultValue { get; private set; }
         public Action<T> ResultHandle { get; set; }
         public Task<T> Result { get { return iTask.Result; } }
@@ -37,7 +38,7 @@ namespace com.cyrodor.Access.UI.Pages.Popup
         /// </summary>
         protected virtual Task<bool> doExceptionHandled(Exception error)
         {
-            AccessUtilities.IExceptionListener listener = ExceptionHandler.GetListener();
+            AccessUtilities.IExceptionListener listener = global::App.Access.ListenerRegistry.GetListener();
             if(listener!=null)
                 return listener.ExceptionHandled(error, false);
             
@@ -56,7 +57,7 @@ namespace com.cyrodor.Access.UI.Pages.Popup
             {
                 // This looks up the listener again without a null check, so it throws if none is
                 // registered.
-                return await ExceptionHandler.GetListener().ExceptionHandled(e, false);
+                return await global::App.Access.ListenerRegistry.GetListener().ExceptionHandled(e, false);
             }
         }
     }

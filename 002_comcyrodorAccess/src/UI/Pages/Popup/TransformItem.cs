@@ -17,8 +17,8 @@ namespace com.cyrodor.Access.UI.Pages.Popup
         /// </summary>
         private IDictionary<TransformationAlgorithm, string> transformTitleMapping = new Dictionary<TransformationAlgorithm, string>()
         {
-            { TransformationAlgorithm.CasiH10384 , SENSOR_CONFIG_ADVANCED_TRANSFROMATION_ALGIRITH_CASI_TO_H10384},
-            { TransformationAlgorithm.CsnReverseBytesOrder , SENSOR_CONFIG_ADVANCED_TRANSFROMATION_ALGIRITH_CSN_REVERSE_BYTES},
+            { TransformationAlgorithm.CasiToH10348 , SENSOR_CONFIG_ADVANCED_TRANSFROMATION_ALGIRITH_CASI_TO_H10384},
+            { TransformationAlgorithm.CsnReverseBytes , SENSOR_CONFIG_ADVANCED_TRANSFROMATION_ALGIRITH_CSN_REVERSE_BYTES},
         };
 
         public TransformItem(TransformationAlgorithm transformationAlgorithm)
@@ -28,7 +28,7 @@ namespace com.cyrodor.Access.UI.Pages.Popup
             // A mapped title wins; otherwise any value but Unknown falls back to its enum member
             // name, and Unknown leaves TitleString null.
             if (transformTitleMapping.ContainsKey(TransformationAlgorithm)) TitleString = transformTitleMapping[TransformationAlgorithm];
-            else if (transformationAlgorithm != TransformationAlgorithm.Unknown) TitleString = Enum.GetName(typeof(TransformationAlgorithm), TransformationAlgorithm);
+            else if (transformationAlgorithm != TransformationAlgorithm.AlgorithmUnknown) TitleString = Enum.GetName(typeof(TransformationAlgorithm), TransformationAlgorithm);
         }
     }
 }

@@ -120,7 +120,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
 
         void selectResult(ActionSheetPopupPageItem item)
         {
-            PageUtilities.InvokeOnMainThreadAsync(async () => {
+            Device.InvokeOnMainThreadAsync(async () => {
                 // Store the text before removing the page, since removal triggers OnDisappearing,
                 // which reads requestResult.
                 requestResult = item.DisplayText;
@@ -164,7 +164,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
 
         void OnCancelSelected(object model)
         {
-            PageUtilities.InvokeOnMainThreadAsync(async () => {
+            Device.InvokeOnMainThreadAsync(async () => {
                 // Hands back the Cancel text, which may be null if it was never set, so the opener
                 // cannot tell this apart from a dismissal with no choice.
                 requestResult = Cancel;
@@ -187,8 +187,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
     public static class PopupResultExtension
     {
         /// <summary>
-        /// Other counts as accepted alongside OK; any other value, such as a cancel, does not.
+        /// Other counts as accepted alongside Accept; any other value, such as a cancel, does not.
         /// </summary>
-        public static bool isAccepted(this PopupResult popupResult) => popupResult == PopupResult.OK || popupResult == PopupResult.Other;
+        public static bool isAccepted(this PopupResult popupResult) => popupResult == PopupResult.Accept || popupResult == PopupResult.Other;
     }
 }

@@ -11,6 +11,8 @@ using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
 {
+    using Color = Xamarin.Forms.Color;
+
     [XamlCompilation(XamlCompilationOptions.Skip)]
     public partial class ConfirmPopupPage : PopupPage, INotifyPropertyChanged
     {
@@ -262,6 +264,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        private void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
         public bool isShown { get; set; } = false;
         /// <summary>
         /// The isShown check and reset make reject run at most once per showing, so repeated taps
@@ -371,7 +378,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
             // A tablet in horizontal mode gets a wider 300 margin on every side, replacing the
             // idiom default of 220, and this is applied each time the page appears.
             if (Device.Idiom == TargetIdiom.Tablet
-                && Cyteno.Core.Services.Device.Info.ScreenInformation.Mode == Cyteno.Core.Services.ScreenMode.Horizontal)
+                && Cyteno.Core.Services.Device.Info.ScreenInformation.Mode == Cyteno.Core.Services.ScreenMode.Landscape)
             {
                 MarginPopup = new Thickness(300);
             }

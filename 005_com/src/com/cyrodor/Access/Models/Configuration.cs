@@ -23,6 +23,16 @@ namespace com.cyrodor.Access.Models
         private const string DEFAULT_DB_VERSION = "1.0.0";
         private const double DEFAULT_EXPIRY_BLE = 10;
         private const int DEFAULT_SERVER_PORT = 8000;
+        /// <summary>
+        /// The first field of the standard beacon UUID, in hexadecimal: the BLE access UUID used
+        /// when a server hands out none.
+        /// </summary>
+        public const string STANDARD_BLE_UUID = "FCCF3FB0";
+        /// <summary>
+        /// The name of a local run, one on no device (DesFireSync compares the runtime platform
+        /// with it).
+        /// </summary>
+        public const string LOCAL = nameof(LOCAL);
 
         private static Configuration ConfigurationInstance;
         private static readonly object Locker = new object();
@@ -99,6 +109,14 @@ namespace com.cyrodor.Access.Models
                 }
                 LocalSettings.Get().AddOrUpdateValue(Key("ServerUrl"), value);
             }
+        }
+
+        /// <summary>
+        /// Points the app at the server url; through ServerUrl, a changed address empties ApiUrl.
+        /// </summary>
+        public void SetUse(string url)
+        {
+            ServerUrl = url;
         }
 
         public string ServerCodeUrl
@@ -508,6 +526,24 @@ namespace com.cyrodor.Access.Models
         {
             get { return LocalSettings.Get().GetValueOrDefault(Key("TouchRange"), -40); }
             set { LocalSettings.Get().AddOrUpdateValue(Key("TouchRange"), value); }
+        }
+
+        /// <summary>
+        /// The device settings the server generated last; null when none is stored.
+        /// </summary>
+        public DeviceSettings GeneratedConfigurationModel
+        {
+            get { return (DeviceSettings)LocalSettings.Get().getValueOrDefault(Key("GeneratedConfigurationModel")); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("GeneratedConfigurationModel"), value); }
+        }
+
+        /// <summary>
+        /// Set once the mobile registration URL check has passed.
+        /// </summary>
+        public bool ReloadHelper
+        {
+            get { return LocalSettings.Get().GetValueOrDefault(Key("ReloadHelper"), false); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("ReloadHelper"), value); }
         }
 
         public bool EnableUniversalCredential

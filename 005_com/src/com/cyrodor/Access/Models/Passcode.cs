@@ -157,6 +157,10 @@ namespace com.cyrodor.Access.Models {
 			MinuteTimeout = 5;
 			WrongCount = 0;
 		}
+
+		public void ChangeMinuteTiemout(long minute) {
+			MinuteTimeout = minute;
+		}
 		#endregion
 
 		#region Accessors

@@ -40,6 +40,31 @@ namespace com.cyrodor.Access.Utils
         public const string IMG_PKI_CARD_BG = "pki_card_bg.png";
         public static readonly Thickness ANDROID_PADDING_CELL = new Thickness(15, 5, 5, 0);
 
+        /// <summary>
+        /// A network failure (by its type name, a NetworkException or no internet) or a server
+        /// failure (a ServerException or the server's ApiException) is shown to the user and
+        /// counts as handled; any other exception is left to the caller.
+        /// </summary>
+        public static bool NetworkAndServerExceptHandle(Exception ex)
+        {
+            if (ex == null)
+            {
+                return false;
+            }
+
+            var name = ex.GetType().Name;
+            bool isNetwork = name == HTTP_REQUEST_EXCEPTION || name == WEB_EXCEPTION || name == TIMEOUT_EXCEPTION
+                || ex is Cyteno.Core.Webs.NetworkException || ApplicationService.CheckNoInternetException(ex);
+            bool isServer = name == SERVER_EXCEPTION || ex is com.cyrodor.Access.Server.ApiException;
+            if (!isNetwork && !isServer)
+            {
+                return false;
+            }
+
+            SessionState.GetInstance().GetPrimaryCredentials().ExceptionHandled(ex, true);
+            return true;
+        }
+
         private static void doClearLogFiles(string logPath)
         {
             var listF = ApplicationService.GetFiles(logPath);
@@ -176,8 +201,8 @@ namespace com.cyrodor.Access.Utils
             TaskRunner.RunAndSuppressError(async () =>
             {
                 Log.Debug("Services", LINE);
-                Log.Debug("-", $"Leashing StateOn: {LeashingManager.GetLeashing().IsStateOn()}");
-                Log.Debug("-", $"Scanning StateOn: {LeashingManager.GetScanning().IsStateOn()}");
+                Log.Debug("-", $"Leashing StateOn: {LeashingManager.GetConnectionDevice().IsOn()}");
+                Log.Debug("-", $"Scanning StateOn: {LeashingManager.GetScanningDevice().IsOn()}");
                 Log.Debug("-", $"IsBleOn: {AppManager.GetInstance().IsAppActive}");
                 Log.Debug("-", $"BleState: {AppManager.GetInstance().CurrentState}");
                 var isAdvertising = await LeashingManager.isAdvertising();
@@ -239,6 +264,27 @@ namespace com.cyrodor.Access.Utils
             showServiceStatus();
             showAppSetting();
             return doZipLogFiles(logPath, zipFileName, clearLogFiles, outPuthPath);
+        }
+
+        /// <summary>
+        /// Zips every file of logPath into zipFileName, placed in outPuthPath or else beside the
+        /// log folder. Returns the zip's full path, or null when nothing could be zipped.
+        /// </summary>
+        private static string doZipLogFiles(string logPath, string zipFileName, bool clearLogFiles, string outPuthPath)
+        {
+            var files = ApplicationService.GetFiles(logPath);
+            if (files == null || files.Count == 0)
+            {
+                return null;
+            }
+
+            string destinationZipFullPath = (outPuthPath ?? Path.GetDirectoryName(logPath)) + zipFileName;
+            if (File.Exists(destinationZipFullPath))
+            {
+                File.Delete(destinationZipFullPath);
+            }
+
+            return QuickZip(logPath, files, destinationZipFullPath, clearLogFiles) ? destinationZipFullPath : null;
         }
 
         private static bool QuickZip(string logPath, IList<string> filesToZip, string destinationZipFullPath, bool clearLogFiles)
@@ -332,7 +378,7 @@ namespace com.cyrodor.Access.Utils
             // The new URL is set, and the stored settings are cleared, before fetching, so the
             // request goes to the new server.
             Configuration.Get().SetUse(url);
-            await ManagerRegistry.Settings().RemoveAllSettings();
+            await ManagerRegistry.DeviceSettings.DeleteAllAsync();
             var settings = await FSBServerApi.GetInstance()
                 .SettingApi().SettingsGetPortalSettingsAsync(string.Empty, cancellationToken);
             Log.Debug(TAG, $"ConfigServerUrl settings: {JsonConvert.SerializeObject(settings)}");
@@ -354,7 +400,7 @@ namespace com.cyrodor.Access.Utils
 
             var result = await Tasks.PersistPortalSettings(settings);
             // Only ERRORCODE_OK counts as success. Any other code is passed to onError.
-            bool retValue = result.Item2 == ErrorCodes.ERRORCODE_OK;
+            bool retValue = result.Item2 == ErrorCodes.ERROR_OK;
             if (!retValue)
             {
                 onError?.Invoke(result.Item2);
@@ -386,7 +432,7 @@ namespace com.cyrodor.Access.Utils
             // The buzzer implies vibration too. Buzz gives (vibrate, buzzer) = (true, true),
             // Vibrate gives (true, false), and any other value gives both false.
             var feedBackType = (AccessFeedbackType)value;
-            buzzer = feedBackType == AccessFeedbackType.Buzz;
+            buzzer = feedBackType == AccessFeedbackType.Buzzer;
             vibrate = buzzer || feedBackType == AccessFeedbackType.Vibrate;
         }
 
@@ -446,9 +492,9 @@ namespace com.cyrodor.Access.Utils
             }
 
             double antipassbackSetting =
-                CredentialSettingsHelper.getInstance().getValueAntiPassBack(baID);
-            // When no per-credential anti-passback value is stored, the getter returns
-            // double.MinValue, and the app-wide ReopenDoor value is used instead.
+                ManagerRegistry.WalletCredentialSettings.Get(baID)?.AntiPassbackValue ?? double.MinValue;
+            // When no per-credential setting is stored, the value is double.MinValue, and the
+            // app-wide ReopenDoor value is used instead.
             if (antipassbackSetting == double.MinValue)
             {
                 antipassbackSetting = Configuration.Get().ReopenDoor;
@@ -495,6 +541,36 @@ namespace com.cyrodor.Access.Utils
 
             Log.Debug(TAG, $"Anti-passback info: {antipassbackInfo}");
             return antipassbackInfo;
+        }
+
+        /// <summary>
+        /// Whether the app runs on an emulator, as the platform service finds.
+        /// </summary>
+        public static bool IsEmu()
+        {
+            return ApplicationService.isSimulator();
+        }
+
+        /// <summary>
+        /// Whether the platform service finds the device rooted by its system properties.
+        /// </summary>
+        public static bool isJailbroken()
+        {
+            return ApplicationService.isFoundDangerousProps();
+        }
+
+        /// <summary>
+        /// The same check with the platform's trust-process check added; the answer comes through
+        /// onResult.
+        /// </summary>
+        public static void isJailbroken(Action<bool> onResult)
+        {
+            if (isJailbroken())
+            {
+                onResult(true);
+                return;
+            }
+            ApplicationService.isRootedByTrustProcess().ContinueWith(task => onResult(task.Result));
         }
 
         public static bool EnableDebugMode()
@@ -585,7 +661,7 @@ namespace com.cyrodor.Access.Utils
             await Task.Delay(0);
             MediaFile media = ManagerRegistry.MediaFiles.GetMediaFile(url, userId);
             ImageSource result = media == null
-                ? ImageSource.FromStream(() => UserDialogsImplementation.GetStreamFromUrl(url))
+                ? ImageSource.FromUri(new Uri(url))
                 : ImageSource.FromFile(media.GetFullPath());
 
             return result;
@@ -763,7 +839,7 @@ namespace com.cyrodor.Access.Utils
         {
             if (!string.IsNullOrEmpty(filePath))
             {
-                var imgSize = MediaService.Instance().GetImageSize(filePath);
+                var imgSize = MediaService.Instance.GetImageSize(filePath);
 
                 if (imgSize.Height > 0 && imgSize.Width > 0)
                 {
@@ -808,7 +884,7 @@ namespace com.cyrodor.Access.Utils
         public static async Task<IEnumerable<AccessReport>> GetLocalReport(long userId, long fromTime, long toTime,
             long buildingAcessId = -1)
         {
-            var localLogs = await DBStorage.GetInstance().GetAccessReportsAsync(userId);
+            var localLogs = await ManagerRegistry.AccessReports.GetAllAsync(report => report.UserID == userId);
             // An empty result is returned directly, without filtering.
             if (localLogs.Count == 0) return localLogs;
 
@@ -912,6 +988,19 @@ namespace com.cyrodor.Access.Utils
         public static object CreatePopupButton(string id, string text, EventHandler clickHandler, bool isNegativeVisual = false)
         {
             return SessionState.GetInstance().GetPrimaryCredentials().CreatePopupButton(id, text, clickHandler, isNegativeVisual);
+        }
+
+        /// <summary>
+        /// The value of obj's public property of that name; null when obj is null or has no such
+        /// property.
+        /// </summary>
+        public static object GetPropertyValue(object obj, string propertyName)
+        {
+            if (obj == null || string.IsNullOrEmpty(propertyName))
+            {
+                return null;
+            }
+            return obj.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance)?.GetValue(obj);
         }
 
         public static View ApplyStyle(this View view, Style style)

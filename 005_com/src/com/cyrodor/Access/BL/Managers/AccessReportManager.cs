@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using com.cyrodor.Access.Models;
 using Cyteno.Core.Services;
+using Platform;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -36,7 +37,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// list.
         /// </summary>
         public Task<IList<AccessReport>> FetchByUser(User user, DateTime start, DateTime end) {
-            return FetchByUser(user, start, end, 0, MONITORING_CACHE_LIMIT);
+            return global::App.Auth.ClientRegistry.GetOrRegisterMain().GetNotifier().ListByUser(user, user, start, end, MONITORING_CACHE_LIMIT, 0, null);
         }
 
         public async Task<IList<AccessReport>> FetchAccessReport(
@@ -51,35 +52,14 @@ namespace com.cyrodor.Access.BL.Managers
             CancellationToken cancellationToken = default(CancellationToken)
             )
         {
-            // When ZalleRixSytem.Accesses is set it answers the query and the API branch below
-            // never runs.
             var report = await WorkQueue.ExecuteWorkAsync(async (eventToken) => {
-                if (ZalleRixSytem.Accesses != null) { 
-                    // A null users or readers list passes null ids rather than an empty array.
-                    var userIds = users?.Select(u => u.ID).ToArray() ?? null;
-                    var readerIds = readers?.Select(s => s.ID).ToArray() ?? null;
-                    return await ZalleRixSytem.Accesses.FetchAccessReport(loggedInUser, company.ID, actions, sensorType, startDate, endDate, userIds, readerIds, eventToken);
-                }
-                
-                // Company is dereferenced here and above, so a null company throws.
-                var queryParams = new CompanyQueryParam(company.ID)
-                {
-                    StartTimestamp = ListUtil.GetTimestamp(startDate),
-                    EndTimestamp = ListUtil.GetTimestamp(endDate),
-                    ActionTypes = string.Join("\'\',\'\'", actions)
-                };
-
-                // Joins the user table and keeps only reports whose user and reader are not
-                // deleted.
-                queryParams.AddJoin("user", "\'\',"+ nameof(User.ID));
-                queryParams.AddAndCondition("user", nameof(User.IsDeleted), "0");
-                queryParams.AddAndCondition("reader", nameof(Reader.IsDeleted), "0");
-
-                return await API.Get<AccessReport>(loggedInUser, queryParams, ApiEnvironment.getAccessReportLastURL(),true, false, eventToken);
+                // A null users or readers list passes null ids rather than an empty array.
+                var userIds = users?.Select(u => u.ID).ToList() ?? null;
+                var readerIds = readers?.Select(s => s.ID).ToList() ?? null;
+                return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetNotifier().List(loggedInUser, company, actions, sensorType, startDate, endDate, userIds, readerIds, cancellationToken: eventToken);
             }, cancellationToken);
 
-            // addUserInfo iterates the result, so a null report list from either source throws
-            // here.
+            // addUserInfo iterates the result, so a null report list throws here.
             return await addUserInfo(report);
         }
 
@@ -91,27 +71,11 @@ namespace com.cyrodor.Access.BL.Managers
         {
 
             return await WorkQueue.ExecuteWorkAsync(async (eventToken) => {
-                if (ZalleRixSytem.Accesses != null)
-                {
-                    return await ZalleRixSytem.Accesses.FetchById(loggedInUser, eventId , eventToken);
-                }
+                var report = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetNotifier().Get(loggedInUser.AccountID, loggedInUser.ID, eventId, eventToken);
+                if (report != null)
+                    report.User = (await getUserInfo(report.UserID))?.ReportUser;
 
-                var queryParams = new CompanyQueryParam(loggedInUser.CompanyID)
-                {
-                    ID = eventId
-                };
-                
-                queryParams.AddJoin("user", "\'\'," + nameof(User.ID));
-                queryParams.AddAndCondition("user", nameof(User.IsDeleted), "0");
-                queryParams.AddAndCondition("reader", nameof(Reader.IsDeleted), "0");
-
-                var report = await API.Get<AccessReport>(loggedInUser, queryParams, ApiEnvironment.getAccessReportLastURL(), true, false, eventToken);
-                // Only the first row is used if the server returns several.
-                var highestReport = report != null && report.Count > 0 ? report.FirstOrDefault() : null;
-                if (highestReport != null)
-                    highestReport.User = (await getUserInfo(highestReport.UserID))?.ReportUser;
-
-                return highestReport;
+                return report;
             }, cancellationToken);
         }
 
@@ -151,22 +115,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
 
             var report = await WorkQueue.ExecuteWorkAsync(async (eventToken) => {
-                if (ZalleRixSytem.Accesses != null)
-                {
-                    // This branch ignores start, end and the cancellation token, paging only by
-                    // statIndex and limit.
-                    return  await ZalleRixSytem.Accesses.FetchByOrg(user, statIndex, limit);
-                }
-
-                var queryParams = new CompanyQueryParam(com.ID);
-                if(start != DateTime.MinValue)
-                    queryParams.StartTimestamp = ListUtil.GetTimestamp(start);
-                if (end != DateTime.MinValue)
-                    queryParams.EndTimestamp = ListUtil.GetTimestamp(end);
-                queryParams.LimitStartPosition = statIndex;
-                queryParams.LimitSize = limit;
-
-                return await API.Get<AccessReport>(user, queryParams, ApiEnvironment.getAccessReportLastURL(),true, false, eventToken);
+                return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetNotifier().ListByOrg(user.AccountID, user.ID, com.ID, start, end, statIndex, limit, eventToken);
             }, cancellationToken);
 
             return await addUserInfo(report);
@@ -180,7 +129,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             return await WorkQueue.ExecuteWorkAsync(async (eventToken) => {
 
-                var report = ZalleRixSytem.Accesses != null ? await ZalleRixSytem.Accesses.Post(user, eventReport) : await API.Post(user, eventReport, ApiEnvironment.GetAccessReportURL(), eventToken);
+                var report = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetNotifier().Create(user.AccountID, user.ID, eventReport, eventToken);
 #pragma warning disable CS4014 // Because this call is not awaited, execution of the current method continues before the call is completed
                     // Not awaited, so posting does not wait for the cache trim.
                     trimToCacheLimit();
@@ -199,19 +148,10 @@ namespace com.cyrodor.Access.BL.Managers
             User reportUser;
             // GetActiveUser is called without a null check, so a missing active user throws before
             // any lookup.
-            var group = GetActiveUser(false).Group;
-            if (ZalleRixSytem.Users != null) {
-                reportUser = await ZalleRixSytem.Users.GetById(GetActiveUser(false),userId, default(CancellationToken));
-            }
-            else if ( ConnectivityManager.Instance.IsConnected && NetworkStorageAdapter.IsServerReachable)
+            var activeUser = GetActiveUser(false);
+            if (await ConnectivityChecker.CheckInternetAlive())
             {
-                var userQuery = new UserQueryParam() {
-                    GroupID = group != null ? group.ID : 0,
-                    ID = userId
-                };
-                // The lookup is scoped to the active user's group; a user without a group queries
-                // group 0.
-                reportUser = await API.Get<User>(GetActiveUser(false), userQuery);
+                reportUser = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAuthService().Get(activeUser.AccountID, activeUser.ID, userId);
                 Log.Debug(TAG, "Retrieving actor data: "+userId);
             }
             else {
@@ -221,19 +161,31 @@ namespace com.cyrodor.Access.BL.Managers
            
             if(reportUser != null)
                 Log.Debug(TAG, "Actor data fetched: " + userId);
-            // With media files present the stored avatar path is used; without them, or with an
-            // empty avatar, the avatar is downloaded.
-            var reportUserAvatar = ZalleRixSytem.MediaFiles != null && !string.IsNullOrEmpty(reportUser.Avatar) ? await ZalleRixSytem.MediaFiles.GetDirectory(reportUser.Avatar)
-                : await API.Download(GetActiveUser(false), reportUser.Avatar, ApiEnvironment.GetDownloadURL());
-            ((UserIdentity) reportUser).IsImageDownloaded = reportUserAvatar != null;
-            if(((UserIdentity) reportUser).IsImageDownloaded)
-                Log.Debug(TAG, "Actor avatar fetched: " + (ZalleRixSytem.MediaFiles != null ? reportUser.Avatar:reportUserAvatar.AbsolutePath));
+            // The avatar is read from the media files stored for the user; a user without an avatar
+            // gets none.
+            var reportUserAvatar = !string.IsNullOrEmpty(reportUser.AvatarUrl) ? ManagerRegistry.MediaFiles.GetMediaFile(reportUser.AvatarUrl, userId) : null;
+            if(reportUserAvatar != null)
+                Log.Debug(TAG, "Actor avatar fetched: " + reportUserAvatar.Path);
             var reportUserInfo = new AccessReportUserInfo
             {
                 ReportUser = reportUser,
-                UserAvatarPath = ZalleRixSytem.MediaFiles != null ? reportUser.Avatar : reportUserAvatar?.AbsolutePath
+                UserAvatarPath = reportUserAvatar?.Path
             }; 
             return  reportUserInfo;
+        }
+
+        /// <summary>
+        /// Drops the oldest entries of the monitoring list beyond the 500 entry limit.
+        /// </summary>
+        private Task trimToCacheLimit()
+        {
+            return Task.Run(() =>
+            {
+                while (MonitoringReport.Count > MONITORING_CACHE_LIMIT)
+                {
+                    MonitoringReport.RemoveAt(MonitoringReport.Count - 1);
+                }
+            });
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using System;
-using System.ServiceModel;
 using com.cyrodor.Access.Models;
-using Cyteno.Core.Services;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -13,7 +11,7 @@ namespace com.cyrodor.Access.BL.Managers
     {
         public async System.Threading.Tasks.Task<System.Collections.Generic.IList<AppleAccess>> fetchByApplePass(User user, PagingFilter pagingFilter, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
-            var cardAccesses = await Task.FetchAsync(user, pagingFilter, cancellationToken);
+            var cardAccesses = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetMetricStore().getByApplePass(user, pagingFilter, cancellationToken);
             return cardAccesses;
         }
 
@@ -23,7 +21,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async System.Threading.Tasks.Task<Boolean> revokeDeviceWithApplePass(User user, string deviceUdid, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
-            var result = await Task.RevokeDeviceAsync(user, deviceUdid, cancellationToken);
+            var result = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetMetricStore().revokeDeviceWithApplePass(user, deviceUdid, cancellationToken);
             return result;
         }
     }

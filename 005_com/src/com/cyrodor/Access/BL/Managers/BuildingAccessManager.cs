@@ -16,6 +16,7 @@ using com.cyrodor.Access.Models.Exceptions;
 using com.cyrodor.Access.Models.ModelsExtension;
 using Plugin.Connectivity;
 using com.cyrodor.wallet.authV2.Models;
+using com.cyrodor.wallet.authV2.Utils;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using Cyrodor.ZalleRix.CardSimLib.Card;
 using Cyteno.Core;
@@ -273,7 +274,7 @@ namespace com.cyrodor.Access.BL.Managers
                 }
 
                 strUmAu =
-                    $"by for leashing (ba, cN, bw): ({baForLeashing.ID}, {baForLeashing.CardNumber}, {bytesWiegand.ToHexString()}){type}";
+                    $"by for leashing (ba, cN, bw): ({baForLeashing.ID}, {baForLeashing.CardNumber}, {bytesWiegand.toHexString()}){type}";
                 logDebug(TAG, strUmAu, fromScanningCaching);
                 return baForLeashing;
             }
@@ -286,7 +287,7 @@ namespace com.cyrodor.Access.BL.Managers
             logDebug(TAG, strUmAu, fromScanningCaching);
             foreach (var byteArrays in matchingByWiegand.bytesList)
             {
-                strUmAu = $"AsBinaryString: {byteArrays.ToHexString()}";
+                strUmAu = $"AsBinaryString: {byteArrays.toHexString()}";
                 logDebug(TAG, strUmAu, fromScanningCaching);
             }
 
@@ -345,7 +346,7 @@ namespace com.cyrodor.Access.BL.Managers
             baByBle = matchingByWiegand.accessMatched.ToList();
             foreach (var byteArrays in matchingByWiegand.bytesList)
             {
-                Log.Privacy(TAG, $"AsBinaryString: {byteArrays.ToHexString()}");
+                Log.Privacy(TAG, $"AsBinaryString: {byteArrays.toHexString()}");
             }
 
             if (!baByBle.Any())
@@ -1094,7 +1095,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 if (Security.IsDeviceLocked())
                 {
-                    result = OpenResult.Failed_NoAccess_UnlockDevice;
+                    result = OpenResult.DeviceLocking;
                 }
             }
 
@@ -1214,6 +1215,23 @@ namespace com.cyrodor.Access.BL.Managers
             return await ProcessSingleNetworkResult(rs,
                                                     this,
                                                     cancellationToken, doAfterGet: doAfterGet, user);
+        }
+
+        /// <summary>
+        /// Writes every stored access again through the v2 repository, so that each row's licence
+        /// flag follows the access's licence-agreement status; the statuses are not changed.
+        /// </summary>
+        public void MigrateLicenseStatusForBuildingAccess()
+        {
+            if (managerV2Delegate == null)
+            {
+                return;
+            }
+            IList<BuildingAccess> models = GetAll();
+            if (models != null && models.Count > 0)
+            {
+                managerV2Delegate.Save2222(models);
+            }
         }
     }
 }

@@ -17,9 +17,8 @@ namespace com.cyrodor.Access.BL.Managers
                 return null;
             }
 
-            var query = new Query<BuildingMap>();
-            query.Get(query).Set(Dictionary.BM_FETCH_LAT, latitude).Set(Dictionary.BM_FETCH_LON, longitude).Set(Dictionary.BM_FETCH_RADIUS, radius);
-            return await FetchAll(query);
+            User user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetSessionStore().ListByLocation(user.AccountID, user.ID, latitude, longitude, radius, user.CompanyID);
         }
 
 
@@ -35,11 +34,7 @@ namespace com.cyrodor.Access.BL.Managers
                 user = GetActiveUser(true);
             }
 
-            var query = new Query<BuildingMap>();
-            query.Get(query).Set(Dictionary.BS_COMPANY_KEY, user.CompanyID).Set(Dictionary.FETCH_LIMIT, Constants.NETWORK_BUILDING_FETCH_LIMIT);
-
-
-            return await FetchAll(query, user, cancellationToken);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetSessionStore().ListByCompany(user.AccountID, user.ID, user.CompanyID, cancellationToken);
         }
 
 
@@ -54,7 +49,11 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 if (!await ManagerRegistry.CheckRunOffline())
                 {
-                    var bm = await Fetch(id, user);
+                    if (user is null)
+                    {
+                        user = GetActiveUser(true);
+                    }
+                    var bm = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetSessionStore().Get(user.AccountID, user.ID, id);
                     if (bm is object)
                     {
                         return await Stores.SetAsync(bm);
@@ -75,7 +74,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<BuildingMapAccessibility> GetAccessibility(IList<BuildingMap> bm, bool useLocal = false, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
-            // An empty or null pass list means no reader covers anything, so NONE is returned
+            // An empty or null pass list means no reader covers anything, so None is returned
             // before looking at the maps.
             var accesses = await ManagerRegistry.BuildingAccesses.SyncAll(useLocal, cancellationToken, false, false);
 
@@ -83,7 +82,7 @@ namespace com.cyrodor.Access.BL.Managers
             IDictionary<Int64, BuildingMap> localBms = new Dictionary<Int64, BuildingMap>();
             if (accesses is null || accesses.Count == 0)
             {
-                return BuildingMapAccessibility.NONE;
+                return BuildingMapAccessibility.None;
             }
 
             for (var k = 0; k < accesses.Count; k++)
@@ -105,8 +104,8 @@ namespace com.cyrodor.Access.BL.Managers
             }
             // Walks the maps in order and stops at the first one without a reader, so only a
             // covered prefix counts. Example: maps A,B,C with A and B covered gives i = 2, which
-            // is MIXD; with only B covered i stays 0, which is NONE. An empty list gives i ==
-            // count == 0, which is READER_LOCAL.
+            // is Half; with only B covered i stays 0, which is None. An empty list gives i ==
+            // count == 0, which is Full.
             var count = bm.Count;
             int i = 0;
             while (i < count)
@@ -122,15 +121,15 @@ namespace com.cyrodor.Access.BL.Managers
             if (i == count)
             {
 
-                return BuildingMapAccessibility.READER_LOCAL;
+                return BuildingMapAccessibility.Full;
             }
 
             if (i > 0)
             {
-                return BuildingMapAccessibility.MIXD;
+                return BuildingMapAccessibility.Half;
             }
 
-            return BuildingMapAccessibility.NONE;
+            return BuildingMapAccessibility.None;
 
 
         }

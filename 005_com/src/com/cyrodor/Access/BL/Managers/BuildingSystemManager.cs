@@ -51,10 +51,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             BuildingSystem bs = null;
-            var query = new Query<BuildingSystem>();
-            query.Get(query).Set(Dictionary.BS_ID_KEY, id).Set(Dictionary.BS_COMPANY_KEY, user.CompanyID);
-            
-            bs = await FetchOne(query);
+            bs = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetDeviceStore().Get(user.AccountID, user.ID, id, cancellationToken);
 
             return bs;
 
@@ -74,11 +71,7 @@ namespace com.cyrodor.Access.BL.Managers
                 user = GetActiveUser(true);
             }
 
-            var query = new Query<BuildingSystem>();
-
-            query.Get(query).Set(Dictionary.BS_COMPANY_KEY, user.CompanyID).Set(Dictionary.FETCH_LIMIT, Constants.NETWORK_BUILDING_FETCH_LIMIT);
-            
-            return await FetchAll(query,cancellationToken: cancellationToken);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetDeviceStore().List(user.AccountID, user.ID, user.CompanyID, cancellationToken);
         }
 
         public async Task<BuildingSystem> Sync(Int64 id, User user = null,System.Threading.CancellationToken cancellationToken = default)
@@ -156,19 +149,8 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
 
-            var update = new Dictionary<string, Object>();
-            var put = new Dictionary<string, Object>();
-            put.Add(Dictionary.LA_ID_KEY, licenseKey);
-
-            update.Add(Dictionary.LA_STATUS_KEY, (Int32)status);
-            // The user ID goes under the company key; the default -1 is sent as is.
-            update.Add(Dictionary.LA_COMPANY_KEY, userId);
-
-            // The server expects the ID at the top level and the new values nested under the
-            // set-values key.
-            put.Add(Dictionary.DICT_SET_VALUES_KEY, update);
-
-            await Api.Put(Constants.URL_SET_LICENSE_STATUS, put, cancellationToken);
+            User user = userId > 0 ? ManagerRegistry.Users.Get(userId) : GetActiveUser(true);
+            await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetDeviceStore().UpdateLicenseStatus(user.AccountID, user.ID, licenseKey, status, cancellationToken);
 
             return true;
 
@@ -182,13 +164,8 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
 
-            var get = new Dictionary<string, Object>();
-            get.Add(Dictionary.BA_ID_KEY, buildingAccessKey);
- 
-            get.Add(Dictionary.BS_COMPANY_KEY, userId);
-
-
-            return await Api.GetJson<LicenseAgreement>(get, Constants.URL_GET_LICENSE_BY_BUILDING_ACCESS, cancellationToken);
+            User user = userId > 0 ? ManagerRegistry.Users.Get(userId) : GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetDeviceStore().RetrieveLicenseAgreementForBuildingAccess(user.AccountID, user.ID, buildingAccessKey, cancellationToken);
 
         }
 

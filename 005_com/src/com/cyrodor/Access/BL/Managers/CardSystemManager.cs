@@ -16,6 +16,7 @@ using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Xamarin.Forms.Internals;
 using Devices = Cyteno.Core.Services.Device;
+using Log = Cyteno.Core.Services.Log;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -33,7 +34,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public CardSystemManager() : base()
         {
-            _repository = new CardSystemRepository(LocalDatabase.getInstance(), true);
+            _repository = new CardSystemRepository(AccessControl.LocalDatabase.getInstance(), true);
 
             managerV2Delegate = new CardSystemManagerV2(_repository);
         }
@@ -234,8 +235,10 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 _ = Task.Run(async () =>
                     {
-                        foreach (var v in await ListByCompanyAsync(ConstantL.COMPANY_ID_UNIVESAL))
-                            addToUniversals(v);
+                        // The universal card systems are those of the stored universal organization.
+                        foreach (var universalOrg in ManagerRegistry.Companies.GetAll(company => company.Name != null && company.IsUniversalOrg))
+                            foreach (var v in await ListByCompanyAsync(universalOrg.ID))
+                                addToUniversals(v);
 
                         // TryAdd keeps the first entry for an id. Later calls neither replace this
                         // receptionist placeholder nor refreshed card systems with the same id, so
@@ -243,11 +246,11 @@ namespace com.cyrodor.Access.BL.Managers
                         uniCardSystemList.TryAdd(universalCardSystemId, new CardSystem
                         {
                             ID = universalCardSystemId,
-                            Name = "Receptionist",
+                            Facility = "Receptionist",
                             BuildingSystem = new BuildingSystem
                             {
                                 ID = universalCardSystemId,
-                                Name = "Receptionist"
+                                DisplayName = "Receptionist"
                             }
                         });
                     }
@@ -284,7 +287,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             IList<BuildingSystem> buildingSystems = new List<BuildingSystem>();
 
-            if (forInstaller && Devices.Info.AppPackageType == Cyteno.Core.Services.AppPackage.ADMIN)
+            if (forInstaller && (Devices.Info.AppPackageType == Cyteno.Core.Services.AppPackage.Wallet_Admin || Devices.Info.AppPackageType == Cyteno.Core.Services.AppPackage.Pelririo_Admin))
             {
                 if (rolesCanGetBuildingSystemList(user))
                 {
@@ -323,7 +326,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             // Building systems are synced only for installer syncs in the admin package. Roles
             // without the full list fall back to the company's building systems.
-            if (forInstaller && Devices.Info.AppPackageType == Cyteno.Core.Services.AppPackage.ADMIN)
+            if (forInstaller && (Devices.Info.AppPackageType == Cyteno.Core.Services.AppPackage.Wallet_Admin || Devices.Info.AppPackageType == Cyteno.Core.Services.AppPackage.Pelririo_Admin))
             {
                 try
                 {
@@ -393,7 +396,7 @@ namespace com.cyrodor.Access.BL.Managers
         private async Task<IList<CardSystem>> syncForGeneralUser(User user = null, CancellationToken cancellationToken = default)
         {
             // A null user is replaced by the locally stored user before syncing.
-            user ??= await DIP.getInstance<AppConfig>().GetUserInLocalAsync();
+            user ??= GetActiveUser(true);
 
             return await sync(user, false, cancellationToken);
         }
@@ -406,10 +409,17 @@ namespace com.cyrodor.Access.BL.Managers
                                 string serial = "-1", string pelririoKey = "-1", bool isRead = false,
                                 string encryptData = "-1")
         {
-            return await DIP.getInstance<CloudApiManager>().SynManufacturerData(cardSystemID,
+            User user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetLogStore().GenerateManufacture(user.AccountID, user.ID, cardSystemID,
                 command, txpower, doorName,
                 serial, pelririoKey, isRead,
                 encryptData);
+        }
+
+        public async Task<string> GenerateManufactureV2(long cardSystemID)
+        {
+            User user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetLogStore().GenerateManufactureV2(user.AccountID, user.ID, cardSystemID);
         }
 
         public async Task<SelfEnrollmentContext> CheckSelfEnroll(
@@ -417,17 +427,28 @@ namespace com.cyrodor.Access.BL.Managers
             string serial,
             CancellationToken cancellationToken = default)
         {
-            return await DIP.getInstance<CloudApiManager>().CheckSelfEnroll(id, serial, cancellationToken);
+            User user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetLogStore().CheckSelfEnroll(user.AccountID, user.ID, id, serial, cancellationToken);
+        }
+
+        /// <summary>
+        /// Lists the card systems the server holds for the user and stores them.
+        /// </summary>
+        private async Task<IList<CardSystem>> Fetch(User user, CancellationToken cancellationToken = default)
+        {
+            var cardSystems = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetLogStore().List(user.AccountID, user.ID, cancellationToken);
+            return await doAfterFetchAsync(cardSystems);
         }
 
         private static async Task<IList<CardSystem>> FetchForGeneralUser(User user, CancellationToken cancellationToken = default)
         {
-            return await DIP.getInstance<CloudApiManager>().FetchCardSystemsForGeneralUser(user, cancellationToken);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetLogStore().ListByCompany(user.AccountID, user.ID, user.CompanyID, cancellationToken);
         }
 
         public async Task<bool> CheckWiegand(long id, string wiegand, CancellationToken cancellationToken = default)
         {
-            return await DIP.getInstance<CloudApiManager>().CheckWiegand(id, wiegand, cancellationToken);
+            User user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetLogStore().CheckWiegand(user.AccountID, user.ID, id, wiegand, cancellationToken);
         }
 
     }

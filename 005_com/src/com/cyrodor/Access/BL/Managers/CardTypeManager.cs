@@ -74,11 +74,11 @@ namespace com.cyrodor.Access.BL.Managers
         /// Sync to download data from server if server has data or verion is newer or update
         /// CardTypes table and associated table, CardFormats and CardFormatFeatures.
         /// </summary>
-        public Task<IList<CardType>> Sync(
+        public async Task<IList<CardType>> Sync(
             User user = null
             , CancellationToken cancellationToken = default)
         {
-            return base.Sync(user, cancellationToken);
+            return await doAfterFetchAsync(await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetCacheStore().List(user.AccountID, user.ID, cancellationToken));
         }
     }
 }

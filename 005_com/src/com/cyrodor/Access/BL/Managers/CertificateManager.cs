@@ -14,12 +14,13 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<IList<Certificate>> Fetch(BuildingAccess ba)
         {
-            return await apiManager.CertificateFetch(ba);
+            User user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetTokenStore().List(user.AccountID, user.ID, ba.ID, "");
         }
 
         public async Task<IList<Certificate>> Fetch(User loggedAccount, BuildingAccess ba)
         {
-            return await apiManager.CertificateFetch(loggedAccount, ba);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetTokenStore().List(loggedAccount.AccountID, loggedAccount.ID, ba.ID, "");
         }
 
         /// <summary>
@@ -27,7 +28,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<bool> Delete(User loggedAccount, BuildingAccess ba, string certificateType)
         {
-            return await apiManager.CertificateDelete(loggedAccount, ba, certificateType);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetTokenStore().Delete(loggedAccount.AccountID, loggedAccount.ID, baID: ba.ID, certificateType: certificateType);
         }
     }
 }

@@ -100,7 +100,8 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<Company> Fetch(CancellationToken cancellationToken = default)
         {
-            var ares = await apiManager.CompanyFetch(cancellationToken);
+            User user = GetActiveUser(true);
+            var ares = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().Get(user.AccountID, user.ID, user.CompanyID, cancellationToken);
             if (ares != null)
             {
                 // Only a non-null result is stored; null is returned to the caller unchanged.
@@ -111,7 +112,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<UniversalInformation> FetchUniversalOrgInfo(User user, CancellationToken cancellationToken = default)
         {
-            return await apiManager.GetUniversalOrgInfo(user, cancellationToken);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().FetchUniversalOrgInfo(user.AccountID, user.ID, cancellationToken);
         }
 
         public async Task<Company> Fetch(User user, long companyId)
@@ -153,10 +154,10 @@ namespace com.cyrodor.Access.BL.Managers
 
         virtual public async Task<IList<Company>> List(Account acc, CancellationToken cancellationToken = default, bool includeUniversal = false)
         {
-            IList<Company> list = await apiManager.CompanyFetchList(acc, cancellationToken, includeUniversal);
+            IList<Company> list = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().ListByAccount(acc.ID, cancellationToken, includeUniversal);
           
             // Companies the account already belongs to are removed here.
-            IList<Company> validCompanies = await List(list, acc.Companies);
+            IList<Company> validCompanies = await List(list, ManagerRegistry.Users.GetAll(arg => arg.AccountID == acc.ID).Select(arg => arg.CompanyID).ToList());
 
             if (includeUniversal)
             {
@@ -194,7 +195,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<IList<Tag>> getAllUserTag(User user, CancellationToken cancellationToken = default)
         {
-            IList<Tag> tags = await apiManager.getAllUserTag(user, cancellationToken);
+            IList<Tag> tags = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().GetAllUserTag(user.AccountID, user.ID, cancellationToken);
             return tags;
         }
     }

@@ -24,7 +24,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             // Invoke Contact Fetch
-            Contact contact = await apiManager.ContactFetch(user, id);
+            Contact contact = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetEventStore().Get(user.AccountID, user.ID, id);
 
             return contact;
         }
@@ -38,7 +38,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             // Invoke Contact Fetch
-            return await apiManager.ContactFetchAll(user, cancellationToken);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetEventStore().ListByCompany(user.AccountID, user.ID, user.CompanyID, cancellationToken);
         }
 
         // Fetch all Contact information from all Buildings.
@@ -50,7 +50,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             // Invoke Contact Fetch
-            IList<Contact> IList = await apiManager.ContactFetchAdmin(user, cancellationToken);
+            IList<Contact> IList = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetEventStore().ListAdminByCompany(user.AccountID, user.ID, user.CompanyID, cancellationToken);
 
             return IList;
         }
@@ -79,6 +79,22 @@ namespace com.cyrodor.Access.BL.Managers
             }
             // Null when the user has no company.
             return null;
+        }
+
+        /// <summary>
+        /// Deletes the contact only when no stored building system or company still names it;
+        /// returns whether it was deleted.
+        /// </summary>
+        public bool CheckDelete(long id)
+        {
+            IList<BuildingSystem> systems = ManagerRegistry.BuildingSystems.GetAll(arg => arg.PrimaryContactID == id || arg.SecondaryContactID == id);
+            IList<Company> companies = ManagerRegistry.Companies.GetAll(arg => arg.PrimaryContactID == id);
+            if ((systems == null || systems.Count == 0) && (companies == null || companies.Count == 0))
+            {
+                Delete(id);
+                return true;
+            }
+            return false;
         }
 
         // Get a list of contact from server update local store.

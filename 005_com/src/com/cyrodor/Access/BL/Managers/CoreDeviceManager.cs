@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 
 namespace com.cyrodor.Access.BL.Managers
@@ -7,5 +9,12 @@ namespace com.cyrodor.Access.BL.Managers
     /// </summary>
     public class CoreDeviceManager : GenericManager<CoreDevice>
     {
+        /// <summary>
+        /// Stores the core device the server sent with the user.
+        /// </summary>
+        public Task Sync(CoreDevice coreDevice, CancellationToken cancellationToken = default)
+        {
+            return Set(coreDevice);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace com.cyrodor.Access.BL.Managers
@@ -45,8 +46,8 @@ namespace com.cyrodor.Access.BL.Managers
 
 		public async Task Test()
 		{
-			var crashes = await this.GetAllAsync(pagingFilter: new Access.Models.PagingFilter(2, 1));
-			await this.DeleteAsync(crashes);
+			var crashes = (await this.GetAllAsync()).Skip(2).Take(1).ToList();
+			await this.DeleteAllAsync(crash => crashes.Any(c => c.ID == crash.ID));
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<DeviceInfo> Fetch(long deviceID, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var deviceInfo = await GetAsync(deviceID, cancellationToken: cancellationToken);
+            var deviceInfo = await GetAsync(deviceID);
             return deviceInfo;
         }
 
@@ -32,7 +32,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<bool> TryCleanNotificationToken(CancellationToken cancellationToken = default(CancellationToken))
         {
-            var users = await ManagerRegistry.Users.GetAllAsync(cancellationToken: cancellationToken);
+            var users = await ManagerRegistry.Users.GetAllAsync();
             var usersList = users?.ToList() ?? new List<User>();
             if (usersList == null || !usersList.Any()) return false;
             
@@ -67,8 +67,8 @@ namespace com.cyrodor.Access.BL.Managers
         /// <param name="cancellationToken">Cancellation token.</param>
         public async Task<bool> SyncNotificationToken(CancellationToken cancellationToken = default(CancellationToken))
         {
-            var deviceNotificationToken = PL.Device.GetNotificationToken();
-            var user = PL.UseCurrentUser();
+            var deviceNotificationToken = Device.Info.NotificationToken;
+            var user = GetActiveUser(true);
 
             // Built lazily and passed down, so the user list is loaded only if the sync path needs
             // it; with no users it yields an empty list.
@@ -85,7 +85,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             // Uses the current account and user, so both must be available before this is called.
-            return await SyncNotificationTokenLocal(PL.Account.ID, user.ID, deviceNotificationToken, ActiveUserIdsCreator, cancellationToken);
+            return await SyncNotificationTokenLocal(user.AccountID, user.ID, deviceNotificationToken, ActiveUserIdsCreator, cancellationToken);
         }
         
         /// <summary>
@@ -96,86 +96,43 @@ namespace com.cyrodor.Access.BL.Managers
         /// <param name="cancellationToken">Cancellation token.</param>
         private async Task<bool> SyncNotificationTokenLocal(long accountID, long userID, string deviceNotificationToken = "", Func<Task<IList<long>>> activeUserIdsCreator = default, CancellationToken cancellationToken = default)
         {
-            var user = await ManagerRegistry.Users.GetAsync(userID, cancellationToken: cancellationToken);
-            var deviceInfo = user.DeviceInfo;
-            // A device with no ID is fetched or created; one that has an ID is updated in place
-            // with the device's current token.
-            if (deviceInfo.ID == PL.NO_ID)
-                deviceInfo = await FetchOrCreate(accountID, userID, deviceNotificationToken, activeUserIdsCreator, cancellationToken);
-            else
-                await UpdateDeviceInfoAsync(deviceInfo, currentToken: deviceNotificationToken, activeUserIdsCreator: activeUserIdsCreator, cancellationToken: cancellationToken);
-            // Only FetchOrCreate can yield null here, and then the account's current device is
-            // left unchanged.
-            if (deviceInfo == null) return false;
-
-            PL.Account.CurrentDevice = deviceInfo;
-            return true;
+            // The active user list is built only now that the sync needs it.
+            IList<long> activeUserIds = activeUserIdsCreator != null ? await activeUserIdsCreator() : null;
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetReportStore().SyncNotificationToken(accountID, userID, deviceNotificationToken, activeUserIds, cancellationToken);
         }
 
         #region PL
         /// <summary>
-        /// Passes NO_ID as the account, so the request is not tied to one account.
+        /// Ends the device's session for the active user.
         /// </summary>
         public async Task<bool> TerminateSession(long deviceKey, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await TerminateSessionByAccount(PL.NO_ID, deviceKey, cancellationToken);
+            var user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetReportStore().TerminateSession(user.AccountID, user.ID, deviceKey, cancellationToken);
         }
 
         /// <summary>
-        /// Matches devices by the target user's trimmed full name, within the account scope that
-        /// FetchByAccount picks; loggedInUser is not used.
+        /// Lists the target user's devices as the logged-in user may see them.
         /// </summary>
         public async Task<IList<DeviceInfo>> FetchByUser(User loggedInUser, User user, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await ManagerRegistry.DeviceInfos.FetchByAccount(
-                new PagingFilter {
-                    Where = new Dictionary<string, string> {
-                        { nameof(DeviceInfo.FullName), user.FullName.TrimAll() }
-                    }
-                }, cancellationToken
-            );
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetReportStore().GetByUser(loggedInUser, user, cancellationToken);
         }
 
         public async Task<IList<DeviceInfo>> FetchByAccount(PagingFilter pagingFilter, CancellationToken cancellationToken = default(CancellationToken))
         {
-            // A universal admin gets NO_ID and so is not limited to one account; everyone else is
-            // limited to the current account.
-            var devices = PL.Role.IsUniversalAdmin ? PL.NO_ID : PL.Account.ID;
-            // Company ID 0 is passed, so the query is scoped by account alone.
-            return await FetchByCompany(devices, 0, pagingFilter, cancellationToken: cancellationToken);
+            // Company ID -1 is passed, so the query is scoped by the current account alone.
+            return await FetchByCompany(GetActiveUser(true).AccountID, -1, pagingFilter, cancellationToken: cancellationToken);
         }
 
         public async Task<IList<DeviceInfo>> FetchByCompany(long accountID, long companyID, PagingFilter pagingFilter, bool isMobileOnly = false, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var filter = new Models.DeviceInfoFilter
-            {
-                AccountIDFilter = accountID,
-                CompanyIDFilter = companyID,
-                PagingFilter = pagingFilter,
-            };
-            // IsMobileOnly is set only when asked for; otherwise it keeps the filter's default.
-            if (isMobileOnly) filter.IsMobileOnly = true;
-            // Data is null when the call returns no response.
-            var response = await TryCatch<DeviceInfoFilter, List<DeviceInfo>>(filter, true, cancellationToken);
-            return response?.Data;
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetReportStore().GetByAccount(accountID, pagingFilter, companyID, isMobileOnly, cancellationToken);
         }
 
         public async Task<bool> TerminateSessionByAccount(long accountID, long deviceKey, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var filter = new Models.DeviceInfoFilter
-            {
-                AccountIDFilter = accountID,
-                PagingFilter = new PagingFilter
-                {
-                    Where = new Dictionary<string, string>
-                    {
-                        { nameof(DeviceInfo.KeyDevice) , deviceKey.ToString() }
-                    }
-                }
-            };
-            // The device key goes in the Where clause as text, under the KeyDevice name.
-            var response = await TryCatch<DeviceInfoFilter, List<DeviceInfo>>(filter, true, cancellationToken);
-            return response.Success;
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetReportStore().TerminateSessionByAccount(accountID, deviceKey, cancellationToken);
         }
         #endregion
     }

@@ -22,7 +22,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         private DeviceSettings GetUploadedSettings()
         {
-            return Stores.Get<DeviceSettings>(DEFAULT_ID);
+            return Stores.Get(DEFAULT_ID);
         }
 
         public void ClearSavedSettings()

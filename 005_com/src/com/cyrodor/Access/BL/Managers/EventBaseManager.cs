@@ -47,7 +47,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
             catch (Exception e)
             {
-                Log.WriteOnFile("Queue work error: " + e.Message);
+                Log.Error(TAG, "Queue work error: " + e.Message);
                 // Keeps the time of the first failure in a run, not the latest.
                 if(iEventSent == 0)
                     iEventLastSent = DateTime.Now;
@@ -86,21 +86,45 @@ namespace com.cyrodor.Access.BL.Managers
                 var resultEvent = await PostEvent(user, eventReport);
                 if (resultEvent != null && save)
                 {
-                    Cyteno.Core.Services.Log.Debug("ResultEvent OK: " + eventReport.GetType().Name);
+                    Cyteno.Core.Services.Log.Debug(TAG, "ResultEvent OK: " + eventReport.GetType().Name);
                     // Simulator users' results are returned without being deleted from local
                     // storage.
-                    if (user.UserType.Value != UserType.Simulator)
+                    if (!SessionState.GetInstance().IsSimulator)
                     {
                         resultEvent.UserID = user.ID;
                         return DeletePosted(resultEvent);
                     }
                 }
-                // Reached on a failed post, when save is false, or for simulator users.
+                if (resultEvent != null && !save)
+                {
+                    return resultEvent;
+                }
+                // Reached on a failed post or for simulator users.
                 return await SaveAsUnposted(eventReport, user);
                 }
                 , eventReport.ID, TimeSpan.FromSeconds(ConnectivityManager.TIMEOUT), TimeSpan.FromSeconds(ConnectivityManager.TIMEOUT));
 
             return localReport;
+        }
+
+        /// <summary>
+        /// Removes the local copy of a posted event; the posted event is returned.
+        /// </summary>
+        private T DeletePosted(T postedEvent)
+        {
+            Delete(postedEvent.ID);
+            return postedEvent;
+        }
+
+        /// <summary>
+        /// Keeps the event in local storage under its user, for Resend; null is returned, as
+        /// nothing was posted.
+        /// </summary>
+        private async Task<T> SaveAsUnposted(T eventReport, User user)
+        {
+            eventReport.UserID = user.ID;
+            await Set(eventReport);
+            return default(T);
         }
 
         /// <summary>
@@ -132,7 +156,7 @@ namespace com.cyrodor.Access.BL.Managers
                                 // Stored events of users other than the logged-in one are sent as
                                 // those users after re-authentication; events whose
                                 // re-authentication fails stay stored.
-                                var resendUser = logueduser == null || user.ID != logueduser.ID ? (await ManagerRegistry.Authentication.ReAuthenticate(user)) : logueduser;
+                                var resendUser = logueduser == null || user.ID != logueduser.ID ? (await ManagerRegistry.Authentication.ReAuthenticate(user, false)) : logueduser;
                                 if (resendUser != null)
                                 {
                                     

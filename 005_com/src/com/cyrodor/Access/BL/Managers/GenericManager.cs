@@ -213,6 +213,25 @@ namespace com.cyrodor.Access.BL.Managers
                 iCachingModels = null;
             }
         }
+        protected virtual TModel doCacheGet(string key)
+        {
+            lock (LOCK)
+            {
+                TModel obj;
+                if (iCachingModels != null && key != null && iCachingModels.TryGetValue(key, out obj))
+                {
+                    return obj;
+                }
+            }
+            return null;
+        }
+        protected virtual IDictionary<string, TModel> doCacheGet()
+        {
+            lock (LOCK)
+            {
+                return iCachingModels;
+            }
+        }
         protected virtual Task<IDictionary<string, TModel>> doCacheGetAsync()
         {
             return Task.Run(() =>
@@ -547,6 +566,23 @@ namespace com.cyrodor.Access.BL.Managers
     {
         protected IRepository<TModel> managerV2Delegate = null;
 
+        /// <summary>
+        /// Copies the records of the old store into the v2 repository; a manager without a v2
+        /// repository copies nothing.
+        /// </summary>
+        public void MigrateToDBv2()
+        {
+            if (managerV2Delegate == null)
+            {
+                return;
+            }
+            IList<TModel> models = Stores.List();
+            if (models != null && models.Count > 0)
+            {
+                managerV2Delegate.Save2222(models);
+            }
+        }
+
         public virtual SyncStatus<TModel> ModelsComparision(IList<TModel> currentModels, IList<TModel> models)
         {
             // Removals are handled only when the counts differ. With equal counts, a swap of one
@@ -593,12 +629,22 @@ namespace com.cyrodor.Access.BL.Managers
     {
         private static readonly string TAG = typeof(FirmwareManager).FullName;
 
+        public static FirmwareManager Instance
+        {
+            get { return ManagerRegistry.Firmwares; }
+        }
+
+        private Task<IList<Access.Models.Firmware>> Fetch(Access.Models.PagingFilter pagingFilter, Access.Models.User user, int timeOut, CancellationToken cancellationToken)
+        {
+            return global::App.Auth.ClientRegistry.GetOrRegisterMain().GetThemeStore().List(user.AccountID, user.ID, timeOut, pagingFilter, cancellationToken);
+        }
+
         #region Comment: Public Methods
         public async Task Download(IList<Access.Models.Firmware> lst)
         {
             for (int i = 0; i < lst.Count; i++)
             {
-                await AppState.Get().LocalStoreManager.MigrateCloudContent(lst[i]);
+                await LocalStoreManager.MigrateCloudContent(lst[i]);
             }
         }
         private async Task<IList<Access.Models.Firmware>> doSync(Access.Models.User user,
@@ -639,7 +685,7 @@ namespace com.cyrodor.Access.BL.Managers
                     {
                         Name = name,
                         URL = file,
-                        TargetSOC = name.StartsWith("stm_") ? Access.Models.FirmwareType.STM : Access.Models.FirmwareType.NordicSoC,
+                        TargetSOC = name.StartsWith("stm_") ? Access.Models.FirmwareType.STMApplication : Access.Models.FirmwareType.SOCApplication,
                     };
                     lst.Add(m);
                 }
@@ -687,7 +733,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<Access.Models.Firmware> fetchById(long id, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await Fetch<Access.Models.Firmware>(APPPath.GET_FIRMWARE, nameof(Access.Models.Firmware.ID), id, cancellationToken);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetThemeStore().fetchById(GetActiveUser(true), id, cancellationToken);
         }
 
         public async Task<bool> updateFirewareUsingWifi(long sensorId, long firmwareId, CancellationToken cancellationToken = default(CancellationToken))
@@ -698,19 +744,7 @@ namespace com.cyrodor.Access.BL.Managers
                     System.TimeSpan.FromSeconds(Math.Pow(2, retryAttempt) / 4));
             return await policy.ExecuteAsync(async () =>
                 {
-                    const string apiURL = APPPath.API_UPDATE_FIRMWARE_USING_WIFI;
-                    var _p = new Dictionary<string, string>
-                    {
-                        { APPConstant.PATH_PARAM_ID, sensorId.ToString() },
-                        { APPConstant.DATA_PARAM_NAME_FIRMWARE_ID, firmwareId.ToString() }
-                    };
-                    var body = new Api.Core.UrlQueryBuilder(_p).BuildQuery();
-
-                    var result = await ApiWrapper.Shared.DoPostForm3<UpdateFirmwareUsingWifiResult>(
-                        apiURL,
-                        body);
-                    // Throws NullReferenceException if the call returns null.
-                    return result.Status;
+                    return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetThemeStore().updateFirewareUsingWifi(GetActiveUser(true), sensorId, firmwareId, cancellationToken);
                 }
             );
         }

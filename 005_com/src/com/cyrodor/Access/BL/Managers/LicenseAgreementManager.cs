@@ -33,6 +33,12 @@ namespace com.cyrodor.Access.BL.Managers
             return lic;
         }
 
+        private async Task<LicenseAgreement> Fetch(long licenseAgreementKey, long userId)
+        {
+            User user = userId > 0 ? ManagerRegistry.Users.Get(userId) : GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetResourceLoader().Get(user.AccountID, user.ID, licenseAgreementKey);
+        }
+
         /// <summary>
         /// Deletes the agreement only when no building system still references it; returns whether
         /// it was deleted.

@@ -16,12 +16,35 @@ namespace com.cyrodor.Access.BL.Managers
 
         public static bool Offline { get; set; }
 
+        /// <summary>
+        /// The services the managers hand out by type; Get returns null for a type not listed.
+        /// </summary>
+        private static readonly System.Collections.Generic.IDictionary<System.Type, object> sServices = new System.Collections.Generic.Dictionary<System.Type, object>
+        {
+            { typeof(IExceptionManager), new ExceptionManager() }
+        };
+
+        public static T Get<T>() where T : class
+        {
+            object service;
+            return sServices.TryGetValue(typeof(T), out service) ? service as T : null;
+        }
+
         #endregion
         #region Comment: Definition of Constructor
 
         protected Manager()
         {
         }
+        #endregion
+
+        #region Comment: Protected Methods
+
+        protected bool CheckRunOffline()
+        {
+            return Offline;
+        }
+
         #endregion
 
         #region Comment: Public Methods

@@ -24,6 +24,9 @@ using Platform;
 using com.cyrodor.Access.BL.Services;
 using Cyteno.Core.Services;
 using com.cyrodor.Access.BL.Models;
+using Configuration = com.cyrodor.Access.Models.Configuration;
+using CardType = Cyrodor.ZalleRix.CardSimLib.Card.CardType;
+using ProtoBuf;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -57,11 +60,29 @@ namespace com.cyrodor.Access.BL.Managers
 
 		private bool isSupportSsidFactoryConfig(Reader reader)
 		{
-			int? firmwareNumber = reader.WifiFirmware?.GetFirmwareNumber();
+			int? firmwareNumber = (int?)reader.getMainWifiVersion()?.buildNumber;
 			int supportedMin = 6;
 			// A reader with no Wi-Fi firmware gives null, and a lifted comparison with null is
 			// false. Firmware 5 gives false and 6 gives true.
 			return firmwareNumber >= supportedMin;
+		}
+
+		private bool isSupportSsidFactoryConfig(FactoryConfig factoryConfig)
+		{
+			// A factory config that holds the device id or the Wi-Fi MAC carries the factory
+			// SSID data.
+			return factoryConfig != null && (factoryConfig.ShouldSerializedeviceId() || factoryConfig.ShouldSerializewifiMacAddress());
+		}
+
+		/// <summary>
+		/// Like doGetInfo, but keeps whether the reader answered: isSuccess with the parsed
+		/// answer, or false with an empty T.
+		/// </summary>
+		async Task<PelririoTransportContext<T>> doGetInfoContext<T>(LfRequestContext lfContext, ApduCmd cmd) where T : ProtoBuf.IExtensible, new()
+		{
+			var context = await doGetInfo(cmd, lfContext);
+			var data = context.isSuccess ? Serializer.Deserialize<T>(new System.IO.MemoryStream(context.data)) : new T();
+			return new PelririoTransportContext<T>(context.isSuccess, data: data);
 		}
 
 		public async Task<ConfigSupportTags> GetWifiConfigSupportTags(Reader reader, LfRequestContext lfContext)
@@ -71,16 +92,16 @@ namespace com.cyrodor.Access.BL.Managers
 				LogInfo("GetWifiConfigSupportTags() begin");
 				var result = await doGetInfo<ConfigSupportTags>(lfContext, ApduCmd.GetConfigSupport, null);
 				// V2 one-command support is inferred purely from whether the query succeeds.
-				result.supportWifiAppConfigV2 = doGetInfo<WifiAppConfig>(lfContext, ApduCmd.GetOneCmdWifiSensorConfig, null).Result.Success;
+				result.supportWifiAppConfigV2 = (await doGetInfo(ApduCmd.GetOneCmdWifiSensorConfig, lfContext)).isSuccess;
 				var possibleSsidFactoryConfig = isSupportSsidFactoryConfig(reader);
 
-				var factoryConfig = await doGetInfo<FactoryConfig>(lfContext, ApduCmd.GetFactoryConfig, null);
+				var factoryConfig = await doGetInfoContext<FactoryConfig>(lfContext, ApduCmd.GetFactoryConfig);
 				// With firmware 6 or later the flag is set to true whatever the factory query
 				// returned. Below 6, it is set only when the factory query succeeded. Otherwise
 				// the value from the support-tag query is kept.
-				if (factoryConfig.Success || possibleSsidFactoryConfig)
+				if (factoryConfig.isSuccess || possibleSsidFactoryConfig)
 				{
-					result.supportSsidFactoryConfig = possibleSsidFactoryConfig || isSupportSsidFactoryConfig(factoryConfig);
+					result.supportSsidFactoryConfig = possibleSsidFactoryConfig || isSupportSsidFactoryConfig(factoryConfig.data);
 				}
 				LogInfo("GetWifiConfigSupportTags() end");
 				return result;
@@ -100,197 +121,150 @@ namespace com.cyrodor.Access.BL.Managers
 
 		public async Task<WifiAppConfig> GetWifiOneCommandInfo(LfRequestContext lfContext)
 		{
-			return await doGetInfo<WifiAppConfig>(lfContext, ApduCmd.GetOneCmdWifiSensorConfig, null, hasSetPrefix: true);
+			return await doGetInfo<WifiAppConfig>(lfContext, ApduCmd.GetOneCmdWifiSensorConfig, null);
 		}
 
 		public async Task<IList<WifiProfileModel>> GetWifiProfiles(CancellationToken cancellationToken = default(CancellationToken))
 		{
 			User user = ManagerRegistry.Users.GetActiveUser();
 
-			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
+			Company company = user == null ? null : ManagerRegistry.Companies.Get(user.CompanyID);
 
-			// Both the active user and the active company are required before the role is looked
-			// up.
+			// Both the active user and the active company are required before the profiles are
+			// fetched.
 			if (user == null || company == null)
 			{
 				throw new ArgumentNullException("user or company is null");
 			}
 
-			UserRole userRole = await GetDefaultUserRoleAsync(user, cancellationToken);
-
-			WifiProfilesResponse wpResponse = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.GetWifiProfiles(new WifiProfileAPIReqest()
-				{
-					fromUserKey = user.ID,
-					fromUserRoleKey = userRole.ID,
-					companyKey = company.ID
-				}, cancellationToken);
+			IList<WifiProfileModel> profiles = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.FetchWifiProfiles(user, cancellationToken);
 
 			// An empty list is treated as an error here, while the paging variant below returns
 			// it.
-			if (wpResponse == null || wpResponse.Profiles == null || wpResponse.Profiles.Count == 0)
+			if (profiles == null || profiles.Count == 0)
 			{
 				throw new ArgumentNullException("No wifi profiles");
 			}
 
-			return wpResponse.Profiles;
+			return profiles;
 		}
 
 		public async Task<IList<WifiProfileModel>> GetWifiProfilesPaging(string filterPaging, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			User user = ManagerRegistry.Users.GetActiveUser();
 
-			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
+			Company company = user == null ? null : ManagerRegistry.Companies.Get(user.CompanyID);
 
 			if (user == null || company == null)
 			{
 				throw new ArgumentNullException("user or company is null");
 			}
 
-			UserRole userRole = await GetDefaultUserRoleAsync(user, cancellationToken);
-
-			WifiProfilesResponse wpResponse = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.GetWifiProfilesPaging(new WifiProfileAPIPageReqest()
-				{
-					fromUserKey = user.ID,
-					fromUserRoleKey = userRole.ID,
-					companyKey = company.ID,
-					filter = filterPaging
-				}, cancellationToken);
+			IList<WifiProfileModel> profiles = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.FetchWifiProfilesPaging(user, filterPaging, cancellationToken);
 
 			// Unlike the unpaged call, an empty page is returned, not thrown.
-			if (wpResponse == null || wpResponse.Profiles == null)
+			if (profiles == null)
 			{
 				throw new ArgumentNullException("No wifi profiles");
 			}
 
-			return wpResponse.Profiles;
+			return profiles;
 		}
 
 		public async Task<WifiProfileModel> GetWifiProfileByKey(long wifiProfileKey, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			User user = ManagerRegistry.Users.GetActiveUser();
 
-			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
+			Company company = user == null ? null : ManagerRegistry.Companies.Get(user.CompanyID);
 
 			if (user == null || company == null)
 			{
 				throw new ArgumentNullException("user or company is null");
 			}
 
-			UserRole userRole = await GetDefaultUserRoleAsync(user, cancellationToken);
-
-			WifiProfileModel wpModel = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.GetWifiProfileByKey(wifiProfileKey, new WifiProfileAPIReqest()
-				{
-					fromUserKey = user.ID,
-					fromUserRoleKey = userRole.ID,
-					companyKey = company.ID
-				}, cancellationToken);
+			WifiProfileModel wpModel = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.FetchWifiProfileByKey(user, wifiProfileKey, cancellationToken);
 
 			return wpModel;
 		}
 
 		public async Task<IList<SensorProfile>> GetSensorProfiles(User user, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
+			Company company = user == null ? null : ManagerRegistry.Companies.Get(user.CompanyID);
 
 			if (user == null || company == null)
 			{
 				throw new ArgumentNullException("user or company is null");
 			}
 
-			UserRole userRole = await GetDefaultUserRoleAsync(user, cancellationToken);
-
-			SensorProfilesResponse wpResponse = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.GetSensorProfiles(new SensorProfileAPIRequest()
-				{
-					fromUserKey = user.ID,
-					fromUserRoleKey = userRole.ID,
-					companyKey = company.ID
-				}, cancellationToken);
+			IList<SensorProfile> profiles = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.FetchSensorProfiles(user, cancellationToken);
 
 			// An empty list is treated as an error, as with Wi-Fi profiles.
-			if (wpResponse == null || wpResponse.Profiles == null || wpResponse.Profiles.Count == 0)
+			if (profiles == null || profiles.Count == 0)
 			{
 				throw new ArgumentNullException("No sensor profiles");
 			}
 
-			return wpResponse.Profiles;
+			return profiles;
 		}
 
 		public async Task<SensorProfile> GetSensorProfileByKey(User user, long sensorProfileKey, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
+			Company company = user == null ? null : ManagerRegistry.Companies.Get(user.CompanyID);
 
 			if (user == null || company == null)
 			{
 				throw new ArgumentNullException("user or company is null");
 			}
 
-			UserRole userRole = await GetDefaultUserRoleAsync(user, cancellationToken);
-
-			SensorProfile wpModel = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.GetSensorProfileByKey(sensorProfileKey, new SensorProfileAPIRequest()
-				{
-					fromUserKey = user.ID,
-					fromUserRoleKey = userRole.ID,
-					companyKey = company.ID
-				}, cancellationToken);
+			SensorProfile wpModel = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.GetSensorProfileByKey(user, sensorProfileKey, cancellationToken);
 
 			return wpModel;
 		}
 
 		public async Task<IList<SensorProfile>> GetSensorProfilesPaging(User user, string filterPaging, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			Company company = AppManager.GetManagerInstance().Get<CompanyManager>().GetActiveCompanyForUser(user);
+			Company company = user == null ? null : ManagerRegistry.Companies.Get(user.CompanyID);
 
 			if (user == null || company == null)
 			{
 				throw new ArgumentNullException("user or company is null");
 			}
 
-			UserRole userRole = await GetDefaultUserRoleAsync(user, cancellationToken);
-
-			SensorProfilesResponse wpResponse = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.GetSensorProfilesPaging(new SensorProfileAPIPaging()
-				{
-					fromUserKey = user.ID,
-					fromUserRoleKey = userRole.ID,
-					companyKey = company.ID,
-					filter = filterPaging
-				}, cancellationToken);
+			IList<SensorProfile> profiles = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.FetchSensorProfilesPaging(user, filterPaging, cancellationToken);
 
 			// An empty page is returned, not thrown.
-			if (wpResponse == null || wpResponse.Profiles == null)
+			if (profiles == null)
 			{
 				throw new ArgumentNullException("No sensor profiles");
 			}
 
-			return wpResponse.Profiles;
+			return profiles;
 		}
 
 		public async Task<SensorProfile> GetAppliedProfileForSensor(User user, string sensorSerial, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			var response = await AppManager.GetAPIClient(new ExceptionHandle())
-				.GetAppliedProfileForSensor(user.ID, sensorSerial, cancellationToken);
-			return response.Profile;
+			return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.FetchAppliedProfileForSensor(user, sensorSerial, cancellationToken);
 		}
 
 		public async Task<IList<SensorTemplate>> GetSensorTemplates(User user = null, int startIndex = 0, int limit = 500, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			CompanyManager companyManager = AppManager.GetManagerInstance().Get<CompanyManager>();
-
-			Company company = await companyManager.GetActiveCompanyForUserOnlineAsync(user);
+			Company company = user == null ? null : await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().Get(user.AccountID, user.ID, user.CompanyID, cancellationToken);
 
 			if (company == null)
 			{
 				return new List<SensorTemplate>();
 			}
 
-			// The company's cached template list is replaced on every call, so pages are never
-			// appended to results from an earlier call.
-			company.Configuration.SensorTemplateList = new List<SensorTemplate>();
+			// The template list is built anew on every call, so pages are never appended to
+			// results from an earlier call.
+			List<SensorTemplate> sensorTemplates = new List<SensorTemplate>();
 
 			// Large requests are fetched in pages of 100 and smaller ones in a single page of
 			// their own size. For example, limit 500 gives one page of 500, and limit 1000 gives
@@ -302,26 +276,17 @@ namespace com.cyrodor.Access.BL.Managers
 			do
 			{
 				// retrieveCount counts rows requested, not rows received. The loop ends on an
-				// empty page, once requested rows reach the server's TotalCount, or once they
-				// reach limit.
+				// empty page, on a page shorter than asked (the server has no more rows), or once
+				// requested rows reach limit.
 				retrieveCount = newLimit + retrieveCount;
-				// user.ID and user.RoleID are read for every page, so a non-null user is needed
-				// once a company has been found.
-				SensorTemplatesResponse wpResponse = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-					.GetSensorTemplates(new SensorTemplateAPIRequest()
-					{
-						fromUserKey = user.ID,
-						fromUserRoleKey = user.RoleID,
-						companyKey = company.ID,
-						start = startIndex,
-						limit = newLimit,
-					}, cancellationToken);
+				IList<SensorTemplate> templateList = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+					.FetchSensorTemplates(user, startIndex, newLimit, cancellationToken: cancellationToken);
 
-				if (wpResponse != null && wpResponse.TemplateList != null && wpResponse.TemplateList.Count > 0)
+				if (templateList != null && templateList.Count > 0)
 				{
-					company.Configuration.AddRangeToSensorTemplateList(wpResponse.TemplateList, user);
+					sensorTemplates.AddRange(templateList);
 
-					if (retrieveCount >= wpResponse.TotalCount)
+					if (templateList.Count < newLimit)
 					{
 						break;
 					}
@@ -333,19 +298,13 @@ namespace com.cyrodor.Access.BL.Managers
 				startIndex += newLimit;
 			} while (retrieveCount < limit);
 
-			return company.Configuration.SensorTemplateList;
+			return sensorTemplates;
 		}
 
 		public async Task<long> GenerateDeviceNumber(User user, long cardSystemKey, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			var response = await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-				.GenerateSensorDeviceNumber(
-				new GenerateSensorDeviceRequest()
-				{
-					userID = user.ID,
-					cardSystemKey = cardSystemKey
-				}, cancellationToken);
-			return response.DeviceNumber;
+			return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+				.GenerateDeviceNumber(user, cardSystemKey, cancellationToken);
 		}
 
 		/// <summary>
@@ -362,13 +321,13 @@ namespace com.cyrodor.Access.BL.Managers
 		public async Task<FactoryConfig> GetFactoryConfig(Reader reader, LfRequestContext lfContext)
 		{
 			var possibleSsidFactoryConfig = isSupportSsidFactoryConfig(reader);
-			var factoryConfig = await doGetInfo<FactoryConfig>(lfContext, ApduCmd.GetFactoryConfig, null);
+			var factoryConfig = await doGetInfoContext<FactoryConfig>(lfContext, ApduCmd.GetFactoryConfig);
 			// Throws only when both the factory query failed and the firmware is below 6.
-			if (!(factoryConfig.Success || possibleSsidFactoryConfig))
+			if (!(factoryConfig.isSuccess || possibleSsidFactoryConfig))
 			{
 				throw new NotSupportSsidFactoryConfigException();
 			}
-			return factoryConfig;
+			return factoryConfig.data;
 		}
 
 		public async Task<string> GetMaccAddr(LfRequestContext lfContext, int failedAttempts = -1)
@@ -376,16 +335,16 @@ namespace com.cyrodor.Access.BL.Managers
 
 			LogInfo(string.Format("{0} GetMAccAddr. FailedAttempts: [{1}]", TAG, failedAttempts));
 			string macAddress = "";
-			var macResponse = await doGetInfo<AuthenticationResult>(lfContext, ApduCmd.GetMACAddress, null);
+			var macResponse = await doGetInfo(ApduCmd.GetMACAddress, lfContext);
 
 			// No MAC data gives the empty string rather than throwing.
-			if (macResponse.result == null || macResponse.result.Length == 0)
+			if (macResponse.data == null || macResponse.data.Length == 0)
 			{
 				this.LogInfo("not data returned for mac address");
 				return macAddress;
 			}
-			LogInfo(string.Format("{0} GetMAccAddr. result [{1}]", TAG, Serialize(macResponse.result)));
-			Mac maccResult = macResponse.result;
+			LogInfo(string.Format("{0} GetMAccAddr. result [{1}]", TAG, HexConverter.BytesAsHEX(macResponse.data)));
+			Mac maccResult = Serializer.Deserialize<Mac>(new System.IO.MemoryStream(macResponse.data));
 
 			// Dashes between hex bytes become colons, e.g. "AA-BB-CC" becomes "AA:BB:CC".
 			macAddress = HexConverter.BytesAsHEX(maccResult?.MacAddr).Replace("-", ":");
@@ -507,66 +466,13 @@ namespace com.cyrodor.Access.BL.Managers
 			return SessionState.GetInstance().GetPelririoEngine().GetSampleRSSI(reader, delayTime);
 		}
 
-		public void UpdateResponseMode(Reader reader, string identifier)
-		{
-			// The first cached entry with this identifier wins. No entry means nothing is changed.
-			var item = ResponseModeCacheList.Where(x => x.Identifier.Equals(identifier)).FirstOrDefault();
-			if (item == null)
-			{
-				LogInfo($"UpdateResponseMode cannot find the existed response UI");
-				return;
-			}
-
-			// The cached entry is applied only when its major/minor pair produces this reader's
-			// ID.
-			long generateReaderID = Reader.generateReaderID(Convert.ToInt32(item.Major), Convert.ToInt32(item.Minor));
-			if (generateReaderID != reader.ID)
-			{
-				return;
-			}
-
-			doUpdateSilentMode(reader, item.Type, identifier);
-		}
-
-		void doUpdateSilentMode(Reader reader, ResponseUIType response, string identifier)
-		{
-			// An identifier matching the helper's goes to the helper mode and anything else to the
-			// main mode. The main mode takes the value without the enum check applied here.
-			if (string.Equals(reader.HelperIdentifier, identifier))
-			{
-				var mConfig = Configuration.Get();
-				// With helper notifications on, the incoming response is ignored and the mode is
-				// forced.
-				if (mConfig.ShowNotificationForHelper)
-				{
-					// hardcoded to 'ResponseUIType.SEE_EVERY_BEEP_LIGHT'.
-					reader.HelperResponseMode = ResponseUIType.SEE_EVERY_BEEP_LIGHT;
-					logger.Debug(string.Format("hardcoded HelperResponseMode: {0}", reader.HelperResponseMode));
-				}
-				else if (Enum.IsDefined(typeof(ResponseUIType), response))
-				{
-					reader.HelperResponseMode = response;
-					logger.Debug(string.Format("Update HelperResponseMode: {0}", reader.HelperResponseMode));
-				}
-				else
-				{
-					logger.Debug(string.Format("Don't update HelperResponseMode because this value: {0} is not in ResponseUIType enum list", response));
-				}
-			}
-			else
-			{
-				reader.ResponseMode = response;
-				logger.Debug(string.Format("Update Main ResponseMode: {0}", response));
-			}
-		}
-
 		public async Task UpdateSilentMode(ResponseUIType response, uint major, uint minor, string identifier = "")
 		{
 			// The help sensor is compared case-insensitively and only gets the local update. No
 			// server call is made for it.
 			if (!string.Equals(identifier, SensorConfiguration.SensorConfiguration.HELP_SENSOR_SERIAL, StringComparison.OrdinalIgnoreCase))
 			{
-				var passingCardSystem = (await ManagerRegistry.CardSystems.GetPassingCardSystemAsync(major)) ?? (await ManagerRegistry.CardSystems.GetPassingCardSystemAsync((uint)0));
+				var passingCardSystem = (await ManagerRegistry.CardSystems.GetAsync(major)) ?? (await ManagerRegistry.CardSystems.GetAsync((uint)0));
 				if (passingCardSystem == null)
 				{
 					throw new Exception("Cannot found any card system to update configuration time");
@@ -575,8 +481,8 @@ namespace com.cyrodor.Access.BL.Managers
 				var keyPairList = new List<KeyValuePair<int, string>>();
 				// The response mode is sent as the helper's string form of the enum.
 				keyPairList.Add(new KeyValuePair<int, string>(Reader.CONFIG_MODE, Helper.ReaderManagerHelper.getResponse(response)));
-				await AppManager.GetAPIClient(new Access.ExceptionHandle() { context = null })
-					.SetReaderConfiguration(major.ToString(), minor.ToString(), passingCardSystem.Serial,
+				await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences()
+					.SetReaderConfiguration(ManagerRegistry.Users.GetActiveUser(), major.ToString(), minor.ToString(), passingCardSystem.ID,
 						keyPairList, identifier);
 			}
 			// This runs for every identifier, after the server call when one is made. A failed
@@ -619,38 +525,9 @@ namespace com.cyrodor.Access.BL.Managers
 			return res;
 		}
 
-		public bool HasPKIConnected(long baID)
-		{
-			// No PKI map yet means no connection.
-			return iConnectedPKI != null ? iConnectedPKI.ContainsKey(baID) : false;
-		}
-
 		public void PerformReadersChanged(SensorChangeInfo info)
 		{
 			ReadersChanged?.Invoke(info);
-		}
-
-		void onLogHandle(string data, BuildingAccess ba)
-		{
-			onLogHandle(DoorState.Default, data, ba);
-		}
-
-		void onLogHandle(DoorState status, string data, BuildingAccess ba)
-		{
-			// Events raised while reconnecting are dropped, not queued.
-			if (Reconnecting)
-			{
-				return;
-			}
-			if (LogHandle != null)
-			{
-				// The handler runs through the secondary-credentials runner rather than on the
-				// caller's thread.
-				SessionState.GetInstance().GetSecondaryCredentials().RunnerHelper(() =>
-				{
-					LogHandle(status, data, ba);
-				});
-			}
 		}
 
 		void onGenAuthEvent(byte keyType, byte type, BuildingAccess ba, Reader reader, Action<AccessReportInfo> onSendAccessReport = null)
@@ -686,22 +563,14 @@ namespace com.cyrodor.Access.BL.Managers
 			onLogHandle(_obj, ba);
 		}
 
-		private void onHandleState(Action<PelririoConfigContext> handleState, ConfigState state, SensorConfiguration.ReaderConfigType type)
-		{
-			if (handleState != null)
-			{
-				// The third flag is always false for states raised from here.
-				handleState(new PelririoConfigContext(state, type, false));
-			}
-		}
-
 		private async Task<byte[]> readData(byte[] readCommand, byte[] encrypt)
 		{
 			// The sensor light bytes of the synced result are what callers receive.
-			SendData readResult = await doOnSync((data, token) => Process(data, readCommand, encrypt));
+			// The same read as CreateDEK: the reader's answer bytes for the read command.
+			byte[] readResult = await CreateDEK(readCommand, encrypt);
 
 			logger.Debug("readData() - End");
-			return readResult.SensorLight;
+			return readResult;
 		}
 
 		/// <summary>
@@ -740,12 +609,20 @@ namespace com.cyrodor.Access.BL.Managers
 		{
 			// Proto deserialization applies to proxy keycards or readers that support auth command
 			// V2.
-			return lfContext.cardType == EnumMapper.map(CardType.ProxyKeycard) || reader.IsSupportAuthCommandV2();
+			return lfContext.cardType == EnumMapper.map(CardType.SafeProx) || reader.IsSupportAuthCommandV2();
 		}
 
 		async Task<AuthenticationResult> sendLF(Reader reader, BuildingAccess buildingAccess, byte[] request, LfRequestContext lfContext)
 		{
-			return await doSendCustomApduV2<AuthenticationResult>(request, lfContext);
+			// The request goes to the reader as one LF command, and the status word it answers
+			// decides the open result.
+			var context = await ReaderSessionHelper.SendLFCommand(lfContext, HexConverter.ToHex(request));
+			var openResult = context.isSuccess && context.Error == null ? OpenResult.Success : OpenResult.Fail;
+			return new AuthenticationResult(new OpenDoorResult(openResult, reader.GetName()), reader)
+			{
+				BuildingAccess = buildingAccess,
+				ReponseBytesSize = context.data?.Length ?? 0
+			};
 		}
 	}
 }

@@ -17,13 +17,13 @@ using com.cyrodor.wallet.authV2.Models.Card;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.Models.BLE;
 using ManagementContext = com.cyrodor.wallet.authV2.Models.ManagementContextV2;
+using CardType = com.cyrodor.wallet.authV2.Models.Card.CardType;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using com.cyrodor.wallet.authV2.Models;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using App.Bluetooth;
 using AccessUtilities;
 using Platform;
-using Newtonsoft.Json;
 using System.ServiceModel.Security;
 using Xamarin.Forms;
 
@@ -31,34 +31,11 @@ namespace com.cyrodor.Access.BL.Managers
 {
     public partial class ReaderManager : BaseParentGenericManager<Reader, ChildStore<Reader>>
     {
-        /// <summary>
-        /// The key bytes are the same ones getKeyType names. Any other byte leaves the report notes
-        /// unchanged.
-        /// </summary>
-        private void setReportCert(AccessReport rp, byte keyType)
-        {
-            LogInfo("setReportCert () " + keyType);
-            switch (keyType)
-            {
-                case 154:
-                    rp.Notes.Authentication = true;
-                    break;
-                case 157:
-                    rp.Notes.Encryption = true;
-                    break;
-                case 156:
-                    rp.Notes.Signing = true;
-                    break;
-                case 158:
-                    rp.Notes.CardAuthentication = true;
-                    break;
-            }
-        }
-
             public async Task<Reader> FetchBySerial(string serialNumber, Reader old,
             CancellationToken cancellationToken = default)
         {
-            var fetchedReader = await FetchReaderBySerial(serialNumber, cancellationToken);
+            var user = GetActiveUser(true);
+            var fetchedReader = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences().GetBySerial(user.AccountID, user.ID, serialNumber, cancellationToken);
             if (fetchedReader != null)
             {
                 // Keep the fields from original reader
@@ -80,28 +57,6 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             return fetchedReader;
-        }
-
-        private void updateConnectedPKI(bool isConnected, BuildingAccess ba, string readerName = null)
-        {
-            // The stop-open-door event fires on every call, even while reconnecting. Only the map
-            // update and the connect or disconnect events are skipped during a reconnect.
-            OnStopOpenDoor?.Invoke(null, "", ba);
-            if (Reconnecting) return;
-            if (isConnected)
-            {
-                // iConnectedPKI is keyed by building access ID, so a later connect for the same ID
-                // replaces the reader name.
-                iConnectedPKI[ba.ID] = readerName;
-                // ReaderConnected and ReaderDisconnected are invoked without a null check and
-                // throw if nothing is subscribed.
-                ReaderConnected.Invoke(this, ba);
-            }
-            else
-            {
-                iConnectedPKI.Remove(ba.ID);
-                ReaderDisconnected.Invoke(this, ba);
-            }
         }
 
 
@@ -454,12 +409,14 @@ namespace com.cyrodor.Access.BL.Managers
         {
             cancellationToken.ThrowIfCancellationRequested();
             Cyteno.Core.Services.Log.Info(TAG, $"RequestOtpPin Run");
-            var batchId = await WebServices.IceRequestOtpAsync(readerId, userId, cancellationToken);
-            Cyteno.Core.Services.Log.Info(TAG, $"RequestOtpPin END batchId {batchId}");
-            Reader reader = await Get(readerId);
+            // userId -1 asks for the OTP as the active user.
+            var user = userId == -1 ? GetActiveUser(true) : ManagerRegistry.Users.Get(userId);
+            var otpReader = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences().RequestOtpPin(user, readerId, cancellationToken);
+            Cyteno.Core.Services.Log.Info(TAG, $"RequestOtpPin END otp {otpReader?.otpPin}");
+            Reader reader = await GetAsync(readerId);
             // Only the PIN is taken from the OTP response. A cancellation after this point still
             // leaves reader.otpPin set in memory but not stored.
-            reader.otpPin = batchId.Otp.PIN;
+            reader.otpPin = otpReader.otpPin;
             cancellationToken.ThrowIfCancellationRequested();
             // Set is not awaited, so the returned reader may be handed back before it is stored.
             Set(reader);
@@ -470,50 +427,39 @@ namespace com.cyrodor.Access.BL.Managers
         {
             cancellationToken.ThrowIfCancellationRequested();
             Cyteno.Core.Services.Log.Info(TAG, $"FetchServerTime Run");
-            var serverTime = await WebServices.CyroDorPkiFetchServerTimeAsync(cancellationToken);
+            var serverTime = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences().RetrieveServerTime(cancellationToken);
             Cyteno.Core.Services.Log.Info(TAG, $"FetchServerTime END serverTime {serverTime}");
             cancellationToken.ThrowIfCancellationRequested();
-            // The server time text or number is converted to long, and a value that cannot be
-            // parsed throws.
-            return Convert.ToInt64(serverTime.Time);  
+            // The client gives -1 when the server sent no time or every attempt failed.
+            return serverTime;
         }
 
         public async Task<string> AllocateWifiMacAddress(string deviceId, CancellationToken cancellationToken = default)
         {
             cancellationToken.ThrowIfCancellationRequested();
             Cyteno.Core.Services.Log.Info(TAG, $"AllocateWifiMacAddress Run");
-            var macIpResponse = await WebServices.CyroDorPkiAssignEthernetMacIpAsync(deviceId, cancellationToken);
-            Cyteno.Core.Services.Log.Info(TAG, $"AllocateWifiMacAddress END macIpResponse {JsonConvert.SerializeObject(macIpResponse)}");
-            // The full response is cached under a per-device key built from the
+            var wifiMacAddress = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences().AllocateWifiMacAddress(GetActiveUser(true), deviceId, cancellationToken);
+            Cyteno.Core.Services.Log.Info(TAG, $"AllocateWifiMacAddress END wifiMacAddress {wifiMacAddress}");
+            // The allocation is cached under a per-device key built from the
             // KEY_WIFI_MAC_ALLOCATED format. It is stored before the cancellation check, so a
             // cancelled call still keeps the allocation.
             var storeKey = string.Format(StoreKeys.KEY_WIFI_MAC_ALLOCATED, deviceId);
-            SettingStore.SetValue(storeKey, JsonConvert.SerializeObject(macIpResponse));
+            global::App.Access.SecureStorage.SetValue(storeKey, wifiMacAddress);
             cancellationToken.ThrowIfCancellationRequested();
-            return macIpResponse.Ip;
+            return wifiMacAddress;
         }
         
         #region COMMON_INTERNAL_HELPER_METHODS
 
-        public void LogInfo(string message)
-        {
-            Cyteno.Core.Services.Log.Debug(TAG, $"Thread {Thread.CurrentThread.ManagedThreadId} - {message}");
-        }
-
         public async Task<IList<Reader>> FetchByCompany(User loggedInUser, Company company, CancellationToken cancellationToken = default)
         {
-            var results = await WebServices.RetrieveListReaderAsync(loggedInUser, company, cancellationToken);
+            var results = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences().ListByCompany(loggedInUser, company, cancellationToken);
             return results;
         }
 
         #endregion
 
         #region PRIVATE_HELPER_METHODS
-        private static byte[] getRssi(long TxPower)
-        {
-            // Only the low byte of TxPower is kept. For example, -59 becomes 0xC5.
-            return new byte[] { (byte)(TxPower & 0xFF) };
-        }
         #region NEW_API
 
         private static byte getLedConfigValue(ConfigLed statusKey)
@@ -719,7 +665,7 @@ namespace com.cyrodor.Access.BL.Managers
                             if (readInfoResult.isSuccess && wifiMacInfo.isSuccess)
                             {
                                 cancellationToken.ThrowIfCancellationRequested();
-                                await ManagerRegistry.Readers.GetSensorVersion(reader, lfContext, refresh: true);
+                                await ManagerRegistry.Readers.GetSensorVersion(reader, lfContext);
                                 cancellationToken.ThrowIfCancellationRequested();
                                 await ManagerRegistry.Readers.GetSamDetail(reader, lfContext);
                                 cancellationToken.ThrowIfCancellationRequested();
@@ -801,9 +747,9 @@ namespace com.cyrodor.Access.BL.Managers
             var defaultDetectActionConfig = new PresentSensorConfig.DetectActionConfig();
             defaultDetectActionConfig.actionTypes.AddRange(new List<PresentSensorConfig.DetectActionType>
             {
-                PresentSensorConfig.DetectActionType.MotionDetected,
-                PresentSensorConfig.DetectActionType.PresentContinuous,
-                PresentSensorConfig.DetectActionType.None
+                PresentSensorConfig.DetectActionType.DetectTypeENTER,
+                PresentSensorConfig.DetectActionType.DetectTypeCONTINUOUSPRESENT,
+                PresentSensorConfig.DetectActionType.DetectTypeUNKNOWN
             });
             // The default motion threshold is 300 mm, present time is 2000 ms, and inactivity is
             // 200 mm over 300 s.
@@ -815,12 +761,12 @@ namespace com.cyrodor.Access.BL.Managers
             var res = currentPresentSensorConfig;
             if (res is null)
             {
-                // A new config is enabled with medium sensitivity, and its pickup range and
+                // A new config is enabled with normal sensitivity, and its pickup range and
                 // force-auth distance are reset.
                 res = new PresentSensorConfig
                 {
                     Enabled = true,
-                    sensorSensitive = PresentSensorConfig.SensorSensitive.Medium,
+                    sensorSensitive = PresentSensorConfig.SensorSensitive.SensorSensitiveNORMAL,
                 };
                 res.ResetblePickupRange();
                 res.ResetforceAuthDistanceMm();

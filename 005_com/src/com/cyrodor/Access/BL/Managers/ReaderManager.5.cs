@@ -39,7 +39,7 @@ namespace com.cyrodor.Access.BL.Managers
                 if (result.IsActive || result.IsLocked)
                 {
                     Log.Debug(TAG, "Access is busy");
-                    return new AuthenticationResult(new OpenDoorResult(OpenResult.BUSY, string.Empty)
+                    return new AuthenticationResult(new OpenDoorResult(OpenResult.Busy, string.Empty)
                     {
                         IsOverDESFire = result.Value.OpenDoorResult.IsOverDESFire
                     });
@@ -49,7 +49,7 @@ namespace com.cyrodor.Access.BL.Managers
                 OnStartVibrate?.Invoke(reader, address, ba);
                 // Last-used time is recorded only on success and only when the address is not a
                 // helper of this reader.
-                if (result.Value?.OpenDoorResult?.Result == OpenResult.SUCCESS && !reader.IsHelper(address))
+                if (result.Value?.OpenDoorResult?.Result == OpenResult.Success && !reader.IsHelper(address))
                 {
                     await ManagerRegistry.BuildingAccesses.UpdateLastUsed(ba, DateTime.UtcNow);
                 }
@@ -82,7 +82,7 @@ namespace com.cyrodor.Access.BL.Managers
             AccessHfHelper(ba, reader, lfContext, onConnected, onSendAccessReport, handleTapOutInCentralMode), true);
             // A null result or a null value skips the last-used update, and the building access is
             // stored again with the new time.
-            if (result?.Value?.Result == OpenResult.SUCCESS)
+            if (result?.Value?.Result == OpenResult.Success)
             {
                 ba.LastUsed = DateTime.UtcNow;
                 await ManagerRegistry.BuildingAccesses.Set(ba);
@@ -93,7 +93,7 @@ namespace com.cyrodor.Access.BL.Managers
             // produced.
             if (result != null && (result.IsActive || result.IsLocked))
             {
-                response = new OpenDoorResult(OpenResult.BUSY, string.Empty);
+                response = new OpenDoorResult(OpenResult.Busy, string.Empty);
             }
 
             return new AuthenticationResult(response, reader)

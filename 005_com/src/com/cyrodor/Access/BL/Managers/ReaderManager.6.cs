@@ -36,18 +36,18 @@ namespace com.cyrodor.Access.BL.Managers
                     key = ReaderManagerHelper.getTransportKey(cardSystem.AesKey, reader.Serial);
                 }
 
-                ((IBleAdapterService)PelririoDeviceCommProvider.Session().Transport()).Adapter().IsForceRefreshCache = true;
-                PelririoDeviceCommProvider.Session().Setup(BLESecureParams, Cyrodor.ZalleRix.CardSimLib.Card.CardType.Wiegand26, Cyrodor.ZalleRix.CardSimLib.Card.Technology.Hid, key);
-                await PelririoDeviceCommProvider.Session().InitializeAsync(reader.IsUniversalSensor);
-                if (PelririoDeviceCommProvider.Session().Transport().Reader().CanWrite)
+                ((IBleAdapterService)PelririoDeviceCommProvider.Session.Transport()).Adapter().IsForceRefreshCache = true;
+                PelririoDeviceCommProvider.Session.Setup(BLESecureParams, Cyrodor.ZalleRix.CardSimLib.Card.CardType.Wiegand26, Cyrodor.ZalleRix.CardSimLib.Card.Technology.Hid, key);
+                await PelririoDeviceCommProvider.Session.InitializeAsync(reader.IsUniversalSensor);
+                if (PelririoDeviceCommProvider.Session.Transport().Reader().CanWrite)
                 {
-                    await PelririoDeviceCommProvider.Session().ReadCommandApdu().TimeoutAfter(3000, true);
-                    await PelririoDeviceCommProvider.Session().WriteSecureAsync(HexConverter.ToHex(""));
-                    await PelririoDeviceCommProvider.Session().ReadCommandApdu().TimeoutAfter(3000, true);
+                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(3000, true);
+                    await PelririoDeviceCommProvider.Session.WriteSecureAsync(HexConverter.ToHex(""));
+                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(3000, true);
                 }
                 else
                 {
-                    await PelririoDeviceCommProvider.Session().DeinitializeAsync();
+                    await PelririoDeviceCommProvider.Session.DeinitializeAsync();
                 }
             }
             catch (Exception ex)
@@ -59,13 +59,13 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 try
                 {
-                    PelririoDeviceCommProvider.Session().CleanUp();
+                    PelririoDeviceCommProvider.Session.CleanUp();
                 }
                 catch (Exception ex)
                 {
                     LogInfo("ignore EnableDFU ex= " + ex);
                 }
-                ((IBleAdapterService)PelririoDeviceCommProvider.Session().Transport()).Adapter().IsForceRefreshCache = false;
+                ((IBleAdapterService)PelririoDeviceCommProvider.Session.Transport()).Adapter().IsForceRefreshCache = false;
             }
             return new PelririoTransportContext<Nothing>(flag, false);
         }
@@ -88,7 +88,7 @@ namespace com.cyrodor.Access.BL.Managers
                 }
                 finally
                 {
-                    PelririoDeviceCommProvider.Session().CleanUp();
+                    PelririoDeviceCommProvider.Session.CleanUp();
                 }
             }
             finally

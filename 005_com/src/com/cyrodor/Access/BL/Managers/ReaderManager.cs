@@ -20,6 +20,7 @@ using Plugin.BLE;
 using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.VersionTracking;
 using ReaderManagerHelper = com.cyrodor.Access.BL.Managers.Helper.ReaderManagerHelper;
+using ResponseUIType = Cyrodor.ZalleRix.CardSimLib.Proto.ResponseUIType;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -63,6 +64,7 @@ namespace com.cyrodor.Access.BL.Managers
         public const string NFC_TYPE = "PHONE_NFC";
         private const int DEFAULT_RETRY = 4;
         private const string LF_TYPE = "LF";
+        private const string PIV_TYPE = "PIV";
         private const string WIEGAND_TYPE = "WIEGAND";
         private const string NON_ID_FOR_OLD_FIRMWARE = "NON_ID_FOR_OLD_FIRMWARE";
 
@@ -114,13 +116,13 @@ namespace com.cyrodor.Access.BL.Managers
         
         public async Task UpdateAccessibleCardSystemIDs(long cardSystemId, IList<long> accessibleCardSystemIDs)
         {
-            IList<Reader> readers = await ReaderManager.Current.GetListByCardSystemId(cardSystemId);
+            IList<Reader> readers = await ManagerRegistry.Readers.GetListByCardSystemId(cardSystemId);
             foreach (Reader r in readers)
             {
                 r.AccessibleCardSystemIDs = accessibleCardSystemIDs;
                 // Readers are updated one at a time; an exception stops the loop and leaves the
                 // earlier readers already updated.
-                await ReaderManager.Current.Update(r);
+                await ManagerRegistry.Readers.Update(r);
             }
         }
 
@@ -141,7 +143,7 @@ namespace com.cyrodor.Access.BL.Managers
                 BuildingAccess = buildingAccess,
                 ReportInfo = new AccessReportInfo()
                 {
-                    Status = openResult == OpenResult.SUCCESS,
+                    Status = openResult == OpenResult.Success,
                     OpenDoorRequest = openDoorType,
                     Action = ACTION_OPEN_DOOR,
                     OpenResult = openResult
@@ -160,12 +162,12 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<AuthenticationResult> Access(BuildingAccess ba, Reader reader, OpenDoorType openType, LfRequestContext lfContext)
         {
             // A reader being configured is in iConfigReaders from the start of ConfigSecure until
-            // its finally. Access attempts during that window fail with FAILED_CONFIGURING instead
+            // its finally. Access attempts during that window fail with Busy instead
             // of talking to the reader.
             if (iConfigReaders.Contains(reader.Identifier))
             {
                 Log.Error(TAG, "Access: iConfigReaders.contains: " + reader.Identifier);
-                var openDoorResult =  new OpenDoorResult(OpenResult.FAILED_CONFIGURING, reader.GetName());
+                var openDoorResult =  new OpenDoorResult(OpenResult.Busy, reader.GetName());
                 var authenticationResult = new AuthenticationResult(openDoorResult, reader);
                 return authenticationResult;
             }
@@ -174,15 +176,15 @@ namespace com.cyrodor.Access.BL.Managers
 
             LogInfo($"Access... isServerAvailable ? {lfContext.isServerAvailable}");
             
-            var connectedDevice = BleCrossPlatform.Current.Adapter.ConnectedDevices;
-            Log.Verbose(TAG, $"connectedDevice = {connectedDevice.Count}");
+            var connectedDevice = CrossBluetoothLE.Current.Adapter.ConnectedDevices;
+            Log.Debug(TAG, $"connectedDevice = {connectedDevice.Count}");
 
             // While DisconnectHf is running, a new attempt is refused as FAILED_TO_CONNECT rather
             // than racing the teardown.
             if (iDisconnectExcuting)
             {
                 Log.Error(TAG, "disconnecting below close reader");
-                var openDoorResult = new OpenDoorResult(OpenResult.FAILED_TO_CONNECT, reader.GetName());;
+                var openDoorResult = new OpenDoorResult(OpenResult.Connect, reader.GetName());;
                 var authenticationResult = new AuthenticationResult(openDoorResult, reader);
                 return authenticationResult;
             }
@@ -229,7 +231,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             LogInfo("AccessPKI()");
             var readerName = reader.GetName();
-            var result = new OpenDoorResult(OpenResult.FAILED, readerName);
+            var result = new OpenDoorResult(OpenResult.Fail, readerName);
             var cert = ba.Certificates;
             var cardFormatType = ba.CardSystem.CardFormat.TypeMapped;
 
@@ -238,7 +240,7 @@ namespace com.cyrodor.Access.BL.Managers
                 if (ReaderManagerHelper.isSupportPki(cardFormatType, reader) && cert == null)
                 {
                     LogInfo("AccessPKI() cert == null ");
-                    result = new OpenDoorResult(OpenResult.FAILED, reader.GetName());
+                    result = new OpenDoorResult(OpenResult.Fail, reader.GetName());
                 }
                 else
                 {
@@ -294,7 +296,7 @@ namespace com.cyrodor.Access.BL.Managers
                                     LogInfo("AccessPKI() RunApplet  onConnected ");
                                     connect = true;
                                     onConnected(reader, ba);
-                                    onSendAccessReport?.Invoke(new AccessReportInfo(true, "Network Access Connected", ACTION_COMPUTER_LOGIN, 0, "", OpenResult.SUCCESS, true));
+                                    onSendAccessReport?.Invoke(new AccessReportInfo(true, "Network Access Connected", ACTION_COMPUTER_LOGIN, 0, "", OpenResult.Success, true));
                                 }
                             },
                             disconnectHandler = () =>
@@ -334,7 +336,7 @@ namespace com.cyrodor.Access.BL.Managers
                                 }
                             },
                             accessReport = () => { },
-                            autoConnect = ba.Custom.AutoStatus == AutoAuthenticateStatus.AUTO,
+                            autoConnect = ba.Custom.AutoStatus == AutoAuthenticateStatus.On,
                             readerHandleTapOut = true,
                             retry = Configuration.Get().BleFailedAttempts,
                             sendInitPackage = false,
@@ -368,7 +370,7 @@ namespace com.cyrodor.Access.BL.Managers
                                 updateConnectedPKI(false, ba, null);
                             }
 
-                            var reportInfo = new AccessReportInfo(result.Result.Equals(OpenResult.SUCCESS), "Network Access Disconneted", ACTION_COMPUTER_LOGIN, 0, "", result.Result, true);
+                            var reportInfo = new AccessReportInfo(result.Result.Equals(OpenResult.Success), "Network Access Disconneted", ACTION_COMPUTER_LOGIN, 0, "", result.Result, true);
                             onSendAccessReport?.Invoke(reportInfo);
                         }
                     }
@@ -488,7 +490,7 @@ namespace com.cyrodor.Access.BL.Managers
                 Task.Run(async () =>
                 {
                     var report = await createAccessReport(ba, reader, accessReportInfo);
-                    setReportCert(report);
+                    setReportCert(report, accessReportInfo.KeyType);
                     await ManagerRegistry.AccessReports.SendEvent(report);
                 });
             }
@@ -606,6 +608,309 @@ namespace com.cyrodor.Access.BL.Managers
                 .Select(entity => entity.Identifier == identifier, int.MaxValue, false)
                 .Where(reader => !reader.IsUniversalSensor)
                 .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// After a lost PKI link: up to AUTO_RECONNECT_TIME times, waits AUTO_RECONNECT_SECONDS and
+        /// checks whether the reader's device is connected again.
+        /// </summary>
+        private async Task<bool> autoReconnect(BuildingAccess ba, Reader reader, LfRequestContext lfContext)
+        {
+            for (var attempt = 0; attempt < AUTO_RECONNECT_TIME; attempt++)
+            {
+                await Task.Delay(TimeSpan.FromSeconds(AUTO_RECONNECT_SECONDS));
+                if (CrossBluetoothLE.Current.Adapter.ConnectedDevices.Any(device => device.Id == lfContext.guidDevice))
+                {
+                    LogInfo("autoReconnect() reconnected after attempt " + (attempt + 1));
+                    updateConnectedPKI(true, ba, reader.GetName());
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Keeps a one-command config's single output (tag 29, sensorOutput) and its output bitmask
+        /// (tag 38, sensorOutputBitmask) in step: a config that holds only one of them gets the
+        /// other derived from it, output n being bit n-1 (Rfid = 1 is bit 0).
+        /// </summary>
+        private void syncTag29Tag38(Cyrodor.ZalleRix.CardSimLib.Proto.Configuration configuration)
+        {
+            if (configuration == null)
+                return;
+
+            if (configuration.ShouldSerializesensorOutput() && !configuration.ShouldSerializesensorOutputBitmask())
+            {
+                if (configuration.sensorOutput != Cyrodor.ZalleRix.CardSimLib.Proto.Configuration.CardOutput.OutputUnknown)
+                    configuration.sensorOutputBitmask = 1u << ((int)configuration.sensorOutput - 1);
+            }
+            else if (!configuration.ShouldSerializesensorOutput() && configuration.ShouldSerializesensorOutputBitmask() && configuration.sensorOutputBitmask != 0)
+            {
+                var bit = 0;
+                while (((configuration.sensorOutputBitmask >> bit) & 1u) == 0)
+                    bit++;
+                configuration.sensorOutput = (Cyrodor.ZalleRix.CardSimLib.Proto.Configuration.CardOutput)(bit + 1);
+            }
+        }
+
+        /// <summary>
+        /// The stored readers of one card system.
+        /// </summary>
+        public Task<IList<Reader>> GetListByCardSystemId(long cardSystemId)
+        {
+            return GetAllAsync(r => r.CardSystemID == cardSystemId);
+        }
+
+        /// <summary>
+        /// The account of the signed-in user; throws when no user is signed in.
+        /// </summary>
+        private Account CurrentAccount
+        {
+            get
+            {
+                var user = GetActiveUser(true);
+                return user.Account ?? new Account() { ID = user.AccountID };
+            }
+        }
+
+        private static global::App.Auth.ReaderClient readerClient()
+        {
+            return global::App.Auth.ClientRegistry.GetOrRegisterMain().GetPreferences();
+        }
+
+        /// <summary>
+        /// Creates the reader at the server and stores what the server returned.
+        /// </summary>
+        public async Task<Reader> Create(Reader reader, CancellationToken cancellationToken = default)
+        {
+            var created = await readerClient().Create(CurrentAccount.ID, GetActiveUser(true).ID, reader, cancellationToken);
+            return await Set(created ?? reader);
+        }
+
+        /// <summary>
+        /// Updates the reader at the server and stores what the server returned.
+        /// </summary>
+        public async Task<Reader> Update(Reader reader, CancellationToken cancellationToken = default)
+        {
+            var updated = await readerClient().Update(CurrentAccount.ID, GetActiveUser(true).ID, reader, cancellationToken);
+            return await Set(updated ?? reader);
+        }
+
+        private Task<bool> uploadCertificateV4(Reader reader, CancellationToken cancellationToken = default)
+        {
+            return readerClient().UploadEnterpriseCert(GetActiveUser(true), reader, cancellationToken);
+        }
+
+        /// <summary>
+        /// The open result an access failure reports: a timeout, a cancelled wait, a failed
+        /// connection, or a plain failure.
+        /// </summary>
+        private static OpenResult GetReason(Exception ex)
+        {
+            if (ex is TimeoutException || ex is Plugin.BLE.Abstractions.Exceptions.TimeoutException || ex is OperationCanceledException)
+                return OpenResult.Timeout;
+            if (ex is Plugin.BLE.Abstractions.Exceptions.DeviceConnectionException || ex is DeviceNotFoundException)
+                return OpenResult.Connect;
+            return OpenResult.Fail;
+        }
+
+        /// <summary>
+        /// The access report of one door action: the reader, the credential, the signed-in user
+        /// and what the info says happened, stamped now.
+        /// </summary>
+        private Task<AccessReport> createAccessReport(BuildingAccess ba, Reader reader, AccessReportInfo accessReportInfo)
+        {
+            var user = GetActiveUser(false);
+            var report = new AccessReport()
+            {
+                Reader = reader,
+                ReaderID = reader.ID,
+                ReaderName = reader.GetName(),
+                SerialNumber = reader.Serial,
+                SensorType = reader.SensorType,
+                HardwareType = reader.HardwareType,
+                BuildingAccessID = ba?.ID ?? -1,
+                User = user,
+                Status = accessReportInfo.Status,
+                ErrorDetails = accessReportInfo.OpenResult,
+                Request = accessReportInfo.OpenDoorRequest,
+                TransactionId = accessReportInfo.TransactionId,
+                BLEMode = accessReportInfo.BleMode,
+                AppVersion = VersionTracking.CurrentVersion,
+                Timestamp = DateTime.UtcNow.Ticks,
+                Notes = new AccessReportNotes()
+                {
+                    Action = accessReportInfo.Action,
+                    RequestType = accessReportInfo.RequestType,
+                    UserName = user?.UserName,
+                    ReaderName = reader.GetName()
+                }
+            };
+            return Task.FromResult(report);
+        }
+
+        /// <summary>
+        /// The key bytes are the same ones getKeyType names. Any other byte leaves the report notes
+        /// unchanged.
+        /// </summary>
+        private void setReportCert(AccessReport rp, byte keyType)
+        {
+            LogInfo("setReportCert () " + keyType);
+            switch (keyType)
+            {
+                case 154:
+                    rp.Notes.Authentication = true;
+                    break;
+                case 157:
+                    rp.Notes.Encryption = true;
+                    break;
+                case 156:
+                    rp.Notes.Signing = true;
+                    break;
+                case 158:
+                    rp.Notes.CardAuthentication = true;
+                    break;
+            }
+        }
+
+        private void updateConnectedPKI(bool isConnected, BuildingAccess ba, string readerName = null)
+        {
+            // The stop-open-door event fires on every call, even while reconnecting. Only the map
+            // update and the connect or disconnect events are skipped during a reconnect.
+            OnStopOpenDoor?.Invoke(null, "", ba);
+            if (Reconnecting) return;
+            if (isConnected)
+            {
+                // iConnectedPKI is keyed by building access ID, so a later connect for the same ID
+                // replaces the reader name.
+                iConnectedPKI[ba.ID] = readerName;
+                // ReaderConnected and ReaderDisconnected are invoked without a null check and
+                // throw if nothing is subscribed.
+                ReaderConnected.Invoke(this, ba);
+            }
+            else
+            {
+                iConnectedPKI.Remove(ba.ID);
+                ReaderDisconnected.Invoke(this, ba);
+            }
+        }
+
+        public void LogInfo(string message)
+        {
+            Cyteno.Core.Services.Log.Debug(TAG, $"Thread {Thread.CurrentThread.ManagedThreadId} - {message}");
+        }
+
+        private static byte[] getRssi(long TxPower)
+        {
+            // Only the low byte of TxPower is kept. For example, -59 becomes 0xC5.
+            return new byte[] { (byte)(TxPower & 0xFF) };
+        }
+
+        public bool HasPKIConnected(long baID)
+        {
+            // No PKI map yet means no connection.
+            return iConnectedPKI != null ? iConnectedPKI.ContainsKey(baID) : false;
+        }
+
+        void onLogHandle(string data, BuildingAccess ba)
+        {
+            onLogHandle(DoorState.Default, data, ba);
+        }
+
+        void onLogHandle(DoorState status, string data, BuildingAccess ba)
+        {
+            // Events raised while reconnecting are dropped, not queued.
+            if (Reconnecting)
+            {
+                return;
+            }
+            if (LogHandle != null)
+            {
+                // The handler runs through the secondary-credentials runner rather than on the
+                // caller's thread.
+                SessionState.GetInstance().GetSecondaryCredentials().RunnerHelper(() =>
+                {
+                    LogHandle(status, data, ba);
+                });
+            }
+        }
+
+        private void onHandleState(Action<PelririoConfigContext> handleState, ConfigState state, SensorConfiguration.ReaderConfigType type)
+        {
+            if (handleState != null)
+            {
+                // The third flag is always false for states raised from here.
+                handleState(new PelririoConfigContext(state, type, false));
+            }
+        }
+
+        public void UpdateResponseMode(Reader reader, string identifier)
+        {
+            // The first cached entry with this identifier wins. No entry means nothing is changed.
+            var item = ResponseModeCacheList.Where(x => x.Identifier.Equals(identifier)).FirstOrDefault();
+            if (item == null)
+            {
+                LogInfo($"UpdateResponseMode cannot find the existed response UI");
+                return;
+            }
+
+            // The cached entry is applied only when its major/minor pair produces this reader's
+            // ID.
+            long generateReaderID = Reader.generateReaderID(Convert.ToInt32(item.Major), Convert.ToInt32(item.Minor));
+            if (generateReaderID != reader.ID)
+            {
+                return;
+            }
+
+            doUpdateSilentMode(reader, item.Type, identifier);
+        }
+
+        public void UpdateResponseMode(ResponseUIType response, uint major, uint minor, string identifier)
+        {
+            // The latest mode reported for an identifier replaces the cached one. It is applied
+            // to the reader when that reader is next stored (UpdateResponseMode(reader, identifier)).
+            var item = ResponseModeCacheList.Where(x => x.Identifier.Equals(identifier)).FirstOrDefault();
+            if (item == null)
+            {
+                item = new ResponseUI() { Identifier = identifier };
+                ResponseModeCacheList.Add(item);
+            }
+            item.Type = response;
+            item.Major = major;
+            item.Minor = minor;
+        }
+
+        void doUpdateSilentMode(Reader reader, ResponseUIType response, string identifier)
+        {
+            // An identifier matching the helper's goes to the helper mode and anything else to the
+            // main mode. The main mode takes the value without the enum check applied here.
+            if (string.Equals(reader.HelperIdentifier, identifier))
+            {
+                var mConfig = Configuration.Get();
+                // With helper notifications on, the incoming response is ignored and the mode is
+                // forced.
+                if (mConfig.ShowNotificationForHelper)
+                {
+                    // hardcoded to 'ResponseUIType.SEE_EVERY_BEEP_LIGHT'.
+                    reader.HelperResponseMode = ResponseUIType.SEE_EVERY_BEEP_LIGHT;
+                    logger.Debug(string.Format("hardcoded HelperResponseMode: {0}", reader.HelperResponseMode));
+                }
+                else if (Enum.IsDefined(typeof(ResponseUIType), response))
+                {
+                    reader.HelperResponseMode = response;
+                    logger.Debug(string.Format("Update HelperResponseMode: {0}", reader.HelperResponseMode));
+                }
+                else
+                {
+                    logger.Debug(string.Format("Don't update HelperResponseMode because this value: {0} is not in ResponseUIType enum list", response));
+                }
+            }
+            else
+            {
+                reader.ResponseMode = response;
+                logger.Debug(string.Format("Update Main ResponseMode: {0}", response));
+            }
         }
     }
 }

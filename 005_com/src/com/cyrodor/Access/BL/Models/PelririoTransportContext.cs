@@ -13,6 +13,39 @@ namespace com.cyrodor.Access.BL.Models {
             set { _data = value; }
         }
 
+        /// <summary>
+        /// The outcome of the exchange: the error text the reader answered (null on success), the
+        /// transport error code, the exception that ended it, the bytes sent and received, and
+        /// its duration.
+        /// </summary>
+        public string Error { get; set; }
+        public string errorCode { get; set; }
+        public System.Exception exception { get; set; }
+        public byte[] request { get; set; }
+        public byte[] response { get; set; }
+        public int ElapsedMs { get; set; }
+        public int checkSum { get; set; }
+
+        /// <summary>
+        /// The flag and the payload as ReaderManager and its helpers name them.
+        /// </summary>
+        public bool IsSuccess {
+            get { return isSuccess; }
+            set { isSuccess = value; }
+        }
+        public T Data {
+            get { return data; }
+            set { data = value; }
+        }
+
+        public PelririoTransportContext() {
+        }
+
+        public PelririoTransportContext(bool isSuccess, T data) {
+            this.isSuccess = isSuccess;
+            this.data = data;
+        }
+
         public PelririoTransportContext(bool isSuccess) {
             this.isSuccess = isSuccess;
         }

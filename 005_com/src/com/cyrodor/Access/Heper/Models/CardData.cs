@@ -129,8 +129,7 @@ namespace com.cyrodor.Access.Heper.Models
             {
                 return iAutoAuthenticate;
             }
-            // Turning the setting on always stores FACIAL_RECOGNITION, even if the stored status
-            // was ENABLED, and turning it off stores DISABLED.
+            // Turning the setting on stores On, and turning it off stores Off.
             private set
             {
                 this.iAutoAuthenticate = value;
@@ -138,8 +137,8 @@ namespace com.cyrodor.Access.Heper.Models
                 if (this.Credential.Custom != null)
                 {
                     this.Credential.Custom.AutoStatus = value ?
-                                                            AutoAuthenticateStatus.FACIAL_RECOGNITION :
-                                                            AutoAuthenticateStatus.DISABLED;
+                                                            AutoAuthenticateStatus.On :
+                                                            AutoAuthenticateStatus.Off;
                 }
                 this.FireChange(CardData.AutoAuthenticateProperty);
             }
@@ -600,9 +599,7 @@ namespace com.cyrodor.Access.Heper.Models
 
                 var custom = Credential.Custom;
                 WalletCredentialSetting = Credential.WalletCredentialSetting;
-                // ENABLED and FACIAL_RECOGNITION both read as on here; writing through the setter
-                // then normalises the stored status to FACIAL_RECOGNITION.
-                AutoAuthenticate = custom.AutoStatus == AutoAuthenticateStatus.ENABLED || custom.AutoStatus == AutoAuthenticateStatus.FACIAL_RECOGNITION;
+                AutoAuthenticate = custom.AutoStatus == AutoAuthenticateStatus.On;
                 AuthenticateChangedEnabled = custom.EnabledChangeStatus;
 
                 // The images are resolved before the expiry and effect checks so that the card
@@ -746,8 +743,8 @@ namespace com.cyrodor.Access.Heper.Models
             if (this.Credential.Custom != null)
             {
                 this.Credential.Custom.AutoStatus = isAuto ?
-                                                        AutoAuthenticateStatus.FACIAL_RECOGNITION :
-                                                        AutoAuthenticateStatus.DISABLED;
+                                                        AutoAuthenticateStatus.On :
+                                                        AutoAuthenticateStatus.Off;
                 // Unlike IsDefault, this save is awaited, so callers know the new status is stored
                 // once the task completes.
                 await ManagerRegistry.BuildingAccesses.SetAndCleanCredentialCaching(this.Credential);
@@ -776,20 +773,20 @@ namespace com.cyrodor.Access.Heper.Models
             if (!downloaded)
                 Task.Run(async () =>
                 {
-                    var mediaFile = await ManagerRegistry.MediaFiles.RefreshMediaFile(url);
-                    if (mediaFile != null && mediaFile.Url == url && mediaFile.FileValid())
+                    var mediaFile = await ManagerRegistry.MediaFiles.downloadCredentialImages(ba, isFront);
+                    if (mediaFile != null && mediaFile.FileValid())
                     {
                         // Both image properties are raised whatever the side, so bindings on
                         // either face reload.
                         FireChange(FrontImageProperty);
                         FireChange(BackImageProperty);
                         // The refresh only marks the image as downloaded if this model still holds
-                        // the same credential and the file's local path equals the requested url.
+                        // the same credential and its url for that side is still the one fetched.
                         if (ba.ID == Credential.ID)
                         {
-                            if (isFront && mediaFile.LocalPath == ba.CardURLDisplay)
+                            if (isFront && url == ba.CardURLDisplay)
                                 FrontImageDownloaded = true;
-                            else if (!isFront && mediaFile.LocalPath == ba.CardBackSideUrl)
+                            else if (!isFront && url == ba.CardBackSideUrl)
                                 BackImageDownloaded = true;
                         }
                     }
@@ -870,6 +867,75 @@ namespace com.cyrodor.Access.Heper.Models
             {
                 await OpenDoorReceived();
             }
+        }
+
+        private async Task OpenDoorReceived()
+        {
+            // A credential whose access rule forbids push-to-open is not opened by hand.
+            if (HasPushToOpen(Credential))
+                await DoorAccessService.PushToAuthenticate(Credential);
+        }
+
+        public void updateLEDColor(SensorChangeInfo info)
+        {
+            // Gray while Bluetooth is off or no reader of this credential's card system is in the
+            // change; yellow when one is; green when connected or one is within its activation
+            // distance.
+            if (Credential == null || iBleState != BluetoothState.On)
+            {
+                Led = Color.Gray;
+                return;
+            }
+
+            var readers = (info?.NewReaders ?? new List<Reader>()).Where(r => r.CardSystemID == Credential.CardSystemID
+                                || (r.AccessibleCardSystemIDs != null && r.AccessibleCardSystemIDs.Contains(Credential.CardSystemID))).ToList();
+            if (Connected || readers.Any(r => r.Distance <= r.ActivationDistance))
+                Led = GreenLed;
+            else if (readers.Count > 0)
+                Led = Color.Yellow;
+            else
+                Led = Color.Gray;
+        }
+
+        private void updateOverlay()
+        {
+            // An expired card shows the expired text; one not yet in effect shows when it starts.
+            if (IsExpired)
+            {
+                OverlayText = SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.EXPIRED);
+                OverlayDesText = string.Empty;
+            }
+            else if (!IsEffect)
+            {
+                OverlayText = SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.NOT_EFFECT);
+                OverlayDesText = Credential == null ? string.Empty :
+                                    string.Format(SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.NOT_EFFECT_UNTIL), Credential.EffectDate.ToLocalTime());
+            }
+            else
+            {
+                OverlayText = string.Empty;
+                OverlayDesText = string.Empty;
+            }
+        }
+
+        private void checkExpired()
+        {
+            IsExpired = Credential.IsExpired();
+
+            // The expiring warning is shown once per credential, when it expires within
+            // START_SHOW_EXPIRING hours.
+            if (!IsExpired && !Credential.IsNeverExpiry()
+                && Credential.Expiry - DateTUtils.CurrentTimeStampDate() <= TimeSpan.FromHours(START_SHOW_EXPIRING)
+                && !iExpiringCredential.ContainsKey(Credential.ID))
+            {
+                iExpiringCredential[Credential.ID] = Credential.Expiry;
+                showExpiringMessage(Credential);
+            }
+        }
+
+        private void checkIsInEffect()
+        {
+            IsEffect = Credential.IsInEffective();
         }
     }
 }

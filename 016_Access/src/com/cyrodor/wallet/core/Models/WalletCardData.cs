@@ -214,9 +214,9 @@ namespace com.cyrodor.wallet.core.Models
             // A card without a positive ID has nothing to refresh.
             if (ID <= 0) return;
 
-            // The null-conditional means a missing task collection yields a null task, and
-            // awaiting it throws.
-            await AppHost.GetInstance().TaskCollection()?.RunnerHelperAsync(RefreshData);
+            // The null-conditional means a missing UI service yields a null task, and awaiting
+            // it throws.
+            await AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials()?.RunnerHelperAsync(RefreshData);
         }
 
         public void changeLedColor(CredentialRangingEvent ev)
@@ -682,7 +682,7 @@ namespace com.cyrodor.wallet.core.Models
         public void FireChange(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-            AppHost.GetInstance().UI().RunnerHelper(() => OnPropertyChanged.Invoke(this, propertyName));
+            AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(() => OnPropertyChanged.Invoke(this, propertyName));
         }
 
         /// <summary>
@@ -803,9 +803,9 @@ namespace com.cyrodor.wallet.core.Models
             // The toast is held back 3000 ms and then shown on the UI runner.
             Task.Delay(3000).ContinueWith(arg =>
             {
-                AppHost.GetInstance().UI().RunnerHelper(() =>
+                AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(() =>
                 {
-                    var header = AppHost.GetInstance().Translator().Translate(TRANSLATOR_KEY.ExpiringAccess);
+                    var header = AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.WARNING);
                     string description;
 
                     // Without a card system the placeholder, quotes and backslashes are removed
@@ -813,7 +813,7 @@ namespace com.cyrodor.wallet.core.Models
                     if (ba.CardSystem == null)
                     {
                         Cyteno.Core.Services.Log.Debug(Tag, $"CardSystem of BUildingAccess (key = {ba.ID}) is null");
-                        description = AppHost.GetInstance().Translator().Translate(TRANSLATOR_KEY.ExpiringCredentialMsg)
+                        description = AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_HAS_EXPIRING)
                             .Replace("\"", string.Empty)
                             .Replace("{0}", string.Empty)
                             .Replace("\\", string.Empty);
@@ -826,10 +826,10 @@ namespace com.cyrodor.wallet.core.Models
                         if (cf != null)
                             name = cf.Name;
                         description =
-                        $"{string.Format(AppHost.GetInstance().Translator().Translate(TRANSLATOR_KEY.ExpiringCredentialMsg), name)}";
+                        $"{string.Format(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.BUILDING_ACCESS_HAS_EXPIRING), name)}";
                     }
 
-                    AppHost.GetInstance().UI().ToastWarning(header, description);
+                    AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().ToastWarning(header, description);
                 });
             });
         }
@@ -925,6 +925,179 @@ namespace com.cyrodor.wallet.core.Models
             {
                 _loadingTextBounds = value;
                 FireChange(nameof(LoadingTextBounds));
+            }
+        }
+
+        /// <summary>
+        /// If the credential is null, only Credential is assigned; the ID, images, LED state and
+        /// subscriptions keep their earlier values.
+        /// </summary>
+        private void SetData(BuildingAccess ba)
+        {
+            Credential = ba;
+
+            if (Credential == null) return;
+
+            ID = Credential.ID;
+
+            var custom = Credential.Custom;
+            AutoAuthenticate = custom.AutoStatus == AutoAuthenticateStatus.On;
+            AuthenticateChangedEnabled = custom.EnabledChangeStatus;
+
+            UpdateBackImage();
+            UpdateFrontImage();
+
+            updateLEDColor(new SensorChangeInfo());
+
+            checkExpired();
+            IsEffect = Credential.IsInEffective();
+            iIsDefault = Credential.IsDefault;
+            // Reader events that fired before subscribing are not replayed, so the current
+            // connection is read from the reader manager.
+            Connected = Platform.ManagerRegistry.Readers.HasPKIConnected(ba.ID);
+
+            Platform.ManagerRegistry.Readers.ReaderConnected += readerConnected;
+            Platform.ManagerRegistry.Readers.ReaderDisconnected += readerDisonnected;
+            Platform.ManagerRegistry.Readers.OnStartOpenDoor += startOpenDoor;
+            Platform.ManagerRegistry.Readers.OnStopOpenDoor += stopOpenDoor;
+
+            Plugin.BLE.CrossBluetoothLE.Current.StateChanged += bleStateChanged;
+        }
+
+        /// <summary>
+        /// Reads the credential again from the store; a missing one keeps the current data.
+        /// </summary>
+        private async Task RefreshData()
+        {
+            var ba = await Platform.ManagerRegistry.BuildingAccesses.GetAsync(ID);
+            if (ba != null)
+                SetData(ba);
+        }
+
+        /// <summary>
+        /// The local file of the card's front or back image, or the default image of its type when
+        /// no valid file is stored; isDefaultImage tells which.
+        /// </summary>
+        private static string GetImageFullPath(WalletCardData cd, bool isFront, out bool isDefaultImage)
+        {
+            var url = isFront ? cd.FrontImageUrl : cd.BackImageUrl;
+            var fileLocal = Platform.ManagerRegistry.MediaFiles.GetMediaFile(url, cd.Credential.UserID);
+            var fileStr = string.Empty;
+            if (fileLocal != null && fileLocal.FileValid())
+                fileStr = fileLocal.GetFullPath();
+
+            isDefaultImage = string.IsNullOrEmpty(fileStr);
+            if (isDefaultImage)
+                fileStr = GetDefaultCardImage(cd.Credential);
+
+            return fileStr;
+        }
+
+        private void updateImage(BuildingAccess ba, bool isFront)
+        {
+            var url = isFront ? ba.CardURLDisplay : ba.CardBackSideUrl;
+
+            var file = Platform.ManagerRegistry.MediaFiles.GetMediaFile(url, ba.UserID);
+            // An empty url counts as downloaded, so nothing is fetched for a side without image.
+            var downloaded = url.IsNullOrEmpty() || (file != null && file.FileValid());
+            if (isFront)
+            {
+                FrontImageUrl = url;
+                FrontImageDownloaded = downloaded;
+            }
+            else
+            {
+                BackImageUrl = url;
+                BackImageDownloaded = downloaded;
+            }
+            if (!downloaded)
+                Task.Run(async () =>
+                {
+                    var mediaFile = await Platform.ManagerRegistry.MediaFiles.downloadCredentialImages(ba, isFront);
+                    if (mediaFile != null && mediaFile.FileValid())
+                    {
+                        FireChange(nameof(FrontImageUrl));
+                        FireChange(nameof(BackImageUrl));
+                        // Marked downloaded only while this card still holds that credential and url.
+                        if (ba.ID == Credential.ID)
+                        {
+                            if (isFront && url == ba.CardURLDisplay)
+                                FrontImageDownloaded = true;
+                            else if (!isFront && url == ba.CardBackSideUrl)
+                                BackImageDownloaded = true;
+                        }
+                    }
+                });
+        }
+
+        /// <summary>
+        /// Gray while Bluetooth is off or no reader of this credential's card system is in the
+        /// change; yellow when one is; green when connected or one is within its activation
+        /// distance.
+        /// </summary>
+        public void updateLEDColor(SensorChangeInfo info)
+        {
+            if (Credential == null || Plugin.BLE.CrossBluetoothLE.Current.State != Plugin.BLE.Abstractions.BluetoothState.On)
+            {
+                Led = Color.Gray;
+                return;
+            }
+
+            var readers = new List<Reader>();
+            foreach (var r in info?.NewReaders ?? new List<Reader>())
+                if (r.CardSystemID == Credential.CardSystemID
+                    || (r.AccessibleCardSystemIDs != null && r.AccessibleCardSystemIDs.Contains(Credential.CardSystemID)))
+                    readers.Add(r);
+
+            bool inRange = false;
+            foreach (var r in readers)
+                if (r.Distance <= r.ActivationDistance) inRange = true;
+
+            if (Connected || inRange)
+                Led = GreenLed;
+            else if (readers.Count > 0)
+                Led = Color.Yellow;
+            else
+                Led = Color.Gray;
+        }
+
+        /// <summary>
+        /// An expired card shows the expired text; one not yet in effect shows when it starts. The
+        /// text sits inside the image less its shadow padding.
+        /// </summary>
+        public void updateOverlay()
+        {
+            OverlayTextParentBounds = ImageBoundsPadding;
+            if (IsExpired)
+            {
+                OverlayText = AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.EXPIRED);
+                OverlayDesText = string.Empty;
+            }
+            else if (!IsEffect)
+            {
+                OverlayText = AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.NOT_EFFECT);
+                OverlayDesText = Credential == null ? string.Empty :
+                    string.Format(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.NOT_EFFECT_UNTIL), Credential.EffectDate.ToLocalTime());
+            }
+            else
+            {
+                OverlayText = string.Empty;
+                OverlayDesText = string.Empty;
+            }
+        }
+
+        private void checkExpired()
+        {
+            IsExpired = Credential.IsExpired();
+
+            // The expiring warning is shown once per credential, when it expires within
+            // START_SHOW_EXPIRING hours.
+            if (!IsExpired && !Credential.IsNeverExpiry()
+                && Credential.Expiry - DateTUtils.CurrentTimeStampDate() <= TimeSpan.FromHours(START_SHOW_EXPIRING)
+                && !iExpiringCredential.ContainsKey(Credential.ID))
+            {
+                iExpiringCredential[Credential.ID] = Credential.Expiry;
+                showExpiringMessage(Credential);
             }
         }
     }

@@ -11,6 +11,7 @@ using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.Models.Protos;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.wallet.authV2.Models;
+using com.cyrodor.wallet.authV2.Utils;
 using ProtoBuf;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
@@ -22,7 +23,7 @@ namespace com.cyrodor.Access.BL.Managers.Events
     public class ConfigEvent
     {
         public EventType eventType { get; set; }
-        public WalletEventExtraInformation.ServiceUpdateDetail serviceType { get; set; } = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_MODE_RECONNECT;
+        public WalletEventExtraInformation.ServiceUpdateDetail serviceType { get; set; } = WalletEventExtraInformation.ServiceUpdateDetail.None;
     }
 
     /// <summary>
@@ -42,36 +43,36 @@ namespace com.cyrodor.Access.BL.Managers.Events
         private static bool isInProcess = false;
 
         /// <summary>
-        /// Types mapped to CONFIG keep the default reconnect service detail; only
-        /// CONFIG_INDIVIDUALLY entries override it. Types missing here make getConfigEvent return
+        /// Types mapped to WALLET_CONFIG_REQUESTED keep the default service detail (None); only
+        /// WALLET_SERVICE_REQUESTED entries override it. Types missing here make getConfigEvent return
         /// null.
         /// </summary>
         private IDictionary<ReaderConfigType, ConfigEvent> configEventMapping = new Dictionary<ReaderConfigType, ConfigEvent>()
         {
-            { ReaderConfigType.NewReader, new ConfigEvent() {eventType = EventType.CONFIG} },
-            { ReaderConfigType.NewReaderAutoDis, new ConfigEvent() {eventType = EventType.CONFIG} },
-            { ReaderConfigType.NewReaderTxPower, new ConfigEvent() {eventType = EventType.CONFIG} },
-            { ReaderConfigType.NewReaderTxPowerAutoDis, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OneCommandIotNewSensor, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OneCommandNewReader, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.IotSensorUsbNewReader, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OldReader, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OldReaderAutoDis, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OldReaderTxPower, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OldReaderTxPowerAutoDis ,new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OneCommandIotOldSensor, new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.OneCommandOldReader ,new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.IotSensorUsbOldReader ,new ConfigEvent() {eventType = EventType.CONFIG}},
-            { ReaderConfigType.PowerCycleRModule ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_MODE_POWERCYCLERMODULE}},
-            { ReaderConfigType.ResetStock ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_WAKEUP}},
-            { ReaderConfigType.RestartHidReader ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_RESTARTHID}},
-            { ReaderConfigType.SendCLICommand ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_CLI}},
-            { ReaderConfigType.SendCLICommandAndReboot ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_CLI}},
-            { ReaderConfigType.SendLocateByCLICommand ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_LOCATE}},
-            { ReaderConfigType.UpdateLEDInfo ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_LED}},
-            { ReaderConfigType.UpdateOSDP ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_OSDP}},
-            { ReaderConfigType.CustomOSDP ,new ConfigEvent() {eventType = EventType.CONFIG_INDIVIDUALLY, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_OSDP}},
-            { ReaderConfigType.Reboot, new ConfigEvent() {eventType = EventType.GROUP_UPDATE} },
+            { ReaderConfigType.NewReader, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED} },
+            { ReaderConfigType.NewReaderAutoDis, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED} },
+            { ReaderConfigType.NewReaderTxPower, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED} },
+            { ReaderConfigType.NewReaderTxPowerAutoDis, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OneCommandIotNewSensor, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OneCommandNewReader, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.IotSensorUsbNewReader, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OldReader, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OldReaderAutoDis, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OldReaderTxPower, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OldReaderTxPowerAutoDis ,new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OneCommandIotOldSensor, new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.OneCommandOldReader ,new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.IotSensorUsbOldReader ,new ConfigEvent() {eventType = EventType.WALLET_CONFIG_REQUESTED}},
+            { ReaderConfigType.PowerCycleRModule ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.PowerCycleRModule}},
+            { ReaderConfigType.ResetStock ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.FactoryReset}},
+            { ReaderConfigType.RestartHidReader ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.RestartHidSensor}},
+            { ReaderConfigType.SendCLICommand ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.CliCommand}},
+            { ReaderConfigType.SendCLICommandAndReboot ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.CliCommand}},
+            { ReaderConfigType.SendLocateByCLICommand ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.Locate}},
+            { ReaderConfigType.UpdateLEDInfo ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.Led}},
+            { ReaderConfigType.UpdateOSDP ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.UpdateOsdp}},
+            { ReaderConfigType.CustomOSDP ,new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REQUESTED, serviceType = WalletEventExtraInformation.ServiceUpdateDetail.UpdateOsdp}},
+            { ReaderConfigType.Reboot, new ConfigEvent() {eventType = EventType.WALLET_SERVICE_REBOOTED} },
         };
 
         public ConfigEvent getConfigEvent(ReaderConfigType sensorConfigType)
@@ -113,9 +114,9 @@ namespace com.cyrodor.Access.BL.Managers.Events
                 tagEvent.setCacheAccessEndpoint(fromReader.CacheAccessEndpoint);
             }
             
-            // Falls back to reconnect when the config type has no mapping, matching the
+            // Falls back to None when the config type has no mapping, matching the
             // ConfigEvent default.
-            var serviceType = WalletEventExtraInformation.ServiceUpdateDetail.WEUD_MODE_RECONNECT;
+            var serviceType = WalletEventExtraInformation.ServiceUpdateDetail.None;
             if (getConfigEvent(sensorConfigType) is ConfigEvent configEventWithServiceType)
             {
                 serviceType = configEventWithServiceType.serviceType;
@@ -126,11 +127,38 @@ namespace com.cyrodor.Access.BL.Managers.Events
             // Timing runs from event creation to finishProcessingTime, so it covers the whole
             // action. If the action throws, the event is never finished.
             var outcome = await action(currentReader, lfContext, cts);
-            // Anything other than Nothing.Success counts as failure.
-            var eventResult = outcome.Outcome == Nothing.Success ? EventResult.SUCCESS : EventResult.FAILURE;
-            await tagEvent.finishProcessingTime(eventResult, outcome.Exc, cts);
+            // Anything other than a successful outcome counts as failure.
+            var eventResult = outcome.isSuccess ? EventResult.SUCCESS : EventResult.FAIL;
+            await tagEvent.finishProcessingTime(eventResult, outcome.exception, cts);
 
             return outcome;
+        }
+
+        /// <summary>
+        /// Starts the BLE event of one command sent to the sensor; a null sensor is only logged by
+        /// the tracker.
+        /// </summary>
+        public void trackBleEvent(Reader sensor, string command)
+        {
+            var request = new global::AccountClient.BleEventRequest();
+            request.SetReader(sensor);
+            request.SetCommandHex(command);
+            request.SetUserId(GetActiveUser(false)?.ID ?? -1L);
+            global::App.Auth.EventTracker.startBle(request);
+        }
+
+        /// <summary>
+        /// Finishes the sensor's BLE event: SUCCESS when the command's result succeeded, else FAIL
+        /// with the exception's message or the reader's error as the error code.
+        /// </summary>
+        public void summaryBleEvent(PelririoTransportContext<byte[]> result, Reader sensor, Exception exception)
+        {
+            var response = new global::AccountClient.BleEventResponse();
+            response.SetReader(sensor);
+            response.SetResult(result != null && result.isSuccess ? EventResult.SUCCESS : EventResult.FAIL);
+            response.SetErrorCode(exception != null ? exception.Message : result?.Error);
+            response.SetDataLength(result?.data?.Length ?? 0);
+            global::App.Auth.EventTracker.endBle(response);
         }
 
         public void post(object eventData)

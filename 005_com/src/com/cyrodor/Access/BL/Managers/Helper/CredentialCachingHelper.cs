@@ -60,7 +60,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
         }
 
         private static bool isCachingCredentialForLeashing(OpenDoorType type, bool leashingMode) {
-            return type == OpenDoorType.LONG_RANGE && leashingMode;
+            return type == OpenDoorType.Auto && leashingMode;
         }
 
         public static void removeCredentialCaching(string serial, OpenDoorType type, bool leashingMode) {

@@ -20,6 +20,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
     public static partial class OpenDoorRequestHelper
     {
         private const string TAG = nameof(OpenDoorRequestHelper);
+        private static readonly NLog.Logger logger = NLog.LogManager.GetLogger(TAG);
         private const string CARD_FORMAT_TYPE_INDALA = "Indala";
         private const string CARD_FORMAT_TYPE_AWID = "AWID";
         private const string CARD_FORMAT_TYPE_LF_ADVANCED_CUSTOM = "LF Custom";
@@ -181,9 +182,8 @@ namespace com.cyrodor.Access.BL.Managers.Helper
 
         private static bool isV2WithRelayLock(BuildingAccess ba, Reader reader)
         {
-            // A null FirmwareInfo counts as not an ADE2v2/HIDP reader, so those readers stay
-            // eligible for this path.
-            var slaveReader = reader.FirmwareInfo?.isADE2v2orHIDP() ?? false;
+            // HID R-module (slave) readers are left to the paths after this one.
+            var slaveReader = reader.IsHidRModule();
             bool result = doCheckV2WithRelayLock(ba, reader) && !slaveReader;
 
             Log.Debug(TAG, $"isV2WithRelayLock: {result}");
@@ -245,7 +245,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             logger.Debug("Detect usb keyboard");
             // The length byte counts the card digits plus the trailing 0A byte. For card number
             // 12345 the length field is 06.
-            return $"FF560000{$"{cardNumber.Length + 1:X2}{cardNumber.ToAsciiCode()}0A"}";
+            return $"FF560000{$"{cardNumber.Length + 1:X2}{HexConverter.TextToHex(cardNumber)}0A"}";
         }
 
         #endregion
@@ -258,6 +258,13 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             // The length field is the character count of CardWiegand in two hex digits. For
             // example, 26 characters give "1A".
             return $"FF480000{$"{ba.CardWiegand.Length:X2}"}{ba.CardWiegand}";
+        }
+
+        private static string buildProxApduCommand(BuildingAccess buildingAccess, Reader reader, bool withHeader)
+        {
+            // A prox (Indala, AWID, LF custom) credential is sent as its stored card data.
+            var blob = getBlobCard(buildingAccess);
+            return withHeader ? $"FF205600{blob}" : blob;
         }
 
         private static string getBlobCard(BuildingAccess buildingAccess)
@@ -504,6 +511,14 @@ namespace com.cyrodor.Access.BL.Managers.Helper
         #endregion
 
         #region AuthCommandV2
+
+        private static CredentialCommand doBuildAuthCommandV2(BuildingAccess ba, Reader reader)
+        {
+            // The plain v2 command: signed credential data and no output, so SINGLE_COMMAND.
+            return doBuildV2RelayData(ba, reader,
+                getCredentialDataFunc: () => CredentialUtils.GenerateSABREV2ProtoData(ba, reader),
+                getCredentialDataSignatureFunc: () => CredentialUtils.GenerateSABREV2ProtoDataSignature(ba, reader));
+        }
 
         private static string buildAuthCommandV2(BuildingAccess ba, Reader reader, long timestamp)
         {

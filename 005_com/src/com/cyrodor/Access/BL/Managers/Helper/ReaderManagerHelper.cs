@@ -12,6 +12,7 @@ using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.wallet.authV2.Models;
+using com.cyrodor.wallet.authV2.Utils;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using Plugin.BLE.Abstractions.Contracts;
 using Cyrodor.ZalleRix.CardSimLib.Card;
@@ -29,7 +30,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
 
         public static bool isSupportPki(CardFormatType cardType, Reader sensor)
         {
-            return cardType.Type.Equals(CardType.MIFARE_PLUS_X) && !sensor.isV4();
+            return cardType.Type.Equals(Cyrodor.ZalleRix.CardSimLib.Card.CardType.PKI) && !sensor.isV4();
         }
 
         /// <summary>
@@ -82,8 +83,8 @@ namespace com.cyrodor.Access.BL.Managers.Helper
                 sendDisconnect = false,
                 waitForResponse = true,
                 isLeashingService = false,
-                cardType = wallet.authV2.Models.Card.CardType.SP,
-                technology = wallet.authV2.Models.Card.Technology.Lf125KhzHid,
+                cardType = wallet.authV2.Models.Card.CardType.SafeProx,
+                technology = wallet.authV2.Models.Card.Technology.Mifare,
                 connectedDevice = reader.uuid,
                 guidDevice = AuthEngineRegistry.get<IAuthV2Util>().parseUuid(reader.uuid)
             };
@@ -171,6 +172,65 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             // The advertisement must equal the UUID without dashes. The comparison is ordinal and
             // case-sensitive.
             return string.Equals(reader.Advertisement, "3420d81a-af2c-11e5-bf7f-feff819cdc9f".Replace("-", ""));
+        }
+
+        /// <summary>
+        /// Opens the door over an LF session: the open request for this credential and reader
+        /// (OpenDoorRequestHelper.Build, stamped now) is sent once the session begins, and the
+        /// reader's status word decides the result. The session always ends.
+        /// </summary>
+        public static async Task<com.cyrodor.Access.Helper.Models.AuthenticationResult> AccessLfHelper(BuildingAccess ba, Reader reader, OpenDoorType openType, LfRequestContext lfContext)
+        {
+            var openResult = OpenResult.Fail;
+            try
+            {
+                if (await ReaderSessionHelper.BeginLF(lfContext, reader))
+                {
+                    var request = OpenDoorRequestHelper.Build(ba, reader, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+                    var response = await ReaderSessionHelper.SendLFCommand(lfContext, request, com.cyrodor.Access.Models.Configuration.Get().BleFailedAttempts);
+                    // A reply with no error status is a granted access; a refused status word is
+                    // a denial, and no reply at all a failure.
+                    if (response != null)
+                        openResult = response.isSuccess && response.Error == null ? OpenResult.Success : OpenResult.ACCESS_DENIED;
+                }
+                else
+                {
+                    openResult = OpenResult.Connect;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogInfo("AccessLfHelper failed: " + ex.Message);
+                openResult = ex is TimeoutException || ex is OperationCanceledException ? OpenResult.Timeout : OpenResult.Fail;
+            }
+            finally
+            {
+                await ReaderSessionHelper.EndLF(lfContext);
+            }
+
+            LogInfo($"AccessLfHelper {openType}: {openResult}");
+            return new com.cyrodor.Access.Helper.Models.AuthenticationResult(new OpenDoorResult(openResult, reader.GetName()), reader)
+            {
+                BuildingAccess = ba,
+                ReportInfo = new AccessReportInfo(openResult == OpenResult.Success, "LF", ReaderManager.ACTION_OPEN_DOOR, openResult: openResult)
+            };
+        }
+
+        /// <summary>
+        /// The request as a BLE APDU (hex) whose payload is the protobuf encoding of data.
+        /// </summary>
+        public static string BuildProtoBufData<T>(ApduCmd cmd, T data) where T : ProtoBuf.IExtensible
+        {
+            return global::Firmware.ApduHelper.makeBleApduCommand(cmd, ProtoSerializer.Serialize(data)).toHexString();
+        }
+
+        /// <summary>
+        /// A reader response mode as the server stores it (Reader.CONFIG_MODE): its byte value as
+        /// text, e.g. VIBRATE | REPORT_ACCESS gives "5".
+        /// </summary>
+        public static string getResponse(ResponseUIType response)
+        {
+            return ((byte)response).ToString();
         }
 
         private static void LogInfo(string message)

@@ -33,8 +33,8 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
             Log.Debug(nameof(ReaderSessionHelper), "BeginManagement.............");
             // Technology and card type are forced to NFC/DESFire before initExchanger, overwriting
             // whatever the caller put there.
-            managementContextV2.cardTech = Card.Technology.NFC;
-            managementContextV2.cardType = Card.CardType.DESFIRE;
+            managementContextV2.cardTech = wallet.authV2.Models.Card.Technology.Type4;
+            managementContextV2.cardType = wallet.authV2.Models.Card.CardType.Desfire;
             var authV2Management = AuthEngineRegistry.get<IAuthV2Management>();
             var error = await authV2Management.initExchanger(managementContextV2);
             Log.Debug(nameof(ReaderSessionHelper), "BeginManagement.............error = " + error);
@@ -46,7 +46,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
                 // session.
                 var response = await authV2Management.readCommandApdu(managementContextV2.uuid, (short)120);
                 if (response != null) {
-                    var encryptCommand = response.ToHexadecimalString();
+                    var encryptCommand = response.toHexString();
                     Log.Debug(nameof(ReaderSessionHelper), "BeginManagement.............response encryptCommand = " + encryptCommand);
                     // The hex reply goes through BLEInputParams and its EncryptCommand is what
                     // gets stored. The static input field is not touched here.
@@ -140,8 +140,8 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
             for (var attempt = 0; ; attempt++) {
                 try {
                     return await beginLFWithRetry();
-                } catch (Exception) when (attempt < lfContext.retryCount) {
-                    Log.Debug(nameof(ReaderSessionHelper), $"Trying {attempt + 1}/{lfContext.retryCount}");
+                } catch (Exception) when (attempt < lfContext.retry) {
+                    Log.Debug(nameof(ReaderSessionHelper), $"Trying {attempt + 1}/{lfContext.retry}");
                     await Task.Delay(lfContext.timeBetweenRetry);
                 }
             }
@@ -165,7 +165,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
 
                     // The payload is used only when the transport reports no error. A null here
                     // leads to the error branch below.
-                    receivedData = responseContext.error == null ? responseContext.payload : null;
+                    receivedData = responseContext.error == null ? responseContext.responseBytes : null;
 
                 } catch (System.TimeoutException ex) {
                     var exception = ex.InnerException ?? ex;
@@ -197,30 +197,30 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
 
                     // Copy the last 2 items
                     System.Array.Copy(receivedData, receivedData.Length - 2, code, 0, 2);
-                    Log.Debug(nameof(ReaderSessionHelper), $"Response code from FW: {code.ToHexadecimalString()}");
+                    Log.Debug(nameof(ReaderSessionHelper), $"Response code from FW: {code.toHexString()}");
 
                     var isEqual = code.SequenceEqual(ResponseCode.SUCCESS.AsBytes());
                     // Error stays null on success and otherwise holds the hex status, for example
                     // 2 bytes shown as 4 hex chars.
-                    var responseData = isEqual ? null : code.ToHexadecimalString();
+                    var responseData = isEqual ? null : code.toHexString();
                     var elapsedMs = (int)responseContext.elapsedTime;
 
                     var result = new PelririoTransportContext<byte[]> {
                         checkSum = 0,
-                        Data = receivedData,
-                        IsSuccess = responseContext.error == null,
+                        data = receivedData,
+                        isSuccess = responseContext.error == null,
                         Error = responseData,
                         ElapsedMs = elapsedMs,
                         request = request,
                         response = receivedData,
-                        errorCode = responseContext.error?.NativeId
+                        errorCode = responseContext.error?.Code
                     };
 
                     // Only firmware-level rejections are logged to the exception monitor.
                     // Transport errors are saved separately below.
                     bool addToMonitor = !isEqual && responseContext.error == null;
                     if (addToMonitor) {
-                        Manager.Get<IExceptionManager>().AddBleLog((lfContext.sensor as Reader)?.OperationMode.ToString() ?? "", (lfContext.sensor as Reader)?.Name ?? "", command.toBytes(), receivedData, code.ToHexadecimalString(), ResponseCode.SUCCESS.HexResponseCode());
+                        Manager.Get<IExceptionManager>().AddBleLog((lfContext.sensor as Reader)?.SensorTypeID.ToString() ?? "", (lfContext.sensor as Reader)?.Name ?? "", command.toBytes(), receivedData, code.toHexString(), ResponseCode.SUCCESS.AsString());
                     }
 
                     if (responseContext.error != null) {
@@ -231,17 +231,17 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
                     // result with Error set. Callers must inspect it.
                     if (throwIfNotSuccess) {
                         if (!isEqual) {
-                            Log.Error(nameof(ReaderSessionHelper), $"SendLFCommand: result: code = {code.ToHexadecimalString()}");
-                            throw new ReaderException($"{code.ToHexadecimalString()}");
-                        } else if (responseContext.error != null && responseContext.error.NativeId != "0x0000") {
-                            Log.Error(nameof(ReaderSessionHelper), $"SendLFCommand: error: nativeError = {responseContext.error?.NativeId}");
-                            throw new ReaderException($"{responseContext.error?.NativeId}");
+                            Log.Error(nameof(ReaderSessionHelper), $"SendLFCommand: result: code = {code.toHexString()}");
+                            throw new ReaderException($"{code.toHexString()}");
+                        } else if (responseContext.error != null && responseContext.error.Code != "0x0000") {
+                            Log.Error(nameof(ReaderSessionHelper), $"SendLFCommand: error: nativeError = {responseContext.error?.Code}");
+                            throw new ReaderException($"{responseContext.error?.Code}");
                         }
                     }
                     
                     return result;
                 } else {
-                    var errorId = responseContext.error?.NativeId;
+                    var errorId = responseContext.error?.Code;
                     // Specific native error ids map to typed exceptions. Only the final
                     // ProtocolErrorException is eligible for retry by timeoutAfter.
                     if (errorId == "0x1001B") {
@@ -254,7 +254,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
                         throw new ProtocolErrorException(responseContext.error?.Message);
                     }
                 }
-            }, failedAttempts, 3000, e => e.GetType() == typeof(ProtocolErrorException), lfContext.cancellationTokenSource.Token);
+            }, failedAttempts, 3000, e => e.GetType() == typeof(ProtocolErrorException), lfContext.cancellationToken);
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
 
                 // Copy the last 2 items
                 System.Array.Copy(receivedData, receivedData.Length - 2, code, 0, 2);
-                Log.Debug(nameof(ReaderSessionHelper), $"Response code from FW: {code.ToHexadecimalString()}");
+                Log.Debug(nameof(ReaderSessionHelper), $"Response code from FW: {code.toHexString()}");
 
                 var isEqual = code.SequenceEqual(ResponseCode.SUCCESS.AsBytes());
                 if (isEqual) {
@@ -299,7 +299,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
                     return data;
                 } else {
                     if (throwIfNotSuccess) {
-                        throw new Exception(code.ToHexadecimalString());
+                        throw new Exception(code.toHexString());
                     }
                 }
             }
@@ -330,6 +330,27 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
                 }
             } catch (Exception ex) {
                 Log.Exception(nameof(ReaderSessionHelper), "End LF() exception", ex);
+            }
+        }
+
+        /// <summary>
+        /// Runs action with each attempt limited to timeoutMs; an attempt that fails with an
+        /// exception retryIf accepts is run again, up to attempts tries in all. An attempt that
+        /// runs out of time throws TimeoutException, and the token cancels the whole operation.
+        /// </summary>
+        private static async Task<T> timeoutAfter<T>(Func<Task<T>> action, int attempts, int timeoutMs, Func<Exception, bool> retryIf, System.Threading.CancellationToken cancellationToken) {
+            for (var attempt = 1; ; attempt++) {
+                cancellationToken.ThrowIfCancellationRequested();
+                var task = action();
+                if (await Task.WhenAny(task, Task.Delay(timeoutMs, cancellationToken)) != task) {
+                    cancellationToken.ThrowIfCancellationRequested();
+                    throw new System.TimeoutException($"No answer within {timeoutMs} ms");
+                }
+                try {
+                    return await task;
+                } catch (Exception e) when (attempt < attempts && retryIf(e)) {
+                    Log.Debug(nameof(ReaderSessionHelper), $"timeoutAfter: retry {attempt}/{attempts} after {e.GetType().Name}");
+                }
             }
         }
 

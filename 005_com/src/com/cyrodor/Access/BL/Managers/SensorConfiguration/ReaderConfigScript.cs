@@ -17,6 +17,7 @@ using Cyteno.Core.Services;
 using Console = System.Console;
 using AccessControl;
 using com.cyrodor.Access.Models.BLE;
+using com.cyrodor.wallet.authV2.Utils;
 
 namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 {
@@ -237,7 +238,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             )
             { ConfigurationTag = CONFIGURATION_TAG.RMODULE_OUTPUT };
 
-        private static readonly ReaderConfigStep writeOSDPConfig = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_OSDP_CONFIG), ConfigState.WriteOSDPConfig, Names: "FF7000", dataRetriever: GetOSDPConfig
+        private static readonly ReaderConfigStep writeOSDPConfig = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_OSDP_CONFIG), ConfigState.WriteOSDP, Names: "FF7000", dataRetriever: GetOSDPConfig
                         , validateReader: checkBeforeRunWithData
                         , doAfterCheckData: isSupportOSDP
                     )
@@ -262,7 +263,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                      , doAfterCheckData: isSupportWifi
         );
 
-        private static readonly ReaderConfigStep wifiRebootForReset = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WIFI_REBOOT), ConfigState.WaitToReboot, Names: string.Empty, dataRetriever: WifiReboot
+        private static readonly ReaderConfigStep wifiRebootForReset = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WIFI_REBOOT), ConfigState.WifiReboot, Names: string.Empty, dataRetriever: WifiReboot
                     , validateReader: checkBeforeRunWithData
                     , doAfterCheckData: isSupportWifi
         );
@@ -280,7 +281,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             { ConfigurationTag = CONFIGURATION_TAG.BIT_TRANSFORMATION }
             ;
 
-        private static readonly ReaderConfigStep writeSensorOutputConfig = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_F2F_CONFIG), ConfigState.WriteSensorOutputConfig, string.Empty, dataRetriever: BuildSensorOutputData
+        private static readonly ReaderConfigStep writeSensorOutputConfig = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_F2F_CONFIG), ConfigState.WriteSensorOutput, string.Empty, dataRetriever: BuildSensorOutputData
                     , validateReader: checkBeforeRunOutputConfig
             )
             { ConfigurationTag = CONFIGURATION_TAG.SENSOR_OUTPUT };
@@ -291,34 +292,34 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             { ConfigurationTag = CONFIGURATION_TAG.WAKE_UP_BEACON_ENABLED };
         //============= OneCommand ===================
 
-        private static readonly ReaderConfigStep OneCommandConfig = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_CONFIG), ConfigState.OneCommandConfig, string.Empty, BuildOnceSubmitData
+        private static readonly ReaderConfigStep OneCommandConfig = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_CONFIG), ConfigState.WriteOneCommand, string.Empty, BuildOnceSubmitData
                     , validateReader: checkBeforeRunWithData
                     , doAfterWrite: checkAfterRunOneCommand
             );
 
-        private static readonly ReaderConfigStep writeVasKey = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_VAS_CONFIG), ConfigState.WriteVasConfig, "write_apple_vas"
+        private static readonly ReaderConfigStep writeVasKey = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_VAS_CONFIG), ConfigState.WriteVasKey, "write_apple_vas"
                     , validateReader: checkBeforeRun
                     , doAfterCheckData: isSupportVas
             );
 
-        private static readonly ReaderConfigStep writeDesfireKey = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_DESFIRE_CONFIG), ConfigState.WriteDesFireConfig, "write_desfire"
+        private static readonly ReaderConfigStep writeDesfireKey = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_DESFIRE_CONFIG), ConfigState.WriteDesfireKey, "write_desfire"
                     , validateReader: checkBeforeRun
                     , doAfterCheckData: isSensorG3OrG4
             );
-        private static readonly ReaderConfigStep writeSAMKey = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_SAM_KEY), ConfigState.WriteSAMKey, Names: string.Empty, dataRetriever: BuildSAMData
+        private static readonly ReaderConfigStep writeSAMKey = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_SAM_KEY), ConfigState.WriteSamKey, Names: string.Empty, dataRetriever: BuildSAMData
                     , validateReader: checkBeforeRun
             );
-        private static readonly ReaderConfigStep writeWifiOneCommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_WIFI_CONFIG), ConfigState.WriteWifiOneCommandConfig, string.Empty, dataRetriever: BuildWifiOneSubmitData
+        private static readonly ReaderConfigStep writeWifiOneCommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_WIFI_CONFIG), ConfigState.WriteWifiOneCommand, string.Empty, dataRetriever: BuildWifiOneSubmitData
                     , validateReader: checkBeforeRunWithData
                     , doAfterWrite: checkAfterRunWifiOneCommand
             );
-        private static readonly ReaderConfigStep writeWifiProfileCommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_WIFI_PROFILE), ConfigState.WriteWifiProfileConfig, "write_wifi_profile"
+        private static readonly ReaderConfigStep writeWifiProfileCommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.WRITE_WIFI_PROFILE), ConfigState.WriteWifiProfile, "write_wifi_profile"
                     , validateReader: checkBeforeRunWithWifiProfile
                     , doAfterCheckData: isWifiProfile
             );
         //=============  OneCommand ===================
 
-        private static readonly ReaderConfigStep updateOSDPInfo = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.UPDATE_OSDP), ConfigState.UpdateOSDP, null, GetUpdateOSDPCommand
+        private static readonly ReaderConfigStep updateOSDPInfo = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.UPDATE_OSDP), ConfigState.UpdateOSDPInfo, null, GetUpdateOSDPCommand
                         , validateReader: checkBeforeRun
             );
 
@@ -337,10 +338,10 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                         , doAfterCheckData: isHidRModule
             );
 
-        private static readonly ReaderConfigStep sendCLICommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.SEND_CLI_COMMAND), ConfigState.SendCliCommand, null, GetCLICommand, checkBeforeRun
+        private static readonly ReaderConfigStep sendCLICommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.SEND_CLI_COMMAND), ConfigState.SendCLICommand, null, GetCLICommand, checkBeforeRun
             );
 
-        private static readonly ReaderConfigStep sendLocateByCLICommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.SEND_LOCATE_COMMAND), ConfigState.SendCliCommand, null, GetCLICommand, checkBeforeRun
+        private static readonly ReaderConfigStep sendLocateByCLICommand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.SEND_LOCATE_COMMAND), ConfigState.SendCLICommand, null, GetCLICommand, checkBeforeRun
             );
 
         private static readonly ReaderConfigStep powerCycleRModule = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.POWER_CYCLE_R_MODULE), ConfigState.PowerCycleRModule, null
@@ -349,41 +350,41 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                         , doAfterCheckData: isHidRModule
             );
 
-        private static readonly ReaderConfigStep updateLedInfo = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.UPDATING_LED), ConfigState.UpdateLEDInfo, "control_led", null, checkBeforeRun
+        private static readonly ReaderConfigStep updateLedInfo = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.UPDATING_LED), ConfigState.UpdateLED, "control_led", null, checkBeforeRun
             );
 
-        private static readonly ReaderConfigStep configUniversal = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_UNIVERSAL), ConfigState.WriteConfigUniversal, null, EnterUniversalCommand
+        private static readonly ReaderConfigStep configUniversal = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_UNIVERSAL), ConfigState.ConfigUniversal, null, EnterUniversalCommand
                         , validateReader: checkBeforeRun
                         , doAfterCheckData: isEnterUniversal
             );
 
-        private static readonly ReaderConfigStep writeEnterpriseMode = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_MODE), ConfigState.WriteEnterpriseWifiMode, Names: string.Empty, dataRetriever: GetEnterpriseWifiMode
+        private static readonly ReaderConfigStep writeEnterpriseMode = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_MODE), ConfigState.WriteWifiEnterpriseMode, Names: string.Empty, dataRetriever: GetEnterpriseWifiMode
                         , validateReader: checkBeforeRunWifiConfig
                         , doAfterCheckData: isSupportWifiEnterprise
                     )
                 { ConfigurationTag = CONFIGURATION_TAG.WIFI_ENTERPRISE_MODE }
             ;
 
-        private static readonly ReaderConfigStep writeEnterpriseUsername = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_USERNAME), ConfigState.WriteEnterpriseWifiUsername, Names: string.Empty, dataRetriever: GetEnterpriseWifiUsername
+        private static readonly ReaderConfigStep writeEnterpriseUsername = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_USERNAME), ConfigState.WriteWifiEnterpriseUserName, Names: string.Empty, dataRetriever: GetEnterpriseWifiUsername
                         , validateReader: checkBeforeRunWifiConfig
                         , doAfterCheckData: isSupportWifiEnterprise
                     )
                 { ConfigurationTag = CONFIGURATION_TAG.WIFI_ENTERPRISE_USER_NAME }
             ;
 
-        private static readonly ReaderConfigStep writeEnterprisePassword = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_PASSWORD), ConfigState.WriteEnterpriseWifiPassword, Names: string.Empty, dataRetriever: GetEnterpriseWifiPassword
+        private static readonly ReaderConfigStep writeEnterprisePassword = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_PASSWORD), ConfigState.WriteWifiEnterprisePassword, Names: string.Empty, dataRetriever: GetEnterpriseWifiPassword
                         , validateReader: checkBeforeRunWifiConfig
                         , doAfterCheckData: isSupportWifiEnterprise
                     )
                 { ConfigurationTag = CONFIGURATION_TAG.WIFI_ENTERPRISE_PASSWORD }
             ;
 
-        private static readonly ReaderConfigStep writeEnterprisePassSepar = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_PASSWORD), ConfigState.WriteEnterpriseWifiPassSepar, Names: "FF5900", dataRetriever: GetEnterpriseWifiPassSepar
+        private static readonly ReaderConfigStep writeEnterprisePassSepar = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_ENTERPRISE_PASSWORD), ConfigState.WriteWifiEnterprisePassSepar, Names: "FF5900", dataRetriever: GetEnterpriseWifiPassSepar
                     , validateReader: checkBeforeRunWifiConfig
                     , doAfterCheckData: isSupportWifiEnterprise
             );
 
-        private static readonly ReaderConfigStep writeWifiPreferBand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_BAND), ConfigState.WriteWifiPreferBand, Names: string.Empty, dataRetriever: GetWifiPreferBand
+        private static readonly ReaderConfigStep writeWifiPreferBand = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_WIFI_BAND), ConfigState.WriteWifiPerferBand, Names: string.Empty, dataRetriever: GetWifiPreferBand
                         , validateReader: checkBeforeRunWifiConfig
                         , doAfterCheckData: isNonWifiProfile
                     )
@@ -1620,7 +1621,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                 .WriteReaderData<ReaderConfigStepData>(step, reader, passwordParam, handleState);
             // A CLI command step is always reported as SUCCESS when a result comes back, whatever
             // the reader returned.
-            if (step.State == ConfigState.SendCliCommand && result != null)
+            if (step.State == ConfigState.SendCLICommand && result != null)
             {
                 result.Result = ConfigResultCode.SUCCESS;
             }
@@ -1881,7 +1882,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             // The distance must fit in a ushort, or Parse throws. It is sent as 2 bytes, low byte
             // first: 300 gives "2C01".
             var activationDistance = ushort.Parse(distance.ToString());
-            return new byte[]{ (byte)activationDistance , (byte)((uint)activationDistance >> 8) }.ToHexString();
+            return new byte[]{ (byte)activationDistance , (byte)((uint)activationDistance >> 8) }.toHexString();
         }
 
         public static async Task<string> GetAntiPassBackData(Reader reader)
@@ -1892,7 +1893,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             var antiPassBack = new byte[2];
             Array.Copy(value, 2, antiPassBack, 0, 2);
 
-            return antiPassBack.ToHexString();
+            return antiPassBack.toHexString();
         }
 
         public static async Task<string> GetAutoDisconnectData(Reader reader)
@@ -2029,7 +2030,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             // 0..65535.
             var range = ushort.Parse(jitterFilterRange.ToString());
 
-            return new byte[]{ (byte)range , (byte)((uint)range >> 8) }.ToHexString();
+            return new byte[]{ (byte)range , (byte)((uint)range >> 8) }.toHexString();
         }
 
         public static async Task<string> GetJitterFilterSample(Reader reader)
@@ -2037,7 +2038,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             var jitterFilterSample = reader.JitterFilterSample;
 
             // Only the low byte of the sample count is sent: 260 becomes "04".
-            return new byte[] { (byte)jitterFilterSample }.ToHexString();
+            return new byte[] { (byte)jitterFilterSample }.toHexString();
         }
 
         public static async Task<string> GetWifiName(Reader reader)
@@ -2058,8 +2059,8 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             if (reader.WifiType >= 0)
             {
                 return reader.IsSupportWifiOneCommand()
-                    ? new byte[] { (byte)reader.WifiType }.ToHexString()
-                    : new byte[] { 0x00, 0x02, 0x01, (byte)reader.WifiType }.ToHexString();
+                    ? new byte[] { (byte)reader.WifiType }.toHexString()
+                    : new byte[] { 0x00, 0x02, 0x01, (byte)reader.WifiType }.toHexString();
             }
             return string.Empty;
         }
@@ -2071,7 +2072,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             {
                 out_byte = 1;
             }
-            return new byte[] { out_byte }.ToHexString();
+            return new byte[] { out_byte }.toHexString();
         }
 
         public static async Task<string> GetBitTransform(Reader reader)
@@ -2082,7 +2083,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             {
                 out_byte = 1;
             }
-            return new byte[] { out_byte }.ToHexString();
+            return new byte[] { out_byte }.toHexString();
         }
 
         public static async Task<string> GetWifiPassword(Reader reader)
@@ -2169,7 +2170,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                 // The legacy form is the byte count plus one as two hex digits, then the header
                 // type as a decimal integer, then the MAC bytes.
                 macHex += (macBytes.Length + 1).ToString("x2") + (int)HexHeaderType.Wifimac +
-                     macBytes.Select(b => Byte.Parse(b.ToString("x2"), NumberStyles.HexNumber)).ToArray().ToHexString();
+                     macBytes.Select(b => Byte.Parse(b.ToString("x2"), NumberStyles.HexNumber)).ToArray().toHexString();
             }
             return macHex;
         }
@@ -2227,7 +2228,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             var responses = new Cyteno.Core.Collections.List<string>();
             for (var i = 0; i <= items.Count - 1; i++)
             {
-                var strchk = getDataWithLength(items[i].ToUTF32().ToHexString());
+                var strchk = getDataWithLength(items[i].ToUTF32().toHexString());
                 // A result of two characters or less is treated as empty and left out of the list.
                 if (strchk.Length > 2)
                 {
@@ -2256,7 +2257,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         public static async Task<string> GetBeaconWakeupData(Reader reader)
         {
             var value = reader.UseBeaconWakeup;
-            return new byte[] { (byte)(value ? 1 : 0), 0, 0, 0 }.ToHexString();
+            return new byte[] { (byte)(value ? 1 : 0), 0, 0, 0 }.toHexString();
         }
 
         //============= begin wifi config from web portal =================
@@ -2296,7 +2297,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                     pollingInterval = Platform.ManagerRegistry.BuildingSystems.Get(buildingSystemId).PollingInterval;
                 }
             }
-            return new byte[] { (byte)pollingInterval }.ToHexString();
+            return new byte[] { (byte)pollingInterval }.toHexString();
         }
 
         public static async Task<string> GetConfigTime(Reader reader)
@@ -2327,7 +2328,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                         {
                             reader.OneConfigData.configDateTime = longBytes;
                         }
-                        response = longBytes.ToHexString();
+                        response = longBytes.toHexString();
                     }
                     else
                     {
@@ -2339,7 +2340,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                         response = new byte[] { lengthBytes[0], lengthBytes[1] }
                             .Concat(longBytes)
                             .ToArray()
-                            .ToHexString();
+                            .toHexString();
                     }
                     return response;
                 }
@@ -2385,7 +2386,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             // The protobuf body is prefixed by a 2-byte big-endian length: 300 bytes gives "012C".
             var dataWithLength = new byte[] { (byte)(count >> 8), (byte)count }
                 .Concat(processedOsdp);
-            return dataWithLength.ToArray().ToHexString();
+            return dataWithLength.ToArray().toHexString();
         }
 
         #region Sensor Setting
@@ -2399,7 +2400,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                     (byte)ReaderOSDPInstallMode.SecureChannelInstall :
                     reader.OsdpConfiguration.secureChannelOptional ? (byte)ReaderOSDPInstallMode.SecureChannelOptional : (byte)ReaderOSDPInstallMode.SecureChannelEnforce;
 
-                return new byte[] { 0xff, 0x6C, 0x00, 0x00, 0x01, secureChannel }.ToHexString();
+                return new byte[] { 0xff, 0x6C, 0x00, 0x00, 0x01, secureChannel }.toHexString();
             }
             return string.Empty;
         }
@@ -2412,7 +2413,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                     (byte)ReaderOSDPInstallMode.SecureChannelInstall :
                     reader.OsdpConfiguration.secureChannelOptional ? (byte)ReaderOSDPInstallMode.SecureChannelOptional : (byte)ReaderOSDPInstallMode.SecureChannelEnforce;
 
-                return new byte[] { 0xff, 0x6C, 0x00, 0x00, 0x01, secureChannel }.ToHexString();
+                return new byte[] { 0xff, 0x6C, 0x00, 0x00, 0x01, secureChannel }.toHexString();
             }
             return string.Empty;
         }
@@ -2425,7 +2426,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 
         private static async Task<string> GetRestartHidReaderCommand(Reader reader)
         {
-            return new byte[] { 0xff, 0x6D, 00, 00, 00 }.ToHexString();
+            return new byte[] { 0xff, 0x6D, 00, 00, 00 }.toHexString();
         }
 
         private static async Task<string> GetCLICommand(Reader reader)
@@ -2445,7 +2446,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                 if (serial.Length > 8)
                 {
                     var cctvBytes = serial.Substring(8, 8).Array();
-                    Log.Info(nameof(ReaderConfigScript), "serial " + serial + " action " + action + " CCTV " + cctvBytes.ToHexString());
+                    Log.Info(nameof(ReaderConfigScript), "serial " + serial + " action " + action + " CCTV " + cctvBytes.toHexString());
                     if (action == "START_LOCATE")
                     {
                         bytes = new byte[] { 0xff, 0x7E, 0x21 }.Concat(macAddressHex).Concat(cctvBytes).ToArray();
@@ -2482,7 +2483,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                     }
                 }
 
-                return bytes.ToHexString();
+                return bytes.toHexString();
             }
             // No ActionSerial yields null, and the step is not sent.
             return null;
@@ -2498,7 +2499,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 
         private static async Task<string> EnterUniversalCommand(Reader reader)
         {
-            return new byte[] { 0xff, 0xc8, 0x00 }.ToHexString();
+            return new byte[] { 0xff, 0xc8, 0x00 }.toHexString();
         }
 
         #endregion //Sensor Setting

@@ -82,6 +82,34 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             this.iValidReader = validReader;
         }
 
+        /// <summary>
+        /// The configuration script's form of a step: Names is the command, dataRetriever builds
+        /// its data, doAfterCheckData tells whether the reader takes the step, validateReader
+        /// decides from the previous step's result and the data whether it runs, doAfterWrite runs
+        /// after the write and applyState is the reader version the step needs.
+        /// </summary>
+        public ReaderConfigStep(string name, ConfigState state, string Names = null, Func<Reader, Task<string>> dataRetriever = null,
+                              Func<Reader, bool> doAfterCheckData = null, Func<BLEOutputParams, string, Reader, bool> validateReader = null,
+                              Action<Reader, BLEOutputParams> doAfterWrite = null, int applyState = NONE_REQUIRE_VERSION)
+            : this(name, state, Names, dataRetriever, validateReader, doAfterWrite, doAfterCheckData, applyState)
+        {
+        }
+
+        /// <summary>
+        /// The step's command, under the script's name for it.
+        /// </summary>
+        public string Names => Command;
+
+        /// <summary>
+        /// The step's one-string data builder (null when it has none or builds a list).
+        /// </summary>
+        public Func<Reader, Task<string>> DataRetriever => BuildData;
+
+        /// <summary>
+        /// The payload last written for this step.
+        /// </summary>
+        public ReaderConfigStepData data { get; set; }
+
         public async Task<Cyteno.Core.Collections.List<string>> buildData(Reader configReader)
         {
             // BuildData takes precedence when both builders are set; the one-string form is
