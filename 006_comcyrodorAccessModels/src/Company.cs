@@ -566,6 +566,12 @@ namespace com.cyrodor.Access.Models
             }
 
             #endregion
+
+            /// <summary>
+            /// The account that created the organization. The server data in this tree does not
+            /// carry it, so it stays 0 unless set.
+            /// </summary>
+            public long CreatedBy { get; set; }
     }
 
     /// <summary>

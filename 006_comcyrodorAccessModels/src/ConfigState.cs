@@ -78,6 +78,7 @@ namespace com.cyrodor.Access.Models
 		WriteSecondMediaHost = 73,
 		WriteEcoBadge = 74,
 		WriteSamKeyApdu = 75,
-		UNING_CONFIG = 76
+		UNING_CONFIG = 76,
+		Sending = 77
 	}
 }

@@ -201,5 +201,15 @@ namespace com.cyrodor.Access.Models
 				Now = ServerTime;
 			}
 		}
+
+		/// <summary>
+		/// True when the notification token stored with the device's core device differs from the
+		/// one the device has now; oldToken is the stored one. False without a core device.
+		/// </summary>
+		public bool NotificationTokenChanged(out string oldToken)
+		{
+			oldToken = CoreDevice?.Token;
+			return CoreDevice != null && !string.Equals(oldToken, Device.Info.NotificationToken);
+		}
     }
 }

@@ -10,6 +10,7 @@ namespace com.cyrodor.Access.Models
         Auto,
         Manual,
         Shake,
-        LOAD
+        LOAD,
+        PRIMARY
     }
 }

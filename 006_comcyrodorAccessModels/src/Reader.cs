@@ -743,5 +743,12 @@ namespace com.cyrodor.Access.Models
             }
             return base.toJsonCustom(key, jObj);
         }
+
+        /// <summary>
+        /// How the reader matches a presented credential. The reader data in this tree carries no
+        /// capabilities, so a reader keeps the empty set: it parses nothing and needs no key, and is
+        /// matched by Wiegand.
+        /// </summary>
+        public ReaderCapabilities Capabilities { get; set; } = new ReaderCapabilities();
     }
 }

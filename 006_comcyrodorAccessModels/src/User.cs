@@ -881,6 +881,12 @@ namespace com.cyrodor.Access.Models
 		}
 
 		public IList<Tag> HashTags { get; set; } = new List<Tag>();
+
+		/// <summary>
+		/// The key the user's virtual wallet data is encrypted with (generated for a universal user, or
+		/// retrieved from the server for an admin).
+		/// </summary>
+		public string VirtualWalletEcryptionKey { get; set; }
 	}
 
 	public class UserFilter

@@ -27,7 +27,18 @@ namespace com.cyrodor.Access.Models
         /// Monitoring.
         /// </summary>
         Admin = 0x10DF,
-        SubAdmin = 0x002F
+        SubAdmin = 0x002F,
+        /// <summary>
+        /// The editor roles that CardSystemManager checks. The server's role names for them are not
+        /// in the code, so User's ROLES parse sets none of them and those checks stay closed; each
+        /// takes a free single bit above the others.
+        /// </summary>
+        VM_EDITOR = 0x10000,
+        M1_EDITOR = 0x20000,
+        SM3_EDITOR = 0x40000,
+        SYSTEM_EDITOR = 0x80000,
+        CP_EDITOR = 0x100000,
+        CAE_EDITOR = 0x200000
     }
 
     /// <summary>

@@ -281,5 +281,20 @@ namespace Platform
         /// Held under _lock on every read and write.
         /// </summary>
         private static readonly IList<object> _instances = new List<object>();
+
+        /// <summary>
+        /// On a first load: waits for the full sync that is running
+        /// (UserManager.SyncAllCompletionTask) and gives true when it stored the user's data, so
+        /// the stored data is used; false when no full sync runs.
+        /// </summary>
+        public static async Task<bool> RunFirstime(CancellationToken cancellationToken = default)
+        {
+            var firstSync = Users.SyncAllCompletionTask;
+            if (firstSync == null)
+            {
+                return false;
+            }
+            return await firstSync.Task.WaitAsync(cancellationToken);
+        }
     }
 }

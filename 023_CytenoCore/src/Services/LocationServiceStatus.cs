@@ -6,6 +6,8 @@ namespace Cyteno.Core.Services
         Authorized,
         AuthorizedAlways,
         AuthorizedWhenInUse,
-        Restricted
+        Restricted,
+        Denied,
+        CannotOpenPage
     }
 }

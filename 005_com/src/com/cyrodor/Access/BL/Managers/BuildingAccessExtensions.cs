@@ -72,6 +72,28 @@ namespace com.cyrodor.Access.BL.Managers
             return access;
         }
 
+        /// <summary>
+        /// Leashing runs over the reader's BLE link, so a pass supports it when its card system has
+        /// the Cyrodor BLE transport channel.
+        /// </summary>
+        public static bool IsSupportLeashing(this BuildingAccess access)
+        {
+            var cardSystem = access.GetCardSystem().CardSystem;
+            return cardSystem != null && global::com.cyrodor.Access.Models.ModelsExtension.CardSystemExtension.IsSupportCyrodorBLE(cardSystem);
+        }
+
+        /// <summary>
+        /// The pass's wallet setting (the default setting when none is stored) grants leashing when
+        /// its auto-authenticate mode includes leashing.
+        /// </summary>
+        public static bool IsLeashingCredentialGranted(this BuildingAccess access)
+        {
+            var setting = ManagerRegistry.WalletCredentialSettings.Get(access.ID)
+                          ?? AccessUtilities.WalletSettingHelper.getDefaultCredentialSetting();
+            var mode = setting.AutoAuthenticateStatusValue;
+            return mode == AutoAuthMode.Leashing || mode == AutoAuthMode.LeashingAndScanning;
+        }
+
     }
 
 

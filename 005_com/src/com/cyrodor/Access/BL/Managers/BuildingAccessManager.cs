@@ -18,10 +18,8 @@ using Plugin.Connectivity;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.authV2.Utils;
 using com.cyrodor.wallet.authV2.Services.Contracts;
-using Cyrodor.ZalleRix.CardSimLib.Card;
 using Cyteno.Core;
 using Cyteno.Core.Services;
-using Xamarin.Forms;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -60,7 +58,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             // The second argument to BuildingAccessRepository is passed as true. Any listByParent
             // call on managerV2Delegate reads from this same _repository instance.
-            _repository = new BuildingAccessRepository(LocalDatabase.getInstance(), true);
+            _repository = new BuildingAccessRepository(AccessControl.LocalDatabase.getInstance(), true);
             managerV2Delegate = new BuildingAccessManagerV2(_repository);
         }
 
@@ -84,38 +82,39 @@ namespace com.cyrodor.Access.BL.Managers
 
         public bool hasBleChannel(BuildingAccess ba)
         {
-            return getTransportChannels(ba)?.Contains(TransportChannel.ble) ?? false;
+            return getTransportChannels(ba)?.Contains(TransportChannel.CYRODOR_BLE) ?? false;
         }
 
         public bool hasHceChannel(BuildingAccess ba)
         {
-            return getTransportChannels(ba)?.Contains(TransportChannel.hce) ?? false;
+            return getTransportChannels(ba)?.Contains(TransportChannel.ANDROID_HCE) ?? false;
         }
 
         public bool hasAppleVas(BuildingAccess ba)
         {
-            return getTransportChannels(ba)?.Contains(TransportChannel.apple_vas) ?? false;
+            return getTransportChannels(ba)?.Contains(TransportChannel.APPLE_VAS) ?? false;
         }
 
         public bool hasAppleAccess(BuildingAccess ba)
         {
-            return getTransportChannels(ba)?.Contains(TransportChannel.apple_access) ?? false;
+            return getTransportChannels(ba)?.Contains(TransportChannel.APPLE_ACCESS) ?? false;
         }
 
         /// <summary>
-        /// The lfuni transport channel is what marks a credential as a physical DESFire card.
+        /// The physical DESFire transport channel is what marks a credential as a physical DESFire
+        /// card.
         /// </summary>
         public bool hasPhysicDESFire(BuildingAccess ba)
         {
-            return getTransportChannels(ba)?.Contains(TransportChannel.lfuni) ?? false;
+            return getTransportChannels(ba)?.Contains(TransportChannel.PHYSICAL_DESFIRE) ?? false;
         }
 
         /// <summary>
-        /// The uhf_custom transport channel is what marks a credential as HID iClass.
+        /// The HID iClass transport channel is what marks a credential as HID iClass.
         /// </summary>
         public bool hasHIDiClass(BuildingAccess ba)
         {
-            return getTransportChannels(ba)?.Contains(TransportChannel.uhf_custom) ?? false;
+            return getTransportChannels(ba)?.Contains(TransportChannel.HID_ICLASS) ?? false;
         }
 
         /// <summary>
@@ -156,8 +155,8 @@ namespace com.cyrodor.Access.BL.Managers
 
         /// <summary>
         /// This picks one credential to present to the reader. Candidates must belong to the active
-        /// user, or to a company created by one of the user's accounts. They must also be inside
-        /// their effective period and pass the access rule for the reader's owning door. The
+        /// user, or to a company created by one of the device's accounts. They must also be inside
+        /// their effective period and be of a card system the reader accepts. The
         /// reader's capabilities then choose the matching path: hardware parsing, key
         /// authentication, leashing, or Wiegand matching. When several credentials qualify, the one
         /// with the newest Timestamp wins. It returns null when there is no active user or no
@@ -166,10 +165,6 @@ namespace com.cyrodor.Access.BL.Managers
         private async Task<BuildingAccess> doGetBAToOpenDoor(Reader reader, OpenDoorType type, bool leashingMode = false, bool fromScanningCaching = false)
         {
             Log.Debug(TAG, "Start GetBAToOpenDoor");
-            // Calling .Date truncates to midnight UTC of the day ten minutes ago, so the value is
-            // a day boundary rather than a moment. For example, at 00:05 UTC it gives the previous
-            // day's 00:00, and at 12:00 it gives today's 00:00.
-            var tenMinsAgo = DateTime.UtcNow.AddMinutes(-10).Date;
             var activeUser = GetActiveUser(true);
             if (activeUser == null)
             {
@@ -177,12 +172,12 @@ namespace com.cyrodor.Access.BL.Managers
                 logDebug(TAG, loggerMsg, fromScanningCaching);
                 return null;
             }
-            var myAccounts = ManagerRegistry.Users.GetAccounts(activeUser).Select(acc => acc.ID).ToList();
-            // This collects the IDs of organizations whose creator is one of the active user's
-            // accounts. Credentials owned by those companies count as the user's own even when
-            // UserId differs.
+            var myAccounts = ManagerRegistry.Authentication.GetAll().Select(acc => acc.ID).ToList();
+            // This collects the IDs of organizations whose creator (Company.CreatedBy) is one of the
+            // accounts signed in on this device. Credentials owned by those companies (through
+            // their building system) count as the user's own even when UserID differs.
             var myListMyCompanies =
-                from com in bi.I().GetOrganizationManager().GetAll()
+                from com in ManagerRegistry.Companies.GetAll()
                 join acc in myAccounts on com.CreatedBy equals acc
                 select com.ID;
 
@@ -190,18 +185,21 @@ namespace com.cyrodor.Access.BL.Managers
 
             Func<BuildingAccess, bool> notYetEffectiveOrExpired = ba => ba.IsInEffective();
 
-            var allBas = GetAll(false, x => x.UserId == activeUser.ID ||
-                                           myAccIds.Contains(x.CompanyId)).Where(notYetEffectiveOrExpired).ToList();
+            var allBas = GetAll(x => x.UserID == activeUser.ID ||
+                                     myAccIds.Contains(ManagerRegistry.BuildingSystems.Get(x.BuildingSystemID)?.CompanyID ?? Company.DEFAULT_COMPANY_ID))
+                .Where(notYetEffectiveOrExpired).ToList();
 
-            var filterBasByAccessRule = allBas.Where(x =>
-                x.Rules.HasAccessToDoorId(new List<long> { reader.Owner.ID }, tenMinsAgo)).ToList();
+            // A credential may open the reader's door when its card system is the reader's own or
+            // one the reader accepts.
+            var filterBasByAccessRule = allBas.Where(x => x.CardSystemID == reader.CardSystemID
+                || (reader.AccessibleCardSystemIDs != null && reader.AccessibleCardSystemIDs.Contains(x.CardSystemID))).ToList();
 
             // Lookups triggered by scanning only consider default credentials, so a background
             // scan never presents a non-default credential.
             if (fromScanningCaching)
                 filterBasByAccessRule = filterBasByAccessRule.Where(x => x.IsDefault).ToList();
 
-            var strUmAu = $"filtered {filterBasByAccessRule.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+            var strUmAu = $"filtered {filterBasByAccessRule.Select(x => new Tuple<long, string>(x.ID, x.CardWiegand)).ToJson()}";
             logDebug(TAG, strUmAu, fromScanningCaching);
 
             // Readers that parse card data, or that parse the card number without key
@@ -213,7 +211,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 Log.Debug(TAG, "CaptureCard(event, serial, type)");
                 var selectedBas = await getBAforHWParsing(filterBasByAccessRule, reader, type);
-                strUmAu = $"by getBAforHWParsing(nt42): {selectedBas.Select(x => new Tuple<long, object>(x.ID, x.CardNumber)).Print()}";
+                strUmAu = $"by getBAforHWParsing(nt42): {selectedBas.Select(x => new Tuple<long, object>(x.ID, x.CardNumber)).ToJson()}";
                 logDebug(TAG, strUmAu, fromScanningCaching);
                 // MaxBy on an empty list is expected to return null here, meaning no credential
                 // matched.
@@ -229,7 +227,7 @@ namespace com.cyrodor.Access.BL.Managers
                     matchAccesses = filterBasByAccessRule;
                 // Only the first DESFire AID is used. -1 is passed when the reader lists none.
                 var matchingKeyAccess = await FilterMatchAccessByKey(matchAccesses, reader.Capabilities.DESFireAIDs?.FirstOrDefault() ?? -1);
-                strUmAu = $"by filterBasByKeys: {matchingKeyAccess.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+                strUmAu = $"by filterBasByKeys: {matchingKeyAccess.Select(x => new Tuple<long, string>(x.ID, x.CardWiegand)).ToJson()}";
                 logDebug(TAG, strUmAu, fromScanningCaching);
                 // When the rule-filtered set is empty, the candidates fall back to allBas. allBas
                 // is not filtered by the door's access rule.
@@ -241,9 +239,9 @@ namespace com.cyrodor.Access.BL.Managers
             // VAS, Apple Access) go on to leashing or Wiegand matching.
             var baByBle = filterBasByAccessRule.Where(x => hasBleChannel(x) || hasAppleVas(x) || hasHceChannel(x) || hasAppleAccess(x)).ToList();
             strUmAu =
-                $"allBas for carIds: {filterBasByAccessRule.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+                $"allBas for carIds: {filterBasByAccessRule.Select(x => new Tuple<long, string>(x.ID, x.CardWiegand)).ToJson()}";
             logDebug(TAG, strUmAu, fromScanningCaching);
-            strUmAu = $"baByBle: {baByBle.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+            strUmAu = $"baByBle: {baByBle.Select(x => new Tuple<long, string>(x.ID, x.CardWiegand)).ToJson()}";
             logDebug(TAG, strUmAu, fromScanningCaching);
             // In leashing mode, Wiegand matching is skipped. The newest credential that supports
             // leashing and has been granted it is returned. It is not written to the credential
@@ -256,16 +254,15 @@ namespace com.cyrodor.Access.BL.Managers
                     return checkAndCleanCaching(reader, type, leashingMode);
                 }
 
-                // The credential is encoded to Wiegand bytes only to check that its card number
-                // fits the card format. An InvalidCredentialException rejects the credential and
-                // clears the cache. On success the bytes are used only for logging.
+                // The credential's Wiegand bits are turned into bytes only to check that its card
+                // number was encoded by its card format. A FormatException rejects the credential
+                // and clears the cache. On success the bytes are used only for logging.
                 byte[] bytesWiegand;
                 try
                 {
-                    bytesWiegand = baForLeashing.CardSystem.CardFormat.TypeMapped.AsBinaryString(baForLeashing.CardNumber)
-                        .ToTheBytesArray();
+                    bytesWiegand = WiegandBytes(baForLeashing);
                 }
-                catch (InvalidCredentialException invalidFacilityCode)
+                catch (FormatException invalidFacilityCode)
                 {
                     logDebug(TAG,
                         $"matched: ({invalidFacilityCode.GetType()}) credential not match with reader {reader.Name}.",
@@ -279,11 +276,11 @@ namespace com.cyrodor.Access.BL.Managers
                 return baForLeashing;
             }
 
-            // Credentials whose card number cannot be encoded by their card format are dropped
-            // here. bytesList holds the encoded bytes, which are used only for logging.
+            // Credentials whose card number was not encoded by their card format (no Wiegand bits)
+            // are dropped here. bytesList holds the encoded bytes, which are used only for logging.
             var matchingByWiegand = MatchAccessCredentialByWiegand(baByBle);
             baByBle = matchingByWiegand.accessMatched.ToList();
-            strUmAu = $"by MatchAccessCredentialByWiegand: {baByBle.Select(x => new Tuple<long, string>(x.ID, x.WiegandCode)).Print()}";
+            strUmAu = $"by MatchAccessCredentialByWiegand: {baByBle.Select(x => new Tuple<long, string>(x.ID, x.CardWiegand)).ToJson()}";
             logDebug(TAG, strUmAu, fromScanningCaching);
             foreach (var byteArrays in matchingByWiegand.bytesList)
             {
@@ -298,7 +295,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             var baByWiegand = baByBle.MaxBy(x => x.Timestamp);
             strUmAu =
-                $"LatestMatchingAccess byTimestamp :{baByBle.Select(x => new Tuple<long, double>(x.ID, x.Timestamp)).Print()}( {baByWiegand?.ID} {baByWiegand?.CardNumber})";
+                $"LatestMatchingAccess byTimestamp :{baByBle.Select(x => new Tuple<long, DateTime>(x.ID, x.Timestamp)).ToJson()}( {baByWiegand?.ID} {baByWiegand?.CardNumber})";
             logDebug(TAG, strUmAu, fromScanningCaching);
             // Only the Wiegand path stores its match in the per-reader cache. Every path that
             // returns null clears the cache first.
@@ -324,18 +321,19 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
-        /// For universal mode, candidates come from the user registry's role-based list, not from
-        /// access rules. For end_tap_out, the list narrows to credentials that can leash, but only
-        /// if at least one exists. Otherwise all role credentials stay in play. Nothing here reads
+        /// For universal mode, candidates are the credentials of the universal users, not those
+        /// chosen by access rules. For Auto (tap-out), the list narrows to credentials that can
+        /// leash, but only if at least one exists. Otherwise all role credentials stay in play. Nothing here reads
         /// or writes the credential cache.
         /// </summary>
         public async Task<BuildingAccess> getUniversalBAToOpenDoor(Reader reader, OpenDoorType type)
         {
-            var baByBle = ManagerRegistry.Users.GetBaByRole(this);
+            var universalUserIds = ManagerRegistry.Users.GetAll(u => u.IsUniversalUser).Select(u => u.ID).ToList();
+            IEnumerable<BuildingAccess> baByBle = GetAll(ba => universalUserIds.Contains(ba.UserID));
             // This takes a snapshot so the leashing filter is evaluated on a fixed list, not by
             // enumerating the source again.
             var baClone = baByBle.ToList();
-            if (type == OpenDoorType.end_tap_out)
+            if (type == OpenDoorType.Auto)
             {
                 var baForLeashingCheck = baClone.Where(x => x.IsSupportLeashing() && x.IsLeashingCredentialGranted());
                 if (baForLeashingCheck.Any())
@@ -356,7 +354,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             BuildingAccess baByWiegand = baByBle.MaxBy(x => x.Timestamp);
             Log.Privacy(TAG,
-                $"LatestMatchingAccess byTimestamp :{baByBle.Select(x => new Tuple<long, double>(x.ID, x.Timestamp)).Print()}( {baByWiegand?.ID} {baByWiegand?.CardNumber})");
+                $"LatestMatchingAccess byTimestamp :{baByBle.Select(x => new Tuple<long, DateTime>(x.ID, x.Timestamp)).ToJson()}( {baByWiegand?.ID} {baByWiegand?.CardNumber})");
 
             return baByWiegand;
         }
@@ -391,7 +389,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             AuthenticationResult authenticationResult =
                 await AuthenticateByLfOrHf(ba, reader,
-                    OpenDoorType.tap_to_pass, lfContext,
+                    OpenDoorType.Manual, lfContext,
                     onConnected,
                     onSendAccessReport: (info) =>
                     {
@@ -407,11 +405,11 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
-        /// This authenticates at a reader using the LF path for MIFARE Plus SL1, MIFARE Classic and
-        /// UID-only card systems, and the HF path for all others. The result starts as
-        /// Failed_DeviceTimeMismatch and is returned unchanged when the user's device time check
-        /// fails. Any exception during the exchange is logged and swallowed, so callers always get
-        /// an AuthenticationResult and never an exception.
+        /// This authenticates at a reader using the LF path for MIFARE Classic and UID-only card
+        /// systems, and the HF path for all others. The result starts as Fail and is returned
+        /// unchanged when the user's device time check fails. Any exception during the exchange is
+        /// logged and swallowed, so callers always get an AuthenticationResult and never an
+        /// exception.
         /// </summary>
         public async Task<AuthenticationResult> AuthenticateByLfOrHf(
             BuildingAccess ba, Reader reader, OpenDoorType type, LfRequestContext lfContext, Action<Reader, BuildingAccess> onConnected = null,
@@ -419,7 +417,7 @@ namespace com.cyrodor.Access.BL.Managers
             bool isManuallyForLeashing = false)
         {
             AuthenticationResult result;
-            var openDoorResult = new OpenDoorResult(OpenResult.Failed_DeviceTimeMismatch, string.Empty);
+            var openDoorResult = new OpenDoorResult(OpenResult.Fail, string.Empty);
             result = new AuthenticationResult(openDoorResult, reader) { BuildingAccess = ba };
             // ba.UserID is read here before the null check below, so ba must not be null.
             var deviceTimeMismatchException = await ManagerRegistry.Users.ValidDate(ba.UserID);
@@ -440,8 +438,7 @@ namespace com.cyrodor.Access.BL.Managers
                     await SessionState.GetInstance().GetPelririoEngine().InitPelririoExchanger(reader, reader.uuid);
                 }
 
-                if (ba.CardSystem.CardFormat.TypeMapped.Type == CardType.MifarePlus2K_Ct8_2Fc32Cn24_Sl1
-                    || ba.CardSystem.CardFormat.TypeMapped.Type == CardType.MifareClassic
+                if (ba.CardSystem.CardFormat.TypeMapped.Type == Cyrodor.ZalleRix.CardSimLib.Card.CardType.Mifare_Classic
                     || ba.CardSystem.IsMifareUidOnly())
                 {
                     var authenticationResult
@@ -449,16 +446,16 @@ namespace com.cyrodor.Access.BL.Managers
                     result = authenticationResult;
                     // Only manual leashing opens report on the LF path, because on the HF path the
                     // report callback is passed to AccessHf instead. A missing OpenDoorResult is
-                    // reported as Failed_UnknownError.
+                    // reported as Unknow.
                     if (isManuallyForLeashing)
                     {
                         AccessReportInfo manualAccessInfo = null;
                         if (result.OpenDoorResult?.Result == OpenResult.Success)
-                            manualAccessInfo = AccessReportInfo.Builder().SendAccessReportWith(true, "", AndroidBleDelegate.LF_COMMAND_OPEN_DOOR);
+                            manualAccessInfo = new AccessReportInfo(true, "", ReaderManager.ACTION_OPEN_DOOR);
                         else
                         {
-                            var errorCode = result.OpenDoorResult == null ? OpenResult.Failed_UnknownError : result.OpenDoorResult.Result;
-                            manualAccessInfo = AccessReportInfo.Builder().SendAccessReportWith(false, "", AndroidBleDelegate.LF_COMMAND_OPEN_DOOR, errError: errorCode);
+                            var errorCode = result.OpenDoorResult == null ? OpenResult.Unknow : result.OpenDoorResult.Result;
+                            manualAccessInfo = new AccessReportInfo(false, "", ReaderManager.ACTION_OPEN_DOOR, openResult: errorCode);
                         }
                         onSendAccessReport?.Invoke(manualAccessInfo);
                     }
@@ -483,10 +480,10 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<BuildingAccess> fetchById(BuildingAccess ba, CancellationToken cancellationToken = default)
         {
             BuildingAccess result =
-                await ManagerRegistry.Readers.Read<BuildingAccess>(Server.Service.buildingAccess, ba.ID, cancellationToken);
+                await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().fetchById(GetActiveUser(true), ba, cancellationToken);
             return await ProcessSingleNetworkResult(
                 result, this,
-                cancellationToken, function: BuildingAccessExtensions.GetCardSystem);
+                cancellationToken, BuildingAccessExtensions.GetCardSystem);
         }
 
         /// <summary>
@@ -556,7 +553,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             var users = await ManagerRegistry.Users.ListByParentAsync(activeUser.AccountID);
 
-            users.ForEach(u =>
+            users.ToList().ForEach(u =>
             {
                 if (!accountList.ContainsKey(u.AccountID))
                 {
@@ -580,30 +577,28 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
-        /// This creates one universal user per account under the stored universal organization.
+        /// This creates one universal user per account under the server's universal organization.
         /// Only the last SetUser call gets true as its fourth argument. If the client is not
-        /// authenticated, the call is cancelled, or no universal info is stored, it returns an
-        /// empty list. If the organization is not found on the server, it returns the incoming list
-        /// unchanged.
+        /// authenticated for the active account, the call is cancelled, or no universal info is
+        /// had, it returns an empty list. If the organization is not found on the server, it
+        /// returns the incoming list unchanged.
         /// </summary>
         private async Task<IList<User>> syncUniversal(IDictionary<long, User> accountList,
                                                       IList<User> universalUsers, bool useLocal = false,
                                                       CancellationToken cancellationToken = default)
         {
-            if (!ManagerRegistry.Users.IsAuthenticated())
+            var activeUser = GetActiveUser(true);
+            if (!global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().IsAuthenticated(activeUser.AccountID))
                 return new List<User>();
 
-            var universal = DBI.I().GetUniversalInformationDAO().Get();
+            var universal = await ManagerRegistry.Companies.FetchUniversalOrgInfo(activeUser, cancellationToken);
 
             if (cancellationToken.IsCancellationRequested || universal == null)
                 return new List<User>();
 
-            // The organization list goes through the long-term reader policy, with 1 and 5 as its
-            // numeric arguments.
-            var orgList = await NetworkPolicies.LongTermSameActionReader.ExecuteAsync(
-                (token, progress, cachedValue) =>
-                    bi.I().GetOrganizationManager().ListAsync(cancellationToken: token), 1, 5,
-                cancellationToken);
+            // The organization list is the active account's, universal organizations included.
+            var orgList = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore()
+                .ListByAccount(activeUser.AccountID, cancellationToken, true);
 
             var universalOrg = orgList?.FirstOrDefault(arg => arg.ID == universal.OrgID);
 
@@ -633,7 +628,7 @@ namespace com.cyrodor.Access.BL.Managers
                 index += 1;
             }
 
-            Log.Debug(TAG, $"Universal Users: {universalUsers.Select(user => new Tuple<long, long>(user.AccountID, user.ID))?.Print()}");
+            Log.Debug(TAG, $"Universal Users: {universalUsers.Select(user => new Tuple<long, long>(user.AccountID, user.ID))?.ToJson()}");
 
             return universalUsers;
         }
@@ -749,7 +744,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<bool> Delete(BuildingAccess ba)
         {
-            bool isProcessed = await RemoveCredentialFromAllStorage(ba).ToObservablePromise();
+            bool isProcessed = await RemoveCredentialFromAllStorage(ba);
             if (isProcessed)
             {
                 Delete(ba.ID);
@@ -762,7 +757,7 @@ namespace com.cyrodor.Access.BL.Managers
                                                  CancellationToken cancellationToken = default)
         {
             var creatingBuildingAccess =
-                await ManagerRegistry.Readers.Create(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+                await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().Create(loggedInUser.AccountID, loggedInUser.ID, buildingAccesses, cancellationToken);
 
             return await ProcessSingleNetworkResult(
                 creatingBuildingAccess,
@@ -774,7 +769,7 @@ namespace com.cyrodor.Access.BL.Managers
                                                  CancellationToken cancellationToken = default)
         {
             var updatingBuildingAccess =
-                await ManagerRegistry.Readers.Update(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
+                await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().Update(loggedInUser.AccountID, loggedInUser.ID, buildingAccesses, cancellationToken);
 
             return await ProcessSingleNetworkResult(
                 updatingBuildingAccess,
@@ -785,23 +780,14 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<bool> CheckExist(User loggedInUser, BuildingAccess buildingAccesses,
                                            CancellationToken cancellationToken = default)
         {
-            var buildingAccessExist =
-                await ManagerRegistry.Readers.Validate(buildingAccesses, Server.Service.buildingAccess, cancellationToken);
-            return await ProcessRecordExist(buildingAccessExist);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().CheckExist(loggedInUser, buildingAccesses, cancellationToken);
         }
 
         public async Task<bool> CheckCardNumberUsed(User loggedInUser, long cardSystemId, long cardNumber,
                                                     CancellationToken cancellationToken = default)
         {
-            var buildingAccessExist =
-                await ManagerRegistry.Readers
-                    .Get<bool>(Server.Service.buildingAccess, Server.Service.validateCardNumber,
-                               new[]
-                               {
-                                   new KeyValuePair<string, string>("cardsystemid", $"{cardSystemId}"),
-                                   new KeyValuePair<string, string>("cardnumber", $"{cardNumber}")
-                               }, cancellationToken);
-            return await ProcessRecordExist(buildingAccessExist);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore()
+                    .CheckCardNumberUsed(loggedInUser, cardSystemId, $"{cardNumber}", cancellationToken);
         }
 
         /// <summary>
@@ -837,12 +823,10 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<BuildingAccess> UpdatePin(BuildingAccess ba, string pin,
                                                     CancellationToken cancellationToken = default)
         {
-            User loggedInUser = await ManagerRegistry.Users.Activate();
-            BuildingAccess updatingBuildingAccess = await ManagerRegistry.Readers
-                .Update(ba, Server.Service.buildingAccess, cancellationToken, execute: httpResult => ba.PIN = pin, Server.Service.unassignBuildingPin, new[]
-                {
-                    new KeyValuePair<string, string>("id", ba.ID.ToString())
-                });
+            User loggedInUser = GetActiveUser(true);
+            BuildingAccess updatingBuildingAccess = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore()
+                .UpdatePin(loggedInUser, ba, pin, cancellationToken);
+            ba.UserPin = pin;
 
             return await ProcessSingleNetworkResult(
                 updatingBuildingAccess,
@@ -871,7 +855,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task updateAppleAccessStatusCachingTime()
         {
-            if (Device.RuntimePlatform == Device.iOS)
+            if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.iOS)
             {
                 var accesses = await GetAllAsync();
                 foreach (var access in accesses)
@@ -924,7 +908,7 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task updateAppleAccessStatus(BuildingAccess ba, BuildingAccess baAfterRefresh)
         {
             var isSupport = ba.CardSystem.IsSupportAppleAccess();
-            var isIos = Device.RuntimePlatform == Device.iOS;
+            var isIos = Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.iOS;
             if (isSupport && isIos)
             {
 
@@ -976,16 +960,8 @@ namespace com.cyrodor.Access.BL.Managers
             var user = GetActiveUser();
 
             //use selected card system ID
-            SelfBadgeEnrollmentRequest request = new SelfBadgeEnrollmentRequest { };
-            request.SelectedCardSystemId = cardSystemId;
-            request.ModNumber = serial;
-            request.Wiegand = wiegand;
-            request.ImageCode = imageCode;
-            request.CreatedBy = user.ID;
-            request.Expiry = expiry;
-            var credential = await ManagerRegistry.Readers.Create(request, Server.Service.userManagement,
-                                                         Server.Service.selfBadgeEnrollment,
-                                                         cancellationToken);
+            var credential = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore()
+                .AddSelfEnrollment(user, cardSystemId, serial, wiegand, imageCode, expiry, 0L, cancellationToken);
             return await ProcessSingleNetworkResult(
                 credential, this,
                 cancellationToken, doAfterGet, usr);
@@ -1018,7 +994,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 var gft = ba.CurrentAccessRule.Geofencing;
 
-                if (gft.Type == GeoFencingType.circle)
+                if (gft.Type == GeoFencingType.Circle)
                 {
                     shape = new Circle(gft.CenterPoint.Lat, gft.CenterPoint.Lng, gft.Radius);
                 }
@@ -1034,7 +1010,7 @@ namespace com.cyrodor.Access.BL.Managers
                 bool isPermissionGranted = await IsLocationPermissionGranted();
                 if (!isPermissionGranted)
                 {
-                    return OpenResult.Failed_GeoFencingAlert;
+                    return OpenResult.Geofencing;
                 }
 
                 // Continuous updates start only in the foreground. In the background, the code
@@ -1070,18 +1046,18 @@ namespace com.cyrodor.Access.BL.Managers
                 {
                     if (LocationService.IsFakeGPS())
                     {
-                        return OpenResult.Failed_GeoFencingAlert_FakeGPS;
+                        return OpenResult.GeofencingLocationFake;
                     }
 
                     state = shape.FindPoint(positionNow.Latitude, positionNow.Longitude, positionNow.Accuracy);
                 }
                 else
                 {
-                    return OpenResult.Failed_GeoFencingAlert_NoCoordinate;
+                    return OpenResult.GeofencingLocation;
                 }
             }
 
-            return state ? OpenResult.Success : OpenResult.Failed_GeoFencingAlert;
+            return state ? OpenResult.Success : OpenResult.Geofencing;
         }
 
         /// <summary>
@@ -1107,8 +1083,7 @@ namespace com.cyrodor.Access.BL.Managers
             CancellationToken cancellationToken = default)
         {
             BuildingAccess result =
-                await ManagerRegistry.Readers.Read<BuildingAccess>(Server.Service.buildingAccess,
-                ba.ID, cancellationToken);
+                await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().fetchById(user, ba, cancellationToken);
             return await ProcessSingleNetworkResult(
                 result, this,
                 cancellationToken, doAfterGet, user);
@@ -1124,7 +1099,7 @@ namespace com.cyrodor.Access.BL.Managers
                                                                    CancellationToken cancellationToken = default)
         {
             Task<IList<BuildingAccess>> fromServer;
-            if (companyId != User.DEFAULT_NONCOMPANY_ID)
+            if (companyId != Company.DEFAULT_COMPANY_ID)
             {
                 User creator;
                 if (userId == loggedInUser.ID)
@@ -1137,11 +1112,11 @@ namespace com.cyrodor.Access.BL.Managers
                 }
 
                 creator.CompanyID = companyId;
-                fromServer = bi.I().GetBuildingAccessManager().FetchByUser(creator, cancellationToken: cancellationToken);
+                fromServer = global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().ListByUser(loggedInUser.AccountID, loggedInUser.ID, creator.ID, creator.CompanyID, cancellationToken);
             }
             else
             {
-                fromServer = bi.I().GetBuildingAccessManager().FetchByUser(loggedInUser.ID, cancellationToken: cancellationToken);
+                fromServer = global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore().ListByUser(loggedInUser.AccountID, loggedInUser.ID, loggedInUser.ID, cancellationToken: cancellationToken);
             }
 
 
@@ -1161,41 +1136,25 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<string> FetchPassDesign(BuildingAccess credential,
             CancellationToken cancellationToken = default)
         {
-            Dictionary<string, string> parameters = new Dictionary<string, string>();
-            var user = await ManagerRegistry.Users.ActivateByLazy(user: null);
-            parameters.addParameter("customerid", user.CompanyID.ToString());
-            parameters.addParameter("platform", Device.RuntimePlatform);
-            parameters.addParameter("cardid", credential.ID.ToString());
-            parameters.addParameter("carddesigntype", ((int)CardDesignType.digiPass).ToString());
-            // The last numeric argument is 604800000, which is 7 × 24 × 3600 × 1000 milliseconds,
-            // one week.
-            return await ManagerRegistry.Readers.CyrodorFetch<string>(Server.Service.library,
-                                                        Server.Service.downloadCardDesign,
-                                                        paramsArray: parameters, null, null, null, 604800000,
-                                                        cancellationToken);
+            var user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore()
+                .FetchPassDesign(user, credential.ID, cancellationToken);
         }
 
         /// <summary>
-        /// This overload ignores userID and the activated user, and always sends customer ID "13".
+        /// This overload ignores userID; the pass design is asked for as the active user.
         /// </summary>
         public async Task<string> FetchPassDesign(long cardId, long userID = -1,
             CancellationToken cancellationToken = default)
         {
-            Dictionary<string, string> parameters = new Dictionary<string, string>();
-            var user = await ManagerRegistry.Users.ActivateByLazy(user: null);
-            parameters.addParameter("customerid", "13");
-            parameters.addParameter("platform", Device.RuntimePlatform);
-            parameters.addParameter("cardid", cardId.ToString());
-            parameters.addParameter("carddesigntype", ((int)CardDesignType.digiPass).ToString());
-            return await ManagerRegistry.Readers.CyrodorFetch<string>(Server.Service.library,
-                                                        Server.Service.downloadCardDesign,
-                                                        paramsArray: parameters, null, null, null, 604800000,
-                                                        cancellationToken);
+            var user = GetActiveUser(true);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore()
+                .FetchPassDesign(user, cardId, cancellationToken);
         }
 
         /// <summary>
         /// This returns null for a null user. Otherwise it reads the user's universal credential
-        /// from the "universal" endpoint and processes it like any other single credential.
+        /// from the universal-credential endpoint and processes it like any other single credential.
         /// </summary>
         public async Task<BuildingAccess> FetchUniversalCredential(User user,
             CancellationToken cancellationToken = default)
@@ -1205,16 +1164,12 @@ namespace com.cyrodor.Access.BL.Managers
                 return null;
             }
 
-            BuildingAccess rs = await ManagerRegistry.Readers
-                .Read<BuildingAccess>(Server.Service.buildingAccess, "universal",
-                                       new[]
-                                       {
-                                           new KeyValuePair<string, string>("userid", user.ID.ToString())
-                                       }, cancellationToken: cancellationToken);
+            BuildingAccess rs = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetConfigStore()
+                .FetchUniversalCredential(user, cancellationToken: cancellationToken);
 
             return await ProcessSingleNetworkResult(rs,
                                                     this,
-                                                    cancellationToken, doAfterGet: doAfterGet, user);
+                                                    cancellationToken, doAfterGet, user);
         }
 
         /// <summary>
@@ -1231,6 +1186,154 @@ namespace com.cyrodor.Access.BL.Managers
             if (models != null && models.Count > 0)
             {
                 managerV2Delegate.Save2222(models);
+            }
+        }
+
+        /// <summary>
+        /// Stores the credential the server returned for the given user (doAfterFetchAsync) and
+        /// hands the stored copy through doAfterGet. A null result stays null.
+        /// </summary>
+        private static async Task<BuildingAccess> ProcessSingleNetworkResult(BuildingAccess result,
+            BuildingAccessManager manager, CancellationToken cancellationToken,
+            Func<BuildingAccess, BuildingAccess> doAfterGet = null, User user = null)
+        {
+            if (result == null) return null;
+            cancellationToken.ThrowIfCancellationRequested();
+            if (user != null && result.UserID <= 0) result.UserID = user.ID;
+            BuildingAccess stored = await manager.doAfterFetchAsync(result);
+            return doAfterGet == null ? stored : doAfterGet(stored);
+        }
+
+        /// <summary>
+        /// The list form of ProcessSingleNetworkResult: every credential is stored for the user and
+        /// handed through doAfterGet.
+        /// </summary>
+        private static async Task<IList<BuildingAccess>> ProcessNetworkResult(IList<BuildingAccess> results,
+            BuildingAccessManager manager, CancellationToken cancellationToken,
+            Func<BuildingAccess, BuildingAccess> doAfterGet = null, User user = null)
+        {
+            if (results == null) return null;
+            cancellationToken.ThrowIfCancellationRequested();
+            if (user != null)
+            {
+                foreach (BuildingAccess result in results.Where(result => result.UserID <= 0))
+                    result.UserID = user.ID;
+            }
+            IList<BuildingAccess> stored = await manager.doAfterFetchAsync(results);
+            return doAfterGet == null ? stored : stored.Select(doAfterGet).ToList();
+        }
+
+        /// <summary>
+        /// The candidates whose card data a card-parsing reader reads itself: their card type is
+        /// filled in first (assignCardType), then MIFARE Classic and UID-only card systems are kept,
+        /// the ones AuthenticateByLfOrHf sends down the LF path.
+        /// </summary>
+        private async Task<IList<BuildingAccess>> getBAforHWParsing(IList<BuildingAccess> accesses, Reader reader, OpenDoorType type)
+        {
+            IList<BuildingAccess> result = new List<BuildingAccess>();
+            foreach (var access in accesses)
+            {
+                await assignCardType(access);
+                if (access.CardSystem?.CardFormat == null) continue;
+                if (access.CardSystem.CardFormat.TypeMapped.Type == Cyrodor.ZalleRix.CardSimLib.Card.CardType.Mifare_Classic
+                    || access.CardSystem.IsMifareUidOnly())
+                    result.Add(access);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The candidates whose stored DESFire data (ManagerRegistry.BleDesFire) holds an
+        /// application with the given AID (its hex ApplicationId); -1 matches none.
+        /// </summary>
+        private static Task<IList<BuildingAccess>> FilterMatchAccessByKey(IList<BuildingAccess> accesses, long aid)
+        {
+            return Task.Run(() =>
+            {
+                var credentialIds = ManagerRegistry.BleDesFire.GetAll(null)
+                    .SelectMany(data => data.CredentialSystems)
+                    .SelectMany(system => system.Credentials)
+                    .Where(credential => credential.Keysets
+                        .SelectMany(keyset => keyset.Applications)
+                        .Any(application => long.TryParse(application.ApplicationId, System.Globalization.NumberStyles.HexNumber, null, out long applicationId)
+                                            && applicationId == aid))
+                    .Select(credential => credential.Id)
+                    .ToList();
+                IList<BuildingAccess> result = accesses.Where(access => credentialIds.Contains(access.ID)).ToList();
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// The newest (Timestamp) of the candidates that are among the matched credentials; null
+        /// when none is.
+        /// </summary>
+        private static BuildingAccess LatestMatchingAccess(IEnumerable<BuildingAccess> candidates, IEnumerable<BuildingAccess> matched)
+        {
+            var matchedIds = matched.Select(access => access.ID).ToList();
+            return candidates.Where(access => matchedIds.Contains(access.ID)).MaxBy(access => access.Timestamp);
+        }
+
+        /// <summary>
+        /// The credential's Wiegand bits (CardWiegand: its card number as encoded with its card
+        /// format and facility) as bytes, right-aligned, so 26 bits give 4 bytes. A credential with
+        /// no Wiegand bits, or with a character other than 0 and 1 in them, throws FormatException.
+        /// </summary>
+        private static byte[] WiegandBytes(BuildingAccess ba)
+        {
+            string bits = ba.CardWiegand;
+            if (string.IsNullOrEmpty(bits) || bits.Any(bit => bit != '0' && bit != '1'))
+                throw new FormatException($"credential {ba.ID} has no Wiegand bits");
+            bits = bits.PadLeft((bits.Length + 7) / 8 * 8, '0');
+            byte[] bytes = new byte[bits.Length / 8];
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = Convert.ToByte(bits.Substring(i * 8, 8), 2);
+            return bytes;
+        }
+
+        /// <summary>
+        /// Keeps, in order, the credentials whose Wiegand bytes can be had (WiegandBytes), with
+        /// those bytes; the others are logged and dropped.
+        /// </summary>
+        private static (IList<BuildingAccess> accessMatched, IList<byte[]> bytesList) MatchAccessCredentialByWiegand(
+            IEnumerable<BuildingAccess> accesses)
+        {
+            IList<BuildingAccess> accessMatched = new List<BuildingAccess>();
+            IList<byte[]> bytesList = new List<byte[]>();
+            foreach (var access in accesses)
+            {
+                try
+                {
+                    bytesList.Add(WiegandBytes(access));
+                    accessMatched.Add(access);
+                }
+                catch (FormatException e)
+                {
+                    Log.Privacy(TAG, $"MatchAccessCredentialByWiegand: {e.Message}");
+                }
+            }
+            return (accessMatched, bytesList);
+        }
+
+        /// <summary>
+        /// Removes the credential from the device's other stores: its cached reader match and its
+        /// card images in the media store. False when one of them fails.
+        /// </summary>
+        private static async Task<bool> RemoveCredentialFromAllStorage(BuildingAccess ba)
+        {
+            try
+            {
+                CredentialCachingHelper.removeCredentialCachingById(ba.ID);
+                foreach (string image in new List<BuildingAccess> { ba }.GetCardImages())
+                {
+                    await Task.Run(() => ManagerRegistry.MediaFiles.DeleteMediaFile(image, ba.UserID));
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                Log.Exception(TAG, $"can not remove credential {ba.ID} from the stores.", e);
+                return false;
             }
         }
     }

@@ -117,8 +117,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<Company> Fetch(User user, long companyId)
         {
-            // Assumes user.PrimaryContact is not null.
-            var companies = await apiManager.CompanyFetchList(user, user.PrimaryContact.Email, null);
+            var companies = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().ListByAccount(user.AccountID);
 
             for (int i = 0; i < companies.Count; i++)
             {
@@ -129,7 +128,7 @@ namespace com.cyrodor.Access.BL.Managers
                     continue;
 
                 // Check if Company already exist
-                var ares = GetTDataManager().Get(temp.ID);
+                var ares = Get(temp.ID);
                 if (ares != null)
                 {
                     // The stored Site is carried over so the server copy does not drop it before

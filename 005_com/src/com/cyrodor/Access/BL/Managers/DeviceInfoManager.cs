@@ -101,6 +101,18 @@ namespace com.cyrodor.Access.BL.Managers
             return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetReportStore().SyncNotificationToken(accountID, userID, deviceNotificationToken, activeUserIds, cancellationToken);
         }
 
+        /// <summary>
+        /// Stores currentToken as the notification token of the device's core device and saves the
+        /// device record, so the next token sync compares against it.
+        /// </summary>
+        private async Task<DeviceInfo> UpdateDeviceInfoAsync(DeviceInfo deviceInfo, string currentToken,
+            CancellationToken cancellationToken = default(CancellationToken))
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            deviceInfo.CoreDevice.Token = currentToken;
+            return await Set(deviceInfo);
+        }
+
         #region PL
         /// <summary>
         /// Ends the device's session for the active user.

@@ -21,6 +21,8 @@ using System.Linq;
 using Cyteno.Core.Extensions;
 using Platform;
 using AccessUtilities;
+using AccessControl;
+using com.cyrodor.Access.Utils;
 using System.Collections.Concurrent;
 using ProtoBuf;
 using com.cyrodor.Access.Models.ModelsExtension;
@@ -55,15 +57,14 @@ namespace com.cyrodor.Access.BL.Managers
 
         /// <summary>
         /// The previous OSDP data is cleared before the session starts, so a failed start cannot
-        /// return stale values. BeginLF returns an error object, and any non-null value means
-        /// failure, which gives null here.
+        /// return stale values. When the LF session cannot begin, null is returned.
         /// </summary>
         public async Task<OSDPConf> GetOSDPInfo(Reader reader, LfRequestContext lfContext)
         {
             reader.ClearOsdpInformationSet();
-            var error = await AuthEngineRegistry.get<ILFTransportManagement>().BeginLF(lfContext, null);
+            var success = await ReaderSessionHelper.BeginLF(lfContext, null);
 
-            if (error != null)
+            if (!success)
             {
                 return null;
             }
@@ -75,9 +76,9 @@ namespace com.cyrodor.Access.BL.Managers
         {
             ReaderConfigScript.Init(reader, type);
             onHandleState(handleState, ConfigState.Sending, type);
-            Task<ConfigResult> checkTask = ReaderConfigScript.Run(type,
+            Task<PelririoTransportContext<ConfigResult>> checkTask = ReaderConfigScript.Run(type,
                 handleState,
-                cancellationToken: cancellationToken, reader: reader);
+                cancellationToken: cancellationToken, sensor: reader);
 
             var results = await checkTask;
             return results.getData();
@@ -173,9 +174,9 @@ namespace com.cyrodor.Access.BL.Managers
         {
             var result = true;
 
-            var success = await AuthEngineRegistry.get<ILFTransportManagement>().BeginLF(lfContext, null);
+            var success = await ReaderSessionHelper.BeginLF(lfContext, null);
 
-            if (success != null)
+            if (!success)
             {
                 return new PelririoTransportContext<Nothing>(false);
             }
@@ -186,7 +187,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             if (context.IsSuccess)
             {
-                var res = Configuration.Parser.ParseFrom(context.Data);
+                var res = Serializer.Deserialize<Configuration>(new System.IO.MemoryStream(context.Data));
                 reader.ConfigurationTags = res.ConfigurationTags;
             }
             else
@@ -275,7 +276,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             if (context.IsSuccess)
             {
-                var res = Configuration.Parser.ParseFrom(context.Data);
+                var res = Serializer.Deserialize<Configuration>(new System.IO.MemoryStream(context.Data));
                 result.setData(res);
             }
             else
@@ -301,7 +302,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             if (context.IsSuccess)
             {
-                result = BitTransformation.Parser.ParseFrom(context.Data.Data);
+                result = Serializer.Deserialize<BitTransformation>(new System.IO.MemoryStream(context.Data.DataBytes));
             }
             else {
                 result = new BitTransformation();
@@ -352,9 +353,9 @@ namespace com.cyrodor.Access.BL.Managers
                 return null;
             }
 
-            var success = await AuthEngineRegistry.get<ILFTransportManagement>().BeginLF(lfContext, null);
+            var success = await ReaderSessionHelper.BeginLF(lfContext, null);
 
-            if (success != null)
+            if (!success)
             {
                 return null;
             }
@@ -365,13 +366,13 @@ namespace com.cyrodor.Access.BL.Managers
 
             if (context.IsSuccess)
             {
-                reader.AvailableFeatures = AvailableFeatures.Parser.ParseFrom(context.Data);
+                reader.AvailableFeatures = Serializer.Deserialize<AvailableFeatures>(new System.IO.MemoryStream(context.Data));
             }
 
             cmdBle = ApduCmd.PELRIRIO_GET_DEVICE_CONFIGURATION;
             context = await doGetInfo(cmdBle, lfContext);
 
-            reader.Device = Device.Parser.ParseFrom(context.Data);
+            reader.Device = Serializer.Deserialize<Device>(new System.IO.MemoryStream(context.Data));
 
             return context.Data;
         }
@@ -533,14 +534,14 @@ namespace com.cyrodor.Access.BL.Managers
                     throw new Exception();
                 }
 
-                err = await v2Service.sendInitPackage(lfContext);
+                err = await v2Service.sendInitPackage(lfContext, false, false);
 
                 if (err != null)
                 {
                     throw new Exception();
                 }
 
-                await v2Service.readCommandApdu(lfContext.connectedDevice, timeoutSec: 5);
+                await v2Service.readCommandApdu(lfContext.connectedDevice, 5);
 
                 return true;
             }
@@ -596,8 +597,8 @@ namespace com.cyrodor.Access.BL.Managers
 
             return new CreatorSensorGetter(
                 // key getter
-                func: (major, minor) => key.IsNullOrEmpty() ? ManagerRegistry.Readers.GetTransportKey(major, minor) : key,
-                updateConfigurationTime: async (time, major, minor, uuid) => {
+                getTransportKey: (major, minor) => key.IsNullOrEmpty() ? ManagerRegistry.Readers.GetTransportKey(major, minor) : key,
+                updaterConfigTime: async (time, major, minor, uuid) => {
                     await ManagerRegistry.Readers.UpdateConfigurationTime(time, major, minor, uuid.IsNullOrEmpty()
                             ? uuid
                             : cutils.parseUuid(uuid).ToString());
@@ -609,7 +610,7 @@ namespace com.cyrodor.Access.BL.Managers
                         major, minor,
                         uuid.IsNullOrEmpty() ? uuid : cutils.parseUuid(uuid).ToString());
                 },
-                updateSupportUniversal: async (enableUniversal, major, minor, uuid) =>
+                updateUniversalSupport: async (enableUniversal, major, minor, uuid) =>
                 {
                     await ManagerRegistry.Readers.UpdateSupportUniversal(enableUniversal,
                         major, minor,
@@ -625,15 +626,15 @@ namespace com.cyrodor.Access.BL.Managers
         public CreatorSensorGetter getDefaultCreatorSensorGetterForLoCalManagement()
         {
             return new CreatorSensorGetter(
-                func: (major, minor) => "00000000000000000000000000000000",
-                updateConfigurationTime: async (time, major, minor, uuid) =>
+                getTransportKey: (major, minor) => "00000000000000000000000000000000",
+                updaterConfigTime: async (time, major, minor, uuid) =>
                 {
                     await Task.CompletedTask;
                 },
                 updateSilentMode: async (response, major, minor, uuid) => {
                     await Task.CompletedTask;
                 },
-                updateSupportUniversal: async (enableUniversal, major, minor, uuid) =>
+                updateUniversalSupport: async (enableUniversal, major, minor, uuid) =>
                 {
                     await Task.CompletedTask;
                 });
@@ -830,7 +831,7 @@ namespace com.cyrodor.Access.BL.Managers
                 }
             }
 
-            return new PelririoTransportContext<byte[]>(context.IsSuccess, data: context.Data.Data);
+            return new PelririoTransportContext<byte[]>(context.IsSuccess, data: context.Data.DataBytes);
         }
 
         /// <summary>
@@ -883,6 +884,96 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             reader.SensorOperationInfo = result;
+
+            return result;
+        }
+
+        /// <summary>
+        /// The reader's CLI answer comes back as hex; it is its text (UTF-8). Empty stays empty.
+        /// </summary>
+        static string decodeCLIResult(string hexResult)
+        {
+            if (string.IsNullOrEmpty(hexResult))
+            {
+                return string.Empty;
+            }
+
+            return System.Text.Encoding.UTF8.GetString(global::AccessControl.HexConverter.HexToByteArray(hexResult));
+        }
+
+        public async Task<PelririoTransportContext<ConfigResult>> Config(Reader reader,
+            Action<PelririoConfigContext> handleState, ReaderConfigType type,
+            ReaderConfigType fallbackType = ReaderConfigType.Unknow, CancellationToken cancellationToken = default)
+        {
+            // Leashing is unpaused and scanning stopped before configuration starts.
+            LeashingManager.SetLeashingPaused(false);
+            await AppManager.GetInstance().TurnScanningAndBeaconOff();
+            var result = PelririoTransportContext<ConfigResult>.dummy();
+            try
+            {
+                // Cleared before every config run, whatever type is requested.
+                reader.IsReset = false;
+                
+                LogInfo("Start ConfigSecure");
+                result = await ConfigSecure(reader, handleState, type, fallbackType, cancellationToken);
+            }
+            finally
+            {
+                LogInfo("Config ConfigSecure finally");
+            }
+
+            LogInfo("Config return");
+            
+            return result;
+        }
+
+        private async Task<PelririoTransportContext<ConfigResult>> ConfigSecure(Reader reader,
+            Action<PelririoConfigContext> handleState,
+            ReaderConfigType type = ReaderConfigType.Unknow,
+            ReaderConfigType fallbackType = ReaderConfigType.Unknow,
+            CancellationToken cancellationToken = default)
+        {
+            // The advertisement UUID is set on the reader before the config script is initialised
+            // from it.
+            reader.Advertisement = UtilsHelper.GetBeaconUUID(true);
+
+            var result = PelririoTransportContext<ConfigResult>.dummy();
+            var identifier = reader.Identifier;
+
+            lock (Locker)
+            {
+                iConfigReaders.Add(identifier);
+            }
+
+
+            try
+            {
+                // One-command readers first load one-command data for fallbackType. If none comes
+                // back, the whole config switches to fallbackType. Init is then called again with
+                // the final type.
+                if (reader.IsSupportOneCommand())
+                {
+                    ReaderConfigScript.Init(reader, fallbackType);
+                    await ReaderConfigScript.GetOneCommandData(fallbackType);
+
+                    if (reader.OneConfigData == null)
+                    {
+                        type = fallbackType;
+                    }
+                    else
+                    {
+                        syncTag29Tag38(reader.OneConfigData);
+                    }
+                }
+
+                ReaderConfigScript.Init(reader, type);
+
+                result = await ReaderConfigScript.Run(type, handleState, cancellationToken: cancellationToken, sensor: reader);
+            }
+            finally
+            {
+                iConfigReaders.Remove(identifier);
+            }
 
             return result;
         }

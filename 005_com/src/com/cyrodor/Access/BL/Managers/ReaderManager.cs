@@ -402,83 +402,6 @@ namespace com.cyrodor.Access.BL.Managers
                 state.Value?.isOverDesfire ?? false);
         }
 
-        public async Task<PelririoTransportContext<ConfigResult>> Config(Reader reader,
-            Action<PelririoConfigContext> handleState, ReaderConfigType type,
-            ReaderConfigType fallbackType = ReaderConfigType.Unknow, CancellationToken cancellationToken = default)
-        {
-            // Leashing is unpaused and scanning stopped before configuration starts.
-            LeashingManager.SetLeashingPaused(false);
-            await AppManager.GetInstance().TurnScanningAndBeaconOff();
-            var result = PelririoTransportContext<ConfigResult>.dummy();
-            try
-            {
-                // Cleared before every config run, whatever type is requested.
-                reader.IsReset = false;
-                
-                LogInfo("Start ConfigSecure");
-                result = await ConfigSecure(reader, handleState, type, fallbackType, cancellationToken);
-            }
-            finally
-            {
-                LogInfo("Config ConfigSecure finally");
-            }
-
-            LogInfo("Config return");
-            
-            return result;
-        }
-
-        private async Task<PelririoTransportContext<ConfigResult>> ConfigSecure(Reader reader,
-            Action<PelririoConfigContext> handleState,
-            ReaderConfigType type = ReaderConfigType.Unknow,
-            ReaderConfigType fallbackType = ReaderConfigType.Unknow,
-            CancellationToken cancellationToken = default)
-        {
-            // The advertisement UUID is set on the reader before the config script is initialised
-            // from it.
-            reader.Advertisement = UtilsHelper.GetBeaconUUID(true);
-
-            var result = PelririoTransportContext<ConfigResult>.dummy();
-            var identifier = reader.Identifier;
-
-            lock (Locker)
-            {
-                iConfigReaders.Add(identifier);
-            }
-
-
-            try
-            {
-                // One-command readers first load one-command data for fallbackType. If none comes
-                // back, the whole config switches to fallbackType. Init is then called again with
-                // the final type.
-                if (reader.IsSupportOneCommand())
-                {
-                    ReaderConfigScript.Init(reader, fallbackType);
-                    await ReaderConfigScript.GetOneCommandData(fallbackType);
-
-                    if (reader.OneConfigData == null)
-                    {
-                        type = fallbackType;
-                    }
-                    else
-                    {
-                        syncTag29Tag38(reader.OneConfigData);
-                    }
-                }
-
-                ReaderConfigScript.Init(reader, type);
-
-                result = await configSecure(reader, handleState, type, cancellationToken);
-            }
-            finally
-            {
-                iConfigReaders.Remove(identifier);
-            }
-
-            return result;
-        }
-
         /// <summary>
         /// Fire-and-forget: the caller does not wait for the report, and failures inside the task
         /// do not reach the caller. A null info sends nothing.
@@ -910,6 +833,21 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 reader.ResponseMode = response;
                 logger.Debug(string.Format("Update Main ResponseMode: {0}", response));
+            }
+        }
+
+        /// <summary>
+        /// Sets the reader's response mode for this open: an automatic open that the access allows
+        /// (CanAccessWithType) keeps the reader's own mode; any other open is a request and asks
+        /// for the gateway request response (RequestResponseGatewayNoRelayPulse), the mode AccessLf
+        /// puts back after each non-primary open.
+        /// </summary>
+        private void applyAutoOrRequest(BuildingAccess ba, Reader reader, OpenDoorType openType)
+        {
+            var isAuto = openType == OpenDoorType.Auto && ba?.Custom != null && ba.CanAccessWithType(openType);
+            if (!isAuto)
+            {
+                reader.ResponseMode = ResponseUIType.RequestResponseGatewayNoRelayPulse;
             }
         }
     }

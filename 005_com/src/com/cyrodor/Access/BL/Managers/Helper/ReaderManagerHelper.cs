@@ -233,6 +233,63 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             return ((byte)response).ToString();
         }
 
+        /// <summary>
+        /// Reads the reader's versions over LF (GetSensorVersion) and keeps them on it:
+        /// SensorVersion, and Version (HasHardwareInfo) from the master chip's app version. The
+        /// session is begun when the context asks for the init package and ended when it asks
+        /// for the disconnect; failedAttempts tries are made (one when it is 0 or less). With
+        /// persist, a reader that answered is stored under the connected identifier. Errors are
+        /// returned as a failed context unless throwTransportException is set.
+        /// </summary>
+        public static async Task<PelririoTransportContext<Nothing>> ReadPelririoInfoHelper(Reader reader, LfRequestContext lfContext,
+            int failedAttempts, bool throwTransportException, bool persist)
+        {
+            var isSuccess = false;
+            try
+            {
+                if (lfContext.sendInitPackage && !await ReaderSessionHelper.BeginLF(lfContext, reader))
+                {
+                    LogInfo("ReadPelririoInfoHelper: BeginLF failed");
+                    return new PelririoTransportContext<Nothing>(false, lfContext.enableDESFire);
+                }
+
+                var command = global::Firmware.ApduHelper.makeBleApduCommand(ApduCmd.GetSensorVersion).toHexString();
+                var response = await ReaderSessionHelper.SendLFCommand(lfContext, command, failedAttempts);
+                if (response != null && response.isSuccess && response.Error == null && response.data?.Length >= 2)
+                {
+                    var payload = new byte[response.data.Length - 2];
+                    System.Array.Copy(response.data, payload, payload.Length);
+                    var sensorVersion = ProtoBuf.Serializer.Deserialize<SensorVersion>(new System.IO.MemoryStream(payload));
+                    reader.SensorVersion = sensorVersion;
+                    var appVersion = sensorVersion.Master?.appVersion;
+                    if (appVersion != null)
+                    {
+                        reader.Version = new Version((int)appVersion.Major, (int)appVersion.Minor, (int)appVersion.buildNumber);
+                    }
+                    isSuccess = true;
+                }
+
+                if (isSuccess && persist)
+                {
+                    await persistReaderToLocalDb(reader, lfContext.connectedDevice, lfContext.isLeashingService);
+                }
+            }
+            catch (Exception ex) when (!throwTransportException)
+            {
+                LogInfo("ReadPelririoInfoHelper failed: " + ex.Message);
+            }
+            finally
+            {
+                if (lfContext.sendDisconnect)
+                {
+                    await ReaderSessionHelper.EndLF(lfContext);
+                }
+            }
+
+            LogInfo($"ReadPelririoInfoHelper: {isSuccess}, version {reader.Version}");
+            return new PelririoTransportContext<Nothing>(isSuccess, lfContext.enableDESFire);
+        }
+
         private static void LogInfo(string message)
         {
             Log.Debug(TAG, message);

@@ -358,5 +358,29 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
             await bleService.stopService(connectedDevice);
             await Task.Delay(2000);
         }
+
+        /// <summary>
+        /// Sends one command (cmd with its payload, as a BLE APDU) in the open LF session, once and
+        /// without throwing: a failure comes back as a context with isSuccess false and the
+        /// exception. On success Data holds the answer without its 2-byte status word.
+        /// </summary>
+        public static async Task<PelririoTransportContext<LfData>> TryLfSingle(LfRequestContext lfContext, Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd cmd,
+            byte[] cmdData = null, Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE cmdType = default) {
+            try {
+                var command = global::Firmware.ApduHelper.makeBleApduCommand(cmd, cmdData, cmdType).toHexString();
+                var response = await SendLFCommand(lfContext, command, 1);
+                var data = response != null && response.isSuccess ? ParseResponseData(response.data) : null;
+                return new PelririoTransportContext<LfData>(data != null, new LfData { DataBytes = data }) {
+                    Error = response?.Error,
+                    errorCode = response?.errorCode,
+                    request = response?.request,
+                    response = response?.response,
+                    ElapsedMs = response?.ElapsedMs ?? 0
+                };
+            } catch (Exception ex) {
+                Log.Exception(nameof(ReaderSessionHelper), $"TryLfSingle({cmd})", ex);
+                return new PelririoTransportContext<LfData>(false) { exception = ex };
+            }
+        }
     }
 }
