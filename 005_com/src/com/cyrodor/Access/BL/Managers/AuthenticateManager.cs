@@ -81,51 +81,63 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<Account> Active(Account acc, Credential credential, String pin, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
+            String tempUID = Config.TempUID;
+            if (Guid.TryParse(tempUID, out Guid apiUUID))
+            {
+                Config.APIUUID = apiUUID.ToString().ToLower();
+            }
             acc.Credential = credential;
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().Active(acc, credential, pin, cancellationToken);
+            return await CyroDorManager.Instance.Active(acc, pin, SecurityHelper.CalculateHashWithConfig(pin, CORE.USER_SALT().KEY), cancellationToken);
         }
 
         public async Task<ActivationCheckingResult> ActiveChecking(string username, string pin, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            ActivationCheckingResult rsp = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().ActiveChecking(username, pin, cancellationToken);
+            ActivationCheckingResult rsp = await CyroDorManager.Instance.ActiveChecking(username, pin, this.LastDeepLinkData, cancellationToken);
+            if (rsp != null)
+            {
+                LastDeepLinkData = rsp.QRCode;
+                com.cyrodor.Access.Models.Intent intent = new com.cyrodor.Access.Models.Intent();
+                intent.Data = LastDeepLinkData;
+                Router.Instance.RouteDeepLink(intent);
+            }
 
             return rsp;
         }
 
         public async Task<String> getSSOReDirectURL(string username, JSONObject request, CancellationToken cancellationToken = default(CancellationToken)) 
         {
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().getSSOReDirectURL(username, request, cancellationToken);
+            return await CyroDorManager.Instance.getSSOReDirectURL(username, request, cancellationToken);
         }
 
         public async Task<String> getOAuthSSOReDirectURL(string userName, CancellationToken cancellationToken = default(CancellationToken)) 
         {
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().getOAuthSSOReDirectURL(userName, GenerateDefaultSamlObject(userName), cancellationToken);
+            return await CyroDorManager.Instance.getOAuthSSOReDirectURL(userName, cancellationToken);
         }
 
         public async Task<Boolean> AcceptPrivacy(Account acc=null) {
             if (acc == null) {
-                Account activeAcc = GetActiveUser()?.Account;
+                Account activeAcc = await GetActive();
 
                 if (activeAcc != null) {
-                    return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().AcceptPrivacy(activeAcc, activeAcc.Credential);
+                    return await CyroDorManager.Instance.AcceptPrivacy(activeAcc);
                 }
             }
             else {
-                return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().AcceptPrivacy(acc, acc.Credential);
+                return await CyroDorManager.Instance.AcceptPrivacy(acc);
             }
             return false;
         }
 
         public async Task<PrivacyPolicy> RetrievePrivacyPolicy(Account acc)
         {
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().RetrievePrivacyPolicy(acc, acc.Credential);
+            return await CyroDorManager.Instance.RetrievePrivacyPolicy(acc);
         }
 
         public async Task<PrivacyStatus> ValidatePrivacyPolicyStatus(Account acc)
         {
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().ValidatePrivacyPolicyStatus(acc, acc.Credential);
+            return await CyroDorManager.Instance.ValidatePrivacyPolicyStatus(acc);
         }
         public async Task<User> Active(Account acc, String email, String pin, Company company)
         {
@@ -139,7 +151,35 @@ namespace com.cyrodor.Access.BL.Managers
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            Account accInfo = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().Authenticate(credential, ignoreDeviceActivation, cancellationToken);
+            Account accInfo = new Account();
+            accInfo.Credential = credential;
+            Account tokenAcc = await APIRes.UseToken(CyroDorManager.TokenUsingCase.ACCOUNT,
+             (ignoreDeviceActivation==true)?"Ignore": String.Format("{0}.{1}", accInfo.Credential.Username, Configuration.Get().DeviceID), 
+             cancellationToken: cancellationToken);
+            accInfo.ID = tokenAcc.ID;
+            accInfo.APIToken = tokenAcc.APIToken;
+            accInfo.IsDemoMode = credential.IsDemoMode;
+            accInfo.Salt = tokenAcc.Salt;
+            accInfo.IsDemo = tokenAcc.IsDemo;
+            accInfo.StatusCode = tokenAcc.StatusCode;
+            accInfo.PrivacyPolicyVersion = tokenAcc.PrivacyPolicyVersion;
+
+            Account signInResult = await Account.SignIn(credential, accInfo, cancellationToken);
+            if (signInResult != null)
+            {
+                accInfo.CountryID = signInResult.CountryID;
+                accInfo.Attempt = signInResult.Attempt;
+                accInfo.Credential = signInResult.Credential;
+                accInfo.Detail = signInResult.Detail;
+                accInfo.IsActive = signInResult.IsActive;
+                accInfo.IsSpecialAccount = signInResult.IsSpecialAccount;
+                accInfo.LoginedDate = signInResult.LoginedDate;
+                accInfo.PasswordStatus = await GetCurrentPasswordStatus();
+            }
+            if (credential.IsDemoMode)
+            {
+                accInfo.Detail.Devices = null;
+            }
             return accInfo;
         }
 
@@ -161,43 +201,49 @@ namespace com.cyrodor.Access.BL.Managers
             cancellationToken.ThrowIfCancellationRequested();
             Account accInfo = new Account();
             accInfo.ID = accountID;
-            String mixedSalt = Convert.ToHexString(System.Security.Cryptography.RandomNumberGenerator.GetBytes(10)).ToLower();
+            String mixedSalt = SecurityHelper.NextHexString(length: 20);
+
+            User user = await CyroDorManager.Get().IdentityMan.Identify(accInfo);
 
             String md5NewPass = String.Format("{0}:{1}", GetMD5Password(newPass), mixedSalt);
             String md5OldPass = String.Format("{0}:{1}",GetMD5Password(oldPassword), mixedSalt);
-            var isChanged = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetSyncEngine().ChangePassword(
+            var isChanged = await APIRes.ChangePass(
                 accountID: accountID,
 
-                oldPass: md5OldPass, 
-                newPass: md5NewPass,
+                oldPass: SecurityHelper.CalculateHash(md5OldPass, CORE.USER_PASS().KEY), 
+                newPass: SecurityHelper.CalculateHash(md5NewPass, CORE.USER_PASS().KEY),
+                mixedSalt: mixedSalt,
                 initialPass: initialPass,
                 ignoreDeviceActivation: ignoreDeviceActivation,
                 cancellationToken: cancellationToken
             );
+            user.Account.PasswordStatus = await GetCurrentPasswordStatus();
             return isChanged;
         }
 
         public async Task<bool> Existing(string username, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().Existing(username, cancellationToken);
+            return await CyroDorManager.Instance.Existing(username, cancellationToken);
         }
 
         public async Task<SamlServer> GetSamlServer(string username, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().GetSamlServer(username, cancellationToken);
+            return await CyroDorManager.Instance.GetSamlServer(username, cancellationToken);
         }
 
         public async Task<SsoServerInfo> GetSupportSsoServer(string username, CancellationToken cancellationToken = default(CancellationToken))
         {
-            SsoServerInfo samlInfo = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().GetSupportSsoServer(username, cancellationToken);
-            if (samlInfo == null || !samlInfo.IsSupportSso())
+            SsoServerInfo samlInfo = await CyroDorManager.Instance.GetSupportSsoServer(username, cancellationToken);
+            if (samlInfo == null || samlInfo.serverInfo == null)
             {
                 samlInfo = new SsoServerInfo();
                 SamlServer samlServer = await this.GetSamlServer(username);
-                samlInfo.Name = samlServer.Name;
-                samlInfo.Description = samlServer.Description;
-                samlInfo.Logo = samlServer.Logo;
-                samlInfo.SupportProvider = !samlServer.IsSupport ? SsoProvider.NONE : samlServer.IsSupportGoogle ? SsoProvider.GOOGLE : samlServer.IsSupportGenericOauth ? SsoProvider.GENERIC : SsoProvider.SAML;
+                samlInfo.serverInfo = new SsoServer();
+                samlInfo.serverInfo.title = samlServer.Title;
+                samlInfo.serverInfo.provider = samlServer.Provider;
+                samlInfo.serverInfo.samlRequestPageURL = samlServer.RequestPageURL;
+                samlInfo.serverInfo.samlDynamicLinkDomain = samlServer.DynamicLinkDomain;
+                samlInfo.serverInfo.samlTargetDomain = samlServer.TargetDomain;
             }
 
             return samlInfo;
@@ -205,20 +251,33 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<bool> PendingActivation(string username, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().PendingActivation(username, cancellationToken);
+            return await CyroDorManager.Instance.PendingActivation(username, cancellationToken);
         }
 
         public async Task<PasswordPolicy> FetchPasswordPolicy(String userName)
         {
+            Account accInfo = new Account();
+            accInfo.Credential = new Models.Credential();
+            accInfo.Credential.Username = userName;
+            var tokenAcc = await APIRes.UseToken(CyroDorManager.TokenUsingCase.ACCOUNT,
+             String.Format("{0}.{1}", accInfo.Credential.Username, Configuration.Get().DeviceID));
+
+            accInfo.ID = tokenAcc.ID;
+            accInfo.APIToken = tokenAcc.APIToken;
+            String queryStr = GetQueryString(userName);
             PasswordPolicy passPolicy = new PasswordPolicy();
             try
             {
-                passPolicy = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().GetPasswordPolicy(userName);
+                String ordGroupJSONStr = await APIRes.FetchOrgGroup(URLExt.Parse(String.Format("passpolicy/?{0}", queryStr)),acc:accInfo);
+                if (!ordGroupJSONStr.IsNullOrEmpty() && ordGroupJSONStr != null)
+                {
+                    passPolicy.UpdateFromOrgGroup(JSONObject.Parse(ordGroupJSONStr));
+                }
             }
 
             catch (Exception ex)
             {
-                Log.Exception("FetchPasswordPolicy", "Password Policy not found", ex);
+                Log.STD_Exception("FetchPasswordPolicy", "Password Policy not found", ex);
             }
             return passPolicy;
         }
@@ -228,52 +287,139 @@ namespace com.cyrodor.Access.BL.Managers
         {
             PasswordPolicy passwordPolicy = await FetchPasswordPolicy(userName);
             PasswordValidationStatus passwordValidationStatus = new PasswordValidationStatus();
-            if (passwordPolicy != null)
+            if (passwordPolicy == null)
             {
-                if (passwordPolicy.MinLength > 0)
-                {
-                    passwordValidationStatus.passwordMinLength = passwordPolicy.MinLength;
-                }
+                passwordValidationStatus.IsValid = false;
+                passwordValidationStatus.IsMinimumLengthValid = false;
+                passwordValidationStatus.IsMixLengthValid = false;
+                passwordValidationStatus.IsAlphaNumberValid = false;
+                passwordValidationStatus.IsSpecialSymbolValid = false;
+                passwordValidationStatus.IsPwdAlreadyUsed = false;
+                passwordValidationStatus.IsPasswordExpired = true;
+            }
+            else
+            {
 
-                if (String.IsNullOrEmpty(password))
+                if (!passwordPolicy.IsPasswordContainedUserName(userName, password))
                 {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.PasswordEmpty;
-                }
-                else if (!String.IsNullOrEmpty(userName) && password.IndexOf(userName, StringComparison.OrdinalIgnoreCase) >= 0)
-                {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.PasswordPreventUsername;
-                }
-                else if (KEY_WORDS.Any(keyword => password.IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0))
-                {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.PasswordPreventKeywords;
-                }
-                else if (password.Length < passwordPolicy.MinLength)
-                {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.PasswordMinLengthError;
-                }
-                else if (passwordPolicy.RequireMixedCase && !System.Text.RegularExpressions.Regex.IsMatch(password, MIXED_CASE_PATTERN))
-                {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.PasswordMixedCaseRequiredError;
-                }
-                else if (passwordPolicy.RequireAlphaNumbericCharacters && !System.Text.RegularExpressions.Regex.IsMatch(password, ALPHA_NUMBERIC_PATTERN))
-                {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.PasswordAlphaNumericRequiredError;
-                }
-                else if (passwordPolicy.RequireSpecialCharacters && !System.Text.RegularExpressions.Regex.IsMatch(password, SPECIAL_SYMBOL_PATTERN))
-                {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.PasswordSpecialCharRequiredError;
+                    passwordValidationStatus.IsMinimumLengthValid = false;
+
+                    var strBuilder = new StringBuilder();
+
+                    strBuilder.AppendFormat(Translator.Get("passwordPolicyMessageHandler_username_label"), passwordPolicy.MinValue);
+                    string firstMessageToAdd = strBuilder.ToString();
+                    passwordValidationStatus.ValidationMessages.Add(firstMessageToAdd);
                 }
                 else
                 {
-                    passwordValidationStatus.passwordValidationResult = PasswordValidationResult.Valid;
+                    passwordValidationStatus.IsMinimumLengthValid = true;
                 }
+
+                if (!passwordPolicy.IsPasswordContainedKeywords(password, KEY_WORDS))
+                {
+                    passwordValidationStatus.IsMinimumLengthValid = false;
+
+                    var strBuilder = new StringBuilder();
+
+                    strBuilder.AppendFormat(Translator.Get("passwordPolicyMessageHandler_keywords_label"), passwordPolicy.MinValue);
+                    string firstMessageToAdd = strBuilder.ToString();
+                    passwordValidationStatus.ValidationMessages.Add(firstMessageToAdd);
+                }
+                else
+                {
+                    passwordValidationStatus.IsMinimumLengthValid = true;
+                }
+
+                if (!passwordPolicy.MinSizeValueOK)
+                {
+                    passwordValidationStatus.IsMinimumLengthValid = false;
+
+                    var strBuilder = new StringBuilder();
+
+                    strBuilder.AppendFormat(Translator.Get("passwordPolicyMessageHandler_min_label"), passwordPolicy.MinValue);
+                    string firstMessageToAdd = strBuilder.ToString();
+                    passwordValidationStatus.ValidationMessages.Add(firstMessageToAdd);
+                }
+                else
+                {
+                    passwordValidationStatus.IsMinimumLengthValid = true;
+                }
+
+                if (!passwordPolicy.MaxSizeValueOK)
+                {
+                    passwordValidationStatus.IsMinimumLengthValid = false;
+
+                    var strBuilder = new StringBuilder();
+
+                    strBuilder.AppendFormat(Translator.Get("passwordPolicyMessageHandler_min_label"), passwordPolicy.MaxValue);
+                    string firstMessageToAdd = strBuilder.ToString();
+                    passwordValidationStatus.ValidationMessages.Add(firstMessageToAdd);
+                }
+                else
+                {
+                    passwordValidationStatus.IsMinimumLengthValid = true;
+                }
+
+                if (!passwordPolicy.MixCharValueOK)
+                {
+                    passwordValidationStatus.IsMixLengthValid = false;
+                    passwordValidationStatus.ValidationMessages.Add(Translator.Get("passwordPolicyMessageHandler_mixedValue_label"));
+                }
+                else
+                {
+                    passwordValidationStatus.IsMixLengthValid = true;
+                }
+
+                if (!passwordPolicy.AlphaNumValueOK)
+                {
+                    passwordValidationStatus.IsAlphaNumberValid = false;
+                    passwordValidationStatus.ValidationMessages.Add(Translator.Get("passwordPolicyMessageHandler_alphaNum_label"));
+                }
+                else
+                {
+                    passwordValidationStatus.IsAlphaNumberValid = true;
+                }
+
+                if (!passwordPolicy.SpecialSymbolOK)
+                {
+                    passwordValidationStatus.IsSpecialSymbolValid = false;
+                    passwordValidationStatus.ValidationMessages.Add(Translator.Get("passwordPolicyMessageHandler_sysmbol_label"));
+                }
+                else
+                {
+                    passwordValidationStatus.IsSpecialSymbolValid = true;
+                }
+
+                if (passwordPolicy.PwdAlreadyUsed)
+                {
+                    passwordValidationStatus.IsPwdAlreadyUsed = true;
+                    passwordValidationStatus.ValidationMessages.Add(Translator.Get("passwordPolicyMessageHandler_isAlreadyUsed_label"));
+                }
+                else
+                {
+                    passwordValidationStatus.IsPwdAlreadyUsed = false;
+                }
+
+                // Checking Password expireation by passwordPolicy.PwdExpirationOK
+
+                if (!passwordPolicy.PwdExpirationOK)
+                {
+                    passwordValidationStatus.IsPasswordExpired = true;
+                    passwordValidationStatus.ValidationMessages.Add(Translator.Get("passwordPolicyMessageHandler_isPasswordExpired_label"));
+                }
+                else
+                {
+                    passwordValidationStatus.IsPasswordExpired = false;
+                }
+
+                passwordValidationStatus.IsValid = !passwordValidationStatus.PISNotValid;
             }
             return passwordValidationStatus;
         }
 
         public String GetMD5Password(String password)
         {
-            return Cyteno.Core.Utils.MD5.GetMd5String(password + ":cyrodor-access-server");
+            return MD5.GetMd5String(password + ":cyrodor-access-server");
         }
 
         public async Task<User> ReAuthenticate(User user, Boolean isSetActive, Boolean requireInternet = true)
@@ -288,7 +434,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             Account acc = new Account();
             acc.Credential = credential;
-            Account rsp = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().Register(credential, detail, countryCode, cancellationToken);
+            Account rsp = await CyroDorManager.Instance.CreateAccount(acc, detail, cancellationToken);
             return rsp;
         }
 
@@ -343,11 +489,11 @@ namespace com.cyrodor.Access.BL.Managers
             Boolean isPass = false;
             try
             {
-                isPass = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().VerifyPassword(pass, cancellationToken: cancellationToken);
+                isPass = await APIRes.Verify(pass, cancellationToken: cancellationToken);
             }
             catch (Exception ex)
             {
-                Log.Exception("VerifyPassword", "Failed to Verify password:", ex);
+                Log.STD_Exception("VerifyPassword", "Failed to Verify password:", ex);
             }
 
             return isPass;
@@ -360,12 +506,12 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 try
                 {
-                    isPass = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().CheckInitialedPassword(user, cancellationToken: cancellationToken);
+                    isPass = await APIRes.Verify(user.Account.Salt, cancellationToken: cancellationToken);
                     break;
                 }
                 catch (Exception ex)
                 {
-                    Log.Exception("VerifyInitialPassWord", "Failed to Verify password:", ex);
+                    Log.STD_Exception("VerifyInitialPassWord", "Failed to Verify password:", ex);
                     if (idx == 0)
                     {
                         user = await SetUser(user.Account, user.Company, null, true, cancellationToken: cancellationToken);
@@ -380,30 +526,89 @@ namespace com.cyrodor.Access.BL.Managers
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().GetActivationCallStatus(phoneNumber, callId, cancellationToken);
+            Account accInfo = new Account();
+            accInfo.Credential = new Models.Credential();
+            JSONObject rspData = await APIRes.GetActiveCallStatus(accInfo, URLExt.Parse("enduser/requestActivateOtp"),
+                                       new JSONObject().Put("phoneNumber", phoneNumber).Put("callId", callId),
+                                       cancellationToken: cancellationToken);
+            if (rspData != null)
+            {
+                RequestCallResult rsq = new RequestCallResult();
+                rsq.success = rspData["success"].AsString().ToBooleanV2();
+                rsq.message = rspData["message"].AsString();
+                rsq.status = rspData["status"].AsString();
+
+                return rsq;
+            }
+            return null;
         }
 
         public async Task<RequestCallResult> requestCallOtpToActive(Account acc, String phoneNumber, long captchaKey = -1, String captchaCode = null, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().requestCallOtpToActive(acc, phoneNumber, captchaKey, captchaCode, cancellationToken);
+            JSONObject rspData;
+            if (captchaKey < 0 || captchaCode == null)
+            {
+                rspData = await APIRes.RequestOTP(acc, URLExt.Parse("enduser/requestActivateOtp"),
+                                           new JSONObject().Put("phoneNumber", phoneNumber)
+                                            .Put("exchangeId", acc.ExchangeId),
+                                           cancellationToken: cancellationToken);
+            }
+            else
+            {
+                rspData = await APIRes.RequestOTP(acc, URLExt.Parse("enduser/requestActivateOtp"),
+                                            new JSONObject().Put("phoneNumber", phoneNumber)
+                                             .Put("captchaKey", captchaKey)
+                                             .Put("captchaCode", captchaCode)
+                                             .Put("exchangeId", acc.ExchangeId),
+                                            cancellationToken: cancellationToken);
+            }
+
+            if (rspData != null)
+            {
+                RequestCallResult rsq = new RequestCallResult();
+                rsq.success = rspData["success"].AsString().ToBooleanV2();
+                rsq.message = rspData["message"].AsString();
+                rsq.status = rspData["status"].AsString();
+
+                return rsq;
+            }
+            return null;
         }
 
         public async Task<RequestCallResult> requestCallOtpToActive(String phoneNumber, long captchaKey = -1, String captchaCode = null, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
-            var otpResp=await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().requestCallOtpToActive(phoneNumber, captchaKey, captchaCode==null?"":captchaCode, cancellationToken);
+            var otpResp=await CyroDorManager.Instance.requestCallOtpToActive(phoneNumber, captchaKey, captchaCode==null?"":captchaCode, cancellationToken);
 
-            return otpResp;
+            if (otpResp != null)
+            {
+                RequestCallResult rsq = new RequestCallResult();
+                rsq.success = otpResp.success;
+                rsq.message = otpResp.message;
+                rsq.status = otpResp.status;
+
+                return rsq;
+            }
+            return null;
         }
 
         public async Task<RequestCallResult> requestCallOtpToLogin(String phoneNumber, long captchaKey = -1, String captchaCode = null, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            var otpResp=await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().requestCallOtpToLogin(phoneNumber, captchaKey, captchaCode, cancellationToken);
+            var otpResp=await CyroDorManager.Instance.requestCallOtpToLogin(phoneNumber, captchaKey, captchaCode, cancellationToken);
 
-            return otpResp;
+            if (otpResp != null)
+            {
+                RequestCallResult rsq = new RequestCallResult();
+                rsq.success = otpResp.success;
+                rsq.message = otpResp.message;
+                rsq.status = otpResp.status;
+
+                return rsq;
+            }
+            return null;
 
         }
 
@@ -412,50 +617,79 @@ namespace com.cyrodor.Access.BL.Managers
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().GetCallStatus(phoneNumber, callId, cancellationToken);
+            Account accInfo = new Account();
+            accInfo.Credential = new Models.Credential();
+            JSONObject rspData = await APIRes.GetActiveCallStatus(accInfo, URLExt.Parse("enduser/requestActivateOtp"),
+                                       new JSONObject().Put("phoneNumber", phoneNumber).Put("callId", callId),
+                                       cancellationToken: cancellationToken);
+            if (rspData != null)
+            {
+                RequestCallResult rsq = new RequestCallResult();
+                rsq.success = rspData["success"].AsString().ToBooleanV2();
+                rsq.message = rspData["message"].AsString();
+                rsq.status = rspData["status"].AsString();
+
+                return rsq;
+            }
+            return null;
 
         }
 
         public async Task<Boolean> RequestOTP(String phoneNumber, long captchaKey = -1, String captchaCode = null, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().RequestOTP(phoneNumber, captchaKey, captchaCode, cancellationToken);
+            return true;
         }
 
         public async Task<Boolean> ReRequestOTP(Account acc, long captchaKey = -1, String captchaCode = null, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().ReRequestOTP(acc, acc.Credential, captchaKey, captchaCode, cancellationToken);
+            return true;
         }
 
         public async Task<Boolean> reRequestOtpV3(string phoneNumber, long captchaKey, String captchaCode = null, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().reRequestOtpV3(phoneNumber, captchaKey, captchaCode, cancellationToken);
+            return true;
         }
 
         public async Task<Captcha> RequestCaptcha(string phoneNumber, long captchaKey, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
-            var otpResp=await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().RequestCaptcha(phoneNumber, captchaKey, cancellationToken);
-            return otpResp;
+            var otpResp=await CyroDorManager.Instance.RequestCapcha(phoneNumber, captchaKey, cancellationToken);
+            if (otpResp != null) 
+            {
+                
+                return new Captcha{
+                    key=otpResp.Key,
+                    imageData=otpResp.ImageData
+                };     
+            }
+            return null;
         }
 
         public async Task<Captcha> RefreshCaptcha(string phoneNumber, long captchaKey, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            var otpResp=await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().RefreshCaptcha(phoneNumber, captchaKey, cancellationToken);
+            var otpResp=await CyroDorManager.Instance.RefreshCapcha(phoneNumber, captchaKey, cancellationToken);
 
-            return otpResp;
+            if (otpResp != null)
+            {
+                return new Captcha{
+                    key = otpResp.Key,
+                    imageData = otpResp.ImageData
+                };
+            }
+            return null;
         }
 
         public async Task<Boolean> VerifyCaptcha(string phoneNumber, long captchaKey, String captchaCode, CancellationToken cancellationToken = default(CancellationToken))
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().VerifyCaptcha(phoneNumber, captchaKey, captchaCode, cancellationToken);
+            return await CyroDorManager.Instance.VerifyCapcha(phoneNumber, captchaKey, captchaCode, cancellationToken);
         }
 
         public void ResetOpenUrlData()
@@ -513,39 +747,26 @@ namespace com.cyrodor.Access.BL.Managers
             return await getSSOReDirectURL(username, obj);
         }
 
-        JSONObject GenerateDefaultSamlObject(String username)
-        {
-            var endpoint = global::App.Auth.ClientRegistry.GetOrRegisterMain();
-            JSONObject obj = new JSONObject();
-            obj.Put(SAML_USERNAME_TAG, username);
-            obj.Put(SAML_DEVICE_TYEPE_TAG, endpoint.GetPlatform());
-            obj.Put(SAML_DEVICE_NAME_TAG, endpoint.GetDevice().GetDeviceName());
-            obj.Put(SAML_APP_PACKAGE_NAME_TAG, endpoint.GetDevice().GetAppPackageName());
-            obj.Put(SAML_U_D_I_D_TAG, endpoint.GetDevice().GetDeviceId());
-            obj.Put(SAML_VERSION_TAG, endpoint.GetVersion());
-            if (!String.IsNullOrEmpty(endpoint.GetSdkUuid()))
-            {
-                obj.Put(SAML_SWDK_UUID_TAG, endpoint.GetSdkUuid());
-            }
-            return obj;
-        }
-
         public async Task<string> GenerateChallenge(CancellationToken cancellationToken = default(CancellationToken))
         {
-            string rspChallenge = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().GenerateChallenge(cancellationToken: cancellationToken);
+            string rspChallenge = await APIRes.ChallengeToken(cancellationToken: cancellationToken);
             return rspChallenge;
         }
 
         public async Task<User> VerifyAttestation(string attestationBase64, string clientDataHash, string keyIdentifier, string challenge, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var activeUser = GetActiveUser();
+            var activeUser = ManagerRegistry.Users.GetActive();
             if (activeUser != null)
             {
-                var regRsp = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().VerifyAttestation(attestationBase64, clientDataHash, keyIdentifier, challenge, cancellationToken);
+                var regRsp = await CyroDorDevice.GetInstance().VerifyAttestation(activeUser.Account.Credential.Username, null, attestationBase64, clientDataHash, keyIdentifier, challenge);
                 if (regRsp != null)
                 {
-                    await SetUser(activeUser.Account, activeUser.Company, null, false, cancellationToken);
-                    return activeUser;
+                    var jwtToken = JsonWebToken.DecodeToObject<JWEnrollToken>(regRsp);
+                    if (jwtToken != null)
+                    {
+                        await SetUser(activeUser.Account, activeUser.Company, null, false, cancellationToken);
+                        return activeUser;
+                    }
                 }
             }
             return null;

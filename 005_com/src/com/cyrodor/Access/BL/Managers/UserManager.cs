@@ -10,7 +10,6 @@ using AccessUtilities;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
-using com.cyrodor.Access.Models.ModelsExtension;
 using Platform;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
@@ -26,18 +25,6 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         private const int TIME_DIFF = 10800; //3h = 60min * 60s *3h
-
-        private static global::App.Auth.UserApiClient UserApi => global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAuthService();
-
-        private static Task<string> generateAesKey()
-        {
-            using (var aes = Aes.Create())
-            {
-                aes.KeySize = 256;
-                aes.GenerateKey();
-                return Task.FromResult(Convert.ToBase64String(aes.Key));
-            }
-        }
 
         public event EventHandler ActivateUserChanged;
 
@@ -83,13 +70,50 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             Log.Debug(TAG, "start DeleteUser");
-            ManagerRegistry.CardSystems.DeleteByUserAsync(user.ID);
-            Log.Debug(TAG, "Delete Card System");
+            var relatedCardCredential = (await UnitOfWork.CardCredentials.GetAllAsync()).Where(m => m.AccountID == user.AccountID).ToList();
+            if (relatedCardCredential.Count > 0)
+            {
+                await UnitOfWork.CardCredentials.DeleteAsync(m => m.AccountID == user.AccountID);
+                Log.Debug(TAG, "Delete CardCredential");
+            }
 
-            var device = (await ManagerRegistry.DeviceInfos.GetAllAsync()).FirstOrDefault(ora => ora.ID == user.DeviceInfo?.ID);
-            if (device != null) await ManagerRegistry.DeviceInfos.DeleteAsync(device.ID);
+            var relatedReaders = (await UnitOfWork.Readers.GetAllAsync()).ToList();
+            relatedReaders.RemoveAll(m => m.CardSystemID == user.Account.CardSystemID);
+            if (relatedReaders.Count > 0)
+            {
+                var keys = new List<long>();
+                keys.AddRange(relatedReaders.Select(ora => ora.CardSystemID));
+
+                await UnitOfWork.ReaderGroups.DeleteAsync(m => keys.Contains(m.CardSystemID));
+                await UnitOfWork.Readers.DeleteAsync(m => keys.Contains(m.CardSystemID));
+
+                Log.Debug(TAG, "Delete Reader");
+            }
+
+            var relatedCardSystems = (await UnitOfWork.CardSystems.GetAllAsync()).Where(m => m.AccountID == user.AccountID).ToList();
+            if (relatedCardSystems.Count > 0)
+            {
+                await UnitOfWork.CardSystems.DeleteAsync(m => m.AccountID == user.AccountID);
+                Log.Debug(TAG, "Delete Card System");
+            }
+
+            var relatedBuildingSystems = (await UnitOfWork.BuildingSystems.GetAllAsync()).Where(m => m.AccountID == user.AccountID).ToList();
+            if (relatedBuildingSystems.Count > 0)
+            {
+                await UnitOfWork.BuildingSystems.DeleteAsync(m => m.AccountID == user.AccountID);
+                Log.Debug(TAG, "Delete Building Systems");
+            }
+
+            var relatedBuildingAccesses = (await UnitOfWork.BuildingAccess.GetAllAsync()).Where(m => m.AccountID == user.AccountID).ToList();
+            if (relatedBuildingAccesses.Count > 0)
+            {
+                await UnitOfWork.BuildingAccess.DeleteAsync(m => m.AccountID == user.AccountID);
+                Log.Debug(TAG, "Delete Building Accesses");
+            }
+
+            var device = (await UnitOfWork.DeviceInfo.GetAllAsync()).FirstOrDefault(ora => ora.AccountId == user.AccountID);
+            if (device != null) await UnitOfWork.DeviceInfo.DeleteAsync(device.ID);
             await ManagerRegistry.Users.DeleteAsync(user.ID);
-            ManagerRegistry.Companies.CheckDelete(user.CompanyID);
 
             Log.Debug(TAG, "Delete Done");
         }
@@ -174,21 +198,26 @@ namespace com.cyrodor.Access.BL.Managers
         #region fetch
         public async Task<User> FetchUser(User loggedInUser, long userID, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await SyncAllData(loggedInUser.AccountID, userID, cancellationToken);
+            var request = new CyrodorAccessRequest
+            {
+                loggedInUser = loggedInUser,
+                id = userID
+            };
+            return await SyncAllData(loggedInUser.AccountID, request.id, cancellationToken);
         }
 
         public async Task<User> Fetch(User user, CancellationToken cancellationToken = default(CancellationToken))
         {
             Log.Debug(TAG, "onFetch()");
-            User currentUser = GetActiveUser(false);
-            var userIdLoggedIn = currentUser.ID;
-            var accountIdLoggedIn = currentUser.AccountID;
+            var userIdLoggedIn = CyrodorAccessApp.Instance.AppState.CurrentUserID;
+            var accountIdLoggedIn = CyrodorAccessApp.Instance.AppState.CurrentUser.Account.ID;
             var userId = user.ID;
 
             //if fetch my account
             if (userIdLoggedIn == userId)
             {
-                user.CompanyID = currentUser.CompanyID;
+                User currentUser = CyrodorAccessApp.Instance.AppState.CurrentUser;
+                user.CompanyID = await ManagerRegistry.Users.GetCompanyKeyByUserId(currentUser.ID);
 
                 Company accountCompany = await ManagerRegistry.Companies.GetAsync(user.CompanyID);
 
@@ -196,17 +225,23 @@ namespace com.cyrodor.Access.BL.Managers
                 {
                     user.CompanyProvider = () => accountCompany;
 
-                    var resp = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().Get(accountIdLoggedIn, userIdLoggedIn, accountCompany.ID, cancellationToken);
+                    var resp = await CyrodorApi.Create().ApiAdditionalIteratorFindOne($"companies/key/{accountCompany.ID}").GetObjectAsync<Agent>();
 
                     CompanyCustom customCompany = null;
                     if (resp != null)
                     {
-                        customCompany = resp.Custom;
+                        customCompany = new CompanyCustom()
+                        {
+                            LimitOffine = resp.timeBetweenSync * 60
+                        };
                     }
 
                     if (customCompany != null)
                     {
+                        customCompany.Id = accountCompany.ID;
+                        var security = await CyrodorAccessApp.Instance.SecurityManager.CreateOrUpdateAsync(CyrodorAccessApp.Instance.SecurityManager.Get(customCompany.GetSecurityUserId()));
                         accountCompany.Custom = customCompany;
+                        accountCompany.SecurityKey = security.ID;
                     }
 
                     await ManagerRegistry.Companies.SetCompanyValue(accountCompany);
@@ -214,11 +249,20 @@ namespace com.cyrodor.Access.BL.Managers
             }
             else // if fetch another account
             {
-                var fullUser = await UserApi.Get(accountIdLoggedIn, userIdLoggedIn, userId, cancellationToken);
+                var fullUser = await ManagerRegistry.Users.GetUser(new CyrodorAccessRequest
+                {
+                    accountId = Configuration.Get().AccountId
+                });
 
                 if (fullUser != null)
                 {
                     user = fullUser;
+                }
+
+                var cardCredentialInfo = await CyrodorApi.Create().ApiFindOne<CardCredentialInfo>("users", userId, cancellationToken);
+                if (cardCredentialInfo != null)
+                {
+                    user.CompanyID = cardCredentialInfo.Value.CompanyId;
                 }
             }
 
@@ -228,14 +272,14 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task FetchAll(CancellationToken cancellationToken = default(CancellationToken))
         {
-            var activeUser = GetActiveUser(false);
-            if (activeUser?.Account != null)
+            var activeUser = Configuration.Get().Account;
+            if (activeUser != null)
             {
                 User accountUser = new User()
                 {
-                    AccountID = activeUser.Account.ID,
+                    AccountID = activeUser.ID,
                     Email = activeUser.Email,
-                    ID = activeUser.ID
+                    ID = Configuration.Get().UserId
                 };
 
                 await Fetch(accountUser, cancellationToken);
@@ -249,30 +293,353 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> SyncAllData(long accountId, long userID, CancellationToken cancellationToken = default(CancellationToken), bool throwException = false)
         {
-            SyncAllCompletionTask = new TaskCompletionSource<bool>();
+            IList<User> fetchUsers = await ManagerRegistry.Users.GetAllAsync(m => m.AccountID == accountId);
+            var userId = await ManagerRegistry.Users.GetUserIDBy(accountId);
+            var resp = await CyrodorApi.Create().ApiFind("accounts", accountId, cancellationToken).GetObjectAsync<AccountFull>();
+
+            bool allUserInThisAreFilled = false;
             User updatedUser = null;
-            try
+            if (fetchUsers != null)
             {
-                // the account's full data (user, company, accesses, device) is stored as it came
-                var resp = await UserApi.GetAllData(accountId, userID, cancellationToken);
+                var currentAccount = Configuration.Get().Account;
+                User currentUser = null;
                 if (resp != null)
                 {
-                    await SyncOperations.SyncUserData(resp, userID, cancellationToken);
-                    updatedUser = await SetActiveUser(await GetAsync(resp.ID), true);
-                    Log.Debug(TAG, "Set activate Done");
+                    if (userId == -1 || (currentAccount != null && currentAccount.ID != accountId))
+                    {
+                        allUserInThisAreFilled = true;
+                    }
+
+                    if (userId != -1)
+                    {
+                        currentUser = await ManagerRegistry.Users.GetAsync(userId);
+                        currentUser.Account = await UnitOfWork.Accounts.GetAsync(accountId);
+                    }
+
+                    var accountUsers = new List<User>();
+                    var pUException = false;
+                    var offlineUsers = 0;
+                    foreach (var user in fetchUsers)
+                    {
+                        if (currentUser != null && user.CompanyID == Configuration.Get().SDKCompanyId)
+                        {
+                            continue;
+                        }
+
+                        try
+                        {
+                            var acs = resp.WalletCredentialSettings?.FirstOrDefault(ba => ba.CompanyId == user.CompanyID);
+                            var userResp = await CyrodorApi.Create().GetPublicKeys(user.CompanyID, acs, null, cancellationToken);
+                            if (userResp != null)
+                            {
+                                var userInDb = user.CompanyID > 0 ? await ManagerRegistry.Users.GetAsync(user.ID) : currentUser;
+                                if (userInDb != null)
+                                {
+                                    if (!userResp.ApprovalStatus.Equals("Accepted"))
+                                    {
+                                        await ManagerRegistry.Users.DeleteUser(userInDb);
+                                        continue;
+                                    }
+
+                                    userInDb.IsUniversalUser = user.CompanyID == -1;
+                                    userInDb.VirtualWalletEcryptionKey = userResp.PublicKeys;
+                                    userInDb.ZeroKitId = userResp.ZeroKitId;
+                                    if (currentUser != null && currentUser.ID == userInDb.ID)
+                                    {
+                                        userInDb.SetLogin(currentUser.AccessToken, currentUser.Token, Stores.AccessServer.CacheGet(accountId.ToString()));
+                                        userInDb.LastSync = userInDb.LastSync.AddSeconds(-2);
+                                        userInDb.SetLastSync();
+                                    }
+
+                                    userInDb.AccountID = accountId;
+                                    userInDb.SetLoginOfflineDetail(new DateTimeOffset(resp.LastLoggedIn).DateTime);
+                                    await ManagerRegistry.Users.Set(userInDb);
+                                    if (user.CompanyID == userId && updatedUser == null)
+                                    {
+                                        updatedUser = userInDb;
+                                        allUserInThisAreFilled = true;
+                                        updatedUser.Account = await UnitOfWork.Accounts.GetAsync(accountId);
+                                    }
+                                }
+                                else
+                                {
+                                    Company b = await ManagerRegistry.Companies.GetAsync(user.CompanyID);
+                                    user.IsUniversalUser = user.CompanyID == -1;
+                                    user.AccountID = accountId;
+                                    user.Account = await UnitOfWork.Accounts.GetAsync(accountId);
+                                    user.Company = b;
+                                    user.VirtualWalletEcryptionKey = userResp.PublicKeys;
+                                    user.ZeroKitId = userResp.ZeroKitId;
+                                    user.IsOffline = true;
+                                    user.InvitationStatus = userResp.ApprovalStatus;
+                                    user.LoginOfflineExpiration = new DateTimeOffset(resp.LastLoggedIn).DateTime;
+                                    user.SetLoginOfflineDetail();
+                                    await ManagerRegistry.Users.Set(user);
+                                    if (user.CompanyID == userId && updatedUser == null)
+                                    {
+                                        updatedUser = user;
+                                        allUserInThisAreFilled = true;
+                                    }
+                                    else
+                                    {
+                                        offlineUsers++;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                await ManagerRegistry.Users.DeleteUser(user);
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            Cyteno.Core.Services.Log.Error("Error This is exception " + e.GetMessage());
+                            if (throwException)
+                            {
+                                throw;
+                            }
+                            else
+                            {
+                                if (e.GetHttpErrorCode() < 200)
+                                {
+                                    pUException = true;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+
+                    if (!pUException)
+                    {
+                        var thisState = AppState.Get();
+                        if (thisState.IsSigningOut())
+                        {
+                            CyrodorAccessApp.Instance.AppState.ChangeState(AppState.STATE_ENUM.IDLE);
+                            Log.Debug("User services is currently processing, skipping sync");
+                            return updatedUser;
+                        }
+                        else
+                        {
+                            try
+                            {
+                                await SetActiveUser(updatedUser, true);
+                                Log.Debug("Set activate Done");
+
+                                // Sync Static Data
+                                if (offlineUsers > 0) CyrodorAccessApp.Instance.StaticSyncHelper.Sync();
+
+                                if (updatedUser != null && !cancellationToken.IsCancellationRequested &&
+                                    (CyrodorAccessApp.Instance.AppState.IsAppFirstStep() ||
+                                    CyrodorAccessApp.Instance.AppState.IsJustSetNewActiveAccount())
+                                )
+                                {
+                                    CyrodorAccessApp.Instance.AppState.ChangeState(AppState.STATE_ENUM.LOADING_CARD);
+
+                                    if (updatedUser.Virtual_Wallet_Type == "BiometricCard")
+                                    {
+                                        var services = IoCRegister.Resolve<ICardServices>();
+                                        var owner = new CredentialOwner(updatedUser.ID, updatedUser.InvitationStatus, updatedUser.ZeroKitId, updatedUser.VirtualWalletEcryptionKey);
+
+                                        BuildingAccess credential = null;
+                                        var acs = resp.WalletCredentialSettings.ToList();
+                                        if (acs.Count == 1)
+                                        {
+                                            credential = await AccessCredentialFactory.FetchFromServer(updatedUser, 0, owner);
+                                            acs = acs.Where(ac => ac.CompanyId != updatedUser.CompanyID).ToList();
+                                        }
+
+                                        services.AddCards(credential, acs, owner);
+                                    }
+
+                                    CyrodorAccessApp.Instance.AppState.ChangeState(AppState.STATE_ENUM.IDLE);
+                                }
+                            }
+                            catch (Exception e)
+                            {
+                                Cyteno.Core.Services.Log.Error("Set Active User: This is exception " + e.GetMessage());
+                                throw e;
+                            }
+                        }
+                    }
                 }
-            }
-            catch (Exception e)
-            {
-                Log.Error(TAG, "Error This is exception " + e.Message);
-                if (throwException)
+
+                if (allUserInThisAreFilled)
                 {
-                    throw;
+                    try
+                    {
+                        await UnitOfWork.User2fa.DeleteAsync(m => m.AccountID == accountId);
+                        var user2FaSettings = new List<User2fa>();
+                        if (resp.FederationSettings != null)
+                        {
+                            resp.FederationSettings.ToList().ForEach(user2faSetting =>
+                            {
+                                user2FaSettings.Add(new User2fa(accountId, user2faSetting.OrganizationId, user2faSetting.IdpId));
+                            });
+                        }
+
+                        var listUserTotal = fetchUsers.Count;
+                        var user2Fa = user2FaSettings.FirstOrDefault(user2faSetting => user2faSetting.CompanyID == updatedUser.CompanyID);
+                        var user2FaMfaIdentifier = user2FaSettings.FirstOrDefault(user2faSetting => user2faSetting.CompanyID == resp.Settings.MfaIdentifierOrganization);
+
+                        if (listUserTotal == 1)
+                        {
+                            updatedUser.MfaIdentifierOrganizationIdpId = resp.Settings.MfaIdentifierOrganization == null
+                                ? GlobalConstant.DefaultMfaIdAndPasswordForUserLogin
+                                : user2FaMfaIdentifier?.IdpID;
+
+                            updatedUser.AllowPasswordLogin = resp.AllowPasswordLogin;
+
+                            Log.Debug("listUserTotal: " + listUserTotal + " companyId : " + updatedUser.CompanyID + " mfa :" + updatedUser.MfaIdentifierOrganizationIdpId + " password login : " + updatedUser.AllowPasswordLogin);
+
+                            await ManagerRegistry.Users.Set(updatedUser);
+                        }
+
+                        if (user2Fa != null)
+                        {
+                            await UnitOfWork.User2fa.Set(user2Fa);
+                        }
+
+                        if (user2FaMfaIdentifier != null)
+                        {
+                            await UnitOfWork.User2fa.Set(user2FaMfaIdentifier);
+                        }
+                    }
+                    catch (Exception ee)
+                    {
+                        Log.Error("This is exception from fed setting ");
+                    }
                 }
-            }
-            finally
-            {
-                SyncAllCompletionTask.TrySetResult(updatedUser != null);
+
+                var accountIDs = resp.BuildingAccesses.Select(ba => ba.BuildingSystemID);
+                var buildingSystemFetch = new List<CyrodorAccessResponse<BuildingSystem>>();
+                foreach (var id in accountIDs)
+                {
+                    buildingSystemFetch.Add(await CyrodorApi.Create().ApiAdditionalIteratorFindOne($"buildingsystems/key/{id}").GetObjectAsync<CyrodorAccessResponse<BuildingSystem>>(cancellationToken));
+                }
+
+                var fetchBuildingAccesses = await UnitOfWork.BuildingAccess.GetAllAsync(m => m.AccountID == accountId);
+                Log.Debug("SerCom", "FetchAll was success");
+                var fetchCardSystems = await UnitOfWork.CardSystems.GetAllAsync(m => m.AccountID == accountId);
+                var acsList = new List<string>();
+                foreach (var ba in resp.BuildingAccesses)
+                {
+                    BuildingAccess buildingAccess = fetchBuildingAccesses.FirstOrDefault(b => b.ID == ba.ID);
+                    var buildingIdToUse = fetchBuildingAccesses.FirstOrDefault(b => b.ID == ba.ID)?.BuildingSystemID;
+                    if (buildingAccess != null)
+                    {
+                        if (!buildingSystemFetch.Any(b => b.Value == null || b.Value.ID == buildingIdToUse || b.Value.ID == ba.BuildingSystemID))
+                        {
+                            await ManagerRegistry.BuildingAccesses.DeleteAsync(buildingAccess.ID);
+                            continue;
+                        }
+                    }
+
+                    var cardSystem = fetchCardSystems.FirstOrDefault(cs => cs.ID == ba.CardSystemID);
+                    if (cardSystem == null)
+                    {
+                        var cardSystemResp = await CyrodorApi.Create().ApiFind(CyrodorAccessModels.Endpoints.CardSystems, ba.CardSystemID, cancellationToken)
+                              .GetObjectAsync<CardSystem>();
+                        if (cardSystemResp != null)
+                        {
+                            var cardSystem1 = fetchCardSystems.FirstOrDefault(cs => cs.ID == ba.CardSystemID);
+
+                            if (cardSystem1 == null)
+                            {
+                                cardSystem1 = await ManagerRegistry.AccessReports.Set(cardSystemResp);
+                            }
+
+                            var readers = await UnitOfWork.Readers.GetAllAsync(m => m.CardSystemID == cardSystem1.ID);
+                            var serverResp = await CyrodorApi.Create()
+                                      .ApiAdditionalIteratorFind(CyrodorAccessModels.Endpoints.CardSystems, $"key/{cardSystem1.BuildingSystemID}/readers", cancellationToken)
+                                      .GetObjectsAsync<Reader>();
+
+                            List<Reader> listReaders = new List<Reader>();
+                            listReaders.AddRange(serverResp);
+
+                            foreach (var reader in readers)
+                            {
+                                var res1 = listReaders.FirstOrDefault(m => m.ID == reader.ID);
+                                if (res1 == null)
+                                {
+                                    bool isDelete = true;
+                                    var buildingAccessUsing = fetchBuildingAccesses.Where(m => m.CardSystem.BuildingSystemID == cardSystem1.BuildingSystemID);
+                                    foreach (var buildingAccessItem in buildingAccessUsing)
+                                    {
+                                        User user = fetchUsers.FirstOrDefault(m => m.AccountID == buildingAccessItem.AccountID);
+                                        if (cardSystem1.SdkUseAdvanceUnlockSetting)
+                                        {
+                                            if ((user.AdvanceUnlockSetting.Exceptions.FindLongList(reader.ID) == -1))
+                                            {
+                                                isDelete = false;
+                                                break;
+                                            }
+                                        }
+                                        else
+                                        {
+                                            if ((user.AdvanceUnlockSetting.Type == ReaderVisibleType.All)
+                                                    || ((user.AdvanceUnlockSetting.Type == ReaderVisibleType.Exclusion) && (user.AdvanceUnlockSetting.Exceptions.FindLongList(reader.ID) == -1))
+                                                    || ((user.AdvanceUnlockSetting.Type == ReaderVisibleType.Inclusion) && (user.AdvanceUnlockSetting.Exceptions.FindLongList(reader.ID) != -1)))
+                                            {
+                                                isDelete = false;
+                                                break;
+                                            }
+                                        }
+                                    }
+
+                                    if (isDelete) await UnitOfWork.Readers.DeleteAsync(reader.ID);
+                                }
+                            }
+
+                            foreach (var reader in listReaders)
+                            {
+                                var res1 = readers.FirstOrDefault(m => m.ID == reader.ID);
+                                reader.CardSystemID = cardSystem1.ID;
+                                if (res1 == null)
+                                {
+                                    await UnitOfWork.Readers.Set(reader);
+                                }
+                                else
+                                {
+                                    Log.Debug("TimeCheck", "ReaderUpdate:" + JsonHelper.SerializeObject(reader));
+                                    reader.UpdatedAt = DateTimeHelper.NetworkTimeStampNow;
+                                    Log.Debug("TimeCheck", "ReaderUpdate:" + JsonHelper.SerializeObject(res1));
+                                    await UnitOfWork.Readers.Set(reader);
+                                }
+                            }
+
+                            Log.Debug("SerCom", "FetchAll Reader was success");
+                            var readerGroups = (await UnitOfWork.ReaderGroups.GetAllAsync(m => m.CardSystemID == cardSystem1.ID)).ToList();
+                            foreach (var readerGroup in readerGroups)
+                            {
+                                await UnitOfWork.ReaderGroups.Set(readerGroup);
+                            }
+
+                            cardSystem = cardSystem1;
+                        }
+                    }
+
+                    await ManagerRegistry.BuildingAccesses.Set(ba);
+                }
+
+                var behaviors = await UnitOfWork.AccessSettings.GetAllAsync(access => access.AccountId == accountId && access.AccessType != AccessType.FreeAccess);
+                foreach (var behavior in behaviors)
+                {
+                    var acs = acsList.FirstOrDefault(ora => ((AccessType)ora.ToLong()) == behavior.AccessType);
+                    if (acs == null)
+                    {
+                        await UnitOfWork.AccessSettings.DeleteAsync(behavior.ID);
+                    }
+                    else
+                    {
+                        acsList.Remove(acs);
+                    }
+                }
+
+                foreach (var ac in acsList)
+                {
+                    var access = new AccessSettings(accountId, ((AccessType)ac.ToLong()));
+                    await UnitOfWork.AccessSettings.Set(access);
+                }
             }
 
             return updatedUser;
@@ -280,7 +647,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> Fetch(Account account, Company company, string otp = null, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var user = await UserApi.GetByCompany(account.ID, company.ID, otp, cancellationToken);
+            var user = await ManagerRegistry.Users.GetAsync(account.UserID);
             return await UpdateAndStoreUser(account, company, user, user.CompanyID);
         }
 
@@ -289,11 +656,11 @@ namespace com.cyrodor.Access.BL.Managers
             //if fetch my account
             if (userIdLoggedIn == userId)
             {
-                User currentUser = GetActiveUser(false);
-                long companyKeyByUserId = currentUser.CompanyID;
+                User currentUser = CyrodorAccessApp.Instance.AppState.CurrentUser;
+                long companyKeyByUserId = await ManagerRegistry.Users.GetCompanyKeyByUserId(currentUser.ID);
 
                 Company companyValue = await ManagerRegistry.Companies.GetAsync(companyKeyByUserId);
-                return await Fetch(currentUser.Account, companyValue, null); // this api fetch user and working time
+                return await Fetch(CyrodorAccessApp.Instance.AppState.CurrentUser.Account, companyValue, null); // this api fetch user and working time
             }
             else
             {
@@ -322,7 +689,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> Fetch(Account account, long companyKey, CancellationToken cancellationToken = default(CancellationToken))
         {
-            User user = await UserApi.GetByCompany(account.ID, companyKey, null, cancellationToken);
+            User user = await ManagerRegistry.Users.GetAsync(account.UserID);
 
             Company company = await ManagerRegistry.Companies.GetAsync(companyKey);
 
@@ -335,9 +702,13 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 Token = admin.Token,
                 AccountID = admin.AccountID,
+                AccountToken = admin.AccountToken,
+                AccessToken = admin.AccessToken,
                 Email = admin.Email,
-                UserName = admin.UserName,
-                FullName = admin.FullName
+                Login = admin.Login,
+                Name = admin.Name,
+                CustomerID = admin.CustomerID,
+                IsUniversalUser = true
             };
 
             var key = await generateAesKey();
@@ -409,7 +780,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> Update(User user, CancellationToken cancellationToken = default(CancellationToken))
         {
-            User user1 = await UserApi.Update(user.AccountID, user.ID, user, cancellationToken);
+            User user1 = await ManagerRegistry.Users.CreateOrUpdateAsync(user);
 
             Log.Debug("Login to SerCom", "Login with User.Update remote success");
 
@@ -418,7 +789,8 @@ namespace com.cyrodor.Access.BL.Managers
                 if (await generateAesKey() != null)
                 {
                     user1.VirtualWalletEcryptionKey = await generateAesKey();
-                    user1.Token = GetActiveUser(false).Token;
+                    user1.AccessToken = CyrodorAccessApp.Instance.AppState.CurrentUser.AccessToken;
+                    user1.AccountToken = "";
                     await Update(user1);
                 }
             }
@@ -432,7 +804,15 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<bool> ResetPassword(User loggedInUser, long userId, string newPassword, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var resp = await UserApi.ResetPassword(loggedInUser.AccountID, loggedInUser.ID, userId, GetAesPassword(newPassword), cancellationToken);
+            var resp = await CyrodorApi.Create().ApiResetPassword(new CyrodorAccessRequest
+            {
+                id = userId,
+                loggedInUser = loggedInUser,
+                values = new
+                {
+                    password = GetAesPassword(newPassword)
+                }
+            });
 
             Log.Debug(TAG, "reset password ok!");
             return resp;
@@ -442,23 +822,27 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async Task<User> ReInvite(User loggedInUser, long userId, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var user = await UserApi.ReInvite(loggedInUser.AccountID, loggedInUser.ID, userId, cancellationToken);
+            var user = await CyrodorApi.Create().ApiPost<User>("users/invite", new CyrodorAccessRequest
+            {
+                id = userId,
+                loggedInUser = loggedInUser
+            });
 
             return user;
         }
         public async Task<User> Update(User loggedInUser, User model, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await UserApi.Update(loggedInUser.AccountID, loggedInUser.ID, model, cancellationToken);
+            return await CyrodorApi.Create().ApiSave<User>(loggedInUser, model, cancellationToken);
         }
 
         public async Task<bool> Delete(User loggedInUser, User model, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await UserApi.Delete(loggedInUser.AccountID, loggedInUser.ID, model.ID);
+            return await CyrodorApi.Create().ApiDelete<User>(loggedInUser, model);
         }
 
         public async Task<User> Create(User loggedInUser, User model, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await UserApi.Create(loggedInUser.AccountID, loggedInUser.ID, model, cancellationToken);
+            return await CyrodorApi.Create().ApiSave<User>(loggedInUser, model, cancellationToken);
         }
 
         /// <summary>
@@ -468,22 +852,28 @@ namespace com.cyrodor.Access.BL.Managers
         {
             try
             {
-                Log.Debug(TAG, $"Accept Invitation: {company.ID}, {acceptanceStatus}");
+                Log.Debug($"Accept Invitation: {company.ID}, {acceptanceStatus}");
 
-                var result = await UserApi.AcceptInvitation(account.ID, account.UserName, company.ID, acceptanceStatus, cancellationToken);
-
-                User newApprovalStatus = GetAll(u => u.AccountID == account.ID && u.CompanyID == company.ID).FirstOrDefault();
-                if (newApprovalStatus != null)
+                var result = (await CyrodorApi.Create().ApiUpdate("users", account.UserID, new CyrodorAccessRequest
                 {
-                    newApprovalStatus.Status = acceptanceStatus;
-                    await Set(newApprovalStatus);
-                }
+                    accountId = company.AdministratorAccountID,
+                    values = new
+                    {
+                        approvalStatus = acceptanceStatus
+                    },
+                }));
+
+                User newApprovalStatus = new User();
+                newApprovalStatus.InvitationStatus = acceptanceStatus;
+                newApprovalStatus.ID = account.UserID;
+
+                await ManagerRegistry.Users.SetUserApprovalStatus(newApprovalStatus);
 
                 return result;
             }
             catch (Exception e)
             {
-                Log.Error("UserManager.cs", e.StackTrace);
+                Log.Error("UserManager.cs", e.GetStackTrace());
             }
             return true;
         }
@@ -496,19 +886,26 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 Log.Info(TAG, "deleting default company ()");
 
-                var users = await ManagerRegistry.Users.GetAllAsync(m => m.AccountID == currentUser.AccountID);
-                await ManagerRegistry.Firmwares.DeleteAllAsync(m => users.Any(u => u.ID == m.UserID));
+                await ManagerRegistry.Firmwares.DeleteAsync(m => m.AccountId == currentUser.AccountID);
 
-                foreach (var user in users.Where(ff => ff.CompanyID != newCompanyId))
-                {
-                    await ManagerRegistry.Users.DeleteUser(user, false);
-                }
+                var users = await ManagerRegistry.Users.GetAllAsync(m => m.AccountID == currentUser.AccountID);
+                await ManagerRegistry.Users.DeleteAsync(users.Where(ff => ff.CompanyID != newCompanyId));
+
+                await UnitOfWork.BuildingAccess.DeleteAsync(m => m.AccountID == currentUser.AccountID);
+
+                await UnitOfWork.CardSystems.DeleteAsync(m => m.AccountID == currentUser.AccountID);
+
+                await UnitOfWork.AccessSettings.DeleteAsync(m => m.AccountId == currentUser.AccountID);
+
+                await UnitOfWork.CardCredentials.DeleteAsync(m => m.AccountID == currentUser.AccountID);
+
+                await UnitOfWork.User2fa.DeleteAsync(m => m.AccountID == currentUser.AccountID);
                 Log.Info(TAG, "deleting default company () ok !");
                 return true;
             }
             catch (Exception e)
             {
-                Log.Error(TAG, "Error when delete default company: " + e);
+                Log.Error("Error when delete default company: " + e);
                 return false;
             }
         }
@@ -556,7 +953,9 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<IList<User>> FetchByCompany(Account account, Company company, UserFilter userFilter = null, CancellationToken cancellationToken = default(CancellationToken))
         {
-            IList<User> users = await UserApi.ListAll(account.ID, GetActiveUser(false).ID, userFilter ?? new UserFilter { CompanyId = company?.ID ?? -1 }, cancellationToken);
+            IList<User> users = await CyrodorApi.Create()
+                .ApiAdditionalIterator("companies", account.CompanyID, $"{(userFilter == null ? null : userFilter.ToUrlString("?"))}")
+                .GetObjectsAsync<User>();
 
             if (users != null && account != null && company != null)
             {
@@ -575,32 +974,34 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<string> FetchVirtalWalletEncryptionKey(string macAddress, CancellationToken cancellationToken = default(CancellationToken))
         {
-            Log.Debug(TAG, "0");
-            var value = await UserApi.GetVirtalWalletEncryptionKey(GetActiveUser(false), macAddress, cancellationToken);
-            if (!string.IsNullOrEmpty(value))
+            Log.Debug("0");
+            string firmWareVersion = "1.0.0";
+            var value = await CyrodorApi.Create().ApiCustom($"accesses/{macAddress}/encrypt?firmwareVersion={firmWareVersion}", cancellationToken).GetObjectAsync<dynamic>();
+            if (value != null)
             {
-                Log.Debug(TAG, "0");
-                return value;
+                Log.Debug("0");
+                return value.cryptKey;
             }
             else
             {
-                Log.Debug(TAG, "2");
+                Log.Debug("2");
                 return null;
             }
         }
 
         public async Task<IList<CardCredential>> FetchEcoBadgeCredential(string ecoBadgeSerial, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await UserApi.FetchEcoBadgeCredential(GetActiveUser(false), ecoBadgeSerial, cancellationToken);
+            return await UnitOfWork.CardCredentials.GetRemote(ecoBadgeSerial);
         }
 
         public async Task<string> FetchVirtalWalletData(long userId, string firmwareVersion, string macAddress, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var results = await UserApi.GetVirtalWalletData(GetActiveUser(false), userId, firmwareVersion, macAddress, cancellationToken);
+            dynamic results = await CyrodorApi.Create().ApiCustom($"accesses/{macAddress}/cryptkey/user/{userId}" + $"?firmwareVersion={firmwareVersion}", cancellationToken)
+                .GetObjectAsync<dynamic>();
 
-            if (!string.IsNullOrEmpty(results))
+            if (results != null)
             {
-                return results;
+                return results.cryptKey;
             }
             else
             {
@@ -612,17 +1013,34 @@ namespace com.cyrodor.Access.BL.Managers
         #region v2
         public async Task SignOut(long deviceInfoKey)
         {
-            while (string.IsNullOrEmpty(global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountToken()))
+            while (string.IsNullOrEmpty(CyrodorConnection.Instance.GetStringToken()))
             {
                 await Task.Delay(300);
             }
 
             try
             {
-                User currentUser = GetActiveUser(false);
-                var result = await UserApi.RevokeDevice(deviceInfoKey, currentUser.ID, currentUser.AccountID);
-                if (!string.IsNullOrEmpty(result))
+                var body = new
                 {
+                    deviceInfoId = deviceInfoKey,
+                    notificationToken = CyrodorAccessApp.Instance.UniversalStorage.Notification_Token,
+                };
+
+                var result = await CyrodorApi.Create().ApiPost<SignOutResult>("users/signOut", new CyrodorAccessRequest
+                {
+                    loggedInUser = CyrodorAccessApp.Instance.AppState.CurrentUser,
+                    additionalConditions = new Where
+                    {
+                        AndDictionary = body
+                    }
+                });
+                if (result.Ack == true)
+                {
+                    if (string.IsNullOrEmpty(CyrodorConnection.Instance.GetStringToken()))
+                    {
+                        await CyrodorApi.Create().RefreshToken(CyrodorApi.Create().SessionToken, true);
+                    }
+
                     Log.Debug(TAG, "sign out done");
                 }
                 else
@@ -640,7 +1058,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             if (user.AccountID <= 0)
             {
-                if (user.Account != null)
+                if (user.AccountProvider != null)
                 {
                     user.AccountID = user.Account.ID;
                 }
@@ -651,10 +1069,10 @@ namespace com.cyrodor.Access.BL.Managers
                 }
             }
 
-            var result = await UserApi.RetriveUniversalToken(user.AccountID, user.ID, orgId, cancellationToken);
-            if (!string.IsNullOrEmpty(result))
+            var result = await CyrodorApi.Create().ApiFind("users", orgId, cancellationToken).GetObjectAsync<CyrodorAccessModels>();
+            if (result != null)
             {
-                var keystoreData = Encoding.Default.GetString(Convert.FromBase64String(result));
+                var keystoreData = Encoding.Default.GetString(Convert.FromBase64String(result.Keystore.GetRawText()));
 
                 var adminUser = await ManagerRegistry.Users.GetAsync(user.ID);
 
