@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Pages;
@@ -24,7 +25,7 @@ namespace com.cyrodor.Access
 
         /// <summary>
         /// Shows the splash video once per stored configuration, then the home page when a user is
-        /// active, else the sign-in page.
+        /// active, else the sign-in page (after the user guide, on the first run).
         /// </summary>
         async partial void showFirstPages()
         {
@@ -36,19 +37,29 @@ namespace com.cyrodor.Access
                     Configuration.Get().SplashScreenHasShowed = true;
                 }
 
-                if (AppState.Get()?.GetActiveUser() != null)
+                if (_hasPairedUser)
                 {
-                    await MainPage.Navigation.PushModalAsync(new MainPage(), false);
+                    await openHome();
                 }
                 else
                 {
-                    await MainPage.Navigation.PushModalAsync(new CustomNavigationPage(new WalletLoginPage()), false);
+                    await openPairing(false, true);
                 }
             }
             catch (Exception e)
             {
                 Cyteno.Core.Services.Log.Error(TAG, e.ToString());
             }
+        }
+
+        /// <summary>
+        /// The home page (a flyout): the one holding the navigation page that appeared last, else
+        /// the one in the modal stack; null before home was shown.
+        /// </summary>
+        public FlyoutPage GetMainPage()
+        {
+            var routed = PageRouter.GetInstance().CurrentNavigation?.Parent as FlyoutPage;
+            return routed ?? MainPage.Navigation.ModalStack.OfType<FlyoutPage>().LastOrDefault();
         }
 
         async partial void showPasscodeValidation()

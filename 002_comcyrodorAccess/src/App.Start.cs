@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.authV2.Models;
+using Cyteno.Core.Extensions;
 using Xamarin.Forms;
 
 namespace com.cyrodor.Access
@@ -28,12 +29,20 @@ namespace com.cyrodor.Access
             get { return Instance?.MainPage?.Navigation; }
         }
 
+        private Cyteno.Core.Services.LogLevel logLevel;
+
+        /// <summary>
+        /// Takes the log lines of the auth and internal-core SDKs (InitLogging) into the app's log.
+        /// </summary>
+        private readonly Action<string> logger = (message) => Cyteno.Core.Services.Log.Info(TAG, message);
+
         private event EventHandler iSleeping;
         private event EventHandler iResuming;
 
         public App()
         {
             Instance = this;
+            Cyteno.Core.Services.LocationService.StatusChanged += onLocationStatusChanged;
             createRootPage();
         }
 
@@ -55,6 +64,9 @@ namespace com.cyrodor.Access
         protected override void OnStart()
         {
             base.OnStart();
+            // The SDK loggers follow the configured level; a failure is only logged.
+            InitLogging(EnumExtension.ConvertFrom(Configuration.Get().LogLevel)).ContinueWith(
+                (task) => Cyteno.Core.Services.Log.Error(TAG, task.Exception.ToString()), TaskContinuationOptions.OnlyOnFaulted);
             showFirstPages();
         }
 
@@ -110,6 +122,11 @@ namespace com.cyrodor.Access
         public Task onHceSendAccessReportAndShowResult(HceTransactionInfo transaction)
         {
             return AccessUtilities.DoorAccessService.onHceSendAccessReportAndShowResult(transaction);
+        }
+
+        public PrivacyPolicyPrompt GetPrivacyPolicyPrompt()
+        {
+            return new PrivacyPolicyPrompt();
         }
 
         public void CloseApp()

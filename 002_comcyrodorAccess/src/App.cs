@@ -37,12 +37,12 @@ namespace com.cyrodor.Access
             {
                 // A non-null error means the auth logger failed. Debug logging is then left off
                 // for that SDK and only the failure is logged.
-                ErrorDetailV2 authErrorDetail = await SdkServices.@get<IAuthV2Config>()
+                ErrorDetailV2 authErrorDetail = await global::Platform.AuthEngineRegistry.@get<IAuthV2Config>()
                     .initLogger(true, (logLevel != default(LogLevel)),
                         string.Format(TranslationData.GENERAL_TEXT, this.logLevel), this.logger);
                 if (authErrorDetail == null)
                 {
-                    IAuthV2Config iAuthV2Config = SdkServices.@get<IAuthV2Config>();
+                    IAuthV2Config iAuthV2Config = global::Platform.AuthEngineRegistry.@get<IAuthV2Config>();
 
                     // Debug output is on only when the level differs from the LogLevel default.
                     await iAuthV2Config.enableDebugLog((logLevel != default(LogLevel)),
@@ -156,7 +156,7 @@ namespace com.cyrodor.Access
             // null, the same result as a declined privacy policy.
             if (this.MainPage is CustomNavigationPage) {
 
-                CredentialPage credentialPage = new CredentialPage(TranslationData.SIGNIN, null, false, false);
+                CredentialPage credentialPage = new CredentialPage(TranslationData.SIGN_IN, null, false, false);
                 INavigation navigation = null;
                 //already at modal pages
                 if ((this.MainPage.Navigation.ModalStack.Count > 0) && (this.MainPage.Navigation.ModalStack.Last() is CredentialPage)) {

@@ -79,6 +79,72 @@ namespace com.cyrodor.Access.Models
 
         public IList<string> AuthenticationMethods { get; set; }
         public bool IsByPassActive { get; set; }
+        /// <summary>
+        /// The account's user (the user record of its current company).
+        /// </summary>
+        public long UserID { get; set; } = -1;
+        /// <summary>
+        /// The account's company, as its detail carries it.
+        /// </summary>
+        public long CompanyID => Detail?.CompanyID ?? -1;
+        /// <summary>
+        /// The account's e-mail: its user name.
+        /// </summary>
+        public string Email => UserName;
+        /// <summary>
+        /// The card system of the account's credentials.
+        /// </summary>
+        public long CardSystemID { get; set; } = -1;
+
+        protected const string IS_DEMO_API = "IS_DEMO";
+        protected const string STATUS_CODE_API = "STATUS_CODE";
+        protected const string ATTEMPT_API = "ATTEMPT";
+        protected const string IS_ACTIVE_API = "IS_ACTIVE";
+        protected const string IS_SPECIAL_ACCOUNT_API = "IS_SPECIAL_ACCOUNT";
+        protected const string LOGINED_DATE_API = "LOGINED_DATE";
+        protected const string EXCHANGE_ID_API = "EXCHANGE_ID";
+
+        /// <summary>
+        /// The token key the resource API gave for this account on this device (APIRes.UseToken).
+        /// </summary>
+        public string APIToken { get; set; }
+        /// <summary>
+        /// The salt of that token's signature.
+        /// </summary>
+        public string Salt { get; set; }
+        public bool IsDemo { get; set; }
+        public string StatusCode { get; set; }
+        /// <summary>
+        /// The privacy policy version; the same value as PrivacyVersion.
+        /// </summary>
+        public string PrivacyPolicyVersion
+        {
+            get { return PrivacyVersion; }
+            set { PrivacyVersion = value; }
+        }
+        /// <summary>
+        /// Set on the device when the account signs in in demo mode; not sent or parsed.
+        /// </summary>
+        public bool IsDemoMode { get; set; }
+        public int Attempt { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsSpecialAccount { get; set; }
+        public System.DateTime LoginedDate { get; set; }
+        /// <summary>
+        /// The password policy with the state of the account's current password, as last fetched.
+        /// </summary>
+        public PasswordPolicy PasswordStatus { get; set; }
+        public string ExchangeId { get; set; }
+
+        /// <summary>
+        /// Signs in with the credential (AccountApi.Authenticate of the main PortalClient) and
+        /// returns the account the server gives. The token in accInfo is not part of AccountApi's
+        /// request: it signs the request with the credential itself.
+        /// </summary>
+        public static System.Threading.Tasks.Task<Account> SignIn(Credential credential, Account accInfo, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+        {
+            return global::App.Auth.ClientRegistry.GetOrRegisterMain().GetAccountStore().Authenticate(credential, false, cancellationToken);
+        }
 
         public const string PRIVACY_VERSION_PROPERTIES = "PrivacyVersion";
         public const string CREDENTIAL_PROPERTIES = "Credential";
@@ -106,6 +172,13 @@ namespace com.cyrodor.Access.Models
             mapping[ACCEPTED_PRIVACY_POLICY_API] = "AcceptedPrivacyPolicy";
             mapping[PRIVACY_VERSION_API] = PRIVACY_VERSION_PROPERTIES;
             mapping[PIN_API] = "Pin";
+            mapping[IS_DEMO_API] = "IsDemo";
+            mapping[STATUS_CODE_API] = "StatusCode";
+            mapping[ATTEMPT_API] = "Attempt";
+            mapping[IS_ACTIVE_API] = "IsActive";
+            mapping[IS_SPECIAL_ACCOUNT_API] = "IsSpecialAccount";
+            mapping[LOGINED_DATE_API] = "LoginedDate";
+            mapping[EXCHANGE_ID_API] = "ExchangeId";
             // Marked custom so parseCustom can copy the value onto the credential.
             mapping[LOGIN_KEY_API] = CUSTOM_FIELD_API;
             return mapping;
@@ -240,6 +313,10 @@ namespace com.cyrodor.Access.Models
         public long CompanyID { get; set; }
         public FullName FullName { get; set; }
         public Gender Gender { get; set; }
+        /// <summary>
+        /// The account's devices; not sent or parsed (a demo sign-in clears it).
+        /// </summary>
+        public IList<DeviceInfo> Devices { get; set; }
 
 
         protected override IDictionary<string, string> fieldMap()
@@ -287,6 +364,13 @@ namespace com.cyrodor.Access.Models
 
         public string Pin { get; set; }
 
+        protected const string QR_CODE_API = "QR_CODE";
+        /// <summary>
+        /// The activation link's data the server gives back (AuthenticateManager routes it as a
+        /// deep link).
+        /// </summary>
+        public string QRCode { get; set; }
+
         public ActivationCheckingResult()
         {
 
@@ -307,6 +391,7 @@ namespace com.cyrodor.Access.Models
             mapping[P_I_N_API] = "Pin";
             mapping[IDP_META_API] = "SamlServer";
             mapping[SSO_IS_SUPPORT_API] = "IsSupportSSO";
+            mapping[QR_CODE_API] = "QRCode";
             return mapping;
         }
 

@@ -304,6 +304,11 @@ namespace com.cyrodor.Access.Models
         /// </summary>
         public long BuildingSystemID { get; set; } = -1L;
 
+        /// <summary>
+        /// The account this building access is stored for on the device.
+        /// </summary>
+        public long AccountID { get; set; }
+
         public string AppleAccessCardURL { get; set; } = string.Empty;
 
         public DateTime Expiry { get; set; } = DateTime.MinValue;

@@ -11,6 +11,11 @@ namespace com.cyrodor.Access.Models
 
 		private Contact _secondaryContact;
 
+		/// <summary>
+		/// The account this building system is stored for on the device.
+		/// </summary>
+		public long AccountID { get; set; }
+
         public const string ACTIVATION_DISTANCE_API = "ACTIVATION_DISTANCE";
 
 		public const string BUILDING_SYSTEM_KEY_API = "BUILDING_SYSTEM_KEY";
@@ -322,6 +327,28 @@ namespace com.cyrodor.Access.Models
 
         public string base64Voice { get; set; }
 
+        /// <summary>
+        /// The image data: the same value as base64Image.
+        /// </summary>
+        public string imageData
+        {
+            get { return base64Image; }
+            set { base64Image = value; }
+        }
+
+        public string ImageData
+        {
+            get { return base64Image; }
+        }
+
+        /// <summary>
+        /// The captcha's key: the same value as key.
+        /// </summary>
+        public long Key
+        {
+            get { return key; }
+        }
+
         public Captcha()
         {
         }
@@ -375,6 +402,11 @@ namespace com.cyrodor.Access.Models
 		public long CredentialNumber { get; set; }
 
 		public string LoginName { get; set; }
+
+		/// <summary>
+		/// The account this credential is stored for on the device.
+		/// </summary>
+		public long AccountID { get; set; }
 
 		public CardCredential()
 		{

@@ -67,6 +67,17 @@ namespace com.cyrodor.Access.Models
 
 		public long BuildingSystemID { get; set; }
 
+		/// <summary>
+		/// The account this card system is stored for on the device.
+		/// </summary>
+		public long AccountID { get; set; }
+
+		/// <summary>
+		/// True when the readers a user may unlock follow only the user's AdvanceUnlockSetting
+		/// exceptions.
+		/// </summary>
+		public bool SdkUseAdvanceUnlockSetting { get; set; }
+
 		[Obsolete]
 		public override long LocalStoreId()
 		{
@@ -112,6 +123,12 @@ namespace com.cyrodor.Access.Models
 		public CardDesfireType DesfireType { get; set; }
 
 		public bool AutoGenerateWebProvisioning { get; set; }
+
+		/// <summary>
+		/// The anti-passback timeout of the card system, which its manufacture data carries
+		/// (ReaderManager.generateManufacture).
+		/// </summary>
+		public int APBTimeOut { get; set; }
 
 		[Newtonsoft.Json.JsonIgnore]
 		public Func<BuildingSystem> BuildingSystemProvider { private get; set; }

@@ -572,6 +572,29 @@ namespace com.cyrodor.Access.Models
             /// carry it, so it stays 0 unless set.
             /// </summary>
             public long CreatedBy { get; set; }
+
+            /// <summary>
+            /// The ID of the company's security record (SecurityManager).
+            /// </summary>
+            public long SecurityKey { get; set; } = -1;
+
+            /// <summary>
+            /// The account of the company's administrator, on whose behalf invitation answers go.
+            /// </summary>
+            public long AdministratorAccountID { get; set; }
+
+            /// <summary>
+            /// The company's site with its transactions (CompanyManager.Fetch).
+            /// </summary>
+            public Site Site { get; set; }
+
+            /// <summary>
+            /// True while the company is not saved at the server (it has no ID yet).
+            /// </summary>
+            public bool IsNew()
+            {
+                return ID <= 0;
+            }
     }
 
     /// <summary>
@@ -590,6 +613,19 @@ namespace com.cyrodor.Access.Models
             fields[OFF_LINE_LIMIT_HOURS_API] = nameof(LimitOffine);
 
             return fields;
+        }
+
+        /// <summary>
+        /// The company these settings belong to.
+        /// </summary>
+        public long Id { get; set; }
+
+        /// <summary>
+        /// The company's security record has the company's ID.
+        /// </summary>
+        public long GetSecurityUserId()
+        {
+            return Id;
         }
     }
 }

@@ -68,6 +68,36 @@ namespace com.cyrodor.Access.Models
 
         public string MessageCode { get; set; }
 
+        /// <summary>
+        /// Whether the secure configuration pipeline goes on after the step that gave this result.
+        /// </summary>
+        public ConfigResultContent content { get; set; } = new ConfigResultContent();
+
+        /// <summary>
+        /// The transport context a configuration run gives back, and its outcome (kept on the
+        /// context); the run was cancelled, or stopped on a step that may not go on.
+        /// </summary>
+        public com.cyrodor.Access.BL.Models.PelririoTransportContext<ConfigResult> Context { get; set; }
+
+        public com.cyrodor.Access.BL.Models.PelririoTransportContext.TransportType Type
+        {
+            get { return Context?.Type ?? default(com.cyrodor.Access.BL.Models.PelririoTransportContext.TransportType); }
+            set { Context.Type = value; Context.isSuccess = value == com.cyrodor.Access.BL.Models.PelririoTransportContext.TransportType.Success; Context.data = this; }
+        }
+
+        public bool IsDidCancel { get; set; }
+
+        /// <summary>
+        /// The outcome as a transport context of its code (016 ReaderService.configBaseValue
+        /// gives a configuration's result so).
+        /// </summary>
+        public static implicit operator com.cyrodor.Access.BL.Models.PelririoTransportContext<ConfigResultCode>(ConfigResult result)
+        {
+            return result == null ? null : new com.cyrodor.Access.BL.Models.PelririoTransportContext<ConfigResultCode>(result.Code == ConfigResultCode.Success, result.Code);
+        }
+
+        public bool IsCritical { get; set; }
+
 
         private bool isRebootWifiFail()
         {

@@ -79,6 +79,19 @@ namespace com.cyrodor.Access.Models
 		WriteEcoBadge = 74,
 		WriteSamKeyApdu = 75,
 		UNING_CONFIG = 76,
-		Sending = 77
+		Sending = 77,
+		TRANSPORT_KEY = 78,
+		PIV_INFO = 79,
+		PIV_COMMAND = 80,
+		READER_CONFIG = 81,
+		CHECK_READY = 82,
+		INT_PARAM = 83,
+		ACTIVE = 84,
+		UNDO_SET_DEFAULT = 85,
+		UNDO_CHECK_READY = 86,
+		/// <summary>
+		/// A configuration (or one of its detail steps) ended well (016 ReaderService).
+		/// </summary>
+		success = 87
 	}
 }

@@ -23,6 +23,11 @@ namespace com.cyrodor.Access.Models
 	/// </summary>
 	public class DeviceInfo : BaseIdentity
 	{
+		/// <summary>
+		/// The account this device record is stored for.
+		/// </summary>
+		public long AccountId { get; set; }
+
 		public const string ACTIVATED_DATE_API = "ACTIVATED_DATETIME";
 		public const string ACTIVATED_DATE_PROPERTIES = "ActivateDate";
 		public const string DEVICE_KEY_API = "DEVICE_KEY";

@@ -8,6 +8,11 @@ namespace com.cyrodor.Access.Models
 	/// </summary>
 	public class Firmware : UserIdentity
 	{
+		/// <summary>
+		/// The account this firmware is stored for on the device.
+		/// </summary>
+		public long AccountId { get; set; }
+
 		public const string APPROVED_KEY_API = "APPROVED_KEY";
 		public const string A_E_S_KEY_API = "A_E_S_KEY";
 		public const string B_L_O_B_API = "B_L_O_B";

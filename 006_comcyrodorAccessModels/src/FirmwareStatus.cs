@@ -17,6 +17,12 @@ namespace com.cyrodor.Access.Models
         [Description("R")]
         Release,
         [Description("T")]
-        Test
+        Test,
+        [Description("LATEST")]
+        LATEST,
+        [Description("OLDER")]
+        OLDER,
+        [Description("INSTALLED")]
+        INSTALLED
     }
 }

@@ -31,6 +31,14 @@ namespace com.cyrodor.Access.Models
     [Obsolete]
     public string Path { get; set; }
 
+    /// <summary>
+    /// The stored media file of that code (016 ReaderService.downloadSelfEnrollmentImage), and
+    /// its path.
+    /// </summary>
+    public static System.Threading.Tasks.Task<MediaFile> find(string mediaCode) => System.Threading.Tasks.Task.FromResult(Platform.ManagerRegistry.MediaFiles.GetMediaFile(mediaCode));
+
+    public string getFile() => Path;
+
     public string RelativePath { get; set; }
 
     public bool Local { get; set; }

@@ -8,6 +8,8 @@ namespace com.cyrodor.Access.Models
     public enum OrderBy
     {
         [Description("SUBMIT_DATETIME")]
-        SUBMIT_DATETIME
+        SUBMIT_DATETIME,
+        [Description("ID")]
+        ID
     }
 }

@@ -39,6 +39,32 @@ namespace com.cyrodor.Access.Models
     /// Defaults to 8 unless set. It is separate from PasswordPolicy.MinLength.
     /// </summary>
     public int passwordMinLength { get; set; } = 8;
+
+    public bool IsValid { get; set; }
+    public bool IsMinimumLengthValid { get; set; }
+    public bool IsMixLengthValid { get; set; }
+    public bool IsAlphaNumberValid { get; set; }
+    public bool IsSpecialSymbolValid { get; set; }
+    public bool IsPwdAlreadyUsed { get; set; }
+    public bool IsPasswordExpired { get; set; }
+
+    /// <summary>
+    /// One translated message for each rule the password breaks.
+    /// </summary>
+    public IList<string> ValidationMessages { get; set; } = new List<string>();
+
+    /// <summary>
+    /// True when the password breaks any rule: a length, mixed case, alphanumeric or symbol rule
+    /// not met, or the password already used or expired.
+    /// </summary>
+    public bool PISNotValid
+    {
+      get
+      {
+        return !IsMinimumLengthValid || !IsMixLengthValid || !IsAlphaNumberValid || !IsSpecialSymbolValid
+          || IsPwdAlreadyUsed || IsPasswordExpired;
+      }
+    }
   }
 
   public class PasswordPolicy : BaseIdentity
@@ -74,6 +100,70 @@ namespace com.cyrodor.Access.Models
 
     public bool RequireSpecialCharacters { get; set; }
 
+    public const string PASSWORD_MAX_LENGTH_API = "PASSWORD_MAX_LENGTH";
+    public const string PASSWORD_MIN_SIZE_VALUE_OK_API = "PASSWORD_MIN_SIZE_VALUE_OK";
+    public const string PASSWORD_MAX_SIZE_VALUE_OK_API = "PASSWORD_MAX_SIZE_VALUE_OK";
+    public const string PASSWORD_MIX_CHAR_VALUE_OK_API = "PASSWORD_MIX_CHAR_VALUE_OK";
+    public const string PASSWORD_ALPHA_NUM_VALUE_OK_API = "PASSWORD_ALPHA_NUM_VALUE_OK";
+    public const string PASSWORD_SPECIAL_SYMBOL_OK_API = "PASSWORD_SPECIAL_SYMBOL_OK";
+    public const string PASSWORD_ALREADY_USED_API = "PASSWORD_ALREADY_USED";
+    public const string PASSWORD_EXPIRATION_OK_API = "PASSWORD_EXPIRATION_OK";
+
+    /// <summary>
+    /// The minimum length; the same value as MinLength.
+    /// </summary>
+    public int MinValue
+    {
+      get { return MinLength; }
+      set { MinLength = value; }
+    }
+
+    public int MaxValue { get; set; }
+
+    /// <summary>
+    /// The state of the account's current password as the organisation group answer gives it. A
+    /// rule the answer leaves out counts as met.
+    /// </summary>
+    public bool MinSizeValueOK { get; set; } = true;
+    public bool MaxSizeValueOK { get; set; } = true;
+    public bool MixCharValueOK { get; set; } = true;
+    public bool AlphaNumValueOK { get; set; } = true;
+    public bool SpecialSymbolOK { get; set; } = true;
+    public bool PwdAlreadyUsed { get; set; }
+    public bool PwdExpirationOK { get; set; } = true;
+
+    /// <summary>
+    /// Reads the policy and the password state from the organisation group's answer.
+    /// </summary>
+    public void UpdateFromOrgGroup(JSONObject orgGroup)
+    {
+      Parse(orgGroup);
+    }
+
+    /// <summary>
+    /// True when the password meets the username rule: it does not contain the username (case
+    /// ignored). An empty username or password meets it.
+    /// </summary>
+    public bool IsPasswordContainedUserName(string userName, string password)
+    {
+      if (string.IsNullOrEmpty(userName) || string.IsNullOrEmpty(password)) return true;
+      return password.IndexOf(userName, System.StringComparison.OrdinalIgnoreCase) < 0;
+    }
+
+    /// <summary>
+    /// True when the password meets the keyword rule: it contains none of the keywords (case
+    /// ignored).
+    /// </summary>
+    public bool IsPasswordContainedKeywords(string password, string[] keywords)
+    {
+      if (string.IsNullOrEmpty(password) || keywords == null) return true;
+      foreach (var keyword in keywords)
+      {
+        if (!string.IsNullOrEmpty(keyword) && password.IndexOf(keyword, System.StringComparison.OrdinalIgnoreCase) >= 0) return false;
+      }
+      return true;
+    }
+
     /// <summary>
     /// Each string value must match a property name exactly, including "AllowSequentialCharaters".
     /// </summary>
@@ -86,6 +176,14 @@ namespace com.cyrodor.Access.Models
       final[PASSWORD_REQUIRE_ALPHA_NUMBERIC_CHARACTERS_API] = "RequireAlphaNumbericCharacters";
       final[PASSWORD_REQUIRE_MIXED_CASE_API]          = "RequireMixedCase";
       final[PASSWORD_REQUIRE_SPECIAL_CHARACTERS_API]  = "RequireSpecialCharacters";
+      final[PASSWORD_MAX_LENGTH_API]                  = "MaxValue";
+      final[PASSWORD_MIN_SIZE_VALUE_OK_API]           = "MinSizeValueOK";
+      final[PASSWORD_MAX_SIZE_VALUE_OK_API]           = "MaxSizeValueOK";
+      final[PASSWORD_MIX_CHAR_VALUE_OK_API]           = "MixCharValueOK";
+      final[PASSWORD_ALPHA_NUM_VALUE_OK_API]          = "AlphaNumValueOK";
+      final[PASSWORD_SPECIAL_SYMBOL_OK_API]           = "SpecialSymbolOK";
+      final[PASSWORD_ALREADY_USED_API]                = "PwdAlreadyUsed";
+      final[PASSWORD_EXPIRATION_OK_API]               = "PwdExpirationOK";
       return final;
     }
   }

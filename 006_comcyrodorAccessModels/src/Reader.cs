@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
@@ -750,5 +752,299 @@ namespace com.cyrodor.Access.Models
         /// matched by Wiegand.
         /// </summary>
         public ReaderCapabilities Capabilities { get; set; } = new ReaderCapabilities();
+
+        /// <summary>
+        /// The device features and the device configuration the reader last reported
+        /// (ReaderManager.GetDevConfigInfo).
+        /// </summary>
+        public AvailableFeatures AvailableFeatures { get; set; }
+
+        public Cyrodor.ZalleRix.CardSimLib.Proto.DeviceConfig.Device Device { get; set; }
+
+        /// <summary>
+        /// The mean RSSI of the reader's beacon over its last maxSamples readings: the given readings
+        /// not older than maxAgeMilliseconds, or without them the reader's RecentBeaconRssi. With no
+        /// reading left it is the reader's last RSSI.
+        /// </summary>
+        public double AverageRssi(int maxSamples, int maxAgeMilliseconds, IList<RssiInfo> readings)
+        {
+            var now = DateTime.UtcNow.Ticks;
+            var maxAge = TimeSpan.FromMilliseconds(maxAgeMilliseconds).Ticks;
+            var recent = new List<int>();
+            if (readings != null)
+            {
+                foreach (var reading in readings)
+                {
+                    if (reading != null && now - reading.DateUpdate <= maxAge)
+                        recent.Add(reading.Rssi);
+                }
+            }
+            else
+            {
+                recent.AddRange(RecentBeaconRssi);
+            }
+
+            if (recent.Count == 0)
+            {
+                return RSSI;
+            }
+
+            var first = Math.Max(0, recent.Count - maxSamples);
+            double sum = 0;
+            for (var i = first; i < recent.Count; i++)
+            {
+                sum += recent[i];
+            }
+            return sum / (recent.Count - first);
+        }
+
+        private global::App.Bluetooth.FramingExchanger framingExchanger;
+
+        /// <summary>
+        /// The exchanger over the BLE link of the reader session (PelririoDeviceCommProvider.Session),
+        /// made on first use and kept with the reader; a frame carries BLE_MAX_PAYLOAD bytes, one of
+        /// them the header.
+        /// </summary>
+        public global::App.Bluetooth.FramingExchanger getFramingExchanger()
+        {
+            if (framingExchanger == null)
+            {
+                framingExchanger = new global::App.Bluetooth.FramingExchanger(new global::AccessUtilities.BleCardLink(global::AccessControl.PelririoDeviceCommProvider.Session.Connection), STICKER.BLE_MAX_PAYLOAD - 1);
+            }
+            return framingExchanger;
+        }
+
+        /// <summary>
+        /// Whether the stored form of this reader (its JSON, as ReaderRepository keeps it) differs
+        /// from the other's.
+        /// </summary>
+        public bool IsChangedModelDb(Reader other)
+        {
+            return !string.Equals(global::AccessControl.JsonExtensions.ToJson(this), global::AccessControl.JsonExtensions.ToJson(other));
+        }
+
+        /// <summary>
+        /// A copy of the other reader's stored form, kept under this reader's id.
+        /// </summary>
+        public Reader UpdateModelDb(Reader other)
+        {
+            var updated = global::AccessControl.JsonExtensions.deserializeJson<Reader>(global::AccessControl.JsonExtensions.ToJson(other)) ?? other;
+            updated.ID = this.ID;
+            return updated;
+        }
+
+        /// <summary>
+        /// The reader as the configuration run sees its link: out of reach (no open link of the
+        /// session, IsConnecting, and never measured by the scan, Distance), a simulated peripheral (advertised under the simulator name), loaded
+        /// from the server (it carries the server's update stamps), and the peripheral to connect to.
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public bool IsDisconnected => !IsConnecting && Distance == double.MaxValue;
+
+        [JsonIgnore]
+        [IgnoreComparision]
+        public bool IsSimulator => string.Equals(FullAdvertisedName, STICKER.BLE_ADVERTISEMENT_NAME_SIMULATOR);
+
+        [JsonIgnore]
+        [IgnoreComparision]
+        public bool IsFromCloud => UpdatedDate > 0 || UpdatedAt > 0;
+
+        [JsonIgnore]
+        [IgnoreComparision]
+        public string PeripheralKey => Identifier;
+
+        /// <summary>
+        /// Set by the scan that took the reader's type from its advertisement.
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public bool P5TypeFromAdvertisement { get; set; }
+
+        /// <summary>
+        /// The reader reads the default Mifare sector, so a sector it cannot log in to does not
+        /// stop the configuration.
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public bool ConfigDefaultSector { get; set; }
+
+        [JsonIgnore]
+        [IgnoreComparision]
+        public ReaderMeta Meta { get; } = new ReaderMeta();
+
+        /// <summary>
+        /// An open link must be dropped before the configuration connects again.
+        /// </summary>
+        public bool IsNeedDisconnect()
+        {
+            return IsConnecting;
+        }
+
+        /// <summary>
+        /// A reader that takes Wi-Fi one-command data gets an empty set to fill before a run.
+        /// </summary>
+        public void UpdateWifiConfig()
+        {
+            if (WifiOneConfigData == null && this.IsSupportWifiOneCommand())
+            {
+                WifiOneConfigData = new WifiAppConfig();
+            }
+        }
+
+        #region The names 016 ReaderService reads (the stored readers are ManagerRegistry.Readers)
+
+        /// <summary>
+        /// Query keys: the property a where() compares.
+        /// </summary>
+        public const string KEY_CARD_SYSTEM_ID = nameof(CardSystemID);
+        public const string KEY_SUPPORT_KEY_PAD = nameof(SupportKeyPad);
+        public const string KEY_USER_ID = nameof(AccountId);
+
+        [JsonIgnore]
+
+        public bool SupportKeyPad => this.IsSupportKeypad();
+        public com.cyrodor.Access.Models.SensorProfile SensorProfile { get; set; }
+        [JsonIgnore]
+        public com.cyrodor.Access.Models.SensorProfile sensorProfile { get => SensorProfile; set => SensorProfile = value; }
+        [JsonIgnore]
+        public string serialNumber { get => Serial; set => Serial = value; }
+        public string ModelNumber { get; set; }
+        [JsonIgnore]
+        public string modelNumber { get => ModelNumber; set => ModelNumber = value; }
+        [JsonIgnore]
+        public string macBle { get => BLEMacAddress; set => BLEMacAddress = value; }
+        [JsonIgnore]
+        public string bleMac { get => BLEMacAddress; set => BLEMacAddress = value; }
+        [JsonIgnore]
+        public string BleName { get => Name; set => Name = value; }
+        [JsonIgnore]
+        public string bleName { get => Name; set => Name = value; }
+        [JsonIgnore]
+        public string Guid { get => Identifier; set => Identifier = value; }
+        [JsonIgnore]
+        public string gapName { get => FullAdvertisedName; set => FullAdvertisedName = value; }
+        public int mtu { get; set; }
+        [JsonIgnore]
+        public ConfigSupportTags supportCommand { get => ConfigSupportTag; set => ConfigSupportTag = value; }
+        [JsonIgnore]
+        public int rssi { get => RSSI; set => RSSI = value; }
+        public SensorMode CurrentAccessMode { get; set; }
+        public OtpDisplayType OtpDisplayType { get; set; }
+        public string imageLogo { get; set; }
+        public bool IsDownload { get; set; }
+        public bool IsDirectWired { get; set; }
+        public long programTime { get; set; }
+
+        private static com.cyrodor.Access.BL.Managers.ReaderManager store => Platform.ManagerRegistry.Readers;
+
+        public static Reader find(long id) => store.Get(id);
+
+        public static Reader findBySerialNumber(string serialNumber) => store.GetAll(r => r.Serial == serialNumber).FirstOrDefault();
+
+        /// <summary>
+        /// The stored reader with the identifier of old, else old itself.
+        /// </summary>
+        public static Reader findOrNew(Reader old) => store.GetAll(r => r.Identifier == old.Identifier).FirstOrDefault() ?? old;
+
+        public static IList<Reader> all() => store.GetAll();
+
+        public static void deleteAll() => store.DeleteAll();
+
+        public static ReaderQuery where(string key, object value) => new ReaderQuery().where(key, value);
+
+        /// <summary>
+        /// Whether the serial is one a reader can have (16 hex digits, not all zero).
+        /// </summary>
+        public static bool checkAllowedReader(string serial)
+        {
+            return !string.IsNullOrEmpty(serial) && serial.Length == 16 && serial.All(Uri.IsHexDigit) && serial.Any(c => c != '0');
+        }
+
+        public static Reader createSensor(int major, int minor, string serial = null)
+        {
+            // As ReaderManager.Generate builds a reader from its beacon major and minor.
+            return new Reader
+            {
+                ID = generateReaderID(major, minor),
+                CardSystemIdFromSerial = major,
+                ReaderIdFromSerial = minor,
+                CardSystemID = major,
+                Serial = serial ?? new SerialParser(major, minor).ManufactureDataID
+            };
+        }
+
+        /// <summary>
+        /// A reader built from a sensor profile (the question sheet the installer picked).
+        /// </summary>
+        public static Reader createBpBySensorProfile(com.cyrodor.Access.Models.SensorProfile profile)
+        {
+            return new Reader
+            {
+                SensorProfile = profile,
+                CardSystemID = profile?.CardSystemKey ?? 0,
+                HardwareType = profile?.HardwareType ?? -1,
+                SensorType = profile?.SensorType ?? default(SensorType),
+                Domain = profile?.Domain,
+                BLESelfEnrollment = profile?.BLESelfEnrollment ?? false,
+                AllowSelfUpdate = profile?.AllowSelfUpdate ?? true,
+                PrimaryContactID = profile?.PrimaryContactID ?? 0,
+                SecondaryContactID = profile?.SecondaryContactID ?? 0,
+                OneConfigData = profile?.OneConfigData
+            };
+        }
+
+        /// <summary>
+        /// A reader from its JSON (an extender in the reader's extender list).
+        /// </summary>
+        public static Reader createReader(Newtonsoft.Json.Linq.JToken json) => global::AccessControl.JsonExtensions.deserializeJson<Reader>(json.ToString());
+
+        /// <summary>
+        /// Stores the reader (the export of a reader built by createUpdate).
+        /// </summary>
+        public void export() => store.Set(this);
+
+        public void updateConfiguration() => LastConfigTime = DateTime.UtcNow.Ticks;
+
+        public Task updateCardSystem() => store.Set(this);
+
+        public Task delete() => store.DeleteAsync(ID);
+
+        #endregion
+    }
+
+    /// <summary>
+    /// A where-query over the stored readers: each condition compares one property (named by a
+    /// Reader.KEY_ constant) with a value.
+    /// </summary>
+    public class ReaderQuery
+    {
+        private readonly List<Func<Reader, bool>> conditions = new List<Func<Reader, bool>>();
+
+        public ReaderQuery where(string key, object value)
+        {
+            var property = typeof(Reader).GetProperty(key);
+            conditions.Add(r => Equals(Convert.ChangeType(property.GetValue(r), value.GetType()), value));
+            return this;
+        }
+
+        public ReaderQuery whereEqual(string key, object value) => where(key, value);
+
+        public Task<IList<Reader>> all() => Platform.ManagerRegistry.Readers.GetAllAsync(r => conditions.All(c => c(r)));
+
+        public Reader findFirst() => Platform.ManagerRegistry.Readers.GetAll(r => conditions.All(c => c(r))).FirstOrDefault();
+    }
+
+    /// <summary>
+    /// What the app keeps about a reader beside its model: its connectivity choices.
+    /// </summary>
+    public class ReaderMeta
+    {
+        public ReaderConnectivity Connectivity { get; } = new ReaderConnectivity();
+    }
+
+    public class ReaderConnectivity
+    {
+        public bool SkipPromptSdkBelow28Warning { get; set; }
     }
 }

@@ -12,10 +12,14 @@ namespace com.cyrodor.Access.Models
         private const string TIME_BLOCK_API = "TIME_BLOCK";
         private const string SID_API = "SID";
         private const string STATUS_API = "STATUS";
+        private const string SUCCESS_API = "SUCCESS";
+        private const string MESSAGE_API = "MESSAGE";
 
         public long timeBlock { get; set; }
         public string sid { get; set; }
         public string status { get; set; }
+        public bool success { get; set; }
+        public string message { get; set; }
 
         public RequestCallResult():base()
         {
@@ -33,6 +37,8 @@ namespace com.cyrodor.Access.Models
             map[TIME_BLOCK_API] = "timeBlock";
             map[SID_API] = "sid";
             map[STATUS_API] = "status";
+            map[SUCCESS_API] = "success";
+            map[MESSAGE_API] = "message";
 
             return map;
         }

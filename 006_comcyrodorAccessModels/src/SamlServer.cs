@@ -26,6 +26,31 @@ namespace com.cyrodor.Access.Models
         public bool IsSupportGoogle { get; private set; }
         public bool IsByPassActive { get; private set; }
         public bool IsSupportGenericOauth { get; private set; }
+
+        const string GENERIC_PROVIDER = "generic_oauth";
+        protected const string SAML_REQUEST_PAGE_URL_API = "SAML_REQUEST_PAGE_U_R_L";
+        protected const string SAML_DYNAMIC_LINK_DOMAIN_API = "SAML_DYNAMIC_LINK_DOMAIN";
+        protected const string SAML_TARGET_DOMAIN_API = "SAML_TARGET_DOMAIN";
+
+        /// <summary>
+        /// The server's title: its display name (Name).
+        /// </summary>
+        public string Title
+        {
+            get { return Name; }
+        }
+
+        /// <summary>
+        /// The OAuth provider the flags tell: "google", "generic_oauth", or null for none.
+        /// </summary>
+        public string Provider
+        {
+            get { return IsSupportGoogle ? GOOGLE_PROVIDER : (IsSupportGenericOauth ? GENERIC_PROVIDER : null); }
+        }
+
+        public string RequestPageURL { get; set; }
+        public string DynamicLinkDomain { get; set; }
+        public string TargetDomain { get; set; }
         /// <summary>
         /// OAUTH_PROVIDER and SAML_BY_PASS_ACTIVATE_ACCOUNT map to CUSTOM_FIELD_API, so their
         /// values reach the properties only through parseCustom below, not by name.
@@ -39,6 +64,9 @@ namespace com.cyrodor.Access.Models
             mapping[IDP_LOGO_API] = nameof(Logo);
             mapping[OAUTH_PROVIDER_API] = CUSTOM_FIELD_API;
             mapping[SAML_BY_PASS_ACTIVATE_ACCOUNT_API] = CUSTOM_FIELD_API;
+            mapping[SAML_REQUEST_PAGE_URL_API] = nameof(RequestPageURL);
+            mapping[SAML_DYNAMIC_LINK_DOMAIN_API] = nameof(DynamicLinkDomain);
+            mapping[SAML_TARGET_DOMAIN_API] = nameof(TargetDomain);
             return mapping;
         }
 

@@ -215,6 +215,102 @@ namespace com.cyrodor.Access.Models
         }
 
         #endregion
+
+        #region The local set of sensor profiles (016 ReaderService; filled from ReaderManager's server calls)
+
+        public const string KEY_CARD_SYSTEM_KEY = nameof(CardSystemKey);
+        public const string KEY_CARD_SYSTEM = "CARD_SYSTEM";
+
+        /// <summary>
+        /// When the profile last changed on the server.
+        /// </summary>
+        public long profileUpdatedAt { get; set; }
+
+        private static readonly List<SensorProfile> kept = new List<SensorProfile>();
+
+        public static void keep(SensorProfile profile)
+        {
+            lock (kept)
+            {
+                kept.RemoveAll(p => p.SensorProfileKey == profile.SensorProfileKey);
+                kept.Add(profile);
+            }
+        }
+
+        public static void keepAll(IList<SensorProfile> profiles)
+        {
+            lock (kept)
+            {
+                kept.Clear();
+                kept.AddRange(profiles ?? new List<SensorProfile>());
+            }
+        }
+
+        /// <summary>
+        /// The local set; when it is empty it is first fetched for the active user.
+        /// </summary>
+        public static async System.Threading.Tasks.Task<IList<SensorProfile>> all()
+        {
+            if (kept.Count == 0)
+            {
+                keepAll(await Platform.ManagerRegistry.Readers.GetSensorProfiles(Platform.ManagerRegistry.Users.GetActiveUser()));
+            }
+            lock (kept)
+            {
+                return new List<SensorProfile>(kept);
+            }
+        }
+
+        public static SensorProfileQuery where(string key, object value) => new SensorProfileQuery(key, value);
+
+        /// <summary>
+        /// Whether the profile's readers are HID R modules (as a reader built from the profile
+        /// tells).
+        /// </summary>
+        public bool isAccessRModule() => com.cyrodor.Access.Models.ModelsExtension.ReaderExtensions.IsHidRModule(Reader.createBpBySensorProfile(this));
+
+        /// <summary>
+        /// Whether the profile's configuration differs from the one read from the reader.
+        /// </summary>
+        public bool checkConfigUpdate(com.cyrodor.Access.BL.Models.PelririoTransportContext<Cyrodor.ZalleRix.CardSimLib.Proto.Configuration> current)
+        {
+            return !System.Linq.Enumerable.SequenceEqual(serialize(OneConfigData), serialize(current?.data));
+        }
+
+        private static byte[] serialize(Cyrodor.ZalleRix.CardSimLib.Proto.Configuration configuration)
+        {
+            if (configuration == null)
+            {
+                return new byte[0];
+            }
+            using (var stream = new MemoryStream())
+            {
+                ProtoBuf.Serializer.Serialize(stream, configuration);
+                return stream.ToArray();
+            }
+        }
+
+        public class SensorProfileQuery
+        {
+            private readonly System.Reflection.PropertyInfo property;
+            private readonly object value;
+
+            public SensorProfileQuery(string key, object value)
+            {
+                property = typeof(SensorProfile).GetProperty(key);
+                this.value = value;
+            }
+
+            public SensorProfile findFirst()
+            {
+                lock (kept)
+                {
+                    return kept.Find(p => Equals(Convert.ChangeType(property.GetValue(p), value.GetType()), value));
+                }
+            }
+        }
+
+        #endregion
     }
 
     /// <summary>

@@ -76,6 +76,41 @@ namespace com.cyrodor.Access.Models
             this.ManufactureDataID = this.BeaconMajor + this.BeaconMinor;
         }
 
+        /// <summary>
+        /// Major and minor as the text they are given in, without a manufacture data ID; "-1" and
+        /// "-1" make an empty parser that generateManufacture fills.
+        /// </summary>
+        public SerialParser(string major, string minor) : base()
+        {
+            this.BeaconMajor = major;
+            this.BeaconMinor = minor;
+        }
+
+        /// <summary>
+        /// The AES key of the card system the manufacture data is made for.
+        /// </summary>
+        public string Key { get; set; }
+
+        /// <summary>
+        /// The open-door command the manufacture data carries ("-1" for none).
+        /// </summary>
+        public string OpenDoorInfo { get; set; }
+
+        /// <summary>
+        /// The anti-passback timeout of the card system.
+        /// </summary>
+        public int AntiPassbackTimeout { get; set; }
+
+        public void setKey(string key)
+        {
+            this.Key = key;
+        }
+
+        public void setOpenDoorInfo(string command)
+        {
+            this.OpenDoorInfo = command;
+        }
+
         protected override IDictionary<string, string> fieldMap()
         {
             var map = base.fieldMap();

@@ -62,6 +62,21 @@ namespace com.cyrodor.Access.Models
                 return getApiPassword();
             }
         }
+
+        /// <summary>
+        /// The user name of this credential: ApiUserName; set through setApiUserName.
+        /// </summary>
+        [JsonIgnore]
+        public String Username
+        {
+            get { return getApiUserName(); }
+            set { setApiUserName(value); }
+        }
+
+        /// <summary>
+        /// Set when the sign-in comes from a demo-mode link; the account takes it over.
+        /// </summary>
+        public Boolean IsDemoMode { get; set; }
         #endregion
 
         #region public mehotds
@@ -98,6 +113,14 @@ namespace com.cyrodor.Access.Models
         /// Gets the API password for the current access token.
         /// </summary>
         protected virtual String getApiPassword()
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Sets the API user name; a credential kind that has none to set throws.
+        /// </summary>
+        protected virtual void setApiUserName(String value)
         {
             throw new NotSupportedException();
         }
@@ -176,6 +199,11 @@ namespace com.cyrodor.Access.Models
         protected override String getApiUserName()
         {
             return UserName;
+        }
+
+        protected override void setApiUserName(String value)
+        {
+            UserName = value;
         }
 
         /// <summary>

@@ -31,6 +31,13 @@ namespace com.cyrodor.Access.Models
 
         public bool IsByPassActive { get; private set; }
 
+        protected const string SERVER_INFO_API = "serverInfo";
+        /// <summary>
+        /// The SSO server itself; AuthenticateManager fills it from the SamlServer when the
+        /// answer has none.
+        /// </summary>
+        public SsoServer serverInfo { get; set; }
+
         public bool IsSupportSso()
         {
             return SupportProvider != SsoProvider.NONE;
@@ -64,6 +71,7 @@ namespace com.cyrodor.Access.Models
             mapping[IDP_LOGO_API] = nameof(Logo);
             mapping[OAUTH_PROVIDER_API] = CUSTOM_FIELD_API;
             mapping[SAML_BY_PASS_ACTIVATE_ACCOUNT_API] = CUSTOM_FIELD_API;
+            mapping[SERVER_INFO_API] = nameof(serverInfo);
             return mapping;
         }
 

@@ -128,6 +128,12 @@ namespace com.cyrodor.Access.Models
 		private DateTime iLoginTime;
 		private UserRole iRole;
 
+		/// <summary>
+		/// The id and last sign-in time (ticks) as 016 ReaderService names them.
+		/// </summary>
+		public long id => ID;
+		public long lastLoggedInAt { get; set; }
+
 		public User() : base()
 		{
 		}
@@ -177,7 +183,8 @@ namespace com.cyrodor.Access.Models
 		/// <summary>
 		/// False when Company is null.
 		/// </summary>
-		public bool IsUniversalUser => Company?.IsUniversalOrg == true;
+		public bool IsUniversalUser { get => iIsUniversalUser ?? Company?.IsUniversalOrg == true; set => iIsUniversalUser = value; }
+		private bool? iIsUniversalUser;
 
 		public long CountryID { get; set; }
 
@@ -887,6 +894,98 @@ namespace com.cyrodor.Access.Models
 		/// retrieved from the server for an admin).
 		/// </summary>
 		public string VirtualWalletEcryptionKey { get; set; }
+
+		/// <summary>
+		/// The user's key id at the credential key service, as the server gives it.
+		/// </summary>
+		public string ZeroKitId { get; set; }
+
+		/// <summary>
+		/// The access token the user signed in with (Token is the session token).
+		/// </summary>
+		public string AccessToken { get; set; }
+
+		public string AccountToken { get; set; }
+
+		public string Login { get; set; }
+
+		public string Name { get; set; }
+
+		public string CustomerID { get; set; }
+
+		/// <summary>
+		/// Stored from the server's list while the user has not signed in on this device.
+		/// </summary>
+		public bool IsOffline { get; set; }
+
+		/// <summary>
+		/// The user's answer to the company's invitation (Accepted, PENDING_ACCEPTANCE, REJECTED).
+		/// </summary>
+		public string InvitationStatus { get; set; }
+
+		/// <summary>
+		/// From when the offline sign-in counts: the account's last sign-in at the server.
+		/// </summary>
+		public DateTime LoginOfflineExpiration { get; set; }
+
+		public string Virtual_Wallet_Type { get; set; }
+
+		/// <summary>
+		/// The IdP that identifies the user for MFA.
+		/// </summary>
+		public string MfaIdentifierOrganizationIdpId { get; set; }
+
+		public bool AllowPasswordLogin { get; set; }
+
+		public AdvanceUnlockSetting AdvanceUnlockSetting { get; set; } = new AdvanceUnlockSetting();
+
+		/// <summary>
+		/// Gives the Account when it is not set; like CompanyProvider.
+		/// </summary>
+		[JsonIgnore]
+		public Func<Account> AccountProvider { get; set; }
+
+		/// <summary>
+		/// Signs the user in with the tokens, on the account.
+		/// </summary>
+		public void SetLogin(string accessToken, string token, Account account)
+		{
+			AccessToken = accessToken;
+			Token = token;
+			if (account != null)
+			{
+				Account = account;
+				AccountID = account.ID;
+			}
+			UpdateLoginTime();
+		}
+
+		/// <summary>
+		/// The e-mail of the user's account, else the user's own.
+		/// </summary>
+		public string AccountEmail => string.IsNullOrEmpty(Account?.Email) ? Email : Account.Email;
+
+		/// <summary>
+		/// The phone the user is reached on first.
+		/// </summary>
+		public string PrimaryContact => Phone;
+
+		public void SetLastSync()
+		{
+			UpdateLastSync();
+		}
+
+		/// <summary>
+		/// Sets when the offline sign-in ends: from lastLoggedIn (else the LoginOfflineExpiration
+		/// set before) plus the company's offline limit (Company.Custom.LimitOffine, in seconds);
+		/// with no limit it stays at the sign-in time.
+		/// </summary>
+		public void SetLoginOfflineDetail(DateTime? lastLoggedIn = null)
+		{
+			DateTime from = lastLoggedIn ?? LoginOfflineExpiration;
+			long limit = Company?.Custom?.LimitOffine ?? 0;
+			LoginOfflineExpiration = limit > 0 ? from.AddSeconds(limit) : from;
+		}
 	}
 
 	public class UserFilter
@@ -905,6 +1004,34 @@ namespace com.cyrodor.Access.Models
 		public int Start { get; set; }
 
 		public int Limit { get; set; }
+
+		/// <summary>
+		/// The set fields as a URL query after prefix (e.g. "?"); empty when none is set. Empty
+		/// strings, null lists and values not above 0 are left out.
+		/// </summary>
+		public string ToUrlString(string prefix)
+		{
+			var query = new List<string>();
+			if (CompanyId > 0) query.Add("companyId=" + CompanyId);
+			addList(query, "statuses", Statuses);
+			if (!string.IsNullOrEmpty(Username)) query.Add("username=" + Uri.EscapeDataString(Username));
+			addList(query, "roles", Roles);
+			addList(query, "userStatuses", UserStatuses);
+			if (!string.IsNullOrEmpty(IsVirtualCredential)) query.Add("isVirtualCredential=" + Uri.EscapeDataString(IsVirtualCredential));
+			if (!string.IsNullOrEmpty(OrderBy)) query.Add("orderBy=" + Uri.EscapeDataString(OrderBy));
+			if (!string.IsNullOrEmpty(Order)) query.Add("order=" + Uri.EscapeDataString(Order));
+			if (Start > 0) query.Add("start=" + Start);
+			if (Limit > 0) query.Add("limit=" + Limit);
+			return query.Count == 0 ? string.Empty : prefix + string.Join("&", query);
+		}
+
+		private static void addList(List<string> query, string name, string[] values)
+		{
+			if (values != null && values.Length > 0)
+			{
+				query.Add(name + "=" + Uri.EscapeDataString(string.Join(",", values)));
+			}
+		}
 	}
 
 	public class UserDeviceStatus : BaseIdentity

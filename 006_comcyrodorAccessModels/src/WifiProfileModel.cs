@@ -43,5 +43,43 @@ namespace com.cyrodor.Access.Models
             map[UPDATED_TIME_API] = nameof(WifiProfileModified);
             return map;
         }
+
+        #region The local set of Wi-Fi profiles (016 ReaderService; filled from ReaderManager's server calls)
+
+        private static readonly List<WifiProfileModel> kept = new List<WifiProfileModel>();
+
+        public static void keepAll(IList<WifiProfileModel> profiles)
+        {
+            lock (kept)
+            {
+                kept.Clear();
+                kept.AddRange(profiles ?? new List<WifiProfileModel>());
+            }
+        }
+
+        /// <summary>
+        /// The local set; when it is empty it is first fetched for the active user.
+        /// </summary>
+        public static async System.Threading.Tasks.Task<IList<WifiProfileModel>> findAll()
+        {
+            if (kept.Count == 0)
+            {
+                keepAll(await Platform.ManagerRegistry.Readers.GetWifiProfiles());
+            }
+            lock (kept)
+            {
+                return new List<WifiProfileModel>(kept);
+            }
+        }
+
+        public static WifiProfileModel findByKey(long wifiProfileKey)
+        {
+            lock (kept)
+            {
+                return kept.Find(p => p.WifiProfileKey == wifiProfileKey);
+            }
+        }
+
+        #endregion
     }
 }

@@ -474,5 +474,35 @@ namespace com.cyrodor.Access.TranslatorUtils.Resources {
                 return ResourceManager.GetString("YESTERDAY_TEXT", resourceCulture);
             }
         }
+        
+        public static string GENERAL_TEXT {
+            get {
+                return ResourceManager.GetString("GENERAL_TEXT", resourceCulture);
+            }
+        }
+        
+        public static string INIT_FAILED {
+            get {
+                return ResourceManager.GetString("INIT_FAILED", resourceCulture);
+            }
+        }
+        
+        public static string INIT_FAILED2 {
+            get {
+                return ResourceManager.GetString("INIT_FAILED2", resourceCulture);
+            }
+        }
+        
+        public static string ID {
+            get {
+                return ResourceManager.GetString("ID", resourceCulture);
+            }
+        }
+        
+        public static string USER_SIGNOUT_INFORM {
+            get {
+                return ResourceManager.GetString("USER_SIGNOUT_INFORM", resourceCulture);
+            }
+        }
     }
 }

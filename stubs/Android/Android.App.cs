@@ -442,6 +442,9 @@ namespace Android.App
         public void SetBackgroundDrawable(Drawable d) => Background = d;
         public Drawable Icon { get; private set; }
         public void SetIcon(Drawable icon) => Icon = icon;
+        public bool IsShowing { get; private set; } = true;
+        public void Hide() => IsShowing = false;
+        public void Show() => IsShowing = true;
 
         public void SetCustomView(View view, LayoutParams layoutParams)
         {

@@ -263,6 +263,8 @@ namespace Android.Content
     /// <summary>No content provider runs in this process.</summary>
     public class ContentResolver : Java.Lang.Object
     {
+        /// <summary>No provider holds the URI here, so it is unknown, as Android reports it.</summary>
+        public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) => throw new Java.Lang.IllegalArgumentException("Unknown URL " + url);
     }
 
     [Flags]
@@ -279,7 +281,7 @@ namespace Android.Content
     }
 
     /// <summary>What to do, to what: an action, data, extras, and for an explicit intent the class it names.</summary>
-    public class Intent : Java.Lang.Object
+    public class Intent : Java.Lang.Object, Android.OS.IParcelable
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
@@ -343,6 +345,22 @@ namespace Android.Content
         public Intent PutExtra(string name, long value) { Bundle.PutLong(name, value); return this; }
         public Intent PutExtras(Android.OS.Bundle extras) { if (extras != null) Bundle.PutAll(extras); return this; }
         public Intent PutExtras(Intent src) => PutExtras(src?.Extras);
+        public Intent PutExtra(string name, Android.OS.IParcelable value) { Bundle.PutParcelable(name, value); return this; }
+        public Intent PutExtra(string name, Android.OS.IParcelable[] value) { Bundle.PutParcelableArray(name, value); return this; }
+        public Intent SetComponent(ComponentName component) { Component = component; ComponentType = null; return this; }
+
+        public const string ActionChooser = "android.intent.action.CHOOSER";
+        public const string ExtraIntent = "android.intent.extra.INTENT";
+        public const string ExtraTitle = "android.intent.extra.TITLE";
+
+        /// <summary>An intent that lets the user pick the activity for target.</summary>
+        public static Intent CreateChooser(Intent target, string title)
+        {
+            var chooser = new Intent(ActionChooser);
+            chooser.PutExtra(ExtraIntent, target);
+            if (title != null) chooser.PutExtra(ExtraTitle, title);
+            return chooser;
+        }
 
         public string GetStringExtra(string name) => Extras?.GetString(name);
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras != null && Extras.ContainsKey(name) ? Extras.GetBoolean(name) : defaultValue;
@@ -461,6 +479,15 @@ namespace Android.Content.PM
 
         /// <summary>This machine has none of the device features (camera, Bluetooth, NFC...).</summary>
         public bool HasSystemFeature(string featureName) => false;
+
+        /// <summary>The activities that handle the intent: only the app's own activities are installed here.</summary>
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
+        {
+            var component = intent.ResolveActivity(this);
+            var found = new List<ResolveInfo>();
+            if (component != null) found.Add(new ResolveInfo { ActivityInfo = new ActivityInfo { PackageName = component.PackageName, Name = component.ClassName } });
+            return found;
+        }
 
         /// <summary>Nothing installed the app here: no installer.</summary>
         public string GetInstallerPackageName(string packageName) => null;

@@ -168,6 +168,15 @@ namespace Android.Graphics
 
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight);
 
+        /// <summary>The width x height part of source at (x, y), turned by m: a quarter turn swaps the sides.</summary>
+        public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height, Matrix m, bool filter)
+        {
+            var degrees = m == null ? 0f : Math.Abs(m.Degrees);
+            return degrees == 90f || degrees == 270f ? new Bitmap(height, width) : new Bitmap(width, height);
+        }
+
+        public System.Threading.Tasks.Task<bool> CompressAsync(CompressFormat format, int quality, System.IO.Stream stream) => System.Threading.Tasks.Task.FromResult(Compress(format, quality, stream));
+
         public enum CompressFormat
         {
             Jpeg = 0,
@@ -188,6 +197,8 @@ namespace Android.Graphics
             public int OutWidth { get; set; }
             public int OutHeight { get; set; }
             public string OutMimeType { get; set; }
+            /// <summary>Decode one pixel in each n x n block (a power of 2; 1 or less decodes all).</summary>
+            public int InSampleSize { get; set; }
         }
 
         /// <summary>
@@ -271,8 +282,11 @@ namespace Android.Graphics
                 opts.OutMimeType = mime;
                 if (opts.InJustDecodeBounds) return null;
             }
-            return width > 0 && height > 0 ? new Bitmap(width, height) : null;
+            var sample = opts != null && opts.InSampleSize > 1 ? opts.InSampleSize : 1;
+            return width > 0 && height > 0 ? new Bitmap(Math.Max(1, width / sample), Math.Max(1, height / sample)) : null;
         }
+
+        public static System.Threading.Tasks.Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length, Options opts) => System.Threading.Tasks.Task.FromResult(DecodeByteArray(data, offset, length, opts));
     }
 }
 

@@ -347,7 +347,7 @@ namespace Android.Runtime
 
 namespace Android.Net
 {
-    public class Uri : Java.Lang.Object
+    public class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
         readonly System.Uri uri;
         readonly string text;

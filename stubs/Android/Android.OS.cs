@@ -67,6 +67,8 @@ namespace Android.OS
         public void PutBoolean(string key, bool value) => values[key] = value;
         public void PutInt(string key, int value) => values[key] = value;
         public void PutLong(string key, long value) => values[key] = value;
+        public void PutParcelable(string key, IParcelable value) => values[key] = value;
+        public void PutParcelableArray(string key, IParcelable[] value) => values[key] = value;
         public void PutAll(Bundle bundle) { foreach (var pair in bundle.values) values[pair.Key] = pair.Value; }
         public void Remove(string key) => values.Remove(key);
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;

@@ -7,10 +7,14 @@ namespace Android.Provider
 {
     public static class MediaStore
     {
+        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
+        public const string ExtraOutput = "output";
+
         public static class Images
         {
             public static class Media
             {
+                public static readonly Android.Net.Uri ExternalContentUri = Android.Net.Uri.Parse("content://media/external/images/media");
                 public static Android.Graphics.Bitmap GetBitmap(ContentResolver cr, Android.Net.Uri url) => Android.Graphics.ImageDecoder.DecodeBitmap(Android.Graphics.ImageDecoder.CreateSource(cr, url));
             }
         }

@@ -28,8 +28,10 @@ namespace Access.Tests
     {
         static ServerClientTests()
         {
-            // The settings (Configuration) are a BindableObject that reads the leashing engine.
+            // The settings (Configuration) are a BindableObject that reads the leashing engine,
+            // kept in the in-memory key/value store as in the other settings tests.
             Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+            AccessUtilities.KeyValueStore2.Init();
             Platform.AuthEngineRegistry.setEngine<com.cyrodor.wallet.authV2.Services.Contracts.IAuthV2Leashing>(new AccessUtilities.AuthV2Stub());
         }
 

@@ -30,7 +30,7 @@ namespace A
 		public async Task<bool> A()
 		{
 			PrivacyStatus privacyStatus = null;
-			foreach (var account in dc.n().y)
+			foreach (var account in com.cyrodor.Access.AccountManager.GetInstance().Accounts)
 			{
 				var result = await this.A(account.Value);
 				if (!result)
@@ -46,21 +46,21 @@ namespace A
 			if (account == null)
 				return false;
 
-			var pg = dc.n();
+			var pg = com.cyrodor.Access.App.Instance;
 			var page = new PrivacyPolicyPage(account);
-			H.A(async () =>
+			com.cyrodor.Access.App.RunOnMain(async () =>
 			{
 				await pg.MainPage.Navigation.PushModalAsync(page, false);
 			});
 
 			// Waits until the page reports the user's choice; the modal is popped only after that,
-			// from the page returned by c().
+			// from the root page.
 			bool accepted = await page.Result;
-			await pg.c().Navigation.PopModalAsync();
+			await pg.MainPage.Navigation.PopModalAsync();
 			if (!accepted)
 			{
 				// A declined policy removes the account.
-				await pg.a(account.ID);
+				await pg.SignOutAccount(account.ID);
 			}
 			else
 			{
@@ -79,7 +79,7 @@ namespace A
 				return false;
 
 
-			IList<User> localUsers = global::a.G.M().GetAll();
+			IList<User> localUsers = global::Platform.ManagerRegistry.Users.GetAll();
 			if (localUsers != null && localUsers.Count > 0)
 			{
 				foreach (var item in localUsers)
@@ -92,7 +92,7 @@ namespace A
 
 				// The whole list is written back in one call, also in SavePrivacyStatus, where
 				// users of other accounts are saved unchanged.
-				await global::a.G.M().Set(localUsers);
+				await global::Platform.ManagerRegistry.Users.Set(localUsers);
 				return true;
 			}
 
@@ -105,7 +105,7 @@ namespace A
 			if (privacyStatus == null)
 				return false;
 
-			IList<User> localUsers = global::a.G.M().GetAll();
+			IList<User> localUsers = global::Platform.ManagerRegistry.Users.GetAll();
 			if (localUsers != null && localUsers.Count > 0)
 			{
 				foreach (var user in localUsers.Where(x => x.AccountID == account.ID))
@@ -114,7 +114,7 @@ namespace A
 					user.Account.PrivacyVersion = privacyStatus.PrivacyVersion;
 				}
 
-				await global::a.G.M().Set(localUsers);
+				await global::Platform.ManagerRegistry.Users.Set(localUsers);
 			}
 
 			return true;

@@ -2,6 +2,9 @@ using com.cyrodor.Access;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI;
+using com.cyrodor.Access.BL.Managers;
+using AccessControl;
+using Platform;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,7 +42,7 @@ namespace com.cyrodor.Access
                 // calls Release on a lock this call never took.
                 await _locker.WaitAsync();
 
-                var manager = (UserManager)UserManager.GetManager();
+                var manager = ManagerRegistry.Users;
                 IList<User> users = await manager.GetAllAsync(u => u.AccountID == accountId);
 
                 if (users != null && users.Count() > 0)
@@ -83,7 +86,7 @@ namespace com.cyrodor.Access
             if (accountId <= 0)
                 return;
 
-            var manager = (UserManager)UserManager.GetManager();
+            var manager = ManagerRegistry.Users;
             var user = await manager.GetAsync(accountId);
 
             if (user == null)
@@ -104,7 +107,7 @@ namespace com.cyrodor.Access
 
         private static async Task<bool> removeLoneUniversalUser()
         {
-            IList<User> users = ((UserManager)UserManager.GetManager()).GetAll(null);
+            IList<User> users = ManagerRegistry.Users.GetAll(null);
 
             foreach (var user in users)
             {
@@ -112,7 +115,7 @@ namespace com.cyrodor.Access
                 // appears on no other stored user. Returns true only when one was removed.
                 if (user.IsUniversalUser && users.Count(u => u.AccountID == user.AccountID) == 1)
                 {
-                    await ((UserManager)UserManager.GetManager()).DeleteUser(user, true);
+                    await ManagerRegistry.Users.DeleteUser(user, true);
                     return true;
                 }
             }
@@ -121,7 +124,7 @@ namespace com.cyrodor.Access
 
         private static async Task syncBuildings(CancellationToken cancellationToken)
         {
-            BuildingSyncManager syncManager = (BuildingSyncManager)BuildingSyncManager.GetManager();
+            BuildingAccessManager syncManager = ManagerRegistry.BuildingAccesses;
             await syncManager.SyncAll(false, cancellationToken, false, false);
             syncManager.TriggerSyncEvent(true);
         }
@@ -133,17 +136,17 @@ namespace com.cyrodor.Access
             if (isLocationPermissionPending() || isLocationRequestRunning())
                 await _locationReady.Task;
 
-            await BackgroundLocationManager.GetInstance().StartUpdateLocation();
+            await AccessManager2.GetInstance().StartUpdateLocation();
         }
 
         private async Task<bool> checkJailbroken()
         {
-            return await BackgroundLocationManager.GetInstance().CheckJailbroken(onJailbroken);
+            return await AccessManager2.GetInstance().CheckJailbroken(onJailbroken);
         }
 
         private static async Task requestLocationWhileUsingInApp(bool isIOS)
         {
-            await BackgroundLocationManager.GetInstance().RequestLocationWhileUsingInApp(isIOS);
+            await AccessManager2.GetInstance().RequestLocationWhileUsingInApp(isIOS);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using A;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Utils;
@@ -11,6 +10,7 @@ using Cyteno.Core.Services;
 using Cyteno.Core.Utils;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Platform;
 
 namespace com.cyrodor.Access.ViewModels
 {
@@ -24,14 +24,14 @@ namespace com.cyrodor.Access.ViewModels
         private string displayUsername;
         private ImageSource organizationLogo;
 
-        protected User ActivedUser => (A.K.A(this));
+        protected User ActivedUser => (ManagerRegistry.Users.GetActiveUser(false));
 
-        public Page CurrentPage => ((CustomNavigationPage)(((FlyoutPage)((A.dc)Application.Current).D()).Detail)).CurrentPage;
+        public Page CurrentPage => ((CustomNavigationPage)(((FlyoutPage)App.Instance.GetMainPage()).Detail)).CurrentPage;
 
 
         /// <summary>
         /// The logo is loaded before the dispatched block runs, so the name and logo are assigned
-        /// together. Both are reassigned inside A.H.A.
+        /// together. Both are reassigned inside App.RunOnMain.
         /// </summary>
         public virtual async Task UpdateOrganization()
         {
@@ -42,7 +42,7 @@ namespace com.cyrodor.Access.ViewModels
                 avatarLogo = await GetOrgImageSource(companyLogoName, null);
             }
 
-            A.H.A(() =>
+            App.RunOnMain(() =>
             {
                 OrganizationName = ActivedUser?.Company?.Name ?? string.Empty;
 
@@ -158,7 +158,7 @@ namespace com.cyrodor.Access.ViewModels
             {
                 try
                 {
-                    return await a.G.K().Upload(mediaFile, cancellationToken);
+                    return await ManagerRegistry.MediaFiles.Upload(mediaFile, cancellationToken);
                 }
                 catch
                 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using A;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Utils;

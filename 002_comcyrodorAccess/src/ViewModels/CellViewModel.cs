@@ -8,7 +8,6 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using Cyteno.Core.Extensions;
 using Cyteno.Core;
 using Cyteno.Core.Utils;
-using A;
 
 namespace com.cyrodor.Access.ViewModels
 {

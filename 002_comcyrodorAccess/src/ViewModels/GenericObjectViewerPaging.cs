@@ -24,5 +24,15 @@ namespace com.cyrodor.Access.ViewModels
             // More can load before any fetch, or while the last page was full (at least 10 items).
             return previousFetchedItem >= limitItem || previousFetchedItem == -1;
         }
+
+        /// <summary>
+        /// Counts a fetched page: the next request starts after it, and its size decides whether
+        /// more can load.
+        /// </summary>
+        protected void doCountItemsFetched<T>(System.Collections.Generic.ICollection<T> items)
+        {
+            previousFetchedItem = items?.Count ?? 0;
+            startIndex += previousFetchedItem;
+        }
     }
 }

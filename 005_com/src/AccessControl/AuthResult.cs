@@ -15,6 +15,13 @@ namespace AccessControl
         Fallback,
         PasscodeNotSet,
         Skipped,
-        Unknown
+        Unknown,
+        UND,
+        PASSCODE_INVALID,
+        PASSCODE_FORMAT_INVALID,
+        EXPIRED_INTEGRITY_TOKEN,
+        SIGNED_OUT_ALL_DEVICES,
+        INVALID_SETTINGS,
+        GEO_CODE_CHECK_FAIL
     }
 }

@@ -140,5 +140,13 @@ namespace AccessUtilities
             return list;
         }
         #endregion
+
+        /// <summary>
+        /// The stored accounts (the servers' account records), read by account id.
+        /// </summary>
+        public com.cyrodor.Access.BL.Managers.UnitOfWorkRepository<Account> AccessServer
+        {
+            get { return com.cyrodor.Access.BL.Managers.UnitOfWork.Accounts; }
+        }
     }
 }

@@ -354,5 +354,46 @@ namespace Platform
         public static bool validateDexCrc(){
             return platformService.validateDexCrc();
         }
+
+        // The pages pushed through ContentPage.PushAsync: a page of a type kept here is handed
+        // back (and taken off) when that type is pushed again.
+        private const int MAX_NAVIGATING_ITEMS = 10;
+        private static readonly List<object> navigatingItems = new List<object>();
+
+        public static bool inNavigatingStack(object item)
+        {
+            lock (syncRoot)
+            {
+                return item != null && navigatingItems.Exists(i => i.GetType() == item.GetType());
+            }
+        }
+
+        public static object popNavigatingItems(object item)
+        {
+            lock (syncRoot)
+            {
+                int index = navigatingItems.FindLastIndex(i => i.GetType() == item.GetType());
+                if (index < 0) return item;
+                var found = navigatingItems[index];
+                navigatingItems.RemoveAt(index);
+                return found;
+            }
+        }
+
+        public static bool isNavigationStackExpandable()
+        {
+            lock (syncRoot)
+            {
+                return navigatingItems.Count < MAX_NAVIGATING_ITEMS;
+            }
+        }
+
+        public static void pushNavigatingItems(object item)
+        {
+            lock (syncRoot)
+            {
+                navigatingItems.Add(item);
+            }
+        }
     }
 }

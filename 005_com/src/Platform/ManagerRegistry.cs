@@ -145,6 +145,17 @@ namespace Platform
             get { return getInstance<Reader>() as ReaderManager; }
         }
 
+        private static readonly Lazy<IAuthV2Flow> configExchanger = new Lazy<IAuthV2Flow>(() => new global::AuthV2Bridge.CardReaderManager());
+
+        /// <summary>
+        /// The management service's exchanger that a reader configuration starts and stops its
+        /// session on (one, shared).
+        /// </summary>
+        public static IAuthV2Flow ConfigExchanger()
+        {
+            return configExchanger.Value;
+        }
+
         public static RangeAdjustManager RangeAdjusts
         {
             get { return getInstance<RangeAdjust>() as RangeAdjustManager; }

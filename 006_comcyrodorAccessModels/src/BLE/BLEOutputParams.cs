@@ -16,6 +16,11 @@ namespace com.cyrodor.Access.Models.BLE
         public PelririoActionCode ActionCode { get; private set; }
 
         /// <summary>
+        /// The step ended because the user or the run cancelled it.
+        /// </summary>
+        public bool Cancelled => Result == ConfigResultCode.Cancel || Result == ConfigResultCode.RESULT_USER_CANCELED;
+
+        /// <summary>
         /// The default instance is a Success result with empty data.
         /// </summary>
         public BLEOutputParams() : this(new ConfigResult { Code = ConfigResultCode.Success })

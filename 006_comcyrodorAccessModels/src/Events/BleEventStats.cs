@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using com.cyrodor.Access.Models.ModelsExtension;
 using Newtonsoft.Json;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Cyteno.Core.Extensions;
@@ -153,6 +155,78 @@ namespace com.cyrodor.Access.Models.Events
             }
 
             return 1;
+        }
+
+        /// <summary>
+        /// The access endpoint the reader was reached under, when it is an AccessEndpointReader.
+        /// </summary>
+        [JsonIgnore]
+        public string CacheAccessEndpoint { get; set; }
+
+        /// <summary>
+        /// A summary event of one reader operation, started now and labelled with its tag; it opens
+        /// the BLE event window of BleEventManager, so the commands sent until it is finished are
+        /// summed up under it.
+        /// </summary>
+        public static BleEventStats create(string mac, string serial, int rssi, int sensorTypeId, string command, string tag)
+        {
+            long javaTicks = DateTimes.ToJavaTicks(DateTime.UtcNow);
+            var stats = new BleEventStats
+            {
+                SensorName = mac, SensorSerial = serial, SensorRssi = rssi,
+                SensorType = (Cyrodor.ZalleRix.CardSimLib.ChipType)sensorTypeId,
+                CommandHexStr = command ?? string.Empty, Tag = tag, StatsLogType = StatsLogType.Stats,
+                EventTime = javaTicks, RequestTime = javaTicks, EventResult = EventResult.NONE
+            };
+            global::Platform.ManagerRegistry.BleEvents.summaryTag(stats);
+            return stats;
+        }
+
+        public void setCacheAccessEndpoint(string cacheAccessEndpoint)
+        {
+            this.CacheAccessEndpoint = cacheAccessEndpoint;
+        }
+
+        /// <summary>
+        /// Fills the extra information: the service the operation is for and, when the reader is
+        /// reached as an access endpoint, its firmware versions. The chip type of the destination
+        /// reader is the sensor type the event reports.
+        /// </summary>
+        public void pushExtraInformation(Cyrodor.ZalleRix.CardSimLib.ChipType destinationReaderType, AccessEndpointReader fromReader, com.cyrodor.Access.Models.Protos.WalletEventExtraInformation.ServiceUpdateDetail serviceType)
+        {
+            if (this.ExtraInformation == null)
+            {
+                this.ExtraInformation = new com.cyrodor.Access.Models.Protos.WalletEventExtraInformation();
+            }
+            this.ExtraInformation.serviceUpdateDetail = serviceType;
+            this.SensorType = destinationReaderType;
+            if (fromReader != null)
+            {
+                var firmwareFile = this.ExtraInformation.firmwareFile ?? new Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor.FirmwareFile();
+                firmwareFile.masterPackage = firmwareFile.masterPackage ?? new Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor.FirmwarePackage();
+                firmwareFile.wifiPackage = firmwareFile.wifiPackage ?? new Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor.FirmwarePackage();
+                firmwareFile.masterPackage.firmwareVersion = fromReader.getMainBleVersion();
+                firmwareFile.wifiPackage.firmwareVersion = fromReader.getMainWifiVersion();
+                this.ExtraInformation.firmwareFile = firmwareFile;
+            }
+        }
+
+        /// <summary>
+        /// Ends the event now with the result, and the exception's message as its error when the
+        /// operation failed by one; a cancelled operation ends as FAIL. The finished event closes
+        /// the BLE event window, which sends the summary.
+        /// </summary>
+        public Task finishProcessingTime(EventResult eventResult, Exception exception, System.Threading.CancellationTokenSource cts)
+        {
+            this.UpdatedTime = DateTimes.ToJavaTicks(DateTime.UtcNow);
+            this.EventResult = cts != null && cts.IsCancellationRequested ? EventResult.FAIL : eventResult;
+            if (exception != null)
+            {
+                this.ErrorCode = exception.GetType().Name;
+                this.ErrorDescription = exception.Message;
+            }
+            global::Platform.ManagerRegistry.BleEvents.summaryTag(this);
+            return Task.CompletedTask;
         }
     }
 }

@@ -143,6 +143,12 @@ namespace com.cyrodor.wallet.authV2.Models
 
         public bool isInLFSession { get; set; }
 
+        /// <summary>
+        /// The scan profile the reader reads the tapped card with (ReaderManager.GetWiegand asks for
+        /// the replay under profile 22); 0 leaves the reader's own.
+        /// </summary>
+        public long scanProfile { get; set; }
+
         public bool isForceCancel { get; set; }
 
 		public CancellationToken cancellationToken { get; set; }
@@ -185,6 +191,52 @@ namespace com.cyrodor.wallet.authV2.Models
         public LfRequestContext(Object sensor)
         {
             this.sensor = sensor;
+        }
+
+        /// <summary>
+        /// The configuration type of the reader the request goes to (its configType, as
+        /// ReaderManager.writeSecure stores it); Unknow without a reader.
+        /// </summary>
+        public com.cyrodor.Access.BL.Managers.SensorConfiguration.ReaderConfigType SensorConfigType
+        {
+            get
+            {
+                var reader = sensor as com.cyrodor.Access.Models.Reader;
+                return reader == null ? com.cyrodor.Access.BL.Managers.SensorConfiguration.ReaderConfigType.Unknow : (com.cyrodor.Access.BL.Managers.SensorConfiguration.ReaderConfigType)reader.configType;
+            }
+        }
+
+        /// <summary>
+        /// The name of the reader the request goes to: its friendly name, else its name.
+        /// </summary>
+        public string DestinationReaderName
+        {
+            get
+            {
+                var reader = sensor as com.cyrodor.Access.Models.Reader;
+                return reader == null ? string.Empty : (string.IsNullOrEmpty(reader.FriendlyName) ? reader.Name : reader.FriendlyName);
+            }
+        }
+
+        /// <summary>
+        /// The chip type of the reader the request goes to.
+        /// </summary>
+        public Cyrodor.ZalleRix.CardSimLib.ChipType DestinationReaderType
+        {
+            get
+            {
+                var reader = sensor as com.cyrodor.Access.Models.Reader;
+                return reader == null ? default(Cyrodor.ZalleRix.CardSimLib.ChipType) : com.cyrodor.Access.Models.ModelsExtension.ReaderExtensions.GetChipType(reader);
+            }
+        }
+
+        /// <summary>
+        /// Names the command at commandIndex of the operation of commandType sent with this request,
+        /// e.g. "NewReader#0" for the first command of a new reader configuration.
+        /// </summary>
+        public string ToSensorCommand(int commandIndex, com.cyrodor.Access.BL.Managers.SensorConfiguration.ReaderConfigType commandType)
+        {
+            return commandType + "#" + commandIndex;
         }
 
         public override string ToString()

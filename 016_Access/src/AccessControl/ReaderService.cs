@@ -75,7 +75,7 @@ namespace AccessControl
 						   type, SuccessPolicy.throw_continue_when_bluetooth_error, RetryPolicy.never, FailPolicy.throw_error)
 					   .addAction (
 						   fallbackType, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<ConfigResult> (sensor, cancellationToken);
 
 			}, sessionID);
 		}
@@ -93,7 +93,7 @@ namespace AccessControl
 					   .setConfigState (handleState)
 					   .addAction (ReaderConfigType.reboot_wait_restore, SuccessPolicy.all_must_success, RetryPolicy.never, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.restart_hid, SuccessPolicy.all_must_success, RetryPolicy.never, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<ConfigResult> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -111,12 +111,12 @@ namespace AccessControl
 				var contextConfig = await collection
 					  .addAction (ReaderConfigType.start_connect, SuccessPolicy.all_must_success, RetryPolicy.never, FailPolicy.stop_and_success)
 					  .addAction (ReaderConfigType.remove_all_bonded, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
-					  .runProcess (sensor, cancellationToken);
+					  .runProcess<Nothing> (sensor, cancellationToken);
 
 				// Any error kept in the context is rethrown so no Reader is built from a sensor
 				// that could not be reached.
 				if (contextConfig.Error != null) {
-					throw contextConfig.Error;
+					throw contextConfig.exception;
 				}
 
 				// The new reader is built from the sensor profile and then takes every identifying
@@ -144,7 +144,7 @@ namespace AccessControl
 				return await collection
 					   .setConfigState (handleState)
 					   .addAction (ReaderConfigType.restart_hid, SuccessPolicy.ignored, RetryPolicy.always_3_times, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<Nothing> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -159,7 +159,7 @@ namespace AccessControl
 					   .setConfigState (handleState)
 					   .addAction (ReaderConfigType.stop_hid, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.send_otp_command, SuccessPolicy.stop_all, RetryPolicy.always_3_times, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<string> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -178,7 +178,7 @@ namespace AccessControl
 					   .addAction (ReaderConfigType.switch_to_app_mode, SuccessPolicy.all_must_success, RetryPolicy.always_3_times, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.disable_locate, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.send_otp_command, SuccessPolicy.throw_continue_when_bluetooth_error, RetryPolicy.always_3_times, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<string> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -193,7 +193,7 @@ namespace AccessControl
 					   .setConfigState (handleState)
 					   .addAction (ReaderConfigType.remove_all_bonded, SuccessPolicy.stop_all, RetryPolicy.always_3_times, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.send_otp_command, SuccessPolicy.throw_continue_when_bluetooth_error, RetryPolicy.always_3_times, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<string> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -211,7 +211,7 @@ namespace AccessControl
 					   .addAction (ReaderConfigType.restart_hid, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.power_cycle, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.restart_hid, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<Nothing> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -223,7 +223,7 @@ namespace AccessControl
 				return await collectionPowerCycle
 					   .setConfigState (handleState)
 					   .addAction (ReaderConfigType.reboot, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<Nothing> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -237,7 +237,7 @@ namespace AccessControl
 				var configResult = await collectionConfig
 								   .setConfigState (handleState)
 								   .addAction (ReaderConfigType.action_led, SuccessPolicy.all_must_success, RetryPolicy.never, FailPolicy.throw_error)
-								   .runProcess (sensor, cancellationToken);
+								   .runProcess<Nothing> (sensor, cancellationToken);
 				return configResult;
 
 			}, sessionID);
@@ -322,7 +322,7 @@ namespace AccessControl
 				// Without result data the status is fail when an error exists and cancel
 				// otherwise, and the method always throws so the caller never sees a null result.
 				StartConfigStatusGlobal.onFollowSaveConfigHasUpdate (contextV2.sensorProfileId, result.Error != null ? StartConfigStatusGlobalType.fail : StartConfigStatusGlobalType.cancel);
-				throw result.Error ?? new Exception ("Something went wrong !!!");
+				throw result.exception ?? new Exception ("Something went wrong !!!");
 			}, sessionID);
 		}
 
@@ -341,7 +341,7 @@ namespace AccessControl
 							  .addAction (
 								  ReaderConfigType.write_question_sheet,
 								  SuccessPolicy.all_must_success, RetryPolicy.always_30_times, FailPolicy.throw_error)
-							  .runProcess (sensor);
+							  .runProcess<Nothing> (sensor);
 				
 				return context;
 			});
@@ -391,7 +391,7 @@ namespace AccessControl
 						ReaderConfigType.link_type, SuccessPolicy.ignored, RetryPolicy.always_3_times, FailPolicy.throw_error)
 					   .endConfigDetail (ReaderConfigType.link_type, ConfigDetailState.success)
 					   .endConfigAll (CoreConstants.WRITE_CONFIG_SUCCESS)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<Nothing> (sensor, cancellationToken);
 			}, sessionID);
 		}
 
@@ -411,7 +411,7 @@ namespace AccessControl
 						ReaderConfigType.write_osdp_detail, SuccessPolicy.all_must_success, RetryPolicy.always_3_times, FailPolicy.throw_error)
 					   .endConfigDetail (ReaderConfigType.write_osdp_detail, ConfigDetailState.success)
 					   .endConfigAll (CoreConstants.WRITE_CONFIG_SUCCESS)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<Nothing> (sensor, cancellationToken);
 			}, sessionID);
 		}
 		
@@ -451,7 +451,7 @@ namespace AccessControl
 			return ErrorCodeMapper.asAsync (async () => {
 				OSDPConfDto osdp = null;
 				if (runInOneSession) {
-					var isSuccess = await Remote.getInstance.connect (sensor.SensorProfile.isAccessRModule (), true);
+					var isSuccess = await Remote.getInstance.connect (sensor, sensor.SensorProfile.isAccessRModule (), true);
 					if (isSuccess) {
 						// The loop runs only while the Pelririo setting reports a connected state and
 						// stops at the first non-null OSDP configuration, so a dropped connection
@@ -477,7 +477,7 @@ namespace AccessControl
 						await Remote.getInstance.disconnect ();
 					}
 				} else if (sensor.IsDirectWired == false) {
-					var result = await Remote.getInstance.setCommand<OsdpConfResult> (SKey.CONFOSDP);
+					var result = await Remote.getInstance.setCommand<OsdpConfResult> (SKey.CONFOSDP, sensor);
 					osdp = result.osdpConfDto;
 				}
 				return osdp?.osdpConf;
@@ -487,7 +487,7 @@ namespace AccessControl
 		public Task<BitTransformation> getBitTransformationConfig (Reader sensor, LfRequestContext lfContext)
 		{
 			return ErrorCodeMapper.asAsync (async () => {
-				var res = await Remote.getInstance.setCommand<BitTransformationResult> (SKey.GET_BIT_TRANSFORMATION);
+				var res = await Remote.getInstance.setCommand<BitTransformationResult> (SKey.GET_BIT_TRANSFORMATION, sensor);
 				return res.bitTransformation;
 			});
 		}
@@ -503,7 +503,7 @@ namespace AccessControl
 
 				DevConfRestResult responseDevConfig = null;
 				if (sensor.IsDirectWired == false) {
-					var r = await Remote.getInstance.setCommand<DevConfResult> (SKey.DEV_CONF);
+					var r = await Remote.getInstance.setCommand<DevConfResult> (SKey.DEV_CONF, sensor);
 					responseDevConfig = r.devConfigData;
 				}
 				return responseDevConfig?.getData ();
@@ -517,7 +517,7 @@ namespace AccessControl
 				// Direct wired readers skip the extender command and get an empty list, never
 				// null.
 				if (sensor.IsDirectWired == false) {
-					var result = await Remote.getInstance.setCommand<ExtenderResult> (SKey.EXTENDER);
+					var result = await Remote.getInstance.setCommand<ExtenderResult> (SKey.EXTENDER, sensor);
 					var responseResultAsJson = result.extenderConfigData.getJsonData ();
 					JArray extenders = null;
 					if (responseResultAsJson != null) {
@@ -543,7 +543,7 @@ namespace AccessControl
 		public Task<PelririoTransportContext<Nothing>> getConfigSupportTags (Reader sensor, LfRequestContext lfContext)
 		{
 			return ErrorCodeMapper.asAsync (async () => {
-				var res = await Remote.getInstance.setCommand<SupportCommandResult> (SKey.SUPPORT_COMMANDS);
+				var res = await Remote.getInstance.setCommand<SupportCommandResult> (SKey.SUPPORT_COMMANDS, sensor);
 				return PelririoTransport.ReadConfigResult.success (res.supportCommand).supportCommand;
 			});
 		}
@@ -554,14 +554,14 @@ namespace AccessControl
 				var collectionRead = new ReaderConfigurationCollection ();
 				return await collectionRead
 							.addAction (ReaderConfigType.read_pelririo_info, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
-							.runProcess (sensor);
+							.runProcess<Nothing> (sensor);
 			});
 		}
 
 		public Task<PelririoTransportContext<Configuration>> getCurrentConfiguration (Reader sensor, LfRequestContext lfContext)
 		{
 			return ErrorCodeMapper.asAsync (async () => {
-				var readConfigResult = await Remote.getInstance.setCommand<ReadConfigResult> (SKey.GET);
+				var readConfigResult = await Remote.getInstance.setCommand<ReadConfigResult> (SKey.GET, sensor);
 				return PelririoTransport.ReadConfigResult.success (readConfigResult.configuration).configuration;
 			});
 		}
@@ -576,14 +576,14 @@ namespace AccessControl
 				return await collectionWifiRead
 							.addAction (ReaderConfigType.read_wifi_info, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
 							.addAction (ReaderConfigType.calculate_wifi_status, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
-							.runProcess (sensor);
+							.runProcess<Nothing> (sensor);
 			});
 		}
 
 		public Task<SensorVersion> getSensorVersion (Reader sensor, LfRequestContext lfContext, bool runInOneSession = true)
 		{
 			return ErrorCodeMapper.asAsync (async () => {
-				var res = await Remote.getInstance.setCommand<SensorVersionResult> (SKey.VERSION);
+				var res = await Remote.getInstance.setCommand<SensorVersionResult> (SKey.VERSION, sensor);
 				return res.sensorVersion;
 			});
 		}
@@ -594,7 +594,7 @@ namespace AccessControl
 				// The scanning lock is held for the whole command so a scan does not run while the
 				// condition is read.
 				using (await ReaderUtils.scanningBusy ()) {
-					var res = await Remote.getInstance.setCommand<SensorConditionResult> (SKey.CONDITION);
+					var res = await Remote.getInstance.setCommand<SensorConditionResult> (SKey.CONDITION, sensor);
 					return (SensorTemperature)res.sensorTemp;
 				}
 			});
@@ -607,7 +607,7 @@ namespace AccessControl
 				var collection = new ReaderConfigurationCollection ();
 				var configResult = await collection
 					   .addAction (ReaderConfigType.generate_transport_key, SuccessPolicy.all_must_success, RetryPolicy.never, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<ConfigResultCode> (sensor, cancellationToken);
 				return configResult;
 				
 			}, sessionID);
@@ -616,7 +616,7 @@ namespace AccessControl
 		public Task<SamDetail> getSamDetail (Reader sensor, LfRequestContext lfContext)
 		{
 			return ErrorCodeMapper.asAsync (async () => {
-				var r = await Remote.getInstance.setCommand<SamDetailResult> (SKey.GET_SAM_INFO);
+				var r = await Remote.getInstance.setCommand<SamDetailResult> (SKey.GET_SAM_INFO, sensor);
 				return r.samDetail;
 			});
 		}
@@ -631,7 +631,7 @@ namespace AccessControl
 				var configResult = await collection
 					   .addAction (ReaderConfigType.read_pelririo_info, SuccessPolicy.ignored, RetryPolicy.never, FailPolicy.throw_error)
 					   .addAction (ReaderConfigType.factory_reset, SuccessPolicy.all_must_success, RetryPolicy.never, FailPolicy.throw_error)
-					   .runProcess (sensor, cancellationToken);
+					   .runProcess<ConfigResultCode> (sensor, cancellationToken);
 
 				return configResult;
 			}, sessionID);
@@ -727,8 +727,8 @@ namespace AccessControl
 				List<WifiSSIDModel> listWifi = new List<WifiSSIDModel> ();
 
 				if (runInOneSession) {
-					var isSuccess = Remote.getInstance.connect (false, autoDisconnect: true).then (async (context) => {
-						WifiScanResult result = await Remote.getInstance.setCommand<WifiScanResult> (SKey.WIFI_SCAN);
+					var isSuccess = Remote.getInstance.connect (sensor, false, autoDisconnect: true).then (async (context) => {
+						WifiScanResult result = await Remote.getInstance.setCommand<WifiScanResult> (SKey.WIFI_SCAN, sensor);
 						if (!result.inValidResult ()) {
 							listWifi = result.wifiScanStatus.wifiList;
 						}
@@ -882,6 +882,60 @@ namespace AccessControl
 			} else {
 				return currentReader;
 			}
+		}
+
+		/// <summary>
+		/// The stored reader with that id (null when none is stored).
+		/// </summary>
+		public Reader get (long id)
+		{
+			return Reader.find (id);
+		}
+
+		/// <summary>
+		/// The calibrated RSSI of the samples: their mean, or null when fewer than minSample
+		/// samples were read.
+		/// </summary>
+		public int? calibrationRSSI (IList<int> samples, int minSample = 5)
+		{
+			if (samples == null || samples.Count < minSample) {
+				return null;
+			}
+			long sum = 0;
+			foreach (var rssi in samples) {
+				sum += rssi;
+			}
+			return (int)Math.Round ((double)sum / samples.Count);
+		}
+
+		/// <summary>
+		/// Whether a PKI reader is connected for that building access; -1 (the default) asks
+		/// whether one is connected at all.
+		/// </summary>
+		public bool hasPKIConnected (long baID = -1)
+		{
+			var readers = Platform.ManagerRegistry.Readers;
+			return baID == -1 ? readers.PKIReaderConnected != null : readers.HasPKIConnected (baID);
+		}
+
+		/// <summary>
+		/// Writes the OSDP configuration to the reader of the remote session (ReaderManager's
+		/// OSDP update) and gives what was written, or null when the write failed.
+		/// </summary>
+		private async Task<OSDPConf> writeOSDPInfo (OSDPConfDto osdp, LfRequestContext lfContext)
+		{
+			var sensor = Remote.getInstance.sensor;
+			if (sensor == null || osdp?.osdpConf == null) {
+				return null;
+			}
+			sensor.OsdpConfiguration = osdp.osdpConf;
+			var result = await Platform.ManagerRegistry.Readers.UpdateOSDPInfo (sensor, null);
+			return result.isSuccess ? sensor.OsdpConfiguration : null;
+		}
+
+		public IPelririoAesExchanger getPelririoAesExchanger (Reader sensor, string aesKey = null)
+		{
+			return new PelririoAesExchanger (sensor, aesKey);
 		}
 	}
 }

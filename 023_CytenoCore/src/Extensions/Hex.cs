@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 
@@ -42,6 +43,45 @@ namespace Cyteno.Core.Extensions
                 return output;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Uppercase, two digits per byte: {0x6D, 0x00} gives "6D00".
+        /// </summary>
+        public static string encode(byte[] source)
+        {
+            return encode(source, 0, source.Length);
+        }
+
+        /// <summary>
+        /// Uppercase hex of length bytes from offset on: {0x6D, 0x01, 0x02} from 1 for 2 gives "0102".
+        /// </summary>
+        public static string encode(byte[] source, int offset, int length)
+        {
+            var builder = new StringBuilder(length * 2);
+
+            for (int i = offset, end = offset + length; i < end; i++)
+            {
+                builder.AppendFormat("{0:X2}", source[i]);
+            }
+
+            return builder.ToString();
+        }
+
+        /// <summary>
+        /// Each frame in uppercase hex, each followed by the separator: {{0x01}, {0x90, 0x00}} gives
+        /// "01,9000,".
+        /// </summary>
+        public static string encode(IList<byte[]> frames, char separator = ',')
+        {
+            var builder = new StringBuilder();
+
+            foreach (var frame in frames)
+            {
+                builder.Append(encode(frame)).Append(separator);
+            }
+
+            return builder.ToString();
         }
     }
 }

@@ -79,6 +79,27 @@ namespace Cyteno.Core.Extensions
             return long.TryParse(str, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
         }
 
+        /// <summary>
+        /// The value's text, or null for null.
+        /// </summary>
+        public static string AsString(this object value)
+        {
+            return value?.ToString();
+        }
+
+        /// <summary>
+        /// True for "true" in any case (a JSON bool's text), "T" or "1"; any other text, or null,
+        /// is false.
+        /// </summary>
+        public static bool ToBooleanV2(this string str)
+        {
+            if (string.IsNullOrEmpty(str)) return false;
+            var text = str.Trim();
+            return string.Equals(text, "true", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(text, "T", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(text, "1", StringComparison.Ordinal);
+        }
+
         public static decimal ToDecimal(this string str)
         {
             return decimal.Parse(str, CultureInfo.InvariantCulture);

@@ -149,6 +149,22 @@ namespace Cyteno.Core.JSON
       return retVal;
     }
 
+    /// <summary>
+    /// The key's value, as Get gives it (null when the key is absent).
+    /// </summary>
+    public object this[string key]
+    {
+      get { return Get(key); }
+    }
+
+    /// <summary>
+    /// The object the JSON text holds, as the string constructor reads it.
+    /// </summary>
+    public static JSONObject Parse(string src)
+    {
+      return new JSONObject(src);
+    }
+
     public bool Has(string key)
     {
       return iDictionary.ContainsKey(key);

@@ -121,6 +121,41 @@ namespace Cyteno.Core.Services
             Logger?.Error(name, message + " " + ex.Message + " ==== " + ex.StackTrace);
         }
 
+        /// <summary>
+        /// An exception met in a standard flow: logged as Exception does.
+        /// </summary>
+        public static void STD_Exception(string name, string message, Exception ex)
+        {
+            Exception(name, message, ex);
+        }
+
+        /// <summary>
+        /// Logs the message at the given level.
+        /// </summary>
+        public static void Write(string name, string message, LogLevel level)
+        {
+            switch (level)
+            {
+                case LogLevel.FATAL:
+                    Fatal(name, message);
+                    break;
+                case LogLevel.ERROR:
+                    Error(name, message);
+                    break;
+                case LogLevel.WARNING:
+                    Warning(name, message);
+                    break;
+                case LogLevel.INFO:
+                    Info(name, message);
+                    break;
+                case LogLevel.OFF:
+                    break;
+                default:
+                    Debug(name, message);
+                    break;
+            }
+        }
+
         public static void Fatal(string name, string message)
         {
             if (IsIgnoreLog)
@@ -171,6 +206,19 @@ namespace Cyteno.Core.Services
         public static void SetIgnoreLog(bool value)
         {
             IsIgnoreLog = value;
+        }
+
+        /// <summary>
+        /// A message with no tag.
+        /// </summary>
+        public static void Debug(string message)
+        {
+            Debug(string.Empty, message);
+        }
+
+        public static void Error(string message)
+        {
+            Error(string.Empty, message);
         }
 
         /// <summary>

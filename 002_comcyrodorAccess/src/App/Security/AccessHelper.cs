@@ -47,7 +47,7 @@ namespace App.Security
             bool isSamlEnabled = false;
             bool isGenericEnabled = false;
 
-            var serverInfo = await LoadingOverlay.RunWithLoadingText<SsoServerInfo>(
+            var serverInfo = await com.cyrodor.Access.LoadingRunner.RunWithLoadingText<SsoServerInfo>(
                 SsoServiceLocator.GetService().GetSupportSsoServer(email, default),
                 TranslationData.AUTHENTICATING,
                 true,

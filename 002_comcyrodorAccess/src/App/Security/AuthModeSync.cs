@@ -5,6 +5,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Cyteno.Core.Services;
+using Access.Sdk;
+using AccessUtilities;
+using Platform;
 
 namespace App.Security
 {
@@ -16,7 +19,7 @@ namespace App.Security
         /// Resolved through the ServiceLocator on each access, so each use asks the locator again
         /// rather than keeping one instance.
         /// </summary>
-        private BleAuthContext BleAuth => ServiceLocator.Resolve<BleAuthContext>(this);
+        private IAccessControlService BleAuth => ServiceLocator.get<IAccessControlService>();
 
         protected virtual IDictionary<string, string> GetRequestHeaders()
         {
@@ -34,7 +37,7 @@ namespace App.Security
         /// </summary>
         public async Task SyncAutoAuthModeAsync(bool forceUpdate = false)
         {
-            AutoAuthMode curMode = AutoAuthModeRules.doCheckAutoAuthMode();
+            AutoAuthMode curMode = WalletSettingHelper.doCheckAutoAuthMode();
             if (BleAuth.getAuthMode() != curMode || forceUpdate)
             {
                 Log.Debug(logTag, string.Format("Detect rule change -> {0}", curMode));
@@ -51,11 +54,11 @@ namespace App.Security
         /// </summary>
         protected void UpdateShakeToOpenMotion()
         {
-            var listCred = ManagerRegistry.BuildingAccessManager().GetAll();
+            var listCred = ManagerRegistry.BuildingAccesses.GetAll();
             var hasShake = false;
             foreach (var item in listCred)
             {
-                var setting = ManagerRegistry.WalletCredentialSettingManager().Get(item.ID);
+                var setting = ManagerRegistry.WalletCredentialSettings.Get(item.ID);
                 if (setting != null && setting.IsShakeToOpen)
                 {
                     hasShake = setting.IsShakeToOpen;

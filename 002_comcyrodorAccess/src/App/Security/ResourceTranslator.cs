@@ -7,7 +7,7 @@ using System.Resources;
 namespace App.Security
 {
     //Centralized Translator
-    public class ResourceTranslator : TranslatorBase
+    public class ResourceTranslator : AccessUtilities.ITranslator
     {
         public string Translate(TRANSLATOR_KEY KeyId)
         {

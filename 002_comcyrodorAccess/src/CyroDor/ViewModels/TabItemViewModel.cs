@@ -6,6 +6,8 @@ using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {
+    using Color = Xamarin.Forms.Color;
+
     public class TabItemViewModel : INotifyPropertyChanged
     {
         private string activedImageSource;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Polly;
 using Xamarin.Forms;
@@ -140,7 +141,7 @@ namespace com.cyrodor.Access.UI.Pages
         public void CheckBattery(Reader reader)
         {
             bool checkBattery = reader?.BatteryLevelWarning ?? false;
-            if (!iBatteryWarningShowing && !ReviewMode.IsInReview() && checkBattery)
+            if (!iBatteryWarningShowing && !ApplicationService.TestModeEnabled() && checkBattery)
             {
                 var listener = ListenerRegistry.GetListener();
                 ThreadUtils.H(async () =>
@@ -161,7 +162,7 @@ namespace com.cyrodor.Access.UI.Pages
                             if (!await DisplayAlert(string.Empty, TranslationData.BATTERY_WARNING, TranslationData.OK, TranslationData.DONT_SHOW_AGAIN))
                             {
                                 reader.BatteryLevelWarning = false;
-                                await PageHelper.Resolve<ReaderRepository>(this).set(reader);
+                                await ManagerRegistry.Readers.Set(reader);
                             }
                         }
                     }
@@ -180,7 +181,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         public async Task<bool> DoCheckBluetooth(bool isForceShowWarning = false)
         {
-            if (ReviewMode.IsInReview())
+            if (ApplicationService.TestModeEnabled())
             {
                 return false;
             }
@@ -195,7 +196,7 @@ namespace com.cyrodor.Access.UI.Pages
         //bluetooth
         protected async Task CheckBluetooth(bool status, bool isForceShowWarning = false)
         {
-            if (ReviewMode.IsInReview())
+            if (ApplicationService.TestModeEnabled())
             {
                 return;
             }
@@ -269,7 +270,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         public async Task CheckNfc()
         {
-            if (ReviewMode.IsInReview())
+            if (ApplicationService.TestModeEnabled())
             {
                 return;
             }
@@ -301,7 +302,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 return;
             }
-            if (!AppSession.GetUserAssets().hasHceData())
+            if (!ManagerRegistry.DesFire.GetAll().Any())
             {
                 return;
             }
@@ -381,14 +382,14 @@ namespace com.cyrodor.Access.UI.Pages
                 { //retry
                     // On retry, the offline state is checked first and then the user is
                     // re-authenticated against the main page.
-                    await AppSession.CheckRunOffline();
-                    await AppSession.GetUser().ReAuthenticate(PageHelper.GetMainPage(this), false, true);
+                    await ManagerRegistry.CheckRunOffline();
+                    await ManagerRegistry.Authentication.ReAuthenticate(ManagerRegistry.Users.GetActiveUser(false), false, true);
                 }
             }, null, null);
         }
         protected void showMasterDetail()
         {
-            var mp = AppNavigator.GetInstance().GetMainPage();
+            var mp = App.Instance.GetMainPage();
             if (mp == null)
             {
                 return;

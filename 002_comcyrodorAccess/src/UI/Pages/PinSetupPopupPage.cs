@@ -17,7 +17,7 @@ using com.cyrodor.Access.Server;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public class PinSetupPopupPage : PopupPage, IBaseUIWithListener
+    public class PinSetupPopupPage : PopupPage, IListener
     {
         public PinSetupPopupPage(IList<Reader> readerList, bool isShowPin = false, long userId = -1)
         {

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
-using A;
 using Xamarin.Forms;
 using System.Runtime;
 
@@ -189,7 +188,7 @@ namespace com.cyrodor.Access.UI.Pages
 		/// that one, is still passed to the base handler, and its result is what the caller gets
 		/// back.
 		/// </summary>
-		protected override async Task<bool> HandleServerException(IIapi apiError)
+		protected override async Task<bool> HandleServerException(Server.ApiException apiError)
 		{
 			if (apiError.ErrorCode() == ErrorCodes.PASSWORD_FAILED)
 			{

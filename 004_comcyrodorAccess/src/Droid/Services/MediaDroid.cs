@@ -10,6 +10,8 @@ using Android.Graphics;
 using Android.OS;
 using Android.Provider;
 using com.cyrodor.Access.Models;
+using App.Platform;
+using MediaService = Platform.MediaService;
 using Cyteno.Core.Android;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
@@ -34,7 +36,7 @@ namespace com.cyrodor.Access.Droid.Services
     /// rotates and stores images. One pending take-or-pick request is tracked at a time through tcs
     /// and iUrlPickPhoto.
     /// </summary>
-    internal class MediaDroid : BaseMediaService
+    internal class MediaDroid : PlatformMediaService
     {
         #region take / pick images
 
@@ -423,12 +425,12 @@ namespace com.cyrodor.Access.Droid.Services
         {
             if (bitmap != null)
             {
-                var scalingBytesData = await MediaService.Instance.ScalingMediaBytes(bitmap.GetBytes());
+                var scalingBytesData = await MediaService.ScalingMediaBytes(bitmap.GetBytes());
                 // Store bitmap
-                var rs = await MediaService.Instance.SaveScalingMediaBytes(scalingBytesData);
+                var rs = await MediaService.SaveScalingMediaBytes(scalingBytesData);
                 if (!System.String.IsNullOrEmpty(rs))
                 {
-                    MediaFile media = await MediaService.Instance.GetMediaFile(rs);
+                    MediaFile media = await MediaService.GetMediaFile(rs);
                     Cyteno.Core.Services.GPSPosition position = await getPosition(media.GetFullPath());
                     if (media != null)
                     {
@@ -497,7 +499,7 @@ namespace com.cyrodor.Access.Droid.Services
         /// An image counts as valid when its bounds decode to a positive width and height.
         /// Exceptions count as invalid.
         /// </summary>
-        public override Boolean ValidImage(String filePath)
+        protected override Boolean doValidImage(String filePath)
         {
             var ok = false;
             try

@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using A;
+using AccessControl;
 using Android.Content;
 using Android.Provider;
 using com.cyrodor.Access.Droid.Utils;
@@ -8,7 +8,7 @@ using Cyteno.Core.Android;
 
 namespace com.cyrodor.Access.Droid.Services
 {
-    public class WalletAppServiceDroid : ACoreServiceAPI
+    public class WalletAppServiceDroid : AppServiceDroid
     {
         public WalletAppServiceDroid()
         {
@@ -63,7 +63,7 @@ namespace com.cyrodor.Access.Droid.Services
                     {
                         // TrySetResult ignores repeated callbacks once the task has been
                         // completed.
-                        completionSource?.TrySetResult(A.t.ToJson(rawData));
+                        completionSource?.TrySetResult(JsonExtensions.ToJson(rawData));
                     }
                     else
                     {

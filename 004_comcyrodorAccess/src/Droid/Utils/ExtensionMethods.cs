@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using Android.Content;
+using Android.OS;
 using Android.Views;
 using Android.Widget;
 
@@ -45,6 +47,22 @@ namespace com.cyrodor.Access.Droid.Utils
             // is not a T, the result is null.
             var propInfo = obj.GetType().GetProperty("Instance");
             return propInfo == null ? null : propInfo.GetValue(obj, null) as T;
+        }
+
+        /// <summary>
+        /// Adds, for each activity that can handle the intent, a copy of the intent aimed at that
+        /// activity, so a chooser can offer them.
+        /// </summary>
+        public static void AppendIntents(this IList<IParcelable> list, Intent intent)
+        {
+            var packageManager = Android.App.Application.Context.PackageManager;
+            foreach (var resolveInfo in packageManager.QueryIntentActivities(intent, 0))
+            {
+                var target = new Intent(intent);
+                target.SetComponent(new ComponentName(resolveInfo.ActivityInfo.PackageName, resolveInfo.ActivityInfo.Name));
+                target.SetPackage(resolveInfo.ActivityInfo.PackageName);
+                list.Add(target);
+            }
         }
 
 

@@ -30,6 +30,7 @@ namespace com.cyrodor.Access.Droid.di
             DependencyService.Register<IBiometricService, BiometricServiceDroid>();
             DependencyService.Register<LocalizeService, LocalizeServiceDroid>();
             DependencyService.Register<IFCMService, FCMServiceDroid>();
+            DependencyService.Register<DeviceService, DeviceServiceAndroid>();
             _isInitialized = true;
         }
 

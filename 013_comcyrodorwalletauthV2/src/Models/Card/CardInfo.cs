@@ -25,7 +25,13 @@ namespace com.cyrodor.wallet.authV2.Models.Card
         SafeProx=10,
         ExtenderLf=11,
         MifareClassic256bytes=12,
-        MifareClassic16k=13
+        MifareClassic16k=13,
+        /// <summary>
+        /// The card holder's unique ID (CHUID) as a reader reads it off a tapped card, used to
+        /// learn a card's Wiegand number (ReaderManager.GetWiegand). The SDK has no such type, so
+        /// it maps to Lf there.
+        /// </summary>
+        CARD_CHUID=14
     }
     /// <summary>
     /// There are no explicit values, so PCSC is 0 and also the default.
@@ -34,6 +40,11 @@ namespace com.cyrodor.wallet.authV2.Models.Card
     {
         PCSC,
         Mifare,
-        Type4
+        Type4,
+        /// <summary>
+        /// The reader finds the card's technology itself (ReaderManager.GetWiegand). The SDK has
+        /// no such technology, so it maps to Mifare there.
+        /// </summary>
+        AUTO_SCAN
     }
 }

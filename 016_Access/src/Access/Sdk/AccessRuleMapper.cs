@@ -1,5 +1,6 @@
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.sdk.lib.Const;
+using AccessResponse = AccessControl.AuthResult;
 
 namespace Access.Sdk
 {
@@ -49,7 +50,7 @@ namespace Access.Sdk
 			}
 
 			// UND is treated as "no mapping", so only errors handled above produce a result.
-			return m.Response != AccessResponse.UND ? m : null;
+			return (m.Response ?? AccessResponse.UND) != AccessResponse.UND ? m : null;
 		}
 	}
 }

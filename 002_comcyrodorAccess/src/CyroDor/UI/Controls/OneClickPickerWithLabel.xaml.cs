@@ -12,6 +12,8 @@ using com.cyrodor.wallet.sdk.lib;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {
+    using Color = Xamarin.Forms.Color;
+
     public partial class OneClickPickerWithLabel : ContentView
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource),

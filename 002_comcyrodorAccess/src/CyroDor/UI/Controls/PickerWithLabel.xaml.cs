@@ -13,6 +13,8 @@ using com.cyrodor.Access.UI;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {
+    using Color = Xamarin.Forms.Color;
+
     public partial class PickerWithLabel : ContentView
     {
         ItemData selectedItemData = null;

@@ -43,7 +43,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
                     start = startIndex,
                     limit = 10,
                     status = firmwareStatus,
-                    order = Order.DESCENDING.GetDescription(),
+                    order = Order.DESC.GetDescription(),
                     orderBy = OrderBy.ID.GetDescription(),
                     firmwareType = firmwareType.ToArray()
                 }, cancellationToken);

@@ -7,6 +7,8 @@ using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
 {
+    using Color = Xamarin.Forms.Color;
+
     /// <summary>
     /// Row view model for one nearby reader. It copies the Reader's fields into bindable properties
     /// so the list updates through change notifications.
@@ -169,7 +171,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
             set
             {
                 isActive = value;
-                CellColor = isActive ? Color.Black : Color.GreyText;
+                CellColor = isActive ? Color.Black : CyroDor.Color.GreyText;
                 // Assigning the current path back to itself still raises a change notification.
                 ReaderRSSIImagePath = isActive ? ReaderRSSIImagePath : "RSSI0.png";
                 NotifyPropertyChanged(nameof(IsActive));

@@ -118,7 +118,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.EnumPage
                 // Checked rows use BlueText and unchecked ones go transparent, so the initial
                 // WhiteSmoke shows only until IsChecked is first set.
                 case nameof(this.IsChecked):
-                    this.CheckedColor = this.IsChecked ? Color.BlueText : Color.Transparent;
+                    this.CheckedColor = this.IsChecked ? CyroDor.Color.BlueText : Color.Transparent;
                     break;
             }
         }

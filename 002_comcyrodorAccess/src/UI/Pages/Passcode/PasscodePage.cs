@@ -1,5 +1,4 @@
 using System;
-using A;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages.Popup;
 using FFImageLoading.Forms;

@@ -10,5 +10,10 @@ namespace com.cyrodor.Access.UI.Pages.Tutorial
         public BaseCarouselPage() : base(default(T))
         {
         }
+
+        /// <summary>
+        /// Set by the carousel that holds the page; the page calls it with its result when it is done.
+        /// </summary>
+        public System.Action<T> Done { get; set; }
     }
 }

@@ -9,7 +9,6 @@ using System;
 using Cyteno.Core.Android;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
-using Cyteno.Xamarin.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -75,6 +74,42 @@ namespace com.cyrodor.Access.Droid.UI.Pages
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Keeps the activity's action bar in step with the page the detail shows: its title, or no
+        /// bar for the pages that draw their own.
+        /// </summary>
+        void doUpdateTitleView()
+        {
+            var page = Element as MainPage;
+            var actionBar = (Context as Android.App.Activity)?.ActionBar;
+            if (page == null || actionBar == null)
+            {
+                return;
+            }
+
+            if (ShouldHideActionbar(page))
+            {
+                if (actionBar.IsShowing)
+                {
+                    actionBar.Hide();
+                }
+                return;
+            }
+
+            if (!actionBar.IsShowing)
+            {
+                actionBar.Show();
+            }
+
+            Xamarin.Forms.Page current = page.Detail is Xamarin.Forms.NavigationPage navPage ? navPage.CurrentPage : page.Detail;
+            string title = current?.Title ?? page.Title;
+            if (title != iTitle)
+            {
+                iTitle = title;
+                actionBar.Title = title;
+            }
         }
     }
 

@@ -29,7 +29,12 @@ namespace Cyrodor.ZalleRix.CardSimLib.Card
         MIFARE_1k = MifareClassic1k,
         MIFARE_4k = MifareClassic4k,
         MIFARE_256bytes = MifareClassic256bytes,
-        MIFARE_16k = MifareClassic16k
+        MIFARE_16k = MifareClassic16k,
+        /// <summary>
+        /// A 26-bit Wiegand card, the type a reader session is set up with to put the reader into
+        /// DFU (ReaderManager.EnableDFU).
+        /// </summary>
+        Wiegand26 = 19
     }
 
     /// <summary>
@@ -41,6 +46,10 @@ namespace Cyrodor.ZalleRix.CardSimLib.Card
         Mifare,
         Type4,
         MifareClassicType,
-        TechNfcA
+        TechNfcA,
+        /// <summary>
+        /// HID technology, with Wiegand26 for the DFU session (ReaderManager.EnableDFU).
+        /// </summary>
+        Hid
     }
 }

@@ -32,5 +32,22 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
       
       CsnReverseBytes = 2,
     }
+
+    /// <summary>
+    /// Whether the reader transforms the card bits at all. The tag number is not given anywhere in
+    /// the code; 2 is the next one after transformationAlgorithm.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(2, Name = @"transformationMode")]
+    public BitManipulationMode TransformationMode { get; set; }
+  }
+
+  /// <summary>
+  /// The bit manipulation a reader applies to the card data it reads. Only Disabled is named by the
+  /// code (the state read back when the reader does not answer); other values are read as numbers.
+  /// </summary>
+  [global::ProtoBuf.ProtoContract()]
+  public enum BitManipulationMode
+  {
+    Disabled = 0,
   }
 }

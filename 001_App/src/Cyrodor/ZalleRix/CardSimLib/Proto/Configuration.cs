@@ -845,6 +845,14 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
     /// </summary>
     [global::ProtoBuf.ProtoMember(103, Name = @"timeZoneConfig")]
     public TimeZone timeZoneConfig { get; set; }
+
+    /// <summary>
+    /// The tags of this message the reader accepts, as it answers the config-capabilities request
+    /// (ReaderManager.GetConfigSupportTags). No tag number for it is given anywhere in the code;
+    /// 104 is the next one after the last declared.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(104, Name = @"configurationTags", IsPacked = true)]
+    public List<uint> ConfigurationTags { get; } = new List<uint>();
     
     
     /// <summary>

@@ -13,5 +13,6 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
     {
         VirtualWalletPage = 0,
         ParamsPage = 1,
+        FACILITY = 2,
     }
 }

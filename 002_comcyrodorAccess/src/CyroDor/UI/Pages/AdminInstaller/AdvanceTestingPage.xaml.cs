@@ -1,4 +1,3 @@
-using B;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.BL.Managers.Events;
 using com.cyrodor.Access.Helper.Models;

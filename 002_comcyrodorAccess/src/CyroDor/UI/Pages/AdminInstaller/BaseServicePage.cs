@@ -1,4 +1,3 @@
-using B;
 using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Helper;
@@ -19,6 +18,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller {
     public class BaseServicePage : ContentPageAsync<Reader>, INavigationBar
     {
         public BaseServicePage(Reader reader) : base(reader) { }
+        // The reader the service screen works on; each screen sets it from its constructor.
+        protected Reader iReader;
         protected void onConfigStateHandle(PelririoConfigContext context)
         {
             iProgressDialog.Do(context);

@@ -30,7 +30,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Base
 		{
 			// Load notification differs by platform: Android fires it on the first layout pass and
 			// later appearances, iOS on every appearance.
-			_isAndroid = Device.RuntimePlatform == Device.Android;
+			_isAndroid = Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android;
 			isFirstTimeInstance = true;
 
 			if ( this is IContentPage p )

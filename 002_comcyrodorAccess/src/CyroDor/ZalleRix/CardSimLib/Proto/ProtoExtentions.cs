@@ -20,7 +20,7 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SENSOR_KEYPAD_OUTPUT_FORMAT_CHAR;
                 case KeypadDataFormat.Dorado:
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SENSOR_KEYPAD_OUTPUT_FORMAT_DORADO;
-                case KeypadDataFormat.Unknown:
+                case KeypadDataFormat.FormatUnknown:
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.UNKNOW;
                 // Values without a case show their enum name untranslated, so a new member still
                 // gets a label rather than failing.
@@ -45,7 +45,7 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SENSOR_KEYPAD_BACK_LIGHT_MODE_ON_BY_CARD_READ;
                 case BackLightMode.OnKeypress:
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SENSOR_KEYPAD_BACK_LIGHT_MODE_ON_KEYPRESS;
-                case BackLightMode.Unknown:
+                case BackLightMode.BlModeUnknown:
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.UNKNOW;
                 // An unlisted mode falls back to its raw enum name.
                 default:
@@ -61,11 +61,11 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
         {
             switch (mode)
             {
-                case KeypadConfig.OperatingMode.CompletePin:
+                case KeypadConfig.OperatingMode.TransmitCompletePin:
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SENSOR_KEYPAD_OPERATING_MODE_TRANSMIT_COMPLETE_PIN;
-                case KeypadConfig.OperatingMode.EachKey:
+                case KeypadConfig.OperatingMode.TransmitEachKey:
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SENSOR_KEYPAD_OPERATING_MODE_TRANSMIT_EACH_KEY;
-                case KeypadConfig.OperatingMode.Unknown:
+                case KeypadConfig.OperatingMode.OperatingModeUnknown:
                     return com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.UNKNOW;
                 // Any other value appears as its enum name, not translated.
                 default:

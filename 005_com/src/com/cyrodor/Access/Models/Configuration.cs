@@ -96,6 +96,29 @@ namespace com.cyrodor.Access.Models
             set { LocalSettings.Get().AddOrUpdateValue(Key("OldDeviceToken"), value); }
         }
 
+        /// <summary>
+        /// This device's ID (its UDID) as the server knows it.
+        /// </summary>
+        public string DeviceID
+        {
+            get { return Cyteno.Core.Services.Device.Info?.UDID; }
+        }
+
+        /// <summary>
+        /// The UID kept for the account until it is activated; Active makes it the APIUUID.
+        /// </summary>
+        public string TempUID
+        {
+            get { return LocalSettings.Get().GetValueOrDefault(Key("TempUID"), string.Empty); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("TempUID"), value); }
+        }
+
+        public string APIUUID
+        {
+            get { return LocalSettings.Get().GetValueOrDefault(Key("APIUUID"), string.Empty); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("APIUUID"), value); }
+        }
+
         public string ServerUrl
         {
             get { return LocalSettings.Get().GetValueOrDefault(Key("ServerUrl"), string.Empty); }
@@ -651,7 +674,42 @@ namespace com.cyrodor.Access.Models
         }
         #endregion
 
+        /// <summary>
+        /// The access reports of the signed-in user, as ManagerRegistry keeps them.
+        /// </summary>
+        public com.cyrodor.Access.BL.Managers.AccessReportManager AccessReport
+        {
+            get { return global::Platform.ManagerRegistry.AccessReports; }
+        }
+
         #region Static Methods
+
+        /// <summary>
+        /// The account of the active user; null when no user is active.
+        /// </summary>
+        public Account Account
+        {
+            get { return com.cyrodor.Access.BL.Models.AppState.Get().GetActiveUser(false)?.Account; }
+        }
+
+        public long AccountId
+        {
+            get { return Account?.ID ?? -1; }
+        }
+
+        public long UserId
+        {
+            get { return com.cyrodor.Access.BL.Models.AppState.Get().ActiveUserID; }
+        }
+
+        /// <summary>
+        /// The company the SDK runs for; -1 when none.
+        /// </summary>
+        public long SDKCompanyId
+        {
+            get { return LocalSettings.Get().GetValueOrDefault(Key("SDKCompanyId"), -1L); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("SDKCompanyId"), value); }
+        }
 
         /// <summary>
         /// Each field name is scoped under "Configuration", so the same field name used by another

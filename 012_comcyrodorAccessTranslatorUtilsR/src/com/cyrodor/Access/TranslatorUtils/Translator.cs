@@ -60,6 +60,14 @@ namespace com.cyrodor.Access.TranslatorUtils
             return doTranslate(language, key);
         }
 
+        /// <summary>
+        /// The key's text in the current language, as Translate gives it.
+        /// </summary>
+        public static string Get(string key)
+        {
+            return Translate(key);
+        }
+
         public static bool HasKey(string key)
         {
             // HasKey must normalise a key exactly as doTranslate does, or the two disagree on

@@ -13,7 +13,7 @@ namespace Cyteno.Core.Android.Utils
         /// <summary>
         /// The bitmap as JPEG bytes; null when there is no bitmap or it cannot be compressed.
         /// </summary>
-        public static byte[] GetBytes(Bitmap bitmap)
+        public static byte[] GetBytes(this Bitmap bitmap)
         {
             if (bitmap == null)
             {
@@ -28,6 +28,14 @@ namespace Cyteno.Core.Android.Utils
                 }
                 return stream.ToArray();
             }
+        }
+
+        /// <summary>
+        /// The MIME type of a file, from its name's extension; null when it is not known.
+        /// </summary>
+        public static string GetType(string fileName)
+        {
+            return Cyteno.Core.Services.Device.MineType(fileName);
         }
 
         /// <summary>

@@ -211,6 +211,14 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
+        /// One page of the reports of a building access between two times given in ticks.
+        /// </summary>
+        public Task<IList<AccessReport>> GetEvenOnBuildingAccess(User user, BuildingAccess ba, long fromTicks, long toTicks, int startIndex, int limit)
+        {
+            return global::App.Auth.ClientRegistry.GetOrRegisterMain().GetNotifier().ListByBuildingAccess(user.AccountID, user.ID, ba.ID, new DateTime(fromTicks), new DateTime(toTicks), startIndex, limit);
+        }
+
+        /// <summary>
         /// Reports are queued only when a filter is set and accepts them; with no filter every
         /// report is dropped.
         /// </summary>

@@ -13,6 +13,8 @@ using Polly;
 using System.Net.Http;
 using Cyteno.Core.Services;
 using Platform;
+using com.cyrodor.Access.TranslatorUtils;
+using Cyteno.Core.Utils;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -98,7 +100,7 @@ namespace com.cyrodor.Access.BL.Managers
             if (rsp != null)
             {
                 LastDeepLinkData = rsp.QRCode;
-                com.cyrodor.Access.Models.Intent intent = new com.cyrodor.Access.Models.Intent();
+                Router.Intent intent = new Router.Intent();
                 intent.Data = LastDeepLinkData;
                 Router.Instance.RouteDeepLink(intent);
             }
@@ -257,7 +259,7 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<PasswordPolicy> FetchPasswordPolicy(String userName)
         {
             Account accInfo = new Account();
-            accInfo.Credential = new Models.Credential();
+            accInfo.Credential = new BasicCredential();
             accInfo.Credential.Username = userName;
             var tokenAcc = await APIRes.UseToken(CyroDorManager.TokenUsingCase.ACCOUNT,
              String.Format("{0}.{1}", accInfo.Credential.Username, Configuration.Get().DeviceID));
@@ -527,7 +529,7 @@ namespace com.cyrodor.Access.BL.Managers
             cancellationToken.ThrowIfCancellationRequested();
 
             Account accInfo = new Account();
-            accInfo.Credential = new Models.Credential();
+            accInfo.Credential = new BasicCredential();
             JSONObject rspData = await APIRes.GetActiveCallStatus(accInfo, URLExt.Parse("enduser/requestActivateOtp"),
                                        new JSONObject().Put("phoneNumber", phoneNumber).Put("callId", callId),
                                        cancellationToken: cancellationToken);
@@ -618,7 +620,7 @@ namespace com.cyrodor.Access.BL.Managers
             cancellationToken.ThrowIfCancellationRequested();
 
             Account accInfo = new Account();
-            accInfo.Credential = new Models.Credential();
+            accInfo.Credential = new BasicCredential();
             JSONObject rspData = await APIRes.GetActiveCallStatus(accInfo, URLExt.Parse("enduser/requestActivateOtp"),
                                        new JSONObject().Put("phoneNumber", phoneNumber).Put("callId", callId),
                                        cancellationToken: cancellationToken);
@@ -755,7 +757,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<User> VerifyAttestation(string attestationBase64, string clientDataHash, string keyIdentifier, string challenge, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var activeUser = ManagerRegistry.Users.GetActive();
+            var activeUser = ManagerRegistry.Users.GetActiveUser();
             if (activeUser != null)
             {
                 var regRsp = await CyroDorDevice.GetInstance().VerifyAttestation(activeUser.Account.Credential.Username, null, attestationBase64, clientDataHash, keyIdentifier, challenge);

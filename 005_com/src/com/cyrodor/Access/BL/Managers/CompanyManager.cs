@@ -197,5 +197,10 @@ namespace com.cyrodor.Access.BL.Managers
             IList<Tag> tags = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().GetAllUserTag(user.AccountID, user.ID, cancellationToken);
             return tags;
         }
+
+        /// <summary>
+        /// The site-transaction calls of Fetch(User, long).
+        /// </summary>
+        private readonly SiteTransactionApi apiManager = new SiteTransactionApi();
     }
 }

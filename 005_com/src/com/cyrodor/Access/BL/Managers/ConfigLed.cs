@@ -10,6 +10,10 @@ namespace com.cyrodor.Access.BL.Managers
         RED,
         GREEN,
         BLUE,
-        DEFAULT
+        DEFAULT,
+        /// <summary>
+        /// 016 ReaderService's name for NONE (its LED defaults).
+        /// </summary>
+        disable = NONE
     }
 }

@@ -147,5 +147,24 @@ namespace com.cyrodor.Access.BL.Managers
             return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetReportStore().TerminateSessionByAccount(accountID, deviceKey, cancellationToken);
         }
         #endregion
+
+        /// <summary>
+        /// The server's configuration of a reader: its record is fetched by serial and, when asked,
+        /// the server-side Wi-Fi settings (host, polling, token, configuration) are kept on the
+        /// reader.
+        /// </summary>
+        public async Task<Reader> GetConfig(Reader reader, bool fetchFromServer, bool applyToReader, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var fetched = fetchFromServer ? await ManagerRegistry.Readers.FetchBySerial(reader.Serial, reader, cancellationToken) : reader;
+            if (fetched != null && applyToReader && !ReferenceEquals(fetched, reader))
+            {
+                reader.ServerHost = fetched.ServerHost;
+                reader.PollingApi = fetched.PollingApi;
+                reader.PollingInterval = fetched.PollingInterval;
+                reader.AuthenToken = fetched.AuthenToken;
+                reader.ServerConfig = fetched.ServerConfig;
+            }
+            return fetched;
+        }
     }
 }

@@ -27,6 +27,8 @@ using System.Collections.Concurrent;
 using ProtoBuf;
 using com.cyrodor.Access.Models.ModelsExtension;
 using Configuration = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
+using CardType = com.cyrodor.wallet.authV2.Models.Card.CardType;
+using Device = Cyrodor.ZalleRix.CardSimLib.Proto.DeviceConfig.Device;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -466,7 +468,7 @@ namespace com.cyrodor.Access.BL.Managers
 
                 // A missing replay payload counts as a failed attempt, so the outer retry
                 // reconnects and prompts for the card again.
-                if (context.Data == null || context.Data.Data == null)
+                if (context.Data == null || context.Data.DataBytes == null)
                 {
                     Log.Debug("GetWeigand", "PELRIRIO_GET_REPLAY err");
 
@@ -476,7 +478,7 @@ namespace com.cyrodor.Access.BL.Managers
                 }
 
                 // Only the second element is used below.
-                var (inExchangerFormat, outExchangerFormat) = Converter(serial, context.Data.Data);
+                var (inExchangerFormat, outExchangerFormat) = Converter(serial, context.Data.DataBytes);
 
                 try
                 {

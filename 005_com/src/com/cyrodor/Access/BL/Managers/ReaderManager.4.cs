@@ -254,7 +254,7 @@ namespace com.cyrodor.Access.BL.Managers
                     Cyteno.Core.Services.Log.Debug($"Tag.TEMP.{TAG}", $"[57503] --  ------- end sendCommand");
                     // Success is judged by the last frame only. The payload returned is the first
                     // frame, hex-encoded.
-                    if (responses.Last().Equals(SW12_SUCCESS))
+                    if (responses.Last().SequenceEqual(SW12_SUCCESS))
                     {
                         encryptedCommand = Hex.encode(responses[0]);
                         return encryptedCommand;
@@ -822,6 +822,32 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             return mInputs;
+        }
+
+        /// <summary>
+        /// The status word of a successful PIV answer (90 00).
+        /// </summary>
+        private static readonly byte[] SW12_SUCCESS = { global::Firmware.ApduHelper.StatusSuccess1, global::Firmware.ApduHelper.StatusSuccess2 };
+
+        /// <summary>
+        /// The status byte that opens a successful answer to a configuration command.
+        /// </summary>
+        private readonly byte APP_STATUS_SUCCESS = 0x00;
+
+        /// <summary>
+        /// Reads the reader's Wi-Fi MAC address (GET_MAC_ADDR_COMMAND) into reader.WifiMacAddress:
+        /// the answer without its status word, as hex. Succeeds only on a success status with an
+        /// address in the answer.
+        /// </summary>
+        public async Task<PelririoTransportContext<Nothing>> ReadWifiInfo(Reader reader, LfRequestContext lfContext)
+        {
+            var context = await ReaderSessionHelper.SendLFCommand(lfContext, GET_MAC_ADDR_COMMAND, DEFAULT_RETRY, false);
+            var isSuccess = context != null && context.isSuccess && context.Error == null && context.data != null && context.data.Length > 2;
+            if (isSuccess)
+            {
+                reader.WifiMacAddress = Hex.encode(context.data, 0, context.data.Length - 2);
+            }
+            return new PelririoTransportContext<Nothing>(isSuccess, context?.isOverDesfire ?? false);
         }
     }
 }

@@ -21,6 +21,13 @@ using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.VersionTracking;
 using ReaderManagerHelper = com.cyrodor.Access.BL.Managers.Helper.ReaderManagerHelper;
 using ResponseUIType = Cyrodor.ZalleRix.CardSimLib.Proto.ResponseUIType;
+using Cyrodor.ZalleRix.CardSimLib;
+using Cyrodor.ZalleRix.CardSimLib.Proto;
+using Reader = com.cyrodor.Access.Models.Reader;
+using Configuration = com.cyrodor.Access.Models.Configuration;
+using Cyteno.Core.Extensions;
+using App.Bluetooth;
+using com.cyrodor.Access.Models.BLE;
 
 namespace com.cyrodor.Access.BL.Managers
 {
@@ -848,6 +855,452 @@ namespace com.cyrodor.Access.BL.Managers
             if (!isAuto)
             {
                 reader.ResponseMode = ResponseUIType.RequestResponseGatewayNoRelayPulse;
+            }
+        }
+
+        private static IList<string> tagsForLogging = new List<string> { "presentSensorConfig","sensorInputConfig", "telnetServerConfig"};
+
+        #region Access
+        private static readonly object LockerDisconnect = new object();
+
+        public async Task<AuthenticationResult> AccessLf(BuildingAccess ba, Reader reader, OpenDoorType openType, LfRequestContext lfContext)
+        {
+            var address = lfContext.guidDevice.ToString();
+            try
+            {
+                OnStartOpenDoor?.Invoke(reader, address, ba);
+                var result = await AccessControl.access(lfContext.connectedDevice, () => AccessLfHelper(ba, reader, openType, lfContext), false);
+
+                // When the reader is busy, the helper result is not used for the outcome; only its
+                // DESFire flag is copied into the BUSY result.
+                if (result.IsActive || result.IsLocked)
+                {
+                    Log.Debug(TAG, "Access is busy");
+                    return new AuthenticationResult(new OpenDoorResult(OpenResult.Busy, string.Empty)
+                    {
+                        IsOverDESFire = result.Value.OpenDoorResult.IsOverDESFire
+                    });
+                }
+
+                Log.Debug(TAG, "Access is not busy");
+                OnStartVibrate?.Invoke(reader, address, ba);
+                // Last-used time is recorded only on success and only when the address is not a
+                // helper of this reader.
+                if (result.Value?.OpenDoorResult?.Result == OpenResult.Success && !reader.IsHelper(address))
+                {
+                    await ManagerRegistry.BuildingAccesses.UpdateLastUsed(ba, DateTime.UtcNow);
+                }
+                return result.Value;
+            }
+            finally
+            {
+                // This runs in the finally block, so every non-primary open resets the response
+                // mode even when the access throws.
+                if (openType != OpenDoorType.PRIMARY)
+                {
+                    reader.ResponseMode = ResponseUIType.RequestResponseGatewayNoRelayPulse;
+                }
+                // Stop is raised in finally, so each start event is paired with a stop, whether
+                // the call succeeds, reports busy or throws.
+                OnStopOpenDoor?.Invoke(reader, address, ba);
+            }
+        }
+
+        public async Task<AuthenticationResult> AccessHf(
+            BuildingAccess ba,
+            Reader reader,
+            LfRequestContext lfContext,
+            Action<Reader, BuildingAccess> onConnected,
+            Action<AccessReportInfo> onSendAccessReport,
+            bool handleTapOutInCentralMode
+        )
+        {
+            var result = await AccessControl.access(lfContext.connectedDevice, () =>
+            AccessHfHelper(ba, reader, lfContext, onConnected, onSendAccessReport, handleTapOutInCentralMode), true);
+            // A null result or a null value skips the last-used update, and the building access is
+            // stored again with the new time.
+            if (result?.Value?.Result == OpenResult.Success)
+            {
+                ba.LastUsed = DateTime.UtcNow;
+                await ManagerRegistry.BuildingAccesses.Set(ba);
+            }
+
+            OpenDoorResult response = result?.Value;
+            // A busy reader overrides any result, so BUSY is returned even when a value was
+            // produced.
+            if (result != null && (result.IsActive || result.IsLocked))
+            {
+                response = new OpenDoorResult(OpenResult.Busy, string.Empty);
+            }
+
+            return new AuthenticationResult(response, reader)
+            {
+                BuildingAccess = ba
+            };
+        }
+        #endregion Access
+
+        #region HF Configs
+        public async Task<bool> UpdateConfigToReaderHelper(Reader reader, LfRequestContext lfContext, bool throwTransportException)
+        {
+            var result = await AccessControl.access(lfContext.connectedDevice, async () =>
+                {
+                    // The caller's token is saved here and put back in the finally block, so a
+                    // timeout token never outlives this call on the shared context.
+                    var originToken = lfContext.cancellationToken;
+                    // A timeouts value of zero or below leaves the caller's token in place, with
+                    // no extra deadline.
+                    if (lfContext.timeouts > 0)
+                    {
+                        var cancellationTokenSource = new CancellationTokenSource();
+                        cancellationTokenSource.CancelAfter(TimeSpan.FromSeconds(lfContext.timeouts));
+                        lfContext.cancellationToken = cancellationTokenSource.Token;
+                    }
+                    try
+                    {
+                        return await ReaderManagerHelper.ReadPelririoInfoHelper(reader, lfContext, 0, throwTransportException, true);
+                    }
+                    finally
+                    {
+                        lfContext.cancellationToken = originToken;
+                    }
+                }, false);
+            // Success requires the guarded call to have run, meaning neither active nor locked,
+            // and to have reported success; a null value counts as failure.
+            return !result.IsActive && !result.IsLocked && (result.Value?.isSuccess ?? false);
+        }
+        #endregion HF Configs
+
+        private static readonly BLEParams BLESecureParams = new BLEParams(
+            "FCCF1623-4E1C-11E6-BEB8-9E71128CAE77",
+            "7a420001-3285-3812-84f2-4524897cdcba",
+            "7a420003-3285-3812-84f2-4524897cdcba",
+            "7a420002-3285-3812-84f2-4524897cdcba",
+            "7a420004-3285-3812-84f2-4524897cdcba");
+
+        #region V2
+
+        private static readonly object Locker = new object();
+
+        private class ReaderManagerV2 : RepositoryServiceBase<Reader, ReaderEntity>
+        {
+            public ReaderManagerV2(IEntityCache<Reader, ReaderEntity> repository) : base(repository)
+            {
+            }
+
+            /// <summary>
+            /// Readers are selected by card system id with no practical row limit.
+            /// </summary>
+            public override IList<Reader> listByParent(long parentId) => repository.Select(entity => entity.CardSystemId == parentId, int.MaxValue, false).ToList();
+        }
+
+        #endregion V2
+
+        public async Task<PelririoTransportContext<Nothing>> EnableDFU(Reader reader)
+        {
+            LogInfo("EnableDFU");
+            var flag = true;
+            BLESecureParams.PeripheralUUID = reader.Identifier;
+            try
+            {
+                var cardSystem = ManagerRegistry.CardSystems.Get(reader.CardSystemIdFromSerial);
+                var key = "00000000000000000000000000000000";
+                if (cardSystem != null && !string.Equals(reader.Serial, "0000000000000000"))
+                {
+                    key = ReaderManagerHelper.getTransportKey(cardSystem.AesKey, reader.Serial);
+                }
+
+                ((IBleAdapterService)PelririoDeviceCommProvider.Session.Connection).Adapter.IsForceRefreshCache = true;
+                PelririoDeviceCommProvider.Session.Setup(BLESecureParams, Cyrodor.ZalleRix.CardSimLib.Card.CardType.Wiegand26, Cyrodor.ZalleRix.CardSimLib.Card.Technology.Hid, key);
+                await PelririoDeviceCommProvider.Session.InitializeAsync(reader.IsUniversalSensor);
+                if (PelririoDeviceCommProvider.Session.Connection.ActiveCharacteristic.CanWrite)
+                {
+                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(3000, true);
+                    await PelririoDeviceCommProvider.Session.WriteSecureAsync(HexConverter.ToHex(""));
+                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(3000, true);
+                }
+                else
+                {
+                    await PelririoDeviceCommProvider.Session.DeinitializeAsync();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogInfo("Enable DFU ex= "+ex);
+                return new PelririoTransportContext<Nothing>(false, false);
+            }
+            finally
+            {
+                try
+                {
+                    PelririoDeviceCommProvider.Session.CleanUp();
+                }
+                catch (Exception ex)
+                {
+                    LogInfo("ignore EnableDFU ex= " + ex);
+                }
+                ((IBleAdapterService)PelririoDeviceCommProvider.Session.Connection).Adapter.IsForceRefreshCache = false;
+            }
+            return new PelririoTransportContext<Nothing>(flag, false);
+        }
+
+        public async Task<PelririoTransportContext<ConfigResult>> HandleReadFromSensorV2(Reader reader, SensorConfiguration.ReaderConfigType type, CancellationToken cancellationToken, Action<PelririoConfigContext> handleState)
+        {
+            var result = new ConfigResult();
+            try
+            {
+                var key = string.Empty;
+                try
+                {
+                    var cardSystem = ManagerRegistry.CardSystems.Get(reader.CardSystemIdFromSerial);
+                    key = "00000000000000000000000000000000";
+                    if (cardSystem != null && !string.Equals(reader.Serial, "0000000000000000"))
+                    {
+                        key = ReaderManagerHelper.getTransportKey(cardSystem.AesKey, reader.Serial);
+                    }
+                    return await PerformReadFromSensorV2(reader, type, cancellationToken, key, handleState);
+                }
+                finally
+                {
+                    PelririoDeviceCommProvider.Session.CleanUp();
+                }
+            }
+            finally
+            {
+                LogInfo("Config result " + result.ToString());
+            }
+        }
+
+        public async Task<PelririoTransportContext<byte[]>> ReadApduCommandV2(LfRequestContext lfContext, int failedAttempts)
+        {
+            var result = await HandleApduCommandV2(ApduCmd.GET_SET_CMD, lfContext, null, Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE.GetCommand, true, failedAttempts);
+            return result;
+        }
+
+        public async Task<PelririoTransportContext<byte[]>> WriteSecureV2(LfRequestContext lfContext, int failedAttempts)
+        {
+            return await HandleApduCommandV2(ApduCmd.SET_CMD, lfContext, Array.Empty<byte>(), Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE.WriteSecure, false, failedAttempts);
+        }
+
+        public async Task<SerialParser> InitializeOfflinePelririoExecution(string command, long cardSystemID, int txPower = -1, string doorName = "-1",
+            string serialHex = "-1", string pelririoKey = "-1", bool isRead = true, string encryptData = "-1")
+        {
+            return string.Equals(command, "-1")
+                ? await ManagerRegistry.CardSystems.GenerateManufacture(cardSystemID, "-1", "-1", "-1", "-1", "-1", false, "-1")
+                : await ManagerRegistry.CardSystems.GenerateManufacture(cardSystemID, command, txPower == -1 ? "-1" : HexConverter.ToHex(ReaderManager.getRssi(txPower)), string.Equals(doorName, "-1") ? "-1" : HexConverter.TextToHex(doorName),
+                    serialHex, string.Equals(pelririoKey, "-1") ? "-1" : pelririoKey,
+                    isRead, encryptData);
+        }
+
+        public async Task<ConfigSupportTags> GetWifiConfigSupportTags(LfRequestContext lfContext, Reader reader)
+        {
+            try
+            {
+                var result = await doGetInfo<ConfigSupportTags>(lfContext, ApduCmd.GET_SUPPORT_TAGS, null, APDU_CMD_TYPE.APDU_GET_SUPPORT_TAGS);
+                Log.Debug(TAG, $"GetWifiConfigSupportTags() tags count: {result?.Tags?.Count()}");
+                // The fetched tags are cached on the reader object passed in. That object is not
+                // saved to the store here.
+                reader.WifiConfigSupportTag = result;
+                return result;
+            }
+            catch (Exception e)
+            {
+                Log.Exception(TAG, "GetWifiConfigSupportTags", e);
+                // Rethrowing with "throw e" resets the stack trace to this method.
+                throw e;
+            }
+        }
+
+        #region Other methods
+
+        public async Task UpdateConfigurationTime(long time, uint major, uint minor, string identifier)
+        {
+            logger.Debug($"UpdateConfigurationTime: time: {time} - major: {major} - identifier: {identifier}");
+            // -1 for time, or 0 for major or minor, is treated as "no data", and the call does
+            // nothing. Major and minor are converted to int when the reader key is built, so
+            // values above int.MaxValue throw OverflowException.
+            if (time != -1 && major != 0 && minor != 0)
+            {
+                var readerKey = Reader.generateReaderID(Convert.ToInt32(major), Convert.ToInt32(minor));
+                var reader = ManagerRegistry.Readers.Get(readerKey);
+                // The stored time only moves forward, so an older or equal time never overwrites a
+                // newer one. An empty identifier matches any reader stored under the same key.
+                if (reader != null && reader.LastConfigTime < time &&
+                    (string.IsNullOrEmpty(identifier) || string.Equals(reader.Identifier, identifier)))
+                {
+                    reader.LastConfigTime = time;
+                    // Resetting ReadNameTime to MinValue makes the stored name and hardware info
+                    // count as stale after a configuration change.
+                    reader.ReadNameTime = DateTime.MinValue;
+                    logger.Debug("UpdateConfigurationTime: configuration changed. Force to update hardware info");
+                    await ManagerRegistry.Readers.Set(reader);
+                    return;
+                }
+                Log.Debug(TAG, $"UpdateSupportUniversal: cannot find reader with key: {readerKey}");
+            }
+        }
+
+        public async Task UpdateSupportUniversal(bool enableUniversal, uint major, uint minor, string identifier,
+                                                 Action<bool> onUpdateSupportUniversal)
+        {
+            logger.Debug($"UpdateSupportUniversal: enableUniversal: {enableUniversal} - major: {major} - minor: {minor} - identifier: {identifier}");
+            if (major != 0 && minor != 0)
+            {
+                var readerKey = Reader.generateReaderID(Convert.ToInt32(major), Convert.ToInt32(minor));
+                // The callback runs before the lookup, so it fires even when no reader is stored
+                // under the key.
+                onUpdateSupportUniversal?.Invoke(enableUniversal);
+                var reader = ManagerRegistry.Readers.Get(readerKey);
+                if (reader != null)
+                {
+                    reader.EnableAuthenWithUniversal = enableUniversal;
+                    await ManagerRegistry.Readers.Set(reader);
+                    return;
+                }
+                Log.Debug(TAG, $"UpdateSupportUniversal: cannot find reader with key: {readerKey}");
+            }
+        }
+
+        #endregion
+
+        #region CrossRounding
+        public async Task<byte[]> CreateDEK(byte[] readCommand, byte[] encrypt)
+        {
+            // Only the read command and the encrypt data are passed through. The -1 and "-1"
+            // arguments leave the other manufacture fields unset.
+            SerialParser responseData = await generateManufacture(-1, HexConverter.A(readCommand), -1,
+                "-1", "-1", "-1", true, HexConverter.A(encrypt));
+            return HexConverter.A(responseData.ReadData);
+        }
+        #endregion
+
+        /// <summary>
+        /// The two forms of a card replay (GetWiegand): as the reader gave it (hex), and as the
+        /// command that posts it back to the reader to be decoded (a SET_CMD APDU carrying the
+        /// replay, hex). The serial names the reader it came from, for the log.
+        /// </summary>
+        static (string inExchangerFormat, string outExchangerFormat) Converter(string serial, byte[] replay)
+        {
+            Log.Debug(TAG, $"Converter: replay of {replay?.Length ?? 0} bytes from {serial}");
+            var inExchangerFormat = HexConverter.ToHex(replay);
+            var outExchangerFormat = HexConverter.ToHex(global::Firmware.ApduHelper.makeBleApduCommand(
+                Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd.SET_CMD, replay, Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE.WriteSecure));
+            return (inExchangerFormat, outExchangerFormat);
+        }
+
+        /// <summary>
+        /// Posts a card replay back to the reader in an LF session of its own and returns what the
+        /// reader decodes it to. The session always ends; when it cannot begin, or the reader refuses
+        /// the command, this throws, so GetWiegand counts the attempt as failed. reader, when given,
+        /// takes the universal support the session reports (as in BeginLF).
+        /// </summary>
+        async Task<ReplayResult> doPostReplay(LfRequestContext lfContext, string replayCommand, Reader reader)
+        {
+            try
+            {
+                if (!await Helper.ReaderSessionHelper.BeginLF(lfContext, reader))
+                {
+                    throw new Exception("doPostReplay: the LF session did not begin");
+                }
+
+                var answer = await Helper.ReaderSessionHelper.SendLFCommand(lfContext, replayCommand, DEFAULT_RETRY, true);
+                var data = answer?.data;
+                // The answer ends with its 2-byte status word, which SendLFCommand has checked.
+                if (data == null || data.Length < 2)
+                {
+                    return new ReplayResult(null);
+                }
+                var decoded = new byte[data.Length - 2];
+                Array.Copy(data, decoded, decoded.Length);
+                return new ReplayResult(decoded);
+            }
+            finally
+            {
+                await Helper.ReaderSessionHelper.EndLF(lfContext);
+            }
+        }
+
+        /// <summary>
+        /// Sends one APDU command in the open LF session of lfContext and returns the reader's
+        /// answer (with its status word). waitForResponse tells the session whether the reader
+        /// answers; a transport error is retried up to failedAttempts attempts in all.
+        /// </summary>
+        private async Task<PelririoTransportContext<byte[]>> HandleApduCommandV2(Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd cmd, LfRequestContext lfContext,
+            byte[] cmdData, Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE cmdType, bool waitForResponse, int failedAttempts)
+        {
+            lfContext.waitForResponse = waitForResponse;
+            var command = HexConverter.ToHex(global::Firmware.ApduHelper.makeBleApduCommand(cmd, cmdData, cmdType));
+            return await Helper.ReaderSessionHelper.SendLFCommand(lfContext, command, failedAttempts);
+        }
+
+        /// <summary>
+        /// Reads from the reader by running the configuration script of type over the reader
+        /// session set up with the reader's transport key, as EnableDFU sets it up. The caller
+        /// (HandleReadFromSensorV2) cleans the session up.
+        /// </summary>
+        private async Task<PelririoTransportContext<ConfigResult>> PerformReadFromSensorV2(Reader reader, SensorConfiguration.ReaderConfigType type,
+            CancellationToken cancellationToken, string key, Action<PelririoConfigContext> handleState)
+        {
+            BLESecureParams.PeripheralUUID = reader.Identifier;
+            PelririoDeviceCommProvider.Session.Setup(BLESecureParams, Cyrodor.ZalleRix.CardSimLib.Card.CardType.Wiegand26, Cyrodor.ZalleRix.CardSimLib.Card.Technology.Hid, key);
+            await PelririoDeviceCommProvider.Session.InitializeAsync(reader.IsUniversalSensor);
+            cancellationToken.ThrowIfCancellationRequested();
+
+            ReaderConfigScript.Init(reader, type);
+            onHandleState(handleState, ConfigState.Sending, type);
+            return await ReaderConfigScript.Run(type, handleState, cancellationToken: cancellationToken, sensor: reader);
+        }
+
+        /// <summary>
+        /// Logs a step of a reader configuration run (start, end, cancel).
+        /// </summary>
+        public void TriggeredLog(string message)
+        {
+            LogInfo("Triggered: " + message);
+        }
+
+        /// <summary>
+        /// Logs what goes over the BLE link.
+        /// </summary>
+        public void BleLog(string message)
+        {
+            Cyteno.Core.Services.Log.Debug("BLE", message);
+        }
+
+        /// <summary>
+        /// The UUID to write (BLE_WRITE_UUID): its 16 bytes, then the ASCII of the advertisement
+        /// name for iOS detection.
+        /// </summary>
+        public string GetHexUuid(string uuid)
+        {
+            return (uuid ?? string.Empty).Replace("-", string.Empty).ToUpperInvariant() + HexConverter.BytesAsHEX(STICKER.BLE_ADVERTISEMENT_NAME);
+        }
+
+        /// <summary>
+        /// The leashing UUIDs to write (BLE_WRITE_LEASHING_UUID): each is "LB" in ASCII and its 16
+        /// bytes, all after their byte count.
+        /// </summary>
+        public string GetHexLeashingUUID(IList<string> uuids)
+        {
+            var payload = string.Concat((uuids ?? new List<string>()).Select(u => HexConverter.BytesAsHEX("LB") + u.Replace("-", string.Empty).ToUpperInvariant()));
+            return ((byte)(payload.Length / 2)).ToString("X2") + payload;
+        }
+
+        /// <summary>
+        /// The keypad configuration to write (BLE_WRITE_KEYPAD_CONFIG): its protobuf form after its
+        /// byte count.
+        /// </summary>
+        public string GetHexKeypadConfig(KeypadConfig keypadConfig)
+        {
+            if (keypadConfig == null)
+            {
+                return string.Empty;
+            }
+            using (var stream = new System.IO.MemoryStream())
+            {
+                ProtoBuf.Serializer.Serialize(stream, keypadConfig);
+                var bytes = stream.ToArray();
+                return ((byte)bytes.Length).ToString("X2") + HexConverter.ToHex(bytes);
             }
         }
     }

@@ -10,6 +10,7 @@ using AccessUtilities;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.Helper.Models;
 using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Models.ModelsExtension;
 using Platform;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
@@ -545,7 +546,7 @@ namespace com.cyrodor.Access.BL.Managers
 
                             if (cardSystem1 == null)
                             {
-                                cardSystem1 = await ManagerRegistry.AccessReports.Set(cardSystemResp);
+                                cardSystem1 = await ManagerRegistry.CardSystems.Set(cardSystemResp);
                             }
 
                             var readers = await UnitOfWork.Readers.GetAllAsync(m => m.CardSystemID == cardSystem1.ID);
@@ -886,7 +887,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 Log.Info(TAG, "deleting default company ()");
 
-                await ManagerRegistry.Firmwares.DeleteAsync(m => m.AccountId == currentUser.AccountID);
+                await ManagerRegistry.Firmwares.DeleteAllAsync(m => m.AccountId == currentUser.AccountID);
 
                 var users = await ManagerRegistry.Users.GetAllAsync(m => m.AccountID == currentUser.AccountID);
                 await ManagerRegistry.Users.DeleteAsync(users.Where(ff => ff.CompanyID != newCompanyId));

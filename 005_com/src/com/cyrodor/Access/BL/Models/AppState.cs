@@ -89,5 +89,42 @@ namespace com.cyrodor.Access.BL.Models {
         public static AppState Set(AppState state) {
             return AppStateInstance = AppStateStores.Set(state);
         }
+        /// <summary>
+        /// What the app is busy with; held in memory only.
+        /// </summary>
+        public enum STATE_ENUM {
+            IDLE,
+            LOADING_CARD,
+            SIGNING_OUT
+        }
+        private static STATE_ENUM iState = STATE_ENUM.IDLE;
+        private static long iCardsLoadedForUserID;
+        [JsonIgnore] public STATE_ENUM State => iState;
+        [JsonIgnore] public long CurrentUserID => ActiveUserID;
+        [JsonIgnore] public User CurrentUser => GetActiveUser(false);
+        /// <summary>
+        /// Loading the cards marks them loaded for the active user.
+        /// </summary>
+        public void ChangeState(STATE_ENUM state) {
+            iState = state;
+            if (state == STATE_ENUM.LOADING_CARD) {
+                iCardsLoadedForUserID = ActiveUserID;
+            }
+        }
+        public bool IsSigningOut() {
+            return iState == STATE_ENUM.SIGNING_OUT;
+        }
+        /// <summary>
+        /// True until the cards were loaded once since the app started.
+        /// </summary>
+        public bool IsAppFirstStep() {
+            return iCardsLoadedForUserID == 0;
+        }
+        /// <summary>
+        /// True when the active user changed since the cards were last loaded.
+        /// </summary>
+        public bool IsJustSetNewActiveAccount() {
+            return iCardsLoadedForUserID != ActiveUserID;
+        }
     }
 }

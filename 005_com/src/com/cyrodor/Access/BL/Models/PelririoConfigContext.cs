@@ -15,5 +15,12 @@ namespace com.cyrodor.Access.BL.Models {
             this.type = type;
             this.isOverDesfire = isOverDesfire;
         }
+
+        /// <summary>
+        /// A state handler built from the configuration details it follows.
+        /// </summary>
+        public static PelririoConfigContextBuilder create() {
+            return new PelririoConfigContextBuilder();
+        }
     }
 }

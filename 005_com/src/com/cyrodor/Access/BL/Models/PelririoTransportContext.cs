@@ -27,6 +27,19 @@ namespace com.cyrodor.Access.BL.Models {
         public int checkSum { get; set; }
 
         /// <summary>
+        /// The reader as a configuration left it, for the caller to store.
+        /// </summary>
+        public Reader transportConfigs { get; set; }
+
+        /// <summary>
+        /// The reader a configuration run wrote, how the run ended and, when it failed, its error
+        /// result.
+        /// </summary>
+        public Reader ReaderConfig { get; set; }
+        public PelririoTransportContext.TransportType Type { get; set; }
+        public T Exception { get; set; }
+
+        /// <summary>
         /// The flag and the payload as ReaderManager and its helpers name them.
         /// </summary>
         public bool IsSuccess {
@@ -34,6 +47,10 @@ namespace com.cyrodor.Access.BL.Models {
             set { isSuccess = value; }
         }
         public T Data {
+            get { return data; }
+            set { data = value; }
+        }
+        public T ResultData {
             get { return data; }
             set { data = value; }
         }
@@ -64,6 +81,14 @@ namespace com.cyrodor.Access.BL.Models {
         }
 
         /// <summary>
+        /// The reader answered that it does not support the command: its status word (Error) is
+        /// NO_SUPPORT (6D00).
+        /// </summary>
+        public bool IsNotSupportCmd {
+            get { return com.cyrodor.Access.Models.ModelsExtension.ReaderExtensions.ToResponseCode(Error) == ResponseCode.NO_SUPPORT; }
+        }
+
+        /// <summary>
         /// Holds a failed result with no payload.
         /// </summary>
         public static PelririoTransportContext<T> dummy() {
@@ -76,6 +101,19 @@ namespace com.cyrodor.Access.BL.Models {
         /// </summary>
         public string getDebugLabel() {
             return !Configuration.Get().EnableAuthV2Noti ? "" : ((!isOverDesfire) ? " (v1)" : " (v2)");
+        }
+    }
+}
+
+namespace com.cyrodor.Access.BL.Models {
+    /// <summary>
+    /// The outcomes a transport context can end with.
+    /// </summary>
+    public static class PelririoTransportContext {
+        public enum TransportType {
+            Unknown,
+            Success,
+            Failed
         }
     }
 }

@@ -324,5 +324,14 @@ namespace com.cyrodor.Access.BL.Managers.Events
 
             return string.Empty;
         }
+
+        /// <summary>
+        /// The observer the tracked events go to (EventTracker.EventObserver); without one a reader
+        /// operation runs untracked.
+        /// </summary>
+        private static Func<global::App.Auth.AccessLevel, object, bool> trackEventWrap
+        {
+            get { return global::App.Auth.EventTracker.EventObserver; }
+        }
     }
 }

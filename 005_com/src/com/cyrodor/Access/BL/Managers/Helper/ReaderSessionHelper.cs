@@ -362,7 +362,8 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
         /// <summary>
         /// Sends one command (cmd with its payload, as a BLE APDU) in the open LF session, once and
         /// without throwing: a failure comes back as a context with isSuccess false and the
-        /// exception. On success Data holds the answer without its 2-byte status word.
+        /// exception. On success Data holds the answer without its 2-byte status word; on failure
+        /// Data is an LfData with no bytes.
         /// </summary>
         public static async Task<PelririoTransportContext<LfData>> TryLfSingle(LfRequestContext lfContext, Cyrodor.ZalleRix.CardSimLib.Proto.ApduCmd cmd,
             byte[] cmdData = null, Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE cmdType = default) {
@@ -379,7 +380,8 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
                 };
             } catch (Exception ex) {
                 Log.Exception(nameof(ReaderSessionHelper), $"TryLfSingle({cmd})", ex);
-                return new PelririoTransportContext<LfData>(false) { exception = ex };
+                // An empty LfData, not null, so callers can read Data.DataBytes of a failed send.
+                return new PelririoTransportContext<LfData>(false, new LfData()) { exception = ex };
             }
         }
     }

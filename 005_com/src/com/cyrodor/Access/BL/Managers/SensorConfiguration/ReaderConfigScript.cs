@@ -18,6 +18,7 @@ using Console = System.Console;
 using AccessControl;
 using com.cyrodor.Access.Models.BLE;
 using com.cyrodor.wallet.authV2.Utils;
+using Messages;
 
 namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 {
@@ -350,7 +351,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                         , doAfterCheckData: isHidRModule
             );
 
-        private static readonly ReaderConfigStep updateLedInfo = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.UPDATING_LED), ConfigState.UpdateLED, "control_led", null, checkBeforeRun
+        private static readonly ReaderConfigStep updateLedInfo = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.UPDATING_LED), ConfigState.UpdateLED, "control_led", buildDataFunc: null, checkBeforeRun
             );
 
         private static readonly ReaderConfigStep configUniversal = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_UNIVERSAL), ConfigState.ConfigUniversal, null, EnterUniversalCommand
@@ -391,7 +392,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                 { ConfigurationTag = CONFIGURATION_TAG.WIFI_PREFER_BAND }
             ;
 
-        private static readonly ReaderConfigStep writeSecondMediaHost = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_SECOND_MEDIA_HOST), ConfigState.WriteSecondMediaHost, Names: string.Empty, dataRetriever: GetSecondMediaHost
+        private static readonly ReaderConfigStep writeSecondMediaHost = new ReaderConfigStep(AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.CONFIG_WRITE_SECOND_MEDIA_HOST), ConfigState.WriteSecondMediaHost, Names: string.Empty, dataListRetriever: GetSecondMediaHost
                     , validateReader: checkBeforeRunWithData
                     , doAfterCheckData: isConfigSecondMediaHost
             );
@@ -1421,7 +1422,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                             servicesFound = await ReaderConnector.Instance.PelririoConfigExchanger.DiscoverConfigServices();
                             if (!servicesFound)
                             {
-                                Log.Write(nameof(ReaderConfigScript), string.Format("Config services were not found in {1} for list {0}. Will Retry", ReaderConnector.Instance.PelririoConfigExchanger.ServiceSet.Length, (attempt + 1) * ReaderConnector.Instance.PelririoConfigExchanger.RetryInterval), LogLevel.Debug);
+                                Log.Write(nameof(ReaderConfigScript), string.Format("Config services were not found in {1} for list {0}. Will Retry", ReaderConnector.Instance.PelririoConfigExchanger.ServiceSet.Length, (attempt + 1) * ReaderConnector.Instance.PelririoConfigExchanger.RetryInterval), LogLevel.DEBUG);
                                 await Task.Delay((attempt + 1) * ReaderConnector.Instance.PelririoConfigExchanger.RetryInterval);
                             }
                             attempt++;
@@ -1623,7 +1624,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             // the reader returned.
             if (step.State == ConfigState.SendCLICommand && result != null)
             {
-                result.Result = ConfigResultCode.SUCCESS;
+                result.SetResult(new ConfigResult { Code = ConfigResultCode.SUCCESS, State = step.State });
             }
             return result;
         }

@@ -96,19 +96,41 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         }
 
         /// <summary>
+        /// The script's form of a step whose data retriever builds a list of payloads.
+        /// </summary>
+        public ReaderConfigStep(string name, ConfigState state, string Names, Func<Reader, Task<Cyteno.Core.Collections.List<string>>> dataListRetriever,
+                              Func<Reader, bool> doAfterCheckData = null, Func<BLEOutputParams, string, Reader, bool> validateReader = null,
+                              Action<Reader, BLEOutputParams> doAfterWrite = null, int applyState = NONE_REQUIRE_VERSION)
+            : this(name, state, Names, dataListRetriever, validateReader, doAfterWrite, doAfterCheckData, applyState)
+        {
+        }
+
+        /// <summary>
         /// The step's command, under the script's name for it.
         /// </summary>
         public string Names => Command;
 
         /// <summary>
-        /// The step's one-string data builder (null when it has none or builds a list).
+        /// The step's one-string data builder: a list builder gives its first payload, and a step
+        /// with no builder gives empty data (its command alone is written).
         /// </summary>
-        public Func<Reader, Task<string>> DataRetriever => BuildData;
+        public Func<Reader, Task<string>> DataRetriever => BuildData ?? (BuildDataList != null
+            ? (Func<Reader, Task<string>>)(async reader => (await BuildDataList(reader)).FirstOrDefault() ?? string.Empty)
+            : reader => Task.FromResult(string.Empty));
 
         /// <summary>
         /// The payload last written for this step.
         /// </summary>
         public ReaderConfigStepData data { get; set; }
+
+        /// <summary>
+        /// Whether the step runs after the given result of the step before, with this data (the
+        /// step's run condition; a step without one always runs).
+        /// </summary>
+        public bool CanRun(BLEOutputParams previousResult, string data)
+        {
+            return RunCondition?.Invoke(previousResult, data, ReaderConfig) ?? true;
+        }
 
         public async Task<Cyteno.Core.Collections.List<string>> buildData(Reader configReader)
         {

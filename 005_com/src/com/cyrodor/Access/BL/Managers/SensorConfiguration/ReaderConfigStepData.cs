@@ -14,7 +14,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         public int Index { get; private set; }
         public ReaderConfigType Type { get; private set; }
         public string Data { get; private set; }
-        public List<string> ExtensionData { get; set; }
+        public IList<string> ExtensionData { get; set; }
 
         public ConfigState State => Step.State;
 

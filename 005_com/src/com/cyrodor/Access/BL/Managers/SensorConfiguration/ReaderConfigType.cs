@@ -55,6 +55,38 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         NormalReader,
         PullDataG1Stock,
         ReadSAM,
-        UpdateStockDeleteCred
+        UpdateStockDeleteCred,
+
+        /// <summary>
+        /// The steps 016 ReaderService chains in a ReaderConfigurationCollection (appended after
+        /// the wire values, so those stay as they are).
+        /// </summary>
+        start_connect,
+        remove_all_bonded,
+        remove_all_bonded_next_close,
+        restart_hid,
+        stop_hid,
+        send_otp_command,
+        switch_to_wallet_mode,
+        switch_to_app_mode,
+        disable_locate,
+        power_cycle,
+        reboot,
+        reboot_wait_restore,
+        action_led,
+        write_question_sheet,
+        write_wallet_command,
+        write_custom_conf,
+        write_gpio_control,
+        reader_baud,
+        reader_address_delay,
+        link_type,
+        conf_osdp,
+        write_osdp_detail,
+        read_pelririo_info,
+        read_wifi_info,
+        calculate_wifi_status,
+        generate_transport_key,
+        factory_reset
     }
 }

@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using com.cyrodor.Access.BL.Models;
+using com.cyrodor.Access.Models;
+using Platform;
+using Xamarin.Forms;
+
+namespace com.cyrodor.Access
+{
+    /// <summary>
+    /// The App's helpers that the pages call: main-thread work, messages, the loading popup, the
+    /// internet check and the way back to the first pages.
+    /// </summary>
+    public partial class App
+    {
+        /// <summary>
+        /// Runs the work on the main thread; the task ends when the work has.
+        /// </summary>
+        public static Task GuiThread(Func<Task> action)
+        {
+            return Device.InvokeOnMainThreadAsync(action);
+        }
+
+        public static void ShowMessage(string message)
+        {
+            RunOnMain(() => UI.Loading.AlertAsync(message));
+        }
+
+        public static Task<T> RunWithLoadingText<T>(Task<T> task, string title, Action onCancel = null)
+        {
+            return LoadingRunner.RunWithLoadingText(task, title, onCancel);
+        }
+
+        public static Task<bool> CheckInternet()
+        {
+            return global::Platform.ConnectivityChecker.CheckInternetAlive();
+        }
+
+        /// <summary>
+        /// After users were removed: when the active user went, the first stored user becomes
+        /// active; onRestored gets the active user (null when none is left).
+        /// </summary>
+        public async Task RestoreActiveUser(CancellationToken cancellationToken, Action<User> onRestored)
+        {
+            var state = AppState.Get();
+            User user = state.GetActiveUser(true);
+            if (user == null)
+            {
+                cancellationToken.ThrowIfCancellationRequested();
+                var users = await ManagerRegistry.Users.GetAllAsync(null);
+                user = users?.FirstOrDefault();
+                if (user != null)
+                {
+                    state.ChangeActiveUser(user);
+                }
+            }
+            onRestored?.Invoke(user);
+        }
+
+        /// <summary>
+        /// Closes the page on top: the current page of the home's navigation, else the top modal
+        /// page.
+        /// </summary>
+        public async Task CloseCurrentPage()
+        {
+            var navigation = (GetMainPage()?.Detail as NavigationPage)?.Navigation;
+            if (navigation != null && navigation.NavigationStack.Count > 1)
+            {
+                await navigation.PopAsync();
+            }
+            else if (MainPage.Navigation.ModalStack.Count > 0)
+            {
+                await MainPage.Navigation.PopModalAsync();
+            }
+        }
+
+        /// <summary>
+        /// Closes every page over the root and shows the first pages again (home or sign-in).
+        /// </summary>
+        public static void GoInitialPage()
+        {
+            RunOnMain(async () =>
+            {
+                await Instance.clearOpeners();
+                Instance.showFirstPages();
+            });
+        }
+    }
+}
