@@ -20,6 +20,22 @@ namespace Access.Tests
             Platform.AuthEngineRegistry.setEngine<IAuthV2Leashing>(new AuthV2Stub());
         }
 
+        public ConfigurationTests()
+        {
+            StoreLeashingProbe();
+        }
+
+        /// <summary>
+        /// The first Configuration.Get() reads the device (the platform's device service) and
+        /// probes leashing, logging the result through a hidden format string (null, see README) on
+        /// which string.Format throws: the tests start from a device whose probe result is stored.
+        /// </summary>
+        internal static void StoreLeashingProbe()
+        {
+            Cyteno.Core.Services.Device.SetDeviceService(ServerClientTests.sDevice);
+            LocalSettings.Get().AddOrUpdateValue(Configuration.Key("LeashingStatus"), (int)LeashingState.NotSupport);
+        }
+
         [Fact]
         public void TheServerSettingPointsTheAppAtAServerAndANewServerDropsItsApiUrl()
         {
@@ -45,12 +61,14 @@ namespace Access.Tests
             configuration.TapIn = -42;
 
             configuration.Clear(exceptServerUrl: true);
+            StoreLeashingProbe();
             configuration = Configuration.Get();
             Assert.Equal("http://127.0.0.1:8003", configuration.ServerUrl);
             Assert.Equal("http://127.0.0.1:8003/api", configuration.ApiUrl);
             Assert.Equal(-50, configuration.TapIn);
 
             configuration.Clear();
+            StoreLeashingProbe();
             Assert.Equal(string.Empty, Configuration.Get().ServerUrl);
         }
     }

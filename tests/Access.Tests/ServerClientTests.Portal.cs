@@ -33,6 +33,7 @@ namespace Access.Tests
             Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
             AccessUtilities.KeyValueStore2.Init();
             Platform.AuthEngineRegistry.setEngine<com.cyrodor.wallet.authV2.Services.Contracts.IAuthV2Leashing>(new AccessUtilities.AuthV2Stub());
+            ConfigurationTests.StoreLeashingProbe();
         }
 
         // ---- the clients as the app creates them: ClientRegistry -> PortalClient, whose URL is the setting ----
@@ -46,7 +47,7 @@ namespace Access.Tests
         /// <summary>
         /// The platform's device service, as Android registers it: this device's facts and a folder.
         /// </summary>
-        private class TestDevice : DeviceServiceImpl
+        internal class TestDevice : DeviceServiceImpl
         {
             private readonly string iFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "access-tests-device");
 
@@ -62,7 +63,7 @@ namespace Access.Tests
             protected override bool doFileExists(string path) { return File.Exists(path); }
         }
 
-        private static readonly TestDevice sDevice = new TestDevice();
+        internal static readonly TestDevice sDevice = new TestDevice();
 
         /// <summary>
         /// Points the app at a server through its settings and returns the main client, with no

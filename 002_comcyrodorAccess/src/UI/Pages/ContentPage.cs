@@ -22,6 +22,7 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Server;
 using App.Access;
 using AccessUtilities;
+using TaskRunner = AccessUtilities.TaskRunner;
 using Platform;
 using AccessControl;
 using com.cyrodor.wallet.sdk.lib;
