@@ -196,6 +196,19 @@ namespace Access.Tests
         }
 
         [Fact]
+        public void AnLfCustomCredentialOpensWithItsCardDataUnderTheProxHeader()
+        {
+            var ba = new BuildingAccess
+            {
+                ID = 44,
+                CardInfo = "0A 0B 0C",
+                CardSystem = new CardSystem { CardFormat = new CardFormat { Type = "LF Custom 37" } }
+            };
+
+            Assert.Equal("FF2056000A0B0C", ManagerRegistry.Readers.getOpenRequest(ba, new Reader(), 0));
+        }
+
+        [Fact]
         public void AReaderNameIsWrittenAsItsLengthThenItsTextCutToTwentyCharacters()
         {
             ReaderManager readers = ManagerRegistry.Readers;

@@ -24,7 +24,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
         private const string CARD_FORMAT_TYPE_INDALA = "Indala";
         private const string CARD_FORMAT_TYPE_AWID = "AWID";
         private const string CARD_FORMAT_TYPE_LF_ADVANCED_CUSTOM = "LF Custom";
-        private static readonly string[] LFCustomFormat;
+        private static readonly string[] LFCustomFormat = { CARD_FORMAT_TYPE_LF_ADVANCED_CUSTOM };
         private static readonly IDictionary<Func<BuildingAccess, Reader, bool>, Func<BuildingAccess, Reader, long, string>> OpenRequestDataBuilderDict = new Dictionary<Func<BuildingAccess, Reader, bool>, Func<BuildingAccess, Reader, long, string>>()
         {
             {isRemainingSupportWiegand, buildRemainingSupportWiegandData},
