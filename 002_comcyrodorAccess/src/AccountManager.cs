@@ -42,5 +42,14 @@ namespace com.cyrodor.Access
         {
             return getAccountApi().RetrievePrivacyPolicy(account, account.Credential);
         }
+
+        /// <summary>
+        /// Tells the server that the account's user accepts the privacy policy; true when the
+        /// server confirms it.
+        /// </summary>
+        public Task<bool> AcceptPrivacy(Account account)
+        {
+            return getAccountApi().AcceptPrivacy(account, account.Credential);
+        }
     }
 }

@@ -134,6 +134,13 @@ namespace com.cyrodor.Access.Models
 		public long id => ID;
 		public long lastLoggedInAt { get; set; }
 
+		/// <summary>
+		/// The card systems the user reaches (the card system store), looked up by ID as 002 CyroDor
+		/// AutoDisconnectSection reads them.
+		/// </summary>
+		[JsonIgnore]
+		public com.cyrodor.Access.BL.Managers.CardSystemManager CardSystems => global::Platform.ManagerRegistry.CardSystems;
+
 		public User() : base()
 		{
 		}

@@ -504,5 +504,11 @@ namespace com.cyrodor.Access.TranslatorUtils.Resources {
                 return ResourceManager.GetString("USER_SIGNOUT_INFORM", resourceCulture);
             }
         }
+        
+        public static string NEXT_BUTTON {
+            get {
+                return ResourceManager.GetString("NEXT_BUTTON", resourceCulture);
+            }
+        }
     }
 }

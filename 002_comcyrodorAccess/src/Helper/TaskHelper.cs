@@ -51,5 +51,13 @@ namespace com.cyrodor.Access
                 }
             }
         }
+
+        /// <summary>
+        /// Runs the action with no listener: a failure is logged and goes no further.
+        /// </summary>
+        public static Task RunAndForget(Func<Task> action)
+        {
+            return RunAsync(action, null);
+        }
     }
 }

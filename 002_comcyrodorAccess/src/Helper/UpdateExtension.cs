@@ -11,7 +11,7 @@ namespace com.cyrodor.Access.Helper
         /// </summary>
         public static void UpdateAppUIFail(object sender, string command, Exception ex, int retryTime, Action<bool> stopUpdate )
         {
-            Access.Helper.Locator.GetInstance().CompareSecureUI().ShowUpdateFail(sender, command, ex, retryTime, stopUpdate);
+            global::AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().ShowUpdateFail(sender, command, ex, retryTime, stopUpdate);
 
         }
     }

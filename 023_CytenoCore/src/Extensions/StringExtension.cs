@@ -124,5 +124,17 @@ namespace Cyteno.Core.Extensions
                 throw new UriFormatException(str);
             }
         }
+
+        /// <summary>
+        /// str with its first letter in upper case (the current culture's rule); an empty or null
+        /// str is given back as it is.
+        /// </summary>
+        public static string ToCapital(this string str)
+        {
+            if (string.IsNullOrEmpty(str))
+                return str;
+
+            return char.ToUpper(str[0]) + str.Substring(1);
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace com.cyrodor.Access.UI.Pages
         
         private void OnTutorialClick(object sender, System.EventArgs e)
         {
-            Helper.RunAndForget(async () => await onSkip());
+            TaskHelper.RunAndForget(async () => await onSkip());
         }
 
         private async System.Threading.Tasks.Task onSkip()
@@ -53,7 +53,7 @@ namespace com.cyrodor.Access.UI.Pages
             var page = new ActivationAccountSuccessPage() {
                 AccountName = activatedAccountName?.Replace(":g+:" , "").Replace(":ssosaml:","").Replace(":oa:","") ?? ""
             };
-            await Helper.RunAndForget(async () => await navigation.PushModalAsync(page, true));
+            await TaskHelper.RunAndForget(async () => await navigation.PushModalAsync(page, true));
             return await page.pageResult.Task;
         }
     }

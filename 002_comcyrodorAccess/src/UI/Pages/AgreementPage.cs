@@ -10,6 +10,7 @@ using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Color = Xamarin.Forms.Color;
+using Font = Xamarin.Forms.Font;
 using com.cyrodor.Access.Utils;
 
 namespace com.cyrodor.Access.UI.Pages

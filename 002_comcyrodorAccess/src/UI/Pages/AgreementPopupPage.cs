@@ -5,6 +5,7 @@ using Draritia.Core.UI.Utils;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using Color = Xamarin.Forms.Color;
+using Font = Xamarin.Forms.Font;
 using com.cyrodor.Access.UI.Pages.Popup;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.Access.TranslatorUtils.Resources;

@@ -11,10 +11,14 @@ using com.cyrodor.Access.Utils;
 using Xamarin.Forms;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
+using Access.Sdk;
+using AccessUtilities;
+using Platform;
+using Device = Xamarin.Forms.Device;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public class LicenseAgreementPage : AgreementPopupPage
+    public partial class LicenseAgreementPage : AgreementPopupPage
     {
         static string Tag = typeof(LicenseAgreementPage).FullName;
 
@@ -25,7 +29,7 @@ namespace com.cyrodor.Access.UI.Pages
             IsGetLicenseAgreementFromBuildingAccess = getLicenseAgreementFromBuildingAccess;
             // A single access that is already agreed turns the agreement buttons off, so only the
             // agreement is shown.
-            var forceNotUpdate = buildingAccesses.Count == 1 && buildingAccesses[0].LicenseAgreementStatus == LicenseStatus.AGREE;
+            var forceNotUpdate = buildingAccesses.Count == 1 && buildingAccesses[0].LicenseAgreementStatus == LicenseStatus.APPROVE;
 
             UpdateAgreementButtonsState(!forceNotUpdate);
             // Called with no status, this only loads the first system's agreement without sending
@@ -37,7 +41,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             if (accept)
             {
-                await updateStatusAndNext(LicenseStatus.AGREE);
+                await updateStatusAndNext(LicenseStatus.APPROVE);
             }
             else
             {
@@ -52,7 +56,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         async Task updateStatusAndNext(LicenseStatus status = LicenseStatus.NOT_UPDATED)
         {
-            await ErrorHandlingHelper.RunAndHandleError(async () =>
+            await TaskRunner.RunAndHandleError(async () =>
             {
                 CancellationTokenSource tokenSource = new CancellationTokenSource();
                 if (status != LicenseStatus.NOT_UPDATED && iCurrentBuildingSystem != null)
@@ -61,14 +65,14 @@ namespace com.cyrodor.Access.UI.Pages
 
                     // The user is taken from the first access, so iBuildingAccessList must not be
                     // empty when a status is sent.
-                    var user = ManagerLocator.GetUserManager().Get(iBuildingAccessList.First().UserID);
+                    var user = ManagerRegistry.Users.Get(iBuildingAccessList.First().UserID);
 
                     if (user == null)
                     {
                         SetResult(false);
                         return;
                     }
-                    if (await PageServiceExtensions.GetService<IRestApiService>(this).approveLicenseAgreement(user.ID, agreementKey, status, tokenSource.Token))
+                    if (await ServiceLocator.get<IBuildingAccessService>().approveLicenseAgreement(user.ID, agreementKey, status, tokenSource.Token))
                     {
                         // If approve list done.
                         var list = iBuildingAccessList.Where(access => access.CardSystem.BuildingSystemID == iCurrentBuildingSystem.ID).Select(access =>
@@ -77,7 +81,7 @@ namespace com.cyrodor.Access.UI.Pages
                             return access;
                         }).ToList();
 
-                        await ManagerLocator.GetBuildingAccessManager().Set(list);
+                        await ManagerRegistry.BuildingAccesses.Set(list);
 
                         iBuildingSystemList.Remove(iCurrentBuildingSystem);
 
@@ -105,20 +109,20 @@ namespace com.cyrodor.Access.UI.Pages
                     var access = iBuildingAccessList?.FirstOrDefault(buildingAccess => buildingAccess.CardSystem.BuildingSystemID == iCurrentBuildingSystem.ID);
                     if (IsGetLicenseAgreementFromBuildingAccess && access != null)
                     {
-                        licenseAgreement = await PageServiceExtensions.GetService<IRestApiService>(this).retrieveLicenseAgreementForBuildingAccess(access.ID, access.UserID, tokenSource.Token);
+                        licenseAgreement = await ServiceLocator.get<IBuildingAccessService>().retrieveLicenseAgreementForBuildingAccess(access.ID, access.UserID, tokenSource.Token);
                     }
                     // Falls back to the agreement key when retrieval by access is off, finds no
                     // access or returns null. With no user of the same company, -1 is passed as
                     // the user ID.
                     if (licenseAgreement == null)
                     {
-                        var users = await ManagerLocator.GetUserManager().GetAllAsync();
+                        var users = await ManagerRegistry.Users.GetAllAsync();
                         var userOfBuildingSystem = users.FirstOrDefault(user => user.CompanyID == iCurrentBuildingSystem.CompanyID);
 
                         var key = iCurrentBuildingSystem.LicenseAgreementKey;
                         var userID = userOfBuildingSystem?.ID ?? -1;
 
-                        licenseAgreement = await LoadingHelper.RunWithLoadingText(ManagerLocator.GetLicenseAgreementManager().GetOrFetch(key, userID));
+                        licenseAgreement = await LoadingRunner.RunWithLoadingText(ManagerRegistry.LicenseAgreements.GetOrFetch(key, userID));
                     }
 
                     iTitle.Text = GetLicenseAgreementType(licenseAgreement) + " " + TranslationData.AGREEMENT_LICENSE_FOR + " " + iCurrentBuildingSystem.Domain;

@@ -13,6 +13,7 @@ namespace com.cyrodor.Access.UI.Pages
     {
         private string iTag = "[com.cyrodor.Access.UI.Pages.ContentPage]";
         protected Page iMenuPage;
+        protected CustomNavigationPage iDetail;
 
         public Action ItemSelected { get; set; }
 

@@ -24,7 +24,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 // Connectivity is checked first so an offline user gets a toast instead of a
                 // failed request.
-                bool Con = await B.R.RunWithLoadingText(Booking.Api.v2.Helper.Utils.CheckInternet(), TranslationData.ACCEPT);
+                bool Con = await App.RunWithLoadingText(App.CheckInternet(), TranslationData.ACCEPT);
                 if (!Con)
                 {
                     await UI.Utils.Toast.Error(403, TranslationData.ERROR, TranslationData.ERROR_NO_INTERNET);
@@ -35,7 +35,7 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     // Any exception from the acceptance call goes to the shared network handler
                     // and returns without SetResult, so the caller gets no result on that path.
-                    completed = await B.R.RunWithLoadingText(AcceptPolicy(), TranslationData.ACCEPT);
+                    completed = await App.RunWithLoadingText(AcceptPolicy(), TranslationData.ACCEPT);
                 }
                 catch (Exception ex)
                 {
@@ -67,7 +67,7 @@ namespace com.cyrodor.Access.UI.Pages
         protected override async Task doAppearing()
         {
             await base.doAppearing();
-            var privacyPolicy = await Booking.Api.v2.Service.Service.Instance.RetrievePrivacyPolicy(iAccount);
+            var privacyPolicy = await AccountManager.GetInstance().RetrievePrivacyPolicy(iAccount);
             await Loading.Hide();
             // With no policy the web view stays empty and the version is left unchanged.
             if (privacyPolicy == null)

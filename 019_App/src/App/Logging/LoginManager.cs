@@ -12,7 +12,7 @@ using SdkModels = com.cyrodor.wallet.sdk.lib.Models;
 
 namespace App.Logging
 {
-    public class LoginManager : SecureWalletBase
+    public partial class LoginManager : SecureWalletBase
     {
         private static LoginManager instance = null;
 

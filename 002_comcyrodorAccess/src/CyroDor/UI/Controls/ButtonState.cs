@@ -59,5 +59,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
             get => (Xamarin.Forms.Color)GetValue(ButtonBackgroundColorProperty);
             set => SetValue(ButtonBackgroundColorProperty, value);
         }
+
+        /// <summary>
+        /// Called by the pages once a click's work is done: the button leaves its pressed state and
+        /// shows the visual state of its ButtonStateType again.
+        /// </summary>
+        public void EndClicked()
+        {
+            VisualStateManager.GoToState(this, ButtonStateType.ToString());
+        }
     }
 }

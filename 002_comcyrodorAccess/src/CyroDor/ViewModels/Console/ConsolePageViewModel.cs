@@ -10,6 +10,7 @@ using com.cyrodor.Access.ViewModels;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using Access.Sdk;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels.Console

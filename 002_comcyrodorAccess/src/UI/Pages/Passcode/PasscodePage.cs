@@ -16,6 +16,7 @@ using Xamarin;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.CyroDor;
 using System.Collections.Immutable;
+using AccessControl;
 using Button = Draritia.Core.UI.Controls.Button;
 using BoxView = Draritia.Core.UI.Controls.BoxView;
 using Color = Xamarin.Forms.Color;

@@ -539,7 +539,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 
         private void SetLeashingV3HelperRSSISource(long selectedValue)
         {
-            var supportList = GatewayLocal.GetActivationList(Translator.Language == "en", long.MinValue);
+            var supportList = global::Platform.ReaderHelper.GetActivationList(Translator.Language == "en", long.MinValue);
 
             if (supportList != null)
             {
@@ -561,7 +561,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 
         public void SetActivationSource(long systemDistance)
         {
-            var supportList = GatewayLocal.GetActivationList(Translator.Language == "en", systemDistance);
+            var supportList = global::Platform.ReaderHelper.GetActivationList(Translator.Language == "en", systemDistance);
 
             if (supportList != null)
             {

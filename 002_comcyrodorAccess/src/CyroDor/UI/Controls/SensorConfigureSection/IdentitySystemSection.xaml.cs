@@ -4,6 +4,7 @@ using System.Linq;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.Utils;
 using com.cyrodor.Access.ViewModels;
+using com.cyrodor.Access.Models.ModelsExtension;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

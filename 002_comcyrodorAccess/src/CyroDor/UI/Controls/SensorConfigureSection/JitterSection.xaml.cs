@@ -115,7 +115,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 return;
 
             var isEnglish = TranslatorUtils.Translator.Language == "en";
-            JitterFilterRangeValues = DataSensor.GetJitterList(isEnglish);
+            JitterFilterRangeValues = global::Platform.ReaderHelper.GetJitterList(isEnglish);
             // If the stored range matches no list entry the selection stays null and the reader's
             // value is kept as it was.
             JitterFilterRangeSelected = JitterFilterRangeValues.FirstOrDefault(jr => jr.Value == IReader.JitterFilterRange);

@@ -131,7 +131,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         /// </summary>
         private void doSetSenseTypeData(SensorInputLine sensorInputLine, SensorInputSenseType sensorInputSenseType)
         {
-            var newList = SensorInputConfigHelper.buildSensorInputConfig(IReader.OneConfigData.sensorInputConfig.Inputs, sensorInputLine, sensorInputSenseType);
+            var newList = global::Platform.ManagerRegistry.Readers.buildSensorInputConfig(IReader.OneConfigData.sensorInputConfig.Inputs, sensorInputLine, sensorInputSenseType);
             Log.Debug(TAG, $"doSetSenseTypeData - input count: {newList?.Count}");
             // The list is read by the helper before it is cleared, so this order must be kept.
             IReader.OneConfigData.sensorInputConfig.Inputs.Clear();
@@ -147,7 +147,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             var currentInputList = IReader.OneConfigData.sensorInputConfig.Inputs;
             if (currentInputList.Count > 0)
             {
-                int index = SensorInputConfigHelper.getInputIndex(currentInputList, sensorInputLine);
+                int index = global::Platform.ManagerRegistry.Readers.getInputIndex(currentInputList, sensorInputLine);
                 if (index >= 0)
                 {
                     sensorInputSenseType = currentInputList[index].senseType;
@@ -179,9 +179,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             {
                 // The configuration is replaced with the helper's result, which may hold default
                 // values, before it is read.
-                var clone = SensorInputConfigHelper.checkAndGetSensorInputConfigDefaultVal(IReader.OneConfigData.sensorInputConfig);
+                var clone = global::Platform.ManagerRegistry.Readers.checkAndGetSensorInputConfigDefaultVal(IReader.OneConfigData.sensorInputConfig);
                 IReader.OneConfigData.sensorInputConfig = clone;
-                SensorInputConfigHelper.logDebugOneCommandData(IReader.OneConfigData, new List<string>() { "sensorInputConfig" }, "PirSection - initPirConfig");
+                global::Platform.ManagerRegistry.Readers.logDebugOneCommandData(IReader.OneConfigData, new List<string>() { "sensorInputConfig" }, "PirSection - initPirConfig");
                 if (!isUserEnable)
                 {
                     Input motionInput = IReader.OneConfigData.sensorInputConfig.Inputs.FirstOrDefault((input) => input.Type == SensorInputType.Motion);

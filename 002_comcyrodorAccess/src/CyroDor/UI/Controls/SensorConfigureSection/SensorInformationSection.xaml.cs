@@ -395,13 +395,13 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         {
             var chipType = IReader.GetChipType();
             var advertisedName = IReader.FullAdvertisedName;
-            if (!string.Equals(IReader.Name, ReaderNameHelper.GenerateReaderName(advertisedName, chipType, true, oldSensorType)))
+            if (!string.Equals(IReader.Name, global::Platform.ReaderHelper.GenerateReaderName(advertisedName, chipType, true, oldSensorType)))
             {
                 return;
             }
 
-            SensorName = ReaderNameHelper.GenerateReaderName(advertisedName, chipType, true, IReader.SensorType);
-            SensorDescription = ReaderNameHelper.GenerateReaderName(IReader.FullAdvertisedName, chipType, false, IReader.SensorType);
+            SensorName = global::Platform.ReaderHelper.GenerateReaderName(advertisedName, chipType, true, IReader.SensorType);
+            SensorDescription = global::Platform.ReaderHelper.GenerateReaderName(IReader.FullAdvertisedName, chipType, false, IReader.SensorType);
         }
     }
 }

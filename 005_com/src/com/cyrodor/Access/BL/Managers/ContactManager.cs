@@ -119,5 +119,10 @@ namespace com.cyrodor.Access.BL.Managers
 
             return IList;
         }
+
+        /// <summary>
+        /// The shared contact manager (the registry's), as the sensor contact section reads it.
+        /// </summary>
+        public static ContactManager Current => ManagerRegistry.Contacts;
     }
 }
