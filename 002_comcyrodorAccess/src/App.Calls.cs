@@ -87,5 +87,77 @@ namespace com.cyrodor.Access
                 Instance.showFirstPages();
             });
         }
+
+        /// <summary>
+        /// The app package's configuration and its common constants (the pages' DC.GetAppPackage()).
+        /// </summary>
+        public static CyrodorServerConfig GetAppPackage()
+        {
+            return CyrodorServerConfig.Instance;
+        }
+
+        /// <summary>
+        /// The app build's configuration (the pages' DC.AppConfig).
+        /// </summary>
+        public static CyrodorServerConfig AppConfig
+        {
+            get { return CyrodorServerConfig.Instance; }
+        }
+
+        /// <summary>
+        /// The home flyout (the pages' DC.FlyoutMain); null before the App is created.
+        /// </summary>
+        public static FlyoutPage FlyoutMain
+        {
+            get { return Instance?.GetMainPage(); }
+        }
+
+        /// <summary>
+        /// The App's account checks as the pages name them (MainPage: App.CyroDor().CreateEmptyValidateObj(id)).
+        /// </summary>
+        public static App CyroDor()
+        {
+            return Instance;
+        }
+
+        /// <summary>
+        /// The sign-out check of an account: the users of a stored account are signed out; for an
+        /// id of no account (MainPage's empty page passes long.MinValue) the sign-in is shown again
+        /// when no signed-in user is left.
+        /// </summary>
+        public async Task CreateEmptyValidateObj(long accountId)
+        {
+            if (accountId > 0)
+            {
+                await performSessionOut(accountId);
+            }
+            else
+            {
+                await checkAuthPair(default(CancellationToken), null);
+            }
+        }
+
+        /// <summary>
+        /// After the signed-in users were removed (CredentialPage's clearLoggedInUsers): with no
+        /// signed-in user left the sign-in is shown again, the buildings of the users still signed
+        /// in are synced again; then the caller's follow-up runs.
+        /// </summary>
+        public async Task SignOut(CancellationToken cancellationToken, Action onDone)
+        {
+            await checkAuthPair(cancellationToken, null);
+            onSignedOut();
+            onDone?.Invoke();
+        }
+
+        /// <summary>
+        /// Whether the Bluetooth timeout is switched on: PasscodePage switches it on while it is on
+        /// screen and off when it goes (no other file names what it governs, and nothing reads it yet).
+        /// </summary>
+        public bool IsBluetoothTimeout { get; private set; }
+
+        public void setBluetoothTimeout(bool value)
+        {
+            IsBluetoothTimeout = value;
+        }
     }
 }

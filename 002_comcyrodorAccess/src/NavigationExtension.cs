@@ -108,5 +108,29 @@ namespace com.cyrodor.Access
                 }
             }
         }
+
+        /// <summary>
+        /// Takes the page off the modal stack: the pages over it are popped without animation,
+        /// then the page itself with it. A page that is not on the modal stack is left alone.
+        /// </summary>
+        public static async Task RemovePageAsync(this INavigation navigation, Page page)
+        {
+            if (navigation.ModalStack.Contains(page))
+            {
+                while (navigation.ModalStack.Last() != page)
+                {
+                    await navigation.PopModalAsync(false);
+                }
+                await navigation.PopModalAsync(true);
+            }
+        }
+
+        /// <summary>
+        /// Closes the modal page on top with the slide-down animation.
+        /// </summary>
+        public static async Task SlideDownAsync(this INavigation navigation)
+        {
+            await navigation.PopModalAsync(true);
+        }
     }
 }

@@ -204,6 +204,7 @@ namespace com.cyrodor.Access.Models
         Shake,
         Other,
         HandleLogin,
-        CONFIRM
+        CONFIRM,
+        Close
     }
 }

@@ -510,5 +510,161 @@ namespace com.cyrodor.Access.TranslatorUtils.Resources {
                 return ResourceManager.GetString("NEXT_BUTTON", resourceCulture);
             }
         }
+        
+        public static string CAPTCHA {
+            get {
+                return ResourceManager.GetString("CAPTCHA", resourceCulture);
+            }
+        }
+        
+        public static string CAPTCHA_INPUT_HINT {
+            get {
+                return ResourceManager.GetString("CAPTCHA_INPUT_HINT", resourceCulture);
+            }
+        }
+        
+        public static string CAPTCHA_MESSAGE {
+            get {
+                return ResourceManager.GetString("CAPTCHA_MESSAGE", resourceCulture);
+            }
+        }
+        
+        public static string COURTESY_PAGE_ACCOUNT_DOES_NOT_EXIST {
+            get {
+                return ResourceManager.GetString("COURTESY_PAGE_ACCOUNT_DOES_NOT_EXIST", resourceCulture);
+            }
+        }
+        
+        public static string DENIED {
+            get {
+                return ResourceManager.GetString("DENIED", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_ACCOUNT_LOCKED {
+            get {
+                return ResourceManager.GetString("ERROR_ACCOUNT_LOCKED", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_ACTION_REQUIRIED_REMAIN_TEXT {
+            get {
+                return ResourceManager.GetString("ERROR_ACTION_REQUIRIED_REMAIN_TEXT", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_ACTION_REQUIRIED_REMAIN_TEXT2 {
+            get {
+                return ResourceManager.GetString("ERROR_ACTION_REQUIRIED_REMAIN_TEXT2", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_POLICY_ACCOUNT_LOCK {
+            get {
+                return ResourceManager.GetString("ERROR_POLICY_ACCOUNT_LOCK", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_REQUEST_OTP {
+            get {
+                return ResourceManager.GetString("ERROR_REQUEST_OTP", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_SERVER_CERT_PINNING {
+            get {
+                return ResourceManager.GetString("ERROR_SERVER_CERT_PINNING", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_TIMEOUT {
+            get {
+                return ResourceManager.GetString("ERROR_TIMEOUT", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_USER_FROZEN {
+            get {
+                return ResourceManager.GetString("ERROR_USER_FROZEN", resourceCulture);
+            }
+        }
+        
+        public static string FIELD_EMPTY_MESSAGE {
+            get {
+                return ResourceManager.GetString("FIELD_EMPTY_MESSAGE", resourceCulture);
+            }
+        }
+        
+        public static string GENERAL_WARNING {
+            get {
+                return ResourceManager.GetString("GENERAL_WARNING", resourceCulture);
+            }
+        }
+        
+        public static string INFO_REGISTRATION_INVITATION_DELETED {
+            get {
+                return ResourceManager.GetString("INFO_REGISTRATION_INVITATION_DELETED", resourceCulture);
+            }
+        }
+        
+        public static string LOGIN_EMAIL_INVALID {
+            get {
+                return ResourceManager.GetString("LOGIN_EMAIL_INVALID", resourceCulture);
+            }
+        }
+        
+        public static string LOGIN_PHONE_INVALID {
+            get {
+                return ResourceManager.GetString("LOGIN_PHONE_INVALID", resourceCulture);
+            }
+        }
+        
+        public static string LOGIN_USER_NOT_EXISTED {
+            get {
+                return ResourceManager.GetString("LOGIN_USER_NOT_EXISTED", resourceCulture);
+            }
+        }
+        
+        public static string SERVER_URL_INVALID {
+            get {
+                return ResourceManager.GetString("SERVER_URL_INVALID", resourceCulture);
+            }
+        }
+        
+        public static string SIGN_IN_WITH_GOOGLE {
+            get {
+                return ResourceManager.GetString("SIGN_IN_WITH_GOOGLE", resourceCulture);
+            }
+        }
+        
+        public static string SUPPORT_CENTER_OPENS_FROM {
+            get {
+                return ResourceManager.GetString("SUPPORT_CENTER_OPENS_FROM", resourceCulture);
+            }
+        }
+        
+        public static string VALIDATE_DATA_BLANK_DATA {
+            get {
+                return ResourceManager.GetString("VALIDATE_DATA_BLANK_DATA", resourceCulture);
+            }
+        }
+        
+        public static string KEYCHAIN_ACCESS_LICENSE_DETAIL {
+            get {
+                return ResourceManager.GetString("KEYCHAIN_ACCESS_LICENSE_DETAIL", resourceCulture);
+            }
+        }
+        
+        public static string KEYCHAIN_ACCESS_VIEW_PIN {
+            get {
+                return ResourceManager.GetString("KEYCHAIN_ACCESS_VIEW_PIN", resourceCulture);
+            }
+        }
+        
+        public static string ACCOUNT_SUPPORT_DESC {
+            get {
+                return ResourceManager.GetString("ACCOUNT_SUPPORT_DESC", resourceCulture);
+            }
+        }
     }
 }

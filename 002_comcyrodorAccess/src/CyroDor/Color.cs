@@ -64,5 +64,7 @@ namespace com.cyrodor.Access.CyroDor
 			Xamarin.Forms.Color.FromHex("#1462FF");
 		public static Xamarin.Forms.Color Transparent =>
 			Xamarin.Forms.Color.Transparent;
+		public static Xamarin.Forms.Color Gray =>
+			Xamarin.Forms.Color.Gray;
 	}
 }

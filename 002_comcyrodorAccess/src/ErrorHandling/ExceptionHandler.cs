@@ -22,5 +22,21 @@ namespace ErrorHandling
             }
             return exception;
         }
+
+        /// <summary>
+        /// Runs the action; an error it throws is logged (a grouped error by its first inner
+        /// error) and not passed on.
+        /// </summary>
+        public static void Run(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                Cyteno.Core.Services.Log.Exception(nameof(ExceptionHandler), "Run", GetFirstInnerException(ex));
+            }
+        }
     }
 }

@@ -4,10 +4,10 @@ using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
 using B = AccessUtilities;
-using A = com.cyrodor.wallet.sdk.lib.ThreadUtils;
 
 namespace com.cyrodor.Access.UI
 {
+    using A = com.cyrodor.wallet.sdk.lib.ThreadUtils;
     public static class Events
     {
         private static void afterBound(string title)

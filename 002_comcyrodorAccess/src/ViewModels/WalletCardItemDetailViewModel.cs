@@ -17,6 +17,7 @@ using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Access.Sdk;
 using com.cyrodor.Access.Server;
+using com.cyrodor.Access.TranslatorUtils.Resources;
 namespace com.cyrodor.Access.ViewModels
 {
     /// <summary>
@@ -69,7 +70,7 @@ namespace com.cyrodor.Access.ViewModels
             // AutoAuthenticateStatus, and those writes stay local until that flag is turned on.
             if (propertyName == nameof(AutoAuthenticateStatus) && AuthenticateChangedEnabled == true)
             {
-                Runner.GetInstance()?.RunnerHelper(async () =>
+                AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials()?.RunnerHelper(async () =>
                 {
                     await ProfileManager.Default.enableAutoAuthentication(CurrentBuildingAccess.ID, AutoAuthenticateStatus);
                     await iData?.SyncData();
@@ -77,7 +78,7 @@ namespace com.cyrodor.Access.ViewModels
             }
             else if (string.Equals(propertyName, nameof(AvatarImage)) == true && !string.IsNullOrEmpty(AvatarImage))
             {
-                var imgSize = ImageManager.Default.GetImageSize(AvatarImage);
+                var imgSize = global::Platform.MediaService.Instance.GetImageSize(AvatarImage);
                 // A zero height or width would divide by zero in the ratio, so the size is left
                 // unchanged.
                 if (imgSize.Height > 0 && imgSize.Width > 0)
@@ -85,7 +86,7 @@ namespace com.cyrodor.Access.ViewModels
                     // Keeps the image's aspect ratio at the fixed AvatarHeight, capped at screen
                     // width minus 80. Example: height 200 with a 400x200 image gives 200*400/200 =
                     // 400, and a 440-wide screen caps it at 360.
-                    UIHelper.RunTask(() => { AvatarWidth = Math.Min(AvatarHeight * imgSize.Width / imgSize.Height, DeviceManager.Default.screenWidth() - 80); });
+                    MainThreadHelper.NotifyOnMainThread(() => { AvatarWidth = Math.Min(AvatarHeight * imgSize.Width / imgSize.Height, Cyteno.Core.Services.Device.Info.ScreenInformation.Size.Width - 80); });
                 }
             }
             else if (string.Equals(propertyName, nameof(HasPin)) == true || string.Equals(propertyName, nameof(HasLicense)) == true)
@@ -118,7 +119,7 @@ namespace com.cyrodor.Access.ViewModels
         {
             if (CurrentBuildingAccess == null) return;
 
-            RunAndSuppressError(() =>
+            AccessUtilities.TaskRunner.RunAndSuppressError(() =>
             {
                 // update logo
                 updateAvatar();
@@ -133,7 +134,7 @@ namespace com.cyrodor.Access.ViewModels
                 // refresh.
                 if (iData.CurrentRole != (int)CredentialRole.Guest)
                 {
-                    AntiPassBackValues = CurrentBuildingAccess.BuildingSystem.SupportedAntiPassbackModes.Select(v => new PickerDoubleValue(v.GetEnumDescription(), v)).ToList();
+                    AntiPassBackValues = CurrentBuildingAccess.BuildingServer.SupportedAntiPassbackModes.Select(v => new PickerDoubleValue(v.GetEnumDescription(), v)).ToList();
 
                     if (!CurrentBuildingAccess.IsAnonymousOrGuest())
                     {
@@ -143,7 +144,7 @@ namespace com.cyrodor.Access.ViewModels
                 // Neither updateExternalWallet nor updateLicenseStatus is awaited. They finish in
                 // the background after updateInfo returns, and they set their properties later.
                 updateExternalWallet();
-                updateLicenseStatus(CurrentBuildingAccess.BuildingSystem);
+                updateLicenseStatus(CurrentBuildingAccess.BuildingServer);
 
                 // update phone number
                 var writer = new AccessPassCommander(CurrentBuildingAccess);
@@ -156,47 +157,47 @@ namespace com.cyrodor.Access.ViewModels
                 }
                 else
                 {
-                    ContactInformation = CurrentBuildingAccess.BuildingSystem.Phone;
+                    ContactInformation = CurrentBuildingAccess.BuildingServer.Phone;
                 }
 
                 // enable auto auth
                 AutoAuthenticateStatus = CurrentBuildingAccess.CanExportAccessPass() == AccessPassExportStatus.Available && CurrentBuildingAccess.EnableAutoAuthentication;
 
                 // Get transport channels
-                var avaiableChannels = CurrentBuildingAccess.CardSystem.SupportedChannels;
+                var avaiableChannels = CurrentBuildingAccess.CardSystem.TransportChannels;
                 // FirstOrDefault returns the enum's default (0) when the channel is missing. The
                 // "> 0" check is a presence test only while each TransportChannel member used here
                 // has a value above zero. These flags are only ever set to true, never reset to
                 // false.
-                var hasAndroidHCE = avaiableChannels.Where(e => e == TransportChannel.AndroidHCE).FirstOrDefault();
+                var hasAndroidHCE = avaiableChannels.Where(e => e == TransportChannel.ANDROID_HCE).FirstOrDefault();
                 if (hasAndroidHCE > 0)
                 {
                     IsSupportAndroidHCE = true;
                 }
-                var hasAppleAccess = avaiableChannels.Where(e => e == TransportChannel.AppleAccess).FirstOrDefault();
+                var hasAppleAccess = avaiableChannels.Where(e => e == TransportChannel.APPLE_ACCESS).FirstOrDefault();
                 if (hasAppleAccess > 0)
                 {
                     IsSupportAppleAccess = true;
                 }
-                var hasCyrodorBle = avaiableChannels.Where(e => e == TransportChannel.CyrodorBLE).FirstOrDefault();
+                var hasCyrodorBle = avaiableChannels.Where(e => e == TransportChannel.CYRODOR_BLE).FirstOrDefault();
                 if (hasCyrodorBle > 0)
                 {
                     IsSupportCyrodorBLE = true;
                 }
 
-                var hasMifareDesfire = avaiableChannels.Where(e => e == TransportChannel.MifareDesfire).FirstOrDefault();
+                var hasMifareDesfire = avaiableChannels.Where(e => e == TransportChannel.PHYSICAL_DESFIRE).FirstOrDefault();
                 if (hasMifareDesfire > 0)
                 {
                     IsSupportMifareDesfire = true;
                 }
 
-                var hasVas = avaiableChannels.Where(e => e == TransportChannel.AppleVAS).FirstOrDefault();
+                var hasVas = avaiableChannels.Where(e => e == TransportChannel.APPLE_VAS).FirstOrDefault();
                 if (hasVas > 0)
                 {
                     IsSupportAppleVas = true;
                 }
 
-                var hasHID = avaiableChannels.Where(e => e == TransportChannel.HID).FirstOrDefault();
+                var hasHID = avaiableChannels.Where(e => e == TransportChannel.HID_ICLASS).FirstOrDefault();
                 if (hasHID > 0)
                 {
                     IsSupportHID = true;
@@ -218,7 +219,7 @@ namespace com.cyrodor.Access.ViewModels
         /// </summary>
         private async Task updateLicenseStatus(BuildingSystem bs)
         {
-            await Runner.GetInstance()?.RunnerHelperAsync(async () =>
+            await AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials()?.RunnerHelperAsync(async () =>
             {
                 var licenseTitle = string.Empty;
                 if (bs != null)
@@ -227,7 +228,7 @@ namespace com.cyrodor.Access.ViewModels
                     // later calls take the else branch without fetching again.
                     if (bs.LicenseAgreement == null)
                     {
-                        var users = await UserManager.Default.GetAllAsync();
+                        var users = await global::Platform.ManagerRegistry.Users.GetAllAsync();
                         // -1 is passed when no stored user belongs to the building system's
                         // company.
                         var userId = users.FirstOrDefault(u => u.CompanyID == bs.CompanyID)?.ID ?? -1;
@@ -235,7 +236,7 @@ namespace com.cyrodor.Access.ViewModels
                         // visible through both.
                         var targetBs = bs;
 
-                        var license = await LicenseAgreementManager.Default.GetOrFetch(bs.LicenseAgreementKey, userId);
+                        var license = await global::Platform.ManagerRegistry.LicenseAgreements.GetOrFetch(bs.LicenseAgreementKey, userId);
                         targetBs.LicenseAgreement = license;
                         licenseTitle = LicenseAgreementPage.GetLicenseAgreementType(bs.LicenseAgreement);
                     }
@@ -257,7 +258,7 @@ namespace com.cyrodor.Access.ViewModels
         {
             if (CurrentBuildingAccess == null) return;
 
-            await Runner.GetInstance()?.RunnerHelperAsync(async () =>
+            await AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials()?.RunnerHelperAsync(async () =>
             {
                 // The loading wrapper reports completion through this callback, which decides
                 // whether the external wallet button is shown.
@@ -266,7 +267,7 @@ namespace com.cyrodor.Access.ViewModels
                     ShowExternalWalletBtn = status;
                 });
 
-                var needFetchStatus = AppleAccessManager.Default.checkAppleAccessStatusExpire(CurrentBuildingAccess) || force;
+                var needFetchStatus = global::Platform.ManagerRegistry.BuildingAccesses.checkAppleAccessStatusExpire(CurrentBuildingAccess) || force;
                 if (needFetchStatus)
                 {
                     var bA = await AppleAccessUIHelper.fetchAppleAccessStatus(CurrentBuildingAccess).RunWithLoadingIndicator(OnCompleteFetch);
@@ -277,7 +278,7 @@ namespace com.cyrodor.Access.ViewModels
                         Log.Debug(nameof(WalletCardItemDetailViewModel), $"fetchAppleAccessStatus - EnableAppleAccess: {bA.EnableAppleAccess}");
                         Log.Debug(nameof(WalletCardItemDetailViewModel), $"fetchAppleAccessStatus - AppleAccessUserIdLinked: {bA.AppleWalletInformation?.AppleAccessUserIdLinked}");
                         Log.Debug(nameof(WalletCardItemDetailViewModel), $"fetchAppleAccessStatus - ReasonInfo: {bA.AppleWalletInformation?.ReasonInfo}");
-                        await AppleAccessManager.Default.updateAppleAccessStatus(CurrentBuildingAccess, bA);
+                        await global::Platform.ManagerRegistry.BuildingAccesses.updateAppleAccessStatus(CurrentBuildingAccess, bA);
                     }
                 }
                 showTransportChannels();
@@ -295,7 +296,7 @@ namespace com.cyrodor.Access.ViewModels
         /// </summary>
         public bool isEnableExternalWallet()
         {
-            var enableWalletInSetting = WalletCredentialSettingsManager.Default.Get(CurrentBuildingAccess.ID).IsEnableAddToAppleWallet;
+            var enableWalletInSetting = global::Platform.ManagerRegistry.WalletCredentialSettings.Get(CurrentBuildingAccess.ID).IsEnableAddToAppleWallet;
             var enableVasViaServer = CurrentBuildingAccess.IsEnableExportVas();
             var enableNativeAccessViaServer = CurrentBuildingAccess.IsEnableExportAppleAccess();
 
@@ -321,7 +322,7 @@ namespace com.cyrodor.Access.ViewModels
             bool isSupportAppleVas = CurrentBuildingAccess.CardSystem.IsSupportAppleVas();
             if (!isSupportAppleAccess && !isSupportAppleVas)
             {
-                statusList.Add(AppleWalletStatus.DontSupportAppleAccessAnAppleVas);
+                statusList.Add(AppleWalletStatus.NOT_SUPPORT_APPLE_ACCESS);
                 return statusList;
             }
 
@@ -330,10 +331,10 @@ namespace com.cyrodor.Access.ViewModels
             // SupportVasDisable.
             if (isSupportAppleAccess)
             {
-                var enableWalletInSetting = WalletCredentialSettingsManager.Default.Get(CurrentBuildingAccess.ID).IsEnableAddToAppleWallet;
+                var enableWalletInSetting = global::Platform.ManagerRegistry.WalletCredentialSettings.Get(CurrentBuildingAccess.ID).IsEnableAddToAppleWallet;
                 if (!enableWalletInSetting)
                 {
-                    statusList.Add(AppleWalletStatus.DisableWallet);
+                    statusList.Add(AppleWalletStatus.WALLET_SETTING_NOT_ENABLE);
                     return statusList;
                 }
 
@@ -346,37 +347,37 @@ namespace com.cyrodor.Access.ViewModels
 
                 if (CurrentBuildingAccess.IsAppleAccessUserNotMatch())
                 {
-                    statusList.Add(AppleWalletStatus.AppleAccessUserNotMatch);
+                    statusList.Add(AppleWalletStatus.ALREADY_USED);
                     return statusList;
                 }
 
                 if (!CurrentBuildingAccess.IsLicenseAgreementValid())
                 {
-                    statusList.Add(AppleWalletStatus.NotAcceptLicenseYet);
+                    statusList.Add(AppleWalletStatus.APPLE_ACCESS_LICENSE_AGREEMENT_INVALID);
                     return statusList;
                 }
 
                 if (!CurrentBuildingAccess.IsExpireAndEffectiveDateValid())
                 {
-                    statusList.Add(AppleWalletStatus.NativeAccessDateExpired);
+                    statusList.Add(AppleWalletStatus.CREDENTIAL_APPLE_ACCESS_INVALID);
                     return statusList;
                 }
 
                 if (CurrentBuildingAccess.IsAppleAccessOverLimit())
                 {
-                    statusList.Add(AppleWalletStatus.AppleAccessOverLimit);
+                    statusList.Add(AppleWalletStatus.OVER_LIMIT_DEVICE);
                     return statusList;
                 }
 
                 if (CurrentBuildingAccess.IsAppleAccessLicenseInvalid())
                 {
-                    statusList.Add(AppleWalletStatus.AppleAccessLicenseInvalid);
+                    statusList.Add(AppleWalletStatus.LICENSE_APPLE_ACCESS_INVALID);
                     return statusList;
                 }
 
                 if (CurrentBuildingAccess.DisableAppleAccessAfterExporting)
                 {
-                    statusList.Add(AppleWalletStatus.AppleAccessDisableAfterExporting);
+                    statusList.Add(AppleWalletStatus.DISABLE_AFTER_EXPORTING);
                     return statusList;
                 }
 
@@ -384,41 +385,41 @@ namespace com.cyrodor.Access.ViewModels
                 // user mismatch.
                 if (!enableAppleAccess)
                 {
-                    statusList.Add(AppleWalletStatus.AppleAccessUserNotMatch);
+                    statusList.Add(AppleWalletStatus.ALREADY_USED);
                     return statusList;
                 }
             }
 
             if (!isSupportAppleVas)
             {
-                statusList.Add(AppleWalletStatus.SupportVasDisable);
+                statusList.Add(AppleWalletStatus.NOT_SUPPORT_APPLE_VAS);
                 return statusList;
             }
 
             // The wallet setting is read again here because the VAS path is also reached when
             // Apple Access is not supported.
-            var enableWalletInSetting1 = WalletCredentialSettingsManager.Default.Get(CurrentBuildingAccess.ID).IsEnableAddToAppleWallet;
+            var enableWalletInSetting1 = global::Platform.ManagerRegistry.WalletCredentialSettings.Get(CurrentBuildingAccess.ID).IsEnableAddToAppleWallet;
             if (!enableWalletInSetting1)
             {
-                statusList.Add(AppleWalletStatus.DisableWallet);
+                statusList.Add(AppleWalletStatus.WALLET_SETTING_NOT_ENABLE);
                 return statusList;
             }
 
             if (!CurrentBuildingAccess.IsSupportVasVisualTemplate)
             {
-                statusList.Add(AppleWalletStatus.VasVisualTemplateDisable);
+                statusList.Add(AppleWalletStatus.VISUAL_TEMPLATE_NOT_EXISTED);
                 return statusList;
             }
 
             if (!CurrentBuildingAccess.IsLicenseAgreementValid())
             {
-                statusList.Add(AppleWalletStatus.VasNotAcceptLicenseYet);
+                statusList.Add(AppleWalletStatus.LICENSE_VAS_INVALID);
                 return statusList;
             }
 
             if (!CurrentBuildingAccess.IsExpireAndEffectiveDateValid())
             {
-                statusList.Add(AppleWalletStatus.VasDateExpired);
+                statusList.Add(AppleWalletStatus.CREDENTIAL_VAS_INVALID);
                 return statusList;
             }
 
@@ -432,7 +433,7 @@ namespace com.cyrodor.Access.ViewModels
         /// </summary>
         private void showLicenseTitle(string title)
         {
-            UIHelper.RunTask(() =>
+            MainThreadHelper.NotifyOnMainThread(() =>
             {
                 LicenseTitle = title;
             });
@@ -444,11 +445,11 @@ namespace com.cyrodor.Access.ViewModels
         /// </summary>
         void showTransportChannels()
         {
-            UIHelper.RunTask(() =>
+            MainThreadHelper.NotifyOnMainThread(() =>
             {
-                var avaiableChannels = CurrentBuildingAccess.CardSystem.SupportedChannels;
+                var avaiableChannels = CurrentBuildingAccess.CardSystem.TransportChannels;
                 // check hce
-                var hasAndroidHCE = avaiableChannels.Where(e => e == TransportChannel.AndroidHCE).FirstOrDefault();
+                var hasAndroidHCE = avaiableChannels.Where(e => e == TransportChannel.ANDROID_HCE).FirstOrDefault();
                 if (hasAndroidHCE > 0)
                 {
                     IsSupportAndroidHCE = true;
@@ -456,20 +457,20 @@ namespace com.cyrodor.Access.ViewModels
                     IsAndroidHCEAvailable = CurrentBuildingAccess.CanExportAccessPass() == AccessPassExportStatus.Available;
                 }
 
-                var hasAppleAccess = avaiableChannels.Where(e => e == TransportChannel.AppleAccess).FirstOrDefault();
+                var hasAppleAccess = avaiableChannels.Where(e => e == TransportChannel.APPLE_ACCESS).FirstOrDefault();
                 if (hasAppleAccess > 0)
                 {
                     IsSupportAppleAccess = true;
                     IsAppleWalletAvailable = CurrentBuildingAccess.IsEnableExportAppleAccess();
                 }
 
-                var hasCyrodorBle = avaiableChannels.Where(e => e == TransportChannel.CyrodorBLE).FirstOrDefault();
+                var hasCyrodorBle = avaiableChannels.Where(e => e == TransportChannel.CYRODOR_BLE).FirstOrDefault();
                 if (hasCyrodorBle > 0)
                 {
                     IsSupportCyrodorBLE = true;
                 }
 
-                var hasMifareDesfire = avaiableChannels.Where(e => e == TransportChannel.MifareDesfire).FirstOrDefault();
+                var hasMifareDesfire = avaiableChannels.Where(e => e == TransportChannel.PHYSICAL_DESFIRE).FirstOrDefault();
                 if (hasMifareDesfire > 0)
                 {
                     IsSupportMifareDesfire = true;
@@ -477,13 +478,13 @@ namespace com.cyrodor.Access.ViewModels
                     IsMiFareDESFireAvailable = CurrentBuildingAccess.IsEnableExportVas();
                 }
 
-                var hasVas = avaiableChannels.Where(e => e == TransportChannel.AppleVAS).FirstOrDefault();
+                var hasVas = avaiableChannels.Where(e => e == TransportChannel.APPLE_VAS).FirstOrDefault();
                 if (hasVas > 0)
                 {
                     IsSupportAppleVas = true;
                 }
 
-                var hasHID = avaiableChannels.Where(e => e == TransportChannel.HID).FirstOrDefault();
+                var hasHID = avaiableChannels.Where(e => e == TransportChannel.HID_ICLASS).FirstOrDefault();
                 if (hasHID > 0)
                 {
                     IsSupportHID = true;
@@ -502,9 +503,9 @@ namespace com.cyrodor.Access.ViewModels
             // Binding auto auth
             var pickerValues = new List<PickerValue>()
             {
-                new PickerValue((long)com.cyrodor.Access.Models.AutoAuthMode.JustLeashing, TranslationData.SETTING_AUTO_AUTH_LEASHING, false),
-                new PickerValue((long)com.cyrodor.Access.Models.AutoAuthMode.ScanningFobOnly, TranslationData.SETTING_AUTO_AUTH_SCANNING, false),
-                new PickerValue((long)com.cyrodor.Access.Models.AutoAuthMode.LeashingAndScanningFob, TranslationData.SETTING_AUTO_AUTH_LEASHING_SCANNING, false),
+                new PickerValue((long)com.cyrodor.Access.Models.AutoAuthMode.Leashing, TranslationData.SETTING_AUTO_AUTH_LEASHING, false),
+                new PickerValue((long)com.cyrodor.Access.Models.AutoAuthMode.Scanning, TranslationData.SETTING_AUTO_AUTH_SCANNING, false),
+                new PickerValue((long)com.cyrodor.Access.Models.AutoAuthMode.LeashingAndScanning, TranslationData.SETTING_AUTO_AUTH_LEASHING_SCANNING, false),
                 new PickerValue((long)com.cyrodor.Access.Models.AutoAuthMode.Off, TranslationData.SETTING_AUTO_AUTH_OFF, false),
             };
 
@@ -517,7 +518,7 @@ namespace com.cyrodor.Access.ViewModels
             AccessFeedbackValues = new List<PickerValue>()
             {
                 new PickerValue((long)com.cyrodor.Access.Models.AccessFeedbackType.Silent, TranslationData.SETTING_BACKGROUND_SILENT, false),
-                new PickerValue((long)com.cyrodor.Access.Models.AccessFeedbackType.Vibration, TranslationData.SETTING_BACKGROUND_VIBRATES, false),
+                new PickerValue((long)com.cyrodor.Access.Models.AccessFeedbackType.Vibrate, TranslationData.SETTING_BACKGROUND_VIBRATES, false),
                 new PickerValue((long)com.cyrodor.Access.Models.AccessFeedbackType.Buzzer, TranslationData.SETTING_BACKGROUND_BUZZER, false)
             };
 
@@ -1076,7 +1077,7 @@ namespace com.cyrodor.Access.ViewModels
         /// </summary>
         private void BluetoothPowerHandle(bool status)
         {
-            UIHelper.RunTask(() =>
+            MainThreadHelper.NotifyOnMainThread(() =>
             {
                 if (status != IsBleStatus)
                 {

@@ -229,5 +229,33 @@ namespace Platform
             return string.Equals(serverFileNameNoExtension, filename);
         }
 
+        /// <summary>
+        /// Downloads the front and back images of the active user's stored credentials that have
+        /// an image URL (the wallet page's image sync after its credentials load); one failed
+        /// download is logged and the others go on.
+        /// </summary>
+        public void SyncCredentialImages()
+        {
+            Task.Run(async () =>
+            {
+                var user = ManagerRegistry.Users.GetActiveUser(false);
+                if (user == null) return;
+                foreach (var credential in ManagerRegistry.BuildingAccesses.GetAll(c => c.UserID == user.ID))
+                {
+                    try
+                    {
+                        if (!credential.CardURLDisplay.IsNullOrEmpty())
+                            await downloadCredentialImages(credential, true);
+                        if (!credential.CardBackSideUrl.IsNullOrEmpty())
+                            await downloadCredentialImages(credential, false);
+                    }
+                    catch (Exception e)
+                    {
+                        Log.Exception(TAG, "SyncCredentialImages exception", e);
+                    }
+                }
+            });
+        }
+
     }
 }

@@ -136,5 +136,54 @@ namespace Cyteno.Core.Extensions
 
             return char.ToUpper(str[0]) + str.Substring(1);
         }
+
+        public static bool IsNullOrWhiteSpace(this string str)
+        {
+            return string.IsNullOrWhiteSpace(str);
+        }
+
+        /// <summary>
+        /// True when str parses as a valid phone number for the region (or carries its own
+        /// country code when region is null); unparseable input counts as no phone number.
+        /// </summary>
+        public static bool IsPhoneNumber(this string str, string region = null)
+        {
+            if (string.IsNullOrWhiteSpace(str))
+                return false;
+            try
+            {
+                var phoneUtil = PhoneNumbers.PhoneNumberUtil.GetInstance();
+                return phoneUtil.IsValidNumber(phoneUtil.Parse(str, region));
+            }
+            catch (PhoneNumbers.NumberParseException)
+            {
+                return false;
+            }
+        }
+
+        public static bool isPhoneNumber(this string str, string region = null)
+        {
+            return str.IsPhoneNumber(region);
+        }
+
+        /// <summary>
+        /// True when str has the form name@domain.tld.
+        /// </summary>
+        public static bool IsEmail(this string str)
+        {
+            if (string.IsNullOrEmpty(str))
+                return false;
+            return System.Text.RegularExpressions.Regex.IsMatch(str, @"^[^ \t\n\r\f\v@]+@[^ \t\n\r\f\v@]+(\.[^ \t\n\r\f\v@]+)+$");
+        }
+
+        /// <summary>
+        /// True when str is a well-formed absolute http or https URL.
+        /// </summary>
+        public static bool IsValidUrl(this string str)
+        {
+            return !string.IsNullOrWhiteSpace(str)
+                && Uri.TryCreate(str, UriKind.Absolute, out var uri)
+                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+        }
     }
 }

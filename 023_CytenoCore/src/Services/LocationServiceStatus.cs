@@ -8,6 +8,7 @@ namespace Cyteno.Core.Services
         AuthorizedWhenInUse,
         Restricted,
         Denied,
-        CannotOpenPage
+        CannotOpenPage,
+        Turnoff
     }
 }

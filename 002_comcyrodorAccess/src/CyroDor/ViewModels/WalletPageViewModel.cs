@@ -25,6 +25,9 @@ using com.cyrodor.Access.CyroDor.UI.Pages;
 using Cyteno.Core.Services;
 using Access.Sdk;
 using Platform;
+using AccessUtilities;
+using App.Access;
+using Device = Xamarin.Forms.Device;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {
@@ -280,14 +283,14 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
         #endregion
 
         #region Callback
-        private void notifyDESFireDataStateChanged(DESFireState state, bool isBleDesfire)
+        private void notifyDESFireDataStateChanged(CredentialEntry state, bool isBleDesfire)
         {
-            Log.Debug(nameof(WalletPageViewModel), $"notify desfire data changed = {state.AppId()}, {state.FileData()}");
+            Log.Debug(nameof(WalletPageViewModel), $"notify desfire data changed = {state.GetCreatorId()}, {state.GetState()}");
 
             var currentActiveCards = CardDatasSource.Select(e => e.Credential.ID);
             Log.Debug(nameof(WalletPageViewModel), $"current = " + String.Join(",", currentActiveCards));
 
-            var cardData = CardDatasSource.FirstOrDefault(e => e.Credential.ID == state.AppId());
+            var cardData = CardDatasSource.FirstOrDefault(e => e.Credential.ID == state.GetCreatorId());
 
             if (cardData == null) return;
 
@@ -314,7 +317,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
         #region Helper
         private async Task checkLocation()
         {
-            AppUtils.CheckLocation();
+            ApplicationService.CheckLocation();
         }
 
         public async Task Initialize()
@@ -369,7 +372,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
             {
                 // When online, gives other startup work two seconds before pending authentications
                 // are processed.
-                if (await NetworkHelper.CheckInternet())
+                if (await ConnectivityChecker.CheckInternetAlive())
                     await Task.Delay(2000);
 
                 if (await WalletManager.GetInstance().GetAuthenticationManager().ProcessPendingAuthentication())
@@ -386,7 +389,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
 
         private async Task getContactInformation()
         {
-            var currentUser = this.getCurrentUser();
+            var currentUser = ManagerRegistry.Users.GetActiveUser(false);
             if (currentUser != null)
             {
                 // Reset before the lookup so a missing contact leaves the contact view hidden.
@@ -477,13 +480,13 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
 
                     // No-internet errors show a warning and are not passed on to the global
                     // exception listener.
-                    if (AppUtils.CheckNoInternetException(ex))
+                    if (ApplicationService.CheckNoInternetException(ex))
                     {
                         await Toast.Warning(TranslationData.WARNING, TranslationData.ERROR_NO_INTERNET);
                         return;
                     }
 
-                    if (await ExceptionListener.GetListener().ExceptionHandled(ex)) return;
+                    if (await ListenerRegistry.GetListener().ExceptionHandled(ex)) return;
                 }
             }
             finally
@@ -538,7 +541,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                 // cards stop reacting.
                 for (int i = CardDatasSource.Count - 1; i >= 0; i--)
                 {
-                    CardDatasSource[i].ClearEvents();
+                    CardDatasSource[i].ResetSubscriptions();
                 }
                 CardDatasSource.Clear();
                 updateUI();
@@ -696,7 +699,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                 Log.Debug(TAG, $"sync data compled, now update the UI");
                 checkAndLoadCardData(data);
 
-                ManagerFactory.GetCredentialImageManager().Sync();
+                ManagerRegistry.MediaFiles.SyncCredentialImages();
                 Log.Debug(TAG, $"Done sync credential data, begin refresh local data and try to download new credential images if have");
             }
             catch (Exception e)
@@ -740,7 +743,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
             // Any regained network access reloads from the server.
             if (e.NetworkAccess != NetworkAccess.None)
             {
-                AppLifecycle.GetInstance().TaskRunner().RunnerHelper(async () => { await LoadData(false); }, null);
+                SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(async () => { await LoadData(false); }, null);
             }
         }
         #region Handler
@@ -829,7 +832,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                     {
                         CrossPermissions.Current.OpenAppSettings();
                     }
-                }, false, false, true, icon: "ic_location.png");
+                }, false, false, true, imgIcon: "ic_location.png");
                 return;
             }
             else
@@ -846,5 +849,83 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
         }
 
         #endregion
+
+        // The members below are called above and missing from the first commit (written from
+        // their callers): the constructor that hooks the view model to the credential sync and
+        // the DESFire caches, the credential service LoadData reads, the card comparison and
+        // rebuild of checkAndLoadCardData, and the location check.
+        private IBuildingAccessService credentialService => ServiceLocator.get<IBuildingAccessService>();
+
+        public WalletPageViewModel()
+        {
+            TAG = nameof(WalletPageViewModel);
+            CardDatasSource = new List<WalletCardData>();
+            CheckLocationCommand = new Command(async () => await doCheckLocation());
+
+            ManagerRegistry.BuildingAccesses.SyncEvent += BuildingAccessSyncHandle;
+            ManagerRegistry.DesFire.SetChangedHandler((state, submit) => notifyDESFireDataStateChanged(state, false));
+            ManagerRegistry.BleDesFire.SetChangedHandler((state, submit) => notifyDESFireDataStateChanged(state, true));
+        }
+
+        /// <summary>
+        /// A new card, or a card whose compared fields differ from the shown one, is a change.
+        /// </summary>
+        private bool doCardDataCheck(BuildingAccess currentCard, BuildingAccess newCard)
+        {
+            if (currentCard == null) return true;
+
+            return !currentCard.Equals(newCard);
+        }
+
+        /// <summary>
+        /// Replaces the shown cards with the newest credentials (each keeping its locally stored
+        /// last use and location) and hands them to the view.
+        /// </summary>
+        private void checkToUpdate(IList<BuildingAccess> newest)
+        {
+            var cards = WalletCardData.fromBuildingAccesses(newest);
+            foreach (var card in cards)
+                updateLastUsedLastLocation(card.Credential, card.Credential);
+
+            lock (LOCKER)
+            {
+                foreach (var old in CardDatasSource)
+                    old.ResetSubscriptions();
+
+                ShowEmptyView = cards.Count == 0;
+                updateSource(cards);
+            }
+
+            updateUI();
+        }
+
+        /// <summary>
+        /// The cards the view model holds now (the page matches its stored cards against them).
+        /// </summary>
+        public IList<WalletCardData> GetCardData()
+        {
+            return CardDatasSource;
+        }
+
+        /// <summary>
+        /// Reloads the contact shown with an empty wallet and checks the location service (the
+        /// page runs it when it appears and when the language changes).
+        /// </summary>
+        public void RefreshDataAndCheckLocation()
+        {
+            Task.Run(async () =>
+            {
+                await getContactInformationHandler();
+                await doCheckLocatiopHandler(this, EventArgs.Empty);
+            }).Forget();
+        }
+
+        private async Task doCheckLocation()
+        {
+            if (Device.RuntimePlatform == Device.Android)
+                LocationService.Check(checkLocatiopHandler);
+            else
+                await checkLocation();
+        }
     }
 }

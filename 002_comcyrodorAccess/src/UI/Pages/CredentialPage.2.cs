@@ -61,7 +61,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         void updateSize(double width)
         {
-            UIThreadHelper.InvokeOnMainThreadAsync(async () =>
+            App.RunOnMain(async () =>
             {
                 if (this.iLogoContainer != null)
                 {
@@ -82,7 +82,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             ListPhoneExtPage page = new ListPhoneExtPage(true, "US");
 
-            await this.Navigation.PushModalAsync_B(page);
+            await this.Navigation.NavigateModalPushPageAsync(page);
             var result = await page.Result;
             // The list is closed only when a country was chosen; with a null result it is not
             // popped here.
@@ -103,7 +103,7 @@ namespace com.cyrodor.Access.UI.Pages
             CaptchaVerificationPupUpPage page = new CaptchaVerificationPupUpPage(user, captcha);
             // The popup is pushed on the main thread without waiting; the method then waits for
             // the page's result.
-            UIThreadHelper.InvokeOnMainThreadAsync(async () => { await PopupNavigation.Instance.PushAsync(page, true); }, this);
+            App.RunOnMain(async () => { await PopupNavigation.Instance.PushAsync(page, true); }, this);
             var result = await page.Result;
             if (!result.IsNullOrEmpty())
             {
@@ -145,7 +145,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             if (!acc.AcceptedPrivacyPolicy)
             {
-                bool pass = await ((CyrodorApp)Application.Current).GetPrivacyPolicyHelper().checkPrivacyPolicy(acc, default(CancellationToken));
+                bool pass = await ((App)Application.Current).GetPrivacyPolicyPrompt().Confirm(acc, default(CancellationToken));
                 if (!pass)
                     return null;
             }
@@ -171,7 +171,7 @@ namespace com.cyrodor.Access.UI.Pages
                          return;
                      }
                  }
-                 INavigation navigation = navigationPage ?? CyrodorApp.GetInstance().MainPage.Navigation;
+                 INavigation navigation = navigationPage ?? App.Instance.MainPage.Navigation;
                  // A null company list means no organization is available, so all local users are
                  // removed and signed out.
                  if (companies == null)
@@ -184,13 +184,13 @@ namespace com.cyrodor.Access.UI.Pages
 
                      // The two-factor context keeps the IDs of all selected companies for the
                      // two-factor flow to read.
-                     var twoFaKey = TwoFaContextStore.CreateKey();
-                     var twoFaCtx = TwoFaContextStore.Get(twoFaKey) as TwoFaModel;
+                     var twoFaKey = SessionStore.GetUserName();
+                     var twoFaCtx = SessionStore.Get(twoFaKey) as TwoFaModel;
                      if (twoFaCtx == null)
                          twoFaCtx = new TwoFaModel();
                      var ids = companies.Select(obj => obj.ID).ToList();
                      twoFaCtx.companyIds = ids;
-                     TwoFaContextStore.Set(twoFaKey, twoFaCtx);
+                     SessionStore.Set(twoFaKey, twoFaCtx);
 
                      IList<Company> companies2FA = companies.Where(companyItem => companyItem.RequiredOtpAtLogin).ToList();
                      User user;
@@ -250,7 +250,7 @@ namespace com.cyrodor.Access.UI.Pages
                      #endregion
                      // The two-factor context and the stored OTP are cleared after every attempt,
                      // successful or not, so a later sign-in can't pick up this OTP.
-                     TwoFaContextStore.Set(twoFaKey, null);
+                     SessionStore.Set(twoFaKey, null);
                      resetTwoFaOtp();
                      if (user != null)
                      {
@@ -276,10 +276,10 @@ namespace com.cyrodor.Access.UI.Pages
             TaskCompletionSource<User> tcs = new TaskCompletionSource<User>();
             User user = await processOrganizations(navigation, companies, acc, otp, isRegister, cancellationToken);
 
-            Manager.GetInstance().checkAndRestoreLogLevel(rememberSession =>
+            global::Platform.ManagerRegistry.Users.checkAndRestoreLogLevel(rememberSession =>
             {
                 this.GetPresenter<LogPresenter>().enableDebugLog(rememberSession.logLevel);
-                if (((Manager)Manager.GetInstance()).GetActiveUser(false).ID == rememberSession.userId) Configuration.Get().DeveloperMode = true;
+                if (global::Platform.ManagerRegistry.Users.GetActiveUser(false).ID == rememberSession.userId) Configuration.Get().DeveloperMode = true;
             });
 
             tcs.TrySetResult(user);
@@ -289,11 +289,11 @@ namespace com.cyrodor.Access.UI.Pages
 
         async Task clearLoggedInUsers(CancellationToken cancellationToken = default(CancellationToken))
         {
-            var loggedInUsers = await Manager.GetInstance().GetAllAsync(null);
-            await LoadingHelper.RunWithLoadingText<bool>(this.DeleteAllCanceledUsers(loggedInUsers), TranslationData.ACCOUNT_SIGNING_OUT, true);
+            var loggedInUsers = await global::Platform.ManagerRegistry.Users.GetAllAsync(null);
+            await LoadingRunner.RunWithLoadingText<bool>(this.DeleteAllCanceledUsers(loggedInUsers), TranslationData.ACCOUNT_SIGNING_OUT, true);
             if (loggedInUsers != null && loggedInUsers.Count > 0)
             {
-                await CyrodorApp.GetInstance().SignOut(cancellationToken, null);
+                await App.Instance.SignOut(cancellationToken, null);
             }
         }
 
@@ -338,7 +338,7 @@ namespace com.cyrodor.Access.UI.Pages
             catch (Exception ex)
             {
                 var user = Manager.GetActiveUser(onlyCheckLogged: true);
-                LogNUI.log("DEBUG", "HERE IS ERROR");
+                Log.Debug("HERE IS ERROR");
                 // The exception handling is started without waiting, so this method returns null
                 // right away while the message or navigation follows on its own.
                 _ = this.doExceptionProcessOrganizations(ex, user, acc, companies, pendingCount, CancellationTokenSource.CreateLinkedTokenSource(new CancellationTokenSource().Token, cancellationToken));
@@ -380,7 +380,7 @@ namespace com.cyrodor.Access.UI.Pages
                 }
                 else if (ex is LowVersionException versionException)
                 {
-                    await Navigation.PushModalAsync_B(new RequireUpdatePage(this.AppInfo.CurrentBuild) 
+                    await Navigation.NavigateModalPushPageAsync(new RequireUpdatePage(this.AppInfo.CurrentBuild) 
                     { 
                         Log = versionException.log, 
                         PlayStoreLink = Configuration.AppStoreLink 
@@ -511,7 +511,7 @@ namespace com.cyrodor.Access.UI.Pages
         async Task<bool> DeleteAllCanceledUsers(IList<User> loggedInUsers)
         {
             bool foundDeletedUser = false;
-            IList<User> allLocalUsers = Manager.GetInstance().GetAll(null);
+            IList<User> allLocalUsers = global::Platform.ManagerRegistry.Users.GetAll(null);
             if (allLocalUsers != null && allLocalUsers.Count > 0)
             {
                 IList<User> canceledUsers = null;
@@ -529,7 +529,7 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     foreach (User user in canceledUsers)
                     {
-                        await Manager.GetInstance().DeleteUser(user, true);
+                        await global::Platform.ManagerRegistry.Users.DeleteUser(user, true);
                     }
                     foundDeletedUser = true;
                 }
@@ -560,7 +560,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 if (AutoHideRequestOTPButtonWhenShowing)
                     await AutoHideOTPRequestButton();
-                await this.Navigation.PushModalAsync_B(new ResendOTPPage(this.EmailPhone));
+                await this.Navigation.NavigateModalPushPageAsync(new ResendOTPPage(this.EmailPhone));
             });
         }
 
@@ -572,7 +572,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             if (!acc.AcceptedPrivacyPolicy)
             {
-                if (!await (Application.Current as CyrodorApp).GetPrivacyPolicyHelper().checkPrivacyPolicy(acc, cancellationToken))
+                if (!await (Application.Current as App).GetPrivacyPolicyPrompt().Confirm(acc, cancellationToken))
                     return null;
             }
 
@@ -582,7 +582,7 @@ namespace com.cyrodor.Access.UI.Pages
                 // Passes on the typed password or code so the reset page can use it as the old
                 // password.
                 page.OldPasswordText = this.getInputPassword();
-                await Navigation.PushModalAsync_B(page);
+                await Navigation.NavigateModalPushPageAsync(page);
                 var user = await page.Result;
                 if (user != null)
                 {
@@ -650,7 +650,7 @@ namespace com.cyrodor.Access.UI.Pages
             // other languages.
             int ms = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName.Equals("vi", System.StringComparison.OrdinalIgnoreCase) ? 4000 : 3000;
             await Task.Delay(ms);
-            UIThreadHelper.InvokeOnMainThreadAsync(() =>
+            App.RunOnMain(() =>
             {
                 this.iForgotPasswordBtn.IsVisible = false;
                 return Task.CompletedTask;
@@ -817,7 +817,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 if (!await this.esh.DoRequestOTP(phone, showResult))
                 {
-                    LogNUI.log("DEBUG", "RequestFailed! Show alert to User!");
+                    Log.Debug("RequestFailed! Show alert to User!");
                     var type = Type.EmailRequestFailed;
                     if (phone.IsPhoneNumber(this.DefaultCountry)) type = Type.PhoneRequestFailed;
                     await DisplayRequestFailedMessage(type);
@@ -843,7 +843,7 @@ namespace com.cyrodor.Access.UI.Pages
                 // whether it succeeded or failed; a leftover captcha counts as failure.
                 _ = runnable.ContinueWith(rs =>
                 {
-                    UIThreadHelper.InvokeOnMainThreadAsync(async () =>
+                    App.RunOnMain(async () =>
                     {
                         await afterRequestOtp(showResult, response?.captcha);
                     }, this);
@@ -942,7 +942,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             await this.SafeExecuteAction(async () =>
             {
-                UIThreadHelper.InvokeOnMainThreadAsync(async () =>
+                App.RunOnMain(async () =>
                 {
                     if (this.esh == null || this.esh.Visible == false)
                     {

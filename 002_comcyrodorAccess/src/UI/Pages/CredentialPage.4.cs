@@ -20,6 +20,7 @@ using Xamarin.Forms;
 using Xamarin.Essentials;
 using MessagingCenter = Xamarin.Forms.MessagingCenter;
 using RES = com.cyrodor.Access.Const.RES;
+using Device = Xamarin.Forms.Device;
 using com.cyrodor.Access.CoreUtils;
 // ReSharper disable AssignmentInsteadOfDiscard
 

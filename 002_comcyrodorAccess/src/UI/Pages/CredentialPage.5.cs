@@ -41,7 +41,7 @@ namespace com.cyrodor.Access.UI.Pages
             bool forAcceptTermsOfUse = !acc.AcceptedPrivacyPolicy;
             if (forAcceptTermsOfUse)
             {
-                bool acceptTOU = await ((App)Application.Current).GetPrivacyPolicyHandler().ConfirmAcceptance(acc, default(CancellationToken));
+                bool acceptTOU = await ((App)Application.Current).GetPrivacyPolicyPrompt().Confirm(acc, default(CancellationToken));
                 if (!acceptTOU)
                 {
                     return null;
@@ -64,7 +64,7 @@ namespace com.cyrodor.Access.UI.Pages
                         return;
                     }
                 }
-                INavigation parentPage = navigationPage ?? App.Instance().MainPage.Navigation;
+                INavigation parentPage = navigationPage ?? App.Instance.MainPage.Navigation;
                 // A null organization list signs out the stored users and returns without setting
                 // a result.
                 if (companies == null)
@@ -72,10 +72,10 @@ namespace com.cyrodor.Access.UI.Pages
                     await clearLoggedInUsers(cancellationToken);
                     return;
                 }
-                var twoFaStore = TwoFaStore.Load();
-                TwoFaModel twoFaModel = TwoFaStore.GetModel(twoFaStore) as TwoFaModel ?? new TwoFaModel();
+                var twoFaStore = SessionStore.GetUserName();
+                TwoFaModel twoFaModel = SessionStore.Get(twoFaStore) as TwoFaModel ?? new TwoFaModel();
                 twoFaModel.companyIds = companies.Select((Company obj) => obj.ID).ToList();
-                TwoFaStore.SetModel(twoFaStore, twoFaModel);
+                SessionStore.Set(twoFaStore, twoFaModel);
                 IList<Company> companyInfoToUpdate = companies.Where((Company companyItem) => companyItem.RequiredOtpAtLogin).ToList();
                 User user;
                 if (companyInfoToUpdate.Count > 0)
@@ -128,7 +128,7 @@ namespace com.cyrodor.Access.UI.Pages
                 }
                 // The stored two-factor model and code are cleared after every attempt, whether or
                 // not it produced a user.
-                TwoFaStore.SetModel(twoFaStore, null);
+                SessionStore.Set(twoFaStore, null);
                 resetTwoFaOtp();
                 // The result is set before the device settings upload, so a caller awaiting the
                 // result does not wait for the upload.
@@ -146,12 +146,12 @@ namespace com.cyrodor.Access.UI.Pages
         private async Task<User> processLogin(Account acc, IList<Company> companies, Page navigation, string otp = null, bool isRegister = false, CancellationToken cancellationToken = default(CancellationToken))
         {
             User user = await processOrganizations(navigation, companies, acc, otp, isRegister, cancellationToken);
-            UserManager.GetInstance().checkAndRestoreLogLevel(delegate (RememberSession rememberSession)
+            global::Platform.ManagerRegistry.Users.checkAndRestoreLogLevel(delegate (RememberSession rememberSession)
             {
                 PageServices.Resolve<ILogService>(this).enableDebugLog(rememberSession.logLevel);
                 // Developer mode is turned on only when the restored session belongs to the user
                 // who is active now.
-                if (UserManager.GetInstance().GetActiveUser(false).ID == rememberSession.userId)
+                if (global::Platform.ManagerRegistry.Users.GetActiveUser(false).ID == rememberSession.userId)
                 {
                     Configuration.Get().DeveloperMode = true;
                 }
@@ -161,12 +161,12 @@ namespace com.cyrodor.Access.UI.Pages
 
         private async Task cleanUpCanceledAccounts(CancellationToken cancellationToken = default(CancellationToken))
         {
-            IList<User> defaultList = await UserManager.GetInstance().GetAllAsync(null);
-            await LoadingHelper.RunWithLoadingText<bool>(this.DeleteAllCanceledUsers(defaultList), TranslationData.ACCOUNT_SIGNING_OUT, true, null);
+            IList<User> defaultList = await global::Platform.ManagerRegistry.Users.GetAllAsync(null);
+            await LoadingRunner.RunWithLoadingText<bool>(this.DeleteAllCanceledUsers(defaultList), TranslationData.ACCOUNT_SIGNING_OUT, true, null);
             // The active user is restored only if any stored users were found before the cleanup.
             if (defaultList != null && defaultList.Count > 0)
             {
-                await App.Instance().RestoreActiveUser(cancellationToken, null);
+                await App.Instance.RestoreActiveUser(cancellationToken, null);
             }
         }
     }

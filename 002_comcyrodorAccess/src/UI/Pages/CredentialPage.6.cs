@@ -23,7 +23,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         private static async Task<bool> deleteUsersExcept(IList<User> loggedInUsers)
         {
-            IList<User> allUsers = UserManager.GetInstance().GetAll(default(Func<User, bool>));
+            IList<User> allUsers = global::Platform.ManagerRegistry.Users.GetAll(default(Func<User, bool>));
 
             if (allUsers == null || allUsers.Count <= 0)
             {
@@ -41,7 +41,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             foreach (var user in removeUsers)
             {
-                await UserManager.GetInstance().DeleteUser(user, true);
+                await global::Platform.ManagerRegistry.Users.DeleteUser(user, true);
             }
 
             return true;
@@ -69,13 +69,13 @@ namespace com.cyrodor.Access.UI.Pages
             return true;
         }
 
-        public async Task<User> doLoginAccount(User acc, CancellationToken cancellationToken = default)
+        public async Task<User> doLoginAccount(Account acc, CancellationToken cancellationToken = default)
         {
             // Declining the privacy policy aborts login with a null user before any reset or
             // organisation login.
             if (!acc.AcceptedPrivacyPolicy)
             {
-                var accepted = await (Application.Current as App).GetPrivacyPolicyHelper().RequestAcceptAsync(acc, cancellationToken);
+                var accepted = await (Application.Current as App).GetPrivacyPolicyPrompt().Confirm(acc, cancellationToken);
                 if (!accepted)
                 {
                     return null;

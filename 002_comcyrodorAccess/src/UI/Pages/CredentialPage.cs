@@ -34,6 +34,9 @@ using StackLayout = Draritia.Core.UI.Layouts.StackLayout;
 namespace com.cyrodor.Access.UI.Pages
 {
     using UI = Draritia.Core.UI.Utils.UI;
+    using Device = Xamarin.Forms.Device;
+    using Application = Xamarin.Forms.Application;
+    using Entry = Xamarin.Forms.Entry;
 using com.cyrodor.Access.Server;
 using com.cyrodor.Access.CoreUtils;
 
@@ -205,22 +208,22 @@ using com.cyrodor.Access.CoreUtils;
             // generic bad-password toast.
             var status = await ServerHandler.Base().ValidatePasswordPolicy(username, pass);
             var validationResult = status.passwordValidationResult;
-            if (validationResult == PasswordValidationResult.PASSWORD_BAD_NUMERIC_CHARACTER)
+            if (validationResult == PasswordValidationResult.PasswordAlphaNumericRequiredError)
             {
                 await Toast.Error(115, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD_NUMBERIC_CHARACTER, true);
                 return false;
             }
-            else if (validationResult == PasswordValidationResult.PASSWORD_BAD_MIXED_CASE)
+            else if (validationResult == PasswordValidationResult.PasswordMixedCaseRequiredError)
             {
                 await Toast.Error(115, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD_MIXED_CASE, true);
                 return false;
             }
-            else if (validationResult == PasswordValidationResult.PASSWORD_BAD_SPECIAL_SYMBOL)
+            else if (validationResult == PasswordValidationResult.PasswordSpecialCharRequiredError)
             {
                 await Toast.Error(115, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD_SPECIAL_SYMBOL, true);
                 return false;
             }
-            else if (validationResult == PasswordValidationResult.PASSWORD_LESS_THAN_N_CHARACTERS)
+            else if (validationResult == PasswordValidationResult.PasswordMinLengthError)
             {
                 // The minimum length comes from the server response. With passwordMinLength = 8,
                 // the length message is formatted with 8 in its placeholder.
@@ -228,7 +231,7 @@ using com.cyrodor.Access.CoreUtils;
                 await Toast.Error(114, TranslationData.ERROR, message, true, false);
                 return false;
             }
-            else if (validationResult != PasswordValidationResult.PASSWORD_CHECK_OK)
+            else if (validationResult != PasswordValidationResult.Valid)
             {
                 await Toast.Error(115, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_BAD, true);
                 return false;

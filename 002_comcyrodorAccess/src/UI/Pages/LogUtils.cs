@@ -93,7 +93,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // Any error thrown while clearing is suppressed, so a failed clear is never reported
             // to the caller.
-            Runs.RunAndSuppressError(async () =>
+            AccessUtilities.TaskRunner.RunAndSuppressError(async () =>
             {
                 await LogManager.ClearLogsAsync();
             });

@@ -5,6 +5,7 @@ using System.Linq;
 using Cyteno.Core.Services;
 using System;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using AccessUtilities;
 using Device = Xamarin.Forms.Device;
 
 namespace com.cyrodor.Access.UI.Pages

@@ -139,7 +139,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // The app version goes in the help link; any failure to open it is passed to the
             // exception handler.
-            DC.ExceptionHandler.Run(() => Device.OpenUri(new Uri($"https://help.example/help-centre?version={ Cyteno.Core.Services.Device.Info.AppVersion }")));
+            ErrorHandling.ExceptionHandler.Run(() => Device.OpenUri(new Uri($"https://help.example/help-centre?version={ Cyteno.Core.Services.Device.Info.AppVersion }")));
         }
     }
 }

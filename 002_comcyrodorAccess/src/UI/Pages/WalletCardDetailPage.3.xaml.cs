@@ -18,7 +18,7 @@ namespace com.cyrodor.Access.UI.Pages
         #region ExportToExternalWallet
         private async Task requestAddExternalWallet()
         {
-            await RunAndHandleError(async () =>
+            await AccessUtilities.TaskRunner.RunAndHandleError(async () =>
             {
                 // Nothing is exported unless the user confirms; declining ends the task without
                 // any message.
@@ -64,10 +64,10 @@ namespace com.cyrodor.Access.UI.Pages
 
         private async Task requestRemoveExternalWallet()
         {
-            await A.H.a(async () =>
+            await AccessUtilities.TaskRunner.RunAndHandleError(async () =>
             {
                 var removePage = new RemoveApplePassCredentialsPage(iWalletCardPageViewModel.CardData.Credential);
-                await A.h.B(Navigation, removePage);
+                await Navigation.PushAsync(removePage);
                 // This waits until the removal page reports its result before refreshing the card
                 // state.
                 await removePage.Result;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 using Xamarin.Forms.Xaml;
@@ -136,25 +137,24 @@ namespace com.cyrodor.Access.UI.Pages
             OnExportAppleAccessCommand = new Command((sender) =>
             {
                 // appleAccessBtnEventArg is set only in OnBindingContextChanged, so it is null
-                // until a WalletCardItemDetailViewModel is bound. sync: true is passed so the
-                // export runs synchronously on the new task.
-                Events.BoundOnNewTask(onEvent: async (s, ev) => { await exportToAppleAccess().ConfigureAwait(false); }, context: null, failed: null, sync: true)(sender: sender, e: appleAccessBtnEventArg);
+                // until a WalletCardItemDetailViewModel is bound. The export runs on a new task.
+                Events.BoundOnNewTask(async (s, ev) => { await exportToAppleAccess().ConfigureAwait(false); })(sender: sender, e: appleAccessBtnEventArg);
             });
             OnReasonsToDisableAppleWalletCommand = new Command((sender) =>
             {
-                Events.Bound<EventArgs>(onEvent: async (s, ev) => { await showAppleWalletBtnStatus(); }).Invoke(sender, EventArgs.Empty);
+                Events.Bound(async (s, ev) => { await showAppleWalletBtnStatus(); }).Invoke(sender, EventArgs.Empty);
             });
             LicenseCommand = new Command((sender) =>
             {
-                Events.Bound<EventArgs>(onEvent: async (s, ev) => { await onViewLicensePressed(iWalletCardPageViewModel?.CardData); }).Invoke(sender, EventArgs.Empty);
+                Events.Bound(async (s, ev) => { await onViewLicensePressed(iWalletCardPageViewModel?.CardData); }).Invoke(sender, EventArgs.Empty);
             });
             PinCommand = new Command((sender) =>
             {
-                Events.Bound<EventArgs>(onEvent: async (s, ev) => { onViewPinPressed(iWalletCardPageViewModel?.CardData); }).Invoke(sender, EventArgs.Empty);
+                Events.Bound(async (s, ev) => { onViewPinPressed(iWalletCardPageViewModel?.CardData); }).Invoke(sender, EventArgs.Empty);
             });
             OnTransportChannelTapped = new Command((sender) =>
             {
-                Events.Bound<EventArgs>(onEvent: async (s, ev) => { onTransportChannelPressed(iWalletCardPageViewModel?.CardData); }).Invoke(sender, EventArgs.Empty);
+                Events.Bound(async (s, ev) => { onTransportChannelPressed(iWalletCardPageViewModel?.CardData); }).Invoke(sender, EventArgs.Empty);
             });
 
             Padding = new Thickness(0);
@@ -181,7 +181,7 @@ namespace com.cyrodor.Access.UI.Pages
         #region LICENSES AND CREDENTIALS
         private async Task onViewLicensePressed(WalletCardData data)
         {
-                await PushModalAsync(new UserAuthenticationPage(
+                await Navigation.PushModalAsync(new UserAuthenticationPage(
                     onBackCallback: backCB,
                     onForwardCallback: forceFaceIdCB,
                     message: TranslationData.KEYCHAIN_ACCESS_LICENSE_DETAIL
@@ -224,7 +224,7 @@ namespace com.cyrodor.Access.UI.Pages
                     isShowingOtherPage = true;
                     Events.Bound(async () =>
                     {
-                        PushModalAsync(new UserAuthenticationPage(
+                        Navigation.PushModalAsync(new UserAuthenticationPage(
                             onBackCallback: backCB,
                             onForwardCallback: forceFaceIdCB,
                             message: TranslationData.KEYCHAIN_ACCESS_VIEW_PIN
@@ -261,7 +261,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         private async Task showAppleWalletBtnStatus()
         {
-            AppleWalletStatus reason = iWalletCardPageViewModel.isEnableExternalWallet();
+            AppleWalletStatus reason = iWalletCardPageViewModel.getAppleWalletExportingStatus().FirstOrDefault();
 
             await showAppleWalletStatus(reason);
         }
@@ -276,32 +276,32 @@ namespace com.cyrodor.Access.UI.Pages
             String message;
             switch (reason)
             {
-                case AppleWalletStatus.DISABLED_BY_USER:
+                case AppleWalletStatus.WALLET_SETTING_NOT_ENABLE:
                     imagePath = "ic_apple_wallet.png";
                     message = TranslationData.WALLET_SETTING_NOT_ENABLE;
                     break;
 
-                case AppleWalletStatus.NOT_RUN_NECESSARY_COMMAND:
+                case AppleWalletStatus.CREDENTIAL_APPLE_ACCESS_INVALID:
                     imagePath = "ic_apple_wallet.png";
                     message = TranslationData.CREDENTIAL_APPLE_WALLET_INVALID;
                     break;
 
-                case AppleWalletStatus.NOT_RUN_NECESSARY_COMMAND_LICENSE:
+                case AppleWalletStatus.LICENSE_APPLE_ACCESS_INVALID:
                     imagePath = "ic_apple_wallet.png";
                     message = TranslationData.LICENSE_APPLE_WALLET_INVALID;
                     break;
 
-                case AppleWalletStatus.NOT_RUN_NECESSARY_COMMAND_VAS:
+                case AppleWalletStatus.CREDENTIAL_VAS_INVALID:
                     imagePath = "ic_apple_vas.png";
                     message = TranslationData.CREDENTIAL_APPLE_WALLET_INVALID;
                     break;
-                case AppleWalletStatus.NOT_RUN_NECESSARY_COMMAND_VAS_LICENSE:
+                case AppleWalletStatus.LICENSE_VAS_INVALID:
                     imagePath = "ic_apple_vas.png";
                     message = TranslationData.LICENSE_APPLE_WALLET_INVALID;
                     break;
 
 
-                case AppleWalletStatus.APPLE_ACCESS_USED_BY_USER:
+                case AppleWalletStatus.ALREADY_USED:
                     imagePath = "ic_apple_wallet.png";
                     // Every link in this chain may be null. When no user id is linked, the
                     // sentence still ends with "."; for example, base text "X" becomes "X.", and
@@ -310,7 +310,7 @@ namespace com.cyrodor.Access.UI.Pages
                     String userIdInfoText = string.IsNullOrEmpty(appleAccessUserIdLinked) ? String.Empty : " " + string.Format(TranslationData.BY_APPLE_ACCESS_USER_ID_LINKED, appleAccessUserIdLinked);
                     message = TranslationData.APPLE_ACCESS_PASS_ALEADY_USED + userIdInfoText + ".";
                     break;
-                case AppleWalletStatus.DISABLED_BY_APPLE_ACCESS:
+                case AppleWalletStatus.DISABLE_AFTER_EXPORTING:
                     imagePath = "ic_apple_wallet.png";
                     message = TranslationData.DISABLE_APPLE_ACCESS_AFTER_EXPORTING;
                     break;
@@ -319,11 +319,11 @@ namespace com.cyrodor.Access.UI.Pages
                     imagePath = "ic_apple_wallet.png";
                     message = TranslationData.NOT_SUPPORT_APPLE_ACCESS;
                     break;
-                case AppleWalletStatus.APPLE_ACCESS_OVER_LIMIT:
+                case AppleWalletStatus.OVER_LIMIT_DEVICE:
                     imagePath = "ic_apple_wallet.png";
                     message = TranslationData.APPLE_ACCESS_OVER_LIMIT_DEVICE;
                     break;
-                case AppleWalletStatus.NOT_ACCEPTED_APPLE_ACCESS_LICENSE:
+                case AppleWalletStatus.APPLE_ACCESS_LICENSE_AGREEMENT_INVALID:
                     imagePath = "ic_apple_wallet.png";
                     message = TranslationData.APPLE_ACCESS_LICENSE_AGREEMENT_INVALID;
                     break;
@@ -333,7 +333,7 @@ namespace com.cyrodor.Access.UI.Pages
                     imagePath = "ic_apple_vas.png";
                     message = TranslationData.NOT_SUPPORT_APPLE_VAS;
                     break;
-                case AppleWalletStatus.VISUAL_TEMPLATE_NOT_AVAILABLE:
+                case AppleWalletStatus.VISUAL_TEMPLATE_NOT_EXISTED:
                     imagePath = "ic_apple_vas.png";
                     message = TranslationData.VISUAL_TEMPLATE_NOT_EXISTED;
                     break;
@@ -372,7 +372,7 @@ namespace com.cyrodor.Access.UI.Pages
             }
             else
             {
-                AppleWalletStatus appleWalletStatus = iWalletCardPageViewModel.isEnableExternalWallet();
+                AppleWalletStatus appleWalletStatus = iWalletCardPageViewModel.getAppleWalletExportingStatus().FirstOrDefault();
                 await showAppleWalletStatus(appleWalletStatus);
             }
         }

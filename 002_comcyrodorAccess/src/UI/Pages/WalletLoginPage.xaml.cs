@@ -207,7 +207,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             // VERBOSE is set before the base one-time work runs, so that work is logged at full
             // detail in the support file.
-            enableSupportFile(LogLevel.VERBOSE);
+            enableSupportFile(LogLevel.ALL);
             await base.doOneTime();
         }
 
@@ -316,16 +316,16 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // Builds a default SAML object for the typed account, then marks it as a login for an
             // account that is not yet activated.
-            var samlParameters = UserFacade.Instance.GenerateDefaultSamlObject(getInputEmailPhone());
-            samlParameters.Put(UserFacade.Instance.SAML_IS_ACTIVATED_ACCOUNT_TAG, false);
+            var samlParameters = global::Platform.ManagerRegistry.Authentication.GenerateDefaultSamlObject(getInputEmailPhone());
+            samlParameters.Put(global::Platform.ManagerRegistry.Authentication.SAML_IS_ACTIVATED_ACCOUNT_TAG, false);
             // The bypass tag is added only when the flag is set; otherwise it is left out rather
             // than sent as false.
             if (IsSamlByPassActiveAccount)
             {
-                samlParameters.Put(UserFacade.Instance.SAML_BY_PASS_ACTIVATE_ACCOUNT_TAG, true);
+                samlParameters.Put(global::Platform.ManagerRegistry.Authentication.SAML_BY_PASS_ACTIVATE_ACCOUNT_TAG, true);
             }
-            samlParameters.Put(UserFacade.Instance.SAML_IS_LOGIN_ACCOUNT_TAG, true);
-            return await UserFacade.Instance.getSSOReDirectURL(getInputEmailPhone(), samlParameters);
+            samlParameters.Put(global::Platform.ManagerRegistry.Authentication.SAML_IS_LOGIN_ACCOUNT_TAG, true);
+            return await global::Platform.ManagerRegistry.Authentication.getSSOReDirectURL(getInputEmailPhone(), samlParameters);
 
         }
         /// <summary>
@@ -384,7 +384,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // A configured page id takes precedence; the class name is used only when it is null
             // or empty.
-            string id = ControllerFacade.Instance.CommonConstant.IdForAccountPage;
+            string id = CyrodorServerConfig.Instance.CommonConstant.IdForAccountPage;
             if (!string.IsNullOrEmpty(id)) return id;
             return GetType().Name;
         }

@@ -18,7 +18,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
 
 
         public long ID { get; private set; }
-        public double Position { get; private set; }
+        public double Position { get; set; }
 
         public Action<object> OnCardTapped { get; set; }
         public WalletCardData Data { get; set; }
@@ -119,7 +119,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
 
         async Task doManualOpenDoor()
         {
-            await B.r.RunAndHandleError(async () =>
+            await AccessUtilities.TaskRunner.RunAndHandleError(async () =>
             {
                 Log.Debug("CardViewItem", "Manually OpenDoor()");
                 await Data.openDoor();
@@ -176,6 +176,45 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         public void UpdateCardSize(double width, double height)
         {
             Data.updateSize(width, height);
+        }
+
+        /// <summary>
+        /// A card view for the wallet list; its long press is added once it stands in the layout.
+        /// </summary>
+        public static CardItemView Initialize(WalletCardData data)
+        {
+            return new CardItemView(false) { BindingContext = data };
+        }
+
+        /// <summary>
+        /// The height the list gives the card; the card data keeps the same height for its image.
+        /// </summary>
+        public double CardHeight
+        {
+            get => HeightRequest;
+            set
+            {
+                HeightRequest = value;
+                if (Data != null)
+                    Data.CardHeight = value;
+            }
+        }
+
+        /// <summary>
+        /// Takes the ID, position and overlay again from the card data after it was updated.
+        /// </summary>
+        public void update()
+        {
+            if (Data == null) return;
+
+            ID = Data.ID;
+            Position = Data.Position;
+            Data.updateOverlay();
+        }
+
+        public string getUUID()
+        {
+            return Id.ToString();
         }
     }
 }

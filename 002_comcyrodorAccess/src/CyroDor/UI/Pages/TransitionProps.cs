@@ -17,6 +17,6 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
 
         public Rectangle target { get; set; }
 
-        public Color backgroundColor { get; set; }
+        public Xamarin.Forms.Color backgroundColor { get; set; }
     }
 }

@@ -19,6 +19,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static com.cyrodor.wallet.core.Implementations.LocalWalletAPI;
+using Device = Xamarin.Forms.Device;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
@@ -54,7 +55,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             
             // This handler is never unsubscribed, so the language manager keeps the page alive and
             // every page instance refreshes on each language change.
-            LanguageManager.GetInstance().OnLanguageChanged += (sender, e) => ViewModel.RefreshDataAndCheckLocation();
+            Draritia.Core.Application.LanguageChanged += (sender, e) => ViewModel.RefreshDataAndCheckLocation();
             AppContainer.CurrentBluetoothPowerChanged += BluetoothPowerChangedHandle;
         }
 
@@ -62,7 +63,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
         {
             // When Bluetooth turns off, a BLE channel is supported and the turn-on page is not
             // already up, the page shows its own warning and the base handler is skipped.
-            if (!status && CircuitManager.isSupportBleChannel() &&
+            if (!status && AccessControl.LeashingManager.isSupportBleChannel() &&
                 !BleController.IsTurnOnPageShown())
             {
                 await showBleWarning();
@@ -203,7 +204,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             localSource = localSource.OrderBy(c => c.Position).ToList();
 
             // update number of empty card to display
-            ViewModel.IsEmptyViewVisible = store_transport.external_cards_visible && localSource.Count <= 0;
+            ViewModel.ShowEmptyView = store_transport.external_cards_visible && localSource.Count <= 0;
 
             // An empty CardList means this is the first build, or the list was cleared with
             // forceClear, so every card view must be laid out.
@@ -250,7 +251,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                     card = existedCard;
                     card.update();
                 }
-                card.ViewModel.OnSingleTap = OnCardTapped;
+                card.OnCardTapped = OnCardTapped;
                 // Vertical offset in the list. For example, with Position 2 and cardHeight 180 the
                 // offset is 20 + 2 * (20 + 180) = 420.
                 card.Position = bottom + localSource[i].Position * (corner + cardHeight);
@@ -260,7 +261,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
 
                 // If this card is open in the detail view, the rebuild runs the return animation
                 // and resets the card to full scale.
-                if (selectedCard?.data.ID == item.ID)
+                if (selectedCard?.Data.ID == item.ID)
                 {
                     selectedIndex = i;
                     onEnter(new TransitionProps());
@@ -277,7 +278,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 {
                     if (!tmpSource.Any(showedCard => showedCard.ID == card.ID))
                     {
-                        Log.Debug(TAG, $"remove card[{card.ID},{card.data.CredentialSubjectType}], localSource count{localSource.Count}, {localSource.FirstOrDefault()?.ID}");
+                        Log.Debug(TAG, $"remove card[{card.ID},{card.Data.CredentialSubjectType}], localSource count{localSource.Count}, {localSource.FirstOrDefault()?.ID}");
                         removeCardItemView(card.ID);
                     }
                 }
@@ -323,7 +324,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                             }
                             else
                             {
-                                Log.Debug(TAG, $"ignore when layout existed :[{card.ID},{card.data.CredentialSubjectType},{viewIndex}], uuid = {card.getUUID()}");
+                                Log.Debug(TAG, $"ignore when layout existed :[{card.ID},{card.Data.CredentialSubjectType},{viewIndex}], uuid = {card.getUUID()}");
                             }
                         }
 
@@ -439,7 +440,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
         private void updateDetailViewWhenRefreshOnWalletPage(WalletCardData data)
         {
             updateCardDataForDetail(data);
-            AppUtils.RunAndSuppressError(async () =>
+            AccessUtilities.TaskRunner.RunAndSuppressError(async () =>
             {
                 await ((WalletCardItemDetailViewModel) CardDetailView.BindingContext).updateExternalWallet(true);
             });
@@ -681,11 +682,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             {
                 ViewModel.LeftMenuIcon = "action_back_black.png";
                 ViewModel.RightMenuIcon = "history_icon.png";
-                ((MainPage) AppContainer.Navigation.Root).IsGestureEnabled = false;
+                ((MainPage) App.FlyoutMain).IsGestureEnabled = false;
             }
             else
             {
-                ((MainPage) AppContainer.Navigation.Root).IsGestureEnabled = true;
+                ((MainPage) App.FlyoutMain).IsGestureEnabled = true;
                 ViewModel.LeftMenuIcon = "action_menu_white.png";
                 ViewModel.RightMenuIcon = "action_add_white.png";
             }
@@ -702,7 +703,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 return;
             }
 
-            var mainPage = ((MainPage) AppContainer.Navigation.Root);
+            var mainPage = ((MainPage) App.FlyoutMain);
             if (mainPage == null)
                 return;
 
@@ -810,6 +811,52 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             ViewModel.IsDetailRefreshing = true;
             await ((WalletCardItemDetailViewModel) CardDetailView.BindingContext).updateExternalWallet(true);
             ViewModel.IsDetailRefreshing = false;
+        }
+
+        // The members below are used above and missing from the first commit (written from their
+        // callers and comments).
+        private const string TAG = nameof(WalletPage);
+
+        /// <summary>
+        /// The scale of the cards in the list and of the card whose detail is shown (the comment in
+        /// onExit works its example with 0.8).
+        /// </summary>
+        private readonly double childScale = 0.8;
+
+        private readonly List<CardItemView> CardList;
+        private readonly uint platformDuration;
+        private readonly Easing platformEasing;
+
+        public WalletPageViewModel ViewModel { get; private set; }
+
+        /// <summary>
+        /// Moves a credential's card to the front (UIService.ReOrderCard hands it on here).
+        /// </summary>
+        public static Action<BuildingAccess> ReOrderCard { get; set; }
+
+        private CardItemView selectedCard;
+        private double oldWidth;
+        private double oldHeight;
+        private double scrolledY;
+        private double initHeight;
+        private double initY;
+        private bool isTransitioning;
+        private bool isShowingOtherPage;
+        private long LastActionTime;
+        private Task _sensorsTask;
+
+        /// <summary>
+        /// The full height of a card in a list of this width: the width less the list padding on
+        /// both sides, at the card image's ratio.
+        /// </summary>
+        private double getHeight(double parentWidth)
+        {
+            return (parentWidth - WalletCardData.CARD_LIST_PADDING * 2) / WalletCardData.IMG_CARD_RATIO;
+        }
+
+        private void setCardScale(CardItemView card, double scale)
+        {
+            card.Scale = scale;
         }
     }
 }

@@ -17,6 +17,9 @@ using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.CyroDor;
 using System.Collections.Immutable;
 using AccessControl;
+using Access.Sdk;
+using DC = com.cyrodor.Access.App;
+using Device = Xamarin.Forms.Device;
 using Button = Draritia.Core.UI.Controls.Button;
 using BoxView = Draritia.Core.UI.Controls.BoxView;
 using Color = Xamarin.Forms.Color;
@@ -35,7 +38,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
         /// Gets the passcode service.
         /// </summary>
         /// <returns>The passcode service.</returns>
-        private PasscodeService passcodeService => this.Service<PasscodeService>();
+        private PasscodeService passcodeService => (PasscodeService)ServiceLocator.get<IPasscodeService>();
 
         public bool FingerPrintEnabled
         {
@@ -216,10 +219,10 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
                 case PasscodeTarget.Validate:
                     if(FingerPrintEnabled)
                     {
-                        instructionValue = Platform.DC.GetAppPackage().CommonConstant.PasscodeBioValidateDescription;
+                        instructionValue = DC.GetAppPackage().CommonConstant.PasscodeBioValidateDescription;
                     }else
                     {
-                        instructionValue = Platform.DC.GetAppPackage().CommonConstant.PasscodeValidateDescription;
+                        instructionValue = DC.GetAppPackage().CommonConstant.PasscodeValidateDescription;
                     }
                     break;
                 case PasscodeTarget.Initialize:
@@ -573,7 +576,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
             else
             {
                 changeTitle(FingerPrintEnabled ?
-                    Platform.DC.GetAppPackage().CommonConstant.PasscodeBioValidateDescription : Platform.DC.GetAppPackage().CommonConstant.PasscodeValidateDescription);
+                    DC.GetAppPackage().CommonConstant.PasscodeBioValidateDescription : DC.GetAppPackage().CommonConstant.PasscodeValidateDescription);
             }
         }
 
@@ -623,7 +626,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
 
             // The Bluetooth timeout is switched on while this page is visible and switched off
             // again in OnDisappearing.
-            Platform.DC.Instance.setBluetoothTimeout(true);
+            DC.Instance.setBluetoothTimeout(true);
 
             if (iState == State.Validate && FingerPrintEnabled)
             {
@@ -650,7 +653,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
 
             iFingerPrintShown = false;
 
-            Platform.DC.Instance.setBluetoothTimeout(false);
+            DC.Instance.setBluetoothTimeout(false);
 
             // WaitingForActivation means no result has been set yet. Setting None makes sure a
             // caller awaiting Result is not left waiting forever when the page closes some other
@@ -803,7 +806,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
 
                         // The service decides the response; this page passes it straight through
                         // as the result.
-                        Response aResponse = passcodeService.initPasscode(Secret);
+                        Response aResponse = passcodeService.initPasscode(Secret).ToResponse();
                         SetResult(aResponse);
                     }
                     else
@@ -832,7 +835,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
             // already required in State.Change.
             string oldPasscode = pass.Secret;
 
-            Response aResponse = passcodeService.changePasscode(oldPasscode, Secret);
+            Response aResponse = passcodeService.changePasscode(oldPasscode, Secret).ToResponse();
             SetResult(aResponse);
         }
 
@@ -928,7 +931,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
         /// </summary>
         private void onValidatePasscode()
         {
-            (Response response, int wrongCount) = passcodeService.verifyPasscode(currentValue());
+            (Response response, int wrongCount) = passcodeService.verifyPasscode(currentValue()).ToResponse();
 
             switch (response)
             {
@@ -1162,7 +1165,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
             try
             {
                 iFingerPrintShown = true;
-                var res = await bioService.verify(TranslationData.BIO_AUTHENTICATION_TITLE, TranslationData.BIO_AUTHENTICATION_DESCRIPTION, true);
+                var res = (await bioService.verify(TranslationData.BIO_AUTHENTICATION_TITLE, TranslationData.BIO_AUTHENTICATION_DESCRIPTION, true)).ToResponse();
                 if (res == Response.Verified)
                 {
                     onSuccess();

@@ -1,3 +1,6 @@
+using Access.Sdk;
+using AccessControl;
+
 namespace com.cyrodor.Access.UI.Pages.Passcode
 {
     /// <summary>
@@ -12,5 +15,40 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
         Timeout,
         IDLE,
         NoValidate,
+    }
+
+    /// <summary>
+    /// The page's reading of the SDK results it gets (PasscodeService's PasscodeAction, the biometric
+    /// prompt's AuthResult): a success is Verified, a wrong or blocked code Locked (the page shakes and
+    /// clears the circles), a cancel IDLE; anything else None.
+    /// </summary>
+    public static class ResponseExtension
+    {
+        public static Response ToResponse(this PasscodeAction action)
+        {
+            switch (action)
+            {
+                case PasscodeAction.SUCCESS: return Response.Verified;
+                case PasscodeAction.FAILED:
+                case PasscodeAction.BLOCKED: return Response.Locked;
+                case PasscodeAction.CANCELLED: return Response.IDLE;
+                default: return Response.None;
+            }
+        }
+
+        public static (Response, int) ToResponse(this (PasscodeAction, int) result)
+        {
+            return (result.Item1.ToResponse(), result.Item2);
+        }
+
+        public static Response ToResponse(this AuthResult result)
+        {
+            switch (result)
+            {
+                case AuthResult.Success: return Response.Verified;
+                case AuthResult.Cancelled: return Response.IDLE;
+                default: return Response.None;
+            }
+        }
     }
 }

@@ -1100,5 +1100,49 @@ namespace com.cyrodor.wallet.core.Models
                 showExpiringMessage(Credential);
             }
         }
+
+        /// <summary>
+        /// Shows the DESFire data state the DESFire caches report for this card (the wallet page's
+        /// changed handler): loading while it is validated, the warning once it is invalid or expired.
+        /// </summary>
+        public void warnDesfireData(AccessUtilities.CredentialEntry state, bool isBleDesfire)
+        {
+            var validation = state.GetState();
+            IsLoadingDesfireData = validation == AccessUtilities.ValidationState.Validating;
+            ValidDesfireData = validation != AccessUtilities.ValidationState.Invalid
+                               && validation != AccessUtilities.ValidationState.Expired;
+        }
+
+        /// <summary>
+        /// A new card of the same credential for another view (the wallet page builds one per
+        /// card view); it keeps the card's position, QR token and update time.
+        /// </summary>
+        public WalletCardData(WalletCardData other) : this(other.Credential)
+        {
+            Position = other.Position;
+            QRToken = other.QRToken;
+            UpdatedTime = other.UpdatedTime;
+        }
+
+        public string QRToken { get; set; }
+
+        public DateTime UpdatedTime { get; set; }
+
+        /// <summary>
+        /// The kind of the card's credential (the wallet page logs it).
+        /// </summary>
+        public BuildingAccessType? CredentialSubjectType => Credential?.Type;
+
+        /// <summary>
+        /// Takes the server's credential, QR token and update time for this card (the wallet page
+        /// matches them by ID); without a server credential the card keeps its own.
+        /// </summary>
+        public void update((BuildingAccess credential, string qrToken, DateTime updatedTime) remote)
+        {
+            if (remote.credential != null)
+                SetData(remote.credential);
+            QRToken = remote.qrToken;
+            UpdatedTime = remote.updatedTime;
+        }
     }
 }
