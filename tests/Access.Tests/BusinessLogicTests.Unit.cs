@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using AccessUtilities;
@@ -319,10 +318,7 @@ namespace Access.Tests
         {
             var received = new List<string>();
             var listener = new HttpListener();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string server = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            string server = "http://127.0.0.1:" + ServerClientTests.FreePort() + "/";
             listener.Prefixes.Add(server);
             listener.Start();
             _ = Task.Run(async () =>

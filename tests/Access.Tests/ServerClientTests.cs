@@ -70,7 +70,7 @@ namespace Access.Tests
             iListener.Close();
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

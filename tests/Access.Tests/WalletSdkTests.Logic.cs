@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Access.Sdk;
 using AccessControl;
@@ -195,10 +194,7 @@ namespace Access.Tests
         public async Task AnOrganisationLoginTheServerTurnsDownRepliesWithTheFailureAndNoAccount()
         {
             var received = new List<string>();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string server = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            string server = "http://127.0.0.1:" + ServerClientTests.FreePort() + "/";
             var listener = new HttpListener();
             listener.Prefixes.Add(server);
             listener.Start();
