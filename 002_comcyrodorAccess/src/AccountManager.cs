@@ -51,5 +51,20 @@ namespace com.cyrodor.Access
         {
             return getAccountApi().AcceptPrivacy(account, account.Credential);
         }
+
+        /// <summary>
+        /// Accepts the privacy policy for the account's user; once the server confirms it, the
+        /// account keeps the accepted version (as PrivacyPolicyPage does).
+        /// </summary>
+        public async Task<bool> AcceptPrivacyPolicyVersion(string version, Account account)
+        {
+            var accepted = await AcceptPrivacy(account);
+            if (accepted)
+            {
+                account.AcceptedPrivacyPolicy = true;
+                account.PrivacyVersion = version;
+            }
+            return accepted;
+        }
     }
 }

@@ -107,6 +107,7 @@ namespace com.cyrodor.Access
         /// </summary>
         private async void onSignedOut()
         {
+            notifyLogoutAccount();
             if (!_hasPairedUser)
             {
                 return;

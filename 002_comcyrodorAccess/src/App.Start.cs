@@ -80,6 +80,7 @@ namespace com.cyrodor.Access
         {
             base.OnResume();
             iResuming?.Invoke(this, EventArgs.Empty);
+            Cyteno.Core.Services.AppVisibilityService.GetInstance().NotifyAppActivated();
         }
 
         /// <summary>

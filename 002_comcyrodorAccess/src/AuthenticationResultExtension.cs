@@ -4,6 +4,7 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Plugin.BLE.Abstractions.EventArgs;
+using BuildingManager = com.cyrodor.Access.BL.Managers.BuildingSystemManager;
 
 namespace com.cyrodor.Access
 {

@@ -34,5 +34,13 @@ namespace com.cyrodor.Access
             await task.RunWithLoadingText(title, false);
             await task;
         }
+
+        /// <summary>
+        /// The same as a call on the task (task.RunWithLoadingText(title, onCancel, isTranslate)).
+        /// </summary>
+        public static Task<T> RunWithLoadingText<T>(this Task<T> task, string title, Action onCancel, bool isTranslate)
+        {
+            return RunWithLoadingText(task, title, isTranslate, onCancel);
+        }
     }
 }

@@ -132,5 +132,44 @@ namespace com.cyrodor.Access
         {
             await navigation.PopModalAsync(true);
         }
+
+        /// <summary>
+        /// Opens the page modally on the given navigation (the one of the page the flow started
+        /// from when none is given); the sign-in flows close it with PopModalAsync.
+        /// </summary>
+        public static Task Open(this INavigation navigation, INavigation target, Page page)
+        {
+            return (target ?? navigation).PushModalAsync(page);
+        }
+        /// <summary>
+        /// Closes the side menu (the home flyout) when it is open, then pushes the page.
+        /// </summary>
+        public static async Task PushOrSwitchCloseSidePage(this INavigation navigation, Page page)
+        {
+            closeSideMenu();
+            await navigation.PushAsync(page);
+        }
+
+        /// <summary>
+        /// Closes the side menu when it is open, then pops the modal pages over the given page
+        /// (all of them when the page is not on the modal stack).
+        /// </summary>
+        public static async Task PopOrSwitchCloseSidePage(this INavigation navigation, Page page)
+        {
+            closeSideMenu();
+            while (navigation.ModalStack.Count > 0 && navigation.ModalStack.Last() != page)
+            {
+                await navigation.PopModalAsync(false);
+            }
+        }
+
+        private static void closeSideMenu()
+        {
+            var flyout = App.Instance?.GetMainPage();
+            if (flyout != null)
+            {
+                flyout.IsPresented = false;
+            }
+        }
     }
 }

@@ -9,6 +9,8 @@ using System.ComponentModel;
 using com.cyrodor.Access.ViewModels;
 using Cyteno.Core.Services;
 using Xamarin.Essentials;
+using WalletCredentialSettingManager = AccessUtilities.CredentialSettingManager;
+using TaskRunnerManager = AccessUtilities.SessionState;
 
 namespace com.cyrodor.Access {
     public class WalletCardItemDetailPagePartial: ObserverPage {

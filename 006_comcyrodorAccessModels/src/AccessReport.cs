@@ -94,6 +94,13 @@ namespace com.cyrodor.Access.Models
             SerialNumber = NO_VALUE;
         }
 
+        // A report that only carries an identity and a time (the event log's placeholder row).
+        public AccessReport(TimestampIdentity identity) : this()
+        {
+            ID = identity.ID;
+            Timestamp = identity.Timestamp;
+        }
+
         /// <summary>
         /// Each value names a property of this class, so renaming a property means changing its
         /// string here. The reader location keys are left out on purpose and are read in

@@ -45,6 +45,10 @@ namespace com.cyrodor.Access.Models
         /// </summary>
         public LoginType LoginType { get; private set; }
 
+        // The kind of account (the sign-in pages' AccountType: personal, or the identity check
+        // of an organisation).
+        public string Type { get; set; }
+
         public const long DEFAULT_REGISTRATION_ID = 0;
         protected const string INFO_API = "INFO";
         public const string LOGIN_KEY_API = "LOGIN_KEY";
@@ -152,6 +156,20 @@ namespace com.cyrodor.Access.Models
 
         public Account() { }
 
+        /// <summary>
+        /// The account of a single sign-on: the user name, the organisation's SSO answer (none
+        /// when the organisation checks an identity instead) and the kind of account.
+        /// </summary>
+        public Account(string userName, SSOResponse sso, string type = null)
+        {
+            UserName = userName;
+            SSO = sso;
+            Type = type;
+        }
+
+        [Newtonsoft.Json.JsonIgnore]
+        public SSOResponse SSO { get; set; }
+
         public Account(JSONObject json)
         {
             Parse(json);
@@ -241,6 +259,36 @@ namespace com.cyrodor.Access.Models
         protected override JSONObject toPut()
         {
             throw new System.NotSupportedException("Account is a special entity. Don't support ToPut in model.");
+        }
+
+        /// <summary>
+        /// The user name the account signs in with (UserName under the name the sign-in page
+        /// uses).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string ApiUserName
+        {
+            get { return UserName; }
+            set { UserName = value; }
+        }
+
+        // The server address the account signs in at, and the hardware key of the device it is
+        // bound to (the sign-in page compares and passes them on).
+        public string ApiUrl { get; set; }
+        public string HardwareKey { get; set; }
+
+        /// <summary>
+        /// A text encrypted with the device's working session key (AccessUtilities.SessionKeys),
+        /// and back; decrypting gives an empty string for text that key did not encrypt.
+        /// </summary>
+        public static string EncryptBySessionKey(string source)
+        {
+            return global::AccessUtilities.SessionKeys.EncryptTextBySessionKey(source);
+        }
+
+        public static string DecryptBySessionKey(string source)
+        {
+            return global::AccessUtilities.SessionKeys.DecryptTextBySessionKey(source);
         }
 
     }

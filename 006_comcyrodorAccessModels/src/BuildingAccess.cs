@@ -210,6 +210,15 @@ namespace com.cyrodor.Access.Models
 
         public BuildingAccessCustom Custom { get; set; }
 
+        // Read by 002 WalletCardItemDetailViewModel (missing from the first commit): the
+        // credential's type as the detail's title, and whether auto authentication is on (the
+        // switch WalletCardData mirrors into Custom).
+        [JsonIgnore]
+        public string JobType => Type.ToString();
+
+        [JsonIgnore]
+        public bool EnableAutoAuthentication => Custom != null && Custom.AutoStatus == AutoAuthenticateStatus.On;
+
         public IList<EcoBadge> EcoBadges { get; set; }
 
         public bool IsDefault { get; set; }
@@ -598,6 +607,14 @@ namespace com.cyrodor.Access.Models
         }
 
         #endregion Validator
+
+        // The credential a redirect replaced, and the model of the PELRIRIO Pro reader it stands
+        // for (UIService.ShowOpenDoorResult words its result toast by them).
+        [Newtonsoft.Json.JsonIgnoreAttribute]
+        public BuildingAccess buildingAccessBeforeRedirect { get; set; }
+
+        [Newtonsoft.Json.JsonIgnoreAttribute]
+        public PELRIRIO_Pro_Reader_Model PELRIRIO_Pro_Reader_Model { get; set; }
     }
 
     #endregion Building Access

@@ -159,6 +159,14 @@ namespace com.cyrodor.Access.Models
 		public bool HasDesfireHce { get; set; }
 
 		public WalletCredentialSetting WalletCredentialSetting { get; set; }
+
+		// Read by 002 WalletCardItemDetailViewModel (missing from the first commit): the phone of
+		// the primary contact, and the anti-passback times a card of this system may pick.
+		[Newtonsoft.Json.JsonIgnore]
+		public string Phone => PrimaryContact?.Phone;
+
+		[Newtonsoft.Json.JsonIgnore]
+		public System.Collections.Generic.IList<AntiPassbackMode> SupportedAntiPassbackModes => (AntiPassbackMode[])Enum.GetValues(typeof(AntiPassbackMode));
         /// <summary>
         /// Holds DateTime.MaxValue until an UPDATED value is parsed.
         /// </summary>
@@ -304,7 +312,7 @@ namespace com.cyrodor.Access.Models
     /// Read-only model: toPost and toPut throw NotSupportedException, so a captcha cannot go
     /// through the post or put path.
     /// </summary>
-    public class Captcha : BaseIdentity
+    public partial class Captcha : BaseIdentity
     {
 
         private const string CAPTCHA_API = "CAPTCHA";

@@ -268,6 +268,18 @@ namespace com.cyrodor.Access.Models
             }
             public UserDeviceStatus UserDeviceStatus { get; set; }
 
+            /// <summary>
+            /// The user's membership as the sign-in page compares it: the server's USER_STATUS text
+            /// of UserAcceptanceStatus, as toJsonCustom writes it.
+            /// </summary>
+            [JsonIgnore]
+            public MembershipStatus UserStatus => new MembershipStatus
+            {
+                CompanyMembershipStatus = UserAcceptanceStatus == AcceptanceStatus.PENDING_ACCEPTANCE ? PENDING_ACCEPTANCE_STATUS
+                    : UserAcceptanceStatus == AcceptanceStatus.ACCEPTED ? ACCEPTED_STATUS
+                    : UserAcceptanceStatus == AcceptanceStatus.REJECTED ? REJECTED_STATUS : String.Empty
+            };
+
             public bool IsSupportVirtualWallet { get; set; }
             public bool AllowUpdateAvatar { get; set; } = true;
 
@@ -627,5 +639,12 @@ namespace com.cyrodor.Access.Models
         {
             return Id;
         }
+    }
+    /// <summary>
+    /// A user's membership in an organisation, as Company.UserStatus gives it.
+    /// </summary>
+    public class MembershipStatus
+    {
+        public string CompanyMembershipStatus { get; set; }
     }
 }

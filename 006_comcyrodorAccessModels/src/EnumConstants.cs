@@ -74,7 +74,11 @@ namespace com.cyrodor.Access.Models
         /// return either name.
         /// </summary>
         REJECTED = 3,
-        ALREADY_LINKED
+        ALREADY_LINKED,
+        // The names the sign-in page uses: an invitation not answered yet is PENDING_ACCEPTANCE,
+        // a status the server did not give is NONE.
+        INVITED = PENDING_ACCEPTANCE,
+        UNKNOWN = NONE
     }
 
     public enum AppAction
@@ -167,7 +171,14 @@ namespace com.cyrodor.Access.Models
         Leashing,
         Scanning,
         LeashingAndScanning,
-        Off
+        Off,
+        /// <summary>
+        /// The names the settings page uses for the same modes (same values).
+        /// </summary>
+        LEASHING = Leashing,
+        SCANNING = Scanning,
+        LEASHING_SCANNING = LeashingAndScanning,
+        OFF = Off
     }
 
     public enum CHECK_CONFIG_WARNING

@@ -55,6 +55,19 @@ namespace com.cyrodor.Access.Models
 
 		public bool AllowUpdateViaWifi { get; set; }
 
+		/// <summary>
+		/// Marks a firmware the installer has not opened yet (FirmwarePage clears it on a tap).
+		/// </summary>
+		public bool IsNew { get; set; }
+
+		/// <summary>
+		/// A firmware that can be downloaded and sent: it has its package URL.
+		/// </summary>
+		public bool IsValid()
+		{
+			return !string.IsNullOrEmpty(URL);
+		}
+
 		protected override System.Collections.Generic.IDictionary<string, string> fieldMap()
 		{
 			var final = base.fieldMap();

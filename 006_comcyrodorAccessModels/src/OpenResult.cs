@@ -69,7 +69,21 @@ namespace com.cyrodor.Access.Models
         HCE_CANCELLED,
         Fallback,
         AdminUnlock,
-        FAILED_UPDATING
+        FAILED_UPDATING,
+        // The reader's answers UIService.ShowOpenDoorResult shows.
+        ZERO_KEY,
+        EXIT_KEY_ERROR,
+        ACCESS_WARNING,
+        BLE_ERROR,
+        USER_CONFIG_NOT_FOUND,
+        SYSTEM_CONFIG_NOT_FOUND,
+        READER_NOT_CONFIGURED,
+        ZKey_DOOR_PIN_ERROR_101,
+        ZKey_DOOR_PIN_ERROR_102,
+        ZKey_DOOR_PIN_ERROR_103,
+        ZKey_DOOR_PIN_ERROR_104,
+        ZKEY_AUTHENTICATE_FAIL,
+        BLE_MANAGER_NULL
     }
 
 }

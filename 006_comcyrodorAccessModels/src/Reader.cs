@@ -442,6 +442,11 @@ namespace com.cyrodor.Access.Models
 
         public string CLICommand { get; set; }
 
+        /// <summary>
+        /// Set while the reader service page's own reboot request runs (ReaderServicePage).
+        /// </summary>
+        public bool IsStandaloneRebootCommand { get; set; }
+
         public string identifierProgramKeyCode { get; set; }
 
         public int configType { get; set; }
@@ -551,6 +556,36 @@ namespace com.cyrodor.Access.Models
         [JsonIgnore]
         [IgnoreComparision]
         public string OtpPin => otpPin;
+
+        [JsonIgnore]
+        [IgnoreComparision]
+        public string SerialNumber { get => Serial; set => Serial = value; }
+
+        /// <summary>
+        /// The firmware version read from the reader (Version).
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public Version Firmware { get => Version; set => Version = value; }
+
+        /// <summary>
+        /// The reader's advertised private data (Advertisement).
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public string Data { get => Advertisement; set => Advertisement = value; }
+
+        /// <summary>
+        /// The vendor decoded from the reader's private data (FirmwarePage), kept once set.
+        /// </summary>
+        public string Vendor { get; set; }
+
+        /// <summary>
+        /// The vendor the reader holds now: a decoded value equal to it changes nothing.
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public string CURRENT_PRIVATE => Vendor;
 
         #endregion Names used by other callers
 
@@ -1009,6 +1044,55 @@ namespace com.cyrodor.Access.Models
         public Task updateCardSystem() => store.Set(this);
 
         public Task delete() => store.DeleteAsync(ID);
+
+        /// <summary>
+        /// The versions of the reader's HID module as the reader reported them: its SIO router
+        /// (SensorVersion) and its SAM applet (SamDetail), in hex (ReaderInformationsPage's HID
+        /// section).
+        /// </summary>
+        [JsonIgnore]
+        public string HidRouterVersion => SensorVersion?.sioVersion?.Version is byte[] routerVersion ? BitConverter.ToString(routerVersion).Replace("-", "") : null;
+        [JsonIgnore]
+        public string HidSamVersion => SamDetail?.samAppletVersion is byte[] samVersion ? BitConverter.ToString(samVersion).Replace("-", "") : null;
+
+        /// <summary>
+        /// The environment id of the global transport key programmed into the reader; 0 while no
+        /// key is programmed.
+        /// </summary>
+        public uint GlobalTransportKeyEnv { get; set; }
+
+        /// <summary>
+        /// Whether the next configuration of the reader selects the universal credential rather
+        /// than the standard one.
+        /// </summary>
+        public bool IsSelectConfigUniversal { get; set; }
+
+        /// <summary>
+        /// The hardware revision the installer gave when programming the keys.
+        /// </summary>
+        [JsonIgnore]
+        public Cyrodor.ZalleRix.CardSimLib.Proto.SensorVersion.HardwareRevision hardwareRevision { get; set; }
+
+        /// <summary>
+        /// Records a factory reset of the reader: no key and no universal selection are left, and
+        /// the reader is stored.
+        /// </summary>
+        public Task writeFactoryReset()
+        {
+            GlobalTransportKeyEnv = 0;
+            IsSelectConfigUniversal = false;
+            programTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            return store.Set(this);
+        }
+
+        /// <summary>
+        /// Records that the keys were programmed now, and stores the reader.
+        /// </summary>
+        public Task writeKeyProgrammer()
+        {
+            programTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            return store.Set(this);
+        }
 
         #endregion
     }

@@ -55,5 +55,19 @@ namespace com.cyrodor.Access.Models
         {
             throw new NotSupportedException("RequestCallResult is a special entity. Don't support ToPut in model.");
         }
+
+        /// <summary>
+        /// When this state of the call was read (the activation page shows the latest one).
+        /// </summary>
+        public DateTime LastUpdateAt { get; set; }
+
+        /// <summary>
+        /// The call was answered and has ended (the same "completed" status getCallStatusString
+        /// shows as done).
+        /// </summary>
+        public bool IsCompletedCall()
+        {
+            return string.Equals(status, "completed", StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -226,6 +226,18 @@ namespace com.cyrodor.Access.Models
         /// </summary>
         public long profileUpdatedAt { get; set; }
 
+        /// <summary>
+        /// The profile's key under the name 002 SensorProfileViewerPaging reads.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public long Key => SensorProfileKey;
+
+        /// <summary>
+        /// The serial number of the one sensor the profile belongs to, empty for a shared profile
+        /// (002 SensorProfileViewerPaging keeps such profiles apart: hardware type -1).
+        /// </summary>
+        public string SerNo { get; set; }
+
         private static readonly List<SensorProfile> kept = new List<SensorProfile>();
 
         public static void keep(SensorProfile profile)

@@ -320,6 +320,17 @@ namespace com.cyrodor.Access.Models
         public String RefreshToken { get; set; }
         [JsonIgnore]
         public String Signature { get; set; }
+
+        // The Google sign-in result as the sign-in page reads it: the wallet account it belongs
+        // to, the token and e-mail under the names the page uses, and the host the token is for.
+        [JsonIgnore]
+        public com.cyrodor.wallet.internalCore.entity.Account account { get; set; }
+        [JsonIgnore]
+        public String accessToken { get { return AccessToken; } set { AccessToken = value; } }
+        [JsonIgnore]
+        public String eamil { get { return Email; } set { Email = value; } }
+        [JsonIgnore]
+        public String hostname { get; set; }
         #endregion
 
         public GoogleCredential(String email, String accessToken, String idToken, String refreshToken, long expiresIn, String signature)

@@ -10,7 +10,14 @@ namespace com.cyrodor.Access.Models
         ANDROID_HCE = 2,
         APPLE_ACCESS = 3,
         APPLE_VAS = 4,
-        HID_ICLASS = 5
+        HID_ICLASS = 5,
+
+        // The names 002 CyroDor PopupListView gives the channels (aliases, values kept).
+        BLE = CYRODOR_BLE,
+        MifareDesfire = PHYSICAL_DESFIRE,
+        NFC = ANDROID_HCE,
+        ExpressAPC = APPLE_ACCESS,
+        AppleVAS = APPLE_VAS
     }
 
 }

@@ -153,6 +153,13 @@ namespace com.cyrodor.Access.Models
 		public Account Account { get; set; }
 
 		/// <summary>
+		/// The accounts this user signed in with (the sign-in page picks the password step by
+		/// whether there is one): its Account, none while it has none.
+		/// </summary>
+		[JsonIgnore]
+		public IList<Account> Accounts => Account == null ? new List<Account>() : new List<Account> { Account };
+
+		/// <summary>
 		/// Not handled by Newtonsoft. This list is filled from the server's BUILDING_ACCESSES array
 		/// in parseList.
 		/// </summary>
@@ -186,6 +193,12 @@ namespace com.cyrodor.Access.Models
 
 		[JsonIgnore]
 		public string CompanyName { get { return Company != null ? Company.Name : (CompanyID == -2L ? "System" : string.Empty); } }
+
+		/// <summary>
+		/// The organisations of this user: its Company, or none.
+		/// </summary>
+		[JsonIgnore]
+		public IList<Company> Companies { get { return Company != null ? new List<Company> { Company } : new List<Company>(); } }
 
 		/// <summary>
 		/// False when Company is null.
@@ -368,6 +381,20 @@ namespace com.cyrodor.Access.Models
 		public string UserStatus { get; set; }
 		public string Token { get; set; }
 		public string UserName { get; set; }
+
+		/// <summary>
+		/// The name shown for the user: first and last name, else the user name (002 wallet card
+		/// detail).
+		/// </summary>
+		[Newtonsoft.Json.JsonIgnore]
+		public string DisplayName
+		{
+			get
+			{
+				var name = FullName == null ? string.Empty : $"{FullName.First} {FullName.Last}".Trim();
+				return string.IsNullOrEmpty(name) ? UserName : name;
+			}
+		}
 		public RequiredOtpAtLoginEnum? RequiredOtpAtLogin { get; set; }
 		/// <summary>
 		/// When the user was created; MinValue when the server did not say.
@@ -926,6 +953,14 @@ namespace com.cyrodor.Access.Models
 		public bool IsOffline { get; set; }
 
 		/// <summary>
+		/// Whether the user works offline by default (002 SensorProfileViewerPaging refreshes the
+		/// local data for such a user when the server fails): the user stored from the server's
+		/// list while not signed in on this device.
+		/// </summary>
+		[Newtonsoft.Json.JsonIgnore]
+		public bool IsDefaultOfflineMode => IsOffline;
+
+		/// <summary>
 		/// The user's answer to the company's invitation (Accepted, PENDING_ACCEPTANCE, REJECTED).
 		/// </summary>
 		public string InvitationStatus { get; set; }
@@ -992,6 +1027,41 @@ namespace com.cyrodor.Access.Models
 			DateTime from = lastLoggedIn ?? LoginOfflineExpiration;
 			long limit = Company?.Custom?.LimitOffine ?? 0;
 			LoginOfflineExpiration = limit > 0 ? from.AddSeconds(limit) : from;
+		}
+		/// <summary>
+		/// The names 002 CyroDor AccountPageViewModel reads for the profile: the parts of FullName,
+		/// Phone, Role, the sign-in time in milliseconds since 1970 (LoginTime), the local path of
+		/// the stored avatar (the media file of AvatarUrl), the server the app signs in to
+		/// (Configuration, whose ServerUrl it reads) and whether the account signs in with Google.
+		/// </summary>
+		public string FirstName => FullName?.First;
+		public string LastName => FullName?.Last;
+		public string PhoneNumber => Phone;
+		public UserRole UserRole => Role;
+		public long LastLogin => LoginTime == default(DateTime) ? 0 : new DateTimeOffset(DateTime.SpecifyKind(LoginTime, DateTimeKind.Utc)).ToUnixTimeMilliseconds();
+		public string AvatarAbsolutePath => global::Platform.ManagerRegistry.MediaFiles.GetMediaFile(AvatarUrl, ID)?.GetFullPath();
+		public Configuration Host => Configuration.Get();
+		public bool IsGoogleUser => Account?.LoginType == LoginType.Google;
+
+		/// <summary>
+		/// The names 002 CyroDor AboutPage reads for the privacy page's address: the user's ID, and
+		/// the server's ID of this device (the account's device whose UDID is this device's; 0 when
+		/// the account lists none).
+		/// </summary>
+		public long Id => ID;
+		public long DeviceCenterId => Account?.Detail?.Devices?.FirstOrDefault(d => d.Udid == Configuration.Get().DeviceID)?.ID ?? 0;
+
+		/// <summary>
+		/// The privacy policies the users' accounts accepted (their accepted version), one per
+		/// account, as 002 CyroDor AboutPageViewModel lists them.
+		/// </summary>
+		public static IEnumerable<PrivacyPolicy> getAllOwnedConsentsFromUsers(IEnumerable<User> users)
+		{
+			return (users ?? Enumerable.Empty<User>())
+				.Select(u => u.Account)
+				.Where(acc => acc != null && acc.AcceptedPrivacyPolicy && !string.IsNullOrEmpty(acc.PrivacyVersion))
+				.GroupBy(acc => acc.ID)
+				.Select(g => new PrivacyPolicy { PrivacyVersion = g.First().PrivacyVersion, IsActive = true });
 		}
 	}
 

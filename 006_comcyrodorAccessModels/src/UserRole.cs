@@ -38,7 +38,15 @@ namespace com.cyrodor.Access.Models
         SM3_EDITOR = 0x40000,
         SYSTEM_EDITOR = 0x80000,
         CP_EDITOR = 0x100000,
-        CAE_EDITOR = 0x200000
+        CAE_EDITOR = 0x200000,
+        /// <summary>
+        /// The roles the side menu's notification check names. The server's role names for them
+        /// are not in the code either, so, like the editor roles, each takes a free single bit.
+        /// </summary>
+        HubManager = 0x400000,
+        ManagerDevices = 0x800000,
+        Owner = 0x1000000,
+        Supervisor = 0x2000000
     }
 
     /// <summary>

@@ -118,6 +118,17 @@ namespace com.cyrodor.Access.Models
         /// </summary>
         public long UserId { get; set; } = -1;
 
+        // The per-card switches the wallet card detail maps to its view model
+        // (WalletCardItemDetailPagePartial); kept on the device only, outside the wire format.
+        [JsonIgnore] public bool Cars { get; set; }
+        [JsonIgnore] public bool Coordinate { get; set; }
+        [JsonIgnore] public bool VisualIdentification { get; set; }
+        [JsonIgnore] public bool Monitoring { get; set; }
+        [JsonIgnore] public bool Socials { get; set; }
+        [JsonIgnore] public bool Recovery { get; set; }
+        [JsonIgnore] public bool PushNotification { get; set; }
+        [JsonIgnore] public bool Notifications { get; set; }
+
         /// <summary>
         /// Only the listed values and edit flags are compared. Other base fields such as
         /// LastModifiedTime do not affect equality.

@@ -9,7 +9,12 @@ namespace com.cyrodor.Access.Models
         DEFAULT_LINES = 2,
         READER_WIEGAND_LINES = 3,
 
-        WIEGAND_OUTPUT_UNKNOWN = 0xFFFF
+        WIEGAND_OUTPUT_UNKNOWN = 0xFFFF,
+
+        // The names 002 HIDRModuleSection picks the R-module's lines by (aliases, values kept).
+        SeosOsdpLines = OSDP_LINES,
+        Default = DEFAULT_LINES,
+        SeosWiegandLines = READER_WIEGAND_LINES
     }
 
 }

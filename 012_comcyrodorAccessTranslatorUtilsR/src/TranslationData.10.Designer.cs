@@ -666,5 +666,355 @@ namespace com.cyrodor.Access.TranslatorUtils.Resources {
                 return ResourceManager.GetString("ACCOUNT_SUPPORT_DESC", resourceCulture);
             }
         }
+        
+        public static string LOGIN_HELP {
+            get {
+                return ResourceManager.GetString("LOGIN_HELP", resourceCulture);
+            }
+        }
+        
+        public static string LOGIN_SUCCESS {
+            get {
+                return ResourceManager.GetString("LOGIN_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string SYNC_LOG_SWITCH_WARN {
+            get {
+                return ResourceManager.GetString("SYNC_LOG_SWITCH_WARN", resourceCulture);
+            }
+        }
+        
+        public static string VERIFY_2FA {
+            get {
+                return ResourceManager.GetString("VERIFY_2FA", resourceCulture);
+            }
+        }
+        
+        public static string BLE_READER_CONNECT_SUCCESS {
+            get {
+                return ResourceManager.GetString("BLE_READER_CONNECT_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string SENSOR_CONNECT_SUCCESS {
+            get {
+                return ResourceManager.GetString("SENSOR_CONNECT_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string BLE_READER_CONNECT_FAIL {
+            get {
+                return ResourceManager.GetString("BLE_READER_CONNECT_FAIL", resourceCulture);
+            }
+        }
+        
+        public static string SENSOR_CONNECT_FAIL {
+            get {
+                return ResourceManager.GetString("SENSOR_CONNECT_FAIL", resourceCulture);
+            }
+        }
+        
+        public static string NOT_MATCH_ANY_CONFIG {
+            get {
+                return ResourceManager.GetString("NOT_MATCH_ANY_CONFIG", resourceCulture);
+            }
+        }
+        
+        public static string READER_NOT_CONFIGURED_100 {
+            get {
+                return ResourceManager.GetString("READER_NOT_CONFIGURED_100", resourceCulture);
+            }
+        }
+        
+        public static string ZKY_AUTHENTICATE_FAIL_MESS {
+            get {
+                return ResourceManager.GetString("ZKY_AUTHENTICATE_FAIL_MESS", resourceCulture);
+            }
+        }
+        
+        public static string SET_UP_PASSCODE_MESSAGE {
+            get {
+                return ResourceManager.GetString("SET_UP_PASSCODE_MESSAGE", resourceCulture);
+            }
+        }
+        
+        public static string BIO_DISABLED_DESCRIPTION {
+            get {
+                return ResourceManager.GetString("BIO_DISABLED_DESCRIPTION", resourceCulture);
+            }
+        }
+        
+        public static string STATS_LOG_READER_HELPER_NAME {
+            get {
+                return ResourceManager.GetString("STATS_LOG_READER_HELPER_NAME", resourceCulture);
+            }
+        }
+        
+        public static string PREF_MILISECOND {
+            get {
+                return ResourceManager.GetString("PREF_MILISECOND", resourceCulture);
+            }
+        }
+        
+        public static string STATS_LOG_WAITING_TIME {
+            get {
+                return ResourceManager.GetString("STATS_LOG_WAITING_TIME", resourceCulture);
+            }
+        }
+        
+        public static string STATS_LOG_READER_LINE {
+            get {
+                return ResourceManager.GetString("STATS_LOG_READER_LINE", resourceCulture);
+            }
+        }
+        
+        public static string STAY_ON_THIS_PAGE {
+            get {
+                return ResourceManager.GetString("STAY_ON_THIS_PAGE", resourceCulture);
+            }
+        }
+        
+        public static string GENERAL_NOT_AVAILABLE {
+            get {
+                return ResourceManager.GetString("GENERAL_NOT_AVAILABLE", resourceCulture);
+            }
+        }
+        
+        public static string CURRENT_DATE_TIME_FORMAT {
+            get {
+                return ResourceManager.GetString("CURRENT_DATE_TIME_FORMAT", resourceCulture);
+            }
+        }
+        
+        public static string ACCOUNT_NEVER_SYNCED {
+            get {
+                return ResourceManager.GetString("ACCOUNT_NEVER_SYNCED", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_SAME_USERNAME {
+            get {
+                return ResourceManager.GetString("ERROR_SAME_USERNAME", resourceCulture);
+            }
+        }
+        
+        public static string SAMEUSERNAME {
+            get {
+                return ResourceManager.GetString("SAMEUSERNAME", resourceCulture);
+            }
+        }
+        
+        public static string EXPLORE {
+            get {
+                return ResourceManager.GetString("EXPLORE", resourceCulture);
+            }
+        }
+        
+        public static string INVALID_USERNAME_ME {
+            get {
+                return ResourceManager.GetString("INVALID_USERNAME_ME", resourceCulture);
+            }
+        }
+        
+        public static string MISSING_ME {
+            get {
+                return ResourceManager.GetString("MISSING_ME", resourceCulture);
+            }
+        }
+        
+        public static string INVALID_MOBILE_NO {
+            get {
+                return ResourceManager.GetString("INVALID_MOBILE_NO", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_USER_NO_SECURITY_QUESTION {
+            get {
+                return ResourceManager.GetString("ERROR_USER_NO_SECURITY_QUESTION", resourceCulture);
+            }
+        }
+        
+        public static string PLEASE_WAIT {
+            get {
+                return ResourceManager.GetString("PLEASE_WAIT", resourceCulture);
+            }
+        }
+        
+        public static string CARD_EXPORT_TO_APPLE_ACCESS_TITLE_EXPLANATION {
+            get {
+                return ResourceManager.GetString("CARD_EXPORT_TO_APPLE_ACCESS_TITLE_EXPLANATION", resourceCulture);
+            }
+        }
+        
+        public static string ERROR_IOS_DEVICE_NONE_LOCKED {
+            get {
+                return ResourceManager.GetString("ERROR_IOS_DEVICE_NONE_LOCKED", resourceCulture);
+            }
+        }
+        
+        public static string SENSOR_FACTORY_RESET_PROGRAMMER_ERROR {
+            get {
+                return ResourceManager.GetString("SENSOR_FACTORY_RESET_PROGRAMMER_ERROR", resourceCulture);
+            }
+        }
+        
+        public static string FACTORY_RESETTING {
+            get {
+                return ResourceManager.GetString("FACTORY_RESETTING", resourceCulture);
+            }
+        }
+        
+        public static string KEY_PROGRAM_UPDATE_INDENTIFIER {
+            get {
+                return ResourceManager.GetString("KEY_PROGRAM_UPDATE_INDENTIFIER", resourceCulture);
+            }
+        }
+        
+        public static string CONFIRM_SUCCESS {
+            get {
+                return ResourceManager.GetString("CONFIRM_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string FACTORY_RESET_SUCCESS {
+            get {
+                return ResourceManager.GetString("FACTORY_RESET_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string KEY_UPDATING {
+            get {
+                return ResourceManager.GetString("KEY_UPDATING", resourceCulture);
+            }
+        }
+        
+        public static string PROGRAM_KEYS_SUCCESS {
+            get {
+                return ResourceManager.GetString("PROGRAM_KEYS_SUCCESS", resourceCulture);
+            }
+        }
+        
+        public static string GLOBAL_ERROR {
+            get {
+                return ResourceManager.GetString("GLOBAL_ERROR", resourceCulture);
+            }
+        }
+        
+        public static string FW_UPGRADE_CANCEL {
+            get {
+                return ResourceManager.GetString("FW_UPGRADE_CANCEL", resourceCulture);
+            }
+        }
+        
+        public static string FW_TITLE_POP_UP_UPDATE {
+            get {
+                return ResourceManager.GetString("FW_TITLE_POP_UP_UPDATE", resourceCulture);
+            }
+        }
+        
+        public static string FW_NO_SENSOR {
+            get {
+                return ResourceManager.GetString("FW_NO_SENSOR", resourceCulture);
+            }
+        }
+        
+        public static string FW_MSG_POP_UP_UPDATE_UPDATE_BY_WIFI {
+            get {
+                return ResourceManager.GetString("FW_MSG_POP_UP_UPDATE_UPDATE_BY_WIFI", resourceCulture);
+            }
+        }
+        
+        public static string FW_MSG_POP_UP_UPDATE_01 {
+            get {
+                return ResourceManager.GetString("FW_MSG_POP_UP_UPDATE_01", resourceCulture);
+            }
+        }
+        
+        public static string NEW_WIFI_NETWORK {
+            get {
+                return ResourceManager.GetString("NEW_WIFI_NETWORK", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_CERT_INVALID_FORMAT {
+            get {
+                return ResourceManager.GetString("WIFI_CERT_INVALID_FORMAT", resourceCulture);
+            }
+        }
+        
+        public static string REQUIRED_FORMAT {
+            get {
+                return ResourceManager.GetString("REQUIRED_FORMAT", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_CERT_TOO_LARGE {
+            get {
+                return ResourceManager.GetString("WIFI_CERT_TOO_LARGE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_CERT_LARGE_FILE_WARNING {
+            get {
+                return ResourceManager.GetString("WIFI_CERT_LARGE_FILE_WARNING", resourceCulture);
+            }
+        }
+        
+        public static string INVALID_WIFI_P12_PASSPHRASE {
+            get {
+                return ResourceManager.GetString("INVALID_WIFI_P12_PASSPHRASE", resourceCulture);
+            }
+        }
+        
+        public static string WIFI_P12_PASSPHRASE_ACCEPTED {
+            get {
+                return ResourceManager.GetString("WIFI_P12_PASSPHRASE_ACCEPTED", resourceCulture);
+            }
+        }
+        
+        public static string INVALID_CLIENT_CERTIFICATE_FOR_THIS_HUB {
+            get {
+                return ResourceManager.GetString("INVALID_CLIENT_CERTIFICATE_FOR_THIS_HUB", resourceCulture);
+            }
+        }
+        
+        public static string CONTACTLESS_CONFIG_FAILED_QUESTION {
+            get {
+                return ResourceManager.GetString("CONTACTLESS_CONFIG_FAILED_QUESTION", resourceCulture);
+            }
+        }
+        
+        public static string PROGRAM_KEY_HAVE_BEEN_PROGRAMMED {
+            get {
+                return ResourceManager.GetString("PROGRAM_KEY_HAVE_BEEN_PROGRAMMED", resourceCulture);
+            }
+        }
+        
+        public static string PROGRAM_KEY_HAVE_BEEN_PROGRAMMED_TITLE {
+            get {
+                return ResourceManager.GetString("PROGRAM_KEY_HAVE_BEEN_PROGRAMMED_TITLE", resourceCulture);
+            }
+        }
+        
+        public static string CONTACTLESS_CONFIG_FAILED_MESSAGE {
+            get {
+                return ResourceManager.GetString("CONTACTLESS_CONFIG_FAILED_MESSAGE", resourceCulture);
+            }
+        }
+        
+        public static string OPERATION_CANCELLED {
+            get {
+                return ResourceManager.GetString("OPERATION_CANCELLED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        /// The text for a key of this table; a text that is no key (an already translated one, as
+        /// 002 DorroZo ServerUtils passes) comes back as it is.
+        /// </summary>
+        public static string Translate(string text) {
+            return (text == null ? null : ResourceManager.GetString(text, resourceCulture)) ?? text;
+        }
     }
 }

@@ -65,6 +65,7 @@ namespace Access.Tests
         [InlineData(APP_KILL_REASON.BY_APP, RestorationService.APP_START_BY_HCE.NONE)]
         public void Nfc_tap_restarts_the_service_only_after_the_user_killed_the_app(APP_KILL_REASON lastKill, RestorationService.APP_START_BY_HCE expected)
         {
+            Forms.Init(new Android.App.Activity(), null);
             com.cyrodor.wallet.authV2.Droid.Services.Assembly.Init();
             var registered = DependencyService.Get<IAuthV2DesfireManager>();
             var manager = new RecordingDesfireManager();

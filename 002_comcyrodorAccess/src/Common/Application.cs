@@ -22,7 +22,7 @@ namespace com.cyrodor.Access.Common
                 return this.CompleteMigration(true);
             }
 
-            bool migrationCompleted = await AppMigrator.Migrate();
+            bool migrationCompleted = await global::Platform.DatabaseMigrator.Migrate();
             if (migrationCompleted)
                 return this.CompleteMigration(true);
 

@@ -515,6 +515,14 @@ namespace com.cyrodor.Access.Const
         /// </summary>
         public static readonly Easing ANIMATION_ICON_EASING = Easing.CubicInOut;
 
+        // The length in milliseconds of the sign-in page's initial logo animation (its translate
+        // and scale run this long).
+        public const int INITIAL_ANIMATION_DURATION = 1000;
+
+        // The preferences key under which the sign-in page keeps the identity of the last user
+        // signed in.
+        public const string LAST_LOGGED_IN_USER = "LAST_LOGGED_IN_USER";
+
         #endregion
     }
 }

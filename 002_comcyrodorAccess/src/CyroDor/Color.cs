@@ -66,5 +66,9 @@ namespace com.cyrodor.Access.CyroDor
 			Xamarin.Forms.Color.Transparent;
 		public static Xamarin.Forms.Color Gray =>
 			Xamarin.Forms.Color.Gray;
+		public static Xamarin.Forms.Color Red =>
+			Xamarin.Forms.Color.Red;
+		public static Xamarin.Forms.Color Black =>
+			Xamarin.Forms.Color.Black;
 	}
 }

@@ -399,5 +399,247 @@ namespace com.cyrodor.Access.UI
             };
             UserDialogs.Instance.Toast(config);
         }
+
+        /// <summary>
+        /// Shows the title (and the message, when there is one) as a toast that stays until the
+        /// returned handle's Hide() (PinSetupPopupPage's waiting notice); id names the notice.
+        /// </summary>
+        public static Toaster ShowToaster(string id, string title, string message)
+        {
+            var text = string.IsNullOrEmpty(message) ? title : title + " " + message;
+            var config = new ToastConfig("    " + text)
+            {
+                Duration = TimeSpan.FromDays(1)
+            };
+            return new Toaster(id, UserDialogs.Instance.Toast(config));
+        }
+
+        /// <summary>
+        /// Hides the busy popup (Hide) without waiting for it.
+        /// </summary>
+        public static void HideLoading()
+        {
+            Device.BeginInvokeOnMainThread(async () => await Hide());
+        }
+
+        /// <summary>
+        /// A toast shown by ShowToaster.
+        /// </summary>
+        public class Toaster
+        {
+            private readonly IDisposable iToast;
+
+            public string Id { get; }
+
+            public Toaster(string id, IDisposable toast)
+            {
+                Id = id;
+                iToast = toast;
+            }
+
+            public void Hide()
+            {
+                iToast?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Shows the busy popup with the title as given (null shows LOADING) while the task runs
+        /// and gives back its result; onCancel runs when the user cancels the popup. The popup is
+        /// hidden afterwards only when this call opened it.
+        /// </summary>
+        public static async Task<T> RunWithLoadingText<T>(Task<T> task, string title = null, Action onCancel = null)
+        {
+            var opened = await Show(title, false, onCancel);
+            try
+            {
+                return await task;
+            }
+            finally
+            {
+                if (opened)
+                {
+                    await Hide();
+                }
+            }
+        }
+
+        /// <summary>
+        /// With isTranslate the title is a translation key (LoadingRunner does the work).
+        /// </summary>
+        public static Task<T> RunWithLoadingText<T>(Task<T> task, string title, bool isTranslate)
+        {
+            return LoadingRunner.RunWithLoadingText(task, title, isTranslate);
+        }
+
+        /// <summary>
+        /// The busy popup over a task without result; onCancel runs when the user cancels the
+        /// popup (it cancels cancelToken, the task's own token).
+        /// </summary>
+        public static async Task RunWithLoadingText(Task task, string title, Action onCancel, CancellationToken cancelToken)
+        {
+            var opened = await Show(title, false, onCancel);
+            try
+            {
+                await task;
+            }
+            finally
+            {
+                if (opened)
+                {
+                    await Hide();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the reader's hardware information (IReaderService.readPelririoInfo) over a direct
+        /// connection that waits for the reply, with the loading popup titled as given; cancelling
+        /// the popup cancels cts.
+        /// </summary>
+        public static async Task<com.cyrodor.Access.BL.Models.PelririoTransportContext<com.cyrodor.Access.BL.Models.Nothing>> ReadSensorInfo(com.cyrodor.Access.Models.Reader sensor, CancellationTokenSource cts, string title)
+        {
+            var request = new com.cyrodor.wallet.authV2.Models.LfRequestContext(sensor);
+            request.connectedDevice = sensor.uuid;
+            request.isLeashingService = false;
+            request.waitForResponse = true;
+            request.requestDelay = await global::Platform.AuthEngineRegistry.get<com.cyrodor.wallet.authV2.Services.Contracts.IAuthV2Scanning>().getDelay();
+            request.guidDevice = global::Platform.AuthEngineRegistry.get<com.cyrodor.wallet.authV2.Services.Contracts.IAuthV2Util>().parseUuid(sensor.uuid);
+            request.enableDESFire = global::Platform.ManagerRegistry.BleDesFire.canAuthV2(sensor);
+            var task = global::Access.Sdk.ServiceLocator.get<global::Access.Sdk.IReaderService>().readPelririoInfo(sensor, request);
+            return await RunWithLoadingText(task, title, () => cts.Cancel());
+        }
+
+        /// <summary>
+        /// Hides the loading popup that is shown over the page, if any.
+        /// </summary>
+        public static void hide(Page page)
+        {
+            _ = Hide();
+        }
+
+        /// <summary>
+        /// The loading text over a running task (AccessUtilities.LoadingExtensions.ShowLoadingText).
+        /// </summary>
+        public static Task ShowLoadingText(Task task, string title, Action onCancel = null, CancellationToken cancelToken = default)
+        {
+            return AccessUtilities.LoadingExtensions.ShowLoadingText(task, title, onCancel, cancelToken);
+        }
+
+        public static Task<T> ShowLoadingText<T>(Task<T> task, string title, Action onCancel = null, CancellationToken cancelToken = default)
+        {
+            return AccessUtilities.LoadingExtensions.ShowLoadingText(task, title, onCancel, cancelToken);
+        }
+
+        /// <summary>
+        /// The loading overlay's state while a reader is being configured (ReaderInformationsPage).
+        /// </summary>
+        public static LoadingConfigState Instance { get; } = new LoadingConfigState();
+
+        /// <summary>
+        /// Shows a question popup and gives back how it was closed (the reader pages' general
+        /// popups).
+        /// </summary>
+        public static Func<PopupOptions, Task<PopupResult>> PopupHandle => options => ConfirmAsync(options);
+
+        public class LoadingConfigState
+        {
+            public bool IsConfigMode { get; private set; }
+
+            /// <summary>
+            /// Enters or leaves config mode; leaving it hides the loading popup that config mode
+            /// kept up.
+            /// </summary>
+            public void IsOnConfigMode(bool isOn)
+            {
+                var wasOn = IsConfigMode;
+                IsConfigMode = isOn;
+                if (wasOn && !isOn)
+                {
+                    _ = Hide();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the work with arg handed in: a token source linked to arg.cancellationToken is put
+        /// into arg when it has none; with arg.text the busy popup shows that text (its cancel runs
+        /// arg.cancelAction, else cancels the source) and is hidden afterwards when this call
+        /// opened it.
+        /// </summary>
+        public static async Task<T> DoInLoadingTextAsync<T>(Func<LoadingTextEventArg, Task<T>> action, LoadingTextEventArg arg = null)
+        {
+            arg = arg ?? new LoadingTextEventArg();
+            if (arg.cancellationTokenSource == null)
+            {
+                arg.cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(arg.cancellationToken);
+            }
+            var source = arg.cancellationTokenSource;
+            var opened = false;
+            if (arg.text != null)
+            {
+                opened = await Show(arg.text, false, arg.cancelAction ?? source.Cancel);
+            }
+            try
+            {
+                return await action(arg);
+            }
+            finally
+            {
+                if (opened)
+                {
+                    await Hide();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Waits for the task under the loading text of arg (see above).
+        /// </summary>
+        public static Task<T> DoInLoadingTextAsync<T>(Task<T> task, LoadingTextEventArg arg = null)
+        {
+            return DoInLoadingTextAsync(_ => task, arg);
+        }
+
+        /// <summary>
+        /// Waits for the task with the busy popup showing the text (none when text is null).
+        /// </summary>
+        public static Task DoInLoadingTextAsync(Task task, string text = null)
+        {
+            return DoInLoadingTextAsync(async _ =>
+            {
+                await task;
+                return true;
+            }, new LoadingTextEventArg() { text = text });
+        }
+
+        public static Task DoOnLoadingText(Task task, string text)
+        {
+            return DoInLoadingTextAsync(task, text);
+        }
+
+        /// <summary>
+        /// Shows the (already translated) title on the busy popup; with forceProgress the popup is
+        /// opened when none is showing.
+        /// </summary>
+        public static async Task<bool> UpdateLoadingTitle(string title, bool forceProgress = false)
+        {
+            var updated = await UpdateTitle(title, false);
+            if (!updated && forceProgress)
+            {
+                return await Show(title, false);
+            }
+            return updated;
+        }
+
+        /// <summary>
+        /// Opens the busy popup with the (already translated) title, or renames the open one and
+        /// gives it the cancel action.
+        /// </summary>
+        public static async Task<bool> LoadingShow(string title, bool forceProgress = false, Action cancelAction = null)
+        {
+            await UpdateTitle(title, false);
+            return await Show(title, false, cancelAction);
+        }
     }
 }

@@ -131,7 +131,7 @@ namespace com.cyrodor.Access.ViewModels
         {
             try
             {
-                var terminatedSuccess = await B.R.RunWithLoadingText((a.G.I().revokeDeviceWithApplePass(user, cellView.UDID, cancellationToken)), TranslationData.APPLE_PASS_REMOVING, true, null, null, cancellationToken);
+                var terminatedSuccess = await LoadingRunner.RunWithLoadingText((global::Platform.ManagerRegistry.AppleAccesses.revokeDeviceWithApplePass(user, cellView.UDID, cancellationToken)), TranslationData.APPLE_PASS_REMOVING, true, null, null, cancellationToken);
 
                 if (terminatedSuccess)
                 {

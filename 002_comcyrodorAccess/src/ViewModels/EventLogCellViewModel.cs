@@ -29,6 +29,11 @@ public class EventLogCellViewModel : BaseViewModel
     private string icon;
     private Color _statusColor;
 
+    // A row filled in afterwards (the placeholder row of an empty log list).
+    public EventLogCellViewModel() : this(null)
+    {
+    }
+
     public EventLogCellViewModel(AccessReport report, LogItem.ItemType type = LogItem.ItemType.normal)
     {
         // Texts start empty so a null report still yields bindable non-null strings.

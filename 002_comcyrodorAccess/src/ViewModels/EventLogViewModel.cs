@@ -214,7 +214,7 @@ namespace com.cyrodor.Access.ViewModels
             // The list is emptied at once so stale rows vanish while the load runs; the loaded
             // result then replaces the list rather than being merged into it.
             EventLogItems?.Clear();
-            LoadingHelperHM.GetInstance().GetRunner().RunnerHelper(async () =>
+            AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(async () =>
             {
                 // This token is never cancelled here, so the local load always runs to completion.
                 CancellationTokenSource cts = new CancellationTokenSource();
@@ -242,14 +242,14 @@ namespace com.cyrodor.Access.ViewModels
         {
             IsLoadingMore = false;
             EventLogItems?.Clear();
-            LoadingHelperHM.GetInstance().GetRunner().RunnerHelper(async () =>
+            AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(async () =>
             {
                 CancellationTokenSource cts = new CancellationTokenSource();
-                var localLogs = await LoadingRunner.RunWithLoadingText(LoadLocalLog(cts.Token), cancelAction: () => { cts.Cancel(); });
+                var localLogs = await LoadingRunner.RunWithLoadingText(LoadLocalLog(cts.Token), onCancel: () => { cts.Cancel(); });
                 List<EventLogCellViewModel> fetchedLogs = null;
                 if (!LogFromLocal)
                 {
-                    fetchedLogs = await LoadingRunner.RunWithLoadingText(FetchLog(0, cts.Token), cancelAction: () => { cts.Cancel(); });
+                    fetchedLogs = await LoadingRunner.RunWithLoadingText(FetchLog(0, cts.Token), onCancel: () => { cts.Cancel(); });
                 }
                 MainThreadHelper.NotifyOnMainThread(() =>
                 {
@@ -292,7 +292,7 @@ namespace com.cyrodor.Access.ViewModels
             // Set before the work starts so CanLoadMore refuses a second request while this one
             // runs.
             IsLoadingMore = true;
-            LoadingHelperHM.GetInstance().GetRunner().RunnerHelper(async () =>
+            AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().RunnerHelper(async () =>
             {
                 try
                 {
@@ -374,7 +374,7 @@ namespace com.cyrodor.Access.ViewModels
             bool success = await SA.Server.SyncLogToServer(this.GetUserIdentity().ID);
             if (!success)
             {
-                MessageUtils.ShowTranslatedLanguage(TranslationData.SYNC_LOG_SWITCH_WARN);
+                App.ShowMessage(TranslationData.SYNC_LOG_SWITCH_WARN);
                 return;
             }
             Refresh();

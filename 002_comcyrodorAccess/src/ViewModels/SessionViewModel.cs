@@ -10,6 +10,7 @@ using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.ViewModels.ViewerPaging;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
+using DeviceInfo = com.cyrodor.Access.Models.DeviceInfo;
 
 namespace com.cyrodor.Access.ViewModels
 {
@@ -77,7 +78,7 @@ namespace com.cyrodor.Access.ViewModels
 		{
 			// Only a refresh while online clears and reloads the list; offline, the current items
 			// stay and a warning is shown.
-			var isOffline = await NetCore.CheckRunOffline(cancellationToken);
+			var isOffline = await global::Platform.ManagerRegistry.CheckRunOffline(cancellationToken);
 			if (!isOffline)
 			{
 				await FetchByAccount(true, cancellationToken);
@@ -143,7 +144,7 @@ namespace com.cyrodor.Access.ViewModels
 
 		public async Task TerminalSession(SessionCellViewModel cellView, CancellationToken cancellationToken = default(CancellationToken))
 		{
-			var runOffLine = await NetCore.CheckRunOffline(cancellationToken);
+			var runOffLine = await global::Platform.ManagerRegistry.CheckRunOffline(cancellationToken);
 			if (!runOffLine)
 			{
 				try
@@ -151,7 +152,7 @@ namespace com.cyrodor.Access.ViewModels
 					// The online check runs first, so offline shows the internet error without
 					// calling the service. False and an exception both show the same failure
 					// toast.
-					if (await DialogHelper.RunWithLoadingText(NetCore.Service.TerminateSessionByCurrentAccount(cellView.DeviceKey), TranslationData.SESSION_REMOVING))
+					if (await LoadingRunner.RunWithLoadingText(global::Platform.ManagerRegistry.DeviceInfos.TerminateSession(cellView.DeviceKey), TranslationData.SESSION_REMOVING))
 					{
 
 						((SessionViewModel)CurrentPage.BindingContext).RemoveSession(cellView.DeviceKey);
@@ -232,7 +233,7 @@ namespace com.cyrodor.Access.ViewModels
 		{
 			try
 			{
-				if (await DialogHelper.RunWithLoadingText(NetCore.Service.TerminateSessionByAccount(accountId, cellView.DeviceKey), TranslationData.SESSION_REMOVING))
+				if (await LoadingRunner.RunWithLoadingText(global::Platform.ManagerRegistry.DeviceInfos.TerminateSessionByAccount(accountId, cellView.DeviceKey), TranslationData.SESSION_REMOVING))
 				{
 					RemoveSession(cellView.DeviceKey);
 					await Toast.Success(TranslationData.SUCCESS, TranslationData.SESSION_TERMINATE_SESSION_SUCCESSFUL);

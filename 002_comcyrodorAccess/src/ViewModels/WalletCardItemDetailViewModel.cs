@@ -18,6 +18,9 @@ using Xamarin.Forms;
 using Access.Sdk;
 using com.cyrodor.Access.Server;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using AccessUtilities;
+using CredentialRole = com.cyrodor.Access.Models.UserStatus;
+using BuildingManager = com.cyrodor.Access.BL.Managers.BuildingSystemManager;
 namespace com.cyrodor.Access.ViewModels
 {
     /// <summary>
@@ -1419,5 +1422,20 @@ namespace com.cyrodor.Access.ViewModels
         }
 
         #endregion License
+
+        #region credential switches
+        // The switches WalletCardItemDetailPagePartial maps to the card's stored setting
+        // (missing from the first commit; written from that caller).
+        private bool cars, cry, fio, mids, socials, recovery, pushNotification, notifications;
+
+        public bool Cars { get => cars; set { cars = value; NotifyPropertyChanged(nameof(Cars)); } }
+        public bool Cry { get => cry; set { cry = value; NotifyPropertyChanged(nameof(Cry)); } }
+        public bool Fio { get => fio; set { fio = value; NotifyPropertyChanged(nameof(Fio)); } }
+        public bool Mids { get => mids; set { mids = value; NotifyPropertyChanged(nameof(Mids)); } }
+        public bool Socials { get => socials; set { socials = value; NotifyPropertyChanged(nameof(Socials)); } }
+        public bool Recovery { get => recovery; set { recovery = value; NotifyPropertyChanged(nameof(Recovery)); } }
+        public bool PushNotification { get => pushNotification; set { pushNotification = value; NotifyPropertyChanged(nameof(PushNotification)); } }
+        public bool Notifications { get => notifications; set { notifications = value; NotifyPropertyChanged(nameof(Notifications)); } }
+        #endregion credential switches
     }
 }

@@ -513,5 +513,24 @@ namespace AccessControl
             _ = Configuration.Get().AutoStartBaseOnLocation;
         }
 
+        /// <summary>
+        /// Asks for a one-time code to the phone or e-mail, with the answer to the captcha when
+        /// one is given. When the server wants a captcha solved first, the answer carries it.
+        /// </summary>
+        public async Task<com.cyrodor.wallet.sdk.lib.Internal.WRequestOTPResponse> RequestOTP(string phoneNumber, Captcha captcha, CancellationToken cancellationToken)
+        {
+            long captchaKey = captcha?.key ?? -1;
+            var response = new com.cyrodor.wallet.sdk.lib.Internal.WRequestOTPResponse();
+            if (!await ManagerRegistry.Authentication.RequestOTP(phoneNumber, captchaKey, captcha?.code, cancellationToken))
+            {
+                var required = await ManagerRegistry.Authentication.RequestCaptcha(phoneNumber, captchaKey, cancellationToken);
+                if (required != null)
+                {
+                    response.captcha = new com.cyrodor.wallet.sdk.lib.Models.Captcha { Base64Image = required.base64Image, Base64Voice = required.base64Voice, Key = required.key, Code = required.code };
+                }
+            }
+            return response;
+        }
+
     }
 }

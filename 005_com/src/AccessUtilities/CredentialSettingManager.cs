@@ -20,6 +20,15 @@ namespace AccessUtilities
     {
         private static readonly string LOG_TAG = nameof(CredentialSettingManager);
 
+        /// <summary>
+        /// The instance ManagerRegistry keeps (WalletCredentialSettingManager.getInstance() in the
+        /// wallet card detail).
+        /// </summary>
+        public static CredentialSettingManager getInstance()
+        {
+            return ManagerRegistry.WalletCredentialSettings;
+        }
+
         public async Task syncCredentialSetting(User user, IList<WalletCredentialSetting> settings,
             bool isForceSync = true,
             CancellationToken cancellationToken = default)

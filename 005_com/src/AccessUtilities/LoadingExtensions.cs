@@ -58,6 +58,38 @@ namespace AccessUtilities
             }
         }
 
+        /// <summary>
+        /// The same for work that is started here (002 CyroDor AccountPageViewModel's sign-out).
+        /// </summary>
+        /// <summary>
+        /// The same for a task with a result, which is given back (002 WalletCardItemDetailViewModel).
+        /// </summary>
+        public static async Task<T> RunWithLoadingIndicator<T>(this Task<T> task , Action<bool> onBindingIndicator)
+        {
+            try
+            {
+                onBindingIndicator(false);
+                return await task.ConfigureAwait(false);
+            }
+            finally
+            {
+                onBindingIndicator(true);
+            }
+        }
+
+        public static async Task RunWithLoadingIndicator(Func<Task> doTask , Action<bool> onBindingIndicator)
+        {
+            try
+            {
+                onBindingIndicator(false);
+                await doTask().ConfigureAwait(false);
+            }
+            finally
+            {
+                onBindingIndicator(true);
+            }
+        }
+
         public static async Task RunWithLoadingText
         (
             this Task task ,

@@ -76,6 +76,15 @@ namespace AccessUtilities
             secondaryCredentials = value;
         }
 
+        /// <summary>
+        /// The runner the pages hand their background work to (TaskRunnerManager/LoadingHelperHM/
+        /// RunnerProvider in the callers): the primary app UI.
+        /// </summary>
+        public IAppUi GetRunner()
+        {
+            return GetPrimaryCredentials();
+        }
+
         public Action GetOnRefresh()
         {
             return onRefresh;
@@ -140,6 +149,27 @@ namespace AccessUtilities
             lock (times)
             {
                 times.Add(time);
+            }
+        }
+
+        /// <summary>
+        /// The mean of the leashing authentication times recorded for a reader (0 when none is).
+        /// </summary>
+        public static long GetAverageLeashingAuthTime(string bleGuid)
+        {
+            List<long> times;
+            if (bleGuid == null || !leashingAuthTimes.TryGetValue(bleGuid, out times))
+            {
+                return 0;
+            }
+            lock (times)
+            {
+                long sum = 0;
+                foreach (var time in times)
+                {
+                    sum += time;
+                }
+                return times.Count == 0 ? 0 : sum / times.Count;
             }
         }
 

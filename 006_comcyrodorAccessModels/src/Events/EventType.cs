@@ -45,5 +45,17 @@ namespace com.cyrodor.Access.Models.Events
         EVENT_WRITE_ONLY_TO_APP = 24,
         EVENT_READ_WRITE_TO_APP = 25,
         EVENT_CONFIGURE_DEVICE_TO_APP = 26,
+        /// <summary>
+        /// A reader read and synced from the reader service (SYNC_SENSOR) or directly by an
+        /// admin (SYNC_SENSOR_DIRECT), ReaderInformationsPage.
+        /// </summary>
+        SYNC_SENSOR = 27,
+        SYNC_SENSOR_DIRECT = 28,
+        /// <summary>
+        /// A reader's version read before its service page opens (readVersion) and its hardware
+        /// read before a firmware update or configuration (readHardwareId), AdminInstallerPage.
+        /// </summary>
+        readVersion = 29,
+        readHardwareId = 30,
     }
 }

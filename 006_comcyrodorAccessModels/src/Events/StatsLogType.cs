@@ -9,6 +9,7 @@ namespace com.cyrodor.Access.Models.Events
         AdvancedTesting,
         Invalid,
         POST,
-        TAG
+        TAG,
+        LEASHING
     }
 }

@@ -449,6 +449,16 @@ namespace com.cyrodor.Access.Models.ModelsExtension
         {
             return reader.GetChipType() == ChipType.IOT_SENSOR_G4;
         }
+
+        /// <summary>
+        /// True when the reader answered the sensor-version command with its firmware version
+        /// (the configuration data of the newer firmware, which holds the keypad configuration);
+        /// false for a version not read.
+        /// </summary>
+        public static bool IsSupportNewConfigurationData(this SensorVersion sensorVersion)
+        {
+            return sensorVersion?.Master?.appVersion != null;
+        }
         #endregion
 
         #region SUPPORT WIFI CONFIGURATION
@@ -834,6 +844,67 @@ namespace com.cyrodor.Access.Models.ModelsExtension
             // Falls back to the stored BLEBootLoaderVersion text when the sensor version does not
             // report a bootloader version.
             return mainBle != null ? mainBle.getVersionDesciption() : sensor.BLEBootLoaderVersion;
+        }
+
+        #region Vendor (FirmwarePage)
+        private const string JUNERS_VENDOR = "Juners";
+        private const string ALIBABA_VENDOR = "Alibaba";
+
+        /// <summary>
+        /// A reader that advertises private data (Data) the vendor can be decoded from.
+        /// </summary>
+        public static bool IsSketch(this Reader reader)
+        {
+            return !string.IsNullOrEmpty(reader.Data);
+        }
+
+        /// <summary>
+        /// The vendor the reader's private data names for this app: the part after the app id
+        /// when the data starts with it, else the vendor the reader holds now.
+        /// </summary>
+        public static string DecodePrivate(this Reader reader, string appId)
+        {
+            var data = reader.Data;
+            if (string.IsNullOrEmpty(data) || string.IsNullOrEmpty(appId) || !data.StartsWith(appId, StringComparison.Ordinal))
+            {
+                return reader.CURRENT_PRIVATE;
+            }
+            var vendor = data.Substring(appId.Length).Trim(':', ' ');
+            return vendor.Length == 0 ? reader.CURRENT_PRIVATE : vendor;
+        }
+
+        public static bool IsJuners(this Reader reader)
+        {
+            return string.Equals(reader?.Vendor, JUNERS_VENDOR, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static bool IsAlibaba(this Reader reader)
+        {
+            return string.Equals(reader?.Vendor, ALIBABA_VENDOR, StringComparison.OrdinalIgnoreCase);
+        }
+        #endregion
+
+        /// <summary>
+        /// The longest a key programming or factory reset of a reader may run, in milliseconds
+        /// (ReaderInformationsPage cancels it after that).
+        /// </summary>
+        public const long ConfigProcessingTimeMax = 120000;
+
+        /// <summary>
+        /// The reader as messages and logs name it: its name and serial.
+        /// </summary>
+        public static string getDebugLabel(this Reader reader)
+        {
+            return reader == null ? string.Empty : $"{reader.Name} ({reader.Serial})";
+        }
+
+        /// <summary>
+        /// Whether the credential the configuration selects (universal or standard) is the one the
+        /// reader already is.
+        /// </summary>
+        public static bool isSameUniversalCredentialStandard(this Reader reader)
+        {
+            return reader.IsSelectConfigUniversal == reader.IsUniversalSensor;
         }
     }
 }

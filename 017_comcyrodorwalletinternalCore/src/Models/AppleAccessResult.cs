@@ -28,6 +28,22 @@ namespace com.cyrodor.wallet.internalCore.Models
 		USER_FORCE_CANCEL,
 		USER_CANCEL_AT_ADDING_SCREEN,
 		OS_VERSION_NOT_SUPPORT,
+		// Appended (values after the ones above): the codes the wallet card's Apple Access flow
+		// reports (AppleAccessUIHelper's message maps).
+		EXPORT_FAILED,
+		APPLE_ACCESS_DATA_IS_NOT_EXISTED,
+		APPLE_ACCESS_GET_USER_PROFILE_FAILED,
+		APPLE_ACCESS_DATA_EXISTED_PROVISIONING,
+		APPLE_ACCESS_FAILED,
+		APPLE_ACCESS_UNKNOWN_ERROR,
+		APPLE_ACCESS_CREDENTIAL_NOT_FOUND,
+		APPLE_ACCESS_GET_PASS_CONFIG_DATA_EMPTY,
+		APPLE_ACCESS_GET_PASS_META_DATA_FAILED,
+		APPLE_ACCESS_DATA_EXISTED_ACTIVATED,
+		APPLE_ACCESS_LIB_NOT_AVAILABLE,
+		APPLE_ACCESS_ADD_PASS_CHECKING_FAILED,
+		APPLE_ACCESS_LIB_IS_USING,
+		FORCE_CANCEL_PROVISIONING_TASK,
 		
     }
     public class AppleAccessResult
@@ -37,6 +53,11 @@ namespace com.cyrodor.wallet.internalCore.Models
         public string Message { get; set; } = String.Empty;
 
         public string AppleErrorInfo { get; set; } = String.Empty;
+
+        /// <summary>
+        /// What the pass library answered when the exported pass was added to the wallet.
+        /// </summary>
+        public AppleAccessCode AddPassLibraryResult { get; set; }
 
         public AppleAccessResult()
         {

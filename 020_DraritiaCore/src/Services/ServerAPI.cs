@@ -16,6 +16,8 @@ namespace Draritia.Core.Services {
   public class ServerAPI {
 
     public const string BID = "bid";
+    // Milliseconds a request to the server may take before it is given up (the sign-up's).
+    public const int TIMEOUT_RESPONSE = 30000;
     public const string BOOKING_STATUS = "status";
     public const string CHECK_CODE = "chk-code";
     public const string CID = "cid";

@@ -15,7 +15,8 @@ namespace Cyteno.Core.Extensions
             { AppPackage.Wallet_Admin, "Cyrodor Administrator" },
             { AppPackage.Pelririo_Admin, "Cyrodor Pelririo Administrator"},
             { AppPackage.Wallet, "Cyrodor Wallet"},
-            { AppPackage.Wallet_Swdk, "Cyrodor SWDK" }
+            { AppPackage.Wallet_Swdk, "Cyrodor SWDK" },
+            { AppPackage.PelririoMobile, "Cyrodor Pelririo Mobile" }
         };
 
         /// <summary>

@@ -11,6 +11,12 @@ namespace Cyteno.Core.Services
         Pelririo_Admin,
         Huawei,
         RELEASE,
-        Enterprise
+        Enterprise,
+        // No package chosen yet (the sign-in page then reads the server URL from an EntryWithImage).
+        NONE,
+        PelririoMobile,
+        MobileAccess = Wallet,
+        // The core package (UIService.CreateButton gives it the stateful button).
+        Core = PelririoMobile + 1
     }
 }

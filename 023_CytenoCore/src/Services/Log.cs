@@ -122,6 +122,18 @@ namespace Cyteno.Core.Services
         }
 
         /// <summary>
+        /// A failure known only by its text (no exception object), logged as Exception does.
+        /// </summary>
+        public static void Exception(string name, string message, string detail)
+        {
+            if (IsIgnoreLog)
+            {
+                return;
+            }
+            Logger?.Error(name, message + " " + detail);
+        }
+
+        /// <summary>
         /// An exception met in a standard flow: logged as Exception does.
         /// </summary>
         public static void STD_Exception(string name, string message, Exception ex)

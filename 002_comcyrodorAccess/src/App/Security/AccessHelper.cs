@@ -7,7 +7,7 @@ using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Pages.Passcode;
 using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Services;
-using SensorGrid = com.cyrodor.Access.Models.Grid;
+using SensorGrid = System.Int32;
 
 namespace App.Security
 {

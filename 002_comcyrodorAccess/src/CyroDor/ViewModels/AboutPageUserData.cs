@@ -72,5 +72,19 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                 item.ShowPrivacyPage = showPrivacyPage;
             }
         }
+        /// <summary>
+        /// The privacy policies shown with the users (set by LoadUsers).
+        /// </summary>
+        public static IList<PrivacyPolicy> Policies { get; private set; } = new List<PrivacyPolicy>();
+
+        /// <summary>
+        /// Builds the rows for the users (each user gets the row commands) and keeps the policies
+        /// shown with them (AboutPageViewModel's refresh).
+        /// </summary>
+        public static AboutPageUserData LoadUsers(IList<User> users, IEnumerable<PrivacyPolicy> policies)
+        {
+            Policies = policies == null ? new List<PrivacyPolicy>() : new List<PrivacyPolicy>(policies);
+            return new AboutPageUserData(users);
+        }
     }
 }

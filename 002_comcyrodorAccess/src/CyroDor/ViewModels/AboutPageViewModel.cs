@@ -16,14 +16,14 @@ using System.Windows.Input;
 using com.cyrodor.Access.ViewModels;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
-using static com.cyrodor.Access.Models.CurrentAccount;
 using Device = Cyteno.Core.Services.Device;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using Newtonsoft.Json;
+using AccessUtilities;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {
-    public class AboutPageViewModel : BaseViewModel
+    public partial class AboutPageViewModel : BaseViewModel
     {
         private string _version;
         public string Version

@@ -17,6 +17,10 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using DorroZo.App.utils;
+using R = AccessUtilities.LoadingExtensions;
+using UIDispatcher = com.cyrodor.Access.TaskHelper;
+using IApplicationContextMenu = Platform.IContextMenuService;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {
@@ -254,7 +258,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                 // rather than "not available".
                 LastSync = TimeUtils.FormatToProtocol(DataManager.LastSyncTime, TranslationData.CURRENT_DATE_TIME_FORMAT) ?? TranslationData.ACCOUNT_NEVER_SYNCED;
                 UserName = activeUser.UserName;
-                FullName = activeUser.FullName;
+                FullName = activeUser.FullName?.ToString();
 
                 ObservableCollection<User> userList = new ObservableCollection<User>();
 
@@ -262,7 +266,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
 
                 if (activeUser.IsGoogleUser)
                 {
-                    EnvironmentText = Draritia.Core.Utils.GetServerName(activeUser.Host.ServerUrl);
+                    EnvironmentText = GeneralUtils.GetServerName(activeUser.Host.ServerUrl);
                 }
                 else
                 {
@@ -276,10 +280,6 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                 { // check again if the request has been cancelled
                     foreach (User user1 in users)
                     {
-                        if (user1.Company != null)
-                        {
-                            user1.CompanyName = user1.Company.Name;
-                        }
                         // Exactly one entry should match the active user. It becomes the active
                         // entry and cannot be selected to switch to.
                         user1.IsActive = user1.Equals(activeUser);

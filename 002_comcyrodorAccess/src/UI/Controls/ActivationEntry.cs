@@ -277,5 +277,32 @@ namespace com.cyrodor.Access.UI.Controls
         {
             IgnoreFocusEvent = !focus;
         }
+
+        /// <summary>
+        /// True when the code boxes are shown, so the code is asked for here.
+        /// </summary>
+        public bool SafeIsDefined()
+        {
+            return Visible;
+        }
+
+        /// <summary>
+        /// Asks the server to send a one-time code to the phone or e-mail; with showResult a
+        /// sent code is told to the user. True when the code was sent.
+        /// </summary>
+        public async Task<bool> DoRequestOTP(string phone, bool showResult)
+        {
+            var sent = await global::Platform.ManagerRegistry.Authentication.RequestOTP(phone);
+            if (sent && showResult)
+            {
+                await com.cyrodor.Access.UI.Utils.Toast.Success(com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SUCCESS, com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.REQUEST_SENT_SUCCESS, null);
+            }
+            return sent;
+        }
+
+        /// <summary>
+        /// The code typed in the boxes (GetCode).
+        /// </summary>
+        public string Code => GetCode();
     }
 }

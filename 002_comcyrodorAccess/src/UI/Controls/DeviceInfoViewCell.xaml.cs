@@ -57,7 +57,7 @@ namespace com.cyrodor.Access.UI.Controls
 
                 lblValue.PropertyChanged += OnLabelPropertyChanged;
 
-                SetBinding(TitleWithRatioProperty, nameof(viewModel.TitleWithRatio), BindingMode.Default);
+                this.SetBinding(TitleWithRatioProperty, nameof(viewModel.TitleWithRatio), BindingMode.Default);
             }
         }
     }

@@ -10,6 +10,11 @@ using System.Runtime.CompilerServices;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages;
 using App.Security;
+using ValidateValueDelegate = Xamarin.Forms.BindableProperty.ValidateValueDelegate;
+using BindingPropertyChangedDelegate = Xamarin.Forms.BindableProperty.BindingPropertyChangedDelegate;
+using BindingPropertyChangingDelegate = Xamarin.Forms.BindableProperty.BindingPropertyChangingDelegate;
+using CoerceValueDelegate = Xamarin.Forms.BindableProperty.CoerceValueDelegate;
+using CreateDefaultValueDelegate = Xamarin.Forms.BindableProperty.CreateDefaultValueDelegate;
 
 namespace com.cyrodor.Access.UI.Controls
 {
@@ -122,14 +127,14 @@ namespace com.cyrodor.Access.UI.Controls
             cachedEmailPhoneText = string.Empty;
 
             InitializeComponent();
-            H.A(imgEmailPhone);
+            imgEmailPhone.SetBinding(Image.SourceProperty, new Binding(nameof(EmailPhoneImage), source: this));
 
             // The first array entry is the fallback country until the locale check finishes.
             DefaultCountry = SupportCountries.First();
 
 
             // Runs off the constructor thread, so DefaultCountry may change after the constructor
-            // returns. RegionCodeButtonText stays null until the callback passed to H.A sets it.
+            // returns. RegionCodeButtonText stays null until the callback passed to UIHelper.RunOnUIThread sets it.
             Task.Factory.StartNew(() =>
             {
                 var systemLocale = CultureInfo.CurrentCulture?.Name;
@@ -149,15 +154,15 @@ namespace com.cyrodor.Access.UI.Controls
                     DefaultCountry = systemLocale;
                 }
 
-                var countryCode = l.A(DefaultCountry).ToString();
-                H.A(() =>
+                var countryCode = PhoneNumberUtil.GetInstance().GetCountryCodeForRegion(DefaultCountry).ToString();
+                UIHelper.RunOnUIThread(() =>
                 {
                     RegionCodeButtonText = "+" + countryCode;
                     // Raising the RegionCode change here lets a RegionCode that was already bound
                     // overwrite this locale-based text with "+" + its Key. A null RegionCode
                     // leaves the locale-based text in place.
                     OnPropertyChanged(RegionCodeProperty.PropertyName);
-                }, null);
+                });
             });
 
             // Matches the defaults of RegionCodeIsVisible, EmailPhoneImage and
@@ -229,14 +234,14 @@ namespace com.cyrodor.Access.UI.Controls
                         SwitchEmailPhone();
                         SwitchEmailPhoneIsVisible = false;
 
-                        // If l.a succeeds, its country code moves to the button and the field
+                        // If parsing succeeds, its country code moves to the button and the field
                         // keeps only the national number. If it throws, the message is logged and
                         // the text is left unchanged.
                         if (!string.IsNullOrWhiteSpace(EmailPhoneText))
                         {
                             try
                             {
-                                var mobilePhoneAddress = l.a(EmailPhoneText);
+                                var mobilePhoneAddress = PhoneNumberUtil.GetInstance().Parse(EmailPhoneText, null);
                                 RegionCodeButtonText = "+" + mobilePhoneAddress.CountryCode.ToString();
                                 EmailPhoneText = mobilePhoneAddress.NationalNumber.ToString();
                             }

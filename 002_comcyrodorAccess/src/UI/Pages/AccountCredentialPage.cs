@@ -14,13 +14,14 @@ using com.cyrodor.Access.UI.Controls;
 using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor.Utils;
+using ImageButton = Xamarin.Forms.ImageButton;
 
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
     /// Lists the user's credentials grouped by card system and keeps one default per group.
     /// </summary>
-    public class AccountCredentialPage : ContentPageAsync<BuildingAccess>
+    public partial class AccountCredentialPage : ContentPageAsync<BuildingAccess>
     {
         public AccountCredentialPage(User user) : base(null)
         {
@@ -88,7 +89,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         void Refresh_Clicked(object sender, EventArgs e)
         {
-            Events.Bound(refresh, loadingText: TranslationData.LOADING_CREDENTIALS).Invoke();
+            Events.Bound(refresh, title: TranslationData.LOADING_CREDENTIALS).Invoke();
         }
 
         async Task refresh() => await reloadCredential(false);

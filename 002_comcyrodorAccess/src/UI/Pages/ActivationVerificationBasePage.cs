@@ -14,11 +14,12 @@ using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public class ActivationVerificationBasePage : CredentialPage, IPageIdentifier
+    public partial class ActivationVerificationBasePage : CredentialPage, IPageIdentifier
     {
         private ActivationEntry activationEntry;
 
@@ -203,7 +204,7 @@ namespace com.cyrodor.Access.UI.Pages
                     await captchaDialog.DismissAsync();
                     captchaDialog = null;
                 }
-                captchaDialog = Captcha.AlertAsyncWithDialog(tmpResult.Base64Image, tmpResult.Base64Voice, tmpResult.Key, async (captchaKey, captcha) =>
+                captchaDialog = Captcha.AlertAsyncWithDialog(tmpResult.base64Image, tmpResult.base64Voice, tmpResult.Key, async (captchaKey, captcha) =>
                 {
                     // The retry sends the entered captcha with the same phone number, and its
                     // result goes through the same post-processing as the first request.
@@ -255,9 +256,9 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 return new Captcha()
                 {
-                    Base64Image = callResultInternal.base64Image,
-                    Base64Voice = callResultInternal.base64Voice,
-                    Key = callResultInternal.key
+                    base64Image = callResultInternal.base64Image,
+                    base64Voice = callResultInternal.base64Voice,
+                    key = callResultInternal.key
                 };
             }
             return null;
@@ -737,7 +738,7 @@ namespace com.cyrodor.Access.UI.Pages
                     await captchaDialog.DismissAsync();
                     captchaDialog = null;
                 }
-                captchaDialog = Captcha.AlertAsyncWithDialog(tmpResult.Base64Image, tmpResult.Base64Voice, tmpResult.Key, async (captchaKey, captcha) =>
+                captchaDialog = Captcha.AlertAsyncWithDialog(tmpResult.base64Image, tmpResult.base64Voice, tmpResult.Key, async (captchaKey, captcha) =>
                 {
                     Captcha lResult = await reRequestCode(phoneOrEmail, hasNotAccountId, isActiveDevice, captcha);
                     return lResult;

@@ -15,12 +15,14 @@ using com.cyrodor.wallet.sdk.lib;
 using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
+using com.cyrodor.Access.BL.Managers;
+using SelfEnrollStep = com.cyrodor.wallet.sdk.lib.Models.SelfEnrollStep;
 using Newtonsoft.Json;
 using Cyteno.Core;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public class AddCredential : Enrollment.EnrollmentBasePage, INavigationBar
+    public partial class AddCredential : Enrollment.EnrollmentBasePage, INavigationBar
     {
 
         public AddCredential()
@@ -124,12 +126,12 @@ namespace com.cyrodor.Access.UI.Pages
                         PersistentData.GetInstance().analytics.Update("SS_event_"+obj.data<SelfEnrollEvent>().eventName, "Count");
                         return await handleSelfEnrollStep(obj.data<SelfEnrollEvent>().step); }, 
                     listenEventsSubscriptions.ToImmutableHashSet());
+                SetResult(true);
             } else
             {
                 // The toast stays for 5 seconds while the page waits 3 before closing with a
                 // failed result.
-                Toast toast = new Toast(320, TranslationData.ERROR, result.Item2.humanMessage).AddError().SetLifeTime(5);
-                await toast.Show();
+                await Toast.Error(320, TranslationData.ERROR, result.Item2.humanMessage, false, hideAfterSeconds: 5);
                 await Task.Delay(TimeSpan.FromSeconds(3));
                 SetResult(false);
             }

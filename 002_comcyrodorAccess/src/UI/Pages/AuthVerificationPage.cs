@@ -22,7 +22,7 @@ namespace com.cyrodor.Access.UI.Pages {
     /// This is a login page that always shows error messages on the UI. Its Initialize does
     /// nothing.
     /// </summary>
-    public class AuthVerificationPage : LoginPage {
+    public partial class AuthVerificationPage : LoginPage {
         protected override bool ShowErrorMessageOnUi => true;
 
         public static readonly BindableProperty LoginCommandProperty = BindableProperty.Create(

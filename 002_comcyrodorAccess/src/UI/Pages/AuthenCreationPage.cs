@@ -16,7 +16,7 @@ using static com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public class AuthenCreationPage : LoginPage
+    public partial class AuthenCreationPage : LoginPage
     {
         public static string Tag = typeof(WalletAuthCreationPage).FullName;
 
@@ -274,8 +274,8 @@ namespace com.cyrodor.Access.UI.Pages
 
         private async Task ProcessGoogleLogin(object sender, EventArgs e)
         {
-            A.H.A(Events.BoundSync<GoogleCredential>((cre) => GoogleAuthCallback(cre), this, null, true));
-            A.H.d();
+            M.Sync(Events.BoundSync<GoogleCredential>((cre) => GoogleAuthCallback(cre), this, null, true));
+            M.Pop();
         }
 
 
@@ -335,10 +335,10 @@ namespace com.cyrodor.Access.UI.Pages
                 // again.
                 if (googleCredential == null)
                 {
-                    await A.H.a(async () =>
+                    await M.PushAsync(async () =>
                     {
                         await ProcessGoogleLogin(null, null);
-                    }, null);
+                    });
                 }
                 else
                 {

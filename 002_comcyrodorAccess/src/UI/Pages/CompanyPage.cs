@@ -132,7 +132,7 @@ namespace com.cyrodor.Access.UI.Pages
                 return;
             }
 
-            if (company.UserAcceptanceStatus == AcceptanceStatus.Pending)
+            if (company.UserAcceptanceStatus == AcceptanceStatus.PENDING_ACCEPTANCE)
             {
                 var acceptString = string.Format(TranslationData.LOGIN_COMPANY_ACCEPT_INVITATION, company.Name);
                 var declineString = string.Format(TranslationData.LOGIN_COMPANY_DECLINE_INVITATION, company.Name);
@@ -162,7 +162,7 @@ namespace com.cyrodor.Access.UI.Pages
                             // selectCompany below toggles it; starting from false makes the
                             // accepted company end up selected.
                             company.Selected = false;
-                            company.UserAcceptanceStatus = AcceptanceStatus.AcceptButNotActive;
+                            company.UserAcceptanceStatus = AcceptanceStatus.ACCEPTED;
                             companyWithAccount.IsPendingConfirmation = false;
                             // Enablement is checked again after acceptance, since the status
                             // change can decide whether this company may now be picked.

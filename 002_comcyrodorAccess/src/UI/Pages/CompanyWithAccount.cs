@@ -123,6 +123,15 @@ namespace com.cyrodor.Access.UI.Pages
         }
 
         /// <summary>
+        /// Shows the two-factor notice when the company asks for an authentication the sign-in
+        /// has not done (AuthenticationRequired is set); such a company cannot be picked here.
+        /// </summary>
+        public void checkToShowTwoFa()
+        {
+            ShowTwoFaRequired = !string.IsNullOrEmpty(Company?.AuthenticationRequired);
+        }
+
+        /// <summary>
         /// CallerMemberName fills in the calling property's name. Every setter raises the event
         /// even when the value has not changed.
         /// </summary>

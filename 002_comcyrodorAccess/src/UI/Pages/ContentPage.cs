@@ -269,6 +269,14 @@ namespace com.cyrodor.Access.UI.Pages
             bluetoothAskingPopup = value;
         }
 
+        /// <summary>
+        /// Whether the shared prompt to turn Bluetooth on is open (BleController.IsTurnOnPageShown).
+        /// </summary>
+        public static bool IsBluetoothAskingPopupShown()
+        {
+            return bluetoothAskingPopup != null;
+        }
+
         public async Task CheckNfc()
         {
             if (ApplicationService.TestModeEnabled())

@@ -17,6 +17,10 @@ using Cyteno.Core.Services;
 using System.Linq;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using Cyteno.Core;
+using com.cyrodor.Access.UI.Services;
+using AM = AccessControl.AccessManager2;
+using Manager = com.cyrodor.Access.UI.Services.CredentialRequests;
+using WebException = System.Net.WebException;
 
 namespace com.cyrodor.Access.UI.Pages
 {
@@ -26,7 +30,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // Admin apps and an unset package type use a different server URL control, so the cast
             // and property depend on the package.
-            if (Cyteno.Core.Services.Device.Info.AppPackageType.IsAdminOrPelririoAdminApp() || Cyteno.Core.Services.Device.Info.AppPackageType == AppPackage.None) // There is no server url input for admin app
+            if (Cyteno.Core.Services.Device.Info.AppPackageType.IsAdminOrPelririoAdminApp() || Cyteno.Core.Services.Device.Info.AppPackageType == AppPackage.NONE) // There is no server url input for admin app
             {
                 (this.ServerUrlEntry as EntryWithImage).IsEnabled = enable;
             }
@@ -278,7 +282,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             global::Platform.ManagerRegistry.Users.checkAndRestoreLogLevel(rememberSession =>
             {
-                this.GetPresenter<LogPresenter>().enableDebugLog(rememberSession.logLevel);
+                PageServices.Resolve<ILogService>(this).enableDebugLog(rememberSession.logLevel);
                 if (global::Platform.ManagerRegistry.Users.GetActiveUser(false).ID == rememberSession.userId) Configuration.Get().DeveloperMode = true;
             });
 
@@ -302,13 +306,13 @@ namespace com.cyrodor.Access.UI.Pages
             TaskCompletionSource<User> som = new TaskCompletionSource<User>();
             Func<Task> result = async () =>
             {
-                LoginPage page;
+                OrganizationLoginPage page;
                 User user;
                 // The login is repeated while the login page asks for a retry and no user came
                 // back; a successful login always ends the loop.
                 do
                 {
-                    page = new LoginPage(companies, false, otp, isRegister);
+                    page = new OrganizationLoginPage(companies, false, otp, isRegister);
                     user = await this.doLogin(() => Manager.CreateLoginRequest(acc.ApiUserName, acc.Password, page, acc.HardwareKey, cancellationToken));
                     // Custom fields are updated after every attempt, including failed ones where
                     // user is null.
@@ -327,7 +331,7 @@ namespace com.cyrodor.Access.UI.Pages
             int pendingCount = 0;
             for (int i = 0; i < companies.Count; i++)
             {
-                if (companies[i].RegisterStatus == RegisterStatus.PENDING)
+                if (companies[i].UserAcceptanceStatus == AcceptanceStatus.PENDING_ACCEPTANCE)
                     pendingCount++;
             }
 
@@ -356,7 +360,7 @@ namespace com.cyrodor.Access.UI.Pages
         async Task doExceptionProcessOrganizations(Exception ex, User user, Account acc, IList<Company> companies, int pendingCount, CancellationTokenSource cts)
         {
             cts.Token.ThrowIfCancellationRequested();
-            var page = new LoginPage(companies, false, null);
+            var page = new OrganizationLoginPage(companies, false, null);
             if (user != null)
             {
                 bool handled = false;
@@ -380,7 +384,7 @@ namespace com.cyrodor.Access.UI.Pages
                 }
                 else if (ex is LowVersionException versionException)
                 {
-                    await Navigation.NavigateModalPushPageAsync(new RequireUpdatePage(this.AppInfo.CurrentBuild) 
+                    await Navigation.NavigateModalPushPageAsync(new RequireUpdatePage(Plugin.VersionTracking.CrossVersionTracking.Current.CurrentBuild) 
                     { 
                         Log = versionException.log, 
                         PlayStoreLink = Configuration.AppStoreLink 
@@ -393,7 +397,7 @@ namespace com.cyrodor.Access.UI.Pages
                     bool found = false;
                     if (companies != null)
                     {
-                        found = companies.Count(company => company.RegisterStatus != RegisterStatus.None) > 0;
+                        found = companies.Count(company => company.UserAcceptanceStatus != AcceptanceStatus.NONE) > 0;
                     }
                     if (!found)
                     {
@@ -405,7 +409,7 @@ namespace com.cyrodor.Access.UI.Pages
                     }
                     if (!found)
                     {
-                        await Alert(TranslationData.DENIED, TranslationData.INFO_REGISTRATION_INVITATION_DELETED, "OK");
+                        await DisplayAlert(TranslationData.DENIED, TranslationData.INFO_REGISTRATION_INVITATION_DELETED, "OK");
                     }
                 }
                 else if (ex is DeactivatedOrganizationException deactivatedOrganizationException)
@@ -485,17 +489,16 @@ namespace com.cyrodor.Access.UI.Pages
             // allowed.
             switch (account.LoginType)
             {
-                case LoginType.PASSWORD:
-                case LoginType.ACTIVATION:
+                case LoginType.Basic:
+                case LoginType.Otp:
                     if (!company.BasicAuthAllowed)
                         return TranslationData.LOGIN_ORG_PASSWORD_NOT_ALLOW;
                     break;
-                case LoginType.GOOGLE_OAUTH:
-                case LoginType.GOOGLE_ACTIVATION:
+                case LoginType.Google:
                     if (!company.GoogleOAuth2Allowed)
                         return TranslationData.LOGIN_ORG_GOOGLE_AUTHENTICATION_NOT_ALLOW;
                     break;
-                case LoginType.SAML_OAUTH:
+                case LoginType.OAuth:
                     if (!company.SamlOAuth2Allowed)
                         return TranslationData.LOGIN_ORG_SAML_AUTHENTICATION_NOT_ALLOW;
                     break;
@@ -686,7 +689,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 if (this.getInputEmailPhone().IsNullOrWhiteSpace())
                 {
-                    await Toast.Alert(TranslationData.LOGIN_USERNAME_EMPTY);
+                    await Toast.Error(112, TranslationData.ERROR, TranslationData.LOGIN_USERNAME_EMPTY, true, true, 2, "");
                     return false;
                 }
                 var invalidForm = false;
@@ -818,8 +821,8 @@ namespace com.cyrodor.Access.UI.Pages
                 if (!await this.esh.DoRequestOTP(phone, showResult))
                 {
                     Log.Debug("RequestFailed! Show alert to User!");
-                    var type = Type.EmailRequestFailed;
-                    if (phone.IsPhoneNumber(this.DefaultCountry)) type = Type.PhoneRequestFailed;
+                    var type = RequestFailedType.EmailRequestFailed;
+                    if (phone.IsPhoneNumber(this.DefaultCountry)) type = RequestFailedType.PhoneRequestFailed;
                     await DisplayRequestFailedMessage(type);
                 }
 
@@ -946,7 +949,7 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     if (this.esh == null || this.esh.Visible == false)
                     {
-                        this.ServerUrlPicker.Focus();
+                        this.ServerUrlEntry.Focus();
                     }
                 }, this);
 
@@ -1010,7 +1013,7 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     await DoLogin(new Account
                     {
-                        LoginType = LoginType.PASSWORD,
+                        Credential = new BasicCredential(emailPhone, input),
                         ApiUserName = emailPhone,
                         Password = input
                     });

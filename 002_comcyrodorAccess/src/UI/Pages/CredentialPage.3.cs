@@ -61,7 +61,7 @@ namespace com.cyrodor.Access.UI.Pages
                 var cts = new CancellationTokenSource();
                 // The check runs off the UI thread; the cancel callback lets the loading overlay
                 // stop the validation through the token.
-                valid = await this.RunWithLoadingText(Task.Run(() => getOrgGenericOAuthMgr().ValidateURL(serverURL, cts.Token)), loadingText, () => cts.Cancel(), false);
+                valid = await LoadingRunner.RunWithLoadingText(Task.Run(() => getOrgGenericOAuthMgr().ValidateURL(serverURL, cts.Token)), loadingText, () => cts.Cancel());
             }
             return valid;
         }
@@ -159,7 +159,7 @@ namespace com.cyrodor.Access.UI.Pages
         public async Task<string> getGenericOAuthToken(string userName)
         {
             string result = null;
-            await ex.ToastCatch(async () =>
+            await SafeExecuteAction(async () =>
             {
                 var userNameT = userName;
                 var redirectUrl = await getOrgGenericOAuthMgr().getOAuthSSOReDirectURL(userName);
@@ -196,7 +196,7 @@ namespace com.cyrodor.Access.UI.Pages
             var tcs = new TaskCompletionSource<Account>();
             // The account ID is the Base64 form of the username and is used in every request
             // below.
-            var accountId = samlp.Provider.String.Base64Encode(userName);
+            var accountId = userName.Base64Encode();
             var accountType = string.Empty;
             // Only organizations whose status is not Available, Revoked or Expired are considered,
             // and of those only ones whose ID is in the active target company set.

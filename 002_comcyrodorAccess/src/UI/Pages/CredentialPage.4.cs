@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils;
+using com.cyrodor.Access.TranslatorUtils.Resources;
 using Plugin.SimpleAudioPlayer;
 using PhoneNumbers;
 using Plugin.Messaging;
@@ -158,7 +159,7 @@ namespace com.cyrodor.Access.UI.Pages
                     if (attempCount == -1)
                     {
                         cts.Cancel();
-                        throw new Exception(L10n.Ins.ResxMessage.ErrorRegistrationDescription);
+                        throw new Exception(TranslationData.ERROR_REGISTRATION_INVALID);
                     }
                     else if (attempCount >= 5)
                     {
@@ -166,9 +167,9 @@ namespace com.cyrodor.Access.UI.Pages
                         Device.BeginInvokeOnMainThread(() =>
                         {
                             PopupNavigation.Instance.PushAsync(new PopupLogin(
-                                L10n.Ins.ResxMessage.AccountLockedTitle
-                                , L10n.Ins.ResxMessage.AccountLockedDescription(Setting.SupportEmail)
-                                , L10n.Ins.ResxMessage.LoginGotIt));
+                                TranslationData.ACCOUNT_LOCKED
+                                , string.Format(TranslationData.ERROR_ACCOUNT_LOCKED, AccessUtilities.DateFormats.SupportEmail)
+                                , TranslationData.GOT_IT));
                         });
                         return null;
                     }
@@ -184,7 +185,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// <summary>
         /// A null user leaves the stored last user and the page result untouched.
         /// </summary>
-        private void setResult(User user)
+        protected void setResult(User user)
         {
             if (user != null)
             {
@@ -194,14 +195,14 @@ namespace com.cyrodor.Access.UI.Pages
                     Preferences.Remove(RES.LAST_LOGGED_IN_USER);
                 }
                 // Remembers the signed-in identity so it can be offered on the next launch.
-                Preferences.Set(RES.LAST_LOGGED_IN_USER, user.ApiUserName);
-                if ((LoginMasterDetailPage) Application.Current.MainPage == null)
+                Preferences.Set(RES.LAST_LOGGED_IN_USER, user.UserName);
+                if ((Page) Application.Current.MainPage == null)
                 {
-                    Results.SetResult<User>(Id, user);
+                    SetResult(user);
                     return;
                 }
 
-                Results.SetResult<User>(Id, user);
+                SetResult(user);
             }
         }
 
@@ -229,7 +230,7 @@ namespace com.cyrodor.Access.UI.Pages
                 // translate started in centerPartInitialAnimation is not awaited.
                 await Task.Delay(RES.INITIAL_ANIMATION_DURATION);
                 await Navigation.PushModalAsync(
-                    new DefaultContainer(new SettingsPage(), L10n.Ins.ResxMessage.LoginHelp), false);
+                    new DefaultContainer(new CyroDor.UI.Pages.SettingPage(), TranslationData.LOGIN_HELP), false);
                 // Index 100 restores the button without triggering the activation submit reserved
                 // for index 6.
                 await centerPartExitAnimationAsync(true, 100);

@@ -11,6 +11,8 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using com.cyrodor.Access.UI.Services;
+using AppServices = AccessControl.AccessManager2;
 
 namespace com.cyrodor.Access.UI.Pages
 {
@@ -94,8 +96,8 @@ namespace com.cyrodor.Access.UI.Pages
                             companies.Insert(companies.Count, company2);
                         }
                     }
-                    string pushToken = NotificationService.getPushToken();
-                    bool forVirtualId = NotificationService.isFirstTransaction();
+                    string pushToken = TwoFaManager.GetOtp();
+                    bool forVirtualId = TwoFaManager.HasVerifiedOtp();
                     // On the first transaction the code-requiring organizations are processed
                     // directly, without showing the two-factor page.
                     if (forVirtualId)
@@ -107,7 +109,7 @@ namespace com.cyrodor.Access.UI.Pages
                         // Two-factor is offered as optional only when at least one chosen
                         // organization signs in without a code.
                         bool enable2Fa = companyInfoToUpdate.Count != companies.Count;
-                        user = await NotificationService.GetInstance().GetPageNavigator().showTwoFaPage(parentPage, acc, companyInfoToUpdate, pushToken, acceptJoinOrg, enable2Fa, async delegate (string otp, bool clickRightButton)
+                        user = await TwoFaManager.GetInstance().GetNavigator().showTwoFaPage(parentPage, acc, companyInfoToUpdate, pushToken, acceptJoinOrg, enable2Fa, async delegate (string otp, bool clickRightButton)
                         {
                             // The right button signs in only to the organizations that need no
                             // code, passing no code, so the ones that require it are skipped.
@@ -145,7 +147,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         private async Task<User> processLogin(Account acc, IList<Company> companies, Page navigation, string otp = null, bool isRegister = false, CancellationToken cancellationToken = default(CancellationToken))
         {
-            User user = await processOrganizations(navigation, companies, acc, otp, isRegister, cancellationToken);
+            User user = await processOrganizations(navigation.Navigation, companies, acc, otp, isRegister, cancellationToken);
             global::Platform.ManagerRegistry.Users.checkAndRestoreLogLevel(delegate (RememberSession rememberSession)
             {
                 PageServices.Resolve<ILogService>(this).enableDebugLog(rememberSession.logLevel);

@@ -89,7 +89,7 @@ namespace com.cyrodor.Access.UI.Pages
                 ForgetPasswordPage forgetPassword = new ForgetPasswordPage(EmailPhone, null, acc, default(PasswordChangeType), false);
                 forgetPassword.OldPasswordText = this.getInputPassword();
 
-                await Navigation.PushSafeAsync(forgetPassword);
+                await Navigation.NavigateModalPushPageAsync(forgetPassword);
 
                 var fpToUser = await forgetPassword.Result;
 

@@ -6,6 +6,7 @@ using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 
 using com.cyrodor.Access.Models;
+using Cyteno.Core.Extensions;
 using com.cyrodor.wallet.authV2;
 
 namespace com.cyrodor.Access.UI.Pages
@@ -35,7 +36,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             // A non-null Captcha from the request means it did not go out; null means success, and
             // that value drives the toast in afterRequestOtp.
-            var result = await LoadingService.Instance.RunWithLoadingText(authService.requestOtpCodeForPhoneNumber(phone, captcha), TranslationData.REQUESTING, () => cts.Cancel());
+            var result = await LoadingRunner.RunWithLoadingText(authService.requestOtpCodeForPhoneNumber(getInputEmailPhone(), captcha?.code), TranslationData.REQUESTING, () => cts.Cancel());
 
             await this.afterRequestOtp(showResult, result);
 
@@ -46,7 +47,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             var cts = new System.Threading.CancellationTokenSource();
 
-            var account = await LoadingService.Instance.RunWithLoadingText(authService.verifyOtp(emailPhone.EmailPhone, password), TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
+            var account = await LoadingRunner.RunWithLoadingText(authService.verifyOtp(EmailPhone, getInputPassword()), TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
 
             return account;
         }
@@ -54,7 +55,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             var cts = new System.Threading.CancellationTokenSource();
 
-            var account = await LoadingService.Instance.RunWithLoadingText(authService.authenticateWithEmail(emailPhone.EmailPhone, password), TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
+            var account = await LoadingRunner.RunWithLoadingText(authService.authenticateWithEmail(EmailPhone, getInputPassword()), TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
 
             return account;
         }
@@ -66,13 +67,13 @@ namespace com.cyrodor.Access.UI.Pages
         async Task openOTPPage()
         {
             ContentPageAsync<User> page;
-            if (this.isPhoneNumber)
+            if (this.isInputtingPhone())
             {
-                page = this.CreateOTPPage(emailPhone);
+                page = this.CreateOTPPage(EmailPhone);
             }
             else
             {
-                page = this.CreatePasswordPage(emailPhone);
+                page = this.CreatePasswordPage(EmailPhone);
             }
 
             await Navigation.PushModalAsync(page);
@@ -96,7 +97,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             // The first cell gets focus only when the entered value is a phone number for
             // DefaultCountry and the code view is already visible.
-            if (otpView != null && InputValidator.IsPhoneNumber(EmailPhone, DefaultCountry) && otpView.Visible)
+            if (otpView != null && EmailPhone.IsPhoneNumber(DefaultCountry) && otpView.Visible)
             {
                 await otpView.FocusFistCell();
             }
@@ -130,7 +131,7 @@ namespace com.cyrodor.Access.UI.Pages
                 else
                 {
                     var cts = new System.Threading.CancellationTokenSource();
-                    isValid = await LoadingService.Instance.RunWithLoadingText(InputValidator.CheckServerUrl(serverUrl, cts.Token), loadingText, () => cts.Cancel());
+                    isValid = await LoadingRunner.RunWithLoadingText(com.cyrodor.Access.Utils.UtilsHelper.ConfigServerUrl(serverUrl, cts.Token), loadingText, () => cts.Cancel());
                 }
             }
 

@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Utils;
+using com.cyrodor.Access.UI.Services;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
 using StringExtension = Cyteno.Core.Extensions.StringExtension;

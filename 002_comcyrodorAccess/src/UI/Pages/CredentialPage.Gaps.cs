@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -7,6 +9,8 @@ using com.cyrodor.Access.UI.Commons;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.UI.Controls;
+using com.cyrodor.Access.TranslatorUtils.Resources;
+using Cyteno.Core.Extensions;
 using AbsoluteLayout = Draritia.Core.UI.Layouts.AbsoluteLayout;
 using Label = Draritia.Core.UI.Controls.Label;
 using StackLayout = Draritia.Core.UI.Layouts.StackLayout;
@@ -60,6 +64,10 @@ namespace com.cyrodor.Access.UI.Pages
         protected View animationIcon;
         // The user name of the credential the last sign-in used (Google or SAML).
         protected string currentIdentity;
+        // The server address a page without a server entry signs in to (SetServerUrl changes it
+        // on the SAML page), and the account name such a page was opened for.
+        protected string defaultUrl = Configuration.Get().ServerUrl;
+        protected string accountName;
         #endregion
 
         #region properties
@@ -136,5 +144,82 @@ namespace com.cyrodor.Access.UI.Pages
         {
             doInitialize(emailPhone, companyOfEmail, enableServerUrl, showAnimation);
         }
+
+        // The page again for the e-mail or phone (the request a validation step returns to).
+        public CredentialPage(EmailPhoneEvents events) : this(events?.credential ?? "")
+        {
+        }
+
+        #region sign-in flow
+        // The message a wrong one-time code is sent back with (MessagingCenter).
+        public const string OTP_TEXT_ENTRY_MESSAGE = "OTP_TEXT_ENTRY_MESSAGE";
+        // The height of the status bar the layout leaves free, and the side padding of the entries.
+        protected const int BAR_HEIGHT = 20;
+        protected const int CERT_ICON_SIZE = 30;
+
+        // The active user: the password step after the code depends on whether it has accounts.
+        protected User User => com.cyrodor.Access.BL.Models.AppState.Get()?.GetActiveUser();
+
+        /// <summary>
+        /// Drops the organisations the account is already linked to and the ones that deny it, so
+        /// that only those whose status is to be answered stay.
+        /// </summary>
+        protected IList<Company> filterCompaniesForUpdateAuthStatus(Account account, IList<Company> companies)
+        {
+            if (companies == null)
+            {
+                return null;
+            }
+            return companies.Where(o => o.UserAcceptanceStatus != AcceptanceStatus.ALREADY_LINKED && !Company.STATUS_DENY.Equals(o.Status)).ToList();
+        }
+
+        /// <summary>
+        /// The statuses of the account's authentication methods: a locked one shows its message
+        /// and counts as handled.
+        /// </summary>
+        protected async Task<bool> handleAccountLocked(IList<AuthenticationStatus> statuses)
+        {
+            var locked = statuses?.FirstOrDefault(o => o.IsLocked);
+            if (locked == null)
+            {
+                return false;
+            }
+            await DisplayAlert(TranslationData.NOTIFICATION, locked.Message ?? TranslationData.ERROR_POLICY_ACCOUNT_LOCK, TranslationData.OK);
+            return true;
+        }
+
+        protected void showAuthenticationLoading()
+        {
+            Loading.Show(TranslationData.LOGIN_PROGRESS, false).ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// The account a sign-in with an identity provider gave: the loading closes and the
+        /// account goes on to its organisation.
+        /// </summary>
+        protected async Task successLogin(Account account, string identity)
+        {
+            currentIdentity = identity;
+            await Loading.Hide();
+            await LoginToOrg(account, navigationPage: Navigation);
+        }
+
+        /// <summary>
+        /// The server address entry: an EntryWithImage for admin packages and NONE, an ImageEntry
+        /// for the others (GetServerUrl and SetServerUrl read them so).
+        /// </summary>
+        protected View CreateServerUrlEntry()
+        {
+            if (AppPackageExtension.IsAdminOrPelririoAdminApp(AppPackageType) || AppPackageType == AppPackage.NONE)
+            {
+                return new EntryWithImage()
+                {
+                    Placeholder = TranslationData.LOGIN_SERVER_URL,
+                    HeightRequest = 60
+                };
+            }
+            return new ImageEntry("login.server.url", com.cyrodor.Access.Const.RES.IMG_DOMAIN_LOGO, TranslationData.LOGIN_SERVER_URL, forServerUrl: true);
+        }
+        #endregion
     }
 }

@@ -422,7 +422,7 @@ using com.cyrodor.Access.CoreUtils;
                     // The server or certificate alert is shown on the main page only while this
                     // page is not the current main page.
                     if ((ex is BadServerResponseExcpetion || ex is ServerCertificateNotValidException)
-                        && Application.Current.MainPage != Navigation.CurrentPage)
+                        && Application.Current.MainPage != Navigation.CurrentPage())
                     {
                         await Application.Current.MainPage.DisplayAlert(TranslationData.NOTIFICATION,
                             ex.Message ?? TranslationData.ERROR_SERVER_CERT_PINNING, TranslationData.OK);
@@ -543,7 +543,7 @@ using com.cyrodor.Access.CoreUtils;
                         var forgotPassword = createSFLabelText(TranslationData.ERROR_REQUEST_OTP, Themes.Theme.ColorPrimary);
                         forgotPassword.AddTapToLabel(async (label) =>
                         {
-                            await HandleForgetPassword();
+                            await OnForgetPasswordEvent(label, EventArgs.Empty);
                         });
                         checkMyAccountAction.Children.Add(forgotPassword);
                         checkMyAccountAction.Children.Add(createSFLabelText(TranslationData.ERROR_ACTION_REQUIRIED_REMAIN_TEXT2, Themes.Theme.ColorTextGray));
@@ -753,7 +753,7 @@ using com.cyrodor.Access.CoreUtils;
             ModuleLoaderLegacy.Instance.RootResolve<ILoginWithGoogleService>().AssignResult(Events.BoundSync<GoogleCredential>(async (status) =>
             {
                 showAuthenticationLoading();
-                var currentPage = Navigation.CurrentPage;
+                var currentPage = Navigation.CurrentPage();
                 var account = status.account;
                 // Without a returned account, a placeholder with the id "Test" is used so the id
                 // can still be passed on.
@@ -778,7 +778,7 @@ using com.cyrodor.Access.CoreUtils;
                 await Navigation.Alert(TranslationData.WARNING, TranslationData.GENERAL_WARNING, TranslationData.OK, 30);
             }));
 
-            var signInWithGoogleBtn = UtilsHelper.Instance.CreateGoogleSignInBtn(TranslationData.SIGN_IN_WITH_GOOGLE);
+            var signInWithGoogleBtn = UtilsHelper.CreateGoogleSignInBtn(TranslationData.SIGN_IN_WITH_GOOGLE);
 
 
             slButton.Add(signInWithGoogleBtn);
@@ -859,7 +859,7 @@ using com.cyrodor.Access.CoreUtils;
             slCenter.Padding = new Thickness(iconPadding, 0, iconPadding, dodger);
             slCenter.VerticalOptions = LayoutOptions.Start;
 
-            var walletLabelStack = ScreenIcon.CreateWalletLabelStack();
+            walletLabelStack = ScreenIcon.CreateWalletLabelStack();
 
 
             iLogoContainer = new StackLayout

@@ -7,6 +7,7 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels;
+using com.cyrodor.wallet.authV2;
 using com.cyrodor.wallet.authV2.Services.Contracts;
 using com.cyrodor.wallet.internalCore;
 using System;
@@ -144,7 +145,7 @@ namespace com.cyrodor.Access.UI.Pages
             str += "\n" + title + ": " + udid;
             addRowData(num++, title, udid);
 
-            var users = GetDepenedLife<UserManager>().GetAll();
+            var users = global::Platform.ManagerRegistry.Users.GetAll();
 
             // Each account is shown as "Company(User)", and accounts are separated by newlines, so
             // this one value can span several lines. With no users it is an empty string.

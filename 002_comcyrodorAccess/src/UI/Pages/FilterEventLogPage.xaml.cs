@@ -83,7 +83,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 iEventLogViewModel = this.BindingContext as EventLogViewModel;
                 // FromDate is assigned before ToDate, so ToDate is checked against the new start.
-                Core.SwitchToUIThread(() =>
+                Device.BeginInvokeOnMainThread(() =>
                 {
                     this.FromDate = iEventLogViewModel.FromDate;
                     this.ToDate = iEventLogViewModel.ToDate;
@@ -130,7 +130,7 @@ namespace com.cyrodor.Access.UI.Pages
                     }
 
                     btnSearch.EndClicked();
-                    Core.SwitchToUIThread(() => { Navigation.PopModalAsync(); });
+                    Device.BeginInvokeOnMainThread(() => { Navigation.PopModalAsync(); });
                 });
             }
         }

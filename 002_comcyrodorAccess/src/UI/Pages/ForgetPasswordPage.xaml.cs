@@ -165,9 +165,22 @@ namespace com.cyrodor.Access.UI.Pages
         }
 
      
+        /// <summary>
+        /// The password change of emailPhone. With an account whose password must be reset, the
+        /// old password is asked for (the sign-in page fills in the one typed).
+        /// </summary>
+        public ForgetPasswordPage(string emailPhone, Company company = null, Account acc = null, PasswordChangeType passwordChangeType = default(PasswordChangeType), bool userCancledPasswordChange = false) : base(emailPhone, company)
+        {
+            OldPasswordVisible = acc != null;
+            EmailPhone = emailPhone;
+            CompanyOfEmail = company;
+            iAccount = acc;
+            initializeView();
+        }
+
         protected virtual Page getCurrentPage()
         {
-            return ((FlyoutPage)Constant.App.FlyOutPage())?.Detail;
+            return ((FlyoutPage)App.Instance?.GetMainPage())?.Detail;
         }
 
         protected override void Initialize(string emailPhone = "", Company companyOfEmail = null, bool enableServerUrl = false, bool showAnimation = false)
@@ -339,7 +352,7 @@ namespace com.cyrodor.Access.UI.Pages
                 await Toast.Error(110, TranslationData.ERROR, TranslationData.CHANGEPASS_ERROR_NOTSAME);
                 return false;
             }
-            var encrypter = Platform.GetEncrypter();
+            var encrypter = global::Platform.ManagerRegistry.Authentication;
             iOldPass = encrypter.GetMD5Password(iOldPass);
             iNewPass = encrypter.GetMD5Password(iNewPass);
             iConfirmPass = encrypter.GetMD5Password(iConfirmPass);
@@ -349,7 +362,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         public virtual string GetId()
         {
-            var id = Constant.config.CommonConstant.IdForAccountPage;
+            var id = CyrodorServerConfig.Instance.CommonConstant.IdForAccountPage;
             return string.IsNullOrEmpty(id) ? this.GetType().Name : id;
         }
 

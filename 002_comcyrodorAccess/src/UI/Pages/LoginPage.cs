@@ -22,10 +22,11 @@ using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor;
 using com.cyrodor.Access.Server;
+using Captcha = com.cyrodor.wallet.sdk.lib.Models.Captcha;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    public abstract class LoginPage : CredentialPage
+    public abstract partial class LoginPage : CredentialPage
     {
         //region field
         protected virtual bool ShowErrorMessageOnUi => false;
@@ -64,7 +65,7 @@ namespace com.cyrodor.Access.UI.Pages
             HasBackIcon = false;
 
             NextButton = UtilsHelper.CreateButton("login.submit.button", TranslationData.LOGIN_NEXT,
-                Events.Bound(nextToPassword, this), S.ManagerConfig.CommonConstant.LoginButtonStyle);
+                Events.Bound(nextToPassword, this), CommonConstant.LoginButtonStyle);
             NextButton.IsEnabled = false;
 
             // Buttons
@@ -182,7 +183,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         protected override Task DoActivationAccount(Account account, bool disableAccountInput = false)
         {
-            return CyroDor.Utils.LazyLoad(async () =>
+            return TaskHelper.RunAndForget(async () =>
             {
                 var user = await ActivationAccountPage.GetRepository()
                     .ShowActivationAccountPage(Navigation, account, false, false);
@@ -200,12 +201,12 @@ namespace com.cyrodor.Access.UI.Pages
                     // the credential for an account.
                     if (user.Account.Credential is CertificateCredential)
                     {
-                        user = await CyroDor.UI.DialogFactory.RunWithLoadingText(Logins(user.Account, cts.Token),
+                        user = await App.RunWithLoadingText(Logins(user.Account, cts.Token),
                             TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
                     }
                     else if (user.Account.Credential is OTPCredential)
                     {
-                        user = await CyroDor.UI.DialogFactory.RunWithLoadingText(Logins(user.Account, cts.Token),
+                        user = await App.RunWithLoadingText(Logins(user.Account, cts.Token),
                             TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
                     }
                     else
@@ -230,7 +231,7 @@ namespace com.cyrodor.Access.UI.Pages
                 var cts = new CancellationTokenSource();
                 // BeforeLogin can veto the attempt; returning null tells callers no user was
                 // produced.
-                if (!await BeforeLogin(currentIdentity, cancellationToken: cts.Token))
+                if (!await BeforeLogin(currentIdentity, false, cancellationToken: cts.Token))
                 {
                     return null;
                 }
@@ -262,14 +263,14 @@ namespace com.cyrodor.Access.UI.Pages
             // stops both the credential exchange and the login.
             var cts = CancellationTokenSource.CreateLinkedTokenSource(
                 new CancellationTokenSource().Token, cancellationToken);
-            var acc = await CyroDor.UI.DialogFactory.RunWithLoadingText(doLoginWithCredential(credential),
+            var acc = await App.RunWithLoadingText(doLoginWithCredential(credential),
                 TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
 
             // A null account means the credential exchange failed and was already logged, so no
             // second step runs.
             if (acc != null)
             {
-                return await CyroDor.UI.DialogFactory.RunWithLoadingText(Logins(acc, cts.Token),
+                return await App.RunWithLoadingText(Logins(acc, cts.Token),
                     TranslationData.LOGIN_PROGRESS, () => cts.Cancel());
             }
             else
@@ -340,7 +341,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         public void OAuthCallback(string obj)
         {
-            CyroDor.Utils.LazyLoad(async () =>
+            TaskHelper.RunAndForget(async () =>
             {
                 var user = ExtractOAuthData(obj);
                 if (user != null)
@@ -352,7 +353,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         public void LoginCallback(string obj)
         {
-            CyroDor.Utils.LazyLoad(async () =>
+            TaskHelper.RunAndForget(async () =>
             {
                 // An empty callback payload is ignored; otherwise the payload is Base64-decoded as
                 // JSON before extraction.
@@ -373,7 +374,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         public virtual async Task ProcessForgetOtp(object sender, EventArgs e)
         {
-            CyroDor.Utils.LazyLoad(async () =>
+            TaskHelper.RunAsync(async () =>
             {
                 // Bind event
                 var eventHandler = Events.Bound(async (object senderObject, EventArgs arg) =>
@@ -477,7 +478,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 var cts = new CancellationTokenSource();
 
-                var result = await CyroDor.UI.DialogFactory.RunWithLoadingText(RequestPhoneCallForCaptcha(cts.Token),
+                var result = await App.RunWithLoadingText(RequestPhoneCallForCaptcha(cts.Token),
                     TranslationData.REQUESTING, () => cts.Cancel());
 
                 // The phone-call flow needs both a call result and a captcha result before it
@@ -526,9 +527,9 @@ namespace com.cyrodor.Access.UI.Pages
                             {
                                 if (!dialog.Data.IsNullOrEmpty())
                                 {
-                                    CyroDor.Utils.LazyLoad(async () =>
+                                    TaskHelper.RunAndForget(async () =>
                                     {
-                                        var callRequest = await CyroDor.UI.DialogFactory.RunWithLoadingText(
+                                        var callRequest = await App.RunWithLoadingText(
                                             RequestPhoneCallForCaptcha(cts.Token),
                                             TranslationData.REQUESTING, () => cts.Cancel());
 
@@ -668,10 +669,10 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     // Runs as a fire-and-forget task per tick, so a slow check does not delay the
                     // timer and several checks can be in flight at once.
-                    CyroDor.Utils.LazyLoad(async () =>
+                    TaskHelper.RunAndForget(async () =>
                     {
                         var accessForm = AuthenForm.CreateFromType(AuthenType.Call, phone);
-                        var result = await CyroDor.UI.DialogFactory.RunWithLoadingText(
+                        var result = await App.RunWithLoadingText(
                             S.Api.CheckCallActive(accessForm, sid),
                             TranslationData.REQUESTING);
 

@@ -39,6 +39,38 @@ namespace com.cyrodor.Access.UI.Pages
             }
         }
 
+        /// <summary>
+        /// The single sign-on page for this account name, at the address the server gave for it.
+        /// </summary>
+        public WalletLoginSamlPage(string userName, string url)
+        {
+            accountName = userName;
+            SetServerUrl(url);
+
+            // The browser of the sign-on: it opens the address above, and the identity provider's
+            // answer comes back through the callbacks of LoginPage (SAML and OAuth).
+            CloseCommand = new Command(closePage);
+            var webview = new CyroDor.UI.Controls.CyrodorSamlWebview
+            {
+                BackgroundColor = Color.White,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.FillAndExpand
+            };
+            webview.AddLocalCallback(LoginCallback);
+            webview.AddOAuthCallback(OAuthCallback);
+            webview.Source = GetServerUrl();
+            var closeButton = new Button
+            {
+                Text = TranslationData.CANCEL,
+                HorizontalOptions = LayoutOptions.End
+            };
+            closeButton.SetBinding(Button.CommandProperty, new Binding(nameof(CloseCommand), source: this));
+            Content = new StackLayout
+            {
+                Children = { closeButton, webview }
+            };
+        }
+
         protected override void Initialize(string emailPhone = "", Company companyOfEmail = null, bool enableServerUrl = false, bool showAnimation = false)
         {
         }
@@ -94,7 +126,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         public string GetId()
         {
-            string customId = DI.Instance.AppResources.CommonConstant.IdForAccountPage;
+            string customId = CyrodorServerConfig.Instance.CommonConstant.IdForAccountPage;
             if (!string.IsNullOrEmpty(customId))
             {
                 return customId;

@@ -14,6 +14,7 @@ using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using com.cyrodor.Access.Server;
+using static App.Access.ListenerRegistry;
 
 namespace com.cyrodor.Access.UI.Pages
 {
@@ -129,7 +130,7 @@ namespace com.cyrodor.Access.UI.Pages
             await PopupNavigation.Instance.PopAsync(false);
             Loading.HideLoading();
             // The server's response body is shown to the user as is, as the PIN text.
-            await Loading.AlertAsync(responseString, TranslationData.OTP_PIN, TranslationData.OK, false, imageIcon: "ic_info.png");
+            await Loading.AlertAsync(responseString, TranslationData.OTP_PIN, TranslationData.OK, false, typeIcon: "ic_info.png");
 
         }
 

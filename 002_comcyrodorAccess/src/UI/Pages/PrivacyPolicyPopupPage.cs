@@ -47,12 +47,12 @@ namespace com.cyrodor.Access.UI.Pages
 
         private async Task AcceptPolicy()
         {
-            IEnumerator<KeyValuePair<long, Models.Account>> enumerator = Server.OwnerInfo.OwnerAccounts.GetEnumerator();
+            IEnumerator<KeyValuePair<long, Models.Account>> enumerator = AccountManager.GetInstance().Accounts.GetEnumerator();
             // Accounts are accepted one at a time in enumeration order; the first refusal stops
             // the loop, so later accounts are left unrecorded.
             while (enumerator.MoveNext())
             {
-                bool isPolicyAccepted = await Server.Account.AcceptPrivacyPolicyVersion(this.privacyVersion, enumerator.Current.Value);
+                bool isPolicyAccepted = await AccountManager.GetInstance().AcceptPrivacyPolicyVersion(this.privacyVersion, enumerator.Current.Value);
                 if (!isPolicyAccepted)
                 {
                     break;

@@ -59,6 +59,10 @@ namespace com.cyrodor.Access.UI.Pages
 
 	public abstract class ContentPageAsync<T> : BaseResultPage<T>
 	{
+		// The progress popup a page shows while it configures or updates a reader (Loading.Progress
+		// opens it, Loading.StopProgress closes it).
+		protected LoadingPopupPage iProgressDialog;
+
 		protected ContentPageAsync(T defaultValue = default(T)) : base(defaultValue)
 		{
 		}

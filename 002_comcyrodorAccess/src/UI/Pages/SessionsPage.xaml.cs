@@ -7,6 +7,7 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using System.Threading.Tasks;
 using com.cyrodor.Access.CyroDor.UI;
 using com.cyrodor.Access.CyroDor.UI.Controls.PagingListView;
+using DC = com.cyrodor.Access.App;
 
 namespace com.cyrodor.Access.UI.Pages
 {

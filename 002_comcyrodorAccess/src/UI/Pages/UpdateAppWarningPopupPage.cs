@@ -13,6 +13,8 @@ namespace com.cyrodor.Access.UI.Pages
     /// </summary>
     public class UpdateAppWarningPopupPage : ResultPopupPage<bool>
     {
+        private Draritia.Core.UI.Controls.Label iTitleLabel;
+
         /// <summary>
         /// The base is given false, and OK is the only path here that sets true.
         /// </summary>

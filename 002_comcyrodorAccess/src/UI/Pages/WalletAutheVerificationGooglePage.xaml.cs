@@ -34,7 +34,7 @@ namespace com.cyrodor.Access.UI.Pages
             set { SetValue(CloseCommandProperty, value); }
         }
 
-        public WalletAutheVerificationGooglePage(string userName, long companyID, A.x action) : base(userName, companyID, action)
+        public WalletAutheVerificationGooglePage(string userName, long companyID, Models.AppAction action) : base(userName, companyID, action)
         {
             InitializeComponent();
             // Cancelling reports a null result, unlike the empty User that a failed sign-in
@@ -53,15 +53,15 @@ namespace com.cyrodor.Access.UI.Pages
             await base.doOneTime();
             // Hides the loading indicator before subscribing, so the user can start the Google
             // sign-in while the page waits for a credential.
-            H.A(async () =>
+            M.Push(async () =>
             {
                 await Loading.Hide();
                 // Each GoogleCredential event is routed to LoginGoogle, bound to this page.
-                H.A(Events.BoundSync<GoogleCredential>((cre) =>
+                M.Sync(Events.BoundSync<GoogleCredential>((cre) =>
                 {
                     return LoginGoogle(cre);
                 }, this));
-                H.d();
+                M.Pop();
             });
 
         }
@@ -119,7 +119,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // A configured page id takes priority, and the type name is the fallback when it is
             // null or empty.
-            string id = dc.h().CommonConstant.IdForAccountPage;
+            string id = CyrodorServerConfig.Instance.CommonConstant.IdForAccountPage;
             if (!string.IsNullOrEmpty(id))
             {
                 return id;

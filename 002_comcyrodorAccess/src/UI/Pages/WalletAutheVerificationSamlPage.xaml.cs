@@ -30,7 +30,7 @@ namespace com.cyrodor.Access.UI.Pages
             set { SetValue(CloseCommandProperty, value); }
         }
 
-        public WalletAutheVerificationSamlPage(string userName, long companyID, A.x action, string url) : base(userName, companyID, action)
+        public WalletAutheVerificationSamlPage(string userName, long companyID, Models.AppAction action, string url) : base(userName, companyID, action)
         {
             InitializeComponent();
             // Closing sets a null result, which separates a cancel from the empty User given for
@@ -50,7 +50,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         private void VerificationOAuthCallback(string obj)
         {
-            H.A(async () =>
+            M.Push(async () =>
             {
                 // A null session from the OAuth payload counts as a failed sign-in.
                 User session = ExtractOAuthData(obj);
@@ -68,7 +68,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         private void VerificationCallback(string obj)
         {
-            H.A(async () =>
+            M.Push(async () =>
             {
                 // An empty callback payload is treated as a failed sign-in rather than being
                 // decoded.
@@ -102,7 +102,7 @@ namespace com.cyrodor.Access.UI.Pages
 
                 // The account context is registered before LoginToCompany runs, so the login can
                 // find the account.
-                global::a.G.b().AddAccountContext(account);
+                AccountManager.GetInstance().AddAccountContext(account);
                 await LoginToCompany(credential, account);
             }
             catch (Exception e)
@@ -136,7 +136,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         public string GetId()
         {
-            string id = dc.h().CommonConstant.IdForAccountPage;
+            string id = CyrodorServerConfig.Instance.CommonConstant.IdForAccountPage;
             if (!string.IsNullOrEmpty(id))
             {
                 return id;

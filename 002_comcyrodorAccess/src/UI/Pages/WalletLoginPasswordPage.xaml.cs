@@ -140,7 +140,7 @@ namespace com.cyrodor.Access.UI.Pages
 				// rethrown, so the page can still open with these bindings unset.
 				if (walletLoginPasswordPage != null)
 				{
-					walletLoginPasswordPage.BackgroundColor = AccessColor.FromHex(LoginSettings.Instance.BackgroundColor);
+					walletLoginPasswordPage.BackgroundColor = Color.FromHex(LoginSettings.Instance.BackgroundColor);
 				}
 
 				PasswordTextChanged = new Command(async (model) => { await PasswordEntryTextChanged(); });
@@ -190,7 +190,7 @@ namespace com.cyrodor.Access.UI.Pages
 		/// </summary>
 		protected override async Task<bool> HandleServerException(Server.ApiException apiError)
 		{
-			if (apiError.ErrorCode() == ErrorCodes.PASSWORD_FAILED)
+			if (apiError.ErrorCode() == ErrorCodes.PASSWORD_WRONG)
 			{
 				IsPasswordWrong = true;
 			}

@@ -139,5 +139,50 @@ namespace com.cyrodor.Access.UI.Pages
                 }
             });
         }
+
+        // The account and the organisations the code is requested for, and the sign-in to the
+        // organisations the caller runs once the code is entered.
+        private Account accountTwoFa;
+        private IList<Company> companiesTwoFa;
+        private Func<string, bool, Task<User>> processOrganizationsFunc;
+        // True while the two-factor sign-in is blocked; the end of the countdown clears it.
+        private bool isBlockingLoginTwoFa;
+
+        /// <summary>
+        /// How this page runs its requests: ErrorHandling hands an error to the app's error
+        /// handling (AccessUtilities.TaskRunner) and Progress shows the loading text while the
+        /// task runs (LoadingRunner).
+        /// </summary>
+        private static class TaskRunner
+        {
+            public static class ErrorHandling
+            {
+                public static Task RunAndHandleError(Func<Task> doDelegate)
+                {
+                    return AccessUtilities.TaskRunner.RunAndHandleError(doDelegate);
+                }
+
+                /// <summary>
+                /// The result is the default of T when the delegate failed.
+                /// </summary>
+                public static async Task<T> RunAndHandleError<T>(Func<Task<T>> doDelegate)
+                {
+                    T result = default(T);
+                    await AccessUtilities.TaskRunner.RunAndHandleError(async () =>
+                    {
+                        result = await doDelegate();
+                    });
+                    return result;
+                }
+            }
+
+            public static class Progress
+            {
+                public static Task<T> RunWithLoadingText<T>(Task<T> task, string title, Action onCancel, bool isTranslate)
+                {
+                    return LoadingRunner.RunWithLoadingText(task, title, isTranslate, onCancel);
+                }
+            }
+        }
     }
 }

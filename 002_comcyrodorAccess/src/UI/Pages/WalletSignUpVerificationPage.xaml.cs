@@ -6,6 +6,8 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using com.cyrodor.Access.TranslatorUtils;
+using Draritia.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static com.cyrodor.Access.CyroDor.UI.Controls.ButtonState;

@@ -29,6 +29,11 @@ using AppDevice = Cyteno.Core.Services.Device;
 using AppPackage = Cyteno.Core.Services.AppPackage;
 using Log = Cyteno.Core.Services.Log;
 using PickerTextAligment = Draritia.Core.UI.Controls.PickerTextAligment;
+using BoundProperty = AccessUtilities.IExceptionListener;
+using DataNotificationType = Platform.BaseNotify;
+using Configuration = com.cyrodor.Access.Models.Configuration;
+using Passcode = com.cyrodor.Access.UI.Pages.Passcode.Response;
+using ErrorReporter = Platform.CrashReporter;
 
 namespace com.cyrodor.Access.UI.Services
 {
@@ -37,7 +42,7 @@ namespace com.cyrodor.Access.UI.Services
     public partial class UIService : IUIService
     {
         #region change password
-        public virtual async Task<User> ChangePassword(INavigation navigation, string newPasscode, Company company, PasswordChangeType passwordChangeType = PasswordChangeType.DEFAULT, bool userCancledPasswordChange = false)
+        public virtual async Task<User> ChangePassword(INavigation navigation, string newPasscode, Company company, PasswordChangeType passwordChangeType = PasswordChangeType.Normal, bool userCancledPasswordChange = false)
         {
             var forgetPage = new ForgetPasswordPage(newPasscode, company, null, passwordChangeType, userCancledPasswordChange);
             await MainThread.InvokeOnMainThreadAsync(() => navigation.PushModalAsync(forgetPage));
@@ -127,12 +132,12 @@ namespace com.cyrodor.Access.UI.Services
                 string title = string.Empty;
                 // Connecting always resets progress to 0, so a new configuration run starts from
                 // an empty bar.
-                if (state == ConfigState.Connecting)
+                if (state == ConfigState.Connect)
                 {
                     title = TranslationData.CONFIG_CONNECTING;
                     loadingPage.PercentComplete = 0;
                 }
-                else if (state == ConfigState.WritePushToAuthenticate && step?.ReaderConfig != null && step.ReaderConfig.IsIotUsbSensorG4())
+                else if (state == ConfigState.WritePushToOpen && step?.ReaderConfig != null && step.ReaderConfig.IsIotUsbSensorG4())
                 {
                     title = TranslationData.CONFIG_WRITE_PUSH_TO_AUTHENTICATE;
                 }
@@ -172,11 +177,11 @@ namespace com.cyrodor.Access.UI.Services
 
                     // Connecting and Completed pin the bar to 0 and 100. Every other state adds to
                     // the previous value, so the order of the callbacks decides the result.
-                    if (state == ConfigState.Connecting)
+                    if (state == ConfigState.Connect)
                     {
                         loadingPage.PercentComplete = 0;
                     }
-                    else if (state == ConfigState.Completed)
+                    else if (state == ConfigState.success)
                     {
                         loadingPage.PercentComplete = 100;
                     }
@@ -284,10 +289,10 @@ namespace com.cyrodor.Access.UI.Services
                 FontSize = 11,
                 FontAttributes = FontAttributes.Bold | FontAttributes.Italic,
             };
-            contractLabel1.AddTapGestureRecognizer((s) =>
+            contractLabel1.AddTapToLabel((s) =>
             {
                 // The support link is the URL prefix with the running app version appended.
-                Device.OpenUri(new Uri(AppConstant.CYRODOR_SUPPORT_URL_PREFIX + AppDevice.Info.AppVersion));
+                Device.OpenUri(new Uri(Const.RES.SUPPORT_LINK + AppDevice.Info.AppVersion));
             });
             #endregion
 
@@ -634,14 +639,14 @@ namespace com.cyrodor.Access.UI.Services
             #endregion
             try
             {
-                if (!UtilsHelper.CheckResponseMode(authenticationResult.detectedReader.GetResponseUiType(authenticationResult.BuildingAccess.BleGuid), ResponseUIType.MUST))
+                if (!UtilsHelper.CheckResponseMode(authenticationResult.detectedReader.GetResponseUiType(authenticationResult.BleGuid), ResponseUIType.MUST))
                 {
                     return;
                 }
                 #region show the authen result
                 switch (authenticationResult.Result)
                 {
-                    case OpenResult.DoorOpened:
+                    case OpenResult.Success:
                         // The sync hook is called only after the success toast has finished.
                         await Toast.Success(TranslationData.SUCCESS, LSensorConnectSuccess(authenticationResult.BuildingAccess), dismissAfterPopping: true).ConfigureAwait(false);
                         //handle sync
@@ -765,7 +770,7 @@ namespace com.cyrodor.Access.UI.Services
                     // Without an explicit account, the first stored user with the policy's account
                     // id is used. Nothing is activated if none is found, but the exception still
                     // counts as handled.
-                    var user = UserManager.GetInstance().GetAll(f => f.AccountID == detail.GetAccountID()).FirstOrDefault();
+                    var user = UserManager.getInstance().GetAll(f => f.AccountID == detail.GetAccountID()).FirstOrDefault();
                     if (user?.Account != null)
                         await UIApplication.GetInstance().GetAccountService().ActivateUser(user.Account, default);
                 }
@@ -1124,7 +1129,7 @@ namespace com.cyrodor.Access.UI.Services
         #region pass required screen
         public async Task<AuthenticationResult> ShowAccessRuleResult(AccessRuleResult accessRule, AuthenticationResult openResult)
         {
-            if (await AccessRuleManager.GetInstance().ShowAccessRuleResult(accessRule))
+            if (await global::AccessControl.AccessRuleChecker.GetInstance().ShowAccessRuleResult(accessRule))
             {
                 // When the access rule passes, the result is forced to Success. A result is
                 // created if none exists.

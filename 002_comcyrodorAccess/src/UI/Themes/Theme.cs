@@ -76,6 +76,9 @@ namespace com.cyrodor.Access.UI.Themes
         public static readonly  Color LightBlueColor            = Color.FromHex("#3498DB");
         public static readonly  Color DarkBlueColor             = Color.FromHex("#081736");
         public static readonly  Color AppBackgroundBlueColor    = Color.FromHex("#0c5395");
+        // The brand blues of the support and lock notices: the page header blue and the logo blue.
+        public static readonly  Color ColorPrimary              = Color.FromHex("#3F72BE");
+        public static readonly  Color ColorPrimaryDark          = Color.FromHex("#07558F");
         /// <summary>
         /// Styles are looked up by these string values, not by the constant names. Changing a value
         /// breaks every lookup that uses the old string.

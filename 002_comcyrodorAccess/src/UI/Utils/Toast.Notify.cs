@@ -65,6 +65,14 @@ namespace com.cyrodor.Access.UI.Utils
             return ShowMessage(true, title, -1, true, description, string.Empty, AppMessageTypeSeverity.Warning, duration);
         }
 
+        /// <summary>
+        /// A warning with the general title, shown for the given seconds.
+        /// </summary>
+        public static Task<bool> Warning(string description, double duration)
+        {
+            return Warning(TranslatorUtils.Resources.TranslationData.WARNING, description, true, false, duration);
+        }
+
         public static Task<bool> Success(string title, string description, string extraDesc = null, bool dismissAfterPopping = true, double duration = SUCCESS_DURATION_SECONDS)
         {
             return ShowMessage(true, title, -1, true, description, extraDesc ?? string.Empty, AppMessageTypeSeverity.Success, duration);

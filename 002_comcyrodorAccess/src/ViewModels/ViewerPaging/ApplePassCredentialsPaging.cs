@@ -26,7 +26,7 @@ namespace com.cyrodor.Access.ViewModels.ViewerPaging
 
             try
             {
-                IList<AppleAccess> sessionList = await PacsCore.PacsXamarinFormHelper.fetchByApplePass(user, pagingFilter, cancellationToken);
+                IList<AppleAccess> sessionList = await global::Platform.ManagerRegistry.AppleAccesses.fetchByApplePass(user, pagingFilter, cancellationToken);
 
                 // Counting happens only after a successful fetch, so a failed call leaves the item
                 // count unchanged.

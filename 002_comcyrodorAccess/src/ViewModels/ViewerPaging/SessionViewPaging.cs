@@ -30,7 +30,7 @@ namespace com.cyrodor.Access.ViewModels.ViewerPaging
 
             try
             {
-                IList<DeviceInfo> sessionList = await PacsCore.PacsXamarinFormHelper.fetchActiveDevices(pagingFilter, cancellationToken);
+                IList<DeviceInfo> sessionList = await global::Platform.ManagerRegistry.DeviceInfos.FetchByAccount(pagingFilter, cancellationToken);
 
                 // Runs only when the fetch returns, so a thrown error never counts as a fetched
                 // page.
@@ -60,7 +60,7 @@ namespace com.cyrodor.Access.ViewModels.ViewerPaging
             {
                 // isMobileOnly is passed through to the service unchanged; this class applies no
                 // filtering of its own.
-                IList<DeviceInfo> sessionList = await PacsCore.DeviceInfoService.FetchByCompany(accountID, companyID, pagingFilter, isMobileOnly, cancellationToken);
+                IList<DeviceInfo> sessionList = await global::Platform.ManagerRegistry.DeviceInfos.FetchByCompany(accountID, companyID, pagingFilter, isMobileOnly, cancellationToken);
 
                 this.doCountItemsFetched(sessionList);
 

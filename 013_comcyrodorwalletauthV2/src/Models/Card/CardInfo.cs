@@ -31,7 +31,16 @@ namespace com.cyrodor.wallet.authV2.Models.Card
         /// learn a card's Wiegand number (ReaderManager.GetWiegand). The SDK has no such type, so
         /// it maps to Lf there.
         /// </summary>
-        CARD_CHUID=14
+        CARD_CHUID=14,
+        /// <summary>
+        /// The 60-bit card type a reader is read and configured over (ReaderInformationsPage's
+        /// LF requests).
+        /// </summary>
+        ETHERLAND_60BIT=15,
+        /// <summary>
+        /// A physical card, the type AdminInstallerPage's configuration context names.
+        /// </summary>
+        PHYSICAL_CARD=16
     }
     /// <summary>
     /// There are no explicit values, so PCSC is 0 and also the default.
@@ -45,6 +54,14 @@ namespace com.cyrodor.wallet.authV2.Models.Card
         /// The reader finds the card's technology itself (ReaderManager.GetWiegand). The SDK has
         /// no such technology, so it maps to Mifare there.
         /// </summary>
-        AUTO_SCAN
+        AUTO_SCAN,
+        /// <summary>
+        /// DESFire, the technology a reader is read and configured over (ReaderInformationsPage).
+        /// </summary>
+        DESFire,
+        /// <summary>
+        /// No technology named (AdminInstallerPage's configuration context).
+        /// </summary>
+        UNKNOWN
     }
 }

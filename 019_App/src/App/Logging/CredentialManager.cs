@@ -274,6 +274,54 @@ namespace App.Logging
             }
             return selfEnrollInfo;
         }
+
+        /// <summary>
+        /// Runs the self-enrolment of a card at reader (ReaderEnrollment, for the active user and
+        /// the reader serial of the accepted request in data) and tells onEvent of its events whose
+        /// names are in events: "card:on-door-active" when the card is to be tapped (the listener
+        /// learns then that the phone is connected to the reader), "step:request-picture" when the
+        /// read card waits for the user's confirmation (onEvent's result is that confirmation),
+        /// "wiegand:timeout" when no card was read and "done" when the credential was added. An
+        /// enrolment that stops before that throws.
+        /// </summary>
+        public async Task UseDeviceForSelfEnrollment(
+          com.cyrodor.wallet.sdk.lib.SelfEnrollAuthListener listener,
+          Reader reader,
+          com.cyrodor.wallet.sdk.lib.SelfEnrollData data,
+          Func<object, com.cyrodor.wallet.sdk.lib.SelfEnrollMessage, Task<bool>> onEvent,
+          System.Collections.Immutable.ImmutableHashSet<string> events,
+          CancellationToken cancellation = default(CancellationToken))
+        {
+            Task<bool> raise(string eventName, SelfEnrollStep step)
+            {
+                if (onEvent == null || events == null || !events.Contains(eventName))
+                    return Task.FromResult(true);
+                return onEvent(this, new com.cyrodor.wallet.sdk.lib.SelfEnrollMessage(new com.cyrodor.wallet.sdk.lib.SelfEnrollEvent(eventName, step)));
+            }
+
+            User user = SyncService.M().GetActiveUser(false);
+            SelfEnrollmentContext context = await reader.SelfEnrollAsync(
+                reader.uuid,
+                data?.workflowId ?? reader.Serial,
+                user?.CompanyID ?? 0L,
+                () =>
+                {
+                    listener?.Authenticated();
+                    return raise("card:on-door-active", SelfEnrollStep.TapCard);
+                },
+                () => raise("step:request-picture", SelfEnrollStep.ConfirmCard),
+                cancellation);
+
+            SelfEnrollStep stoppedAt = context?.StepOnFailed ?? SelfEnrollStep.Start;
+            if (stoppedAt == SelfEnrollStep.None)
+            {
+                await raise("done", SelfEnrollStep.Success);
+                return;
+            }
+            if (stoppedAt == SelfEnrollStep.TapCard)
+                await raise("wiegand:timeout", stoppedAt);
+            throw new InvalidOperationException("Self enrollment stopped at step " + stoppedAt);
+        }
     }
 
     /// <summary>

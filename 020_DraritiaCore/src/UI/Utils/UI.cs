@@ -541,6 +541,18 @@ namespace Draritia.Core.UI.Utils
             return style.IsNullOrEmpty() ? viewLayout : ApplyStyle(viewLayout, style);
         }
 
+        /// <summary>
+        /// A picker with no items yet (its callers set their sources), with an automation id.
+        /// </summary>
+        public static T Picker<T>(String id,
+            String titleTranslateKey,
+            String automationId = "") where T : Picker, new()
+        {
+            var viewLayout = Picker<T>(id, titleTranslateKey, null, -1);
+            viewLayout.AutomationId = automationId;
+            return viewLayout;
+        }
+
         public static PickerCell PickerCell(String id,
             String titleTranslateKey,
             Picker picker,
@@ -827,6 +839,25 @@ namespace Draritia.Core.UI.Utils
             viewLayout.StyleId = id;
 
             return style.IsNullOrEmpty() ? viewLayout : ApplyStyle(viewLayout, style);
+        }
+
+        /// <summary>
+        /// Starts the action on the main thread without waiting for it (an animation of the owner
+        /// page); an error it throws is written to the debug log.
+        /// </summary>
+        public static void FlatMult(Func<System.Threading.Tasks.Task> action, object owner)
+        {
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                try
+                {
+                    await action();
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine((owner?.GetType().Name ?? "UI") + ": " + ex);
+                }
+            });
         }
       
     }

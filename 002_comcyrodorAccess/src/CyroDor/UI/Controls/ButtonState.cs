@@ -12,7 +12,13 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         public enum ButtonStateEnum
         {
             Actived,
-            Disactived
+            Disactived,
+            // UIService.CreateButton's names: an enabled button at rest, and a disabled one.
+            Inactive = Actived,
+            Stop = Disactived,
+            // TxPowerSection's names: the same two states.
+            eEnable = Actived,
+            eDisable = Disactived
         }
 
         // The state goes to the visual state of the same name, for the styles to show.
@@ -67,6 +73,66 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         public void EndClicked()
         {
             VisualStateManager.GoToState(this, ButtonStateType.ToString());
+        }
+
+        /// <summary>
+        /// Runs on each click with the button itself as the parameter (the page calls EndClicked
+        /// once the click's work is done).
+        /// </summary>
+        public static readonly BindableProperty ClickedCommandProperty = BindableProperty.Create(
+            nameof(ClickedCommand), typeof(System.Windows.Input.ICommand), typeof(ButtonState), null,
+            propertyChanged: (bindable, oldValue, newValue) =>
+            {
+                var button = (ButtonState)bindable;
+                button.Clicked -= onClickedCommand;
+                if (newValue != null)
+                {
+                    button.Clicked += onClickedCommand;
+                }
+            });
+
+        public System.Windows.Input.ICommand ClickedCommand
+        {
+            get => (System.Windows.Input.ICommand)GetValue(ClickedCommandProperty);
+            set => SetValue(ClickedCommandProperty, value);
+        }
+
+        private static void onClickedCommand(object sender, System.EventArgs e)
+        {
+            var button = (ButtonState)sender;
+            button.ClickedCommand?.Execute(button);
+        }
+
+        /// <summary>
+        /// An icon beside the text (UIService.CreateButton): the button shows it as its image while
+        /// IconImageIsVisible is set.
+        /// </summary>
+        public static readonly BindableProperty IconImageSourceProperty = BindableProperty.Create(
+            nameof(IconImageSource), typeof(ImageSource), typeof(ButtonState), null,
+            propertyChanged: (bindable, oldValue, newValue) => ((ButtonState)bindable).updateIconImage());
+
+        public static readonly BindableProperty IconImageIsVisibleProperty = BindableProperty.Create(
+            nameof(IconImageIsVisible), typeof(bool), typeof(ButtonState), false,
+            propertyChanged: (bindable, oldValue, newValue) => ((ButtonState)bindable).updateIconImage());
+
+        public ImageSource IconImageSource
+        {
+            get => (ImageSource)GetValue(IconImageSourceProperty);
+            set => SetValue(IconImageSourceProperty, value);
+        }
+
+        public bool IconImageIsVisible
+        {
+            get => (bool)GetValue(IconImageIsVisibleProperty);
+            set => SetValue(IconImageIsVisibleProperty, value);
+        }
+
+        private void updateIconImage()
+        {
+            if (IconImageIsVisible && IconImageSource != null)
+            {
+                ImageSource = IconImageSource;
+            }
         }
     }
 }

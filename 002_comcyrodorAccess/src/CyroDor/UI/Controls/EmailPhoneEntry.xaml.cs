@@ -228,14 +228,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
 
                     // The callback runs before PopAsync, so it still sees the picker page on the
                     // navigation stack.
-                    Core.Singleton.Utillities.DispatchMainThread(() =>
+                    Device.BeginInvokeOnMainThread(() =>
                     {
                         afterSelectedCountryCode?.Invoke(phoneNumber);
                         this.Navigation.PopAsync();
                     });
                 }
                 else
-                    Core.Singleton.Utillities.DispatchMainThread(() => afterSelectedCountryCode?.Invoke(null));
+                    Device.BeginInvokeOnMainThread(() => afterSelectedCountryCode?.Invoke(null));
             });
         }
 
@@ -250,9 +250,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
             this.txtPhone.ClearImageIsVisible = false;
         }
 
-        public void Focus()
+        public System.Threading.Tasks.Task Focus()
         {
             this.txtPhone.Focus();
+            return System.Threading.Tasks.Task.CompletedTask;
         }
     }
 }

@@ -16,5 +16,13 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Hides the indicator (on the main thread; WifiSection hides it before its toasts).
+        /// </summary>
+        public System.Threading.Tasks.Task raiseHide()
+        {
+            return Device.InvokeOnMainThreadAsync(() => ShowLoading = false);
+        }
     }
 }

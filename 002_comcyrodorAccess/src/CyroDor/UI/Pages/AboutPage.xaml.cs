@@ -2,9 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using B;
 using Xamarin.Forms;
-using A;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using static com.cyrodor.Access.UI.Events;
 using com.cyrodor.Access.UI.Pages;
@@ -15,6 +13,8 @@ using com.cyrodor.Access.CyroDor.ViewModels;
 using Xamarin.Essentials;
 using Cyteno.Core.Extensions;
 using com.cyrodor.Access.Models;
+using AccessUtilities;
+using Constants = com.cyrodor.Access.Extentions.Constants;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
@@ -49,7 +49,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             var onVersionClickEvent = Bound(onVersionClicked, null, null, true);
             // Refreshes the account list when LogoutAccountHandle is raised. The finalizer removes
             // the same handler.
-            A.dc.n().A(LogoutAccountHandle);
+            App.Instance.AddLogoutAccountHandler(LogoutAccountHandle);
             OnVersion_Clicked = new Command(obj =>
             {
                 onVersionClickEvent.Invoke(versionBtn, EventArgs.Empty);
@@ -58,7 +58,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
 
         ~AboutPage()
         {
-            A.dc.n().a(LogoutAccountHandle);
+            App.Instance.RemoveLogoutAccountHandler(LogoutAccountHandle);
         }
 
         private void LogoutAccountHandle() => refreshAccount();
@@ -124,7 +124,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 }
                 catch (Exception ex)
                 {
-                    await B.f.GetListener().ExceptionHandled(ex);
+                    await global::App.Access.ListenerRegistry.GetListener().ExceptionHandled(ex);
                 }
             }, cts.Token);
         }
@@ -143,7 +143,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 }
                 catch (Exception ex)
                 {
-                    await B.f.GetListener().ExceptionHandled(ex);
+                    await global::App.Access.ListenerRegistry.GetListener().ExceptionHandled(ex);
                 }
             });
         }
@@ -159,7 +159,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             isShowingPrivacy = true;
             try
             {
-                await B.r.RunAndHandleError(async () =>
+                await AccessUtilities.TaskRunner.RunAndHandleError(async () =>
                 {
                     // Builds, for example, "<UrlPrivacyPolicyWebPage>?user=42&device=7" from the
                     // selected user's Id and DeviceCenterId.

@@ -18,6 +18,8 @@ using com.cyrodor.Access.CyroDor.UI.Controls;
 using Draritia.Core;
 using Xamarin.Forms.Xaml;
 using com.cyrodor.Access.TranslatorUtils.Resources;
+using Events = com.cyrodor.Access.UI.Events;
+using IContextManager = Platform.IContextMenuService;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
@@ -126,7 +128,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                     // while the page is being pushed is ignored, and a failed push does not leave
                     // taps blocked.
                     isShowingOtherPage = true;
-                    await APIExceptionHandler.TryHandler(
+                    await AccessUtilities.TaskRunner.RunAndHandleError(
                         async () =>
                         {
                             // The context menu is checked again inside the handler because it may
@@ -276,7 +278,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 string action = await DisplayActionSheet(TranslationData.SETTING_ADD_PICTURE, cancel, null,
                     takePicture, selectGallery);
 
-                await APIExceptionHandler.TryHandler(async () =>
+                await AccessUtilities.TaskRunner.RunAndHandleError(async () =>
                 {
                     MediaFile media = null;
 
@@ -284,11 +286,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                     // null and nothing happens.
                     if (string.Equals(action, takePicture))
                     {
-                        media = await Platform.TakePicture();
+                        media = await global::Platform.MediaService.TakePicture();
                     }
                     else if (string.Equals(action, selectGallery))
                     {
-                        media = await Platform.SelectPicture();
+                        media = await global::Platform.MediaService.SelectPicture();
                     }
 
                     if (media != null)
@@ -298,8 +300,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                         await Navigation.PushModalAsync(new ImageEditorView(media.BytesData, async (croppedImageBytes) =>
                         {
                             MediaFile mediaFile =
-                                await CytenoXamarin.FilesManager.SaveMedia("CROPPED_IMAGE.png",
-                                    croppedImageBytes, MediaType.Image);
+                                await global::Platform.ManagerRegistry.MediaFiles.SaveMedia("CROPPED_IMAGE.png",
+                                    croppedImageBytes);
                             await viewModel?.ChangeAvatar(mediaFile);
                         }));
                     }
@@ -330,7 +332,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 if (!(activeUser.Account.Credential is BasicCredential))
                 {
                     var cts = new CancellationTokenSource();
-                    var didNewWalletManager = DIManager.Get<IDIDWalletManager>();
+                    var didNewWalletManager = global::Platform.ManagerRegistry.Authentication;
                     bool isOldAccount = await CurrentManager.LoadingManager.RunWithLoadingText(didNewWalletManager.VerifyInitialPassWord(activeUser, cts.Token),
                         TranslationData.LOADING, ()=>cts.Cancel());
                     // The loading dialog's cancel action cancels the token; once cancelled, no

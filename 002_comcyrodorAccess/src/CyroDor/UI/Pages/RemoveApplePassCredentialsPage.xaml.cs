@@ -11,6 +11,7 @@ using com.cyrodor.Access.Models;
 using System.Threading;
 using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Managers;
+using ErrorHandler = AccessUtilities.TaskRunner;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
@@ -77,8 +78,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             if (buildingAccess != null)
             {
                 this.buildingAccess = buildingAccess;
-                user = Managers.UserManager.Get(buildingAccess.UserID);
-                company = Managers.CompanyManager.Get(user.CompanyID);
+                user = global::Platform.ManagerRegistry.Users.Get(buildingAccess.UserID);
+                company = global::Platform.ManagerRegistry.Companies.Get(user.CompanyID);
             }
 
             RevokeApplePassCommand = new Command<ApplePassCredentialCellViewModel>(async (ApplePassCredentialCellViewModel obj) =>

@@ -86,7 +86,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             {
                 // The removal is awaited before the counter goes up, so the count and status are
                 // updated only after the removal call returns.
-                await Globals.Loading.RunWithLoadingText(viewModels.TerminalCompanySession(account.ID, obj), TranslationData.SESSION_REMOVING);
+                await LoadingRunner.RunWithLoadingText(viewModels.TerminalCompanySession(account.ID, obj), TranslationData.SESSION_REMOVING);
                 NumberOfItemRemoved += 1;
                 refreshStatus();
                 return;
@@ -139,12 +139,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
         {
             try
             {
-                await Globals.ErrorHandler.RunAndHandleError(async () =>
+                await AccessUtilities.TaskRunner.RunAndHandleError(async () =>
                 {
                     // Cancelling from the loading overlay cancels this token, which goes to the
                     // refresh call.
                     var cts = new System.Threading.CancellationTokenSource();
-                    await Globals.Loading.RunWithLoadingText(viewModels.RefreshCompanySession(account.ID, company.ID, cts.Token), TranslationData.LOADING, cancelAction: () => cts.Cancel());
+                    await AccessUtilities.LoadingExtensions.RunWithLoadingText(viewModels.RefreshCompanySession(account.ID, company.ID, cts.Token), TranslationData.LOADING, () => cts.Cancel());
                     // A successful reload shows a fresh list, so the removal count starts again
                     // from zero.
                     NumberOfItemRemoved = 0;
@@ -183,7 +183,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
         }
         protected override Task doDisappearing()
         {
-            DependencyService.Get<IAppSpecialBrowser>()?.CloseLastContextMenu();
+            DependencyService.Get<global::Platform.IContextMenuService>()?.CloseLastContextMenu();
             // The page result is whether removal finished, handed to the caller when the page
             // closes.
             SetResult(IsFinishedRemove);

@@ -26,6 +26,14 @@ using com.cyrodor.wallet.authV2.Services.Contracts;
 using Cyteno.Core.Services;
 
 using Xamarin.Forms;
+using ErrorHandler = AccessUtilities.TaskRunner;
+using ErrorReporter = Platform.CrashReporter;
+using LocationHelper = Platform.ApplicationService;
+using DependencyResolver = Xamarin.Forms.DependencyService;
+using LoadingHelper = AccessUtilities.LoadingExtensions;
+using WalletSettingsHelper = AccessUtilities.WalletSettingHelper;
+using SettingsSyncManager = AccessControl.AccessManager2;
+using AppState = com.cyrodor.Access.AppLifecycle;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages {
 	public partial class SettingPage : Base.BaseContentPage {
@@ -279,7 +287,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
                             {
                                 isBeaconRestated = true;
                                 // restart beacon service
-                                await BleManager.GetBeaconService().Restart();
+                                await LeashingManager.GetBeaconDevice().Restart();
                             }
                         }
                         else
@@ -325,7 +333,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 			var error = await UtilsHelper.ChangePassCode();
 			
 			// if the passcode is cancel to be add, it will be set to none
-			if(error == ChangePasscodeResult.NO_PIN_SET)
+			if(error == AuthResult.PasscodeNotSet)
 			{
 				long passcodeEnableIndex = 0;
 				PasscodePickerSelected = PasscodePickerValues.FirstOrDefault(s => s.Value == passcodeEnableIndex);
@@ -684,7 +692,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 			};
 			AccessFeedbackSelected = AccessFeedbackValues.FirstOrDefault(s => s.Value == initConfig.BackgroundAcessFeedback);
 
-			AntiPassBackValues = AppState.GetInstance().GetAccessManager().BuildAntiPassbackValues(initConfig.ReopenDoor, false) as IList<PickerDoubleValue>;
+			AntiPassBackValues = UtilsHelper.BuildAntiPassbackValues(initConfig.ReopenDoor, false) as IList<PickerDoubleValue>;
 			AntiPassBackSelected = AntiPassBackValues.FirstOrDefault(s => s.Selected);
 
 			SensitiveValue = initConfig.ProximityLevelToAutoActivateCredential;
@@ -1376,13 +1384,13 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 		{
 			// Unregistering first keeps the handler from being registered twice if this runs more
 			// than once.
-			BluetoothStateMonitor.Unregister(BluetoothPowerHandle);				
-			BluetoothStateMonitor.Register(BluetoothPowerHandle);
+			AccessUtilities.BleScanningService.RemoveBluetoothStateHandler(BluetoothPowerHandle);				
+			AccessUtilities.BleScanningService.AddBluetoothStateHandler(BluetoothPowerHandle);
 		}
 
 		protected virtual void RemoveBluetoothHandler()
 		{
-			BluetoothStateMonitor.Unregister(BluetoothPowerHandle);
+			AccessUtilities.BleScanningService.RemoveBluetoothStateHandler(BluetoothPowerHandle);
 		}
 
 		~SettingPage()

@@ -14,6 +14,7 @@ using Cyteno.Core;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
 using Platform;
+using AccessUtilities;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
 {

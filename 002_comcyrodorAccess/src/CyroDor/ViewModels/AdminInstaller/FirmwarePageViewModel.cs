@@ -9,6 +9,7 @@ using System.Collections.ObjectModel;
 using System.Threading;
 using System.Threading.Tasks;
 using Cyteno.Core.Services;
+using CyroDorAceessNewtworkService = AccessUtilities.TaskRunner;
 
 namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
 {

@@ -17,6 +17,9 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
     using com.cyrodor.Access.CyroDor.UI.Pages.Base;
     using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller;
     using com.cyrodor.Access.UI.Pages;
+    using com.cyrodor.Access.CyroDor.UI.Pages;
+    using global::Access.Sdk;
+    using global::Platform;
     using System.Runtime.CompilerServices;
 
     /// <summary>
@@ -68,7 +71,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
                 {
                     this.RefreshMenus();
                 }));
-            Access.GetDelegate().ActivateUserChanged += this.actiUserChanged;
+            ManagerRegistry.Users.ActivateUserChanged += this.actiUserChanged;
             // Builds the menu once at construction, without waiting for a user change event.
             this.RefreshMenus();
         }
@@ -77,7 +80,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
             /*
              * Unsubscribe Events. Just in case
              */
-            Access.GetDelegate().ActivateUserChanged -= this.actiUserChanged;
+            ManagerRegistry.Users.ActivateUserChanged -= this.actiUserChanged;
         }
 
         #endregion
@@ -118,14 +121,14 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
         /// </summary>
         public void RefreshMenus()
         {
-            var user = this.ActiveUser();
+            var user = this.ActivedUser;
             if(null == user)
                 return;
          
             /*
              * Apply User's Avatar
              */
-            this.Access().syncUserAvatar(user, (absPath)=>
+            ServiceLocator.get<IUserService>().syncUserAvatar(user, (absPath)=>
                 {
                     // The avatar path arrives through a callback, so UserAvatar may be set after
                     // this method has returned.
@@ -151,7 +154,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
         /// </summary>
         private void startUpdateTimer()
         {
-            var user = this.ActiveUser();
+            var user = this.ActivedUser;
             if(null == user || !user.IsSensorSupport()) // If User is null or Device is not be supported segquence events.
             {
                 if(null != this.updateMenuTimer)
@@ -195,7 +198,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
                                     if(flag && c > this.Menus.Count)// Lost Sensor / Role
                                         Xamarin.Forms.Device.InvokeOnMainThreadAsync(async() =>
                                             {
-                                                var appVM = (Xamarin.Forms.Application.Current as CyroDorApplication);
+                                                var appVM = (Xamarin.Forms.Application.Current as App);
 
                                                 await appVM.RefreshLocalDbAsync();
                                                 await appVM.ProcessEventsAsync();
@@ -285,7 +288,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
         protected virtual IList<BaseMenuCellViewModel> InitializeMenuList()
         {
             IList<BaseMenuCellViewModel> menuList = new List<BaseMenuCellViewModel>();
-            var ActiveUser = this.ActiveUser();
+            var ActiveUser = this.ActivedUser;
 
             #region Wallet
             menuList.Add(menuItemCached<MenuCellViewModel>(typeof(WalletPage),

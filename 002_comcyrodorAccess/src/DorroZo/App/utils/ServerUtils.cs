@@ -188,7 +188,7 @@ namespace DorroZo.App.utils
         /// </summary>
         static async Task<bool> SessionExpired(ErrorInfo err)
         {
-            App.Nav.LogOut();
+            global::com.cyrodor.Access.App.Nav.LogOut();
             return true;
         }
 
@@ -212,20 +212,20 @@ namespace DorroZo.App.utils
         {
             // App.Nav is captured once so that the fire-and-forget push and the popup close act on
             // the same navigator.
-            var nav = App.Nav;
+            var nav = global::com.cyrodor.Access.App.Nav;
             // The push is not awaited. It is started first and then popups are closed, so the
             // modal version page is not left underneath an open popup.
-            TaskUtils.SafeFireAndForget(async () => await nav.PushModalAsync(new VersionErrorPage(), true, true), null);
+            global::com.cyrodor.Access.TaskHelper.RunSafe(async () => await nav.PushModalAsync(new VersionErrorPage(), true, true), null);
             await nav.ClosePopupsAsync(true);
             return true;
         }
 
         static async Task<bool> ServerCertFailed(ErrorInfo err)
         {
-            var nav = App.Nav;
+            var nav = global::com.cyrodor.Access.App.Nav;
             // The same pattern as VersionError, with a generic error page whose third argument is
             // false. That argument is defined by ErrorBase.
-            TaskUtils.SafeFireAndForget(async () => await nav.PushModalAsync(new ErrorBase(TranslationData.SERVER_CERT_FAILED, TranslationData.SERVER_CERT_FAILED_DESC, false), true, true), null);
+            global::com.cyrodor.Access.TaskHelper.RunSafe(async () => await nav.PushModalAsync(new ErrorBase(TranslationData.SERVER_CERT_FAILED, TranslationData.SERVER_CERT_FAILED_DESC, false), true, true), null);
             await nav.ClosePopupsAsync(true);
             return true;
         }

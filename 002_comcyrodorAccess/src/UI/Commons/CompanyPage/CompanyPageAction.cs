@@ -71,7 +71,7 @@ namespace com.cyrodor.Access.UI.Commons.CompanyPage
 
         public async Task<IList<Company>> GetOrganizations(Account account, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return await KpClient.Instance.List(account, cancellationToken, false);
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetProfileStore().ListByAccount(account.ID, cancellationToken, false);
         }
 
         void ButtonStateSubmit_PropertyChanged(object sender, PropertyChangedEventArgs e)

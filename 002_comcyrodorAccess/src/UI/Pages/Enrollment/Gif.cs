@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Cyteno.Core.Services;
 using Xamarin.Forms;
 
 

@@ -15,6 +15,10 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
         Timeout,
         IDLE,
         NoValidate,
+        // The names UIService reads: a verified passcode, and the secret command that leaves
+        // passcode mode.
+        SUCCESS = Verified,
+        SECRET_COMMAND_EXIT_PASSCODE_MODE = NoValidate + 1,
     }
 
     /// <summary>

@@ -9,5 +9,7 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
         Initialize = 1,
         Validate = 2,
         PinSetup = 3,
+        // UIService.ChangePassCode's name for a new passcode.
+        Create = Initialize,
     }
 }

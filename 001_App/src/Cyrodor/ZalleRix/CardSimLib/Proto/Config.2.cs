@@ -46,6 +46,13 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto {
     public global::App.Ble.DeviceInfo lidarVersion { get; set; }
 
     /// <summary>
+    /// The reader's identifier bytes, read big-endian; as 8 binary digits, a non-zero fourth
+    /// digit tells that keys are programmed (ReaderInformationsPage.programKey).
+    /// </summary>
+    [pb::ProtoMember(10, Name = @"identifier")]
+    public byte[] Identifier { get; set; }
+
+    /// <summary>
     /// Holds a firmware version. (major.minor.build)
     /// </summary>
     [pb::ProtoContract()]

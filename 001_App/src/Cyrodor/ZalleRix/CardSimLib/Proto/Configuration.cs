@@ -919,6 +919,12 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
       /// </summary>
       [global::ProtoBuf.ProtoEnum(Name = @"LOCAL_ACS")]
       LocalAcs = 13,
+
+      // The names 002 HIDRModuleSection gives the R-module's outputs (aliases, values kept).
+      Wiegand26CardOutput = Wiegand,
+      F2fCardOutput = F2f,
+      AccessControlReader = LocalAcs,
+      Host = HostAddress,
     }
              
   }

@@ -11,6 +11,8 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Access.Sdk;
+using AccessUtilities;
+using ErrorHandler = AccessUtilities.TaskRunner;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {/// <summary>

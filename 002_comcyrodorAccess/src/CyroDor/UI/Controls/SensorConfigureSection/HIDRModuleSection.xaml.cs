@@ -9,6 +9,7 @@ using Cyrodor.ZalleRix.CardSimLib;
 using Cyrodor.ZalleRix.CardSimLib.Proto;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using CardOutput = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration.CardOutput;
 
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {

@@ -26,12 +26,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         private const bool BACKGROUND_CALIBRATE_DEFAULT = false;
 
         private IDictionary<Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType, string> motionModesTranslation = new Dictionary<Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType, string> {
-            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.PRESENT, TranslationData.PRESENT },
-            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.ENTER, TranslationData.ENTER },
-            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.EXIT, TranslationData.EXIT },
-            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.CONTINUOUS_PRESENT, TranslationData.CONTINUOUS_PRESENT },
-            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.LEFT_TO_RIGHT, TranslationData.LEFT_TO_RIGHT },
-            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.RIGHT_TO_LEFT, TranslationData.RIGHT_TO_LEFT },
+            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.DetectTypePRESENT, TranslationData.PRESENT },
+            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.DetectTypeENTER, TranslationData.ENTER },
+            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.DetectTypeEXIT, TranslationData.EXIT },
+            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.DetectTypeCONTINUOUSPRESENT, TranslationData.CONTINUOUS_PRESENT },
+            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.DetectTypeLEFTTORIGHT, TranslationData.LEFT_TO_RIGHT },
+            { Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.DetectTypeRIGHTTOLEFT, TranslationData.RIGHT_TO_LEFT },
         };
 
         public Reader IReader
@@ -234,9 +234,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             {
                 // The helper fills in missing defaults; its result replaces the stored config, so
                 // the code below can read its nested parts without null checks.
-                var presentSensorConfig = PresentConfigHelper.Instance().checkAndGetPresentConfigDefaultVal(IReader.OneConfigData.presentSensorConfig);
+                var presentSensorConfig = global::Platform.ManagerRegistry.Readers.checkAndGetPresentConfigDefaultVal(IReader.OneConfigData.presentSensorConfig);
                 IReader.OneConfigData.presentSensorConfig = presentSensorConfig;
-                PresentConfigHelper.Instance().logDebugOneCommandData(IReader.OneConfigData, new List<string> { nameof(Cyrodor.ZalleRix.CardSimLib.Proto.Configuration.presentSensorConfig) }, $"{nameof(LidarSection)} - {nameof(initLidarConfig)}");
+                global::Platform.ManagerRegistry.Readers.logDebugOneCommandData(IReader.OneConfigData, new List<string> { nameof(Cyrodor.ZalleRix.CardSimLib.Proto.Configuration.presentSensorConfig) }, $"{nameof(LidarSection)} - {nameof(initLidarConfig)}");
                 IsEnableLidar = IReader.OneConfigData.presentSensorConfig.Enabled;
 
                 // When the sensor is off, motions, calibration, sensitivity and mode keep whatever
@@ -364,7 +364,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         public static IList<Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType> GetDetectActionTypeList()
         {
             // ACTION_NONE is left out so it can't be picked together with real motions.
-            return Enum.GetValues(typeof(Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType)).Cast<Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType>().Where(t => t != Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.ACTION_NONE).ToList();
+            return Enum.GetValues(typeof(Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType)).Cast<Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType>().Where(t => t != Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType.DetectTypeUNKNOWN).ToList();
         }
 
         private string getModeName(Cyrodor.ZalleRix.CardSimLib.Proto.PresentSensorConfig.DetectActionType type)

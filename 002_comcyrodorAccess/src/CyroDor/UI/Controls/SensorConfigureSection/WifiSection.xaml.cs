@@ -19,6 +19,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Command = Xamarin.Forms.Command;
+using Device = Xamarin.Forms.Device;
 using Reader = com.cyrodor.Access.Models.Reader;
 using OperationResult = Cyteno.Core.Support.OperationResult;
 using Cyrodor.ZalleRix.CardSimLib.Proto.Wifi;
@@ -692,7 +693,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                         var prepareData = new List<PickerValue>();
                         foreach (var wifiProfile in data.WifiProfiles)
                         {
-                            if(!string.IsNullOrEmpty(wifiProfile.WifiProfileKey))
+                            if(wifiProfile.WifiProfileKey != 0)
                                 prepareData.Add(new PickerValue(wifiProfile.WifiProfileKey, wifiProfile.WifiProfileName));
                         }
 

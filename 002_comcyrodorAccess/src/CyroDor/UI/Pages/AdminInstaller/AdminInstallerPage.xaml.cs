@@ -26,6 +26,10 @@ using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ReaderModel = com.cyrodor.Access.Models.Reader;
+using Device = Xamarin.Forms.Device;
+using EventType = com.cyrodor.Access.Models.Events.EventType;
+using CardType = com.cyrodor.wallet.authV2.Models.Card.CardType;
+using com.cyrodor.Access.UI;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 {
@@ -427,7 +431,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
             try
             {
                 // Configuration needs the server, so it stops early without a connection.
-                if (!await Concrete.CheckInternet())
+                if (!await App.CheckInternet())
                 {
                     await Toast.Error(403, TranslationData.ERROR, TranslationData.ERROR_NO_INTERNET, true, true, 2d);
                     return;
@@ -443,7 +447,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                     return;
                 }
 
-                var authV2Service = DI.Services.get<IAuthV2Scanning>();
+                var authV2Service = global::Platform.AuthEngineRegistry.get<IAuthV2Scanning>();
 
                 // The context is built before the server fetch and keeps the original reader
                 // object; it is only used by the stop step.
@@ -454,11 +458,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                     waitForResponse = true,
                     requestDelay = await authV2Service.getDelay(),
                     connectedDevice = currentReader.uuid,
-                    guidDevice = DI.Services.get<IAuthV2Util>().parseUuid(currentReader.uuid),
+                    guidDevice = global::Platform.AuthEngineRegistry.get<IAuthV2Util>().parseUuid(currentReader.uuid),
                     isLeashingService = false,
                     cardType = CardType.PHYSICAL_CARD,
                     technology = Technology.UNKNOWN,
-                    enableDESFire = Scenario.geteAPI().canAuthV2(currentReader)
+                    enableDESFire = global::Platform.ManagerRegistry.BleDesFire.canAuthV2(currentReader)
                 };
 
                 // Unlike updateFirmware, this fetch has no loading dialog and can return null,
@@ -466,7 +470,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 currentReader = await ReaderManager.geteBl().instance.readSensorFromServerAsync(currentReader);
                 if (currentReader != null)
                 {
-                    DebugLog.geteBl().logDebugOneCommandData(currentReader.OneConfigData, ReaderManager.TagsForLogging, "Read sensor data from CM");
+                    global::Platform.ManagerRegistry.Readers.logDebugOneCommandData(currentReader.OneConfigData, ReaderManager.TagsForLogging, "Read sensor data from CM");
 
                     await ConfigReader(currentReader, Navigation, async (CancellationToken arg) =>
                     {
@@ -613,7 +617,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
         protected override async Task doOneTime()
         {
-            var user = GeteBLManager.geteBl().GetActiveUser(false);
+            var user = global::Platform.ManagerRegistry.Users.GetActiveUser(false);
 
             // Support users see only services, and update only if they may update firmware; the
             // bounds split the row into three, two or one columns.
@@ -653,7 +657,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
         protected virtual void layoutMenu()
         {
-            var user = GeteBLManager.geteBl().GetActiveUser(false);
+            var user = global::Platform.ManagerRegistry.Users.GetActiveUser(false);
 
             this.IsShowConfig = !user.IsSensorSupport();
             this.IsShowUpdate = !user.IsSensorSupport() || user.IsInstallerUpdateFirmare();
@@ -700,14 +704,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
             iRefreshTimer?.Start();
 
-            if (GeteBLManager.geteBl().GetActiveUser(false).IsSensorSupport())
+            if (global::Platform.ManagerRegistry.Users.GetActiveUser(false).IsSensorSupport())
             {
                 // Touch mode is wired only for support users; doDisappearing removes it again.
                 viewModel.touchModeSensorAction = (validReader) =>
                 {
                     Log.Debug(nameof(viewModel.touchModeSensorAction), $"touchModeSensorAction..... {validReader.Name}, {validReader.RSSI}");
 
-                    var lfContext = new LfRequestContext(validReader) { connectedDevice = validReader.uuid, enableDESFire = Scenario.geteAPI().canAuthV2(validReader) };
+                    var lfContext = new LfRequestContext(validReader) { connectedDevice = validReader.uuid, enableDESFire = global::Platform.ManagerRegistry.BleDesFire.canAuthV2(validReader) };
 
                     TemplateUtils.runUITask(async () =>
                     {
@@ -745,7 +749,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         {
             // New readers are only shown to users who may update firmware. A null selectedReader
             // is used here before the null fallback below.
-            if (selectedReader.IsNewReader() && !GeteBLManager.geteBl().GetActiveUser(false).IsInstallerUpdateFirmare()) return;
+            if (selectedReader.IsNewReader() && !global::Platform.ManagerRegistry.Users.GetActiveUser(false).IsInstallerUpdateFirmare()) return;
 
             // This flag guards against overlapping runs on top of the token check in the caller.
             if (isRuningInfo) return;

@@ -19,6 +19,9 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using UiEvents = com.cyrodor.Access.UI.Events;
+using EventType = com.cyrodor.Access.Models.Events.EventType;
+using Authenticator = AccessUtilities.DoorAccessService;
+using AccessUtilities;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 {
@@ -37,7 +40,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
             iSensor = sensor;
             ReadHardwareInfoCount = "";
             AuthenByScanningCount = "";
-            enableAdvancedTestingFile(LogLevel.Debug);
+            enableAdvancedTestingFile(LogLevel.DEBUG);
             // Every timing reported through this callback is collected until the next run clears
             // the list, so only timings arriving during the current run count toward its average.
             BleEventManager.onTotalTime = (title, totalTime) =>
@@ -128,7 +131,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 var currentUiHelper = CoreLoading.GetInstance().BlockUiHelper();
                 try
                 {
-                    CoreLoading.GetInstance().Show(new Core.Helper.BtnLoadingUiHelper());
+                    CoreLoading.GetInstance().Show(new BtnLoadingUiHelper());
 
                     prepairRunTestCase(false);
                     // Same parsing rule as the hardware read: empty means zero runs, non-numeric
@@ -146,13 +149,13 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                         _ = StatsManager.startTag(new StatsManager.StatsTagData {
                             reader = iSensor,
                             tag =  _tag,
-                            eventType = EventType.Openning,
-                            statsLogType = StatsLogType.Performance
+                            eventType = EventType.WALLET_BLE,
+                            statsLogType = StatsLogType.AdvancedTesting
                         }) ;
-                        var jResult = await Authenticator.FilterCredentialsAndAuthenticate(iSensor, OpenDoorType.FULL, null).ShowLoadingText(_tag, () => { cts.Cancel(); }, cts.Token);
+                        var jResult = await Authenticator.FilterCredentialsAndAuthenticate(iSensor, OpenDoorType.Manual, null).ShowLoadingText(_tag, () => { cts.Cancel(); }, cts.Token);
                         _ = StatsManager.endTag(new StatsManager.StatsTagPostData {
                             reader = iSensor,
-                            eventResult = jResult.OpenDoorResult.Result == OpenResult.Success ? EventResult.Success : EventResult.Failed
+                            eventResult = jResult.OpenDoorResult.Result == OpenResult.Success ? EventResult.SUCCESS : EventResult.FAIL
                         });
                     }
                     calculateAverageTime();
@@ -201,7 +204,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         {
             // Turns the advanced test log off again, matching the Debug level the constructor set
             // on opening.
-            enableAdvancedTestingFile(LogLevel.None);
+            enableAdvancedTestingFile(LogLevel.OFF);
             // Detaches the timing callback so a closed page no longer receives or stores timings.
             BleEventManager.onTotalTime = null;
             SetResult(null);
@@ -214,9 +217,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
             try
             {
                 // The log is shared only if the user accepts; choosing later leaves it untouched.
-                if (await Loading.ConfirmAsync(TranslationData.SHARE_ADVANCE_TESTING_LOG_FILE_CONFIRMATION, null, TranslationData.ACCEPT, TranslationData.LATER, resTone: "advanced_testing_run_testcases.png"))
+                if (await Loading.ConfirmAsync(TranslationData.SHARE_ADVANCE_TESTING_LOG_FILE_CONFIRMATION, null, TranslationData.ACCEPT, TranslationData.LATER, typeIcon: "advanced_testing_run_testcases.png"))
                 {
-                    LogUtils.ShareAdvancedLog();
+                    LogUtils.ShareAdvancedLog(false);
                 }
             }
             finally

@@ -24,6 +24,9 @@ using System.Net.Http;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;
 using System.Threading.Tasks;
+using com.cyrodor.Access.Models.BLE;
+using Device = Xamarin.Forms.Device;
+using LoadingHelper = AccessUtilities.LoadingExtensions;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 {

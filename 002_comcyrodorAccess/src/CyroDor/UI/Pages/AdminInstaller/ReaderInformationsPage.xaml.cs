@@ -24,9 +24,11 @@ using Cyrodor.ZalleRix.CardSimLib.Proto.Wifi;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static com.cyrodor.Access.Server.Constants;
 using com.cyrodor.wallet.authV2.Models;
 using com.cyrodor.wallet.authV2.Models.Card;
+using AccessUtilities;
+using EventType = com.cyrodor.Access.Models.Events.EventType;
+using CardType = com.cyrodor.wallet.authV2.Models.Card.CardType;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 {
@@ -1019,10 +1021,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
               if(connectedReader != null)
               {
                 reader.identifierProgramKeyCode = Constant.FACTORY_KEY_CODE;
-                await com.cyrodor.Access.CyroDor.Loading.DoOnLoadingText(
+                await Loading.DoOnLoadingText(
                           reader.writeFactoryReset(),
                           TranslationData.KEY_PROGRAM_UPDATE_INDENTIFIER);
-                await com.cyrodor.Access.CyroDor.Loading.DoOnLoadingText(DatabaseUtil.updateReader(reader), TranslationData.KEY_PROGRAM_UPDATE_INDENTIFIER);
+                await Loading.DoOnLoadingText(DatabaseUtil.updateReader(reader), TranslationData.KEY_PROGRAM_UPDATE_INDENTIFIER);
                 await ReaderSessionHelper.RequestConfigurationDownload(reader);
                 await Toast.Success(TranslationData.CONFIRM_SUCCESS, TranslationData.FACTORY_RESET_SUCCESS, "connectedReader.factoryProgram");
                 await Task.Delay(TimeSpan.FromSeconds(1000));
@@ -1056,7 +1058,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
             time = 0;
 
-            Reader connectedReader = await com.cyrodor.Access.CyroDor.Loading.DoInLoadingTextAsync(
+            Reader connectedReader = await Loading.DoInLoadingTextAsync(
                                   async arg =>
                                   {
                                     try
@@ -1104,7 +1106,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                                               cancellationToken = token
                                             });
                                           var firstResponse = await SensorTransportRequest.ActivateNonce(reader, nonce, tokenSource, true);
-                                          byte[] packet = await com.cyrodor.Access.CyroDor.Loading.DoInLoadingTextAsync(
+                                          byte[] packet = await Loading.DoInLoadingTextAsync(
                                             SensorConfigurationUtil.getHousekeyCommand(reader, firstResponse),
                                             arg: new LoadingTextEventArg()
                                             {

@@ -18,6 +18,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Cyteno.Core.Services;
+using AccessUtilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -421,7 +422,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                     return;
                 }
 
-                await Navigation.PushPageAsync(new ReaderOsdpPage(iReader, conf));
+                await Navigation.NavigatePushPageAsync(new ReaderOsdpPage(iReader, conf));
             }, this);
         }
     }

@@ -34,7 +34,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.MenuPage
 			// Only acts when the flyout detail is a NavigationPage whose top page is the installer
 			// page; otherwise nothing is popped. MainPage must be set before this is called or the
 			// cast throws.
-			if ( ( ( ( FlyoutPage ) MainPage ).Detail as Xamarin.Forms.NavigationPage )?.CurrentPage is AdminInstallerPage installerPage )
+			if ( ( ( ( Xamarin.Forms.FlyoutPage ) MainPage ).Detail as Xamarin.Forms.NavigationPage )?.CurrentPage is AdminInstallerPage installerPage )
 			{
 				await NavigationHelper.PopPageAsync( installerPage.Navigation, MainPage );
 			}
@@ -59,7 +59,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.MenuPage
 		{
 			var menu = ViewModel?.Menus?.FirstOrDefault();
 			
-			if ( AppConfigProvider.GetConfig().showInstallerPageAsDefault() )
+			if ( global::Platform.ManagerRegistry.Users.showInstallerPageAsDefault() )
 			{
 				var installerPageType = typeof(AdminInstallerPage);
 				var installerMenu = ViewModel?.Menus?.FirstOrDefault( m => m.PageType == installerPageType );

@@ -12,6 +12,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups {
+    using Color = Xamarin.Forms.Color;
     [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class PopupLidarModePage : ResultPopupPage<Reader> {
         readonly Color SELECTED_COLOR = Color.FromHex("33FFFF");

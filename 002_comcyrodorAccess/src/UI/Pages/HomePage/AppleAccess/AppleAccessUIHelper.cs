@@ -15,6 +15,7 @@ using com.cyrodor.Access.UI.Pages.HomePage;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
+using TaskRunner = AccessUtilities.TaskRunner;
 
 namespace com.cyrodor.Access.UI.Pages.HomePage.AppleAccess
 {

@@ -128,5 +128,6 @@ namespace com.cyrodor.Access.Helper {
         SEND_LOCATE_COMMAND,
         ERROR_EXCEPTION,
         CANNOT_RETRIEVE_SERVER_CERT,
+        MODE_OFFLINE,
     };
 }

@@ -5,5 +5,12 @@ namespace com.cyrodor.Access.HelperUtils
         None,
         Passcode,
         Passcode_Or_Biometric,
+        /// <summary>
+        /// The name the settings page uses for None (same value).
+        /// </summary>
+        NONE = None,
+        // The settings picker's names (UIService.UpdatePasscodeEnableValue).
+        OFF = None,
+        ON = Passcode,
     }
 }

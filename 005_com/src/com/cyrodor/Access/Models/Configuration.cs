@@ -163,6 +163,13 @@ namespace com.cyrodor.Access.Models
             set { LocalSettings.Get().AddOrUpdateValue(Key("SavedLogin"), value); }
         }
 
+        // The OAuth client id the device registration sends (LoginPage.RegisterDevice).
+        public string OAuthClientIDV2
+        {
+            get { return LocalSettings.Get().GetValueOrDefault(Key("OAuthClientIDV2"), string.Empty); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("OAuthClientIDV2"), value); }
+        }
+
         public string BeaconUUID
         {
             private get { return LocalSettings.Get().GetValueOrDefault(Key("BeaconUUID"), string.Empty); }
@@ -1112,6 +1119,23 @@ namespace com.cyrodor.Access.Models
         {
             RecheckPrivacyPolicy = 0;
         }
+
+        /// <summary>
+        /// The server addresses the sign-in page takes without asking them: the server the app is
+        /// set to and the API address it gave.
+        /// </summary>
+        public static string CYRODOR_BASE_URL => Get().ServerUrl;
+        public static string CYRODOR_IP_BASE_URL => Get().ApiUrl;
+
+        /// <summary>
+        /// The administrator account, which does not sign in from the sign-in page.
+        /// </summary>
+        public const string CYRODOR_ADMIN_USERNAME = "admin";
+
+        /// <summary>
+        /// The store page of this app (the update page opens it).
+        /// </summary>
+        public static string AppStoreLink => "https://play.google.com/store/apps/details?id=" + Cyteno.Core.Services.Device.Info?.AppPackageName;
 
 
         #endregion

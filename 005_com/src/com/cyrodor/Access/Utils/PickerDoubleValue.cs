@@ -13,5 +13,12 @@ namespace com.cyrodor.Access.Utils
             DoubleValue = value;
             Selected = selected;
         }
+
+        /// <summary>
+        /// An enum member as a choice: its number is the value (002 wallet card detail's
+        /// anti-passback picker), not selected.
+        /// </summary>
+        public PickerDoubleValue(string description, System.Enum value) : this(System.Convert.ToDouble(value), description, false) {
+        }
     }
 }

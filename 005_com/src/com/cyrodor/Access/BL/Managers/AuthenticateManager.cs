@@ -774,5 +774,14 @@ namespace com.cyrodor.Access.BL.Managers
             return null;
         }
         #endregion
+
+        /// <summary>
+        /// Checks the server address the user typed: the app is pointed at it and its portal
+        /// settings are fetched; true when the server answered them.
+        /// </summary>
+        public bool ValidateURL(string url, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            return com.cyrodor.Access.Utils.UtilsHelper.ConfigServerUrl(url, cancellationToken).GetAwaiter().GetResult();
+        }
     }
 }

@@ -196,5 +196,50 @@ namespace com.cyrodor.Access.BL.Managers
             ManagerRegistry.Contacts.CheckDelete(obj.SecondaryContactID);
 
         }
+
+        /// <summary>
+        /// The instance ManagerRegistry keeps (BuildingManager.Default in 002 WalletCardItemDetailViewModel).
+        /// </summary>
+        public static BuildingSystemManager Default => ManagerRegistry.BuildingSystems;
+
+        /// <summary>
+        /// The same instance (BuildingManager.Instance in 002 AuthenticationResultExtension).
+        /// </summary>
+        public static BuildingSystemManager Instance => ManagerRegistry.BuildingSystems;
+
+        /// <summary>
+        /// The name of the stored building system of the reader the app is connected to now
+        /// (ReaderManager.PKIReaderConnected, through its card system); empty when none is.
+        /// </summary>
+        public string ConnectedBuilding()
+        {
+            var reader = ManagerRegistry.Readers.PKIReaderConnected;
+            var cardSystem = reader == null ? null : ManagerRegistry.CardSystems.Get(reader.CardSystemID);
+            var buildingSystem = cardSystem == null ? null : Get(cardSystem.BuildingSystemID);
+            return buildingSystem?.DisplayName ?? string.Empty;
+        }
+
+        /// <summary>
+        /// Fetches the licence agreement of the stored building system again (as a user of its
+        /// company, -1 when none is stored) and stores it on the system.
+        /// </summary>
+        public async Task UpdateBuildingLicenseAgreementAsync(long buildingSystemId)
+        {
+            var bs = Get(buildingSystemId);
+            if (bs == null) return;
+
+            var users = await ManagerRegistry.Users.GetAllAsync();
+            var userId = -1L;
+            foreach (var user in users)
+            {
+                if (user.CompanyID == bs.CompanyID)
+                {
+                    userId = user.ID;
+                    break;
+                }
+            }
+            bs.LicenseAgreement = await ManagerRegistry.LicenseAgreements.GetOrFetch(bs.LicenseAgreementKey, userId);
+            await Set(bs);
+        }
     }
 }

@@ -14,6 +14,19 @@ namespace com.cyrodor.Access.BL.Managers
         /// <summary>
         /// 016 ReaderService's name for NONE (its LED defaults).
         /// </summary>
-        disable = NONE
+        disable = NONE,
+        /// <summary>
+        /// The names the reader service pages use: Off (= OFF) and KeepCurrent (= NONE: the LED
+        /// stays as it is), and the power / connected LED modes the LED page returns.
+        /// </summary>
+        Off = OFF,
+        KeepCurrent = NONE,
+        PowerOn = 6,
+        PowerSolid = 7,
+        PowerBlink = 8,
+        PowerOnSolid = 9,
+        PowerOnBlink = 10,
+        PowerBlinkOnSolid = 11,
+        PowerSolidOnSolid = 12
     }
 }

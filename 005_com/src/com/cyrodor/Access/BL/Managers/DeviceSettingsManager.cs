@@ -44,5 +44,20 @@ namespace com.cyrodor.Access.BL.Managers
 
         public DeviceSettingsManager() : base() { }
 
+        /// <summary>
+        /// Sends the settings to the server (the device-settings resource of the main portal
+        /// client) unless they equal the copy uploaded last, or force is set; the sent settings
+        /// become the uploaded copy. Null settings send nothing.
+        /// </summary>
+        public async System.Threading.Tasks.Task Upload(long accountID, long userID, DeviceSettings settings, bool force = false, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
+        {
+            if (settings == null || (!force && !IsNewSettings(settings)))
+            {
+                return;
+            }
+
+            await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetSessionService().Update(accountID, userID, settings, cancellationToken);
+            SaveDB(settings);
+        }
     }
 }

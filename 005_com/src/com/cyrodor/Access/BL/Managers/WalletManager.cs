@@ -25,6 +25,27 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
+        /// The session's BLE scanner (its scanned peripherals and scan-updated handlers).
+        /// </summary>
+        public AccessUtilities.BleScanningService getScanner()
+        {
+            return AccessUtilities.SessionState.GetInstance().GetPelririoEngine();
+        }
+
+        /// <summary>
+        /// The session's runner, which runs reader work and hands its errors to a listener.
+        /// </summary>
+        public AccessUtilities.IAppUi getCommunicator()
+        {
+            return AccessUtilities.SessionState.GetInstance().GetRunner();
+        }
+
+        public global::App.Logging.CredentialManager getCredentialManager()
+        {
+            return global::App.Logging.CredentialManager.ReadFlag();
+        }
+
+        /// <summary>
         /// Syncs all data of the active user's account (UserManager.SyncAllData); nothing without
         /// an active user.
         /// </summary>
@@ -34,6 +55,17 @@ namespace com.cyrodor.Access.BL.Managers
             if (user == null) return;
 
             await ManagerRegistry.Users.SyncAllData(user.AccountID, user.ID);
+        }
+
+        /// <summary>
+        /// SyncAll that stops when cancelToken is cancelled.
+        /// </summary>
+        public async Task SyncAll(System.Threading.CancellationToken cancelToken)
+        {
+            var user = ManagerRegistry.Users.GetActiveUser(false);
+            if (user == null) return;
+
+            await ManagerRegistry.Users.SyncAllData(user.AccountID, user.ID, cancelToken);
         }
     }
 

@@ -8,6 +8,7 @@ namespace com.cyrodor.Access.BL.Services
         Crash,
         Hang,
         Delay,
-        Unhandle
+        Unhandle,
+        Info
     }
 }

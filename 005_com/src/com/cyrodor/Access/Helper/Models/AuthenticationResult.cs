@@ -40,6 +40,14 @@ namespace com.cyrodor.Access.Helper.Models
             AccessRuleResult = accessRuleResult;
         }
 
+        // The names UIService.ShowOpenDoorResult reads: the reader's answer, the reader that
+        // answered, and the answer's protocol note.
+        public OpenResult Result => OpenDoorResult?.Result ?? OpenResult.Unknow;
+
+        public Reader detectedReader => Reader;
+
+        public string extraDesc => OpenDoorResult?.extraDesc;
+
         public override string ToString()
         {
             // Null-conditional access keeps this safe to log when any part is missing, printing

@@ -9,5 +9,10 @@ namespace com.cyrodor.wallet.sdk.lib
         {
             Cyteno.Core.Services.Log.Debug(tag, message);
         }
+
+        public static void printDebugMessages(string message)
+        {
+            Cyteno.Core.Services.Log.Debug(nameof(Logger), message);
+        }
     }
 }

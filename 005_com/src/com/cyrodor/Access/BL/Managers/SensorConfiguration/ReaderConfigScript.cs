@@ -2486,8 +2486,9 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
 
                 return bytes.toHexString();
             }
-            // No ActionSerial yields null, and the step is not sent.
-            return null;
+            // Without ActionSerial the reader's CLI command (Reader.CLICommand, as TelnetPage and
+            // ReaderOsdpPage set it) is sent; with neither, null, and the step is not sent.
+            return string.IsNullOrEmpty(reader.CLICommand) ? null : reader.CLICommand;
         }
 
 

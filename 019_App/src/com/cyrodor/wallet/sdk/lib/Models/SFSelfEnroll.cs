@@ -19,6 +19,13 @@ namespace com.cyrodor.wallet.sdk.lib.Models
         ConfirmSaveCard,
         UploadingCard,
         None,
-        Success
+        Success,
+        // The enrolment page's names for the steps (AddCredential)
+        STARTING = Start,
+        LUUD_CARD = TapCard,
+        LUUD_CARD_READ = VerifyCard,
+        UPLOAD_CARD = ConfirmSaveCard,
+        UPLOAD_CARD_PHOTO_PROCEED = ConfirmCard,
+        UPLOAD_CARD_PHOTO_PROCEED_LOADING = UploadingCard
     }
 }

@@ -1,0 +1,10 @@
+namespace App.Security
+{
+    /// <summary>
+    /// The background work LockScreenApp keeps a field for (s_backgroundService). The first commit
+    /// neither creates nor calls it, so the class has no members: it only names the type.
+    /// </summary>
+    public class BackgroundService
+    {
+    }
+}

@@ -1,0 +1,19 @@
+namespace Common
+{
+    /// <summary>
+    /// The app's global data (missing from the first commit; written from its caller,
+    /// CredentialPage.getSamlAccount): the id the app's requests carry.
+    /// </summary>
+    public class Globals
+    {
+        public static Globals Current { get; } = new Globals();
+
+        public LocalData LocalData { get; } = new LocalData();
+    }
+
+    public class LocalData
+    {
+        // The app's package name.
+        public string RequestAppId => Xamarin.Essentials.AppInfo.PackageName;
+    }
+}

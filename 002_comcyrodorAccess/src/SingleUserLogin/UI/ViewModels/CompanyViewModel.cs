@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using com.cyrodor.Access.Server.Models;
+
+namespace SingleUserLogin.UI.ViewModels
+{
+    /// <summary>
+    /// The organisations one user name belongs to, as the company page lists them for the user
+    /// to pick one (missing from the first commit; written from its caller,
+    /// CredentialPage.getSamlAccount).
+    /// </summary>
+    public class CompanyViewModel
+    {
+        public ObservableCollection<Organization> Organizations { get; }
+
+        public CompanyViewModel(IEnumerable<Organization> organizations)
+        {
+            Organizations = new ObservableCollection<Organization>(organizations);
+        }
+    }
+}
