@@ -119,15 +119,16 @@ namespace com.cyrodor.Access.Models
         public long UserId { get; set; } = -1;
 
         // The per-card switches the wallet card detail maps to its view model
-        // (WalletCardItemDetailPagePartial); kept on the device only, outside the wire format.
-        [JsonIgnore] public bool Cars { get; set; }
-        [JsonIgnore] public bool Coordinate { get; set; }
-        [JsonIgnore] public bool VisualIdentification { get; set; }
-        [JsonIgnore] public bool Monitoring { get; set; }
-        [JsonIgnore] public bool Socials { get; set; }
-        [JsonIgnore] public bool Recovery { get; set; }
-        [JsonIgnore] public bool PushNotification { get; set; }
-        [JsonIgnore] public bool Notifications { get; set; }
+        // (WalletCardItemDetailPagePartial); stored with the setting and compared by Equals, so a
+        // changed switch is saved.
+        public bool Cars { get; set; }
+        public bool Coordinate { get; set; }
+        public bool VisualIdentification { get; set; }
+        public bool Monitoring { get; set; }
+        public bool Socials { get; set; }
+        public bool Recovery { get; set; }
+        public bool PushNotification { get; set; }
+        public bool Notifications { get; set; }
 
         /// <summary>
         /// Only the listed values and edit flags are compared. Other base fields such as
@@ -153,7 +154,11 @@ namespace com.cyrodor.Access.Models
                    && BuildingSystemKey == self.BuildingSystemKey
                    && BuildingAccessKey == self.BuildingAccessKey
                    && AutoAuthenticateStatusValue == self.AutoAuthenticateStatusValue
-                   && IsEditAbleAutoAuthenticateStatus == self.IsEditAbleAutoAuthenticateStatus;
+                   && IsEditAbleAutoAuthenticateStatus == self.IsEditAbleAutoAuthenticateStatus
+                   && Cars == self.Cars && Coordinate == self.Coordinate
+                   && VisualIdentification == self.VisualIdentification && Monitoring == self.Monitoring
+                   && Socials == self.Socials && Recovery == self.Recovery
+                   && PushNotification == self.PushNotification && Notifications == self.Notifications;
         }
 
         public override int GetHashCode()

@@ -31,7 +31,7 @@ namespace com.cyrodor.Access.UI.Pages
         // The regions whose phone numbers the page accepts.
         protected static readonly string[] SupportCountries;
 
-        string iEmailPhone;
+        string iEmailPhone = string.Empty;
         // The organisation the e-mail or phone belongs to, when the caller already knows it.
         protected Company company;
 
