@@ -42,6 +42,8 @@ namespace com.cyrodor.Access
         public App()
         {
             Instance = this;
+            // The managers' prompts, toasts and controls go through the app's UI service.
+            AccessUtilities.SessionState.GetInstance().SetPrimaryCredentials((AccessUtilities.IAppUi)DependencyService.Get<com.cyrodor.Access.UI.IUIService>());
             Cyteno.Core.Services.LocationService.StatusChanged += onLocationStatusChanged;
             createRootPage();
         }

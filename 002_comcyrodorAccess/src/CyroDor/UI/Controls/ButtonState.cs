@@ -25,12 +25,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         public static readonly BindableProperty ButtonStateTypeProperty = BindableProperty.Create(
             nameof(ButtonStateType), typeof(ButtonStateEnum), typeof(ButtonState), ButtonStateEnum.Actived,
             propertyChanged: (bindable, oldValue, newValue) =>
-                VisualStateManager.GoToState((ButtonState)bindable, newValue.ToString()));
+                VisualStateManager.GoToState((VisualElement)bindable, newValue.ToString()));
 
         public static readonly BindableProperty UpperCaseTextProperty = BindableProperty.Create(
             nameof(UpperCaseText), typeof(bool), typeof(ButtonState), false,
             propertyChanged: (bindable, oldValue, newValue) =>
-                ((ButtonState)bindable).TextTransform = (bool)newValue ? TextTransform.Uppercase : TextTransform.Default);
+                ((Button)bindable).TextTransform = (bool)newValue ? TextTransform.Uppercase : TextTransform.Default);
 
         public static new readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(
             nameof(CornerRadius), typeof(float), typeof(ButtonState), 0f,
@@ -40,7 +40,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         public static readonly BindableProperty ButtonBackgroundColorProperty = BindableProperty.Create(
             nameof(ButtonBackgroundColor), typeof(Xamarin.Forms.Color), typeof(ButtonState), Xamarin.Forms.Color.Default,
             propertyChanged: (bindable, oldValue, newValue) =>
-                ((ButtonState)bindable).BackgroundColor = (Xamarin.Forms.Color)newValue);
+                ((VisualElement)bindable).BackgroundColor = (Xamarin.Forms.Color)newValue);
 
         public ButtonStateEnum ButtonStateType
         {
@@ -83,7 +83,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
             nameof(ClickedCommand), typeof(System.Windows.Input.ICommand), typeof(ButtonState), null,
             propertyChanged: (bindable, oldValue, newValue) =>
             {
-                var button = (ButtonState)bindable;
+                var button = (Button)bindable;
                 button.Clicked -= onClickedCommand;
                 if (newValue != null)
                 {
@@ -109,11 +109,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         /// </summary>
         public static readonly BindableProperty IconImageSourceProperty = BindableProperty.Create(
             nameof(IconImageSource), typeof(ImageSource), typeof(ButtonState), null,
-            propertyChanged: (bindable, oldValue, newValue) => ((ButtonState)bindable).updateIconImage());
+            propertyChanged: (bindable, oldValue, newValue) => (bindable as ButtonState)?.updateIconImage());
 
         public static readonly BindableProperty IconImageIsVisibleProperty = BindableProperty.Create(
             nameof(IconImageIsVisible), typeof(bool), typeof(ButtonState), false,
-            propertyChanged: (bindable, oldValue, newValue) => ((ButtonState)bindable).updateIconImage());
+            propertyChanged: (bindable, oldValue, newValue) => (bindable as ButtonState)?.updateIconImage());
 
         public ImageSource IconImageSource
         {
