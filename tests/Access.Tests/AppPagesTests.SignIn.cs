@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using com.cyrodor.Access.TranslatorUtils.Resources;
+using com.cyrodor.Access.UI.Utils;
 using Xamarin.Forms;
 using Xunit;
 using com.cyrodor.Access.UI.Pages;
@@ -7,7 +13,8 @@ using MenuPageViewModel = com.cyrodor.Access.CyroDor.ViewModels.MenuPage.MenuPag
 namespace Access.Tests
 {
     /// <summary>
-    /// The main page the app starts on (002 UI/Pages/MainPage.cs with the CyroDor MenuPage).
+    /// The main page the app starts on (002 UI/Pages/MainPage.cs with the CyroDor MenuPage) and the
+    /// sign-in page's checks before a request (002 UI/Pages/CredentialPage.2.cs ValidateData).
     /// </summary>
     [Collection("Forms")]
     public class AppPagesSignInTests
@@ -20,6 +27,72 @@ namespace Access.Tests
             ConfigurationTests.StoreLeashingProbe();
             // The language the pages translate their texts to, as MainApplication registers it.
             DependencyService.Register<Cyteno.Core.Services.LocalizeService, com.cyrodor.Access.Droid.Services.LocalizeServiceDroid>();
+            DependencyService.RegisterSingleton<IToastNotificator>(sNotices);
+        }
+
+        /// <summary>Keeps the titles of the notices the pages show (a toast goes to the notificator).</summary>
+        private class NoticeRecorder : IToastNotificator
+        {
+            public readonly List<string> Titles = new List<string>();
+
+            public Task<bool> Notify(AppMessageTypeSeverity type, string title, string description, TimeSpan duration)
+            {
+                lock (Titles)
+                    Titles.Add(title);
+                return Task.FromResult(false);
+            }
+
+            public bool IsShowing() => false;
+
+            public void Dismiss() { }
+
+            public void Hide() { }
+        }
+
+        private static readonly NoticeRecorder sNotices = new NoticeRecorder();
+
+        private class SignInPage : CredentialPage
+        {
+            public SignInPage() : base(TranslationData.SIGN_IN, null, false, false) { }
+
+            public Task Submit(string typed)
+            {
+                iEmailPhoneEntry.Text = typed;
+                return onSubmitButtonClicked(null, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The sign-in page as the app opens it (App.Login), once the app has started and the head has
+        /// given the screen its size.
+        /// </summary>
+        private static SignInPage openSignIn()
+        {
+            var info = (Cyteno.Core.Services.DeviceInfoImpl)Cyteno.Core.Services.Device.Info;
+            if (info.ScreenInformation == null)
+                info.ScreenInformation = new Cyteno.Core.Services.ScreenInfoImpl().SetSize(new Size(400, 800));
+            // A device where no one has signed in yet (the stored users' list is read through a hidden
+            // marker, README).
+            AccessUtilities.LocalDatabase.Delete(typeof(com.cyrodor.Access.Models.User).FullName);
+            new com.cyrodor.Access.App();
+            // The server the app is set to, where nothing listens: the page asks it nothing.
+            com.cyrodor.Access.Models.Configuration.Get().ServerUrl = "http://localhost:" + ServerClientTests.FreePort();
+            return new SignInPage();
+        }
+
+        [Theory]
+        [InlineData("", " 112")]
+        [InlineData("someone.example.com", " 104")]
+        public async Task AnAddressThatIsMissingOrNotOneIsRefusedBeforeARequest(string typed, string code)
+        {
+            var page = openSignIn();
+            lock (sNotices.Titles)
+                sNotices.Titles.Clear();
+
+            await page.Submit(typed);
+
+            lock (sNotices.Titles)
+                Assert.True(sNotices.Titles.Any(t => t != null && t.Contains(code)), string.Join("|", sNotices.Titles));
         }
 
         [Fact]

@@ -988,13 +988,11 @@ namespace com.cyrodor.Access.UI.Pages
             return this.SafeExecuteAction(async () =>
             {
                 // The processing indicator hides itself while validation runs; an invalid form
-                // stops the submit.
+                // stops the submit. Validation checks what is typed, so EmailPhone is taken first.
+                this.EmailPhone = iEmailPhoneEntry.Text;
                 if (!await ValidateData().AutoHideWhenProcessing())
                     return;
                 this.UserActionTaken();
-                // EmailPhone is taken from the entry only after validation, so validation sees the
-                // earlier EmailPhone value.
-                this.EmailPhone = iEmailPhoneEntry.Text;
 
                 var emailPhone = this.EmailPhone;
                 var input = this.getInputPassword();

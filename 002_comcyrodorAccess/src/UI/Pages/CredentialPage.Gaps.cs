@@ -85,8 +85,9 @@ namespace com.cyrodor.Access.UI.Pages
 
         protected ICommonConstant CommonConstant => CyrodorServerConfig.Instance.CommonConstant;
 
-        // The server address typed into the server URL entry.
-        protected string ServerUrl => GetServerUrl();
+        // The server the page signs in to: its server entry when it shows one, else the configured
+        // server.
+        protected string ServerUrl => ServerUrlEntry == null ? defaultUrl : GetServerUrl();
         #endregion
 
         #region helpers
