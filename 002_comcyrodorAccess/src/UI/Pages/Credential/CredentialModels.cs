@@ -64,7 +64,6 @@ namespace com.cyrodor.Access.UI.Pages
     /// </summary>
     public class AuthenticationStatus
     {
-        public string AuthenticationMethod { get; set; }
         public bool IsLocked { get; set; }
         public string Message { get; set; }
     }
