@@ -155,6 +155,12 @@ namespace com.cyrodor.Access
         /// </summary>
         public bool IsBluetoothTimeout { get; private set; }
 
+        /// <summary>
+        /// Signs the active user's account out (AuthVerificationPage, when its profile cannot be
+        /// confirmed): App.Nav.LogOut.
+        /// </summary>
+        public static System.Windows.Input.ICommand LogoutCommand { get; } = new Command(async () => await Nav.LogOut());
+
         public void setBluetoothTimeout(bool value)
         {
             IsBluetoothTimeout = value;

@@ -95,6 +95,9 @@ namespace com.cyrodor.Access.Models
         /// The account's e-mail: its user name.
         /// </summary>
         public string Email => UserName;
+        // The account's e-mail as the sign-in page names it (AuthVerificationPage).
+        [Newtonsoft.Json.JsonIgnore]
+        public string email => Email;
         /// <summary>
         /// The card system of the account's credentials.
         /// </summary>
@@ -365,6 +368,16 @@ namespace com.cyrodor.Access.Models
         /// The account's devices; not sent or parsed (a demo sign-in clears it).
         /// </summary>
         public IList<DeviceInfo> Devices { get; set; }
+        /// <summary>
+        /// Of a sign-in (AuthVerificationPage): the credential and account it signed in with and
+        /// what it tells of the account; not sent or parsed.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public Credential credential { get; internal set; }
+        [Newtonsoft.Json.JsonIgnore]
+        public Account account { get; internal set; }
+        [Newtonsoft.Json.JsonIgnore]
+        public AccountInfo accountInfo { get; internal set; }
 
 
         protected override IDictionary<string, string> fieldMap()

@@ -607,6 +607,18 @@ namespace com.cyrodor.Access.Models
             {
                 return ID <= 0;
             }
+
+            // The company as the sign-in page names it (AuthVerificationPage): its code is its key
+            // as text (the company page joins a company by it), its name and key; the accounts of
+            // the company that a refused sign-in found (the one to join with).
+            [JsonIgnore]
+            public string code => Convert.ToString(ID);
+            [JsonIgnore]
+            public string companyName => Name;
+            [JsonIgnore]
+            public long id => ID;
+            [JsonIgnore]
+            public List<Account> employees { get; } = new List<Account>();
     }
 
     /// <summary>

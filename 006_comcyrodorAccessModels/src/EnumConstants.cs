@@ -141,8 +141,12 @@ namespace com.cyrodor.Access.Models
         BuildDataFailed,
         ReadInforFailed,
         PresentedUnknownCard,
-        C_COMPLETED,
-        MIFARE_SECTOR_NOT_LOGIN,
+        /// <summary>
+        /// A completed configuration, as the sensor parameter pages (002 BaseParamsPage) name the
+        /// Success a configuration run ends with; the members after it keep their values.
+        /// </summary>
+        C_COMPLETED = Success,
+        MIFARE_SECTOR_NOT_LOGIN = PresentedUnknownCard + 2,
         NFC_BADGES_FORCE_ERASE,
         NFC_READER_FAIL,
         RESULT_CODE_INT_ERROR,
@@ -178,7 +182,12 @@ namespace com.cyrodor.Access.Models
         LEASHING = Leashing,
         SCANNING = Scanning,
         LEASHING_SCANNING = LeashingAndScanning,
-        OFF = Off
+        OFF = Off,
+        /// <summary>
+        /// The names the wallet settings observer (c/w.cs) uses for the two single modes.
+        /// </summary>
+        Proximity = Leashing,
+        Shake = Scanning
     }
 
     public enum CHECK_CONFIG_WARNING

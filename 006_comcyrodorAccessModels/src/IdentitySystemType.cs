@@ -11,6 +11,9 @@ namespace com.cyrodor.Access.Models
         Licensing = 2,
         Virtual = 3,
         UniversalBuildingSystem = 4,
-        Other = 5
+        Other = 5,
+        // The type SensorParamPage never offers (FilterIdentitySystem); the server's texts
+        // (IdentitySystemTypeConverter) name no such type.
+        Contained = 6
     }
 }

@@ -569,6 +569,30 @@ namespace com.cyrodor.Access.Models
         public Version Firmware { get => Version; set => Version = value; }
 
         /// <summary>
+        /// The virtual wallet data VirtualWalletParamsPage fetches for the reader: what the
+        /// configuration writes as the wallet data (VirtualWalletKeyCode).
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public string VirtualWalletCredentials { get => VirtualWalletKeyCode; set => VirtualWalletKeyCode = value; }
+
+        /// <summary>
+        /// The reader's virtual wallet encryption key as VirtualWalletParamsPage fetches it: what the
+        /// configuration writes as the wallet encryption key (NfcEncryptionKey).
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public string VirtualWalletEncryptionKey { get => NfcEncryptionKey; set => NfcEncryptionKey = value; }
+
+        /// <summary>
+        /// The second media output chosen in the module sections of SensorParamPage (none or host);
+        /// the page writes it as the second sensor output of the configuration.
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreComparision]
+        public SecondMediaModuleOutput SecondMediaOutputMode { get; set; }
+
+        /// <summary>
         /// The reader's advertised private data (Advertisement).
         /// </summary>
         [JsonIgnore]
@@ -1093,6 +1117,45 @@ namespace com.cyrodor.Access.Models
             programTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             return store.Set(this);
         }
+
+        #endregion
+
+        #region The names 002 BaseParamsPage (sensor parameter pages) reads and sets
+
+        /// <summary>
+        /// The sensor profile, configuration template, customer device number and identity
+        /// (building) system picked for the reader; -1 while none is.
+        /// </summary>
+        public long SensorProfileKey { get; set; }
+        public long SensorConfTemplateKey { get; set; }
+        public long DeviceNumber { get; set; }
+        public long BuildingSystemId { get; set; }
+        public string SABRID { get; set; }
+        // Whether the last configuration went over DESFire (PelririoTransportContext.isOverDesfire).
+        public bool isConfigOverDesfire { get; set; }
+
+        /// <summary>
+        /// The range the reader opens at (ActivationDistance).
+        /// </summary>
+        [JsonIgnore]
+        public long Proximity { get => ActivationDistance; set => ActivationDistance = value; }
+
+        /// <summary>
+        /// When the reader was last configured (LastConfigTime, UTC ticks).
+        /// </summary>
+        [JsonIgnore]
+        public DateTime LastUpdatedOn { get => new DateTime(LastConfigTime, DateTimeKind.Utc); set => LastConfigTime = value.ToUniversalTime().Ticks; }
+
+        /// <summary>
+        /// The reader's software version (Version).
+        /// </summary>
+        [JsonIgnore]
+        public Version SWVersion => Version;
+
+        /// <summary>
+        /// The kind of place the sensor serves (SensorType).
+        /// </summary>
+        public SensorType GetSensorLocation() => SensorType;
 
         #endregion
     }

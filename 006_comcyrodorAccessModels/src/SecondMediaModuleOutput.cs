@@ -7,6 +7,9 @@ namespace com.cyrodor.Access.Models
     public enum SecondMediaModuleOutput
     {
         NONE,
-        HOST
+        HOST,
+        // The alert mode SensorParamPage writes as the second sensor output SecondMediaAlert (no
+        // section offers it yet).
+        Alert
     }
 }

@@ -26,7 +26,20 @@ namespace com.cyrodor.Access.Models
         BT0802,
         BLE_SENSOR_T0815,
         BLE_SENSOR_T08151,
-        BLE_SENSOR_L0815
+        BLE_SENSOR_L0815,
+        // The reader positions A.J's sensor-type names table names (SensorTypeConverter parses server text by name).
+        outside,
+        inside,
+        sas,
+        sas_prop,
+        combo,
+        combo_prop,
+        outside_prop,
+        inside_prop,
+        sas_out,
+        combo_led,
+        // The sensor type VirtualWalletParamsPage gives a reader it sets up as a virtual wallet.
+        WIEGAND_DESFIRE
     }
 
 }

@@ -1009,6 +1009,24 @@ namespace com.cyrodor.Access.TranslatorUtils.Resources {
             }
         }
         
+        public static string COMPANY {
+            get {
+                return ResourceManager.GetString("COMPANY", resourceCulture);
+            }
+        }
+        
+        public static string DATA_RETURN_FAIL {
+            get {
+                return ResourceManager.GetString("DATA_RETURN_FAIL", resourceCulture);
+            }
+        }
+        
+        public static string LOCATION {
+            get {
+                return ResourceManager.GetString("LOCATION", resourceCulture);
+            }
+        }
+        
         /// <summary>
         /// The text for a key of this table; a text that is no key (an already translated one, as
         /// 002 DorroZo ServerUtils passes) comes back as it is.

@@ -11,6 +11,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Rg.Plugins.Popup.Contracts;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
+using W = Access.Sdk.IUserService;
 
 namespace A
 {
@@ -54,7 +55,7 @@ namespace A
         {
             try
             {
-                if (((!global::B.j.f() && Xamarin.Forms.Device.RuntimePlatform == da.blt.E()) ||
+                if (((!AccessUtilities.SessionState.GetIsPaused() && Xamarin.Forms.Device.RuntimePlatform == da.blt.E()) ||
                      Xamarin.Forms.Device.RuntimePlatform == da.blt.k())
                     && navigation is not null && navigation.PopupStack.Count > 0)
                 {
@@ -214,7 +215,7 @@ namespace A
         public static com.cyrodor.Access.Models.Protos.WalletEventExtraInformation A(ZipFile zipFile, Cyrodor.ZalleRix.CardSimLib.Proto.SensorVersion sensorVersion)
         {
             Cyrodor.ZalleRix.CardSimLib.FirmwareDescriptor.FirmwareFile firmwareFile =
-                global::a.U.getSensorUpdateFirmwareFile(global::a.U.getStfFirmwareFilePackage(zipFile), sensorVersion);
+                global::Firmware.FirmwarePackageReader.getSensorUpdateFirmwareFile(global::Firmware.FirmwarePackageReader.getStfFirmwareFilePackage(zipFile), sensorVersion);
             // Each package may be absent, hence the null-conditional calls; a null firmwareFile
             // from the lookup would throw here.
             firmwareFile.masterPackage?.ResetbinFile();

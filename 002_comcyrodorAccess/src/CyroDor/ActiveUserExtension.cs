@@ -13,5 +13,14 @@ namespace com.cyrodor.Access.CyroDor
         {
             return global::Platform.ManagerRegistry.Users.GetActiveUser(false);
         }
+
+        /// <summary>
+        /// The signed-in user as VirtualWalletParamsPage reads it through this.AuthenticatedUser(): the
+        /// user manager's active user; none signed in throws (the page reports it as user data it cannot get).
+        /// </summary>
+        public static User AuthenticatedUser(this Element element)
+        {
+            return global::Platform.ManagerRegistry.Users.GetActiveUser(true);
+        }
     }
 }

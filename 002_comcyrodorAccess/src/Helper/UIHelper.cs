@@ -65,5 +65,25 @@ namespace com.cyrodor.Access
                 onError?.Invoke(ex);
             }
         }
+
+        /// <summary>
+        /// A configuration run's state shown on the progress popup (LoadingPopupPageConfig.Do;
+        /// nothing while no popup is shown).
+        /// </summary>
+        public static void UpdateProgressDialog(com.cyrodor.Access.UI.Pages.LoadingPopupPage progressDialog,
+            com.cyrodor.Access.BL.Models.PelririoConfigContext context)
+        {
+            com.cyrodor.Access.UI.Pages.LoadingPopupPageConfig.Do(progressDialog, context);
+        }
+
+        /// <summary>
+        /// A failed configuration as an error toast: the result's error code, its name as the
+        /// text key.
+        /// </summary>
+        public static Task ShowConfigError(com.cyrodor.Access.BL.Models.PelririoTransportContext<com.cyrodor.Access.Models.ConfigResult> result)
+        {
+            var errorCode = result?.getData()?.GetErrorCodes() ?? com.cyrodor.Access.Models.ErrorCodes.SENSOR_WRITE_ERROR;
+            return com.cyrodor.Access.UI.Utils.Toast.Error((int)errorCode, com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.ERROR, errorCode.ToString());
+        }
     }
 }

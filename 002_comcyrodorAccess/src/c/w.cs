@@ -12,7 +12,7 @@ using Xamarin.Essentials;
 
 namespace c
 {
-    public class w : A.P
+    public class w : com.cyrodor.Access.ObserverPage
     {
         private readonly string identifier;
         private static w instance = null;
@@ -22,14 +22,14 @@ namespace c
 
         private static bool HasUserSetting { get; set; } = true;
 
-        private global::A.Q Wallet => global::A.K.A<global::A.Q>(this);
+        private Access.Sdk.IAccessControlService Wallet => global::A.K.A<Access.Sdk.IAccessControlService>(this);
 
-        protected override Type a()
+        protected override Type GetObserverType()
         {
             return typeof(SettingPage);
         }
 
-        protected override IDictionary<string, string> A() // Key = WalletSettings , Value = Settings
+        protected override IDictionary<string, string> GetObservableModelPropertyKeyByViewModelProperty() // Key = WalletSettings , Value = Settings
         {
             return new Dictionary<string, string>
             {
@@ -47,11 +47,11 @@ namespace c
         {
             // Only the page type returned by a() is handled; events from any other sender are
             // ignored.
-            if (this.a() != sender.GetType()) return;
+            if (this.GetObserverType() != sender.GetType()) return;
             // A() maps setting property to page property, so it is inverted here to look up the
             // setting property from the page property that changed. Duplicate page property names
             // would make ToDictionary throw.
-            Dictionary<string, string> settingNames = this.A().ToDictionary(pair => pair.Value, pair => pair.Key);
+            Dictionary<string, string> settingNames = this.GetObservableModelPropertyKeyByViewModelProperty().ToDictionary(pair => pair.Value, pair => pair.Key);
             if (!settingNames.ContainsKey(args.PropertyName))
             {
                 return;
@@ -61,11 +61,11 @@ namespace c
             object value = property.GetValue(sender);
             // A null page value is never written, so a setting cannot be cleared from the page.
             if (value == null) return;
-            User activeUser = global::a.G.M().GetActiveUser(false);
+            User activeUser = Platform.ManagerRegistry.Users.GetActiveUser(false);
             if (activeUser == null) return;
             // Non-universal owners of the setting only accept edits made while they are the active
             // user; a setting owned by a universal user accepts edits from any active user.
-            if (activeUser.ID != walletSetting.UserId && !(global::a.G.M().Get(walletSetting.UserId)?.IsUniversalUser ?? false)) return;
+            if (activeUser.ID != walletSetting.UserId && !(Platform.ManagerRegistry.Users.Get(walletSetting.UserId)?.IsUniversalUser ?? false)) return;
             PropertyInfo property2 = walletSetting.GetType().GetProperty(settingNames[args.PropertyName]);
             if (!(property2 != null))
             {
@@ -74,12 +74,12 @@ namespace c
             // The value is copied as is, so the page property and the setting property must have
             // the same type or SetValue throws.
             property2.SetValue(walletSetting, value);
-            await global::a.G.m().Set(walletSetting);
+            await Platform.ManagerRegistry.WalletSettings.Set(walletSetting);
         }
 
         private static async Task UploadDeviceSettings()
         {
-            await global::A.X.GetInstance().GetDeviceSettingsHandler().UploadDeviceSettings(false, default(CancellationToken));
+            await AccessControl.AccessManager2.GetInstance().GetDeviceSettingsHandler().UploadDeviceSettings(false, default(CancellationToken));
         }
 
         private static async Task UploadDeviceSettingsIfUserSetting()
@@ -144,8 +144,8 @@ namespace c
         /// </summary>
         ~w()
         {
-            global::a.G.M().ActivateUserChanged -= this.activeUserChangedHandler;
-            global::a.G.C().OnUpdateWalletSetting -= this.walletSettingUpdatedHandler;
+            Platform.ManagerRegistry.Users.ActivateUserChanged -= this.activeUserChangedHandler;
+            Platform.ManagerRegistry.BuildingAccesses.OnUpdateWalletSetting -= this.walletSettingUpdatedHandler;
         }
 
         /// <summary>
@@ -154,10 +154,10 @@ namespace c
         /// </summary>
         public void c()
         {
-            global::a.G.M().ActivateUserChanged -= this.activeUserChangedHandler;
-            global::a.G.C().OnUpdateWalletSetting -= this.walletSettingUpdatedHandler;
-            global::a.G.M().ActivateUserChanged += this.activeUserChangedHandler;
-            global::a.G.C().OnUpdateWalletSetting += this.walletSettingUpdatedHandler;
+            Platform.ManagerRegistry.Users.ActivateUserChanged -= this.activeUserChangedHandler;
+            Platform.ManagerRegistry.BuildingAccesses.OnUpdateWalletSetting -= this.walletSettingUpdatedHandler;
+            Platform.ManagerRegistry.Users.ActivateUserChanged += this.activeUserChangedHandler;
+            Platform.ManagerRegistry.BuildingAccesses.OnUpdateWalletSetting += this.walletSettingUpdatedHandler;
             Connectivity.ConnectivityChanged -= this.OnConnectivityChanged;
             Connectivity.ConnectivityChanged += this.OnConnectivityChanged;
         }
@@ -170,12 +170,12 @@ namespace c
             {
                 return;
             }
-            global::B.j.GetInstance().i()?.RunnerHelper(UploadDeviceSettings, null);
+            AccessUtilities.SessionState.GetInstance().GetSecondaryCredentials()?.RunnerHelper(UploadDeviceSettings, null);
         }
 
         public void A(object page)
         {
-            if (this.a() != page.GetType()) return;
+            if (this.GetObserverType() != page.GetType()) return;
             INotifyPropertyChanged inotifyPropertyChanged = page as INotifyPropertyChanged;
             if (inotifyPropertyChanged == null)
             {
@@ -201,7 +201,7 @@ namespace c
             }
             // The page's auto-start value is set first, then overwritten by this loop if A() also
             // lists that property.
-            foreach (KeyValuePair<string, string> keyValuePair in this.A())
+            foreach (KeyValuePair<string, string> keyValuePair in this.GetObservableModelPropertyKeyByViewModelProperty())
             {
                 PropertyInfo property4 = page.GetType().GetProperty(keyValuePair.Value);
                 PropertyInfo property5 = walletSetting.GetType().GetProperty(keyValuePair.Key);
@@ -221,10 +221,10 @@ namespace c
         /// </summary>
         public bool D()
         {
-            IList<BuildingAccess> all = global::a.G.C().GetAll(null);
+            IList<BuildingAccess> all = Platform.ManagerRegistry.BuildingAccesses.GetAll(null);
             foreach (BuildingAccess buildingAccess in all)
             {
-                WalletCredentialSetting walletCredentialSetting = global::a.G.N().Get(buildingAccess.ID);
+                WalletCredentialSetting walletCredentialSetting = Platform.ManagerRegistry.WalletCredentialSettings.Get(buildingAccess.ID);
                 if (walletCredentialSetting != null)
                 {
                     AutoAuthMode autoAuthenticateStatusValue = walletCredentialSetting.AutoAuthenticateStatusValue;
@@ -239,16 +239,16 @@ namespace c
 
         private WalletSetting GetWalletSetting()
         {
-            User user = global::a.G.M().GetActiveUser(false);
+            User user = Platform.ManagerRegistry.Users.GetActiveUser(false);
             WalletSetting walletSetting = null;
 
             if (user?.Company != null)
             {
-                walletSetting = global::a.G.m().Get(user.ID);
+                walletSetting = Platform.ManagerRegistry.WalletSettings.Get(user.ID);
 
                 if (walletSetting == null)
                 {
-                    walletSetting = global::B.v.GetDefaultSetting();
+                    walletSetting = AccessUtilities.WalletSettingHelper.GetDefaultSetting();
                     // Upload is skipped while the active user has no stored setting, so default
                     // values are not sent as device settings.
                     HasUserSetting = false;
@@ -265,15 +265,15 @@ namespace c
             {
                 // Without an active user or company, the first universal user's setting is used.
                 // HasUserSetting keeps its previous value on this path.
-                var user2 = global::a.G.M().GetAll(null).Where(u => u.IsUniversalUser).ToList().FirstOrDefault();
+                var user2 = Platform.ManagerRegistry.Users.GetAll(null).Where(u => u.IsUniversalUser).ToList().FirstOrDefault();
                 if (user2 != null)
                 {
-                    walletSetting = global::a.G.m().Get(user2.ID);
+                    walletSetting = Platform.ManagerRegistry.WalletSettings.Get(user2.ID);
                 }
             }
 
             // The result is never null: a default setting is returned when nothing is stored.
-            return walletSetting ?? global::B.v.GetDefaultSetting();
+            return walletSetting ?? AccessUtilities.WalletSettingHelper.GetDefaultSetting();
         }
 
         /// <summary>
@@ -283,12 +283,12 @@ namespace c
         /// </summary>
         private void MergeUserAutoStart(WalletSetting target)
         {
-            IList<User> all = global::a.G.M().GetAll(u => !u.IsUniversalUser);
+            IList<User> all = Platform.ManagerRegistry.Users.GetAll(u => !u.IsUniversalUser);
             bool flag = false;
             bool flag2 = false;
             foreach (User user in all)
             {
-                WalletSetting walletSetting = global::a.G.m().Get(user.ID);
+                WalletSetting walletSetting = Platform.ManagerRegistry.WalletSettings.Get(user.ID);
                 if (walletSetting != null)
                 {
                     if (walletSetting.IsAutoStartWalletNearSensor)
@@ -310,8 +310,8 @@ namespace c
             if (setting != null)
             {
                 // Base preparation runs before any value is pushed to the wallet engine.
-                await base.A(false);
-                base.b();
+                await base.RefreshAsync(false);
+                base.SubscribeToEvent();
                 this.Wallet.accessFeedback((int)setting.AccessFeedback);
                 this.Wallet.updateAntiPassback(setting.AntiPassbackValue);
                 // The engine is only called when the value differs from the cached config, and the

@@ -81,7 +81,7 @@ namespace AccessUtilities
         /// <summary>
         /// A new WalletSetting carries the model's own defaults.
         /// </summary>
-        private static WalletSetting GetDefaultSetting()
+        public static WalletSetting GetDefaultSetting()
         {
             return new WalletSetting();
         }

@@ -7,6 +7,8 @@ using com.cyrodor.Access.UI.Pages;
 using com.cyrodor.Access.UI.Pages.Passcode;
 using Rg.Plugins.Popup.Services;
 using Cyteno.Core.Services;
+using com.cyrodor.Access;
+using Messages;
 using SensorGrid = System.Int32;
 
 namespace App.Security
@@ -22,7 +24,7 @@ namespace App.Security
 
             var page = new PasscodePage(PasscodeTarget.Validate, null);
 
-            await RunSafeAsync(() => PopupNavigation.Instance.PushAsync(page), null);
+            await TaskHelper.RunAsync(() => PopupNavigation.Instance.PushAsync(page), null);
 
             // Popups are closed only after the passcode page reports a result, and this method
             // does not finish until then.
@@ -34,7 +36,7 @@ namespace App.Security
         /// <summary>
         /// Picks the verification page for the account: one-time code, Google, SAML or generic single sign-on.
         /// </summary>
-        public static async Task<LoginPage> CreateLoginPageAsync(string email, string origin, string boundary)
+        public static async Task<LoginPage> CreateLoginPageAsync(string email, long origin, AppAction boundary)
         {
             // Accounts that need a one-time code return before any SSO lookup, so they never see
             // the server request or the loading overlay.
@@ -80,7 +82,7 @@ namespace App.Security
 
             if (isSamlEnabled)
             {
-                var url = await GetSsoRedirectUrlAsync(email);
+                var url = await SsoServiceLocator.GetService().BuildSamlURLForLogin(email);
                 return new WalletAutheVerificationSamlPage(email, origin, boundary, url);
             }
 

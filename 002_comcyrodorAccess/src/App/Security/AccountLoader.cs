@@ -378,7 +378,7 @@ namespace App.Security
         /// Returns whatever account the helper produces; any exception thrown during authentication
         /// propagates to the caller through the await.
         /// </summary>
-        private async Task<Account> CreateAccountAsync(string login, long accountId, x authType, string secret)
+        private async Task<Account> CreateAccountAsync(string login, long accountId, AccountKind authType, string secret)
         {
             Account account = await AccessHelper.AuthenticateAccountAsync(login,
                                                                            accountId,

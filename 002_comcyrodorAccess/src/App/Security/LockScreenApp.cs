@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using com.cyrodor.access.Motion.Services;
+using com.cyrodor.Access;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.UI.Pages;
@@ -119,7 +120,7 @@ namespace App.Security {
 
             // Shakes are acted on only when the configuration enables it and the screen is
             // unlocked; otherwise only the elapsed time is logged.
-            if (Configuration.Get().ShakeBackground && ! Utilities.IsScreenLocked())
+            if (Configuration.Get().ShakeBackground && ! Cyteno.Core.Services.Security.IsDeviceLocked())
             {
                 Log.Debug(TAG, DebugCreateString.Start());
 
@@ -190,7 +191,7 @@ namespace App.Security {
 
 
         protected virtual void ResendAccessReport(bool isHighPriorityImport = false) {
-            AccessReportService.GetInstance().ResendAccessReportAndDeviceSetting(false, isHighPriorityImport, e => e.Log(TAG + DebugCreateString.RESENDING));
+            AccessControl.AccessManager2.GetInstance().ResendAccessReportAndDeviceSetting(false, isHighPriorityImport, e => e.writeLog(TAG + DebugCreateString.RESENDING));
         }
 
 
@@ -202,12 +203,12 @@ namespace App.Security {
 
                 // Both stores load their local data before the data getter is attached, and the
                 // getter is attached only outside the admin app.
-                DesFireDataStore.GetBleDesFireData().loadLocalData();
-                DesFireDataStore.GetDesFireData().loadLocalData();
+                global::Platform.ManagerRegistry.BleDesFire.loadLocalData();
+                global::Platform.ManagerRegistry.DesFire.loadLocalData();
 
                 if (!isAdminApp)
                 {
-                    DesFireDataStore.GetBleDesFireData().setBleDataGetter();
+                    global::Platform.ManagerRegistry.BleDesFire.setBleDataGetter();
                 }
             }
             catch (Exception ex)
@@ -317,7 +318,7 @@ namespace App.Security {
 
         protected virtual void InitializeAuthenticationEngine()
         {
-            Utilities.GetInstance().GetPelririoAuthenticationEngine();
+            AccessUtilities.SessionState.GetInstance().GetPelririoEngine();
         }
 
 
@@ -375,12 +376,12 @@ namespace App.Security {
             // NFC, and this is not the admin app. Otherwise no NFC setting listener is registered.
             if (!IsSupportedSendOsVal())
                 return;
-            if (!NfcHelper.IsSupportNfc())
+            if (!global::Platform.ApplicationService.IsSupportNfc())
                 return;
             if (AppPackageExtension.IsAdminApp(Cyteno.Core.Services.Device.Info.AppPackageType))
                 return;
 
-            ServiceLocator.Get<IAuthV2DesfireManager>().onNfcSystemSettingChanged(OnNfcSettingChanged);
+            global::Platform.AuthEngineRegistry.get<IAuthV2DesfireManager>().onNfcSystemSettingChanged(OnNfcSettingChanged);
         }
 
 

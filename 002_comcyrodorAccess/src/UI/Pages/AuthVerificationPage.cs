@@ -141,8 +141,8 @@ namespace com.cyrodor.Access.UI.Pages {
                         var acc = (Account) verificationCode.data;
 
                         var parameters = (dynamic) new ExpandoObject();
-                        parameters.SetProperty(Constants.PARAM_ORGANIZATION_CODE, joinedCompany.code);
-                        parameters.SetProperty(Constants.PARAM_VERIFICATION_CODE, verificationCode.data);
+                        ((IDictionary<string, object>) parameters)[Constants.PARAM_ORGANIZATION_CODE] = joinedCompany.code;
+                        ((IDictionary<string, object>) parameters)[Constants.PARAM_VERIFICATION_CODE] = verificationCode.data;
 
                         // When no PIN code is set, the new credential gets a null password.
                         var password = isHasPinCode() ? getString(PreferenceName.PinCode) : null;

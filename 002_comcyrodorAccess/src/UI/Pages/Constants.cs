@@ -11,6 +11,11 @@ namespace com.cyrodor.Access.UI.Pages
         public const int LOGIN_FAIL = 144;
         public const int INFORMATION_CHANGE_FAILURE = 145;
 
+        // The parameters of joining an organisation (AuthVerificationPage): its code and the
+        // verified account.
+        public const string PARAM_ORGANIZATION_CODE = "ORGANIZATION_CODE";
+        public const string PARAM_VERIFICATION_CODE = "VERIFICATION_CODE";
+
         /// <summary>
         /// Whether the text is a phone number of the country (CredentialPage.DefaultCountry).
         /// </summary>

@@ -27,6 +27,16 @@ namespace com.cyrodor.Access.UI.Pages
             this.action = action;
             this.textSize = textSize;
         }
+
+        /// <summary>
+        /// An action with an icon, as AccountLoader's invitation popup gives them; the popup's
+        /// buttons show their text only, so the icon is not drawn. A null size keeps the default
+        /// font size.
+        /// </summary>
+        public PopupAction(string text, string icon, double? textSize, Action action)
+            : this(text, action, textSize ?? double.MinValue)
+        {
+        }
         
     }
 

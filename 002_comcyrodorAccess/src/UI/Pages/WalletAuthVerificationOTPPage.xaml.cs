@@ -109,6 +109,8 @@ namespace com.cyrodor.Access.UI.Pages
         {
             try
             {
+                if (!ValidData()) return;
+                await LoginToCompany(new OTPCredential(PhoneNumber, getInputPassword()));
             }
             catch (Exception e)
             {

@@ -199,7 +199,7 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     // Once the failed counter equals the maximum, the page closes with a null
                     // result without contacting the server.
-                    if (Account.FailedCounter == AccountUser.MAX_LOGIN_FAILED)
+                    if (Account.Attempt == AccountUser.MAX_LOGIN_FAILED)
                     {
                         SetResult(null);
                         return;
@@ -216,7 +216,7 @@ namespace com.cyrodor.Access.UI.Pages
 
                     // A null or empty role list counts as a failed login: an alert is shown and
                     // the result is null.
-                    List<Role> roles = await Task.Run(async () => await APIService.Instance.GetUserRoles(user.id));
+                    List<UserRole> roles = await Task.Run(async () => await APIService.Instance.GetUserRoles(user.id));
                     if (roles != null && roles.Count > 0)
                     {
                         HideLoading();

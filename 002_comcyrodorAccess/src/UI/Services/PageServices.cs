@@ -14,7 +14,8 @@ namespace com.cyrodor.Access.UI.Services
         private static readonly IDictionary<Type, object> sServices = new Dictionary<Type, object>
         {
             { typeof(ITwoFaService), new TwoFaService() },
-            { typeof(ILogService), new LogService() }
+            { typeof(ILogService), new LogService() },
+            { typeof(com.cyrodor.Access.Helper.ReaderLocalService), new com.cyrodor.Access.Helper.ReaderLocalService() }
         };
 
         public static T Resolve<T>(Page page) where T : class

@@ -34,7 +34,12 @@ namespace Cyrodor.ZalleRix.CardSimLib.Card
         /// A 26-bit Wiegand card, the type a reader session is set up with to put the reader into
         /// DFU (ReaderManager.EnableDFU).
         /// </summary>
-        Wiegand26 = 19
+        Wiegand26 = 19,
+        /// <summary>
+        /// The MIFARE card type SensorParamPage checks a card system's format against (the type
+        /// CardSystemExtensions.IsMifareUidOnly names MIFARE Classic).
+        /// </summary>
+        Mifare = Mifare_Classic
     }
 
     /// <summary>

@@ -925,6 +925,12 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
       F2fCardOutput = F2f,
       AccessControlReader = LocalAcs,
       Host = HostAddress,
+
+      // The second sensor outputs SensorParamPage writes: the video (stream) output is the host
+      // output the HID R-module section offers and reads back for second media; the alert output
+      // has no counterpart here (the next free value).
+      SecondMediaVideo = HostAddress,
+      SecondMediaAlert = 14,
     }
              
   }

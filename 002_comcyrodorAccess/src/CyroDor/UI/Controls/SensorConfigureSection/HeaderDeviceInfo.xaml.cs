@@ -74,5 +74,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             // label follows that helper's naming.
             ChipTypeName = DeviceTypeHelper.GetDeviceTypeName(IReader.HardwareType);
         }
+
+        /// <summary>
+        /// The serial number of the reader the header shows (VirtualWalletParamsPage asks the
+        /// EcoBadge credentials with it); null before a reader is set.
+        /// </summary>
+        public string TxtSerialNumber => IReader?.Serial;
     }
 }

@@ -66,7 +66,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         }
 
         private string osdpDeviceID;
-        public string OsdpDeviceID { get => osdpDeviceID; private set => osdpDeviceID = value; }
+        public string OsdpDeviceID { get => osdpDeviceID; set => osdpDeviceID = value; }
 
         private bool isShowBaudrate = true;
         public bool IsShowBaudrate

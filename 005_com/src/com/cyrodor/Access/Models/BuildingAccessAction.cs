@@ -7,5 +7,6 @@ namespace com.cyrodor.Access.Models
         add,
         applePassSuggestExport,
         applePassRevokeExpired,
+        OpenDoor,
     }
 }

@@ -1,6 +1,6 @@
 namespace com.cyrodor.Access.Models {
     public enum InvitationStatus
     {
-        Pending, Accepted, Rejected
+        Pending, Accepted, Rejected, Canceled
     }
 }

@@ -26,6 +26,7 @@ using Xamarin.Forms.Xaml;
 using Cyteno.Core;
 using com.cyrodor.Access.UI.Utils;
 using System.ComponentModel;
+using SensorSetupHelper = global::Platform.ReaderHelper;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 {
@@ -165,7 +166,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                             refreshSensorProfiles.AddRange(cachedSensorProfiles);
 
                             /// Update changed sensor profiles
-                            UIHelper.RunOnMainThread(async () =>
+                            UIHelper.RunOnUIThread(async () =>
                             {
                                 sensorProfilePaging.onPagingResponseEvent?.Invoke(this,
                                     ViewPagingResponseEvent.RefreshSuccess);
@@ -203,7 +204,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                 // current profile stays null if it is never found.
                 if (sensorProfile != null)
                 {
-                    UIHelper.RunOnMainThread(async () =>
+                    UIHelper.RunOnUIThread(async () =>
                     {
                         await OnSensorProfileDataChanged(new List<SensorProfile>() {sensorProfile},
                             sensorProfile, sensorProfilePaging);
@@ -222,7 +223,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                             arg.SensorProfileKey == iReader.SensorProfileKey);
                     }
 
-                    UIHelper.RunOnMainThread(async () =>
+                    UIHelper.RunOnUIThread(async () =>
                     {
                         await OnSensorProfileDataChanged(sensorProfiles,
                             currentSensorProfile, sensorProfilePaging);
@@ -233,7 +234,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
             {
                 /// Only query the first page and not have matching.
                 var sensorProfiles = await sensorProfilePaging.getSensorProfiles(activeUser, iReader.HardwareType);
-                UIHelper.RunOnMainThread(async () =>
+                UIHelper.RunOnUIThread(async () =>
                 {
                     await OnSensorProfileDataChanged(sensorProfiles,
                         null, sensorProfilePaging);

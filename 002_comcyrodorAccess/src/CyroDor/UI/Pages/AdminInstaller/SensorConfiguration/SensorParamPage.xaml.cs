@@ -17,6 +17,8 @@ using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Access.Sdk;
 using static com.cyrodor.Access.Models.ModelsExtension.ReaderExtensions;
+using CardType = Cyrodor.ZalleRix.CardSimLib.Card.CardType;
+using Configuration = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 {

@@ -213,7 +213,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                         // The reader's encryption key is always fetched first; credential data is
                         // fetched and the building system applied only when a non-empty key comes
                         // back, so an empty key leaves the reader's stored credentials untouched.
-                        string encryptionKey = await UserProvider.GetInstance().FetchVirtalWalletEncryptionKey(iReader.BLEMacAddress);
+                        string encryptionKey = await UserManager.GetInstance().FetchVirtalWalletEncryptionKey(iReader.BLEMacAddress);
                         if (!string.IsNullOrEmpty(encryptionKey))
                         {
                             //Update vw credential data
@@ -224,7 +224,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                             if (!IsShowEcoBageSection)
                             {
                                 string version = iReader.Version.ToString();
-                                string vWData = await UserProvider.GetInstance().FetchVirtalWalletData(selectedUser.ID,
+                                string vWData = await UserManager.GetInstance().FetchVirtalWalletData(selectedUser.ID,
                                     version, iReader.BLEMacAddress);
                                 if (!string.IsNullOrEmpty(vWData))
                                 {
@@ -271,7 +271,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
             User activeUser = this.AuthenticatedUser();
             var filter = new UserFilter()
                 {Statuses = new string[] {"T"}, IsVirtualCredential = "T"};
-            userList = await UserProvider.GetInstance()
+            userList = await UserManager.GetInstance()
                 .FetchByCompany(activeUser.Account, activeUser.Company, filter);
             if (userList?.Count > 0)
             {
@@ -304,7 +304,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
         protected override bool FilterIdentitySystem(BuildingSystem buildingSystem)
         {
             // Only virtual-wallet identity systems are offered on this page.
-            return buildingSystem.IdentitySystemType == IdentitySystemType.VIRTUAL_WALLET;
+            return buildingSystem.IdentitySystemType == IdentitySystemType.Virtual;
         }
 
         protected override ReaderConfigType GetConfigType(bool isEdit)

@@ -208,6 +208,11 @@ namespace com.cyrodor.Access.BL.Managers
         public static BuildingSystemManager Instance => ManagerRegistry.BuildingSystems;
 
         /// <summary>
+        /// The same instance (BuildingSystemManager.GetInstance() in 002 VirtualWalletParamsPage).
+        /// </summary>
+        public static BuildingSystemManager GetInstance() => ManagerRegistry.BuildingSystems;
+
+        /// <summary>
         /// The name of the stored building system of the reader the app is connected to now
         /// (ReaderManager.PKIReaderConnected, through its card system); empty when none is.
         /// </summary>

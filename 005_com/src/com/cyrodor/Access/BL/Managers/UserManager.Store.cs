@@ -90,5 +90,10 @@ namespace com.cyrodor.Access.BL.Managers
                 return Task.FromResult(Convert.ToBase64String(aes.Key));
             }
         }
+
+        /// <summary>
+        /// The instance ManagerRegistry keeps (UserManager.GetInstance() in 002 VirtualWalletParamsPage).
+        /// </summary>
+        public static UserManager GetInstance() => global::Platform.ManagerRegistry.Users;
     }
 }

@@ -1141,5 +1141,14 @@ namespace com.cyrodor.Access.BL.Managers
             }
         }
         #endregion
+
+        /// <summary>
+        /// The first stored user that meets the condition, or null (AccountLoader's invitation
+        /// popup looks the invited account's user up this way).
+        /// </summary>
+        public User Get(System.Func<User, bool> condition)
+        {
+            return GetAll(condition)?.FirstOrDefault();
+        }
     }
 }

@@ -87,6 +87,24 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         read_wifi_info,
         calculate_wifi_status,
         generate_transport_key,
-        factory_reset
+        factory_reset,
+
+        /// <summary>
+        /// The page-level requests of the sensor parameter pages (BaseParamsPage): a new reader
+        /// and a changed one; PelririoCommander maps them to the scripts above.
+        /// </summary>
+        ADD_READER,
+        CHANGE_PARAMS,
+
+        /// <summary>
+        /// The requests of SensorParamPage (a new reader: Trigger, a changed one: Update; each with the
+        /// auto-disconnect form) and of VirtualWalletParamsPage; PelririoCommander maps them too.
+        /// </summary>
+        Trigger,
+        TriggerAutoDisconnect,
+        Update,
+        UpdateAutoDisconnect,
+        VIRTUAL_WALLET,
+        VIRTUAL_WALLET_EDIT
     }
 }

@@ -1,0 +1,13 @@
+namespace App.Security
+{
+    /// <summary>
+    /// The icons of the invitation popup's buttons (missing from the first commit; written from its
+    /// caller AccountLoader): the names of their images.
+    /// </summary>
+    public static class IconFontResource
+    {
+        public const string IC_check = "ic_check.png";
+        public const string IC_State_Warning = "ic_state_warning.png";
+        public const string IC_Arrow_Right = "ic_arrow_right.png";
+    }
+}

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using AccessUtilities;
+using com.cyrodor.access.Motion.Services;
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.UI.Pages;
+using Cyteno.Core.Services;
+using Plugin.SimpleAudioPlayer;
+
+namespace App.Security
+{
+    /// <summary>
+    /// The members LockScreenApp calls and does not declare (missing from the first commit; written
+    /// from its lines and its callers AccountLoader and AccessHelper): the running instance, the
+    /// start that completes the readiness the callers wait for, the shake-to-open and alarm handling
+    /// with their guards, and the handlers it registers.
+    /// </summary>
+    public partial class LockScreenApp
+    {
+        /// <summary>
+        /// The alarm sound, an embedded resource of the app; the tree ships none, so nothing plays.
+        /// </summary>
+        private const string ALARM_SOUND = "alarm.wav";
+
+        /// <summary>
+        /// True while a shake-to-open runs (the app is busy).
+        /// </summary>
+        private bool bmu;
+
+        /// <summary>
+        /// True while the alarm sound plays.
+        /// </summary>
+        private bool bmt;
+
+        private readonly object bmm = new object();
+
+        private ICommand boe;
+
+        /// <summary>
+        /// The running LockScreenApp; null until one was created.
+        /// </summary>
+        public static LockScreenApp OriginalApplication { get; private set; }
+
+        public LockScreenApp()
+        {
+            OriginalApplication = this;
+            AlarmStateNotifier.Register(OnIsAlarmStateChanged);
+            Motion.RegisterOnShaked += OnShakeHasBeenTriggered;
+        }
+
+        public static LockScreenApp GetInstance()
+        {
+            return OriginalApplication;
+        }
+
+        /// <summary>
+        /// Starts the engine and the card data, registers the NFC listener, shows home when a user
+        /// is signed in (else the sign-in page) on the first start, then releases IsReadyAsync.
+        /// </summary>
+        protected override void OnStart()
+        {
+            base.OnStart();
+            OnBeforeStart();
+            InitializeAuthenticationEngine();
+            OnApplicationResumed(s_isFirstStart);
+            InitializeSupportCardManager();
+            if (s_isFirstStart)
+            {
+                if (global::Platform.ManagerRegistry.Users.GetActiveUser() != null)
+                {
+                    MainPage = CreateMainPage();
+                }
+                else
+                {
+                    var navigationPage = new CustomNavigationPage(CreateLoginPage());
+                    ApplyNavigationStyle(navigationPage.CurrentPage, navigationPage);
+                    MainPage = navigationPage;
+                }
+            }
+            s_isFirstStart = false;
+            s_isInitialized = true;
+            s_startupCompletion.TrySetResult(true);
+        }
+
+        /// <summary>
+        /// Ends when the app has started (OnStart ran).
+        /// </summary>
+        public Task<bool> IsReadyAsync()
+        {
+            return s_startupCompletion.Task;
+        }
+
+        /// <summary>
+        /// The home page, or null while the app shows another root.
+        /// </summary>
+        public com.cyrodor.Access.UI.Pages.MainPage GetMainPage()
+        {
+            return MainPage as com.cyrodor.Access.UI.Pages.MainPage;
+        }
+
+        public bool IsBusy()
+        {
+            return bmu;
+        }
+
+        /// <summary>
+        /// The page an association alert is shown on: the top modal page, else the root.
+        /// </summary>
+        private Xamarin.Forms.Page CurrentNavigationPage
+        {
+            get { return MainPage?.Navigation?.ModalStack.LastOrDefault() ?? MainPage; }
+        }
+
+        /// <summary>
+        /// Shake to open: the nearest of the readers in range is opened with the shake credential,
+        /// as the wallet's push-to-open does (DoorAccessService); bmu holds off a second shake.
+        /// </summary>
+        private async Task SendShakeAlertAsync()
+        {
+            bmu = true;
+            try
+            {
+                var readers = SessionState.GetInstance().GetPelririoEngine()?.scannedPeripherals?
+                    .Select(peripheral => peripheral.AssignedReader)
+                    .Where(reader => reader != null)
+                    .ToList() ?? new List<Reader>();
+                await DoorAccessService.FilterNearestSensorAndAuthenticate(readers, OpenDoorType.Shake);
+            }
+            catch (Exception e)
+            {
+                Log.Error(TAG, e.ToString());
+            }
+            finally
+            {
+                bmu = false;
+            }
+        }
+
+        /// <summary>
+        /// Plays the alarm sound once; bmt holds off a second start while it is loaded.
+        /// </summary>
+        private Task PlayAlarmSoundAsync()
+        {
+            bmt = true;
+            try
+            {
+                var sound = typeof(LockScreenApp).Assembly.GetManifestResourceStream(ALARM_SOUND);
+                if (sound != null)
+                {
+                    var player = CrossSimpleAudioPlayer.Current;
+                    player.Load(sound);
+                    player.Play();
+                }
+            }
+            finally
+            {
+                bmt = false;
+            }
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// An alarm state that is raised sounds the alarm.
+        /// </summary>
+        private void OnIsAlarmStateChanged(bool isAlarmState)
+        {
+            if (isAlarmState)
+            {
+                HandleIsAlarmState();
+            }
+        }
+
+        /// <summary>
+        /// After a rejected association the sign-in page is shown again.
+        /// </summary>
+        private void OnRejectionDismissed()
+        {
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+            {
+                var navigationPage = new CustomNavigationPage(CreateLoginPage());
+                ApplyNavigationStyle(navigationPage.CurrentPage, navigationPage);
+                MainPage = navigationPage;
+            });
+        }
+
+        /// <summary>
+        /// Card emulation runs on Android only.
+        /// </summary>
+        private bool IsSupportedSendOsVal()
+        {
+            return Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android;
+        }
+
+        /// <summary>
+        /// When NFC is turned on, the card data is loaded again for the card emulation.
+        /// </summary>
+        private void OnNfcSettingChanged(bool enabled)
+        {
+            if (enabled)
+            {
+                OnApplicationResumed(false);
+            }
+        }
+    }
+}

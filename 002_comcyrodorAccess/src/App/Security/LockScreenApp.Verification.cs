@@ -1,0 +1,18 @@
+using com.cyrodor.Access.Models;
+using com.cyrodor.Access.UI.Pages;
+
+namespace App.Security
+{
+    /// <summary>
+    /// The verification page AccessHelper falls back to (missing from the first commit; written
+    /// from that caller): an account whose server offers no single sign-on verifies with the
+    /// wallet's verification page, as the App's twin creates it (CreateWalletAuthenticationPage).
+    /// </summary>
+    public partial class LockScreenApp
+    {
+        public virtual LoginPage CreateVerificationPage(string userName, long companyID, AppAction action)
+        {
+            return new WalletAuthVerificationPage(userName, companyID, action);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using com.cyrodor.Access.Models.ModelsExtension;
+
+namespace com.cyrodor.Access.Helper
+{
+    /// <summary>
+    /// The constants the sensor parameter pages read (missing from the first commit; written from
+    /// BaseParamsPage).
+    /// </summary>
+    public static class Conf
+    {
+        public static class Const
+        {
+            /// <summary>
+            /// The longest a sensor configuration may take (ms): the readers' configuration
+            /// processing limit.
+            /// </summary>
+            public const long READER_CONFIG_TIMEOUT = ReaderExtensions.ConfigProcessingTimeMax;
+        }
+    }
+}

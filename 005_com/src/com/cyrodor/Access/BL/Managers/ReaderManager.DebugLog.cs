@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace com.cyrodor.Access.BL.Managers
+{
+    /// <summary>
+    /// The one-command debug log as the sensor parameter pages count it (missing from the first
+    /// commit; written from 002 BaseParamsPage): the configuration tags logDebugOneCommandData has
+    /// dumped so far.
+    /// </summary>
+    public partial class ReaderManager
+    {
+        public IEnumerable<string> OneCommandDataLogs
+        {
+            get { return oneCommandLoggingTags; }
+        }
+    }
+}

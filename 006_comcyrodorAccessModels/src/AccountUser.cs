@@ -1,0 +1,15 @@
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// The sign-in limits of an account's user (missing from the first commit; written from its
+    /// caller, WalletAuthVerificationPage).
+    /// </summary>
+    public static class AccountUser
+    {
+        /// <summary>
+        /// The failed sign-ins after which the account is locked: the sign-in page
+        /// (CredentialPage.onLogin) shows the account as locked from five attempts on.
+        /// </summary>
+        public const int MAX_LOGIN_FAILED = 5;
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace com.cyrodor.Access.Models
+{
+    /// <summary>
+    /// One page of records the server answered (missing from the first commit; written from its
+    /// caller, WalletAuthVerificationPage, which reads the first of its Results).
+    /// </summary>
+    public class PaginationResponse<T>
+    {
+        public PaginationResponse(IList<T> results)
+        {
+            Results = results ?? new List<T>();
+        }
+
+        public IList<T> Results { get; }
+    }
+}
