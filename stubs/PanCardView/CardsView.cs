@@ -181,7 +181,13 @@ namespace PanCardView
         {
             var indicator = IndicatorView as Xamarin.Forms.IndicatorView;
             if (indicator == null && IndicatorView is string name)
-                indicator = this.FindByName<Xamarin.Forms.IndicatorView>(name);
+            {
+                // While the view is being loaded it may not sit in its page's name scope yet.
+                Element scoped = this;
+                while (scoped != null && Xamarin.Forms.Internals.NameScope.GetNameScope(scoped) == null)
+                    scoped = scoped.Parent;
+                indicator = scoped == null ? null : Xamarin.Forms.Internals.NameScope.GetNameScope(scoped).FindByName(name) as Xamarin.Forms.IndicatorView;
+            }
             if (indicator == null)
                 return;
             indicator.Count = ItemsSource?.Count ?? 0;

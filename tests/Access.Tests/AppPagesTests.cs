@@ -295,6 +295,28 @@ namespace Access.Tests
             Assert.Equal(string.Empty, converter.Convert(null, typeof(string), null, null));
         }
 
+        /// <summary>
+        /// The tutorial (UserGuidePage, as App.Session and the about page open it): the first show
+        /// after the splash hides the back button; the last step empties and disables the skip item,
+        /// and swiping back brings it back.
+        /// </summary>
+        [Fact]
+        public void TheTutorialsLastStepTurnsItsSkipOffAndTheFirstShowHidesBack()
+        {
+            var guide = new UserGuidePage();
+            Assert.False(guide.FindByName<Button>("BackButton").IsVisible);
+            Assert.True(new UserGuidePage { ShowAfterFlashScreen = false }.FindByName<Button>("BackButton").IsVisible);
+
+            guide.PageSelectedIndex = guide.Steps.Count - 1;
+            Assert.True(guide.IsFinalStep);
+            Assert.False(guide.ToolbarItems[0].IsEnabled);
+            Assert.Equal("", guide.ToolbarItems[0].Text);
+
+            guide.PageSelectedIndex = 0;
+            Assert.False(guide.IsFinalStep);
+            Assert.True(guide.ToolbarItems[0].IsEnabled);
+        }
+
         [Fact]
         public void TransformationsAreTitledByTheirTranslation()
         {

@@ -95,7 +95,7 @@ namespace com.cyrodor.Access.UI.Pages
            SetResult(null);
         }
 
-            protected override void OnPropertyChanged(string propertyName = null)
+            protected override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
 

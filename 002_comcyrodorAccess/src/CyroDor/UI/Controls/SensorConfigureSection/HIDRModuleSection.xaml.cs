@@ -219,7 +219,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         /// Side effects run before the base call so dependent flags are updated by the time
         /// listeners see the change.
         /// </summary>
-        protected override void OnPropertyChanged(string propertyName = null)
+        protected override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             switch (propertyName)
             {
