@@ -22,5 +22,13 @@ namespace com.cyrodor.Access
         {
             return ManagerRegistry.BuildingSystems;
         }
+
+        /// <summary>
+        /// The stored users (A.ErrorHandler: ManagerLocator.UserManager()).
+        /// </summary>
+        public static UserManager UserManager()
+        {
+            return ManagerRegistry.Users;
+        }
     }
 }

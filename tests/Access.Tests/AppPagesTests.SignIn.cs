@@ -31,7 +31,7 @@ namespace Access.Tests
         }
 
         /// <summary>Keeps the titles of the notices the pages show (a toast goes to the notificator).</summary>
-        private class NoticeRecorder : IToastNotificator
+        internal class NoticeRecorder : IToastNotificator
         {
             public readonly List<string> Titles = new List<string>();
 

@@ -36,25 +36,6 @@ namespace Access.Tests
             DependencyService.Register<Platform.IPlatformService, com.cyrodor.Access.Droid.Services.ShareAppServiceDroid>();
         }
 
-        /// <summary>Keeps the titles of the notices the pages show (a toast goes to the notificator).</summary>
-        private class NoticeRecorder : IToastNotificator
-        {
-            public readonly List<string> Titles = new List<string>();
-
-            public Task<bool> Notify(AppMessageTypeSeverity type, string title, string description, TimeSpan duration)
-            {
-                lock (Titles)
-                    Titles.Add(title);
-                return Task.FromResult(false);
-            }
-
-            public bool IsShowing() => false;
-
-            public void Dismiss() { }
-
-            public void Hide() { }
-        }
-
         /// <summary>The device's folders as the platform gives them, keeping the credential folders removed.</summary>
         private class FolderRecorder : ServerClientTests.TestDevice
         {
@@ -73,7 +54,7 @@ namespace Access.Tests
             }
         }
 
-        private readonly NoticeRecorder iNotices = new NoticeRecorder();
+        private readonly AppPagesSignInTests.NoticeRecorder iNotices = new AppPagesSignInTests.NoticeRecorder();
         private readonly FolderRecorder iFolders = new FolderRecorder();
         private readonly IToastNotificator iPreviousNotificator;
 

@@ -9,6 +9,9 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Utils;
 using Cyteno.Core.Extensions;
 using Cyteno.Core.Services;
+using Error = global::App.Auth.ServiceException;
+using ManagerLocator = com.cyrodor.Access.ManagerLocator;
+using PasswordChangePage = com.cyrodor.Access.UI.Pages.ForgetPasswordPage;
 
 namespace A
 {
@@ -73,12 +76,12 @@ namespace A
         {
             switch (error.GetErrorCode())
             {
-                case ErrorCodes.UserArchived:
+                case ErrorCodes.USER_HAS_ARCHIVED:
                     {
                         await Toast.Error(126, TranslationData.ERROR, TranslationData.ERROR_USER_HAS_ARCHIVED, true, true, 2);
                         break;
                     }
-                case ErrorCodes.UserRemovedFromCompanySuccessfully:
+                case ErrorCodes.LOGIN_USER_HAS_ARCHIVED:
                     {
                         if (Device.Info.AppPackageType.IsAdminOrPelririoAdminApp())
                         {
@@ -90,7 +93,7 @@ namespace A
                         }
                         break;
                     }
-                case ErrorCodes.UserRemovedFromPrimaryCompany:
+                case ErrorCodes.COMPANY_IS_DENIED:
                     {
                         // Only the app whose package type is the enum default shows the
                         // denied-company alert; other package types stay silent.
@@ -137,7 +140,7 @@ namespace A
         {
             // Only SSO logins get the permission alert; other login types are treated as handled
             // silently.
-            if (loginService.CurrentLoginType() == LoginType.Sso)
+            if (loginService.CurrentLoginType() == LoginType.Google)
             {
                 await Toast.Error(124, TranslationData.ERROR, TranslationData.ERROR_PERMISSION_GOOGLE, true, true, 2);
             }
@@ -148,7 +151,7 @@ namespace A
         {
             // With no known login type there is nothing saved to clear, so the alert is shown;
             // otherwise the saved login is cleared without an alert.
-            if (loginService.CurrentLoginType() == LoginType.Unknow)
+            if (loginService.CurrentLoginType() == LoginType.NotLogin)
             {
                 await Toast.Error(111, TranslationData.ERROR, TranslationData.ERROR_UNKNOWN_ACCOUNT, true, true, 2);
             }
@@ -161,7 +164,7 @@ namespace A
 
         public static async Task<bool> HandlePasswordExpired(LoginService loginService)
         {
-            if (loginService.CurrentLoginType() == LoginType.Unknow)
+            if (loginService.CurrentLoginType() == LoginType.NotLogin)
             {
                 await Toast.Error(140, TranslationData.ERROR, TranslationData.ERROR_PASSWORD_EXPIRED, true, true, 2);
             }

@@ -7,6 +7,7 @@ using Cyteno.Core.Extensions;
 using Cyteno.Core.JSON;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
+using Resources;
 
 namespace AccessApp {
     public partial class AccessApplication : Draritia.Core.Application {
@@ -19,7 +20,7 @@ namespace AccessApp {
             if (StartScreenTask == null) {
                 // The start page is shown only after the secure screen wait, so it never appears
                 // before that screen is ready.
-                await SecureScreen.TryWaitSecureScreen();
+                await global::Platform.ApplicationService.TryWaitSecureScreen();
                 StartScreenTask = ShowStartPage(CreateStartPage(), false, false);
                 await StartScreenTask;
 
@@ -28,7 +29,7 @@ namespace AccessApp {
                 if (TaskWaitApp != null) {
                     TaskWaitApp.TrySetResult(true);
                     GetNavigationReadyCommand()?.Execute(null);
-                    App.endAppTag(new EventModel() { result = EventResult.SUCCESS, message = textResources.getString("text-success-wallet") });
+                    App.Auth.EventTracker.endAppTag(new EventModel() { result = EventResult.SUCCESS, message = textResources.getString("text-success-wallet") });
                 }
             }
         }
@@ -46,7 +47,7 @@ namespace AccessApp {
         private async Task InitializeReviewRoleIfNecessary() {
             // Developer mode is enabled before the review role change, and this happens even when
             // ReviewController is null.
-            CredentialManager.enableDeveloperModeForActiveUser();
+            global::Platform.ManagerRegistry.Users.enableDeveloperModeForActiveUser();
             if (ReviewController != null)
                 await ReviewController.RoleChanged();
         }
@@ -82,23 +83,23 @@ namespace AccessApp {
             try {
                 // Decoding waits until the app is ready so the handlers below run against an
                 // initialized app.
-                await TaskHelper.RunAsync(() => WaitUntilReady(), null);
+                await com.cyrodor.Access.TaskHelper.RunAsync(() => WaitInitNavigation(), null);
                 Log.Privacy(Tag, string.Concat(StringTable.Bz(), data));
                 string json = StringExtension.Base64Decode(data);
                 Log.Privacy(Tag, string.Concat(StringTable.bA(), json));
                 JSONObject jsonData = new JSONObject(json);
                 // The raw Base64 input is stored, not the decoded JSON.
-                LinkManager.LastDeepLinkData = data;
+                LinkManager.GetInstance().LastDeepLinkData = data;
                 IsProcessingDataFromDeepLink = false;
 
                 // A link type with no case falls through and returns null.
-                switch (LinkManager.OpenFromUrlType) {
-                    case LinkType.ResetCredential:
+                switch (LinkManager.GetInstance().OpenFromUrlType) {
+                    case LinkType.ResetPassword:
                         return await ProcessResetCredentialLink(jsonData, false, null);
-                    case LinkType.ActivateAccount:
+                    case LinkType.Active:
                         return await ProcessActivationLink(jsonData);
-                    case LinkType.Invitation:
-                        await new InvitationHandler().HandleInvitation(new InvitationNotification(jsonData), null);
+                    case LinkType.Invite:
+                        await new App.Security.AccountLoader().HandleInvitationAsync(new InvitationNotification(jsonData), null);
                         return null;
                     case LinkType.AcceptCredential:
                         await ProcessAcceptCredentialLink(jsonData);
@@ -110,7 +111,7 @@ namespace AccessApp {
             } catch (Exception ex) {
                 // Failures are reported and swallowed, so callers see null rather than an
                 // exception.
-                await ErrorReporter.GetListener().ExceptionHandled(ex, false);
+                await App.Access.ListenerRegistry.GetListener().ExceptionHandled(ex, false);
             }
             return null;
         }

@@ -129,6 +129,17 @@ namespace com.cyrodor.Access.UI.Pages
         }
 
         /// <summary>
+        /// The password change of the active user through the app's UI, on the main page (the
+        /// error handlers' PasswordChangePage.ShowAsync); the user when the password was changed,
+        /// else null.
+        /// </summary>
+        public static Task<User> ShowAsync(PasswordChangeType changeType)
+        {
+            var user = global::Platform.ManagerRegistry.Users.GetActiveUser(false);
+            return AccessUtilities.SessionState.GetInstance().GetPrimaryCredentials().ChangePassword(Application.Current.MainPage.Navigation, user?.UserName, user?.Company, changeType);
+        }
+
+        /// <summary>
         /// The busy popup over the page while a step of the change runs; the popup always covers
         /// the whole page, and token runs when the user cancels it.
         /// </summary>

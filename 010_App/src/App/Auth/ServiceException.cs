@@ -122,5 +122,21 @@ namespace App.Auth
 
             return this.GetServerMessage().GetString(Resources.StringTable.Fg());
         }
+
+        /// <summary>
+        /// The code of the error as A.ErrorHandler reads it (Error.GetErrorCode): the exception code.
+        /// </summary>
+        public ErrorCodes GetErrorCode() => GetExceptionCode();
+
+        /// <summary>
+        /// The server's description of the error (A.ErrorHandler's details); empty when it sent none.
+        /// </summary>
+        public string GetDetails() => getErrorDescription();
+
+        /// <summary>
+        /// The user the failed call was made for: onError stores it through SetElapsed; long.MinValue
+        /// when none was given.
+        /// </summary>
+        public long GetUserId() => GetElapsed();
     }
 }

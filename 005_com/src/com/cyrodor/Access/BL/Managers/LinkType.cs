@@ -10,6 +10,9 @@ namespace com.cyrodor.Access.BL.Managers
         ResetPassword,
         Invite,
         Login,
-        OtpLogin
+        OtpLogin,
+        // The credential links AccessApp's ProcessDeepLinkData names; no route of the app gives them.
+        AcceptCredential,
+        TransferCredential
     }
 }
