@@ -104,7 +104,8 @@ namespace com.cyrodor.Access.Server
     {
         private const string CREDENTIAL_FOLDER = "credentials";
 
-        // The kind of the credential a verified account signs in with again.
+        // The kind of the credential a verified account signs in with again (a guess: no file
+        // gives its value).
         public const string SYSTEM_VERIFIED = "vf";
 
         private static string credentialFolder(string account)
@@ -211,7 +212,7 @@ namespace com.cyrodor.Access.Server
 
         /// <summary>
         /// The account's e-mail as the events carry it: its SHA-256 (hex) of the lower-case
-        /// address, so that no address is recorded.
+        /// address, so that no address is recorded (a guess: no file says how it is formed).
         /// </summary>
         public static string AccountHash(string email)
         {
