@@ -45,10 +45,11 @@ namespace c
 
         private async Task OnPagePropertyChanged(object sender, PropertyChangedEventArgs args, WalletSetting walletSetting)
         {
-            // Only the page type returned by GetObserverType() is handled; events from any other sender are
-            // ignored.
+            // Only the page type returned by GetObserverType() is handled; events from any other
+            // sender are ignored.
             if (this.GetObserverType() != sender.GetType()) return;
-            // GetObservableModelPropertyKeyByViewModelProperty() maps setting property to page property, so it is inverted here to look up the
+            // GetObservableModelPropertyKeyByViewModelProperty() maps setting property to page
+            // property, so it is inverted here to look up the
             // setting property from the page property that changed. Duplicate page property names
             // would make ToDictionary throw.
             Dictionary<string, string> settingNames = this.GetObservableModelPropertyKeyByViewModelProperty().ToDictionary(pair => pair.Value, pair => pair.Key);
@@ -199,7 +200,8 @@ namespace c
                     property3.SetValue(page, walletSetting.IsAutoStartWalletNearSensor);
                 }
             }
-            // The page's auto-start value is set first, then overwritten by this loop if GetObservableModelPropertyKeyByViewModelProperty() also
+            // The page's auto-start value is set first, then overwritten by this loop if
+            // GetObservableModelPropertyKeyByViewModelProperty() also
             // lists that property.
             foreach (KeyValuePair<string, string> keyValuePair in this.GetObservableModelPropertyKeyByViewModelProperty())
             {

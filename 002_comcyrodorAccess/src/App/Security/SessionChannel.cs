@@ -7,8 +7,7 @@ namespace App.Security
     /// The channel DeviceBridge hands session messages to (missing from the first commit; written
     /// from its caller): a process-wide singleton holding one receiver per session id; a message
     /// goes to the receiver of its session, and is dropped when the session has none (nothing in
-    /// the tree opens one). StopAll ends
-    /// every session.
+    /// the tree opens one). StopAll ends every session.
     /// </summary>
     public class SessionChannel
     {
