@@ -7,13 +7,13 @@ namespace App.Access
         /// </summary>
         public static async System.Threading.Tasks.Task<string> SendRequestAsync(long id, string payload, long reference, long extra = 0)
         {
-            var response = await global::Credentials.AccessService.GetInstance().SendRequestAsync(id, payload, reference, extra).configureAwait();
+            var response = await global::Credentials.AccessService.GetInstance().SendRequestAsync(id, payload, reference, extra).ConfigureAwait(false);
             return response.toJson();
         }
 
         public static async System.Threading.Tasks.Task<string> SendTimedRequestAsync(long id, string payload, long reference, long extra = 0)
         {
-            var response = await global::Credentials.AccessService.GetInstance().SendRequestAsync(id, payload, reference, extra).configureAwait();
+            var response = await global::Credentials.AccessService.GetInstance().SendRequestAsync(id, payload, reference, extra).ConfigureAwait(false);
             return response.toJson();
         }
     }
