@@ -3,8 +3,8 @@ using Access.Sdk;
 namespace A
 {
     /// <summary>
-    /// The service getters of K (missing from the first commit; written from its callers: K.a()
-    /// in A/J.cs, c/w.cs and the twin A.dc): each hands out the app's service of the asked type from
+    /// The service getters of K (missing from the first commit; written from their callers in
+    /// A/J.cs and c/w.cs): each hands out the app's service of the asked type from
     /// Access.Sdk.ServiceLocator; the receiver only makes the call available from it.
     /// </summary>
     public static partial class K
@@ -15,11 +15,6 @@ namespace A
         }
 
         public static T A<T>(this object owner) where T : ISessionService
-        {
-            return ServiceLocator.get<T>();
-        }
-
-        public static T a<T>(this object owner) where T : ISessionService
         {
             return ServiceLocator.get<T>();
         }

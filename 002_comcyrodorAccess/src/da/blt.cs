@@ -1,41 +1,15 @@
 namespace da
 {
     /// <summary>
-    /// The hidden-string table of the obfuscated classes of 002 (A.J, A.l, c.w, the App twin A.dc and
-    /// B.N/B.n): each accessor hands out one encoded string. Its data and decoder are not in the
-    /// first commit and are not written (PLAN.md, Hidden strings): every accessor returns null.
+    /// The hidden-string table of the obfuscated classes of 002 (the accessors A.J and c.w read):
+    /// each accessor hands out one encoded string. Its data and decoder are not in the first commit
+    /// and are not written (PLAN.md, Hidden strings): every accessor returns null.
     /// </summary>
     public static class blt
     {
-        public static string @as() => null;
-        public static string A() => null;
-        public static string B() => null;
-        public static string BQ() => null;
-        public static string BU() => null;
-        public static string BV() => null;
-        public static string BW() => null;
-        public static string BX() => null;
-        public static string Bt() => null;
-        public static string Bu() => null;
-        public static string Bw() => null;
-        public static string C() => null;
-        public static string CD() => null;
-        public static string CO() => null;
-        public static string CQ() => null;
-        public static string CR() => null;
-        public static string CS() => null;
-        public static string CT() => null;
-        public static string Cn() => null;
-        public static string Cp() => null;
-        public static string Cq() => null;
-        public static string Cr() => null;
-        public static string Cs() => null;
-        public static string D() => null;
-        public static string DA() => null;
         public static string E() => null;
         public static string P() => null;
         public static string R() => null;
-        public static string a() => null;
         public static string aK() => null;
         public static string aL() => null;
         public static string aM() => null;
@@ -43,7 +17,6 @@ namespace da
         public static string aO() => null;
         public static string aP() => null;
         public static string aQ() => null;
-        public static string aS() => null;
         public static string aj() => null;
         public static string ak() => null;
         public static string al() => null;
@@ -52,13 +25,7 @@ namespace da
         public static string ao() => null;
         public static string ap() => null;
         public static string aq() => null;
-        public static string ar() => null;
-        public static string b() => null;
-        public static string bF() => null;
-        public static string bG() => null;
         public static string bV() => null;
-        public static string ba() => null;
-        public static string bf() => null;
         public static string bv() => null;
         public static string cC() => null;
         public static string cJ() => null;
@@ -69,8 +36,6 @@ namespace da
         public static string cO() => null;
         public static string cP() => null;
         public static string cQ() => null;
-        public static string cT() => null;
-        public static string cZ() => null;
         public static string ci() => null;
         public static string cj() => null;
         public static string ck() => null;
@@ -79,8 +44,6 @@ namespace da
         public static string cn() => null;
         public static string co() => null;
         public static string cp() => null;
-        public static string cz() => null;
-        public static string d() => null;
         public static string k() => null;
     }
 }
