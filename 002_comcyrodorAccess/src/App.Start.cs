@@ -69,6 +69,7 @@ namespace com.cyrodor.Access
             // The SDK loggers follow the configured level; a failure is only logged.
             InitLogging(EnumExtension.ConvertFrom(Configuration.Get().LogLevel)).ContinueWith(
                 (task) => Cyteno.Core.Services.Log.Error(TAG, task.Exception.ToString()), TaskContinuationOptions.OnlyOnFaulted);
+            OnLockScreenStart();
             showFirstPages();
         }
 
@@ -82,6 +83,7 @@ namespace com.cyrodor.Access
         {
             base.OnResume();
             iResuming?.Invoke(this, EventArgs.Empty);
+            OnApplicationResumed(false);
             Cyteno.Core.Services.AppVisibilityService.GetInstance().NotifyAppActivated();
         }
 

@@ -66,12 +66,10 @@ namespace Access.Tests
         [Fact]
         public async Task AnOpenDoorForADoorStillOpeningIsSkippedButAnotherDoorIsNot()
         {
-            // The lock-screen app that the door request waits for; it has not started yet, so the
-            // first request stays in progress (up to its 20 s wait). Application.Current is kept.
-            var current = Application.Current;
-            if (LockScreenApp.GetInstance() == null)
-                new LockScreenApp();
-            Application.Current = current;
+            // The App that the door request waits for; it shows no home page, so the first request
+            // stays in progress (up to its 20 s wait).
+            if (com.cyrodor.Access.App.GetInstance() == null)
+                new com.cyrodor.Access.App();
             var loader = new AccountLoader();
             Func<long, BuildingAccessNotification> openDoor = id => new BuildingAccessNotification(new JSONObject()) { NotifyAction = BuildingAccessAction.OpenDoor, BuildingAccessId = id };
 

@@ -96,7 +96,7 @@ namespace App.Security
 
             // Reached when the lookup returned null or the server supports none of the three
             // kinds.
-            return LockScreenApp.GetInstance().CreateVerificationPage(email, origin, boundary);
+            return com.cyrodor.Access.App.GetInstance().CreateVerificationPage(email, origin, boundary);
         }
 
         /// <summary>

@@ -338,11 +338,11 @@ namespace App.Security
         /// <returns></returns>
         private async Task PollSyncAsync()
         {
-            await LockScreenApp.GetInstance().IsReadyAsync();
+            await com.cyrodor.Access.App.GetInstance().IsReadyAsync();
 
             // Checks every 100 ms until a main page exists, the app is not busy and the
             // first-launch flag is cleared.
-            while (LockScreenApp.GetInstance().GetMainPage() == null || LockScreenApp.GetInstance().IsBusy() || OfflineMode.IsFirstTime())
+            while (com.cyrodor.Access.App.GetInstance().GetMainPage() == null || com.cyrodor.Access.App.GetInstance().IsBusy() || OfflineMode.IsFirstTime())
             {
                 await Task.Delay(100);
             }

@@ -4,7 +4,8 @@ namespace App.Security
 {
     /// <summary>
     /// Tells the app when the alarm state changes (missing from the first commit; written from its
-    /// caller LockScreenApp, which registers and unregisters its handler OnIsAlarmStateChanged).
+    /// caller, the App's LockScreenApp.cs, which registers and unregisters its handler
+    /// OnIsAlarmStateChanged).
     /// Nothing in the tree raises the alarm state.
     /// </summary>
     public static class AlarmStateNotifier

@@ -3,7 +3,7 @@ using System.Diagnostics;
 namespace App.Security
 {
     /// <summary>
-    /// The debug texts of LockScreenApp (missing from the first commit; written from that caller):
+    /// The debug texts of the App's LockScreenApp.cs (missing from the first commit; written from that caller):
     /// the log levels its structured messages carry ("x|Info|Sync:done"), their separators, and the
     /// messages it logs. Start marks the time from which DoneElapsedTime measures.
     /// </summary>

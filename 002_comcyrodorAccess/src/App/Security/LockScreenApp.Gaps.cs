@@ -9,16 +9,17 @@ using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Pages;
 using Cyteno.Core.Services;
 using Plugin.SimpleAudioPlayer;
+using App.Security;
 
-namespace App.Security
+namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The members LockScreenApp calls and does not declare (missing from the first commit; written
-    /// from its lines and its callers AccountLoader and AccessHelper): the running instance, the
-    /// start that completes the readiness the callers wait for, the shake-to-open and alarm handling
-    /// with their guards, and the handlers it registers.
+    /// The members LockScreenApp (LockScreenApp.cs, now a piece of the App) calls and does not
+    /// declare (missing from the first commit; written from its lines and its callers AccountLoader
+    /// and AccessHelper): the start that completes the readiness the callers wait for, the
+    /// shake-to-open and alarm handling with their guards, and the handlers it registers.
     /// </summary>
-    public partial class LockScreenApp
+    public partial class App
     {
         /// <summary>
         /// The alarm sound, an embedded resource of the app; the tree ships none, so nothing plays.
@@ -40,46 +41,28 @@ namespace App.Security
         private ICommand boe;
 
         /// <summary>
-        /// The running LockScreenApp; null until one was created.
+        /// The running App, under the name LockScreenApp's lines use.
         /// </summary>
-        public static LockScreenApp OriginalApplication { get; private set; }
-
-        public LockScreenApp()
+        private static App OriginalApplication
         {
-            OriginalApplication = this;
-            AlarmStateNotifier.Register(OnIsAlarmStateChanged);
-            Motion.RegisterOnShaked += OnShakeHasBeenTriggered;
-        }
-
-        public static LockScreenApp GetInstance()
-        {
-            return OriginalApplication;
+            get { return Instance; }
         }
 
         /// <summary>
-        /// Starts the engine and the card data, registers the NFC listener, shows home when a user
-        /// is signed in (else the sign-in page) on the first start, then releases IsReadyAsync.
+        /// LockScreenApp's part of the App's start: on the first start the shake and alarm
+        /// handlers that Unsubscribe removes are registered; each start starts the motion service
+        /// (StartMotionService), loads the card data (OnApplicationResumed) and releases
+        /// IsReadyAsync.
         /// </summary>
-        protected override void OnStart()
+        private void OnLockScreenStart()
         {
-            base.OnStart();
-            OnBeforeStart();
-            InitializeAuthenticationEngine();
-            OnApplicationResumed(s_isFirstStart);
-            InitializeSupportCardManager();
             if (s_isFirstStart)
             {
-                if (global::Platform.ManagerRegistry.Users.GetActiveUser() != null)
-                {
-                    MainPage = CreateMainPage();
-                }
-                else
-                {
-                    var navigationPage = new CustomNavigationPage(CreateLoginPage());
-                    ApplyNavigationStyle(navigationPage.CurrentPage, navigationPage);
-                    MainPage = navigationPage;
-                }
+                AlarmStateNotifier.Register(OnIsAlarmStateChanged);
+                Motion.RegisterOnShaked += OnShakeHasBeenTriggered;
             }
+            StartMotionService();
+            OnApplicationResumed(s_isFirstStart);
             s_isFirstStart = false;
             s_isInitialized = true;
             s_startupCompletion.TrySetResult(true);
@@ -91,14 +74,6 @@ namespace App.Security
         public Task<bool> IsReadyAsync()
         {
             return s_startupCompletion.Task;
-        }
-
-        /// <summary>
-        /// The home page, or null while the app shows another root.
-        /// </summary>
-        public com.cyrodor.Access.UI.Pages.MainPage GetMainPage()
-        {
-            return MainPage as com.cyrodor.Access.UI.Pages.MainPage;
         }
 
         public bool IsBusy()
@@ -147,7 +122,7 @@ namespace App.Security
             bmt = true;
             try
             {
-                var sound = typeof(LockScreenApp).Assembly.GetManifestResourceStream(ALARM_SOUND);
+                var sound = typeof(App).Assembly.GetManifestResourceStream(ALARM_SOUND);
                 if (sound != null)
                 {
                     var player = CrossSimpleAudioPlayer.Current;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using com.cyrodor.access.Motion.Services;
-using com.cyrodor.Access;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.UI.Pages;
@@ -14,15 +13,14 @@ using Cyteno.Core.Services;
 using Xamarin.Forms;
 using NavigationPage = Draritia.Core.UI.Pages.NavigationPage;
 using com.cyrodor.wallet.sdk.lib.Models;
+using App.Security;
 
 
-namespace App.Security {
+namespace com.cyrodor.Access {
 
-    public partial class LockScreenApp : Draritia.Core.Application
+    public partial class App : Draritia.Core.Application
     {
         #region ** fields **
-
-        private static readonly string TAG = typeof(LockScreenApp).FullName;
 
         private static readonly object _syncRoot = new object();
         private static readonly object _object = new object();

@@ -9,7 +9,7 @@ namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
     /// The members of the wallet sign-in page that its callers use and WalletLoginPage.xaml.cs
-    /// does not declare: the constructor App, AccountPage and LockScreenApp call, the account and
+    /// does not declare: the constructor the App and AccountPage call, the account and
     /// server checks behind its commands, and the flags the password page is handed.
     /// </summary>
     public partial class WalletLoginPage
