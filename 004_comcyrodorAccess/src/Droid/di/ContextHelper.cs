@@ -31,6 +31,7 @@ namespace com.cyrodor.Access.Droid.di
             DependencyService.Register<LocalizeService, LocalizeServiceDroid>();
             DependencyService.Register<IFCMService, FCMServiceDroid>();
             DependencyService.Register<DeviceService, DeviceServiceAndroid>();
+            DependencyService.Register<SecurityService, SecurityServiceAndroid>();
             _isInitialized = true;
         }
 
