@@ -8,6 +8,8 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("host")]
+
 namespace Android.App
 {
     public class Application : ContextWrapper
@@ -213,7 +215,13 @@ namespace Android.App
             OnRequestPermissionsResult(requestCode, permissions, results);
         }
 
-        public void RunOnUiThread(Action action) => action();
+        /// <summary>Runs the action now on the main looper's thread (or with no main looper), else posts it there.</summary>
+        public void RunOnUiThread(Action action)
+        {
+            var main = Looper.MainLooper;
+            if (main == null || main.IsCurrentThread) action();
+            else new Handler(main).Post(action);
+        }
 
         /// <summary>The view with this id in the content view, or null.</summary>
         public T FindViewById<T>(int id) where T : View => Window.FindViewById<T>(id);
@@ -235,6 +243,14 @@ namespace Android.App
             if (type == null || !typeof(Activity).IsAssignableFrom(type))
                 throw new ActivityNotFoundException("No Activity found to handle " + intent);
             var previous = Top;
+            if ((intent.Flags & ActivityFlags.SingleTop) != 0 && previous != null && previous.GetType() == type)
+            {
+                // The activity on top gets the intent as a new one instead of a second instance.
+                previous.PerformPause();
+                previous.PerformNewIntent(intent);
+                previous.PerformResume();
+                return;
+            }
             previous?.PerformPause();
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;

@@ -127,6 +127,14 @@ namespace Android.Runtime
             };
         }
 
+        /// <summary>Raises an exception the main looper's message did not catch; true when a handler handled it.</summary>
+        internal static bool Raise(Exception e)
+        {
+            var args = new RaiseThrowableEventArgs(e);
+            raiser?.Invoke(null, args);
+            return args.Handled;
+        }
+
         public static event EventHandler<RaiseThrowableEventArgs> UnhandledExceptionRaiser
         {
             add { raiser += value; }

@@ -84,6 +84,21 @@ namespace Firebase.Messaging
 
         public virtual void OnNewToken(string token) { }
 
+        /// <summary>A message Firebase starts the service with: its extras are the data, gcm.notification.* the notification part.</summary>
+        public override Android.App.StartCommandResult OnStartCommand(Android.Content.Intent intent, Android.App.StartCommandFlags flags, int startId)
+        {
+            if (intent?.Action == "com.google.firebase.MESSAGING_EVENT")
+            {
+                var data = new Dictionary<string, string>();
+                foreach (var key in intent.Extras?.KeySet() ?? new List<string>())
+                    if (!key.StartsWith("gcm.notification.")) data[key] = intent.Extras.GetString(key);
+                var title = intent.Extras?.GetString("gcm.notification.title");
+                var body = intent.Extras?.GetString("gcm.notification.body");
+                OnMessageReceived(new RemoteMessage(data, title == null && body == null ? null : new RemoteMessage.Notification(title, body)));
+            }
+            return Android.App.StartCommandResult.NotSticky;
+        }
+
         public override Android.OS.IBinder OnBind(Android.Content.Intent intent) => null;
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.CommunityToolkit's MediaElement (the package is not served here). This host
-// has no video player: a source that is set cannot be played, so the element reports MediaFailed.
+// has no video player: once the element is shown (its page appears) with a source, the source cannot
+// be played, so the element reports MediaFailed.
 using System;
 using Xamarin.CommunityToolkit.Core;
 using Xamarin.Forms;
@@ -40,10 +41,50 @@ namespace Xamarin.CommunityToolkit.UI.Views
             set { SetValue(AutoPlayProperty, value); }
         }
 
+        private Page page;
+
+        private bool shown;
+
         private void OnSourceChanged()
         {
-            if (Source != null && AutoPlay)
+            if (shown && Source != null && AutoPlay)
                 MediaFailed?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            watch(this);
+        }
+
+        /// <summary>Finds the page the element is on; until it is on one, the topmost parent is watched.</summary>
+        private void watch(Element element)
+        {
+            while (element.Parent != null && !(element is Page))
+                element = element.Parent;
+            if (element is Page found)
+            {
+                if (page != null) page.Appearing -= onAppearing;
+                page = found;
+                page.Appearing += onAppearing;
+            }
+            else if (element != this)
+            {
+                element.PropertyChanged += onParentChanged;
+            }
+        }
+
+        private void onParentChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(Parent)) return;
+            ((Element)sender).PropertyChanged -= onParentChanged;
+            watch(this);
+        }
+
+        private void onAppearing(object sender, EventArgs e)
+        {
+            shown = true;
+            OnSourceChanged();
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android.dll): Forms.Init gives
-// Xamarin.Forms its platform services on this machine, with no screen and no UI looper: work meant
-// for the main thread runs on the calling thread, timers run on the thread pool, the app's storage
-// is a folder of this machine.
+// Xamarin.Forms its platform services on this machine, with no screen: work meant for the main
+// thread and timer ticks are posted to the main looper (run on the calling thread where no main
+// looper runs, as in a test), the app's storage is a folder of this machine.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,13 +84,20 @@ namespace Xamarin.Forms.Platform.Android
 
         public AndroidPlatformServices(Context context) { this.context = context; }
 
-        public bool IsInvokeRequired => false;
+        static Handler MainHandler => Looper.MainLooper == null ? null : new Handler(Looper.MainLooper);
+
+        public bool IsInvokeRequired => Looper.MainLooper != null && !Looper.MainLooper.IsCurrentThread;
 
         public string RuntimePlatform => Device.Android;
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
-        public void BeginInvokeOnMainThread(Action action) => action();
+        public void BeginInvokeOnMainThread(Action action)
+        {
+            var handler = MainHandler;
+            if (handler == null) action();
+            else handler.Post(action);
+        }
 
         public Ticker CreateTicker() => new PoolTicker();
 
@@ -138,6 +145,16 @@ namespace Xamarin.Forms.Platform.Android
 
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
+            var handler = MainHandler;
+            if (handler != null)
+            {
+                void tick()
+                {
+                    if (callback()) handler.PostDelayed(tick, (long)interval.TotalMilliseconds);
+                }
+                handler.PostDelayed(tick, (long)interval.TotalMilliseconds);
+                return;
+            }
             Timer timer = null;
             timer = new Timer(_ =>
             {
