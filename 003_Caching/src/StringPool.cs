@@ -2,7 +2,8 @@ namespace Caching
 {
     /// <summary>
     /// The caching library's table of hidden strings. Its data and decoder are not part of this
-    /// source, so each accessor returns null (see the README).
+    /// source, so each accessor returns null, except one whose every use is log text (the tag or
+    /// text of a Log line), which returns string.Empty (see the README).
     /// </summary>
     public static class StringPool
     {
@@ -43,27 +44,27 @@ namespace Caching
 
         public static string GetString07()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString08()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString09()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString10()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString11()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString12()
@@ -73,7 +74,7 @@ namespace Caching
 
         public static string GetString13()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString14()
@@ -98,7 +99,7 @@ namespace Caching
 
         public static string GetString18()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString19()
@@ -113,47 +114,47 @@ namespace Caching
 
         public static string GetString21()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString22()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString23()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString24()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString25()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString26()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString27()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString28()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString29()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString30()
@@ -173,22 +174,22 @@ namespace Caching
 
         public static string GetString45()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString46()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString47()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString48()
         {
-            return null;
+            return string.Empty;
         }
 
         public static string GetString49()

@@ -3,7 +3,8 @@ namespace da
     /// <summary>
     /// The hidden-string table of the obfuscated classes of 002 (the accessors A.J and c.w read):
     /// each accessor hands out one encoded string. Its data and decoder are not in the first commit
-    /// and are not written (PLAN.md, Hidden strings): every accessor returns null.
+    /// and are not written (PLAN.md, Hidden strings): every accessor returns null, except one
+    /// whose every use is log text (the tag or text of a Log line), which returns string.Empty.
     /// </summary>
     public static class blt
     {
@@ -16,17 +17,17 @@ namespace da
         public static string aN() => null;
         public static string aO() => null;
         public static string aP() => null;
-        public static string aQ() => null;
+        public static string aQ() => string.Empty;
         public static string aj() => null;
         public static string ak() => null;
         public static string al() => null;
         public static string am() => null;
         public static string an() => null;
         public static string ao() => null;
-        public static string ap() => null;
-        public static string aq() => null;
-        public static string bV() => null;
-        public static string bv() => null;
+        public static string ap() => string.Empty;
+        public static string aq() => string.Empty;
+        public static string bV() => string.Empty;
+        public static string bv() => string.Empty;
         public static string cC() => null;
         public static string cJ() => null;
         public static string cK() => null;

@@ -3,7 +3,9 @@ namespace Resources
 	/// <summary>
 	/// The accessors, cache and Decode that StringTable.cs calls but does not hold. The table's
 	/// data and decoder are not part of this source, so Decode gives null and every accessor here
-	/// returns null (see the README for the requests that cannot be formed for that).
+	/// returns null, except one whose every use is log text (the tag, text or format of a Log
+	/// line), which returns string.Empty, as do such accessors in StringTable.cs (see the README
+	/// for the requests that cannot be formed for that).
 	/// </summary>
 	internal partial class StringTable
 	{
@@ -32,7 +34,7 @@ namespace Resources
 
 		public static string AddUserMessage()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string ApiVersion()
@@ -992,12 +994,12 @@ namespace Resources
 
 		public static string FH()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string FI()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string FIREBASE_KEY()
@@ -1012,12 +1014,12 @@ namespace Resources
 
 		public static string FJ()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string FK()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string FR()
@@ -1067,17 +1069,17 @@ namespace Resources
 
 		public static string Fh()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string Fi()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string Fj()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GK()
@@ -1087,7 +1089,7 @@ namespace Resources
 
 		public static string GL()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GM()
@@ -1102,7 +1104,7 @@ namespace Resources
 
 		public static string GO()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GP()
@@ -1137,12 +1139,12 @@ namespace Resources
 
 		public static string GetBuildSslChain()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetCertVerificationError()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetCertificateErrorValue()
@@ -1192,7 +1194,7 @@ namespace Resources
 
 		public static string GetDeviceUpdateErrorPrefix()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetDeviceUpdatePath()
@@ -1207,12 +1209,12 @@ namespace Resources
 
 		public static string GetFoundCert()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetFoundServerCertResult()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetHardwareKey()
@@ -1267,12 +1269,12 @@ namespace Resources
 
 		public static string GetLoadPortalSettingsError()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetLoadPortalSettingsStackTrace()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetLogTokenType()
@@ -1317,7 +1319,7 @@ namespace Resources
 
 		public static string GetResponseStatusCode()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetRootCertBegin()
@@ -1332,12 +1334,12 @@ namespace Resources
 
 		public static string GetRootCertError()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetRootCertOk()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetSdkDeviceKey()
@@ -1362,7 +1364,7 @@ namespace Resources
 
 		public static string GetStartingRootSearch()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetSuccessKey()
@@ -1382,7 +1384,7 @@ namespace Resources
 
 		public static string GetTryRetrieveRootCert()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string GetUserNameKey()
@@ -1412,7 +1414,7 @@ namespace Resources
 
 		public static string GetWebExceptionCatch()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string Gk()
@@ -1437,7 +1439,7 @@ namespace Resources
 
 		public static string Go()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string Gp()
@@ -1467,17 +1469,17 @@ namespace Resources
 
 		public static string LOG_END()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LOG_SEPARATOR()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LOG_UPDATE_NOTIFICATION()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LastModifiedKey()
@@ -1492,47 +1494,47 @@ namespace Resources
 
 		public static string LogBodyEnd()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderAccount()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderApiVersion()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderDevice()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderEnd()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderEndpoint()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderMethod()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderUserName()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string LogHeaderVersion()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string NoValueErrorCode()
@@ -1557,7 +1559,7 @@ namespace Resources
 
 		public static string P()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string PasswordFormat()
@@ -1622,7 +1624,7 @@ namespace Resources
 
 		public static string ServerLogTag()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string StartKey()
@@ -1717,12 +1719,12 @@ namespace Resources
 
 		public static string UserTokenFailedMessage()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string UserTokenLookupFailedMessage()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string V()
@@ -2627,7 +2629,7 @@ namespace Resources
 
 		public static string dU()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string dV()
@@ -2742,7 +2744,7 @@ namespace Resources
 
 		public static string du()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string dy()
@@ -2882,7 +2884,7 @@ namespace Resources
 
 		public static string p()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string q()
@@ -2897,7 +2899,7 @@ namespace Resources
 
 		public static string s()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string t()
@@ -3022,7 +3024,7 @@ namespace Resources
 
 		public static string gQ()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string gR()
@@ -3067,7 +3069,7 @@ namespace Resources
 
 		public static string gq()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string gr()
@@ -3102,7 +3104,7 @@ namespace Resources
 
 		public static string gx()
 		{
-			return null;
+			return string.Empty;
 		}
 
 		public static string gy()

@@ -75,12 +75,12 @@ namespace Resources
 		/// </summary>
 		public static string GetString737()
 		{
-			return Cache[737] ?? Decode(737, 27306, 83);
+			return Cache[737] ?? Decode(737, 27306, 83) ?? string.Empty;
 		}
 
 		public static string GetString738()
 		{
-			return Cache[738] ?? Decode(738, 27389, 52);
+			return Cache[738] ?? Decode(738, 27389, 52) ?? string.Empty;
 		}
 
 		public static string GetString739()
@@ -296,7 +296,7 @@ namespace Resources
 
 		public static string GetString779()
 		{
-			return Cache[779] ?? Decode(779, 28203, 16);
+			return Cache[779] ?? Decode(779, 28203, 16) ?? string.Empty;
 		}
 
 		public static string GetString780()
@@ -311,17 +311,17 @@ namespace Resources
 
 		public static string GetString782()
 		{
-			return Cache[782] ?? Decode(782, 28241, 35);
+			return Cache[782] ?? Decode(782, 28241, 35) ?? string.Empty;
 		}
 
 		public static string GetString783()
 		{
-			return Cache[783] ?? Decode(783, 28276, 46);
+			return Cache[783] ?? Decode(783, 28276, 46) ?? string.Empty;
 		}
 
 		public static string GetString784()
 		{
-			return Cache[784] ?? Decode(784, 28322, 25);
+			return Cache[784] ?? Decode(784, 28322, 25) ?? string.Empty;
 		}
 
 		public static string GetString785()
@@ -331,22 +331,22 @@ namespace Resources
 
 		public static string GetString786()
 		{
-			return Cache[786] ?? Decode(786, 28363, 28);
+			return Cache[786] ?? Decode(786, 28363, 28) ?? string.Empty;
 		}
 
 		public static string GetString787()
 		{
-			return Cache[787] ?? Decode(787, 28391, 13);
+			return Cache[787] ?? Decode(787, 28391, 13) ?? string.Empty;
 		}
 
 		public static string GetString788()
 		{
-			return Cache[788] ?? Decode(788, 28404, 43);
+			return Cache[788] ?? Decode(788, 28404, 43) ?? string.Empty;
 		}
 
 		public static string GetString789()
 		{
-			return Cache[789] ?? Decode(789, 28447, 37);
+			return Cache[789] ?? Decode(789, 28447, 37) ?? string.Empty;
 		}
 
 		public static string GetString790()
@@ -356,42 +356,42 @@ namespace Resources
 
 		public static string GetString791()
 		{
-			return Cache[791] ?? Decode(791, 28498, 17);
+			return Cache[791] ?? Decode(791, 28498, 17) ?? string.Empty;
 		}
 
 		public static string GetString792()
 		{
-			return Cache[792] ?? Decode(792, 28515, 15);
+			return Cache[792] ?? Decode(792, 28515, 15) ?? string.Empty;
 		}
 
 		public static string GetString793()
 		{
-			return Cache[793] ?? Decode(793, 28530, 13);
+			return Cache[793] ?? Decode(793, 28530, 13) ?? string.Empty;
 		}
 
 		public static string GetString794()
 		{
-			return Cache[794] ?? Decode(794, 28543, 34);
+			return Cache[794] ?? Decode(794, 28543, 34) ?? string.Empty;
 		}
 
 		public static string GetString795()
 		{
-			return Cache[795] ?? Decode(795, 28577, 14);
+			return Cache[795] ?? Decode(795, 28577, 14) ?? string.Empty;
 		}
 
 		public static string GetString796()
 		{
-			return Cache[796] ?? Decode(796, 28591, 12);
+			return Cache[796] ?? Decode(796, 28591, 12) ?? string.Empty;
 		}
 
 		public static string GetString797()
 		{
-			return Cache[797] ?? Decode(797, 28603, 13);
+			return Cache[797] ?? Decode(797, 28603, 13) ?? string.Empty;
 		}
 
 		public static string GetString798()
 		{
-			return Cache[798] ?? Decode(798, 28616, 11);
+			return Cache[798] ?? Decode(798, 28616, 11) ?? string.Empty;
 		}
 
 		public static string GetString799()
@@ -409,12 +409,12 @@ namespace Resources
 
 		public static string GetString801()
 		{
-			return Cache[801] ?? Decode(801, 28653, 52);
+			return Cache[801] ?? Decode(801, 28653, 52) ?? string.Empty;
 		}
 
 		public static string GetString802()
 		{
-			return Cache[802] ?? Decode(802, 28705, 15);
+			return Cache[802] ?? Decode(802, 28705, 15) ?? string.Empty;
 		}
 
 		public static string GetString803()
@@ -560,12 +560,12 @@ namespace Resources
 		/// </summary>
 		public static string GetString830()
 		{
-			return Cache[830] ?? Decode(830, 29318, 64);
+			return Cache[830] ?? Decode(830, 29318, 64) ?? string.Empty;
 		}
 
 		public static string GetString831()
 		{
-			return Cache[831] ?? Decode(831, 29382, 49);
+			return Cache[831] ?? Decode(831, 29382, 49) ?? string.Empty;
 		}
 
 		public static string GetString832()
@@ -674,17 +674,17 @@ namespace Resources
 
 		public static string GetString852()
 		{
-			return Cache[852] ?? Decode(852, 29677, 17);
+			return Cache[852] ?? Decode(852, 29677, 17) ?? string.Empty;
 		}
 
 		public static string GetString853()
 		{
-			return Cache[853] ?? Decode(853, 29694, 17);
+			return Cache[853] ?? Decode(853, 29694, 17) ?? string.Empty;
 		}
 
 		public static string GetString854()
 		{
-			return Cache[854] ?? Decode(854, 29711, 18);
+			return Cache[854] ?? Decode(854, 29711, 18) ?? string.Empty;
 		}
 
 		public static string GetString855()
@@ -1028,17 +1028,17 @@ namespace Resources
 
 		public static string GetString921()
 		{
-			return Cache[921] ?? Decode(921, 30926, 53);
+			return Cache[921] ?? Decode(921, 30926, 53) ?? string.Empty;
 		}
 
 		public static string GetString922()
 		{
-			return Cache[922] ?? Decode(922, 30979, 10);
+			return Cache[922] ?? Decode(922, 30979, 10) ?? string.Empty;
 		}
 
 		public static string GetString923()
 		{
-			return Cache[923] ?? Decode(923, 30989, 20);
+			return Cache[923] ?? Decode(923, 30989, 20) ?? string.Empty;
 		}
 
 		public static string GetString924()
@@ -1086,17 +1086,17 @@ namespace Resources
 
 		public static string GetString932()
 		{
-			return Cache[932] ?? Decode(932, 31129, 17);
+			return Cache[932] ?? Decode(932, 31129, 17) ?? string.Empty;
 		}
 
 		public static string GetString933()
 		{
-			return Cache[933] ?? Decode(933, 31146, 37);
+			return Cache[933] ?? Decode(933, 31146, 37) ?? string.Empty;
 		}
 
 		public static string GetString934()
 		{
-			return Cache[934] ?? Decode(934, 31183, 14);
+			return Cache[934] ?? Decode(934, 31183, 14) ?? string.Empty;
 		}
 
 		public static string GetString935()
@@ -1111,22 +1111,22 @@ namespace Resources
 
 		public static string GetString937()
 		{
-			return Cache[937] ?? Decode(937, 31281, 18);
+			return Cache[937] ?? Decode(937, 31281, 18) ?? string.Empty;
 		}
 
 		public static string GetString938()
 		{
-			return Cache[938] ?? Decode(938, 31299, 16);
+			return Cache[938] ?? Decode(938, 31299, 16) ?? string.Empty;
 		}
 
 		public static string GetString939()
 		{
-			return Cache[939] ?? Decode(939, 31315, 15);
+			return Cache[939] ?? Decode(939, 31315, 15) ?? string.Empty;
 		}
 
 		public static string GetString940()
 		{
-			return Cache[940] ?? Decode(940, 31330, 14);
+			return Cache[940] ?? Decode(940, 31330, 14) ?? string.Empty;
 		}
 
 		public static string GetString941()
