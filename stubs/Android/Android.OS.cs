@@ -211,8 +211,10 @@ namespace Android.Bluetooth
 
         BluetoothAdapter() { }
 
-        /// <summary>This machine has no Bluetooth adapter.</summary>
-        public static BluetoothAdapter DefaultAdapter => null;
+        static readonly BluetoothAdapter phone = new BluetoothAdapter();
+
+        /// <summary>The phone's Bluetooth adapter: it is on, named as this machine, with a fixed address.</summary>
+        public static BluetoothAdapter DefaultAdapter => phone;
 
         public const string ActionRequestEnable = "android.bluetooth.adapter.action.REQUEST_ENABLE";
         public const int StateOff = 10;
@@ -220,9 +222,9 @@ namespace Android.Bluetooth
         public const int StateOn = 12;
         public const int StateTurningOff = 13;
 
-        public string Name => null;
-        public string Address => null;
-        public bool IsEnabled => false;
+        public string Name => global::System.Environment.MachineName;
+        public string Address => "02:00:00:00:00:01";
+        public bool IsEnabled => true;
     }
 }
 

@@ -71,8 +71,9 @@ namespace Android.Runtime
 
         public static IntPtr ToLocalJniHandle(IJavaObject value) => value == null ? IntPtr.Zero : value.Handle;
 
-        // Older generated code (JNIEnv.*) as the SDK binding in 014 calls it. No Java class is loaded
-        // in this process, so looking one up fails as it would on a device lacking the library.
+        // Older generated code (JNIEnv.*) as the SDK binding in 014 calls it (its interface invokers).
+        // These do not reach the Java libraries' classes (Java.Interop's JniClasses): looking one up
+        // fails as it would on a device lacking the library.
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature) => throw new Java.Lang.NoSuchMethodError(name);
         public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => throw new Java.Lang.NoSuchMethodError("");
         public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => throw new Java.Lang.NoSuchMethodError("");
@@ -92,7 +93,8 @@ namespace Android.Runtime
         public static bool IsInstanceOf(IntPtr obj, IntPtr clazz) => JniReferences.Get(obj) != null && JniReferences.Get(obj) == JniReferences.Get(clazz);
         public static string GetClassNameFromInstance(IntPtr jobject) => JniReferences.Get(jobject)?.GetType().FullName;
         public static IntPtr GetObjectClass(IntPtr jobject) => throw new Java.Lang.NoClassDefFoundError(GetClassNameFromInstance(jobject));
-        public static IntPtr NewGlobalRef(IntPtr jobject) => jobject;
+        /// <summary>A reference of its own that holds the object (a managed one too) until it is deleted.</summary>
+        public static IntPtr NewGlobalRef(IntPtr jobject) => JniReferences.Add(JniReferences.Get(jobject));
     }
 }
 

@@ -56,7 +56,7 @@ namespace Java.Lang
 
         public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
         {
-            var value = JniReferences.Get(handle) as T;
+            var value = JniReferences.Peer(handle, typeof(T), ref transfer) as T;
             if (transfer == JniHandleOwnership.TransferLocalRef)
                 JNIEnv.DeleteLocalRef(handle);
             return value;
