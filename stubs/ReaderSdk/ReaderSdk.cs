@@ -45,7 +45,11 @@ namespace ReaderSdk
         }
     }
 
-    /// <summary>The kit's card emulation entry: keeps the app's DESFire delegate.</summary>
+    /// <summary>
+    /// The kit's card emulation entry: keeps the app's DESFire delegate. No generated binding names
+    /// this class: its Java name is the one the binding's Addition (AuthDesfireServiceKit) calls, a
+    /// guess from the Addition's own name and the kit package 015 imports.
+    /// </summary>
     [Register("com/cyrodor/swdk/authv2kit/AuthDesfireServiceKit")]
     class AuthDesfireServiceKit
     {
