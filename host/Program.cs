@@ -2,7 +2,7 @@
 // looper), the process start (the app's Application, then the activity the launcher opens), the
 // screen as text (the page on top, its title and the texts of its visible labels, buttons and
 // entries) and touch and the phone's events as typed lines:
-//   tap TEXT | type FIELD TEXT | back | link URL | push KEY=VALUE... | shake | nfc
+//   tap TEXT | type FIELD TEXT | swipe | back | link URL | push KEY=VALUE... | shake | nfc
 //   background | foreground | quit
 using System;
 using System.Collections;
@@ -25,7 +25,6 @@ namespace Host
         public static int Main(string[] args)
         {
             Looper.PrepareMainLooper();
-            if (System.Environment.GetEnvironmentVariable("HOSTDEBUG") != null) AppDomain.CurrentDomain.FirstChanceException += (s, e) => Console.Error.WriteLine("FCE: " + e.Exception.GetType().Name + ": " + e.Exception.Message + " @ " + new System.Diagnostics.StackTrace(1, false).ToString().Split('\n').Skip(0).Take(12).Aggregate((a, b) => a + " | " + b.Trim()));
             var phone = new Phone(Console.WriteLine);
             var main = new Handler(Looper.MainLooper);
             main.Post(phone.Start);
@@ -56,11 +55,11 @@ namespace Host
     public sealed class Phone
     {
         static readonly Assembly droid = typeof(com.cyrodor.Access.Droid.MainApplication).Assembly;
-        readonly Action<string> show;
+        readonly Action<string> print;
         readonly Handler main = new Handler(Looper.MainLooper);
         Activity top;
 
-        public Phone(Action<string> show) { this.show = show; }
+        public Phone(Action<string> print) { this.print = print; }
 
         /// <summary>The screen as last shown.</summary>
         public string Screen { get; private set; }
@@ -83,14 +82,19 @@ namespace Host
 
         void refresh()
         {
+            show();
+            main.PostDelayed(refresh, 200);
+        }
+
+        void show()
+        {
             var screen = dialog == null ? Describe(TopPage())
                 : string.Join(System.Environment.NewLine, new[] { "== Dialog: " + dialog.Title, dialog.Message }.Concat(dialog.Buttons.Select(b => "[" + b + "]")).Where(l => l != null));
             if (screen != Screen)
             {
                 Screen = screen;
-                show(screen);
+                print(screen);
             }
-            main.PostDelayed(refresh, 200);
         }
 
         /// <summary>Runs one line of touch or a phone's event.</summary>
@@ -102,14 +106,16 @@ namespace Host
             {
                 case "tap": tap(rest); break;
                 case "type": type(rest); break;
+                case "swipe": swipe(); break;
                 case "back": top?.OnBackPressed(); break;
                 case "link": link(rest); break;
                 case "push": push(rest); break;
                 case "shake": shake(0); break;
+                case "nfc": if (!ReaderSdk.Nfc.Tap("0000000001", "Reader 1", 1, 1, null)) print("(no NFC listener)"); break;
                 case "background": top?.PerformPause(); top?.PerformStop(); break;
                 case "foreground": top?.PerformStart(true); top?.PerformResume(); break;
                 case "": break;
-                default: show("? tap TEXT | type FIELD TEXT | back | link URL | push KEY=VALUE... | shake | nfc | background | foreground | quit"); break;
+                default: print("? tap TEXT | type FIELD TEXT | swipe | back | link URL | push KEY=VALUE... | shake | nfc | background | foreground | quit"); break;
             }
         }
 
@@ -120,15 +126,15 @@ namespace Host
         {
             if (page == null) return "(no page)";
             var lines = new List<string> { "== " + page.GetType().Name + (string.IsNullOrEmpty(page.Title) ? string.Empty : ": " + page.Title) };
-            lines.AddRange(page.ToolbarItems.Select(item => "[" + item.Text + "]"));
+            lines.AddRange(page.ToolbarItems.Where(item => !string.IsNullOrEmpty(item.Text)).Select(item => "[" + item.Text + "]"));
             foreach (var element in Visible(page))
             {
                 switch (element)
                 {
-                    case Button button when !string.IsNullOrEmpty(button.Text): lines.Add("[" + button.Text + "]"); break;
+                    case Button _:
+                    case ImageButton _: lines.Add("[" + nameOf(element) + "]"); break;
                     case Label label when !string.IsNullOrEmpty(textOf(label)): lines.Add(textOf(label)); break;
-                    case Entry entry: lines.Add("_" + (entry.Placeholder ?? entry.StyleId) + ": " + entry.Text + "_"); break;
-                    case Editor editor: lines.Add("_" + (editor.Placeholder ?? editor.StyleId) + ": " + editor.Text + "_"); break;
+                    case InputView input: lines.Add("_" + nameOf(input) + ": " + input.Text + "_"); break;
                     case TextCell cell: lines.Add("- " + cell.Text + (string.IsNullOrEmpty(cell.Detail) ? string.Empty : " / " + cell.Detail)); break;
                 }
             }
@@ -136,6 +142,24 @@ namespace Host
         }
 
         static string textOf(Label label) => label.FormattedText?.ToString() ?? label.Text;
+
+        /// <summary>What names a button or field on the screen: its text or placeholder, else its image's file, else its name, else its place among the page's fields.</summary>
+        static string nameOf(Element element)
+        {
+            string named(string text) => string.IsNullOrEmpty(text) ? null : text;
+            var name = element switch
+            {
+                Button button => named(button.Text) ?? named((button.ImageSource as FileImageSource)?.File),
+                ImageButton image => named((image.Source as FileImageSource)?.File),
+                Entry entry => named(entry.Placeholder),
+                Editor editor => named(editor.Placeholder),
+                _ => null,
+            };
+            if (name != null || named(element.StyleId) != null) return name ?? element.StyleId;
+            var page = element;
+            while (page.Parent != null && !(page is Page)) page = page.Parent;
+            return "#" + (Visible(page).OfType<InputView>().ToList().IndexOf(element as InputView) + 1);
+        }
 
         /// <summary>The elements under the page that are shown: visible themselves and in each parent, list items included.</summary>
         public static IEnumerable<Element> Visible(Element element)
@@ -155,7 +179,7 @@ namespace Host
             {
                 var button = dialog.Buttons.FirstOrDefault(b => same(b, text));
                 if (button != null) dialog.Answer(button);
-                else show("(nothing to tap: " + text + ")");
+                else print("(nothing to tap: " + text + ")");
                 return;
             }
             var page = TopPage();
@@ -167,9 +191,9 @@ namespace Host
             }
             foreach (var element in page == null ? Enumerable.Empty<Element>() : Visible(page))
             {
-                if (element is Button button && same(button.Text, text))
+                if (element is IButtonController button && same(nameOf(element), text))
                 {
-                    ((IButtonController)button).SendClicked();
+                    button.SendClicked();
                     return;
                 }
                 if ((element is Label label && same(textOf(label), text)) || (element is TextCell cell && same(cell.Text, text)))
@@ -191,21 +215,29 @@ namespace Host
                     }
                 }
             }
-            show("(nothing to tap: " + text + ")");
+            print("(nothing to tap: " + text + ")");
         }
 
         void type(string line)
         {
             var entries = Visible(TopPage()).OfType<InputView>()
-                .Select(view => (view, name: (view as Entry)?.Placeholder ?? (view as Editor)?.Placeholder ?? view.StyleId))
+                .Select(view => (view, name: nameOf(view)))
                 .Where(e => !string.IsNullOrEmpty(e.name) && line.StartsWith(e.name + " ", StringComparison.OrdinalIgnoreCase))
                 .OrderByDescending(e => e.name.Length).ToList();
             if (entries.Count == 0)
             {
-                show("(no field for: " + line + ")");
+                print("(no field for: " + line + ")");
                 return;
             }
             entries[0].view.Text = line.Substring(entries[0].name.Length + 1);
+        }
+
+        /// <summary>A swipe moves the cards shown to the next one.</summary>
+        void swipe()
+        {
+            var cards = Visible(TopPage()).OfType<PanCardView.CardsView>().FirstOrDefault();
+            if (cards?.ItemsSource != null && cards.SelectedIndex < cards.ItemsSource.Count - 1) cards.SelectedIndex++;
+            else print("(nothing to swipe)");
         }
 
         /// <summary>A link opens the activity whose intent filter takes its scheme; a running one on top gets it as a new intent.</summary>
@@ -245,7 +277,12 @@ namespace Host
         {
             readonly Phone phone;
             public Tracker(Phone phone) { this.phone = phone; }
-            public void OnActivityResumed(Activity activity) => phone.top = activity;
+            public void OnActivityResumed(Activity activity)
+            {
+                if (activity is Xamarin.Forms.Platform.Android.FormsApplicationActivity forms && phone.top != activity)
+                    forms.PagesShown += (sender, e) => phone.show();
+                phone.top = activity;
+            }
             public void OnActivityCreated(Activity activity, Bundle savedInstanceState) { }
             public void OnActivityDestroyed(Activity activity) { if (phone.top == activity) phone.top = null; }
             public void OnActivityPaused(Activity activity) { }

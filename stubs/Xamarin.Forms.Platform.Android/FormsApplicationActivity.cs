@@ -79,21 +79,44 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         readonly List<Page> shownPages = new List<Page>();
-        bool showPending;
+        bool showing, showAgain;
 
         /// <summary>The page the user sees: the last modal page, down to the page each container shows.</summary>
         public Page ShownPage => shownPages.LastOrDefault();
 
+        /// <summary>Raised when the pages on screen have changed.</summary>
+        public event System.EventHandler PagesShown;
+
+        /// <summary>Shows the pages now on the main thread (again once done, when asked while showing them), else posts it there.</summary>
         void PostShowPages()
         {
-            if (showPending) return;
-            showPending = true;
-            Device.BeginInvokeOnMainThread(ShowPages);
+            if (Device.IsInvokeRequired)
+            {
+                Device.BeginInvokeOnMainThread(PostShowPages);
+                return;
+            }
+            if (showing)
+            {
+                showAgain = true;
+                return;
+            }
+            showing = true;
+            try
+            {
+                do
+                {
+                    showAgain = false;
+                    ShowPages();
+                } while (showAgain);
+            }
+            finally
+            {
+                showing = false;
+            }
         }
 
         void ShowPages()
         {
-            showPending = false;
             var pages = new List<Page>();
             for (Page page = application?.MainPage; page != null && !pages.Contains(page);)
             {
@@ -107,6 +130,7 @@ namespace Xamarin.Forms.Platform.Android
                 gone.SendDisappearing();
             shownPages.Clear();
             shownPages.AddRange(pages);
+            PagesShown?.Invoke(this, System.EventArgs.Empty);
             foreach (var page in pages)
             {
                 page.PropertyChanged -= OnShownPageChanged;

@@ -27,8 +27,7 @@ namespace Access.Tests
 
         /// <summary>
         /// The first Configuration.Get() reads the device (the platform's device service) and
-        /// probes leashing, logging the result through a hidden format string (null, see README) on
-        /// which string.Format throws: the tests start from a device whose probe result is stored.
+        /// probes leashing: the tests start from a device whose probe result is stored.
         /// </summary>
         internal static void StoreLeashingProbe()
         {
