@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Threading;
+using System.Reflection;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Hardware;
 using com.cyrodor.Access.Droid;
 using com.cyrodor.Access.UI.Utils;
-using System.Reflection;
 using com.cyrodor.wallet.authV2.binding.Droid.Additions;
 using com.cyrodor.wallet.authV2.Droid.Services.Implementations;
 using Xamarin.Forms;
@@ -110,7 +108,7 @@ namespace Access.Tests
         public async Task AShakeWithNoReaderInRangeTellsTheUserThatNoReaderIsNear()
         {
             createApplication();
-            // Shake to open is on (a stored setting, as a credential's shake option sets it).
+            // Shake to open is on (a stored setting).
             com.cyrodor.Access.Models.Configuration.Get().ShakeBackground = true;
             var registered = DependencyService.Get<IToastNotificator>();
             var notices = new NoticeRecorder();
@@ -135,7 +133,9 @@ namespace Access.Tests
             }
             finally
             {
-                DependencyService.RegisterSingleton(registered);
+                // With none registered before, the recorder stays (a null one cannot be registered).
+                if (registered != null)
+                    DependencyService.RegisterSingleton(registered);
                 com.cyrodor.Access.Models.Configuration.Get().ShakeBackground = false;
             }
         }
