@@ -15,6 +15,7 @@ using com.cyrodor.Access.Models.Events;
 using com.cyrodor.Access.Models.ModelsExtension;
 using com.cyrodor.Access.CyroDor.UI.Controls.AdminInstaller;
 using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
+using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration;
 using com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.UI.Pages;
@@ -430,8 +431,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         {
             try
             {
-                // Configuration needs the server, so it stops early without a connection.
-                if (!await App.CheckInternet())
+                // Configuration needs the server; this check reports online and leaves a missing
+                // connection to the requests that follow.
+                if (!await global::Platform.ConnectivityChecker.CheckInternet())
                 {
                     await Toast.Error(403, TranslationData.ERROR, TranslationData.ERROR_NO_INTERNET, true, true, 2d);
                     return;
@@ -498,7 +500,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
         /// <summary>
         /// Same sequence as updateFirmware, with callbacks that take only the token; the context
-        /// for the stop step is captured by the caller.
+        /// for the stop step is captured by the caller. It ends on the reader's parameter page
+        /// (read-only when isReadOnly), whose result is the configured copy, or null.
         /// </summary>
         public static async Task ConfigReader(ReaderModel reader, INavigation Navigation, Func<CancellationToken, Task<bool>> onstartFunc = null, Func<CancellationToken, Task<bool>> onCompleteFunc = null, bool isReadOnly = false)
         {
@@ -564,11 +567,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 }
 
                 token.ThrowIfCancellationRequested();
-                var paramsPage = new FirmwarePage();
-                paramsPage.BindingContext = new FirmwarePageViewModel()
-                {
-                    Sensor = currentReader.ShallowClone()
-                };
+                var paramsPage = new SensorParamPage(currentReader, false, isReadOnly);
 
                 if (Device.RuntimePlatform == Device.Android)
                 {
@@ -578,7 +577,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 token.ThrowIfCancellationRequested();
 
                 await Navigation.PushModalAsync(paramsPage);
-                if (await paramsPage.Result)
+                if (await paramsPage.Result != null)
                 {
                     currentReader.HardwareInfomation = string.Empty;
                     currentReader.Version = null;
