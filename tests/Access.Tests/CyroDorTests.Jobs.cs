@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using com.cyrodor.Access.BL.Models;
 using com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection;
@@ -9,7 +8,6 @@ using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration;
 using com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.TranslatorUtils.Resources;
-using com.cyrodor.wallet.authV2.Services.Contracts;
 using Cyrodor.ZalleRix.CardSimLib;
 using Platform;
 using Xamarin.Forms;
@@ -36,12 +34,6 @@ namespace Access.Tests
             Cyteno.Core.Services.Log.SetIgnoreLog(true);
             Forms.Init(new Android.App.Activity(), null);
             AccessUtilities.KeyValueStore2.Init();
-            // The language the pages translate their texts to, as MainApplication registers it.
-            DependencyService.Register<Cyteno.Core.Services.LocalizeService, com.cyrodor.Access.Droid.Services.LocalizeServiceDroid>();
-            // The reader SDK (014) is not in this process: its scanning and util services stand
-            // here as a phone with the reader in range whose every request succeeds empty.
-            AuthEngineRegistry.setEngine(DispatchProxy.Create<IAuthV2Scanning, QuietReaderSdk>());
-            AuthEngineRegistry.setEngine(DispatchProxy.Create<IAuthV2Util, QuietReaderSdk>());
         }
 
         public CyroDorJobsTests()
@@ -49,32 +41,12 @@ namespace Access.Tests
             ConfigurationTests.StoreLeashingProbe();
         }
 
-        /// <summary>The reader SDK's services: each call succeeds with an empty answer.</summary>
-        public class QuietReaderSdk : DispatchProxy
-        {
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                if (method.Name == nameof(IAuthV2Util.parseUuid))
-                    return Guid.Parse((string)args[0]);
-                Type type = method.ReturnType;
-                if (type == typeof(Task))
-                    return Task.CompletedTask;
-                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
-                {
-                    Type result = type.GetGenericArguments()[0];
-                    return typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(result)
-                        .Invoke(null, new[] { result.IsValueType ? Activator.CreateInstance(result) : null });
-                }
-                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-            }
-        }
-
         /// <summary>
         /// The app as MainApplication and the main activity start it, with an admin signed in on
         /// this phone; the admin installer page as the home's menu entry creates it (the home
         /// itself is not built in this process: its first page reads the credential store, whose
-        /// database path is a hidden string), the reader in its list as a scan lists it, the tap on
-        /// the reader's row, then on Config. Returns the page the app opened over the installer,
+        /// database path is a hidden string), the reader in its list as a scan lists it (the reader
+        /// SDK's stand-in finds none), the tap on the reader's row, then on Config. Returns the page the app opened over the installer,
         /// shown.
         /// </summary>
         private static async Task<Page> tapConfig(Reader inRange)
@@ -124,7 +96,7 @@ namespace Access.Tests
             var inRange = new Reader
             {
                 Identifier = "lobby", RSSI = -50, Serial = "1234567890ABCDEF", Name = "Lobby-01", FullAdvertisedName = "LOBBY",
-                SensorType = SensorType.READER, Version = new Version(1, 0, 0, (int)ChipType.ECOBT), uuid = Guid.NewGuid().ToString(),
+                SensorType = SensorType.READER, Version = new Version(1, 0, 0, (int)ChipType.ECOBT), uuid = "C0:FF:EE:00:00:01",
                 OneConfigData = new Cyrodor.ZalleRix.CardSimLib.Proto.Configuration(),
             };
 
