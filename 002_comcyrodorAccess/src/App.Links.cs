@@ -1,32 +1,35 @@
-using System.Collections.Generic;
-using System.Threading.Tasks;
-using com.cyrodor.Access.Models;
-using Cyteno.Core.JSON;
+using System;
+using com.cyrodor.Access.BL.Managers;
 
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The sign-ins the deep links hand on to (AccessApp's ProcessDeepLinkData; missing from the
-    /// first commit, written from that caller): the account a reset-credential link holds, and the
-    /// activation PIN an activation link holds.
+    /// The App opened from a link: the head's openFromURL stores the link's kind and data in the
+    /// AuthenticateManager, then hands the link to the App (Xamarin.Forms' base handling of the new
+    /// intent), which processes the stored link once (ProcessDeepLinkData, AccessApplication.cs).
     /// </summary>
     public partial class App
     {
         /// <summary>
-        /// Signs in to the target companies with the account the link's data holds (LoginFromJson
-        /// with the companies; Login registers no account).
+        /// The link the app was opened from, as ProcessDeepLinkData reads it.
         /// </summary>
-        public async Task<User> LoginFromLink(JSONObject json, IList<long> targetCompanies)
+        private AuthenticateManager LinkManager
         {
-            return await Login(await CreateAccount(json), targetCompanies);
+            get { return global::Platform.ManagerRegistry.Authentication; }
         }
 
         /// <summary>
-        /// Signs in with the activation PIN the link's data holds (LoginWithActivation).
+        /// A stored link whose data is not the last one processed is processed; a link without
+        /// data, or one already processed, is left alone.
         /// </summary>
-        public Task<User> LoginWithActivationLink(JSONObject json)
+        protected override void OnAppLinkRequestReceived(Uri uri)
         {
-            return LoginWithActivation(json);
+            base.OnAppLinkRequestReceived(uri);
+            if (LinkManager.ExistedLinkData() && !LinkManager.IsDeepLinkProcessing())
+            {
+                IsProcessingDataFromDeepLink = true;
+                _ = ProcessDeepLinkData(LinkManager.OpenFromUrlData);
+            }
         }
     }
 }

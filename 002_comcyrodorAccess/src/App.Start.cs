@@ -45,6 +45,7 @@ namespace com.cyrodor.Access
             // The managers' prompts, toasts and controls go through the app's UI service.
             AccessUtilities.SessionState.GetInstance().SetPrimaryCredentials((AccessUtilities.IAppUi)DependencyService.Get<com.cyrodor.Access.UI.IUIService>());
             Cyteno.Core.Services.LocationService.StatusChanged += onLocationStatusChanged;
+            global::Platform.NotificationManager.UpdateRemoteNotificationReceived((type, data, clicked) => HandleNotificationAsync(type, data));
             createRootPage();
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Forms' Android activity: it shows the Forms application's main page
-// through its renderer and tells the application when it starts, sleeps and resumes.
+// through its renderer, tells the application when it starts, sleeps and resumes, and hands it the
+// link (a view intent with data) the activity is loaded or opened again with.
 using System.ComponentModel;
 using Android.OS;
 
@@ -24,6 +25,22 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application;
             application.PropertyChanged += OnApplicationPropertyChanged;
             SetMainPage();
+            CheckForAppLink(Intent);
+        }
+
+        protected override void OnNewIntent(global::Android.Content.Intent intent)
+        {
+            base.OnNewIntent(intent);
+            CheckForAppLink(intent);
+        }
+
+        /// <summary>A view intent with a link goes to the application's OnAppLinkRequestReceived.</summary>
+        void CheckForAppLink(global::Android.Content.Intent intent)
+        {
+            string link = intent?.Data?.ToString();
+            if (intent?.Action != global::Android.Content.Intent.ActionView || string.IsNullOrWhiteSpace(link))
+                return;
+            application?.SendOnAppLinkRequestReceived(new System.Uri(link));
         }
 
         void OnApplicationPropertyChanged(object sender, PropertyChangedEventArgs e)

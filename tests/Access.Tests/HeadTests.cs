@@ -124,30 +124,30 @@ namespace Access.Tests
         [InlineData("http://cyrodoraccess/open?login=l1&invite=i1", LinkType.Invite, "i1")]
         public void Deep_link_is_routed_to_its_link_type_the_first_kind_winning(string url, LinkType type, string data)
         {
-            var links = LinkManager.GetInstance();
+            var links = Platform.ManagerRegistry.Authentication;
             links.ResetOpenUrlData();
-            links.LastDeepLinkData = "previous";
+            links.LastDeepLinkData = data;
 
             new LinkActivity().Open(url);
 
             Assert.Equal(type, links.OpenFromUrlType);
             Assert.Equal(data, links.OpenFromUrlData);
-            Assert.Equal(string.Empty, links.LastDeepLinkData);
+            // The last processed link is cleared, so the new one is not taken as being processed.
+            Assert.False(links.IsDeepLinkProcessing());
         }
 
         [Fact]
-        public void Deep_link_without_data_keeps_the_last_link()
+        public void Deep_link_without_data_stores_no_link()
         {
-            var links = LinkManager.GetInstance();
+            var links = Platform.ManagerRegistry.Authentication;
             links.ResetOpenUrlData();
-            links.LastDeepLinkData = "previous";
 
             new LinkActivity().Open("cyrodoraccess://open?host=h&demo=true");
 
             Assert.Equal("h", links.OpenFromUrlHost);
             Assert.True(links.OpenFromUrlDemoMode);
             Assert.Equal(LinkType.None, links.OpenFromUrlType);
-            Assert.Equal("previous", links.LastDeepLinkData);
+            Assert.False(links.ExistedLinkData());
         }
     }
 }

@@ -11,15 +11,13 @@ using Cyteno.Core.JSON;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 
-namespace AccessApp {
+namespace com.cyrodor.Access {
     /// <summary>
-    /// The members AccessApplication.cs uses and the first commit lacks, written from that file:
-    /// each hands on to what does the job in the running app (com.cyrodor.Access.App, its home page
-    /// and its sign-ins).
+    /// The members AccessApplication.cs (a piece of the App, the first commit's AccessApplication)
+    /// uses and the first commit lacks, written from that file: each hands on to what does the job
+    /// in the App (its home page, its navigator and its sign-ins).
     /// </summary>
-    public partial class AccessApplication {
-
-        private const string Tag = nameof(AccessApplication);
+    public partial class App {
 
         /// <summary>
         /// The showing of the start page; set once by InitializeNavigation.
@@ -49,7 +47,7 @@ namespace AccessApp {
         /// closes the installer page. Null before home was shown.
         /// </summary>
         private MainPage ReviewController {
-            get { return com.cyrodor.Access.App.Instance?.GetMainPage() as MainPage; }
+            get { return GetMainPage() as MainPage; }
         }
 
         private ICommand GetNavigationReadyCommand() {
@@ -70,7 +68,7 @@ namespace AccessApp {
         /// Shows the page over the App's root (fromTop: over the modal page on top).
         /// </summary>
         private Task ShowStartPage(Page page, bool animated, bool fromTop) {
-            return com.cyrodor.Access.App.Nav.PushModalAsync(page, animated, fromTop);
+            return Nav.PushModalAsync(page, animated, fromTop);
         }
 
         /// <summary>
@@ -84,27 +82,27 @@ namespace AccessApp {
         /// Closes every page over the App's root and shows its first pages again (home or sign-in).
         /// </summary>
         private Task OpenFirstPage(bool animated, object parameter) {
-            com.cyrodor.Access.App.GoInitialPage();
+            GoInitialPage();
             return Task.CompletedTask;
         }
 
         private void UpdateStatus(string status) {
-            Log.Info(Tag, status);
+            Log.Info(TAG, status);
         }
 
         /// <summary>
-        /// A reset-credential link: signs in with the account its data holds (App.LoginFromLink;
-        /// the App's sign-in registers no account).
+        /// A reset-credential link: signs in to the target companies with the account its data
+        /// holds (as LoginFromJson does; the App's sign-in registers no account).
         /// </summary>
-        private Task<User> ProcessResetCredentialLink(JSONObject json, bool isRegister, IList<long> targetCompanies) {
-            return com.cyrodor.Access.App.Instance.LoginFromLink(json, targetCompanies);
+        private async Task<User> ProcessResetCredentialLink(JSONObject json, bool isRegister, IList<long> targetCompanies) {
+            return await Login(await CreateAccount(json), targetCompanies);
         }
 
         /// <summary>
         /// An activation link: signs in with the activation PIN its data holds.
         /// </summary>
         private Task<User> ProcessActivationLink(JSONObject json) {
-            return com.cyrodor.Access.App.Instance.LoginWithActivationLink(json);
+            return LoginWithActivation(json);
         }
 
         /// <summary>

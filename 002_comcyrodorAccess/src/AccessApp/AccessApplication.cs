@@ -9,8 +9,8 @@ using Cyteno.Core.Services;
 using Xamarin.Forms;
 using Resources;
 
-namespace AccessApp {
-    public partial class AccessApplication : Draritia.Core.Application {
+namespace com.cyrodor.Access {
+    public partial class App : Draritia.Core.Application {
 
         /// <summary>
         /// Runs only while StartScreenTask is unset, so the start page is built and shown once;
@@ -29,7 +29,7 @@ namespace AccessApp {
                 if (TaskWaitApp != null) {
                     TaskWaitApp.TrySetResult(true);
                     GetNavigationReadyCommand()?.Execute(null);
-                    App.Auth.EventTracker.endAppTag(new EventModel() { result = EventResult.SUCCESS, message = textResources.getString("text-success-wallet") });
+                    global::App.Auth.EventTracker.endAppTag(new EventModel() { result = EventResult.SUCCESS, message = textResources.getString("text-success-wallet") });
                 }
             }
         }
@@ -84,22 +84,22 @@ namespace AccessApp {
                 // Decoding waits until the app is ready so the handlers below run against an
                 // initialized app.
                 await com.cyrodor.Access.TaskHelper.RunAsync(() => WaitInitNavigation(), null);
-                Log.Privacy(Tag, string.Concat(StringTable.Bz(), data));
+                Log.Privacy(TAG, string.Concat(StringTable.Bz(), data));
                 string json = StringExtension.Base64Decode(data);
-                Log.Privacy(Tag, string.Concat(StringTable.bA(), json));
+                Log.Privacy(TAG, string.Concat(StringTable.bA(), json));
                 JSONObject jsonData = new JSONObject(json);
                 // The raw Base64 input is stored, not the decoded JSON.
-                LinkManager.GetInstance().LastDeepLinkData = data;
+                LinkManager.LastDeepLinkData = data;
                 IsProcessingDataFromDeepLink = false;
 
                 // A link type with no case falls through and returns null.
-                switch (LinkManager.GetInstance().OpenFromUrlType) {
+                switch (LinkManager.OpenFromUrlType) {
                     case LinkType.ResetPassword:
                         return await ProcessResetCredentialLink(jsonData, false, null);
                     case LinkType.Active:
                         return await ProcessActivationLink(jsonData);
                     case LinkType.Invite:
-                        await new App.Security.AccountLoader().HandleInvitationAsync(new InvitationNotification(jsonData), null);
+                        await new global::App.Security.AccountLoader().HandleInvitationAsync(new InvitationNotification(jsonData), null);
                         return null;
                     case LinkType.AcceptCredential:
                         await ProcessAcceptCredentialLink(jsonData);
@@ -111,7 +111,7 @@ namespace AccessApp {
             } catch (Exception ex) {
                 // Failures are reported and swallowed, so callers see null rather than an
                 // exception.
-                await App.Access.ListenerRegistry.GetListener().ExceptionHandled(ex, false);
+                await global::App.Access.ListenerRegistry.GetListener().ExceptionHandled(ex, false);
             }
             return null;
         }

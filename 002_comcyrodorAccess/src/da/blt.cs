@@ -1,12 +1,15 @@
 namespace da
 {
     /// <summary>
-    /// The hidden-string table of the obfuscated classes of 002 (the accessors A.J and c.w read):
-    /// each accessor hands out one encoded string. Its data and decoder are not in the first commit
-    /// and are not written (PLAN.md, Hidden strings): every accessor returns null.
+    /// The hidden-string table of the obfuscated classes of 002 (the accessors A.J and c.w read, and
+    /// the notification types of the App's App.Notifications.cs): each accessor hands out one
+    /// encoded string. Its data and decoder are not in the first commit and are not written
+    /// (PLAN.md, Hidden strings): every accessor returns null.
     /// </summary>
     public static class blt
     {
+        public static string BW() => null;
+        public static string Bw() => null;
         public static string E() => null;
         public static string P() => null;
         public static string R() => null;

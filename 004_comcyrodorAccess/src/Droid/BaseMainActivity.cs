@@ -407,10 +407,10 @@ namespace com.cyrodor.Access.Droid
 
             if (uri != null)
             {
-                LinkManager.GetInstance().OpenFromUrlHost = uri.GetQueryParameter("host");
+                ManagerRegistry.Authentication.OpenFromUrlHost = uri.GetQueryParameter("host");
                 // A missing or non-boolean demo value throws inside Convert.ToBoolean only when
                 // non-null; a null value gives false.
-                LinkManager.GetInstance().OpenFromUrlDemoMode = Convert.ToBoolean(uri.GetQueryParameter("demo"));
+                ManagerRegistry.Authentication.OpenFromUrlDemoMode = Convert.ToBoolean(uri.GetQueryParameter("demo"));
 
                 var activeData = uri.GetQueryParameter("active");
                 var changePassData = uri.GetQueryParameter("changePass");
@@ -422,33 +422,33 @@ namespace com.cyrodor.Access.Droid
                 // invite, login, otplogin.
                 if (!string.IsNullOrEmpty(activeData))
                 {
-                    LinkManager.GetInstance().OpenFromUrlData = activeData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.Active;
+                    ManagerRegistry.Authentication.OpenFromUrlData = activeData;
+                    ManagerRegistry.Authentication.OpenFromUrlType = LinkType.Active;
                 }
                 else if (!string.IsNullOrEmpty(changePassData))
                 {
-                    LinkManager.GetInstance().OpenFromUrlData = changePassData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.ResetPassword;
+                    ManagerRegistry.Authentication.OpenFromUrlData = changePassData;
+                    ManagerRegistry.Authentication.OpenFromUrlType = LinkType.ResetPassword;
                 }
                 else if (!string.IsNullOrEmpty(inviteData))
                 {
-                    LinkManager.GetInstance().OpenFromUrlData = inviteData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.Invite;
+                    ManagerRegistry.Authentication.OpenFromUrlData = inviteData;
+                    ManagerRegistry.Authentication.OpenFromUrlType = LinkType.Invite;
                 }
                 else if (!string.IsNullOrEmpty(loginData))
                 {
-                    LinkManager.GetInstance().OpenFromUrlData = loginData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.Login;
+                    ManagerRegistry.Authentication.OpenFromUrlData = loginData;
+                    ManagerRegistry.Authentication.OpenFromUrlType = LinkType.Login;
                 }
                 else if (!string.IsNullOrEmpty(otpLoginData))
                 {
-                    LinkManager.GetInstance().OpenFromUrlData = otpLoginData;
-                    LinkManager.GetInstance().OpenFromUrlType = LinkType.OtpLogin;
+                    ManagerRegistry.Authentication.OpenFromUrlData = otpLoginData;
+                    ManagerRegistry.Authentication.OpenFromUrlType = LinkType.OtpLogin;
                 }
 
-                if (LinkManager.GetInstance().ExistedLinkData())
+                if (ManagerRegistry.Authentication.ExistedLinkData())
                 {
-                    LinkManager.GetInstance().LastDeepLinkData = string.Empty;
+                    ManagerRegistry.Authentication.LastDeepLinkData = string.Empty;
                 }
             }
         }

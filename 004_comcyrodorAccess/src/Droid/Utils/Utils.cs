@@ -42,7 +42,7 @@ namespace com.cyrodor.Access.Droid.Utils
 
         public static void CleanUpService(Context context)
         {
-            LinkManager.GetInstance().ResetOpenUrlData();
+            global::Platform.ManagerRegistry.Authentication.ResetOpenUrlData();
             if (LeashingManager.isSupportBleAuthMode())
             {
                 global::Platform.NotificationManager.Push(string.Empty,
