@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Android.Content;
 using com.cyrodor.Access.Droid;
 using com.cyrodor.Access.Droid.Services;
-using Firebase.Messaging;
 using Xunit;
 
 namespace Access.Tests
@@ -17,14 +16,6 @@ namespace Access.Tests
     [Collection("Forms")]
     public class HeadJobsLinksTests
     {
-        /// <summary>The main activity as Android starts it; Open hands it a link as Android does to the one on top.</summary>
-        public sealed class LinkedMainActivity : MainActivity
-        {
-            public static LinkedMainActivity Current;
-            public LinkedMainActivity() { Current = this; }
-            public void Open(string url) => OnNewIntent(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)));
-        }
-
         /// <summary>Keeps the errors the app reports.</summary>
         private sealed class ErrorRecorder : AccessUtilities.IExceptionListener
         {
@@ -42,7 +33,7 @@ namespace Access.Tests
         /// The application and its main activity started, on a device whose leashing probe result is
         /// stored and whose screen has its size (README).
         /// </summary>
-        private static LinkedMainActivity start()
+        private static void start()
         {
             ConfigurationTests.StoreLeashingProbe();
             var info = (Cyteno.Core.Services.DeviceInfoImpl)Cyteno.Core.Services.Device.Info;
@@ -50,14 +41,30 @@ namespace Access.Tests
                 info.ScreenInformation = new Cyteno.Core.Services.ScreenInfoImpl().SetSize(new Xamarin.Forms.Size(400, 800));
             var application = new MainApplication(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
             application.OnCreate();
-            application.StartActivity(new Intent(application, typeof(LinkedMainActivity)));
-            return LinkedMainActivity.Current;
+            application.StartActivity(new Intent(application, typeof(MainActivity)));
+        }
+
+        /// <summary>A link the user opens: a view intent for the main activity, which gets it as a new intent while on top (as host/ sends it).</summary>
+        private static void open(string url)
+        {
+            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)).SetClass(Android.App.Application.Context, typeof(MainActivity));
+            intent.AddFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.SingleTop);
+            Android.App.Application.Context.StartActivity(intent);
+        }
+
+        /// <summary>A Firebase message: the app's messaging service is started with its data (as host/ sends it).</summary>
+        private static void push(IDictionary<string, string> data)
+        {
+            var intent = new Intent(Android.App.Application.Context, typeof(AppFirebaseMessagingService)).SetAction("com.google.firebase.MESSAGING_EVENT");
+            foreach (var pair in data)
+                intent.PutExtra(pair.Key, pair.Value);
+            Android.App.Application.Context.StartService(intent);
         }
 
         [Fact]
         public async Task A_reset_link_is_processed_once_the_app_is_opened_with_it_and_its_sign_in_stops_at_the_hidden_server_address()
         {
-            var activity = start();
+            start();
             var previous = App.Access.ListenerRegistry.GetListener();
             var errors = new ErrorRecorder();
             App.Access.ListenerRegistry.SetListener(errors);
@@ -65,7 +72,7 @@ namespace Access.Tests
             {
                 var data = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("{\"ACCEPTED_PRIVACY_POLICY\":true}"));
 
-                activity.Open("cyrodoraccess://open?changePass=" + data);
+                open("cyrodoraccess://open?changePass=" + data);
 
                 for (int i = 0; i < 100 && errors.Errors.Count == 0; i++)
                     await Task.Delay(50);
@@ -88,9 +95,7 @@ namespace Access.Tests
             Platform.NotificationManager.UpdateRemoteNotificationReceived((type, data, clicked) => received.Add(type));
             start();
 
-            new AppFirebaseMessagingService().OnMessageReceived(new RemoteMessage(
-                new Dictionary<string, string> { { "TARGET_TYPE", "INVITATION" }, { "COMPANY_KEY", "1" } },
-                new RemoteMessage.Notification("title", "body")));
+            push(new Dictionary<string, string> { { "TARGET_TYPE", "INVITATION" }, { "COMPANY_KEY", "1" }, { "gcm.notification.body", "body" } });
             await Task.Delay(500);
 
             // The app took the messages when it was created; its handler matches the type with
