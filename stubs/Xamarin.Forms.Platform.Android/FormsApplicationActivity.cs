@@ -2,7 +2,8 @@
 // through its renderer, tells the application when it starts, sleeps and resumes, and tells each
 // page when it appears on top (the last modal page, down to the page each container shows) and when
 // it stops being there; it shows the pages' alerts, action sheets and prompts as dialogs that a
-// button of theirs answers.
+// button of theirs answers; it hands the application the link (a view intent with data) the
+// activity is loaded or opened again with.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -44,6 +45,22 @@ namespace Xamarin.Forms.Platform.Android
             application.DescendantAdded += (sender, e) => PostShowPages();
             application.DescendantRemoved += (sender, e) => PostShowPages();
             SetMainPage();
+            CheckForAppLink(Intent);
+        }
+
+        protected override void OnNewIntent(global::Android.Content.Intent intent)
+        {
+            base.OnNewIntent(intent);
+            CheckForAppLink(intent);
+        }
+
+        /// <summary>A view intent with a link goes to the application's OnAppLinkRequestReceived.</summary>
+        void CheckForAppLink(global::Android.Content.Intent intent)
+        {
+            string link = intent?.Data?.ToString();
+            if (intent?.Action != global::Android.Content.Intent.ActionView || string.IsNullOrWhiteSpace(link))
+                return;
+            application?.SendOnAppLinkRequestReceived(new System.Uri(link));
         }
 
         readonly List<Dialog> dialogs = new List<Dialog>();
