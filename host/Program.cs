@@ -111,7 +111,7 @@ namespace Host
                 case "link": link(rest); break;
                 case "push": push(rest); break;
                 case "shake": shake(0); break;
-                case "nfc": if (!ReaderSdk.Nfc.Tap("0000000001", "Reader 1", 1, 1, null)) print("(no NFC listener)"); break;
+                case "nfc": if (!ReaderSdk.Nfc.Tap("0000000100000001", "Reader 1", 1, 1, null)) print("(no NFC listener)"); break;
                 case "background": top?.PerformPause(); top?.PerformStop(); break;
                 case "foreground": top?.PerformStart(true); top?.PerformResume(); break;
                 case "": break;
