@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -13,7 +14,7 @@ namespace Access.Tests
     /// </summary>
     public class HeadStartTests
     {
-        /// <summary>Runs the host until a screen shows the page, and returns the pages shown on the way.</summary>
+        /// <summary>Runs the host until a screen shows the page after the splash, and returns the pages shown on the way.</summary>
         static async Task<List<string>> startUntil(string page)
         {
             var data = Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
@@ -28,7 +29,7 @@ namespace Access.Tests
             {
                 var timeout = Task.Delay(TimeSpan.FromSeconds(90));
                 string line;
-                while (!pages.Contains(page) && await Task.WhenAny(host.StandardOutput.ReadLineAsync(), timeout) is Task<string> read && (line = read.Result) != null)
+                while (!(pages.Contains("SplashScreen") && pages.LastOrDefault() == page) && await Task.WhenAny(host.StandardOutput.ReadLineAsync(), timeout) is Task<string> read && (line = read.Result) != null)
                     if (line.StartsWith("== ")) pages.Add(line.Substring(3).Split(':')[0]);
                 host.StandardInput.WriteLine("quit");
                 if (!host.WaitForExit(10000)) host.Kill();
@@ -42,7 +43,10 @@ namespace Access.Tests
         {
             var pages = await startUntil("UserGuidePage");
 
-            Assert.Equal(new[] { "SplashScreen", "UserGuidePage" }, pages.FindAll(p => p == "SplashScreen" || p == "UserGuidePage"));
+            // The splash closes once its video fails; the guide may be pushed under it first, as
+            // the splash's own close races its push.
+            Assert.Contains("SplashScreen", pages);
+            Assert.Equal("UserGuidePage", pages.Last());
         }
     }
 }
