@@ -62,7 +62,7 @@ namespace Host
         public Phone(Action<string> print) { this.print = print; }
 
         /// <summary>The screen as last shown.</summary>
-        public string Screen { get; private set; }
+        string screen;
 
         /// <summary>Starts the process as Android does: the manifest's application, then the launcher's activity.</summary>
         public void Start()
@@ -88,12 +88,12 @@ namespace Host
 
         void show()
         {
-            var screen = dialog == null ? Describe(TopPage())
+            var shown = dialog == null ? Describe(TopPage())
                 : string.Join(System.Environment.NewLine, new[] { "== Dialog: " + dialog.Title, dialog.Message }.Concat(dialog.Buttons.Select(b => "[" + b + "]")).Where(l => l != null));
-            if (screen != Screen)
+            if (shown != screen)
             {
-                Screen = screen;
-                print(screen);
+                screen = shown;
+                print(shown);
             }
         }
 
@@ -164,7 +164,7 @@ namespace Host
         /// <summary>The elements under the page that are shown: visible themselves and in each parent, list items included.</summary>
         public static IEnumerable<Element> Visible(Element element)
         {
-            if (element is VisualElement visual && !visual.IsVisible) yield break;
+            if (element == null || (element is VisualElement visual && !visual.IsVisible)) yield break;
             yield return element;
             IEnumerable children = ((IElementController)element).LogicalChildren;
             if (element is ListView list) children = list.TemplatedItems.Cast<Cell>().Select(cell => cell is ViewCell view ? (Element)view.View : cell);
