@@ -21,8 +21,6 @@ namespace Android.OS
 
         public bool IsCurrentThread => Thread.CurrentThread == Thread;
 
-        public static Looper MyLooper() => mine;
-
         public static void Prepare()
         {
             mine = new Looper();
@@ -97,8 +95,6 @@ namespace Android.OS
         readonly Looper looper;
 
         public Handler(Looper looper) { this.looper = looper ?? throw new ArgumentNullException(nameof(looper)); }
-
-        public Looper Looper => looper;
 
         public bool Post(Action action) => looper.Post(action);
 
