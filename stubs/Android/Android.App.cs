@@ -1,5 +1,6 @@
 // Stand-in for Android.App (Mono.Android): the application, activities and their action bar, and
-// the activity manager, as a process with no device sees them.
+// the activity manager, as a process with no device sees them; the phone's other apps open what the
+// app's activities do not.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -240,6 +241,12 @@ namespace Android.App
         public static void Start(Context from, Intent intent, int requestCode = -1)
         {
             var type = intent.ComponentType;
+            if (intent.Component == null && intent.Action == Intent.ActionView && intent.Data != null)
+            {
+                // No activity of the app is named: on a phone another app opens the address.
+                OtherApps.Open(intent);
+                return;
+            }
             if (type == null || !typeof(Activity).IsAssignableFrom(type))
                 throw new ActivityNotFoundException("No Activity found to handle " + intent);
             var previous = Top;
@@ -282,6 +289,15 @@ namespace Android.App
             activity.PerformStop();
             activity.PerformDestroy();
         }
+    }
+
+    /// <summary>The phone's other apps: one of them opens each view intent that names no activity of the app.</summary>
+    public static class OtherApps
+    {
+        /// <summary>Raised with each view intent another app opens.</summary>
+        public static event Action<Intent> Opened;
+
+        internal static void Open(Intent intent) => Opened?.Invoke(intent);
     }
 
     public class ActivityNotFoundException : Java.Lang.RuntimeException

@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android.dll): Forms.Init gives
 // Xamarin.Forms its platform services on this machine, with no screen: work meant for the main
 // thread and timer ticks are posted to the main looper (run on the calling thread where no main
-// looper runs, as in a test), the app's storage is a folder of this machine.
+// looper runs, as in a test), the app's storage is a folder of this machine, an address to open
+// goes to Android as a view intent.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -140,8 +141,13 @@ namespace Xamarin.Forms.Platform.Android
 
         public IIsolatedStorageFile GetUserStoreForApplication() => new AppStorage(context);
 
-        /// <summary>This machine has no browser to hand a link to.</summary>
-        public void OpenUriAction(Uri uri) { }
+        /// <summary>The address goes to Android as a view intent from the activity Forms was started with.</summary>
+        public void OpenUriAction(Uri uri)
+        {
+            var intent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri.AbsoluteUri));
+            intent.AddFlags(ActivityFlags.NewTask);
+            context.StartActivity(intent);
+        }
 
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
