@@ -59,7 +59,11 @@ namespace Host
         readonly Handler main = new Handler(Looper.MainLooper);
         Activity top;
 
-        public Phone(Action<string> print) { this.print = print; }
+        public Phone(Action<string> print)
+        {
+            this.print = print;
+            OtherApps.Opened += intent => print("(opens " + intent.Data + ")");
+        }
 
         /// <summary>The screen as last shown.</summary>
         string screen;
