@@ -24,6 +24,9 @@ namespace Host
     {
         public static int Main(string[] args)
         {
+            // As on Android, Personal is the app's own files folder, inside its data folder.
+            var files = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Android.OS.Environment.DataDirectory.AbsolutePath, Application.Context.PackageName, "files"));
+            System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", files.FullName);
             Looper.PrepareMainLooper();
             var phone = new Phone(Console.WriteLine);
             var main = new Handler(Looper.MainLooper);

@@ -261,7 +261,7 @@ namespace Android.Content
 
         public static SharedPreferences Open(string name)
         {
-            var folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "shared_prefs");
+            var folder = Path.Combine(Android.OS.Environment.DataDirectory.AbsolutePath, Android.App.Application.Context.PackageName, "shared_prefs");
             var file = Path.Combine(folder, name + ".xml");
             lock (opened)
             {
