@@ -1,6 +1,6 @@
 // Stand-in for Android.Views and Android.Widget (Mono.Android): views and windows keep the state
 // they are given and lay out where they are told; with no screen nothing is drawn, and a toast goes
-// to the log.
+// to the log and to the list the host's screen prints.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -570,13 +570,25 @@ namespace Android.Widget
         Long = 1,
     }
 
-    /// <summary>A short message; with no screen it goes to the system log.</summary>
+    /// <summary>A short message: each one shown is kept, in order, for the host's screen.</summary>
     public class Toast : Java.Lang.Object
     {
+        static readonly List<string> shown = new List<string>();
         readonly string text;
         Toast(string text) { this.text = text; }
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
-        public void Show() => Android.Util.Log.Info("Toast", text);
+
+        /// <summary>The texts of the toasts shown, in order.</summary>
+        public static IReadOnlyList<string> Shown { get { lock (shown) return shown.ToArray(); } }
+
+        public void Show()
+        {
+            Android.Util.Log.Info("Toast", text);
+            lock (shown) shown.Add(text);
+        }
+
+        /// <summary>Takes the toast down; the host printed it once when shown, so nothing is left to clear.</summary>
+        public void Cancel() { }
     }
 
     public class ListView : ViewGroup
