@@ -95,7 +95,13 @@ namespace Host
                 screen = shown;
                 print(shown);
             }
+            var toasts = Android.Widget.Toast.Shown;
+            for (; toastsPrinted < toasts.Count; toastsPrinted++)
+                print("(toast) " + toasts[toastsPrinted].Replace('\n', ' '));
         }
+
+        /// <summary>How many of the toasts shown are printed.</summary>
+        int toastsPrinted;
 
         /// <summary>Runs one line of touch or a phone's event.</summary>
         public void Run(string line)
