@@ -1,4 +1,5 @@
 using com.cyrodor.Access.Droid.Services;
+using com.cyrodor.Access.UI.Utils;
 using Cyteno.Core.Android.Services;
 using Cyteno.Core.Services;
 using Platform;
@@ -32,6 +33,7 @@ namespace com.cyrodor.Access.Droid.di
             DependencyService.Register<IFCMService, FCMServiceDroid>();
             DependencyService.Register<DeviceService, DeviceServiceAndroid>();
             DependencyService.Register<SecurityService, SecurityServiceAndroid>();
+            DependencyService.Register<IToastNotificator, ToastNotificatorDroid>();
             _isInitialized = true;
         }
 
