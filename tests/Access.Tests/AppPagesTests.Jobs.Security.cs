@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Hardware;
 using com.cyrodor.Access.Droid;
-using com.cyrodor.Access.UI.Utils;
 using com.cyrodor.wallet.authV2.binding.Droid.Additions;
 using com.cyrodor.wallet.authV2.Droid.Services.Implementations;
 using Xamarin.Forms;
@@ -21,23 +19,6 @@ namespace Access.Tests
     [Collection("Forms")]
     public class AppJobsSecurityTests
     {
-        /// <summary>Keeps the titles of the notices the app shows (a toast goes to the notificator).</summary>
-        sealed class NoticeRecorder : IToastNotificator
-        {
-            public readonly List<string> Titles = new List<string>();
-
-            public Task<bool> Notify(AppMessageTypeSeverity type, string title, string description, TimeSpan duration)
-            {
-                lock (Titles)
-                    Titles.Add(title);
-                return Task.FromResult(false);
-            }
-
-            public bool IsShowing() => false;
-            public void Dismiss() { }
-            public void Hide() { }
-        }
-
         /// <summary>Another app's screen: while it is shown, this app is in the background.</summary>
         public sealed class OtherActivity : Android.App.Activity
         {
@@ -110,9 +91,7 @@ namespace Access.Tests
             createApplication();
             // Shake to open is on (a stored setting).
             com.cyrodor.Access.Models.Configuration.Get().ShakeBackground = true;
-            var registered = DependencyService.Get<IToastNotificator>();
-            var notices = new NoticeRecorder();
-            DependencyService.RegisterSingleton<IToastNotificator>(notices);
+            int before = Android.Widget.Toast.Shown.Count;
             try
             {
                 await startApp();
@@ -126,16 +105,15 @@ namespace Access.Tests
                 await Task.Delay(600);
                 listener.OnSensorChanged(strong);
 
-                await until(() => { lock (notices.Titles) return notices.Titles.Count > 0; });
+                await until(() => Android.Widget.Toast.Shown.Count > before);
                 var noReader = AccessUtilities.SessionState.GetInstance().GetConnectionState().Translate(com.cyrodor.Access.Helper.TRANSLATOR_KEY.BUILDING_ACCESS_NO_SENSOR);
-                lock (notices.Titles)
-                    Assert.Equal(new[] { noReader }, notices.Titles);
+                // The head's notificator shows the notice's title, then its text.
+                var shown = Android.Widget.Toast.Shown;
+                Assert.Equal(before + 1, shown.Count);
+                Assert.StartsWith(noReader + "\n", shown[before]);
             }
             finally
             {
-                // With none registered before, the recorder stays (a null one cannot be registered).
-                if (registered != null)
-                    DependencyService.RegisterSingleton(registered);
                 com.cyrodor.Access.Models.Configuration.Get().ShakeBackground = false;
             }
         }

@@ -27,7 +27,6 @@ namespace Access.Tests
             ConfigurationTests.StoreLeashingProbe();
             // The language the pages translate their texts to, as MainApplication registers it.
             DependencyService.Register<Cyteno.Core.Services.LocalizeService, com.cyrodor.Access.Droid.Services.LocalizeServiceDroid>();
-            DependencyService.RegisterSingleton<IToastNotificator>(sNotices);
         }
 
         /// <summary>Keeps the titles of the notices the pages show (a toast goes to the notificator).</summary>
@@ -88,8 +87,17 @@ namespace Access.Tests
             var page = openSignIn();
             lock (sNotices.Titles)
                 sNotices.Titles.Clear();
-
-            await page.Submit(typed);
+            var registered = DependencyService.Get<IToastNotificator>();
+            DependencyService.RegisterSingleton<IToastNotificator>(sNotices);
+            try
+            {
+                await page.Submit(typed);
+            }
+            finally
+            {
+                if (registered != null)
+                    DependencyService.RegisterSingleton(registered);
+            }
 
             lock (sNotices.Titles)
                 Assert.True(sNotices.Titles.Any(t => t != null && t.Contains(code)), string.Join("|", sNotices.Titles));
