@@ -97,7 +97,7 @@ namespace Host
             }
             var toasts = Android.Widget.Toast.Shown;
             for (; toastsPrinted < toasts.Count; toastsPrinted++)
-                print("(toast) " + toasts[toastsPrinted].Replace('\n', ' '));
+                print(("(toast) " + toasts[toastsPrinted].Replace('\n', ' ')).TrimEnd());
         }
 
         /// <summary>How many of the toasts shown are printed.</summary>
