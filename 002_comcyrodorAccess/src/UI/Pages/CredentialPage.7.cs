@@ -64,7 +64,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// A phone number gets the one-time code page and anything else the password page; this
         /// page's result is set only once the modal one completes.
         /// </summary>
-        async Task openOTPPage()
+        protected async Task openOTPPage()
         {
             ContentPageAsync<User> page;
             if (this.isInputtingPhone())

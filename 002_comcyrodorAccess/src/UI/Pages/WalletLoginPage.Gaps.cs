@@ -10,7 +10,8 @@ namespace com.cyrodor.Access.UI.Pages
     /// <summary>
     /// The members of the wallet sign-in page that its callers use and WalletLoginPage.xaml.cs
     /// does not declare: the constructor the App and AccountPage call, the account and
-    /// server checks behind its commands, and the flags the password page is handed.
+    /// server checks behind its commands, the step its button takes, and the flags the
+    /// password page is handed.
     /// </summary>
     public partial class WalletLoginPage
     {
@@ -86,11 +87,19 @@ namespace com.cyrodor.Access.UI.Pages
             }
             try
             {
-                await onSubmitButtonClicked(null, null);
+                // The typed account is the one checked; an existing one goes on to its one-time
+                // code or password page, a new one to sign-up.
+                EmailPhone = getInputEmailPhone();
+                if (await CheckExists(EmailPhone))
+                    await openOTPPage();
+                else
+                    CreateAccount();
             }
             catch (Exception e)
             {
-                await doExceptionHandled(e);
+                // As SafeExecuteAction: an error the page's handling passes on goes to the app's
+                // listener, not out of the button's command.
+                await ExceptionHandled(e);
             }
         }
     }
