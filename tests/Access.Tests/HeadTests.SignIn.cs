@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.Content;
+using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
+using com.cyrodor.Access.Droid;
+using com.cyrodor.Access.UI.Pages;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Access.Tests
+{
+    /// <summary>
+    /// The sign-in page's button (WalletLoginPage) in the app as the phone starts it.
+    /// </summary>
+    [Collection("Forms")]
+    public class HeadSignInTests
+    {
+        /// <summary>Keeps the errors the app's listener is handed.</summary>
+        sealed class ErrorRecorder : AccessUtilities.IExceptionListener
+        {
+            public readonly List<Exception> Errors = new List<Exception>();
+
+            public Task<bool> ExceptionHandled(Exception error, bool showUI = false)
+            {
+                lock (Errors)
+                    Errors.Add(error);
+                return Task.FromResult(true);
+            }
+        }
+
+        /// <summary>The page the user sees.</summary>
+        static Page shown() => (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity as Xamarin.Forms.Platform.Android.FormsApplicationActivity)?.ShownPage;
+
+        [Fact]
+        public async Task The_button_runs_the_account_check_for_a_valid_address_only()
+        {
+            ConfigurationTests.StoreLeashingProbe();
+            var info = (Cyteno.Core.Services.DeviceInfoImpl)Cyteno.Core.Services.Device.Info;
+            if (info.ScreenInformation == null)
+                info.ScreenInformation = new Cyteno.Core.Services.ScreenInfoImpl().SetSize(new Size(400, 800));
+            var previous = App.Access.ListenerRegistry.GetListener();
+            var errors = new ErrorRecorder();
+            // The check's request is formed with a hidden string (010's StringTable); the page's
+            // handling passes that error on to the app's listener.
+            // LEAD: no notice follows it (neither the page's handling nor the app's listener shows
+            // one), so none is asserted, on Toast.Shown or a recorder.
+            Func<Exception, bool> fromCheck = e => e is ArgumentNullException a && a.ParamName == "format";
+            try
+            {
+                new MainApplication(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer).OnCreate();
+                await Task.Run(() => Android.App.Application.Context.StartActivity(new Intent(Android.App.Application.Context, typeof(MainActivity))));
+                UserGuidePage skipped = null;
+                for (int i = 0; i < 200 && !(shown() is WalletLoginPage); i++)
+                {
+                    if (shown() is UserGuidePage guide && guide != skipped)
+                        Device.BeginInvokeOnMainThread(((IMenuItemController)(skipped = guide).ToolbarItems.First()).Activate);
+                    await Task.Delay(50);
+                }
+                var control = (NewAuthenticateControl)Assert.IsType<WalletLoginPage>(shown()).getAuthView();
+                App.Access.ListenerRegistry.SetListener(errors);
+                control.UrlText = "https://portal.example.com";
+
+                control.EmailText = "jane";
+                control.NextButtonCommand.Execute(null);
+                await Task.Delay(200);
+                lock (errors.Errors)
+                    Assert.DoesNotContain(errors.Errors, e => fromCheck(e));
+
+                control.EmailText = "jane@example.com";
+                control.NextButtonCommand.Execute(null);
+                for (int i = 0; i < 100 && errors.Errors.Count == 0; i++)
+                    await Task.Delay(50);
+                lock (errors.Errors)
+                    Assert.Contains(errors.Errors, e => fromCheck(e));
+            }
+            finally
+            {
+                App.Access.ListenerRegistry.SetListener(previous);
+            }
+        }
+    }
+}
