@@ -65,7 +65,8 @@ namespace Host
         public Phone(Action<string> print)
         {
             this.print = print;
-            OtherApps.Opened += intent => print("(opens " + intent.Data + ")");
+            OtherApps.Opened += intent => print(intent.Data != null ? "(opens " + intent.Data + ")"
+                : intent.Categories?.Contains(Intent.CategoryHome) == true ? "(home screen)" : "(another app takes " + intent.Action + ")");
         }
 
         /// <summary>The screen as last shown.</summary>

@@ -241,13 +241,19 @@ namespace Android.App
         public static void Start(Context from, Intent intent, int requestCode = -1)
         {
             var type = intent.ComponentType;
-            if (intent.Component == null && intent.Action == Intent.ActionView && intent.Data != null)
+            if (type == null)
             {
-                // No activity of the app is named: on a phone another app opens the address.
+                // No activity of the app is named: on a phone another app takes the intent; the home
+                // screen comes to the front and the app goes to the background.
                 OtherApps.Open(intent);
+                if (intent.Categories?.Contains(Intent.CategoryHome) == true && Top is Activity top)
+                {
+                    top.PerformPause();
+                    top.PerformStop();
+                }
                 return;
             }
-            if (type == null || !typeof(Activity).IsAssignableFrom(type))
+            if (!typeof(Activity).IsAssignableFrom(type))
                 throw new ActivityNotFoundException("No Activity found to handle " + intent);
             var previous = Top;
             if ((intent.Flags & ActivityFlags.SingleTop) != 0 && previous != null && previous.GetType() == type)
@@ -291,10 +297,10 @@ namespace Android.App
         }
     }
 
-    /// <summary>The phone's other apps: one of them opens each view intent that names no activity of the app.</summary>
+    /// <summary>The phone's other apps: one of them takes each intent that names no activity of the app.</summary>
     public static class OtherApps
     {
-        /// <summary>Raised with each view intent another app opens.</summary>
+        /// <summary>Raised with each intent another app takes.</summary>
         public static event Action<Intent> Opened;
 
         internal static void Open(Intent intent) => Opened?.Invoke(intent);

@@ -293,6 +293,7 @@ namespace Android.Content
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+        public const string CategoryHome = "android.intent.category.HOME";
         public const string ExtraInitialIntents = "android.intent.extra.INITIAL_INTENTS";
 
         public Intent() { }
@@ -330,7 +331,8 @@ namespace Android.Content
         public Intent SetPackage(string packageName) { Package = packageName; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public Intent AddCategory(string category) => this;
+        public ICollection<string> Categories { get; private set; }
+        public Intent AddCategory(string category) { (Categories ??= new List<string>()).Add(category); return this; }
 
         public Intent SetClass(Context packageContext, Type type)
         {

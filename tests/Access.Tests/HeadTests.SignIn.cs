@@ -33,13 +33,66 @@ namespace Access.Tests
         /// <summary>The page the user sees.</summary>
         static Page shown() => (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity as Xamarin.Forms.Platform.Android.FormsApplicationActivity)?.ShownPage;
 
-        [Fact]
-        public async Task The_button_runs_the_account_check_for_a_valid_address_only()
+        /// <summary>Starts the app as the phone does and skips the user guide.</summary>
+        static async Task<WalletLoginPage> startAtSignIn()
         {
             ConfigurationTests.StoreLeashingProbe();
             var info = (Cyteno.Core.Services.DeviceInfoImpl)Cyteno.Core.Services.Device.Info;
             if (info.ScreenInformation == null)
                 info.ScreenInformation = new Cyteno.Core.Services.ScreenInfoImpl().SetSize(new Size(400, 800));
+            new MainApplication(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer).OnCreate();
+            await Task.Run(() => Android.App.Application.Context.StartActivity(new Intent(Android.App.Application.Context, typeof(MainActivity))));
+            UserGuidePage skipped = null;
+            for (int i = 0; i < 200 && !(shown() is WalletLoginPage); i++)
+            {
+                if (shown() is UserGuidePage guide && guide != skipped)
+                    Device.BeginInvokeOnMainThread(((IMenuItemController)(skipped = guide).ToolbarItems.First()).Activate);
+                await Task.Delay(50);
+            }
+            return Assert.IsType<WalletLoginPage>(shown());
+        }
+
+        /// <summary>Keeps the activities the phone stops.</summary>
+        sealed class StopRecorder : Java.Lang.Object, Android.App.Application.IActivityLifecycleCallbacks
+        {
+            public readonly List<Android.App.Activity> Stopped = new List<Android.App.Activity>();
+            public void OnActivityStopped(Android.App.Activity activity) => Stopped.Add(activity);
+            public void OnActivityCreated(Android.App.Activity activity, Android.OS.Bundle savedInstanceState) { }
+            public void OnActivityDestroyed(Android.App.Activity activity) { }
+            public void OnActivityPaused(Android.App.Activity activity) { }
+            public void OnActivityResumed(Android.App.Activity activity) { }
+            public void OnActivitySaveInstanceState(Android.App.Activity activity, Android.OS.Bundle outState) { }
+            public void OnActivityStarted(Android.App.Activity activity) { }
+        }
+
+        [Fact]
+        public async Task Back_on_the_sign_in_page_goes_to_the_home_screen()
+        {
+            await startAtSignIn();
+            var activity = (MainActivity)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+            var stops = new StopRecorder();
+            ((Android.App.Application)Android.App.Application.Context).RegisterActivityLifecycleCallbacks(stops);
+            var taken = new List<Intent>();
+            Action<Intent> take = taken.Add;
+            Android.App.OtherApps.Opened += take;
+            try
+            {
+                activity.OnBackPressed();
+            }
+            finally
+            {
+                Android.App.OtherApps.Opened -= take;
+                ((Android.App.Application)Android.App.Application.Context).UnregisterActivityLifecycleCallbacks(stops);
+            }
+            var home = Assert.Single(taken);
+            Assert.Equal(Intent.ActionMain, home.Action);
+            Assert.Contains(Intent.CategoryHome, home.Categories);
+            Assert.Contains(activity, stops.Stopped);
+        }
+
+        [Fact]
+        public async Task The_button_runs_the_account_check_for_a_valid_address_only()
+        {
             var previous = App.Access.ListenerRegistry.GetListener();
             var errors = new ErrorRecorder();
             // The check's request is formed with a hidden string (010's StringTable); the page's
@@ -47,16 +100,7 @@ namespace Access.Tests
             Func<Exception, bool> fromCheck = e => e is ArgumentNullException a && a.ParamName == "format";
             try
             {
-                new MainApplication(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer).OnCreate();
-                await Task.Run(() => Android.App.Application.Context.StartActivity(new Intent(Android.App.Application.Context, typeof(MainActivity))));
-                UserGuidePage skipped = null;
-                for (int i = 0; i < 200 && !(shown() is WalletLoginPage); i++)
-                {
-                    if (shown() is UserGuidePage guide && guide != skipped)
-                        Device.BeginInvokeOnMainThread(((IMenuItemController)(skipped = guide).ToolbarItems.First()).Activate);
-                    await Task.Delay(50);
-                }
-                var control = (NewAuthenticateControl)Assert.IsType<WalletLoginPage>(shown()).getAuthView();
+                var control = (NewAuthenticateControl)(await startAtSignIn()).getAuthView();
                 App.Access.ListenerRegistry.SetListener(errors);
                 control.UrlText = "https://portal.example.com";
 
