@@ -20,6 +20,9 @@ namespace App.Ble {
 
         public static Stream getBinFileStream(ZipFile zipfile) {
             var entry = getBinZipEntry(zipfile);
+            if (entry == null) {
+                return null;
+            }
 
             return zipfile.GetInputStream(entry);
         }
