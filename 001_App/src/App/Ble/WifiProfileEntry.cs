@@ -76,8 +76,8 @@ namespace App.Ble
             // The full 33 bytes are decoded, so trailing zero padding stays in the string as NUL
             // characters.
             entry.SetSsid(System.Text.Encoding.UTF8.GetString(ssid));
-            // The channel byte is read as signed, so 0xFF becomes -1 rather than 255.
-            entry.SetChannel((int)(sbyte)data[33]);
+            // The channel byte is read as unsigned, so 0xFF becomes 255.
+            entry.SetChannel((int)data[33]);
             // The device's auth mode is offset by one from WifiAuthenMode, e.g. device byte 0 maps
             // to enum value 1.
             entry.SetAuthMode((WifiAuthenMode)(data[34] + 1));
