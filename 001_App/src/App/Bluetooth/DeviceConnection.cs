@@ -19,7 +19,7 @@ namespace App.Bluetooth
     public partial class DeviceConnection : BleServiceBase
     {
         private const int DEBUG_DELAY = 40;
-        private const int DEFAULT_WRITE_TIMEOUT_MS = 1000;
+        private const int DEFAULT_WRITE_TIMEOUT_S = 1;
 
         private static int instanceCount;
         private int currentServiceCounter;
@@ -150,6 +150,8 @@ namespace App.Bluetooth
             // block.
             adapter.DeviceDisconnected += deviceEventHandle;
             adapter.DeviceConnectionLost += deviceErrorEventHandle;
+            try
+            {
 
             Log(string.Format(StringTable.GetString283(), currentServiceCounter, this.GetDeviceGuid().ToString()));
 
@@ -218,6 +220,15 @@ namespace App.Bluetooth
             characteristics.ValueUpdated += DataReceivedHandle;
 
             await WrapInTimeoutTask(5000, App.Ble.TaskExtensions.VoidToInt(characteristics.StartUpdatesAsync()), StringTable.GetString295());
+            }
+            catch
+            {
+                if (deviceEventHandle != null)
+                {
+                    try { await ReleaseConnectionAsync(); } catch { }
+                }
+                throw;
+            }
         }
 
         protected async override Task StopCoreAsync()
@@ -238,11 +249,11 @@ namespace App.Bluetooth
                     characteristics.ValueUpdated -= DataReceivedHandle;
                 }
 
-                // With the option set, the device is asked to drop the link by sending it a header
-                // frame, instead of the adapter disconnecting; neither call is awaited, and the
-                // loss is confirmed through tcs.
-                if (centralOption != null && centralOption.GetDisconnectFromPelririo() == true) {
-                    writeValueNoResponseAsync(FrameHeader.Header, DEFAULT_WRITE_TIMEOUT_MS);
+                // With the option set and a write characteristic available, the device is asked to
+                // drop the link by sending it a header frame, instead of the adapter disconnecting;
+                // neither call is awaited, and the loss is confirmed through tcs.
+                if (centralOption != null && centralOption.GetDisconnectFromPelririo() == true && characteristicsWrite != null) {
+                    writeValueNoResponseAsync(FrameHeader.Header, DEFAULT_WRITE_TIMEOUT_S);
                 } else {
                     if (device != null) {
                         adapter.DisconnectDeviceAsync(device);
@@ -296,7 +307,7 @@ namespace App.Bluetooth
             writeDelegate -= value;
         }
 
-        public async override Task<WriteResult> writeValueNoResponseAsync(byte[] data, int timeouts = DEFAULT_WRITE_TIMEOUT_MS)
+        public async override Task<WriteResult> writeValueNoResponseAsync(byte[] data, int timeouts = DEFAULT_WRITE_TIMEOUT_S)
         {
             // A completed tcs means the link has already been lost, so writing is refused.
             if (tcs.Task.IsCompleted == true) {
@@ -308,8 +319,7 @@ namespace App.Bluetooth
             }
 
             characteristicsWrite.WriteType = CharacteristicWriteType.WithoutResponse;
-            // The timeout argument is multiplied by 1000 here, so the default of 1000 gives a
-            // 1,000,000 ms wait.
+            // The timeout argument is given in seconds, as the callers of IBleService pass it.
             bool b = await WrapInTimeoutTask(timeouts * 1000, characteristicsWrite.WriteAsync(data), StringTable.GetString0());
             return b == true ? WriteResult.Success: WriteResult.Failed;
         }
