@@ -33,7 +33,8 @@ namespace App.Bluetooth
         public override async Task start(CancellationToken? cancelToken, int timeoutSeconds)
         {
             this.Cancellation = cancelToken;
-            await RunUpdateAsync();
+            if (!await RunUpdateAsync())
+                throw new InvalidOperationException("The device did not accept the firmware update command.");
         }
 
         async Task<bool> RunUpdateAsync()
