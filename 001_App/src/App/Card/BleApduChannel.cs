@@ -216,8 +216,9 @@ namespace App.Card
 			// The status reply carries the device's maximum block size in RequestId and the byte
 			// count it already holds in Status.
 			int blockSize = status.RequestId;
-			int offset = 0;
+			int offset = status.Status;
 			Crc32 crc = new Crc32();
+			crc.Update(data, 0, offset);
 			// The remaining count leaves out the bytes the device reports it already has.
 			int leftDataLength = data.Length - status.Status;
 			while (leftDataLength > 0)
