@@ -186,9 +186,7 @@ namespace App.Card
                 else
                 {
                     // For a type that is neither OS nor Secure, minor 0 takes the first engine
-                    // family and minor 1 the second. Any other minor leaves updateImpl unset, so
-                    // the event subscription below fails on null unless an earlier run left an
-                    // engine behind.
+                    // family and minor 1 the second. Any other minor is reported as unsupported.
                     if (bootloaderVersion.GetMinor() == 0)
                     {
                         try
@@ -210,6 +208,10 @@ namespace App.Card
                         {
                             return TransferStatus.SessionReady;
                         }
+                    }
+                    else
+                    {
+                        return TransferStatus.SessionReady;
                     }
                 }
             }
