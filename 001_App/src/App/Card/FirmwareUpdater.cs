@@ -225,16 +225,30 @@ namespace App.Card
             {
                 this.bootloader.IsForceRefreshCache(true);
                 this.restartPending = false;
-                TransferStatus status = await this.RunUpdateAsync(this.activeCancelToken, false);
-                if (status != TransferStatus.Idle)
+                try
                 {
-                    this.Complete(status);
+                    TransferStatus status = await this.RunUpdateAsync(this.activeCancelToken, false);
+                    if (status != TransferStatus.Idle)
+                    {
+                        this.Complete(status);
+                    }
+                }
+                catch (OperationCanceledException)
+                {
+                    await this.FinishUpdateAsync(ProgressStage.Initializing, connStatus);
                 }
             }
             else if (this.resetPending)
             {
                 this.resetPending = false;
-                await this.AdvancePartAsync();
+                try
+                {
+                    await this.AdvancePartAsync();
+                }
+                catch (OperationCanceledException)
+                {
+                    await this.FinishUpdateAsync(ProgressStage.Initializing, connStatus);
+                }
             }
             else if (!this.ignoreDisconnect && this.isRunning)
             {
@@ -417,7 +431,17 @@ namespace App.Card
                     var array = new byte[num6];
                     Array.Copy(this.Callback().Payload(), this.offset, array, 0, num6);
 
-                    await this.bootloader.WritePacketCharacteristicWithouResponeAsync(array);
+                    try
+                    {
+                        await this.bootloader.WritePacketCharacteristicWithouResponeAsync(array);
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Log(StringTable.GetString247() + ex.Message);
+                        this.handledSteps[StringTable.GetString252()] = false;
+                        this.Complete(TransferStatus.ChunkSkipped);
+                        return;
+                    }
 
                     this.offset += num6;
 
@@ -582,6 +606,8 @@ namespace App.Card
             if (this.Callback().HasNextPart())
             {
                 this.Callback().SwitchToNextPart();
+                this.offset = 0;
+                this.handledSteps.Clear();
                 TransferStatus status = await this.RunUpdateAsync(this.activeCancelToken, false);
                 if (status != TransferStatus.Idle)
                 {
@@ -755,19 +781,27 @@ namespace App.Card
             this.timeoutCts = new CancellationTokenSource(timeoutSeconds * 1000);
             this.timeoutCts.Token.Register(new Action(this.OnTimeout));
             this.isRunning = true;
-            if (cancelToken != null)
+            TransferStatus status = TransferStatus.Idle;
+            try
             {
-                cancelToken.Value.ThrowIfCancellationRequested();
+                if (cancelToken != null)
+                {
+                    cancelToken.Value.ThrowIfCancellationRequested();
+                }
+                status = await this.RunUpdateAsync(this.activeCancelToken, false);
+                if (cancelToken != null)
+                {
+                    cancelToken.Value.ThrowIfCancellationRequested();
+                }
+                if (status == TransferStatus.Idle)
+                {
+                    status = await this.completion.Task;
+                    this.isRunning = false;
+                }
             }
-            TransferStatus status = await this.RunUpdateAsync(this.activeCancelToken, false);
-            if (cancelToken != null)
+            finally
             {
-                cancelToken.Value.ThrowIfCancellationRequested();
-            }
-            if (status == TransferStatus.Idle)
-            {
-                status = await this.completion.Task;
-                this.isRunning = false;
+                this.DisposeTimeout();
             }
             this.Log(StringTable.GetString267() + status.ToString());
         }
