@@ -171,7 +171,7 @@ namespace App.Devices
 
         public async Task sendResponseApdu(byte[] apdu, int timeouts = 1000) {
             if (state == ChannelState.Failed) {
-                return;
+                state = ChannelState.Received;
             }
             var originalDataPos = 0;
             byte packetNumber = 0;
@@ -211,6 +211,7 @@ namespace App.Devices
             // The counter and state are reset here so that the reply to the init package is read
             // as a new message starting at number 0.
             this.packetCounter = 0;
+            this.readCompletion = new TaskCompletionSource<byte[]>();
             this.state = ChannelState.AwaitingResponse;
 
             if ((await this.bleService.writeValueNoResponseAsync(initPackage, timeouts)) == WriteResult.Failed)
