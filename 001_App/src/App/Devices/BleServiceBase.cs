@@ -23,7 +23,15 @@ namespace App.Devices
             if (!isStarted)
             {
                 isStarted = true;
-                await StartCoreAsync();
+                try
+                {
+                    await StartCoreAsync();
+                }
+                catch
+                {
+                    isStarted = false;
+                    throw;
+                }
             }
         }
 
