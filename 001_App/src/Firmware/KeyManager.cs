@@ -78,29 +78,31 @@ namespace Firmware
 
 		public void VerifyGlobalPIN(byte[] buf)
 		{
+			short status;
 			try
 			{
 				if (!cryptoEngine.A())
 				{
-					global::App.Card.h.throwIt(unchecked((short)0x6A81));
+					status = unchecked((short)0x6A81);
 				}
-				if (cryptoEngine.A(buf, (short)5, (byte)4, global::Firmware.a.zr) == global::Firmware.a.zq)
+				else if (cryptoEngine.A(buf, (short)5, (byte)4, global::Firmware.a.zr) == global::Firmware.a.zq)
 				{
-					global::App.Card.h.throwIt(unchecked((short)0x9000));
+					status = unchecked((short)0x9000);
 				}
 				else if (cryptoEngine.zs() == 0)
 				{
-					global::App.Card.h.throwIt(unchecked((short)0x6983));
+					status = unchecked((short)0x6983);
 				}
 				else
 				{
-					global::App.Card.h.throwIt((short)(unchecked((short)0x63C0) | (cryptoEngine.zs() & 0x0F)));
+					status = (short)(unchecked((short)0x63C0) | (cryptoEngine.zs() & 0x0F));
 				}
 			}
 			catch (Exception)
 			{
-				global::App.Card.h.throwIt(unchecked((short)0x6A80));
+				status = unchecked((short)0x6A80);
 			}
+			global::App.Card.h.throwIt(status);
 		}
 
 		public short replacePin(byte pinRef, byte[] buffer, short offset, byte retryCount)
@@ -574,7 +576,7 @@ namespace Firmware
 								{
 									offset = 0;
 									global::App.Card.PivApplet.SharedBuffer[offset++] = 0x7C;
-									offset = CardLib.LibCheckSetLen(global::App.Card.PivApplet.SharedBuffer, offset, (short)(challengeDataLength + 2));
+									offset = CardLib.LibCheckSetLen(global::App.Card.PivApplet.SharedBuffer, offset, (short)(challengeDataLength + 1 + CardLib.LibGetEncodedLenLen(challengeDataLength)));
 									global::App.Card.PivApplet.SharedBuffer[offset++] = 0x81;
 									offset = CardLib.LibCheckSetLen(global::App.Card.PivApplet.SharedBuffer, offset, challengeDataLength);
 									offset = ByteArrayUtil.arrayCopyNonAtomic(challengeBuffer, 0, global::App.Card.PivApplet.SharedBuffer, offset, challengeDataLength);
