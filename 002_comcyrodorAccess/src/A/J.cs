@@ -134,8 +134,13 @@ namespace A
                 }
 
                 // This pop goes through the same platform guard; on a platform the guard skips,
-                // the stack never shrinks and the loop does not end.
+                // or when a pop fails, the stack does not shrink and the loop stops.
+                int count = navigation.PopupStack.Count;
                 await navigation.a(animate);
+                if (navigation.PopupStack.Count >= count)
+                {
+                    break;
+                }
             }
         }
 
