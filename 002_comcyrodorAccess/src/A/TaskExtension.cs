@@ -33,19 +33,25 @@ namespace A
                 });
             }
 
-            // If the task faults or is cancelled, the exception propagates here, so the indicator
-            // stays shown and dismissAction never runs.
-            await task;
-            // Posted rather than run inline because the await may resume off the UI thread;
-            // ShowLoading and dismissAction must only be touched on the main thread.
-            Device.BeginInvokeOnMainThread(() =>
+            // If the task faults or is cancelled, the exception still propagates to the caller,
+            // but the hide and dismissAction are posted first.
+            try
             {
-                if (Dropdown != null)
-                    Dropdown.ShowLoading = false;
-                // Runs after the indicator is hidden, inside the same posted callback, so it sees
-                // the control already idle.
-                dismissAction?.Invoke();
-            });
+                await task;
+            }
+            finally
+            {
+                // Posted rather than run inline because the await may resume off the UI thread;
+                // ShowLoading and dismissAction must only be touched on the main thread.
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    if (Dropdown != null)
+                        Dropdown.ShowLoading = false;
+                    // Runs after the indicator is hidden, inside the same posted callback, so it sees
+                    // the control already idle.
+                    dismissAction?.Invoke();
+                });
+            }
         }
 
         /// <summary>
@@ -69,14 +75,19 @@ namespace A
             }
             // The result is returned as soon as the task completes, before the posted hide and
             // dismissAction have run, so the caller cannot rely on either having happened yet.
-            var result = await task;
-            Device.BeginInvokeOnMainThread(() =>
+            try
             {
-                if (Dropdown != null)
-                    Dropdown.ShowLoading = false;
-                dismissAction?.Invoke();
-            });
-            return result;
+                return await task;
+            }
+            finally
+            {
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    if (Dropdown != null)
+                        Dropdown.ShowLoading = false;
+                    dismissAction?.Invoke();
+                });
+            }
         }
 
         /// <summary>
@@ -99,13 +110,19 @@ namespace A
                 });
             }
 
-            await task;
-            Device.BeginInvokeOnMainThread(() =>
+            try
             {
-                if (btn != null)
-                    btn.ShowLoading = false;
-                dismissAction?.Invoke();
-            });
+                await task;
+            }
+            finally
+            {
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    if (btn != null)
+                        btn.ShowLoading = false;
+                    dismissAction?.Invoke();
+                });
+            }
         }
 
         /// <summary>
@@ -127,15 +144,20 @@ namespace A
                         btn.ShowLoading = true;
                 });
             }
-            // A faulted task throws here, leaving btn.ShowLoading true.
-            var result = await task;
-            Device.BeginInvokeOnMainThread(() =>
+            // A faulted task still throws to the caller, after the hide and dismissAction are posted.
+            try
             {
-                if (btn != null)
-                    btn.ShowLoading = false;
-                dismissAction?.Invoke();
-            });
-            return result;
+                return await task;
+            }
+            finally
+            {
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    if (btn != null)
+                        btn.ShowLoading = false;
+                    dismissAction?.Invoke();
+                });
+            }
         }
         /// <summary>
         /// Withs the popup.
@@ -156,13 +178,19 @@ namespace A
                 });
             }
 
-            await task;
-            Device.BeginInvokeOnMainThread(() =>
+            try
             {
-                if (btn != null)
-                    btn.ShowLoading = false;
-                dismissAction?.Invoke();
-            });
+                await task;
+            }
+            finally
+            {
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    if (btn != null)
+                        btn.ShowLoading = false;
+                    dismissAction?.Invoke();
+                });
+            }
         }
 
         /// <summary>
@@ -184,16 +212,21 @@ namespace A
                         btn.ShowLoading = true;
                 });
             }
-            // A faulted task throws here, leaving the entry's indicator on and skipping
-            // dismissAction.
-            var result = await task;
-            Device.BeginInvokeOnMainThread(() =>
+            // A faulted task still throws to the caller, after the hide and dismissAction are
+            // posted.
+            try
             {
-                if (btn != null)
-                    btn.ShowLoading = false;
-                dismissAction?.Invoke();
-            });
-            return result;
+                return await task;
+            }
+            finally
+            {
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    if (btn != null)
+                        btn.ShowLoading = false;
+                    dismissAction?.Invoke();
+                });
+            }
         }
     }
 }
