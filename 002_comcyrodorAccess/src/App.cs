@@ -118,9 +118,13 @@ namespace com.cyrodor.Access
             // on them.
             ActivationSettings.SetSingleUnlock(false);
             string userName = SessionStore.GetUserName();
-            // A missing or mismatched session entry is replaced by an empty TwoFaModel and written
-            // back. With no stored account, the Pin assignment below then fails.
-            TwoFaModel twoFaData = SessionStore.Get(userName) as TwoFaModel ?? new TwoFaModel();
+            // A missing or mismatched session entry, or one with no stored account, ends sign-in
+            // with a null user and nothing is written back.
+            TwoFaModel twoFaData = SessionStore.Get(userName) as TwoFaModel;
+            if (twoFaData?.account == null)
+            {
+                return null;
+            }
             SessionStore.Set(userName, twoFaData);
 
             IList<long> companyIds = twoFaData.companyIds;
