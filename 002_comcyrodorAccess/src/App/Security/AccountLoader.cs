@@ -24,7 +24,7 @@ namespace App.Security
         private static IList<string> processedUuids = new List<string>();
         /// <summary>
         /// Holds the BuildingAccessIds of open-door requests that are still in progress. An id is
-        /// added when its task starts and removed when it ends.
+        /// added just before its task starts and removed when it ends.
         /// </summary>
         private static IList<long> activeAccessIds = new List<long>();
 
@@ -72,9 +72,18 @@ namespace App.Security
                 // While an earlier open-door request for the same id is still waiting or
                 // releasing, a repeat is skipped. Once that request finishes, its id is removed,
                 // so a later notification with the same id is handled again.
-                if (activeAccessIds.Contains(id)) {
-                    Log.Debug(HandlerName, string.Format("BuildingAccessNotification.OpenDoor with Id - {0} already processed skipping", id));
-                    return Task.FromResult(false);
+                lock (activeAccessIds)
+                {
+                    if (activeAccessIds.Contains(id)) {
+                        Log.Debug(HandlerName, string.Format("BuildingAccessNotification.OpenDoor with Id - {0} already processed skipping", id));
+                        return Task.FromResult(false);
+                    }
+                    // Negative ids are never added to the list, so they are never treated as
+                    // duplicates.
+                    if (id >= 0)
+                    {
+                        activeAccessIds.Add(id);
+                    }
                 }
 
                 // The task is not awaited, so the Task<bool> returned here only says the request
@@ -82,12 +91,6 @@ namespace App.Security
                 // discarded.
                 Task.Run(async () =>
                 {
-                    // Negative ids are never added to the list, so they are never treated as
-                    // duplicates.
-                    if (id >= 0)
-                    {
-                        activeAccessIds.Add(id);
-                    }
                     try
                     {
                         Log.Debug(HandlerName, "BuildingAccessNotification.OpenDoor is handled");
@@ -103,8 +106,11 @@ namespace App.Security
                         // a failed attempt does not block later requests.
                         if (id >= 0)
                         {
-                            if (activeAccessIds.Contains(id)) {
-                                activeAccessIds.Remove(id); // remove opendoor notification
+                            lock (activeAccessIds)
+                            {
+                                if (activeAccessIds.Contains(id)) {
+                                    activeAccessIds.Remove(id); // remove opendoor notification
+                                }
                             }
                         }
                     }
@@ -177,7 +183,7 @@ namespace App.Security
 
                 // Same-company invitations get Accept and Decline buttons. Invitations from
                 // another company get a single Next button.
-                if (user.CompanyID == invitationNotification.CompanyId)
+                if (user != null && user.CompanyID == invitationNotification.CompanyId)
                 {
                     // User invited into his own company
                     await invitePopup.InitAsync(
