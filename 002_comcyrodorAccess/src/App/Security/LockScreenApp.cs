@@ -247,7 +247,7 @@ namespace com.cyrodor.Access {
             var parts = message.Split('|');
 
             // A structured message whose third part has no ':' leaves segments with a single
-            // entry, and segments[1] then throws.
+            // entry, which then serves as the text.
             if (parts.Length > 2)
             {
                 level = parts[1];
@@ -255,7 +255,7 @@ namespace com.cyrodor.Access {
                 tag = tag + DebugCreateString.TAG_SEPARATOR + segments[0];
                 // With three or more segments, everything after the first is rejoined, so
                 // "Sync:a:b" gives the text "a" and "b" joined by the message separator.
-                text = segments.Length > 2 ? string.Join(DebugCreateString.MESSAGE_SEPARATOR, segments.Skip(1).Take(segments.Length - 1)) : segments[1];
+                text = segments.Length > 2 ? string.Join(DebugCreateString.MESSAGE_SEPARATOR, segments.Skip(1).Take(segments.Length - 1)) : segments.Length > 1 ? segments[1] : segments[0];
             }
             else
             {
