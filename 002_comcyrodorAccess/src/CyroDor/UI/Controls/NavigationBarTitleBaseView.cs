@@ -60,7 +60,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                         // On iOS one button leaves the margin as it was.
                         break;
                     default:
-                        var delta = this.CurrentPage.Width - this.Width - 20 / (this.CurrentPage.ToolbarItems.Count - 1);
+                        var delta = (this.CurrentPage.Width - this.Width - 20) / (this.CurrentPage.ToolbarItems.Count - 1);
                         layout.Margin = new Thickness(delta, 0, 0, 0);
                         break;
                 }
@@ -77,7 +77,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                         layout.Margin = new Thickness(20, 0, 0, 0);
                         break;
                     default:
-                        var delta = this.CurrentPage.Width - this.Width - 20 / (this.CurrentPage.ToolbarItems.Count - 1);
+                        var delta = (this.CurrentPage.Width - this.Width - 20) / (this.CurrentPage.ToolbarItems.Count - 1);
                         layout.Margin = new Thickness(delta, 0, 0, 0);
                         break;
                 }
