@@ -68,8 +68,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
             page.selectItemAt(selectedIndex);
 
             await navigation.PushAsync(page, true);
-            // The task completes only when the page disappears with an item selected; if the page
-            // closes with nothing selected, the awaiting caller never resumes.
+            // The task completes when the page disappears with an item selected, or when it leaves
+            // the navigation stack; if the page closes with nothing selected, the result is -1.
             return await page.taskCompletion.Task;
         }
 
@@ -97,6 +97,17 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                     taskCompletion.TrySetResult(i);
                     return;
                 }
+            }
+        }
+
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            // The page disappears also while the app is paused; only leaving the navigation stack
+            // closes it, reporting the selected index or -1.
+            if (Parent == null)
+            {
+                taskCompletion.TrySetResult(ItemSources.ToList().FindIndex(item => item.Selected));
             }
         }
 
@@ -133,6 +144,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                     result[SelectedIndex].Selected = true;
                 }
                 ItemSources = result;
+            }
+            catch (Exception)
+            {
+                // The current items stay in place when the refresh fails.
             }
             finally
             {
