@@ -396,10 +396,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                     // backing out of the list page changes nothing.
                     if (newIndex == -1) return;
 
-                    // The stored item is the ItemData built from the picker's display strings, not
-                    // the object from ItemsSource, so bound consumers receive an ItemData carrying
-                    // only a Title.
-                    SelectedItem = itemData.ElementAt(newIndex);
+                    // The stored item is the object from ItemsSource at the chosen index; without
+                    // an ItemsSource it is the ItemData built from the picker's display strings.
+                    SelectedItem = ItemsSource != null ? ItemsSource[newIndex] : itemData.ElementAt(newIndex);
                     SelectedIndex = newIndex;
                     // The command receives true when a choice comes from the list page and false
                     // when the inner picker raises its own index change, so a handler can tell the
