@@ -550,8 +550,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         {
 
             IList<ItemData> _items = new List<ItemData>();
-            // ItemsSource is read without a null check here, so it must be set before the list is
-            // opened.
+            // When ItemsSource is not set yet, no rows are built here.
+            if (ItemsSource != null)
             foreach (var itemSource in ItemsSource)
             {
                 var item = itemSource as PickerValue;
