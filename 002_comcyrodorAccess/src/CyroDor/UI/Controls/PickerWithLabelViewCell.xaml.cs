@@ -19,7 +19,16 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
             set => SetValue(ItemsSourceProperty, value);
         }
 
-        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(PickerWithLabelViewCell), null, BindingMode.OneWay);
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(PickerWithLabelViewCell), null, BindingMode.OneWay, coerceValue: OnTextCoerce);
+
+        private static object OnTextCoerce(BindableObject bindable, object value)
+        {
+            var cell = (PickerWithLabelViewCell)bindable;
+            bool empty = string.IsNullOrEmpty((string)value);
+            cell.LabelBound = new Rectangle(0, 0, empty ? 0.8 : 0.5, 1);
+            cell.TextIconBound = new Rectangle(1, 0, empty ? 0.2 : 0.5, 1);
+            return value;
+        }
 
         public string Text
         {
@@ -27,8 +36,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
             set
             {
                 // This block runs only when Text is assigned through this property in code. A
-                // binding or style writes TextProperty directly and skips this setter, so the
-                // layout stays unchanged in that case.
+                // binding or style writes TextProperty directly and skips this setter; the
+                // coerce callback on TextProperty sets the layout in every case.
                 if (string.IsNullOrEmpty(value))
                 {
                     // With no text, the caption gets 80% of the row and the right-hand element
@@ -36,8 +45,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                     LabelBound = new Rectangle(0, 0, 0.8, 1);
                     TextIconBound = new Rectangle(1, 0, 0.2, 1);
                 }
-                // The bounds above are changed only for null or empty values. A later non-empty
-                // value leaves whatever split is already in place.
+                // The bounds above are changed only for null or empty values here. A later
+                // non-empty value restores the 50/50 split through the coerce callback.
                 SetValue(TextProperty, value);
             }
         }
