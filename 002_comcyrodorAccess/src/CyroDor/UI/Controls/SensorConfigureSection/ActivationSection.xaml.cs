@@ -369,8 +369,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 if (SetProperty(ref isUseExternalAntenna, value))
                 {
                     IReader.UseExternalAntenna = value;
-                    // Unlike self-enrollment, OneConfigData is used here without a null check.
-                    IReader.OneConfigData.enableExternalMainBleAntenna = value;
+                    // As with self-enrollment, OneConfigData is optional here.
+                    if (IReader.OneConfigData != null)
+                    {
+                        IReader.OneConfigData.enableExternalMainBleAntenna = value;
+                    }
                 }
             }
             get => isUseExternalAntenna;
@@ -465,12 +468,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 
             // The BLE flag is the fallback; the OneConfigData value wins when the reader has a
             // self-enroll value.
-            IsSelfEnrollment = IReader.BLESelfEnrollment;
+            var selfEnrollment = IReader.BLESelfEnrollment;
 
             if ((IReader.OneConfigData != null) && IReader.HasSelfEnrollValue())
             {
-                IsSelfEnrollment = IReader.OneConfigData.selfEnrollment;
+                selfEnrollment = IReader.OneConfigData.selfEnrollment;
             }
+
+            IsSelfEnrollment = selfEnrollment;
 
             // New G4 USB IoT sensors start with push-to-open off regardless of the stored flag.
             IsPushToOpen = IReader.BLEPushToOpen && !(IReader.IsNewReader() && IReader.IsIotUsbSensorG4());
@@ -599,6 +604,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             if (ActivationLengthSelected == null || ActivationLengthSelected.Value == -1)
             {
                 await Toast.Error(207, TranslationData.SENSOR_MAP_SAVE, TranslationData.SENSOR_ERROR_CARDSYSTEM_INVALID);
+            }
+            else if (ActivationLengthSelected.Value == 10 && IReader.Version?.Build < BUILD_SUPPORT_TOUCH)
+            {
+                await Toast.Error(217, TranslationData.ERROR, TranslationData.SENSOR_TOUCH_OPTION_ERROR);
             }
             else
             {
