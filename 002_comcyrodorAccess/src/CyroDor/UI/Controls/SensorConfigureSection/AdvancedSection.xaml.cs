@@ -55,12 +55,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 		}
 
 		/// <summary>
-		/// Shown only for inline, IoT sensor or HID R module readers; IReader must not be null when
-		/// this runs.
+		/// Shown only for inline, IoT sensor or HID R module readers; hidden when IReader is
+		/// null.
 		/// </summary>
 		private bool CanShowSection()
 		{
-			return IReader.IsInline() || IReader.IsIotSensor() || IReader.IsHidRModule();
+			return IReader != null && (IReader.IsInline() || IReader.IsIotSensor() || IReader.IsHidRModule());
 		}
 
 		/// <summary>
