@@ -13,7 +13,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EcoBadgeSection : ContentView, INotifyPropertyChanged
     {
-        public static readonly BindableProperty IReaderProperty = BindableProperty.Create(nameof(IReader), typeof(Reader), typeof(EcoBadgeSection), default(Reader), BindingMode.TwoWay);
+        public static readonly BindableProperty IReaderProperty = BindableProperty.Create(nameof(IReader), typeof(Reader), typeof(EcoBadgeSection), default(Reader), BindingMode.TwoWay, propertyChanged: (bindable, oldValue, newValue) => ((EcoBadgeSection)bindable).initSectionData());
         public Reader IReader
         {
             get => (Reader)GetValue(IReaderProperty);
