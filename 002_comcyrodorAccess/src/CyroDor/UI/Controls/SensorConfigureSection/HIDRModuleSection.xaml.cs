@@ -259,7 +259,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         /// </summary>
         private void initSectionData()
         {
-            IsShowSection = IReader.IsHidRModule();
+            IsShowSection = IReader?.IsHidRModule() ?? false;
             if (!IsShowSection) return;
             if (IReader?.OneConfigData != null)
             {
@@ -303,7 +303,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 ?? OutputModuleValues.First();
             OutputModuleSelected = outputModuleSelected;
             // Read after the output is set because setting the output recomputes IsShowOSDPSense.
-            IsEnableOSDPAutoSense = IReader.OneConfigData.autoSenseOsdp;
+            if (IReader.OneConfigData != null)
+            {
+                IsEnableOSDPAutoSense = IReader.OneConfigData.autoSenseOsdp;
+            }
 
             IsCasiOutputOn = IReader.IsCasiOutput;
             var hidrOutputValues = new List<PickerValue>
@@ -334,7 +337,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             {
                 IReader.OneConfigData.autoSenseOsdp = IsEnableOSDPAutoSense;
             }
-            else IReader.OneConfigData.autoSenseOsdp = false;
+            else if (IReader?.OneConfigData != null) IReader.OneConfigData.autoSenseOsdp = false;
         }
     }
 }
