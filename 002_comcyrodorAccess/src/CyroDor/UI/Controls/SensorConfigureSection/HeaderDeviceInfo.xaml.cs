@@ -64,12 +64,16 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         }
         private void initData()
         {
-            // This assumes IReader and its name are non-null. Setting IReader to null would throw
-            // here.
+            // Setting IReader to null leaves the display values as they are. This assumes the
+            // reader's name is non-null.
+            if (IReader == null)
+            {
+                return;
+            }
             SensorName = IReader.GetName().Trim();
-            // A missing version becomes an empty string. Otherwise only three components are
+            // A missing version becomes an empty string. Otherwise at most three components are
             // shown, for example 1.2.3 for 1.2.3.4.
-            SensorVersion = IReader.Version == null ? string.Empty : IReader.Version.ToString(3);
+            SensorVersion = IReader.Version == null ? string.Empty : IReader.Version.ToString(IReader.Version.Build < 0 ? 2 : 3);
             // The chip type is mapped from the hardware type through DeviceTypeHelper, so the
             // label follows that helper's naming.
             ChipTypeName = DeviceTypeHelper.GetDeviceTypeName(IReader.HardwareType);
