@@ -369,15 +369,16 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             // A stored value of 0xFFFF is treated like no value, leaving the picker empty.
             if (keypadConfig?.outputFormat != null && (int)keypadConfig.outputFormat != 0xFFFF)
             {
-                KeypadOutputFormatSelected = KeypadOutputFormatValues.FirstOrDefault(arg =>
+                keypadOutputFormatSelected = KeypadOutputFormatValues.FirstOrDefault(arg =>
                     arg.Value == (int)keypadConfig.outputFormat);
             }
             else
             {
-                // Assigning null is ignored by the setter, so the previous reader's choice can
-                // remain selected.
-                KeypadOutputFormatSelected = null;
+                // The field is cleared directly because the setter ignores null, so the previous
+                // reader's choice does not remain selected.
+                keypadOutputFormatSelected = null;
             }
+            OnPropertyChanged(nameof(KeypadOutputFormatSelected));
 
             //backLightMode
             var keypadBackLightModeValues = new List<PickerValue>();
@@ -391,13 +392,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             KeypadBackLightModeValues = keypadBackLightModeValues;
             if (keypadConfig?.backLightMode != null && (int)keypadConfig.backLightMode != 0xFFFF)
             {
-                KeypadBackLightModeSelected = KeypadBackLightModeValues.FirstOrDefault(arg =>
+                keypadBackLightModeSelected = KeypadBackLightModeValues.FirstOrDefault(arg =>
                     arg.Value == (int)keypadConfig.backLightMode);
             }
             else
             {
-                KeypadBackLightModeSelected = null;
+                keypadBackLightModeSelected = null;
             }
+            OnPropertyChanged(nameof(KeypadBackLightModeSelected));
             //operatingMode
             var keypadOperatingModeValues = new List<PickerValue>();
             foreach (var outputFormat in Enum.GetValues(typeof(KeypadConfig.OperatingMode)).Cast<KeypadConfig.OperatingMode>())
@@ -409,13 +411,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             KeypadOperatingModeValues = keypadOperatingModeValues;
             if (keypadConfig?.operatingMode != null && (int)keypadConfig.operatingMode != 0xFFFF)
             {
-                KeypadOperatingModeSelected = KeypadOperatingModeValues.FirstOrDefault(arg =>
+                keypadOperatingModeSelected = KeypadOperatingModeValues.FirstOrDefault(arg =>
                     arg.Value == (int)keypadConfig.operatingMode);
             }
             else
             {
-                KeypadOperatingModeSelected = null;
+                keypadOperatingModeSelected = null;
             }
+            OnPropertyChanged(nameof(KeypadOperatingModeSelected));
             
             //pinMaxDigit
             if (keypadConfig?.ShouldSerializepinMaxDigit() ?? false)
