@@ -328,8 +328,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 // Snapshot is taken before initLidarConfig, which may replace or default-fill the
                 // config; turning the sensor off later restores this copy. A shallow clone shares
                 // nested objects, so later edits to them can show through the snapshot.
-                oldPresentSensorConfig = IReader.OneConfigData?.presentSensorConfig?.ShallowClone();
-                initSectionData();
+                oldPresentSensorConfig = IReader?.OneConfigData?.presentSensorConfig?.ShallowClone();
+                if (IReader != null)
+                {
+                    initSectionData();
+                }
             }
 
             base.OnPropertyChanged(propertyName);
