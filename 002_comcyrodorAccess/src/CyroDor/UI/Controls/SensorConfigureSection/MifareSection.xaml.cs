@@ -65,7 +65,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         {
             // Every time a new reader is bound, the picker list is rebuilt and its current sector
             // count is re-selected.
-            if (propertyName == nameof(IReader))
+            if (propertyName == nameof(IReader) && IReader != null)
             {
                 initSectionData();
             }
