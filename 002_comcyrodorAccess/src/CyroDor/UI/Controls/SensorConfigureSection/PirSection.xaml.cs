@@ -222,9 +222,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 
         protected override void OnPropertyChanged(string propertyName = null)
         {
-            if (propertyName == nameof(IReader))
+            if (propertyName == nameof(IReader) && IReader != null)
             {
-                // IReader is not null-checked here, so clearing the bound reader throws.
+                // The section is initialised only while a reader is bound.
                 oldSensorInoutConfig = IReader.OneConfigData?.sensorInputConfig?.ShallowClone();
                 initSectionData();
             }
