@@ -232,6 +232,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             if (value.Value == 0)
             {
                 IReader.PinMaxDaysStore = 0;
+                PinMaxDayStore = 0;
             }
 
             iPinMaxDayStoreOptionSelected = value;
