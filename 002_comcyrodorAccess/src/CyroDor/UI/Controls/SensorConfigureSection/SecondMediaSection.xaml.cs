@@ -227,6 +227,15 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             });
         }
 
+        static string derToPem(byte[] der)
+        {
+            var b64 = Convert.ToBase64String(der);
+            var sb = new System.Text.StringBuilder("-----BEGIN CERTIFICATE-----\n");
+            for (int i = 0; i < b64.Length; i += 64)
+                sb.Append(b64, i, Math.Min(64, b64.Length - i)).Append('\n');
+            return sb.Append("-----END CERTIFICATE-----\n").ToString();
+        }
+
         async Task browseRootCertFile()
         {
               // Null when the user cancels, and then nothing changes.
@@ -242,9 +251,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                       Stream streamFile = await fileData.OpenReadAsync();
                       await streamFile.CopyToAsync(outputStream);
 
-                      // Cert holds the file bytes as text decoded with Encoding.Default, and the
-                      // title shows the picked file name.
-                      Cert = System.Text.Encoding.Default.GetString(outputStream.ToArray());
+                      // A binary DER file is stored as PEM text; other files are decoded with
+                      // Encoding.Default. The title shows the picked file name.
+                      var certBytes = outputStream.ToArray();
+                      Cert = certBytes.Length > 1 && certBytes[0] == 0x30 && (certBytes[1] & 0x80) != 0
+                          ? derToPem(certBytes)
+                          : System.Text.Encoding.Default.GetString(certBytes);
                       RootCertTitle = fileData.FileName;
                   }
                   else
