@@ -180,6 +180,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 
 		void blockBSP()
         {
+			if (IReader == null)
+			{
+				return;
+			}
 			IsEnableSensorProfilePicker = IReader.IsNewReader();
 		}
 	}
