@@ -45,7 +45,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             {
                 // A shallow copy, so configuration edits can go to it while IReader stays as
                 // bound; nested objects stay shared with the original.
-                this.iReaderForConfig = IReader.ShallowClone();
+                this.iReaderForConfig = IReader?.ShallowClone();
                 this.refreshData();
             }
 
@@ -55,7 +55,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
         private void refreshData()
         {
             // Calibration is disabled for readers that are not yet saved.
-            this.btnCalibrate.IsEnabled =  !IReader.IsNewReader();
+            this.btnCalibrate.IsEnabled =  IReader != null && !IReader.IsNewReader();
             // The visual state follows the enabled flag so the button looks the same as it
             // behaves.
             this.btnCalibrate.ButtonStateType = this.btnCalibrate.IsEnabled == true ? ButtonState.ButtonStateEnum.eEnable : ButtonState.ButtonStateEnum.eDisable;
