@@ -653,7 +653,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 if (arg.Request.Offset != 0)
                 {
                     var data = await fetchWifiProfile(sensorService, arg.Request.SessionId);
-                    WifiProfileViewerPaging.AppendItemFinished(data);
+                    // After the fallback to the non-paged request the paging viewer is gone and
+                    // data holds every profile.
+                    if (WifiProfileViewerPaging == null)
+                        WifiProfileValues = data;
+                    else
+                        WifiProfileViewerPaging.AppendItemFinished(data);
                 }
                 else
                 {
@@ -686,9 +691,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                     
                     if (data.WifiProfiles != null && data.WifiProfiles.Count > 0)
                     {
-                        // Response is dereferenced here, so when the first page already holds
-                        // everything, Response is null at this point.
-                        if(viewerPaging.Response.Count==0)
+                        // When the first page already holds everything, Response is null at this
+                        // point and the profiles are returned without being appended.
+                        if(viewerPaging.Response?.Count==0)
                             addWifProfile(data.WifiProfiles);
                         var prepareData = new List<PickerValue>();
                         foreach (var wifiProfile in data.WifiProfiles)
@@ -704,15 +709,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 else
                 {
                     // With no more pages to fetch, the code switches to the non-paged request. Its
-                    // result goes into IReader.WifiProfiles, but the picker values are discarded
-                    // here, so the caller gets null.
-                    await fallBackGetWifiProfiles(sensorService, sessionId);
+                    // result goes into IReader.WifiProfiles, and the picker values are returned.
+                    return await fallBackGetWifiProfiles(sensorService, sessionId);
                 }
             }
             catch (Exception e)
             {
                 Log.Exception(TAG, "Request wifi profiles error", e);
-                await fallBackGetWifiProfiles(sensorService, sessionId);
+                return await fallBackGetWifiProfiles(sensorService, sessionId);
             }
 
             return null;
@@ -1036,8 +1040,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 
         /// <summary>
         /// When Wi-Fi is disabled, every stored Wi-Fi field on the reader is reset to open security
-        /// with empty credentials. The null type selection is then ignored by SetProperty, so the
-        /// picker keeps its old value.
+        /// with empty credentials. The type selection is then cleared directly, bypassing
+        /// SetProperty, so the picker drops its old value.
         /// </summary>
         private void updateWifiType()
         {
@@ -1051,7 +1055,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
                 IReader.WifiClientP12Alias = string.Empty;
                 IReader.WifiType = (int)WifiSecurityType.Open;
                 IReader.UseWifiExternalAntenna = false;
-                WifiTypeSelected = null;
+                wifiTypeSelected = null;
+                OnPropertyChanged(nameof(WifiTypeSelected));
                 WifiPass = string.Empty;
                 
             }
