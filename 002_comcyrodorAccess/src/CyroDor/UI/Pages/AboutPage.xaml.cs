@@ -120,7 +120,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                     await viewModel.RefreshAccount(cts.Token).RunWithLoadingText(com.cyrodor.Access.TranslatorUtils.Resources.TranslationData.SYNCING, () => cts.Cancel());
                     // Stops the pull-to-refresh spinner once the sync ends. After a failure it is
                     // skipped, and the exception goes to the listener.
-                    userList.EndRefresh();
+                    Device.BeginInvokeOnMainThread(() => userList.EndRefresh());
                 }
                 catch (Exception ex)
                 {
@@ -139,7 +139,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 try
                 {
                     await viewModel.RefreshIfNeed();
-                    userList.EndRefresh();
+                    Device.BeginInvokeOnMainThread(() => userList.EndRefresh());
                 }
                 catch (Exception ex)
                 {
