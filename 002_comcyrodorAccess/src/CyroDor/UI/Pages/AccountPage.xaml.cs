@@ -44,8 +44,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
         }
 
         /// <summary>
-        /// Handlers are removed in the finalizer, but the managers keep references to this page
-        /// through these subscriptions, so the finalizer cannot run while they are attached.
+        /// Handlers are removed when the page disappears (doAppearing adds them again) and in the
+        /// finalizer, which can run once they are removed.
         /// </summary>
         ~AccountPage()
         {
@@ -165,6 +165,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
         {
             await base.doAppearing();
             isShowing = true;
+            CurrentManager.LogoutManager.LogoutFinished -= OrgInviteFinishedHandle;
+            CurrentManager.NotificationManager.RemoveNewNotification(RefreshPageHandler);
+            CurrentManager.CurrentUserManager.ActivateUserChanged -= activeUserChangedHandler;
+            CurrentManager.LogoutManager.LogoutFinished += OrgInviteFinishedHandle;
+            CurrentManager.NotificationManager.AddNewNotification(RefreshPageHandler);
+            CurrentManager.CurrentUserManager.ActivateUserChanged += activeUserChangedHandler;
             // A pending refresh from a notification replaces the plain refresh, so appearing never
             // starts two refreshes at once.
             if (isNeedRefresh)
@@ -192,6 +198,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
 
             base.OnDisappearing();
             isShowing = false;
+            CurrentManager.LogoutManager.LogoutFinished -= OrgInviteFinishedHandle;
+            CurrentManager.NotificationManager.RemoveNewNotification(RefreshPageHandler);
+            CurrentManager.CurrentUserManager.ActivateUserChanged -= activeUserChangedHandler;
         }
         
         /// <summary>
