@@ -788,10 +788,15 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
             }
             finally
             {
-                // onCompleteFunc must be set; a null value makes this await throw inside finally,
-                // and isRuningInfo would then stay true.
-                await onCompleteFunc?.Invoke(cancellationToken);
-                isRuningInfo = false;
+                // onCompleteFunc must be set; a null value makes this await throw inside finally.
+                try
+                {
+                    await onCompleteFunc?.Invoke(cancellationToken);
+                }
+                finally
+                {
+                    isRuningInfo = false;
+                }
             }
         }
 
