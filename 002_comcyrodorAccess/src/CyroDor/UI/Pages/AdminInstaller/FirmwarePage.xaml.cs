@@ -131,8 +131,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 // Load firmware on reader
                 if (foundIns.SerialNumber == null || (foundIns.Firmware == null && App.EnableBLeFwCmb))
                 {
-                    // This call happens while cancellationToken still belongs to the previous
-                    // upload, because StartDfu replaces it only after FindMainSensor returns.
+                    // A fresh token is taken here, because StartDfu replaces it only after
+                    // FindMainSensor returns.
+                    cts = new CancellationTokenSource();
+                    cancellationToken = cts.Token;
                     bool isFwOnReader = await StartDfuService(file, null, zFile, cancellationToken) == DfuState.COMPLETED;
                     if (isFwOnReader)
                     {
@@ -389,8 +391,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         private async Task<DfuState> StartDfuService(MediaFile file, Stream stfStream, ZipFile zFile,
                 CancellationToken cancelToken, Reader sensor = null)
         {
-            // UPLOADING is the initial value, so a normal start returns UPLOADING. Only an
-            // exception from manager.Start() turns it into Failed before the return.
+            // UPLOADING is the initial value until Done, StateChanged or an exception from
+            // manager.Start() writes the outcome that is returned.
             DfuState result = DfuState.UPLOADING;
             bool stopService = false;
 
@@ -428,9 +430,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                     OnUploadProgressHandle(Convert.ToInt32(percent), datalength);
                 };
 
-                // Done and StateChanged can both call HandleError for the same run, for example
-                // Done(true) plus StateChanged(COMPLETED). HandleError dismisses the dialog first,
-                // so the second call finds it already null, but the toast is shown each time.
+                // Done records the outcome and closes the progress dialog; error toasts come from
+                // the state handlers and the caller.
                 binding.GetController().Done += async (bool isSuccess) =>
                 {
                     if (isSuccess)
@@ -445,8 +446,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                         LogEvent.doError(TAG, result.ToString());
                     }
 
-                    // execute to handle error state
-                    await HandleError(result); ;
+                    // close the progress dialog
+                    DismissProgressDialog();
                 };
 
                 binding.GetController().StateChanged += async (DfuState state) =>
@@ -460,12 +461,11 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                             await HandleError(state);
                             break;
 
-                        // COMPLETED goes through HandleError like a failure. Its switch has no
-                        // COMPLETED arm, so the generic FW_ERROR toast is shown.
+                        // COMPLETED only closes the progress dialog; no error toast is shown.
                         case DfuState.COMPLETED:
                             result = state;
                             stopService = true;
-                            await HandleError(state);
+                            DismissProgressDialog();
                             break;
 
                         case DfuState.ABORTED:
@@ -539,10 +539,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 await Task.Delay(500, cancelToken);
             }
 
-            // The value returned is the state at the moment configuration finished, not the final
-            // upload outcome. Done and StateChanged write result later, after this method may
-            // already have returned, and that later write is not seen by the caller.
-            return result;
+            // Waits for Done or StateChanged to write the final outcome, or for cancellation,
+            // which is reported as Abort when no outcome was written.
+            while (result == DfuState.UPLOADING && !stopService && !cancelToken.IsCancellationRequested)
+            {
+                await Task.Delay(500);
+            }
+
+            return (result == DfuState.UPLOADING && cancelToken.IsCancellationRequested) ? DfuState.Abort : result;
         }
 
         // this file exported from manifest.json -> wavelynx stock
