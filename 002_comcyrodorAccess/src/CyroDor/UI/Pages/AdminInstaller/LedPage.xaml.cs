@@ -94,13 +94,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                         switch ((long)connectedState.Value)
                         {
                             case 1: //PowerOn
-                                // With connected value 1, only power values 2 and 3 yield a
+                                // With connected value 1, only power values 2, 3 and 4 yield a
                                 // result. Any other power value leaves the page without a result.
                                 switch ((long)powerState.Value)
                                 {
-                                    case 2: //Solid
+                                    case 4: //Solid
                                         SetResult(ConfigLed.PowerOnSolid);
                                         break;
+                                    case 2:
                                     case 3: //Blink
                                         SetResult(ConfigLed.PowerOnBlink);
                                         break;
