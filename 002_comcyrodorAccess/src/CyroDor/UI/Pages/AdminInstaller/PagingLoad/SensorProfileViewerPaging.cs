@@ -25,7 +25,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.PagingLoad
             {
                 var count = filteredList.Count();
                 var end = startIndex + 10 > count ? count - startIndex : 10;
-                end = end >= 1 ? end - 1 : 0;
+                end = end >= 1 ? end : 0;
                 if (end > 0)
                 {
                     return filteredList.ToList().GetRange(startIndex, end);
@@ -117,16 +117,17 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.PagingLoad
                 }
 
             }
+            IList<SensorProfile> page;
             switch (hardwareType)
             {
                 case -1:
-                    sensorProfiles = offlinePaging(sensorProfiles.Where(i => !String.IsNullOrEmpty(i.SerNo)));
+                    page = offlinePaging(sensorProfiles.Where(i => !String.IsNullOrEmpty(i.SerNo)));
                     break;
                 default:
-                    sensorProfiles = offlinePaging(sensorProfiles.Where(i => i.HardwareType == hardwareType));
+                    page = offlinePaging(sensorProfiles.Where(i => i.HardwareType == hardwareType));
                     break;
             }
-            return sensorProfiles;
+            return page;
         }
 
         public async Task<SensorProfile> getSensorProfileByKey(User user, long sensorProfileKey)
