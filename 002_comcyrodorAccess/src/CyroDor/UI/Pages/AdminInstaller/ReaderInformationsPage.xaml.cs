@@ -1027,7 +1027,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 await Loading.DoOnLoadingText(DatabaseUtil.updateReader(reader), TranslationData.KEY_PROGRAM_UPDATE_INDENTIFIER);
                 await ReaderSessionHelper.RequestConfigurationDownload(reader);
                 await Toast.Success(TranslationData.CONFIRM_SUCCESS, TranslationData.FACTORY_RESET_SUCCESS, "connectedReader.factoryProgram");
-                await Task.Delay(TimeSpan.FromSeconds(1000));
+                await Task.Delay(TimeSpan.FromMilliseconds(1000));
                 Loading.Instance.IsOnConfigMode(false);
                 await ReaduploadHelper.OpenWithConfigSensor(iReader);
               }
@@ -1360,7 +1360,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
                 await Loading.DoInLoadingTextAsync(DatabaseUtil.updateReader(reader), TranslationData.KEY_PROGRAM_UPDATE_INDENTIFIER);
                 await ReaderSessionHelper.RequestConfigurationDownload(reader);
                 await Toast.Success(TranslationData.CONFIRM_SUCCESS, TranslationData.PROGRAM_KEYS_SUCCESS, "connectedReader.factoryProgram");
-                await Task.Delay(TimeSpan.FromSeconds(1000));
+                await Task.Delay(TimeSpan.FromMilliseconds(1000));
                 Loading.Instance.IsOnConfigMode(false);
                 await ReaduploadHelper.OpenWithConfigSensor(iReader);
               }
