@@ -189,6 +189,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                 // Ticks are 100 ns units, so 12,500,000 ticks divided by TicksPerMillisecond
                 // (10,000) logs 1250 ms.
                 Log.Debug(TAG, $"===== Config Sensor: Init Page Config Sensor Took {(DateTime.Now.Ticks - timerInit) / TimeSpan.TicksPerMillisecond} ms");
+                task.GetAwaiter().GetResult();
             });
         }
 
@@ -554,7 +555,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
             if (iOsdpSection is { IsShowSection: true })
             {
                 var osdpConfiguration = iReader.OsdpConfiguration;
-                if (osdpConfiguration is { Address: > 0 })
+                if (osdpConfiguration is { Address: > 0 } && iReader.OneConfigData != null)
                 {
                     if (iReader.OneConfigData.Osdp == null)
                     {
