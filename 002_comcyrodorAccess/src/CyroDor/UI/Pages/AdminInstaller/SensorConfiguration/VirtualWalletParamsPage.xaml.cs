@@ -180,9 +180,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                 return false;
             }
 
-            // Wi-Fi is validated only when the reader supports it, regardless of forceIgnoreWifi
+            // Wi-Fi is validated only when the reader supports it and forceIgnoreWifi is not
             // hiding the Wi-Fi section.
-            bool isValid = !iReader.IsSupportWifi();
+            bool isValid = forceIgnoreWifi || !iReader.IsSupportWifi();
             if (!isValid)
             {
                 isValid = await iWifiSection.ValidData();
