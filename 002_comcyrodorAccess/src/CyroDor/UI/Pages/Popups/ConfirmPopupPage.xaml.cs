@@ -331,9 +331,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
         }
 
         /// <summary>
-        /// Both accept buttons share this path; unlike reject and close, isShown is not cleared
-        /// before the background work starts, so a second tap while the confirm callback is still
-        /// running can start another confirmation.
+        /// Both accept buttons share this path; like reject and close, isShown is cleared before
+        /// the background work starts, so a second tap while the confirm callback is still
+        /// running is ignored.
         /// </summary>
         private void doAccepted(PopupResult popupResult)
         {
@@ -341,6 +341,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
             {
                 return;
             }
+
+            isShown = false;
 
             Task.Run(async () =>
             {
@@ -356,6 +358,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
                 if (await _onConfirmFunc(popupResult))
                 {
                     await tryPopAndSetResult(popupResult);
+                }
+                else
+                {
+                    isShown = true;
                 }
             });
         }
@@ -392,6 +398,21 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
         {
             isShown = false;
             base.OnDisappearing();
+        }
+
+        protected override bool OnBackgroundClicked()
+        {
+            if (CloseWhenBackgroundIsClicked)
+            {
+                OnClose(this, EventArgs.Empty);
+            }
+            return false;
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            OnClose(this, EventArgs.Empty);
+            return true;
         }
 
         /// <summary>
