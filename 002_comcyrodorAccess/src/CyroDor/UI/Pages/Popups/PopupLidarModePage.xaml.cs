@@ -209,6 +209,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups {
             //clear modeGrid
             clearGrid();
             if (!LidarModeNone) {
+                //restore the stored grid so the saved selection is kept when no mode is given
+                if (!gridMode.HasValue) {
+                    iReader.OneConfigData.presentSensorConfig.gridConfig.Grids = currentGrid;
+                }
                 currentGrid = doCreateModeGrid(modeLength);
                 // A saved selection for this mode replaces the default array just built by
                 // doCreateModeGrid.
