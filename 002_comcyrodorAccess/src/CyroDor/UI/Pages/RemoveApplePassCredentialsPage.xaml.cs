@@ -95,12 +95,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             });
 
             // A limit of zero or less means no limit for that device type.
-            if (company.AllowNumberOfAppleAccessPhones > 0)
+            if (company?.AllowNumberOfAppleAccessPhones > 0)
                 MaxPhoneAllow = company.AllowNumberOfAppleAccessPhones;
             else
                 MaxPhoneAllow = UNLIMITED;
 
-            if (company.AllowNumberOfAppleAccessWatches > 0)
+            if (company?.AllowNumberOfAppleAccessWatches > 0)
                 MaxWatchAllow = company.AllowNumberOfAppleAccessWatches;
             else
                 MaxWatchAllow = UNLIMITED;
