@@ -781,6 +781,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
         private async Task changeAutoAuthMode(long modeChange)
 		{
 			var mode = await updateMode((AutoAuthMode)modeChange);
+			setAutoAuthMode((long)mode);
 		}
 
 		async Task<AutoAuthMode> updateMode(AutoAuthMode mode)
