@@ -219,7 +219,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             var cardHeight = getHeight(parentWidth) * childScale;
             // Compared against the first existing card only. With an empty CardList the ?? default
             // gives 0, so any positive height counts as changed.
-            var cardHeightChanged = Math.Abs(cardHeight - CardList?.FirstOrDefault()?.HeightRequest ?? default) > 0.1;
+            var cardHeightChanged = Math.Abs(cardHeight - (CardList?.FirstOrDefault()?.HeightRequest ?? default)) > 0.1;
 
             var needReArrangeCardList = widthChanged || cardHeightChanged;
 
@@ -269,10 +269,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 }
             }
 
-            // CardList is replaced only when the layout geometry changed. Otherwise new cards are
-            // added to the layout but not to CardList, so the validateCardData count check can
-            // fail again.
-            if (needReArrangeCardList)
+            // CardList is replaced when the layout geometry changed or a card was added, so new
+            // cards are kept in CardList as well as in the layout.
+            if (needReArrangeCardList || needToUpdateWholeList)
             {
                 foreach (var card in CardList)
                 {
@@ -289,6 +288,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
 
             if (needReArrangeCardList || needToUpdateWholeList)
             {
+                var lockReleased = false;
                 try
                 {
                     await CoreAPI.RunOnWorkingThread(() =>
@@ -309,9 +309,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                             {
                                 // The permit is released before the first main-thread layout, so
                                 // other updates can run while this loop is still adding views. The
-                                // CurrentCount checks stop the permit being released twice.
-                                if (Locker.CurrentCount == 0)
+                                // lockReleased flag stops the permit being released twice.
+                                if (!lockReleased)
+                                {
+                                    lockReleased = true;
                                     Locker.Release();
+                                }
 
                                 // Waits on a main-thread task from a worker thread, so the cards
                                 // are added in order. This blocks if the loop is already running
@@ -340,14 +343,18 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                                 ViewModel.IsRefreshing = false;
                             });
                         }
-                        if (Locker.CurrentCount == 0)
+                        if (!lockReleased)
+                        {
+                            lockReleased = true;
                             Locker.Release();
+                        }
                     });
                 }
                 finally
                 {
-                    if (Locker.CurrentCount == 0)
+                    if (!lockReleased)
                     {
+                        lockReleased = true;
                         Locker.Release();
                     }
                 }
