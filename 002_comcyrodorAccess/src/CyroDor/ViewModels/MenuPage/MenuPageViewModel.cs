@@ -181,7 +181,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
             }
 
             if(null == this.updateMenuTimer)
-                this.updateMenuTimer = new Timer((state) =>
+                this.updateMenuTimer = new Timer((state) => Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                                 {
                                     // A callback already queued when the timer was disposed sees
                                     // null and exits.
@@ -204,7 +204,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.MenuPage
                                                 await appVM.ProcessEventsAsync();
                                             }
                                         );
-                                },
+                                }),
                                 null,
                                 time,
                                 time);
