@@ -161,7 +161,7 @@ namespace com.cyrodor.Access.UI.Controls
                         if (cell.Text.Length > 1 && cell.Text.Length != CODE_LENGTH)
                         {
                             cell.Text = e.OldTextValue;
-                            text = e.OldTextValue;
+                            text = e.OldTextValue ?? string.Empty;
                         }
                         else
                         {
