@@ -38,6 +38,9 @@ namespace com.cyrodor.Access.UI.Controls
 			}
 		}
 
+		private bool _isActive = true;
+		private bool _isRotating;
+
 		private bool _isLoading = true;
 		public bool IsLoading
 		{
@@ -62,17 +65,37 @@ namespace com.cyrodor.Access.UI.Controls
 
 		private void RotateLoop()
 		{
+			_isRotating = true;
 			ProgressView.RotateTo(360.0, 800, Easing.Linear)
 				.ContinueWith(p => Device.BeginInvokeOnMainThread(() =>
 			{
-				if (!IsLoading)
+				if (!IsLoading || !_isActive)
 				{
+					_isRotating = false;
 					return;
 				}
 
 				ProgressView.Rotation = 0.0;
 				RotateLoop();
 			}));
+		}
+
+		protected override void OnAppearing()
+		{
+			base.OnAppearing();
+			_isActive = true;
+			if (!_isRotating && IsLoading)
+			{
+				ProgressView.Rotation = 0.0;
+				RotateLoop();
+			}
+		}
+
+		protected override void OnDisappearing()
+		{
+			base.OnDisappearing();
+			_isActive = false;
+			ProgressView.CancelAnimations();
 		}
 
 		private void OnContactSupportClicked(object sender, EventArgs e)
