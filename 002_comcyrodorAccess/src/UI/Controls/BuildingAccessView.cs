@@ -32,7 +32,7 @@ namespace com.cyrodor.Access.UI.Controls
             iCardURL.IsVisible = false;
             iCardURL.BindingContextChanged += Events.Bound(async (sender, e) =>
             {
-                // With an empty URL the card image is left unchanged, not reset to the default.
+                // With an empty URL the card image is reset to the default for this credential.
                 if (!iCardURL.Text.IsNullOrEmpty())
                 {
                     var buildingAccess = ((BuildingAccess)BindingContext);
@@ -41,6 +41,11 @@ namespace com.cyrodor.Access.UI.Controls
                     // back, the default card image for this credential is used.
                     var imageSource = await UXUtil.GetImageSource(iCardURL.Text, true, userId.ToString(), userId);
                     iImgCard.Source = imageSource == null ? UXUtil.GetDefaultCardImage(buildingAccess) : imageSource;
+                }
+                else
+                {
+                    var buildingAccess = BindingContext as BuildingAccess;
+                    iImgCard.Source = buildingAccess == null ? null : UXUtil.GetDefaultCardImage(buildingAccess);
                 }
             }, this, null, true);
 
