@@ -25,9 +25,9 @@ namespace com.cyrodor.Access.UI.Controls.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Compares against the untranslated TrueText key, not the translated text that Convert
+            // Compares against the translated TrueText, which is the text that Convert
             // returned.
-            return value.ToString() == TrueText;
+            return value.ToString() == Translator.Translate(TrueText);
         }
     }
 }
