@@ -80,10 +80,11 @@ namespace com.cyrodor.Access.UI.Controls
                     Source = imageSource
                 };
 
-                // The tap handler is built here but not yet attached to the gesture;
-                // ValidateNextIcon attaches it once the text is valid.
+                // The tap handler is built and attached here; ValidateNextIcon detaches it while
+                // the text is invalid and reattaches it once the text is valid.
                 this.iTap = (sender, e) => btnTapped?.Invoke(sender, e);
                 this.iTapGesture = new TapGestureRecognizer();
+                this.iTapGesture.Tapped += this.iTap;
 
                 this.icon.GestureRecognizers.Add(this.iTapGesture);
             }
@@ -163,11 +164,11 @@ namespace com.cyrodor.Access.UI.Controls
             }
             else
             {
+                this.icon.Source = this.EnableImageSource;
+
                 // Reattaches only after a detach, so the handler is never added twice.
                 if (this.IsDisabledIcon)
                 {
-                    this.icon.Source = this.EnableImageSource;
-
                     this.iTapGesture.Tapped += this.iTap;
                     this.IsDisabledIcon = false;
                 }
