@@ -11,6 +11,7 @@ namespace com.cyrodor.Access.UI.Controls
     {
         private static ProcessWaitingPage processWaitingPage = null;
         private static readonly object balanceLock = new object();
+        private volatile bool isStopped = false;
 
         private string _actionNameTitle; public string ActionNameTitle { get => _actionNameTitle; set { _actionNameTitle = value; OnPropertyChanged(nameof(ActionNameTitle)); } }
         private string _actionName; public string ActionName { get => _actionName; set { _actionName = value; OnPropertyChanged(nameof(ActionName)); } }
@@ -39,10 +40,11 @@ namespace com.cyrodor.Access.UI.Controls
 
         public static async Task<bool> hideProcessWaitingPage(INavigation navigation)
         {
-            processWaitingPage = null;
             var currentPage = navigation.ModalStack.LastOrDefault();
-            if (currentPage is ProcessWaitingPage)
+            if (currentPage is ProcessWaitingPage waitingPage)
             {
+                processWaitingPage = null;
+                waitingPage.isStopped = true;
                 await Device.InvokeOnMainThreadAsync(() => navigation.PopModalAsync(true));
                 return true;
             }
@@ -88,6 +90,7 @@ namespace com.cyrodor.Access.UI.Controls
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     this.ProgressView.Rotation = 0;
+                    if (isStopped) return;
                     RotateLoop();
                 });
             });
