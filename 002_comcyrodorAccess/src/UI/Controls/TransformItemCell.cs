@@ -34,7 +34,7 @@ namespace com.cyrodor.Access.UI.Controls
 
     public static readonly BindableProperty ToggledProperty =
       BindableProperty.Create(nameof(Toggled), typeof(bool), typeof(TransformItemCell), false,
-        BindingMode.OneWay, propertyChanged: OnToggledPropertyChanged);
+        BindingMode.TwoWay, propertyChanged: OnToggledPropertyChanged);
 
     /// <summary>
     /// Mirrors the bound value onto the switch.
