@@ -226,13 +226,26 @@ namespace com.cyrodor.Access.UI
             {
                 if (popupOptions.ResultHandler == null)
                 {
-                    // The internal completion handler is installed only when the options carry no
-                    // handler of their own. A caller-supplied handler is kept unchanged.
+                    // The internal completion handler is installed directly when the options carry no
+                    // handler of their own. A caller-supplied handler is still called before the task completes.
                     popupOptions.ResultHandler =
                      delegate (object sender, PopupResult accept)
                      {
                          bool isCanceled = resultTask.IsCanceled;
                          if (!isCanceled)
+                         {
+                             tcs.TrySetResult(accept);
+                         }
+                     };
+                }
+                else
+                {
+                    var callerHandler = popupOptions.ResultHandler;
+                    popupOptions.ResultHandler =
+                     delegate (object sender, PopupResult accept)
+                     {
+                         callerHandler(sender, accept);
+                         if (!resultTask.IsCanceled)
                          {
                              tcs.TrySetResult(accept);
                          }
