@@ -41,7 +41,7 @@ namespace com.cyrodor.Access.UI.Pages
         }
 
         /// <summary>
-        /// A result collection that can be emptied before it is shown.
+        /// A bound collection that can be emptied before the list shows another.
         /// </summary>
         public interface IClearObservableCollection<T>
         {

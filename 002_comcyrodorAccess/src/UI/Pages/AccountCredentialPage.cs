@@ -108,10 +108,10 @@ namespace com.cyrodor.Access.UI.Pages
                 .andMapItemsAsync(iUser, Usecases.AsUser, Domain.CYRODOR, cancellationToken)
                 .continueOnUiThread(result =>
                 {
-                    // The result collection is cleared through this interface when it supports it,
-                    // before it is bound to the list or dropped.
-                    var iClear = result as IClearObservableCollection<BuildingAccess>;
-                    if (iClear != null) iClear.clear();
+                    // The previously bound collection is cleared through this interface when it
+                    // supports it, before the new result is bound to the list or the list is unbound.
+                    var iClear = iListCredentials.ItemsSource as IClearObservableCollection<BuildingAccess>;
+                    if (iClear != null && !ReferenceEquals(iClear, result)) iClear.clear();
 
                     if (result.Count == 0)
                     {
