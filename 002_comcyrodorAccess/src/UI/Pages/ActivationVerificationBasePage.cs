@@ -549,15 +549,15 @@ namespace com.cyrodor.Access.UI.Pages
             return UserName.IsPhoneNumber(DefaultCountry);
         }
 
-        public void OnActivationClick(object sender, EventArgs e)
+        public async void OnActivationClick(object sender, EventArgs e)
         {
             try
             {
-                ActivationEntryCompleted();
+                await ActivationEntryCompleted();
             }
             catch (Exception ex)
             {
-                ExceptionHandled(ex);
+                await ExceptionHandled(ex);
             }
         }
 
