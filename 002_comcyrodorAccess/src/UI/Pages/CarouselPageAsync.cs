@@ -30,6 +30,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         protected override void OnChildAdded(Element child)
         {
+            base.OnChildAdded(child);
             var page = child as BaseCarouselPage<T>;
             if (page != null)
             {
