@@ -319,7 +319,7 @@ namespace com.cyrodor.Access.UI.Pages
             else
             {
                 //get account with sso
-                var orgId = relatedOrgs.FirstOrDefault(e => e.ID == numberOfCompanyOrg)?.ID ?? -1;      
+                var orgId = relatedOrgs.FirstOrDefault(e => e.ID != -1)?.ID ?? -1;
                 // Only a positive organization ID yields an SSO response; anything else faults the
                 // returned task instead of throwing here.
                 if (orgId > 0)
