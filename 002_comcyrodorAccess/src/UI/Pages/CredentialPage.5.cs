@@ -53,7 +53,7 @@ namespace com.cyrodor.Access.UI.Pages
             await this.getCompany(acc, targetCompanies, navigationPage, async delegate (IList<Company> organizations)
             {
                 IList<Company> companies = organizations;
-                if (targetCompanies != null && targetCompanies.Count == 1)
+                if (targetCompanies != null && targetCompanies.Count == 1 && companies != null && companies.Count > 0)
                 {
                     // With exactly one target organization, a login-type mismatch ends the sign-in
                     // with a null result and shows the reason; an empty string from the check
@@ -67,11 +67,12 @@ namespace com.cyrodor.Access.UI.Pages
                     }
                 }
                 INavigation parentPage = navigationPage ?? App.Instance.MainPage.Navigation;
-                // A null organization list signs out the stored users and returns without setting
-                // a result.
+                // A null organization list signs out the stored users and ends the sign-in with a
+                // null result.
                 if (companies == null)
                 {
                     await clearLoggedInUsers(cancellationToken);
+                    taskCompletionSource.TrySetResult(null);
                     return;
                 }
                 var twoFaStore = SessionStore.GetUserName();
@@ -134,9 +135,9 @@ namespace com.cyrodor.Access.UI.Pages
                 resetTwoFaOtp();
                 // The result is set before the device settings upload, so a caller awaiting the
                 // result does not wait for the upload.
+                taskCompletionSource.TrySetResult(user);
                 if (user != null)
                 {
-                    taskCompletionSource.TrySetResult(user);
                     await AppServices.GetInstance().GetDeviceSettingsHandler().UploadDeviceSettings(false, cts.Token);
                 }
             });
