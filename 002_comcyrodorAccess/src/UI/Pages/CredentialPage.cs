@@ -314,12 +314,14 @@ using com.cyrodor.Access.CoreUtils;
             //filter company for update auth status
             companies = filterCompaniesForUpdateAuthStatus(account, companies);
 
-            // This can return null for an empty list. In that case the bypass check is false, and
-            // the else branch reads companies.Count.
+            // This can return null for an empty list. The handler gets it as it is; below it is
+            // replaced by an empty list, so the bypass check is false and the else branch reads
+            // companies.Count.
             companies = checkGooglePermission(companies);
             var byPassOrganizationSelection = canByPassOrgsSelection(companies);
 
             companyResultHandler?.Invoke(companies);
+            companies = companies ?? new List<Company>();
 
             if (byPassOrganizationSelection && companyResultHandler == null)
             {
