@@ -24,7 +24,7 @@ namespace com.cyrodor.Access.UI.Pages.Enrollment
         {
             // Pop to root before reporting completion, so the callback sees the finished
             // navigation; a failed pop is swallowed and does not stop the result being set.
-            await Task.Run(() => Navigation.PopToRootAsync(false)).DefaultIfExceptionAsync();
+            await Device.InvokeOnMainThreadAsync(() => Navigation.PopToRootAsync(false)).DefaultIfExceptionAsync();
             WalletPageViewModel.SelfEnrollComplete?.Invoke();
             // The completion callback is cleared after one call, so a second SetResult from
             // doOnPopped does not run it again.
