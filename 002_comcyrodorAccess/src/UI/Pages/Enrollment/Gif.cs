@@ -67,10 +67,18 @@ namespace com.cyrodor.Access.UI.Pages.Enrollment
                         Children.Add(img);
                     });
                 }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex);
+                    Device.InvokeOnMainThreadAsync(() => {
+                        progress.IsRunning = false;
+                        Children.Remove(progress);
+                    });
+                }
                 finally
                 {
                     // The lock is released even when the download throws, so later setImage calls
-                    // are not blocked. In that case the spinner is left in place.
+                    // are not blocked. In that case the spinner is stopped and removed.
                     locker.Release();
                 }
             });
