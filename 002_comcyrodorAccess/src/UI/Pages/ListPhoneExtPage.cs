@@ -130,12 +130,12 @@ namespace com.cyrodor.Access.UI.Pages
                 EntryClickCommand = new Command((model) =>
                 {
                     // Clearing the page property pushes an empty string into the entry through the
-                    // one-way binding set up below.
+                    // two-way binding set up below.
                     SearchBarText = "";
                 })
             };
             searchBar.SetBinding(VisualElement.HeightRequestProperty, new Binding(ListPhoneExtPage.SearchBarHeightProperty.PropertyName, mode: BindingMode.OneWay, source: this));
-            searchBar.SetBinding(CyrodorEntry.TextProperty, new Binding(ListPhoneExtPage.SearchBarTextProperty.PropertyName, mode: BindingMode.OneWay, source: this));
+            searchBar.SetBinding(CyrodorEntry.TextProperty, new Binding(ListPhoneExtPage.SearchBarTextProperty.PropertyName, mode: BindingMode.TwoWay, source: this));
             searchBar.BottomLineView.BackgroundColor = Color.Green;
             searchBar.LeftImageView.Source = "search_entry_icon";
             searchBar.RightImageView.Source = "clear_server_url";
@@ -146,9 +146,9 @@ namespace com.cyrodor.Access.UI.Pages
                 searchBar.IsValidated = !StringExtension.IsNullOrEmpty(SearchBarText);
                 searchBar.BottomLineView.BackgroundColor = Color.Green;
                 searchBar.LeftImageView.Source = "search_entry_icon";
-                // SearchBarText is bound one-way from this property into the entry, so this reads
-                // the page value, which throws if it is still null.
-                if (SearchBarText.Length > 0)
+                // SearchBarText is bound two-way with the entry, so this reads the page value,
+                // which may still be null.
+                if (SearchBarText?.Length > 0)
                 {
                     searchBar.RightImageView.Source = "clear_server_url";
                 }
