@@ -36,7 +36,7 @@ namespace com.cyrodor.Access.UI.Pages
                 // shows the latest figure.
                 iPercentComplete = value;
                 if (iPercentLabel != null)
-                    Task.Factory.StartNew(async () =>
+                    Device.BeginInvokeOnMainThread(() =>
                     {
                         // "N0" rounds to a whole number with group separators, so 42.6 with
                         // extraText " (3/7)" shows "43% (3/7)".
