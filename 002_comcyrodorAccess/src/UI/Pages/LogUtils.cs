@@ -25,9 +25,9 @@ namespace com.cyrodor.Access.UI.Pages
             // Nothing is shared when the export does not report SUCCESS.
             if (fileIsGenerateSuccess != SWDKErrorCode.SUCCESS)
                 return;
-            // The outer await finishes once the inner lambda is started, not once sharing ends,
-            // because StartNew wraps the async lambda in an outer task.
-            await Task.Factory.StartNew(async () =>
+            // The outer await finishes once sharing ends, because the async lambda runs on the
+            // main thread and its task is awaited.
+            await MainThread.InvokeOnMainThreadAsync(async () =>
             {
                 var zipFileName = LogFileNames.GetZipFileName();
                 var zipPath = System.IO.Path.Combine(StoragePaths.GetLogDirectory(), zipFileName);
@@ -49,8 +49,8 @@ namespace com.cyrodor.Access.UI.Pages
             var fileIsGenerateSuccess = await SdkLogHelper.ExportLogAsync();
             if (fileIsGenerateSuccess != SWDKErrorCode.SUCCESS)
                 return;
-            // This task is not awaited, so the method returns as soon as the export succeeds.
-            Task.Factory.StartNew(async () =>
+            // The share request runs on the main thread and is awaited before the method returns.
+            await MainThread.InvokeOnMainThreadAsync(async () =>
             {
                 var zipFileName = LogFileNames.GetZipFileName();
                 var zipPath = System.IO.Path.Combine(StoragePaths.GetLogDirectory(), zipFileName);
@@ -74,7 +74,7 @@ namespace com.cyrodor.Access.UI.Pages
             var fileIsGenerateSuccess = await LogManager.ExportAdvancedLogAsync();
             if (fileIsGenerateSuccess != SWDKErrorCode.SUCCESS)
                 return;
-            Task.Factory.StartNew(async () =>
+            await MainThread.InvokeOnMainThreadAsync(async () =>
             {
                 var zipFileName = LogManager.GetAdvancedZipFileName();
                 var zipPath = System.IO.Path.Combine(LogManager.GetLogDirectory(), zipFileName);
