@@ -485,7 +485,7 @@ namespace com.cyrodor.Access.UI.Pages
                 // continues; either missing ends it with an error.
                 if (result == null || result.callResult == null || result.captchaResult == null)
                 {
-                    await Toast.Error(result.apiError.code, TranslationData.ERROR, TranslationData.REQUEST_SENT_ERROR);
+                    await Toast.Error(result?.apiError?.code ?? 242, TranslationData.ERROR, TranslationData.REQUEST_SENT_ERROR);
                     return false;
                 }
 
@@ -536,8 +536,9 @@ namespace com.cyrodor.Access.UI.Pages
                                         if (callRequest == null || callRequest.callResult == null ||
                                             callRequest.captchaResult == null)
                                         {
-                                            await Toast.Error(callRequest.apiError.code, TranslationData.ERROR,
+                                            await Toast.Error(callRequest?.apiError?.code ?? 242, TranslationData.ERROR,
                                                 TranslationData.REQUEST_SENT_ERROR);
+                                            return;
                                         }
 
                                         if (callRequest.status != AuthTwoFAResult.StepCaptcha)
@@ -653,11 +654,17 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // Start count down
             long count = time;
+            var callDone = false;
             // Each tick either shows the countdown or, once a call sid and phone are known, polls
             // the server to see whether the call was answered; polling repeats every second until
-            // count reaches zero.
+            // count reaches zero or the call has logged the user in.
             Device.StartTimer(new TimeSpan(0, 0, 1), () =>
             {
+                if (callDone)
+                {
+                    return false;
+                }
+
                 count--;
 
                 if (sid.IsNullOrEmpty() || phone.IsNullOrEmpty())
@@ -683,6 +690,12 @@ namespace com.cyrodor.Access.UI.Pages
                             accessForm = AuthenForm.Create(phone, result.response.Identity, result.response.ChallengeSignature,
                                 AuthenType.Call);
                             var acc = await S.Server.doLogin(accessForm);
+                            if (acc == null || callDone)
+                            {
+                                return;
+                            }
+
+                            callDone = true;
 
                             using (CreateScope())
                             {
