@@ -87,7 +87,7 @@ namespace com.cyrodor.Access.UI.Pages {
             // The configured speed is read before the picker exists. The picker's change handler
             // writes the selection back into iOSDPConf.serialSpeed, so the initial selection is
             // set only at the end.
-            int defSerialSpeed = iOSDPConf.serialSpeed;
+            int defSerialSpeed = iOSDPConf?.serialSpeed ?? 0;
 
             iSerialBaudratePicker = Draritia.Core.UI.Utils.UI.Picker<GenericPicker<int>>("reader.osdp.page.serial.baudrate.picker", string.Empty, null, 0, null, "Picker.For.Reader.Param");
             iSerialBaudratePicker.SelectedIndexChanged += BoundSync(async (sender, e)=>{
