@@ -47,15 +47,15 @@ namespace com.cyrodor.Access.UI.Pages
 		{
 			InitializeComponent();
 
-			// Runs right away on a background thread, so the task is usually still incomplete and
-			// the page may close before the video plays.
-			Task.Run(() =>
+			// Completes the task if the page closes by any other path, so callers never wait
+			// forever.
+			Disappearing += (sender, e) =>
 			{
 				if(!tcs.Task.IsCompleted)
 				{
-					finishVideo();
+					tcs.TrySetResult(false);
 				}
-			});
+			};
 		}
 		
 		void finishVideo()
