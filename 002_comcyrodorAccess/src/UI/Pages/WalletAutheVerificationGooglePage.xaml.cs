@@ -76,7 +76,8 @@ namespace com.cyrodor.Access.UI.Pages
                 return;
             }
 
-            if (!credential.ApiUserName.StartsWith(getInputEmailPhone(), StringComparison.InvariantCultureIgnoreCase))
+            // A Google user name is its e-mail followed by the GPLUS marker.
+            if (!string.Equals(credential.ApiUserName, getInputEmailPhone() + MODEL_CONST.GPLUS, StringComparison.InvariantCultureIgnoreCase))
             {
                 await UI.Utils.Toast.Error(118, TranslationData.ERROR, TranslationData.ERROR_USERNAME_NOT_MATCH);
                 SetResult(new User());
