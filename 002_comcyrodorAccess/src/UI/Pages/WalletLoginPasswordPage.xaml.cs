@@ -144,6 +144,9 @@ namespace com.cyrodor.Access.UI.Pages
 				}
 
 				PasswordTextChanged = new Command(async (model) => { await PasswordEntryTextChanged(); });
+				PasswordReturnCommand = new Command(LoginButton_Clicked);
+				ClearButtonCommand = new Command(ClearButton_Clicked);
+				LoginSamlButtonCommand = new Command(SAML_Button_Clicked);
 
 				// The forgotten-password flow is posted to the main thread, so it always starts on
 				// the UI thread whichever thread runs the command.
