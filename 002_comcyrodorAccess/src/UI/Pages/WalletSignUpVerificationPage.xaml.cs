@@ -257,8 +257,8 @@ namespace com.cyrodor.Access.UI.Pages
                 var dictionary = new System.Collections.Generic.Dictionary<string, string>()
                 {
                     {"email",AccountEntry.Text },
-                    {"firstName", "" },
-                    {"lastName","" },
+                    {"firstName", getInputFirstName() ?? "" },
+                    {"lastName", getInputLastName() ?? "" },
                     {"countryCode",formModel.countryCode}
                 };
 
@@ -321,10 +321,9 @@ namespace com.cyrodor.Access.UI.Pages
                     var resultCancelRegistration = await ClientServer.ApiCancelRegistration(otp.UniqueId, true);
                 });
 
-                // DataResponse is cast to bool first, so the branches below are only reached when
-                // it is a bool holding true; any other type throws here and ends in the command's
-                // exception handler.
-                if ((bool)resultValidateOTP.DataResponse == true)
+                // Only a DataResponse that is a bool holding false skips the branches below; any
+                // other response is examined by its type.
+                if (!(resultValidateOTP.DataResponse is bool validated) || validated)
                 {
                     if (resultValidateOTP.DataResponse is bool)
                     {
@@ -357,10 +356,10 @@ namespace com.cyrodor.Access.UI.Pages
                         var requestMergeAccount = await ClientServer.ApiValidateMergeAccountFromLogin(cts1.Token, mergeAccountResult.State);
                         var resultMergeAccount = await ClientServer.ExecuteServerRequestAsync(requestApi: requestMergeAccount, cts: cts1.Token, waitingPage: waitLauncheractivating);
 
-                        // Cancelling after the request completes stops the waiting page from
+                        await LoginDone(customToken: (bool)resultMergeAccount.DataResponse, cancellationToken: cts1.Token);
+                        // Cancelling after the login completes stops the waiting page from
                         // staying open.
                         cts1.Cancel();
-                        await LoginDone(customToken: (bool)resultMergeAccount.DataResponse, cancellationToken: cts.Token);
                     }
                     else if (resultValidateOTP.DataResponse is Account account)
                     {
