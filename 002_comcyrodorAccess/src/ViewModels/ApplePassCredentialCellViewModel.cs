@@ -13,9 +13,8 @@ namespace com.cyrodor.Access.ViewModels
     public class ApplePassCredentialCellViewModel : BaseViewModel
     {
         /// <summary>
-        /// Compared against ToShortDateString output, so it matches DateTime.MinValue only under a
-        /// culture that prints that date as "1/1/0001"; other cultures format MinValue differently
-        /// and show it as a real date.
+        /// DateTime.MinValue as ToShortDateString prints it under en-US; formatDate compares the
+        /// date against DateTime.MinValue directly, so the check holds under every culture.
         /// </summary>
         private const string MIN_DATE = "1/1/0001";
         
@@ -204,7 +203,7 @@ namespace com.cyrodor.Access.ViewModels
         /// </summary>
         private static string formatDate(DateTime dateTime)
         {
-            if (String.Equals(dateTime.ToShortDateString(), MIN_DATE))
+            if (dateTime.Date == DateTime.MinValue.Date)
             {
                 return TranslationData.APPLE_PASS_DATE_NOT_USE;
             }
