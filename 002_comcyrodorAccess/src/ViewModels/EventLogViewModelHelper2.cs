@@ -26,9 +26,14 @@ namespace com.cyrodor.Access.ViewModels
             MainThreadHelper.NotifyOnMainThread(() => EventLogItemsToDisplay = GroupItems(EventLogItems));
             if (searchText == null) return;
 
-            var logItems = new ObservableCollection<EventLogCellViewModel>(EventLogItems.Where(x => x.SummarySearch.ToLower().Contains(searchText)));
+            var allItems = EventLogItems;
+            var logItems = new ObservableCollection<EventLogCellViewModel>(allItems.Where(x => x.SummarySearch.ToLower().Contains(searchText)));
 
-            MainThreadHelper.NotifyOnMainThread(() => EventLogItemsToDisplay = GroupItems(logItems));
+            MainThreadHelper.NotifyOnMainThread(() =>
+            {
+                EventLogItemsToDisplay = GroupItems(logItems);
+                EventLogItems = allItems;
+            });
         }
 
         /// <summary>
