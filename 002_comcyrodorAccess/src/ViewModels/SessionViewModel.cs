@@ -101,17 +101,22 @@ namespace com.cyrodor.Access.ViewModels
 
 			// The caller must pass the same mode and ids as the first load, because both modes
 			// share one paging counter.
-			if (isFetchByAccount)
+			try
 			{
-				await FetchByAccount();
+				if (isFetchByAccount)
+				{
+					await FetchByAccount();
+				}
+				else
+				{
+					await FetchByCompany(accountId,companyId);
+				}
 			}
-			else
+			finally
 			{
-				await FetchByCompany(accountId,companyId);
+				// This is reset in a finally block, so it also clears when the fetch throws.
+				IsLoadingMore = false;
 			}
-			
-			// This stays true if the fetch throws, since it is not reset in a finally block.
-			IsLoadingMore = false;
 		}
 
 		
