@@ -82,10 +82,11 @@ namespace Caching
 
                 if (lastCertificateIssuer != null)
                 {
-                    // True when no chain entry names this certificate's subject as its issuer.
+                    // True when no other chain entry names this certificate's subject as its issuer.
                     bool isLastCertExisting =
                         chains.Where(
                                 x =>
+                                    !x.Equals(lastCertificateIssuer) &&
                                     x.Certificate.IssuerDN.Equals(lastCertificateIssuer.Certificate.SubjectDN))
                             .FirstOrDefault() == null;
 
