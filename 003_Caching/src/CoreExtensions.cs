@@ -430,10 +430,10 @@ namespace Caching
             var totalCount = items.Count;
 
             // Invalid arguments return without change instead of throwing.
-            if ((index < 0) || (count <= 0) || ((count - index) >= totalCount))
+            if ((index < 0) || (count <= 0) || ((index + count) > totalCount))
                 return;
 
-            var end = count;
+            var end = index + count - 1;
 
             for (var i = end; i >= index; i--)
                 items.RemoveAt(i);
@@ -468,7 +468,7 @@ namespace Caching
                         if (j != i)
                             observableCollection.Move(j, i);
 
-                        observableCollection[j] = items[i];
+                        observableCollection[i] = items[i];
                         needToAdd = false;
                         break;
                     }
@@ -478,7 +478,7 @@ namespace Caching
                         if (j != i)
                             observableCollection.Move(j, i);
 
-                        observableCollection[j] = items[i];
+                        observableCollection[i] = items[i];
                         needToAdd = false;
                         break;
                     }
