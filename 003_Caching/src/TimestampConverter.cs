@@ -49,15 +49,15 @@ namespace Caching
         }
 
         /// <summary>
-        /// Both directions must match the fixed pair, and the input is local time, so the outcome
-        /// depends on the device time zone.
+        /// Both directions must match the fixed pair, and the input is UTC, so the outcome
+        /// does not depend on the device time zone.
         /// </summary>
         public static bool SelfTest()
         {
             bool isSucess = true;
 
-            long ntfsMaxDateTime = 4133869200000;
-            System.DateTime maxDateTime = new System.DateTime(2100, 12, 31, 12, 0,0);
+            long ntfsMaxDateTime = 4133937600000;
+            System.DateTime maxDateTime = new System.DateTime(2100, 12, 31, 12, 0,0, System.DateTimeKind.Utc);
 
             long maxDateTimeConverted = ToUnixTime(maxDateTime);
             System.DateTime ntfsMaxDateTimeConverted = FromUnixTime(ntfsMaxDateTime);
@@ -67,7 +67,7 @@ namespace Caching
                 isSucess = false;
             }
 
-            if (maxDateTime != ntfsMaxDateTimeConverted)
+            if (maxDateTime.ToLocalTime() != ntfsMaxDateTimeConverted)
             {
                 isSucess = false;
             }
