@@ -19,14 +19,17 @@ namespace com.cyrodor.Access.Droid.Services
 
         public override void OnMessageReceived(RemoteMessage message)
         {
-            // The indexer throws if the key is absent, so every handled message must carry
-            // TARGET_TYPE.
-            var type = message.Data["TARGET_TYPE"];
+            // Messages whose data carries no TARGET_TYPE are ignored.
+            message.Data.TryGetValue("TARGET_TYPE", out var type);
             if (!string.IsNullOrEmpty(type))
             {
                 // GetNotification() is null for data-only messages. A "BODY" key already present
-                // in the data makes Add throw.
-                message.Data.Add("Body".ToUpperInvariant(),message.GetNotification().Body);
+                // in the data is kept as it is.
+                var notification = message.GetNotification();
+                if (notification?.Body != null && !message.Data.ContainsKey("Body".ToUpperInvariant()))
+                {
+                    message.Data.Add("Body".ToUpperInvariant(), notification.Body);
+                }
                 
                 foreach (var key in message.Data.Keys)
                 {
