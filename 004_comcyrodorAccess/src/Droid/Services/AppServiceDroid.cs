@@ -756,9 +756,9 @@ namespace com.cyrodor.Access.Droid.Services
         public override async Task<Action> ShowValidateBioUI()
         {
             var dialog = new AlertDialog.Builder(CytenoActivity.GetContext());
-            // The dialog variable holds the builder, so both dispose calls act on the builder, not
-            // on the created dialog.
-            dialog.SetTitle("BIO DIALOG")
+            // The dialog variable holds the builder; the created dialog is kept separately so it
+            // can be dismissed.
+            var alert = dialog.SetTitle("BIO DIALOG")
                 .SetMessage("Validate BIO")
                 .SetNegativeButton("Cancel", handler:delegate(object? sender, DialogClickEventArgs args)
                 {
@@ -767,11 +767,12 @@ namespace com.cyrodor.Access.Droid.Services
                 })
                 .Create();
 
-            dialog.Show();
+            alert.Show();
             
-            // The caller disposes via this action when validation ends.
+            // The caller dismisses via this action when validation ends.
             return () =>
             {
+                alert.Dismiss();
                 dialog.Dispose();
             };
         }
