@@ -65,6 +65,7 @@ namespace com.cyrodor.Access.Droid.Services.Fingerprint
         {
             Log.Debug(TAG, "On Authentication Error " + errString);
             ProcessFail();
+            iState.TrySetResult(BiometricResult.Failed);
         }
 
         public override void OnAuthenticationSucceeded(FingerprintManagerCompat.AuthenticationResult result)
