@@ -113,8 +113,7 @@ namespace com.cyrodor.Access.Droid.Services
                 ShowPickPhoto(isUseCamera);
             }
 
-            // When the activity result is cancelled or yields no bitmap, nothing completes tcs and
-            // this await stays pending.
+            // When the activity result is cancelled or yields no bitmap, tcs completes with null.
             return await tcs.Task;
         }
         
@@ -164,12 +163,27 @@ namespace com.cyrodor.Access.Droid.Services
                     // after the result is set.
                     Task.Run(async () =>
                     {
-                        var media = await getData(bitmap);
-                        tcs.TrySetResult(media);
+                        try
+                        {
+                            var media = await getData(bitmap);
+                            tcs.TrySetResult(media);
+                        }
+                        catch (System.Exception ex)
+                        {
+                            tcs.TrySetException(ex);
+                        }
                         bitmap = null;
                         iUrlPickPhoto = null;
                     });
                 }
+                else
+                {
+                    tcs?.TrySetResult(null);
+                }
+            }
+            else if (requestCode == ACTION_MEDIA)
+            {
+                tcs?.TrySetResult(null);
             }
         }
 
@@ -202,7 +216,7 @@ namespace com.cyrodor.Access.Droid.Services
         
         /// <summary>
         /// Sets the activity result callback before the intent starts, so the result reaches
-        /// pickPhotoActivityResult. Exceptions are only logged, which leaves tcs pending.
+        /// pickPhotoActivityResult. Exceptions are logged and passed to tcs.
         /// </summary>
         private void ShowPickPhoto(bool isUseCamera)
         {
@@ -265,6 +279,7 @@ namespace com.cyrodor.Access.Droid.Services
             catch (System.Exception e)
             {
                 Log.Debug(TAG, "Android pick photo : " + e.Message);
+                tcs?.TrySetException(e);
             }
         }
 
