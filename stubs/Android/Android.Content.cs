@@ -491,6 +491,14 @@ namespace Android.Content.PM
             return found;
         }
 
+        /// <summary>The intent that starts the app's main launcher activity, found beside its application class.</summary>
+        public Intent GetLaunchIntentForPackage(string packageName)
+        {
+            var launcher = packageName != context.PackageName ? null : Android.App.Application.Current?.GetType().Assembly.GetTypes()
+                .FirstOrDefault(t => t.GetCustomAttribute<Android.App.ActivityAttribute>()?.MainLauncher == true);
+            return launcher == null ? null : new Intent(context, launcher);
+        }
+
         /// <summary>Nothing installed the app here: no installer.</summary>
         public string GetInstallerPackageName(string packageName) => null;
 

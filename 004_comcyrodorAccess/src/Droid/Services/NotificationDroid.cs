@@ -46,9 +46,11 @@ namespace com.cyrodor.Access.Droid.Services
                 bundle.PutString("DATA", NotificationSerializer.GetNotificationData(data));
             }
             
-            // Opens the current activity class again. ClearTop brings the existing instance to the
-            // front instead of stacking a new one.
-            Intent intent = new Intent(context, context.GetType());
+            // Opens the current activity class again, or the launch activity when no activity is current.
+            // ClearTop brings the existing instance to the front instead of stacking a new one.
+            Intent intent = context is Activity
+                ? new Intent(context, context.GetType())
+                : context.PackageManager.GetLaunchIntentForPackage(context.PackageName);
             intent.SetFlags(ActivityFlags.ClearTop);
             intent.PutExtras(bundle);
 
