@@ -58,7 +58,7 @@ namespace com.cyrodor.Access.Droid.Services
 
         public override void doStart(bool withSound, int duration)
         {
-            using (var v = (Vibrator)CytenoActivity.GetContext().GetSystemService(Context.VibratorService))
+            using (var v = (Vibrator)CytenoActivity.GetContext()?.GetSystemService(Context.VibratorService))
             {
                 if (withSound)
                 {
