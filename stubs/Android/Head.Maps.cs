@@ -90,6 +90,11 @@ namespace Android.Gms.Maps.Model
         public void ShowInfoWindow() => IsInfoWindowShown = true;
 
         public void HideInfoWindow() => IsInfoWindowShown = false;
+
+        internal Action Removed;
+
+        /// <summary>Takes the marker off its map.</summary>
+        public void Remove() => Removed?.Invoke();
     }
 
     public class PolygonOptions : Java.Lang.Object
@@ -106,6 +111,9 @@ namespace Android.Gms.Maps.Model
     {
         internal Polygon(PolygonOptions options) { Points = new List<LatLng>(options.Points); }
         public IList<LatLng> Points { get; }
+        internal Action Removed;
+
+        public void Remove() => Removed?.Invoke();
     }
 
     public class GroundOverlayOptions : Java.Lang.Object
@@ -129,6 +137,9 @@ namespace Android.Gms.Maps.Model
     {
         internal GroundOverlay(GroundOverlayOptions options) { Options = options; }
         internal GroundOverlayOptions Options { get; }
+        internal Action Removed;
+
+        public void Remove() => Removed?.Invoke();
     }
 }
 
@@ -217,6 +228,7 @@ namespace Android.Gms.Maps
         {
             var marker = new Marker(options);
             Markers.Add(marker);
+            marker.Removed = () => Markers.Remove(marker);
             return marker;
         }
 
@@ -224,6 +236,7 @@ namespace Android.Gms.Maps
         {
             var polygon = new Polygon(options);
             Polygons.Add(polygon);
+            polygon.Removed = () => Polygons.Remove(polygon);
             return polygon;
         }
 
@@ -231,6 +244,7 @@ namespace Android.Gms.Maps
         {
             var overlay = new GroundOverlay(options);
             GroundOverlays.Add(overlay);
+            overlay.Removed = () => GroundOverlays.Remove(overlay);
             return overlay;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Views;
@@ -28,6 +29,9 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
         private GoogleMap iMap;
         private CustomMap iPcl;
         private PolygonOptions iPolygon;
+        private global::Android.Gms.Maps.Model.Polygon iPolygonShape;
+        private readonly List<global::Android.Gms.Maps.Model.GroundOverlay> iGroundOverlays = new List<global::Android.Gms.Maps.Model.GroundOverlay>();
+        private readonly List<Marker> iMarkers = new List<Marker>();
 
         public CustomMapDroid()
         {
@@ -170,10 +174,15 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
         }
 
         /// <summary>
-        /// Each change adds every overlay again; existing ground overlays are not removed first.
+        /// Each change removes the existing ground overlays and adds every overlay again.
         /// </summary>
         private void updateGroundOverlay()
         {
+            foreach (var groundOverlay in iGroundOverlays)
+            {
+                groundOverlay.Remove();
+            }
+            iGroundOverlays.Clear();
             var overlays = iPcl.ImageOverlays;
             for (int o = 0, c = overlays.Count; o < c; o++)
             {
@@ -195,7 +204,7 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
                 }
                 if (iMap != null)
                 {
-                    iMap.AddGroundOverlay(MapUtils.BuildGroundOverlay(image, MapUtils.LatLngFromPoint(io.TopLeft), MapUtils.LatLngFromPoint(io.BotRight)));
+                    iGroundOverlays.Add(iMap.AddGroundOverlay(MapUtils.BuildGroundOverlay(image, MapUtils.LatLngFromPoint(io.TopLeft), MapUtils.LatLngFromPoint(io.BotRight))));
                 }
             }
         }
@@ -205,6 +214,11 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
             {
                 return;
             }
+            foreach (var oldMarker in iMarkers)
+            {
+                oldMarker.Remove();
+            }
+            iMarkers.Clear();
             var pins = iPcl.CustomPins;
             var length = pins.Count;
             for (int p = 0; p < length; p++)
@@ -218,6 +232,7 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
                 // Image is a drawable name that ResourceManager resolves to a resource id.
                 mo.SetIcon(BitmapDescriptorFactory.FromResource(ResourceManager.GetDrawableByName(cp.Image)));
                 Marker marker = iMap.AddMarker(mo);
+                iMarkers.Add(marker);
                 InfoWindowAdapter infoWindowAdapter = new InfoWindowAdapter(Context);
                 // Only one adapter can be active on a map, so the one set for the last pin is the
                 // one in use.
@@ -235,6 +250,8 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
             if (iPolygon != null)
             {
                 Log.Debug(TAG, "Clear old polygon overlays");
+                iPolygonShape?.Remove();
+                iPolygonShape = null;
                 iPolygon = null;
             }
             var polygonsOverlays = iPcl.PolygonOverlays;
@@ -251,7 +268,7 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
                     iPolygon.Add(MapUtils.LatLngFromPoint(points[q]));
                 }
             }
-            iMap.AddPolygon(iPolygon);
+            iPolygonShape = iMap.AddPolygon(iPolygon);
         }
         private void zoomCenter(global::Android.Gms.Maps.Model.LatLng latLng)
         {
