@@ -66,6 +66,9 @@ namespace Android.Views
 
         public void Invalidate() => InvalidateCount++;
 
+        /// <summary>Runs the action on the main thread's looper.</summary>
+        public bool Post(Action action) => new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(action);
+
         protected virtual void DrawableStateChanged() { }
 
         public void SetBackgroundResource(int resid) => Background = resid == 0 ? null : Context.Resources.GetDrawable(resid);

@@ -141,7 +141,8 @@ namespace com.cyrodor.Access.Droid.UI.Pages.Passcode
                 {
                     await System.Threading.Tasks.Task.Delay(TimeSpan.FromMilliseconds(TIME_BLOOM));
                     current += BLOOM;
-                    Radius = current;
+                    var step = current;
+                    Post(() => Radius = step);
                 }
             });
         }
