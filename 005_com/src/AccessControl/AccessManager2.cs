@@ -192,6 +192,7 @@ namespace AccessControl
             catch (Exception)
             {
                 Log.Debug(TAG, $"{LogMessages.Coordinator_RegisterEventsAndJailbrokenChecking_securityWarningMsgIsNull}");
+                checkJailBrokenTask.TrySetResult(false);
                 return await checkJailBrokenTask.Task;
             }
 
