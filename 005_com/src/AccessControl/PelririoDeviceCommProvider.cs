@@ -42,6 +42,7 @@ namespace AccessControl
             // otherwise, so callers must check for null.
             if (commCount < 6)
             {
+                commCount++;
                 return new global::BlePelririo.PelririoBleConnection();
             }
             return null;
