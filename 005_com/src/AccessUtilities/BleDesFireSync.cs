@@ -14,8 +14,8 @@ namespace AccessUtilities
     public partial class BleDesFireSync : DesFireCache<BleDesFireData>
     {
         /// <summary>
-        /// Fetch-and-store is not awaited, so this returns before storage finishes and its later
-        /// failures bypass the catch here.
+        /// Fetch-and-store is awaited, so this returns after storage finishes and its
+        /// failures are logged by the catch here.
         /// </summary>
         public async Task syncForInstaller(User user, IList<BuildingSystem> buildingSystem, CancellationToken cancellationToken = default)
         {
@@ -23,7 +23,7 @@ namespace AccessUtilities
             {
                 if (await ConnectivityChecker.CheckInternet(cancellationToken) && user != null && user.ID > 0)
                 {
-                    fetchAndStore(user, buildingSystem, cancellationToken);
+                    await fetchAndStore(user, buildingSystem, cancellationToken);
                 }
             }
             catch(Exception ex)
