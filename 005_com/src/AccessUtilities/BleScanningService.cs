@@ -283,6 +283,7 @@ namespace AccessUtilities
                         else if (item is BeaconV2 beacon)
                         {
                             Log.Privacy(TAG, $"Beacon: {beacon}");
+                            await UpdateListBeaconsFound(beacon);
                         }
 
                     }
