@@ -265,8 +265,8 @@ namespace AccessUtilities
         }
 
         /// <summary>
-        /// Removes one item. A sole item deletes the key entirely. Matching uses substring search,
-        /// so an item that is a prefix of another can match the wrong position.
+        /// Removes one item. A sole item deletes the key entirely. Matching compares whole items,
+        /// so an item contained in a longer item does not match it.
         /// </summary>
         public static void RemoveArray(string key, string data)
         {
@@ -286,18 +286,14 @@ namespace AccessUtilities
                     var indexOfData = items.IndexOf(data);
                     if (items.StartsWith(LogMessages.aZ()) && items.EndsWith(LogMessages.az()) && indexOfData > 0)
                     {
-                        // When the item ends just before the closing marker it is the last one, so
-                        // its leading separator is removed; otherwise its trailing separator is.
-                        if (indexOfData + data.Length + 1 == items.Length)
-                        {//delete last item
-                            items = items.Replace($"{LogMessages.i()}{data}", string.Empty);
-                        }
-                        else
+                        // The markers are stripped and the list is split, so only an item equal to
+                        // data is removed before the array is rebuilt.
+                        var arr = items.Substring(LogMessages.aZ().Length, items.Length - LogMessages.aZ().Length - LogMessages.az().Length).Split(',').ToList();
+                        if (arr.Remove(data))
                         {
-                            items = items.Replace($"{data}{LogMessages.i()}", string.Empty);
+                            items = $"{LogMessages.aZ()}{string.Join(LogMessages.i(), arr.ToArray())}{LogMessages.az()}";
+                            Write(key, items);
                         }
-
-                        Write(key, items);
                         return;
                     }
                 }
