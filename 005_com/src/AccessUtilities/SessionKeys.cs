@@ -80,7 +80,7 @@ namespace AccessUtilities
 
                 var plain = sessionKey.DecryptCbc(encryptedBytes, new byte[sessionKey.BlockSize / 8]);
                 if (!isGoodPin(plain)) return string.Empty;
-                retval = Encoding.UTF8.GetString(plain, 0, plain.Length);
+                retval = Encoding.UTF8.GetString(plain, 0, KeyLength);
             }
             catch (Exception ex)
             {
