@@ -99,12 +99,12 @@ namespace BlePelririo
             if (_waitDisconnect != null && !_waitDisconnect.Task.IsCompleted)
             {
                 var pDisconnect = _waitDisconnect.Task;
-                // The new source must exist before the background task runs, so that a disconnect
-                // during the connect completes the current source and not the old one.
-                _waitDisconnect = new TaskCompletionSource<bool>();
+                // The new source is created only once the old one completes, so that the
+                // disconnect event completes the source this connect is waiting on.
                 taskConnect = Task.Run(async () =>
                 {
                     await pDisconnect;
+                    _waitDisconnect = new TaskCompletionSource<bool>();
                     await Adapter.ConnectToDeviceAsync(_device.Device);
 
                 });
@@ -140,6 +140,7 @@ namespace BlePelririo
                     if (task != null)
                     {
                         this.Trace("BLE is already connected, DisconnectingAsync...");
+                        await DisconnectAsync();
                         // The wait is capped at 8000 ms. A timeout cancels the wait and throws,
                         // which the catch turns into DeviceNotFound.
                         await WaitForTaskWithTimeoutAsync(task, 8000);
@@ -179,7 +180,9 @@ namespace BlePelririo
                 throw new ResultException(ReaderEventCode.DeviceNotFound, "No known device to connect");
             }
 
-            await WaitForTaskWithTimeoutAsync(ConnectAsync(), ConnectTimeout);
+            // The caller has already made the new disconnect source, so the adapter connects
+            // directly rather than through ConnectAsync, which would wait on that source.
+            await WaitForTaskWithTimeoutAsync(Adapter.ConnectToDeviceAsync(_device.Device), ConnectTimeout);
 
             Service = await _device.Device.GetServiceAsync(Guid.Parse(bleParams.ServiceUUID));
             if (Service == null)
