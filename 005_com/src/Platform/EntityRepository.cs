@@ -33,7 +33,7 @@ namespace Platform {
         /// reload.
         /// </summary>
         public void EnableCache(bool enable = true) {
-            if (!enable) {
+            if (!enable || !cacheEnabled) {
                 ClearCache();
             }
             cacheEnabled = enable;
