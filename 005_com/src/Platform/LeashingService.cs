@@ -105,20 +105,21 @@ namespace Platform
             Action<Reader, BuildingAccess> onConnected
         )
         {
+            var done = new TaskCompletionSource<bool>();
             try
             {
                 var guid = authV2Util.getUuid(connectedDevice);
                 Task t = null;
 
-                // Connection events for the same reader are serialized: a handler first awaits
-                // whatever task is stored under this reader's id before it goes on.
-                if (leashingConnectionTasks.TryGetValue(guid, out t) && t != null)
+                // Connection events for the same reader are serialized: a handler stores its own
+                // task under this reader's id and first awaits the task stored there before it.
+                leashingConnectionTasks.AddOrUpdate(guid, done.Task, (key, previous) => { t = previous; return done.Task; });
+                if (t != null)
                 {
                     await t;
                 }
-                // The entry is then replaced with a completed task, so the next event for this id
-                // never waits on this one.
-                leashingConnectionTasks[guid] = Task.CompletedTask;
+                // The stored task completes when this handler finishes, so the next event for this
+                // id waits on this one.
 
                 if (disconnect)
                 {
@@ -147,6 +148,10 @@ namespace Platform
             catch (Exception exception)
             {
                 await ReleaseOnError(connectedDevice, exception);
+            }
+            finally
+            {
+                done.TrySetResult(true);
             }
         }
 
@@ -235,7 +240,7 @@ namespace Platform
 
             // The exchanger service is stopped only when the connection map still has an entry
             // under this key. Otherwise the removal is only logged.
-            if (leashingConnectionTasks.ContainsKey(connectedDevice))
+            if (leashingConnectionTasks.ContainsKey(authV2Util.getUuid(connectedDevice)))
                 await authV2Exchanger.stopService(connectedDevice);
             else
                 Log.Debug(LogMessages.TAG, LogMessages.LEASHING_DEVICE_REMOVED + connectedDevice + LogMessages.LEASHING_DEVICE_REMOVED_SUFFIX);
