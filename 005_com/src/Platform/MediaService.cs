@@ -112,12 +112,12 @@ namespace Platform
         }
 
         /// <summary>
-        /// The child folder name is DEMO_FOLDER prefixed to the given name, for both the demo and
-        /// the production call; e.g. "_Demo" + FolderCst.PRODUCTION.
+        /// The child folder name is PRODUCTION_FOLDER prefixed to the given name for the production
+        /// call, and DEMO_FOLDER prefixed otherwise; e.g. "_Production" + FolderCst.PRODUCTION.
         /// </summary>
         static void CleanAppChildMedia(string mediaFolder)
         {
-            var appFolder = DEMO_FOLDER + mediaFolder;
+            var appFolder = (mediaFolder == FolderCst.PRODUCTION ? PRODUCTION_FOLDER : DEMO_FOLDER) + mediaFolder;
             var appFolderPath = Device.Path(DeviceFolder.ApplicationData, appFolder);
 
             TryToDeleteFolder(appFolderPath);
