@@ -20,8 +20,16 @@ namespace Platform
                 TypeNameHandling = TypeNameHandling.None
             };
             // Type.GetType with a bare full name, as produced by GetNotificationType, only finds
-            // types in the calling assembly or mscorlib; other payload types come back null here.
+            // types in the calling assembly or mscorlib; other loaded assemblies are searched next.
             Type theType = Type.GetType(type);
+            if (theType == null)
+            {
+                foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    theType = assembly.GetType(type);
+                    if (theType != null) break;
+                }
+            }
 
             // Check the type
             if (theType == null || !typeof(BaseNotify).IsAssignableFrom(theType)) return null;
