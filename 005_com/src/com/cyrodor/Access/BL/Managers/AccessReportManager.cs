@@ -141,7 +141,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         /// <summary>
         /// Returns the user and avatar path for a report, or null when neither the local user store
-        /// nor a reachable server is available.
+        /// nor a reachable server is available, or when the user is not found.
         /// </summary>
         public async Task<AccessReportUserInfo> getUserInfo(long userId)
         {
@@ -159,8 +159,9 @@ namespace com.cyrodor.Access.BL.Managers
                 return null;
             }
            
-            if(reportUser != null)
-                Log.Debug(TAG, "Actor data fetched: " + userId);
+            if(reportUser == null)
+                return null;
+            Log.Debug(TAG, "Actor data fetched: " + userId);
             // The avatar is read from the media files stored for the user; a user without an avatar
             // gets none.
             var reportUserAvatar = !string.IsNullOrEmpty(reportUser.AvatarUrl) ? ManagerRegistry.MediaFiles.GetMediaFile(reportUser.AvatarUrl, userId) : null;
