@@ -178,7 +178,7 @@ namespace com.cyrodor.Access.BL.Managers
                 accInfo.LoginedDate = signInResult.LoginedDate;
                 accInfo.PasswordStatus = await GetCurrentPasswordStatus();
             }
-            if (credential.IsDemoMode)
+            if (credential.IsDemoMode && accInfo.Detail != null)
             {
                 accInfo.Detail.Devices = null;
             }
@@ -327,10 +327,6 @@ namespace com.cyrodor.Access.BL.Managers
                     string firstMessageToAdd = strBuilder.ToString();
                     passwordValidationStatus.ValidationMessages.Add(firstMessageToAdd);
                 }
-                else
-                {
-                    passwordValidationStatus.IsMinimumLengthValid = true;
-                }
 
                 if (!passwordPolicy.MinSizeValueOK)
                 {
@@ -342,10 +338,6 @@ namespace com.cyrodor.Access.BL.Managers
                     string firstMessageToAdd = strBuilder.ToString();
                     passwordValidationStatus.ValidationMessages.Add(firstMessageToAdd);
                 }
-                else
-                {
-                    passwordValidationStatus.IsMinimumLengthValid = true;
-                }
 
                 if (!passwordPolicy.MaxSizeValueOK)
                 {
@@ -356,10 +348,6 @@ namespace com.cyrodor.Access.BL.Managers
                     strBuilder.AppendFormat(Translator.Get("passwordPolicyMessageHandler_min_label"), passwordPolicy.MaxValue);
                     string firstMessageToAdd = strBuilder.ToString();
                     passwordValidationStatus.ValidationMessages.Add(firstMessageToAdd);
-                }
-                else
-                {
-                    passwordValidationStatus.IsMinimumLengthValid = true;
                 }
 
                 if (!passwordPolicy.MixCharValueOK)
