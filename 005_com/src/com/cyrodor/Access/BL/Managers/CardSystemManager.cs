@@ -352,7 +352,7 @@ namespace com.cyrodor.Access.BL.Managers
                 }
             }
             // it must sync BuildingSystem first before sync CardSystems, should sync CardSystems after BuildingSystems are done
-            cardSystems = await Fetch(user, cancellationToken);
+            cardSystems = await syncCardSystem(user, forInstaller, cancellationToken);
 
             return cardSystems;
         }
