@@ -21,7 +21,8 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public void AddUserInfoAndSendEvent(T bleEvent){
             var logueduser = GetActiveUser(false);
-            bleEvent.UserID = logueduser.ID;
+            if (logueduser != null)
+                bleEvent.UserID = logueduser.ID;
             SendEventNoWait(bleEvent);
         }
 
