@@ -436,10 +436,10 @@ namespace com.cyrodor.Access.BL.Managers
         public async Task<SyncStatus<TModel>> ModelSync(TModel model)
         {
             var storeModel = await GetAsync(model.ID);
-            // Throws NullReferenceException when nothing is stored under model.ID. Equal means
+            // When nothing is stored under model.ID the model counts as changed. Equal means
             // unchanged and the stored copy is returned; otherwise the incoming model is returned
             // with ModelChanged set.
-            if (storeModel.Equals(model))
+            if (storeModel != null && storeModel.Equals(model))
             {
                 return new SyncStatus<TModel>(false, storeModel);
             }
@@ -547,9 +547,9 @@ namespace com.cyrodor.Access.BL.Managers
                 IList<TModel> newModels = status.Models;
                 //Save new models
                 Cyteno.Core.Services.Log.Debug(TAG, $"Add new models size={newModels.Count()}");
-                BeforeStoredDataOfSyncAll?.Invoke(newModels, currentModels);
+                await (BeforeStoredDataOfSyncAll?.Invoke(newModels, currentModels) ?? Task.CompletedTask);
                 await Set(newModels);
-                CompletedSyncAll?.Invoke(newModels);
+                await (CompletedSyncAll?.Invoke(newModels) ?? Task.CompletedTask);
                 // After a save the status reports false and the freshly re-read list, so callers
                 // see the stored state and not the delta.
                 return new SyncStatus<TModel>(false, ListByParent(parentId));
@@ -585,8 +585,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public virtual SyncStatus<TModel> ModelsComparision(IList<TModel> currentModels, IList<TModel> models)
         {
-            // Removals are handled only when the counts differ. With equal counts, a swap of one
-            // model for another saves the new one and keeps the old. Contains uses the model's
+            // Removals are handled whether or not the counts differ. Contains uses the model's
             // Equals.
             if (currentModels.Count() != models.Count())
             {
@@ -616,6 +615,10 @@ namespace com.cyrodor.Access.BL.Managers
                 {
                     return currentModels.Contains(model) == false;
                 });
+                foreach (var model in currentModels.Where(m => models.Contains(m) == false).ToList())
+                {
+                    Delete(model.ID);
+                }
                 return new SyncStatus<TModel>(lstNew.Any(), lstNew.ToList());
             }
         }
