@@ -129,7 +129,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
                         reader.HelperIdentifier = reader.Identifier;
 
                     // An Identifier that duplicates the helper identifier is cleared.
-                    if (reader.Identifier.EndsWith(reader.HelperIdentifier))
+                    if (reader.Identifier != null && reader.Identifier.EndsWith(reader.HelperIdentifier))
                         reader.Identifier = "";
 
                     // PeripheralId is set to -1 after the helper identifier is assigned, so this
