@@ -444,7 +444,7 @@ namespace com.cyrodor.Access.BL.Managers
 				// serial are dropped.
 				readersToConfigure.Remove(reader);
 
-				readersToConfigure = readersToConfigure.Where(r => r.Serial.Equals("0000000000000000") == false).ToList();
+				readersToConfigure = readersToConfigure.Where(r => string.Equals(r.Serial, "0000000000000000") == false).ToList();
 			}
 
 			return readersToConfigure;
