@@ -84,7 +84,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         private bool iDisconnectExcuting = false;
 
-        public RevokedSessionTracker AccessControl { get; }
+        public RevokedSessionTracker AccessControl { get; } = new RevokedSessionTracker();
 
         public event EventHandler<BuildingAccess> ReaderConnected;
         public event EventHandler<BuildingAccess> ReaderDisconnected;
@@ -350,7 +350,12 @@ namespace com.cyrodor.Access.BL.Managers
                             pin = Configuration.Get().Passcode.Secret
                         };
 
-                        await AuthEngineRegistry.get<IAuthV2Helper>().accessHfHelper(cert.mapAuthV2(), lfContext, appletContext);
+                        // The helper answers a failure with an error detail rather than an exception.
+                        var error = await AuthEngineRegistry.get<IAuthV2Helper>().accessHfHelper(cert.mapAuthV2(), lfContext, appletContext);
+                        if (error == null)
+                        {
+                            result = new OpenDoorResult(OpenResult.Success, readerName);
+                        }
                     }
                     catch (Exception ex)
                     {
