@@ -1037,6 +1037,12 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
             };
 
         /// <summary>
+        /// Full step list for each ReaderConfigType, used to refill the live script before filtering.
+        /// </summary>
+        private static readonly IDictionary<ReaderConfigType, List<ReaderConfigStep>> INITIAL_READER_STEPS =
+            CONFIG_READER_STEPS.ToDictionary(kv => kv.Key, kv => kv.Value.ToList());
+
+        /// <summary>
         /// Maps each step-by-step reader type to the one-command type that replaces it. Types not
         /// listed have no migration.
         /// </summary>
@@ -1143,10 +1149,15 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         public static void Init(Reader reader, ReaderConfigType type)
         {
             var scripts = GetScript(type);
-            // The loop walks a copy because steps are removed from the live list inside it. That
-            // list is the shared static script for this type, so removals and the ReaderConfig
-            // assignment stay in place for every later run of the same type.
-            IList<ReaderConfigStep> readerConfigSteps = scripts.ToList();
+            // The loop walks a copy because steps are removed from the live list inside it. The
+            // live list is first refilled from the full script, so removals made for an earlier
+            // reader do not carry over.
+            IList<ReaderConfigStep> readerConfigSteps = INITIAL_READER_STEPS[type].ToList();
+            scripts.Clear();
+            foreach (var fullStep in readerConfigSteps)
+            {
+                scripts.Add(fullStep);
+            }
             for (int i = 0, count = readerConfigSteps.Count; i < count; i++)
             {
                 var step = readerConfigSteps[i];
@@ -1316,12 +1327,12 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
                         }).ToList();
                     }
 
-                    // When the script does not end in Reboot, its last step is removed from the
-                    // shared script list and the reboot step is appended to the data with index 0.
-                    // Reboot therefore always runs last.
+                    // When the script does not end in Reboot, a local copy of the script with the
+                    // reboot step added is used, and the reboot step is appended to the data with
+                    // index 0. Reboot therefore always runs last.
                     if (script.Last().State != ConfigState.Reboot)
                     {
-                        script.RemoveAt(script.Count - 1);
+                        script = new List<ReaderConfigStep>(script) { reboot };
                         ReaderConfigStepData readerRebootConfigStepData = new ReaderConfigStepData(reboot, 0, type);
                         datas.Add(readerRebootConfigStepData);
                     }
