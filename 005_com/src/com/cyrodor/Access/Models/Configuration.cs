@@ -321,7 +321,7 @@ namespace com.cyrodor.Access.Models
         public bool PowerOpen
         {
             get { return LocalSettings.Get().GetValueOrDefault(Key("PowerOpen"), true); }
-            set { LocalSettings.Get().AddOrUpdateValue(Key("PowerOpen"), true); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("PowerOpen"), value); }
         }
 
         public bool EnableAuthV2
