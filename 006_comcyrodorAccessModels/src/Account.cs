@@ -487,7 +487,7 @@ namespace com.cyrodor.Access.Models
         protected const string PHONE_2_SMS_API = "PHONE_2_SMS";
         protected const string PHONE_2_API = "PHONE_2";
         protected const string EMAIL_API = "EMAIL";
-        protected const string PHONE_SMS_API = "PHONE_SMS_API";
+        protected const string PHONE_SMS_API = "PHONE_SMS";
         protected const string NAME_API = "NAME";
         protected const string COUNTRY_KEY_API = "COUNTRY_KEY";
         public long CompanyKey { get; set; }
