@@ -42,17 +42,21 @@ namespace com.cyrodor.Access.Models
         protected Base()
         {
             var className = GetType().FullName;
-            // Double-checked: the unlocked check skips the lock once the type is registered, and
-            // the check inside the lock stops two threads from registering the same type twice.
-            if (!InitedMap.ContainsKey(className))
+            // The first check also reads the map under the lock, and the check inside the lock
+            // stops two threads from registering the same type twice.
+            bool inited;
+            lock (Locker)
+            {
+                inited = InitedMap.ContainsKey(className);
+            }
+            if (!inited)
             {
                 lock (Locker)
                 {
                     if (!InitedMap.ContainsKey(className))
                     {
-                        // The flag is set before the maps are filled. If an override of tagMap or
-                        // fieldMap throws, the type stays marked as registered with partial maps.
-                        InitedMap[className] = true;
+                        // The flag is set after the maps are filled. If an override of tagMap or
+                        // fieldMap throws, the type is not marked as registered.
                         ServerClientTags[className] = new HashSet<PropertyInfo>();
 
                         // tagMap and fieldMap are virtual calls made from the base constructor.
@@ -88,6 +92,7 @@ namespace com.cyrodor.Access.Models
                                 }
                             }
                         }
+                        InitedMap[className] = true;
                     }
                 }
             }
