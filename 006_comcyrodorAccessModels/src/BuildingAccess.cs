@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using Cyteno.Core.Extensions;
@@ -192,7 +193,7 @@ namespace com.cyrodor.Access.Models
                 if (!CardURL.IsNullOrEmpty()) return CardURL;
                 if (CardSystem != null && !CardSystem.CardURL.IsNullOrEmpty()) return CardSystem.CardURL;
                 if (CardSystem?.CardFormat != null && !CardSystem.CardFormat.CardURL.IsNullOrEmpty()) return CardSystem.CardFormat.CardURL;
-                if (CardSystem?.CardFormat != null && !CardSystem.CardFormat.CardType.CardURL.IsNullOrEmpty()) return CardSystem.CardFormat.CardType.CardURL;
+                if (CardSystem?.CardFormat?.CardType != null && !CardSystem.CardFormat.CardType.CardURL.IsNullOrEmpty()) return CardSystem.CardFormat.CardType.CardURL;
                 return string.Empty;
             }
         }
@@ -386,7 +387,7 @@ namespace com.cyrodor.Access.Models
             // picking. Other types pick from the full distance-filtered list at once.
             if (type == OpenDoorType.Auto)
             {
-                activationOnlineReaders = activationOnlineReaders.Where(r => r.HasHardwareInfo() || r.LastConfigTime > 0).ToList();
+                activationOnlineReaders = activationOnlineReaders?.Where(r => r.HasHardwareInfo() || r.LastConfigTime > 0).ToList();
             }
             else
             {
@@ -704,8 +705,8 @@ namespace com.cyrodor.Access.Models
         public static string ToFullLocation(double latitude, double longitude)
         {
             // The result has the form "@lat,lon,0z". For example, 1.5 and 2.25 give "@1.5,2.25,0z"
-            // when the culture uses '.' for decimals.
-            return "@" + latitude.ToString() + "," + longitude.ToString() + ",0z";
+            // in every culture, since numbers always use '.' for decimals.
+            return "@" + latitude.ToString(CultureInfo.InvariantCulture) + "," + longitude.ToString(CultureInfo.InvariantCulture) + ",0z";
         }
     }
 
