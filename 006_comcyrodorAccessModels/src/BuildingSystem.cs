@@ -184,6 +184,7 @@ namespace com.cyrodor.Access.Models
 			dictionary[PARENT_KEY_API] = "ParentKey";
 			dictionary[PRIMARY_CONTACT_API] = "PrimaryContact";
 			dictionary[PRIMARY_CONTACT_KEY_API] = "PrimaryContactID";
+			dictionary[PROVIDE_ACCESS_KEY_API] = "ProvideAccessKey";
 			dictionary[SECONDARY_CONTACT_API] = "SecondaryContact";
 			dictionary[SECONDARY_CONTACT_KEY_API] = "SecondaryContactID";
 			dictionary[STATUS_API] = "Status";
@@ -234,9 +235,9 @@ namespace com.cyrodor.Access.Models
 			}
 			if (string.Equals(serverKey, RELAY_LOCK_TRIGGER_API))
 			{
-				// The server string must name a RelayLockType member exactly. Enum.Parse throws on
-				// anything else, including an empty string.
-				RelayLockTrigger = (RelayLockType)Enum.Parse(typeof(RelayLockType), jObj.GetString(RELAY_LOCK_TRIGGER_API));
+				// The server string is matched to a RelayLockType member ignoring case. Anything
+				// else, including a null or empty string, gives None.
+				RelayLockTrigger = Enum.TryParse(jObj.GetString(RELAY_LOCK_TRIGGER_API), true, out RelayLockType trigger) ? trigger : RelayLockType.None;
 				return true;
 			}
 			if (string.Equals(serverKey, HAS_DESFIRE_HCE))
