@@ -138,10 +138,10 @@ namespace com.cyrodor.Access.Models {
             if (String.Equals(serverKey, CARD_FORMATS_API)) {
                 //Card Formats
                 CardFormats = new List<CardFormat>();
-                // GetJSONArray is given null as its default, and Length() is then called on the
-                // result, so a missing array throws rather than yielding an empty list.
+                // GetJSONArray is given null as its default, and a missing array
+                // yields an empty list.
                 var jsonArray = jObj.GetJSONArray(CARD_FORMATS_API, null);
-                for (int i = 0;i < jsonArray.Length(); i++) {
+                for (int i = 0;jsonArray != null && i < jsonArray.Length(); i++) {
                     var cardFormat = new CardFormat();
                     var jsonCardFormatObject = jsonArray.GetJSONObject(i);
                     // Null entries in the array are skipped instead of adding an empty CardFormat.
