@@ -36,9 +36,9 @@ namespace com.cyrodor.Access.Models
             {
                 return 0;
             }
-            // Parsing uses the current culture, so "1,5" and "1.5" can read differently depending
-            // on the device.
-            if (!Double.TryParse(reader.Value.ToString(), out double result))
+            // Parsing uses the invariant culture, matching the dot decimal mark written by WriteJson
+            // on every device.
+            if (!Double.TryParse(Convert.ToString(reader.Value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double result))
             {
                 // Unparseable text keeps the value already on the target instead of throwing.
                 return existingValue;
