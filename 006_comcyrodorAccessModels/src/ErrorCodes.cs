@@ -314,7 +314,7 @@ namespace com.cyrodor.Access.Models
         SECONDARY_CONTACT_INVALID = 514,		// Validation failed for Secodary Contact input data.
         SECONDARY_CONTACT_NOT_FOUND = 515,		// Could not find the Secondary Contact in the system.
         SERVER_UNHANDLED = 516,		// Unhandled error
-        STATUS_INVALID = 617,		// Cannot update user profile because account status is not valid.
+        STATUS_INVALID = 517,		// Cannot update user profile because account status is not valid.
         TOO_MANY_ROWS = 518,		// Query should return no more than 1000 rows.
         UNHANDLE = 519,		// Unhandled error
         UPLOAD_MEDIA = 520,		// Could not upload the Media file.
