@@ -45,13 +45,11 @@ namespace com.cyrodor.Access.Models
         }
 
         /// <summary>
-        /// ResultCode is set to Success after Parse, so any code chosen during parsing from
-        /// DATA_ENC is overwritten here.
+        /// The code chosen during parsing from DATA_ENC is kept.
         /// </summary>
         public ReaderCommandResponse(JSONObject json)
         {
             this.Parse(json);
-            this.ResultCode = ConfigResultCode.Success;
         }
         #endregion
 
