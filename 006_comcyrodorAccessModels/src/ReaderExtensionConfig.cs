@@ -47,7 +47,7 @@ namespace com.cyrodor.Access.Models
             {
                 var jsonArr = jObj.GetJSONArray(serverKey, null);
                 ExtensionSteps = new List<string>();
-                for (int i = 0; i < jsonArr.Length(); i++)
+                for (int i = 0; jsonArr != null && i < jsonArr.Length(); i++)
                 {
                     ExtensionSteps.Add(jsonArr.Get(i).ToString());
                 }
