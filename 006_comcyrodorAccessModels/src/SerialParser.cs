@@ -70,10 +70,11 @@ namespace com.cyrodor.Access.Models
         public SerialParser(int major, int minor) : base()
         {
             // Each part is zero-padded to 8 digits, e.g. major 12 and minor 345 give
-            // "0000001200000345". The setter then reslices this to "0012" and "0345".
-            this.BeaconMajor = major.ToString().PadLeft(8, '0');
-            this.BeaconMinor = minor.ToString().PadLeft(8, '0');
-            this.ManufactureDataID = this.BeaconMajor + this.BeaconMinor;
+            // "0000001200000345". The major and minor are then set from the full values,
+            // padded to 4 digits, e.g. "0012" and "0345", so values above 9999 keep every digit.
+            this.ManufactureDataID = major.ToString().PadLeft(8, '0') + minor.ToString().PadLeft(8, '0');
+            this.BeaconMajor = major.ToString().PadLeft(4, '0');
+            this.BeaconMinor = minor.ToString().PadLeft(4, '0');
         }
 
         /// <summary>
