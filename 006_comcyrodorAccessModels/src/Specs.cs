@@ -366,7 +366,7 @@ namespace com.cyrodor.Access.Models
         }
 
         /// <summary>
-        /// IdToken and Signature are not copied, so they keep their current values.
+        /// Signature is not copied, so it keeps its current value.
         /// </summary>
         protected override void doCopyFrom(Credential source)
         {
@@ -377,6 +377,7 @@ namespace com.cyrodor.Access.Models
             {
                 this.Email = target.Email;
                 this.AccessToken = target.AccessToken;
+                this.IdToken = target.IdToken;
                 this.RefreshToken = target.RefreshToken;
                 this.ExpiresIn = target.ExpiresIn;
             }
