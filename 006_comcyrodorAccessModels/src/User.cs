@@ -729,9 +729,9 @@ namespace com.cyrodor.Access.Models
 			else if (string.Equals(serverKey, REQUIRED_OTP_AT_LOGIN_API))
 			{
 				var value = jObj.GetString(REQUIRED_OTP_AT_LOGIN_API);
-				// The parse ignores case but throws when the value is null, empty or not a member
-				// name. Nothing catches that here.
-				RequiredOtpAtLogin = (RequiredOtpAtLoginEnum?)Enum.Parse(typeof(RequiredOtpAtLoginEnum), value, true);
+				// The parse ignores case. A null or empty value clears the field; text that is not
+				// a member name throws. Nothing catches that here.
+				RequiredOtpAtLogin = string.IsNullOrEmpty(value) ? (RequiredOtpAtLoginEnum?)null : (RequiredOtpAtLoginEnum?)Enum.Parse(typeof(RequiredOtpAtLoginEnum), value, true);
 				return true;
 			}
 			return base.parseCustom(serverKey, jObj);
