@@ -140,7 +140,7 @@ namespace com.cyrodor.Access.Models
             TimeZoneInfo timOnServer = getSystemTimeZones().FirstOrDefault(z => z.BaseUtcOffset.ToString().StartsWith("00:00"));
             if (timOnServer != null)
             {
-                var dateTimeOffset = new DateTimeOffset(dateTime, timOnServer.BaseUtcOffset);
+                var dateTimeOffset = new DateTimeOffset(DateTime.SpecifyKind(dateTime, DateTimeKind.Unspecified), timOnServer.BaseUtcOffset);
                 long ticks = dateTimeOffset.ToUnixTimeMilliseconds();
                 return ticks;
             }
