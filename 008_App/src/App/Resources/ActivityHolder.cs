@@ -26,12 +26,12 @@ namespace App.Resources
         }
 
         /// <summary>
-        /// Only the first call takes effect; later calls are ignored, so the held activity is never
-        /// replaced, even after it is recreated.
+        /// Each call with a new activity replaces the held one, so a recreated activity
+        /// takes the place of the destroyed one.
         /// </summary>
         public static void Initialize(Activity toInit)
         {
-            if (isInitialized)
+            if (isInitialized && activity == toInit)
             {
                 return;    
             }
