@@ -138,6 +138,10 @@ namespace AccountClient
 
                 var response = await putJson(StringTable.GetString848(), request, () => getHeaderToken(credential.ApiUserName, StringTable.GetDefaultDeviceId(), StringTable.GetHttpPut(), identifier, info.RegistrationToken), 0, cancellationToken).ConfigureAwait(false);
                 var dataObject = await extractData(response, info.ID, -1);
+                if (dataObject == null)
+                {
+                    return null;
+                }
                 // An error in the response does not stop activation. Only the remote-active-device
                 // code is recorded; parsing and context registration still go ahead on the same
                 // data.
@@ -544,7 +548,7 @@ namespace AccountClient
             var url = StringTable.GetString874();
             // This header overload is keyed by the user's account and user IDs rather than by a
             // username.
-            var response = await postJson(url, request, () => getHeaderToken(usr.AccountID, usr.ID, StringTable.GetDefaultDeviceId(), StringTable.GetHttpGet(), null), 0, cancellationToken).ConfigureAwait(false);
+            var response = await postJson(url, request, () => getHeaderToken(usr.AccountID, usr.ID, StringTable.GetDefaultDeviceId(), StringTable.GetHttpPost(), null), 0, cancellationToken).ConfigureAwait(false);
             var jData = await extractData(response, usr.AccountID, usr.ID);
             if (jData != null && jData.Has(StringTable.GetSuccessKey()))
             {
