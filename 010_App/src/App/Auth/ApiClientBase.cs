@@ -587,7 +587,7 @@ namespace App.Auth
             if (token.IsNullOrEmpty())
                 token = retrieveUserToken(userID);
             UserContext userContext = findUserContext(userID);
-            return getHeaderToken(userID, ((AccountContext)userContext).GetCredential().ID.ToString(), this.GetEndpoint().GetDevice().GetDeviceId(), findPassword(accountID, userID), this.GetEndpoint().GetVersion(), StringTable.ApiVersion(), endpoint,
+            return getHeaderToken(accountID, ((AccountContext)userContext).GetCredential().ID.ToString(), this.GetEndpoint().GetDevice().GetDeviceId(), findPassword(accountID, userID), this.GetEndpoint().GetVersion(), StringTable.ApiVersion(), endpoint,
                 method, token);
         }
 
@@ -1285,7 +1285,10 @@ namespace App.Auth
                     bool hasOtherUser = mUserContexts.Values.Any(userContext => ((AccountContext)userContext).GetAccountId() == accountID);
                     if (!hasOtherUser)
                     {
-                        mAccountContexts.Remove(accountID);
+                        lock (mLockAccountCollection)
+                        {
+                            mAccountContexts.Remove(accountID);
+                        }
                     }
                 }
             }
