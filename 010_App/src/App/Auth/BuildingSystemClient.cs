@@ -90,7 +90,7 @@ namespace App.Auth
             var jsonObject = await extractData(jsonResponse, accountID, userID);
 
             // If the reply lacks the key, the empty string is returned.
-            if (jsonObject.Has(URL_IBEICONT_ID))
+            if (jsonObject != null && jsonObject.Has(URL_IBEICONT_ID))
             {
                 beaconID = jsonObject.GetString(URL_IBEICONT_ID);
             }
