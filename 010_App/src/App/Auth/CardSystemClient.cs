@@ -252,7 +252,7 @@ namespace App.Auth
             // The preview response is read from its data array directly, without the extractData
             // step used by the other calls.
             var arrResult = ashxResult.GetJSONArray(ApiKeys.data, null);
-            var arrLength = arrResult.Length();
+            var arrLength = arrResult?.Length() ?? 0;
             var previewItem = new List<VisualTemplatePreview>();
             for (int i = 0; i < arrLength; i++)
             {
