@@ -853,7 +853,7 @@ namespace App.Auth
                                         ErrorCodes.CONFIG_ERROR_FROM_SERVER,
                                         jsonError, null);
                                 }
-
+                                throw new ServiceException(ErrorCodes.CANNOT_RETREIVE_API_VERSION, StringTable.GetRequestFailed(), null);
                             }
                             else
                             {
