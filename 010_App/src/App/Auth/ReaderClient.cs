@@ -303,7 +303,7 @@ namespace App.Auth {
             try {
                 // Up to three retries follow the first attempt, so one call can send up to four
                 // GET requests, each with a 30-second timeout.
-                await Policy.Handle<Exception>().Or<TimeoutException>().Retry(3).Execute(async () => {
+                await Policy.Handle<Exception>().Or<TimeoutException>().RetryAsync(3).ExecuteAsync(async () => {
                     var response = await JSONRequest.GetAsync(fUrl, null, 30, this.GetApiServerVersion(), cancellationToken);               
                     var obj = new JSONObject(response);
 
