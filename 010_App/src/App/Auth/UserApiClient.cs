@@ -271,9 +271,9 @@ namespace App.Auth
         public async Task<string> RetriveUniversalToken(long accountId, long userId, long orgId, CancellationToken cancellationToken = default(CancellationToken))
         {
             string th = string.Format(StringTable.GetString815(), orgId);
-            // The argument order differs from the other getToken calls here: the formatted path
-            // comes third and the constant fourth.
-            ItemInfo headerToken = await getToken(accountId, userId, th, StringTable.FX());
+            // The argument order matches the other getToken calls here: the constant comes third
+            // and the formatted path fourth.
+            ItemInfo headerToken = await getToken(accountId, userId, StringTable.FX(), th);
             // An absent response or a missing field both give an empty string instead of null.
             return (await extractData(await getJson(th, () => headerToken,  accountId, cancellationToken), accountId, userId))?.GetString(StringTable.Gv()) ?? "";
         }
