@@ -116,11 +116,11 @@ namespace com.cyrodor.wallet.authV2.Utils
 
         public static string ToFullLocation(double latitude, double longitude)
         {
-            // Numbers are formatted with the current culture, which may use a comma as the decimal
-            // separator.
+            // Numbers are formatted with the invariant culture, so the decimal separator is always a
+            // dot.
             return "@"
-              + latitude
-              + "," + longitude + ",0z";
+              + latitude.ToString(CultureInfo.InvariantCulture)
+              + "," + longitude.ToString(CultureInfo.InvariantCulture) + ",0z";
         }
 
         /// <summary>
