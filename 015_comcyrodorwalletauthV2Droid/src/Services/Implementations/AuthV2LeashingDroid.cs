@@ -40,14 +40,13 @@ namespace com.cyrodor.wallet.authV2.Droid.Services.Implementations
         }
 
         /// <summary>
-        /// The keyForCreator argument is not forwarded; null is passed in its place to the native
-        /// service.
+        /// The keyForCreator argument is forwarded to the native service.
         /// </summary>
         public Task<KeyCreatorV2> initExchanger(LfRequestContext lfContext, byte[] keyForCreator, ICreatorSensorShared creatorSensor)
         {
             return TaskUtil.asAsync<KeyCreatorV2>((resume) =>
             {
-                _leashingService.InitExchangerService(lfContext.map(), null, creatorSensor.map(), new SwdkCallback<SwdkKeyCreatorKit>((keyCreatorV2, error) =>
+                _leashingService.InitExchangerService(lfContext.map(), keyForCreator, creatorSensor.map(), new SwdkCallback<SwdkKeyCreatorKit>((keyCreatorV2, error) =>
                 {
                     // keyCreatorV2 is mapped without a null check, so it must be non-null whenever
                     // the native callback fires.
