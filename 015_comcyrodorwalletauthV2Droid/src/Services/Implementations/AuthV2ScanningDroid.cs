@@ -56,7 +56,7 @@ namespace com.cyrodor.wallet.authV2.Droid.Services.Implementations
         {
             return TaskUtil.asAsync<KeyCreatorV2>((resume) =>
             {
-                _scanningService.InitExchangerService(lfContext.map(), null, creatorSensor.map(),
+                _scanningService.InitExchangerService(lfContext.map(), keyForCreator, creatorSensor.map(),
                     new SwdkCallback<KeyCreatorKit>((keyCreatorV2, error) =>
                 {
                     // A null SDK result is passed through as null rather than mapped, so callers
