@@ -61,11 +61,14 @@ namespace Access.Sdk {
                 // responses have arrived.
                 apiClient.A(userIdentifier, password, pin, legacy => {
                     apiClient.d(legacy, details => {
-                        // The parse error is not checked here. If parsing fails, data may be null,
-                        // and reading data.verificationType then throws.
+                        // The parse error is checked here before data.verificationType is read.
                         var values = JsonParser.parseData<AuthenticationInfo>(details);
                         var data = values.Item1;
                         var error = values.Item2;
+                        if (error != null) {
+                            callback(null, error);
+                            return;
+                        }
                         var verificationTypes = new List<int> {
                             (int)TwoFA.MOBILE,
                             (int)TwoFA.PRICELESS_PIN,
@@ -356,12 +359,11 @@ namespace Access.Sdk {
                     var values = JsonParser.parseData<Account>(data);
                     var result = values.Item1;
                     var error = values.Item2;
-                    // Both branches report success with the parsed result, so parse or server
-                    // errors never reach the caller of this method.
+                    // Parse or server errors are passed on to the caller of this method.
                     if (error == null) {
                         callback(result, null);
                     } else {
-                        callback(result, null);
+                        callback(null, error);
                     }
                 });
             });
