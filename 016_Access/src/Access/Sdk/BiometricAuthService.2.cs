@@ -4,7 +4,7 @@ namespace Access.Sdk
     /// Holds no members of its own; everything comes from CancellableSessionBase and the two
     /// interfaces it declares.
     /// </summary>
-    public class BiometricAuthService : CancellableSessionBase, IDeviceCapability, ISessionService
+    public partial class BiometricAuthService : CancellableSessionBase, IDeviceCapability, ISessionService
     {
     }
 }
