@@ -216,9 +216,9 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
             // its real signal icon back instead of keeping RSSI0.png.
             IsActive = true;
             Reader = reader;
-            // Formats the version with three components, for example 2.4.1 from 2.4.1.7. A null
-            // version is shown as empty.
-            ReaderVersion = reader.Version == null ? string.Empty : reader.Version.ToString(3);
+            // Formats the version with at most three components, for example 2.4.1 from 2.4.1.7. A
+            // null version is shown as empty.
+            ReaderVersion = reader.Version == null ? string.Empty : reader.Version.ToString(reader.Version.Build < 0 ? 2 : 3);
             ReaderName = reader.GetName().Trim();
             ReaderSerial = reader.Serial;
 
