@@ -69,10 +69,14 @@ namespace com.cyrodor.Access.ViewModels
             }
             
             IsLoadingMore = true;
-            // If the fetch throws, IsLoadingMore stays true because there is no finally.
-            await fetchByApplePass(user);
-
-            IsLoadingMore = false;
+            try
+            {
+                await fetchByApplePass(user);
+            }
+            finally
+            {
+                IsLoadingMore = false;
+            }
         }
 
         /// <summary>
