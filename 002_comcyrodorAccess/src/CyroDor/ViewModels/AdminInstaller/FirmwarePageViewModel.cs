@@ -82,9 +82,14 @@ namespace com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller
             }
 
             IsLoadingMore = true;
-            // If RefreshData throws, the next line never runs and IsLoadingMore stays true.
-            await RefreshData(false, new CancellationTokenSource().Token);
-            IsLoadingMore = false;
+            try
+            {
+                await RefreshData(false, new CancellationTokenSource().Token);
+            }
+            finally
+            {
+                IsLoadingMore = false;
+            }
         }
 
         private void LogInfo(string message)
