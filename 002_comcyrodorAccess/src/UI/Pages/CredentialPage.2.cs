@@ -162,7 +162,7 @@ namespace com.cyrodor.Access.UI.Pages
              {
                  // The login-type check applies only when exactly one target company was
                  // requested; it then looks at the first company returned.
-                 if (targetCompanies != null && targetCompanies.Count == 1)
+                 if (targetCompanies != null && targetCompanies.Count == 1 && companies != null && companies.Count > 0)
                  {
                      Company targetCompanies1 = companies[0];
                      string isPermissionOk = checkIfLoginTypeIsAllowed(acc, targetCompanies1);
@@ -177,10 +177,11 @@ namespace com.cyrodor.Access.UI.Pages
                  }
                  INavigation navigation = navigationPage ?? App.Instance.MainPage.Navigation;
                  // A null company list means no organization is available, so all local users are
-                 // removed and signed out.
+                 // removed and signed out, and the sign-in ends with null.
                  if (companies == null)
                  {
                      await clearLoggedInUsers(cancellationToken);
+                     rs.TrySetResult(null);
                  }
                  else
                  {
@@ -256,18 +257,17 @@ namespace com.cyrodor.Access.UI.Pages
                      // successful or not, so a later sign-in can't pick up this OTP.
                      SessionStore.Set(twoFaKey, null);
                      resetTwoFaOtp();
+                     rs.TrySetResult(user);
                      if (user != null)
                      {
-                         rs.TrySetResult(user);
                          // The result is set before the device settings upload, so the caller can
                          // continue while the upload is still running.
                          await AM.GetInstance().GetDeviceSettingsHandler().UploadDeviceSettings(false, cts.Token);
                      }
                  }
              });
-            // This await only finishes once the callback sets a result; the callback never sets it
-            // when companies is null or processing yields no user, and then the caller waits
-            // indefinitely.
+            // This await only finishes once the callback sets a result, which every path of the
+            // callback does.
             return await rs.Task;
         }
 
