@@ -302,7 +302,8 @@ namespace com.cyrodor.Access.UI.Pages
 
             // A missing credential or empty API user name is dropped without any message.
             if (credential == null || credential.ApiUserName.IsNullOrEmpty()) return;
-            if (!credential.ApiUserName.StartsWith(getInputEmailPhone(), StringComparison.InvariantCultureIgnoreCase))
+            // A Google user name is its e-mail followed by the GPLUS marker.
+            if (!string.Equals(credential.ApiUserName, getInputEmailPhone() + MODEL_CONST.GPLUS, StringComparison.InvariantCultureIgnoreCase))
             {
                 await Toast.Error(118, TranslationData.ERROR, TranslationData.ERROR_USERNAME_NOT_MATCH);
                 return;
