@@ -132,7 +132,7 @@ namespace App.Auth
             ErrorMap[StringTable.ba()] = (ErrorCodes)514;
             ErrorMap[StringTable.bB()] = (ErrorCodes)515;
             ErrorMap[StringTable.bb()] = (ErrorCodes)516;
-            ErrorMap[StringTable.bC()] = (ErrorCodes)617;
+            ErrorMap[StringTable.bC()] = (ErrorCodes)517;
             ErrorMap[StringTable.bc()] = (ErrorCodes)518;
             ErrorMap[StringTable.bD()] = (ErrorCodes)520;
             ErrorMap[StringTable.bd()] = (ErrorCodes)521;
