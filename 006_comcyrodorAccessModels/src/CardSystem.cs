@@ -160,7 +160,7 @@ namespace com.cyrodor.Access.Models
 				{
 					return Facility;
 				}
-				if (CardFormat.CardType.Type == CardTypes.PKI)
+				if (CardFormat.CardType?.Type == CardTypes.PKI)
 				{
 					return string.Format("{0} ID: {1}", CardFormat.Name, ID);
 				}
