@@ -38,8 +38,8 @@ namespace com.cyrodor.Access.share.Droid.CyroDor.Renderers
                 if (element_bottom < ScreenHeight * 0.8)
                 {
                     // With a 1200 px visible frame and a 1300 px element bottom, the margin
-                    // becomes 100.
-                    double offset = element_bottom - (double)screenRect.Height();
+                    // becomes 100 px, given in dp (50 at density 2).
+                    double offset = (element_bottom - (double)screenRect.Height()) / Density;
 
                     if (offset > 0)
                     {
