@@ -6,7 +6,7 @@ using com.cyrodor.wallet.sdk.lib.Const;
 
 namespace Access.Sdk
 {
-    public class BiometricAuthService : CancellableSessionBase, IDeviceCapability, ISessionService
+    public partial class BiometricAuthService : CancellableSessionBase, IDeviceCapability, ISessionService
     {
         private static BiometricAuthService instance2;
 
