@@ -103,6 +103,22 @@ namespace Access.Tests
                 Assert.True(sNotices.Titles.Any(t => t != null && t.Contains(code)), string.Join("|", sNotices.Titles));
         }
 
+        private class CountryPage : ListPhoneExtPage
+        {
+            public Entry Search => (Entry)((StackLayout)((StackLayout)searchBar.Content).Children[0]).Children[1];
+        }
+
+        [Fact]
+        public void TypingACountryNameNarrowsTheCountryList()
+        {
+            var page = new CountryPage();
+
+            page.Search.Text = "fra";
+
+            Assert.NotEmpty(page.FilterCountries);
+            Assert.All(page.FilterCountries, c => Assert.Contains("fra", c.Description.ToLower()));
+        }
+
         [Fact]
         public void TheStartBuildsTheMenuAndTakesItsFirstPageAsDetail()
         {

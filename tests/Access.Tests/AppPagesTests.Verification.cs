@@ -120,6 +120,7 @@ namespace Access.Tests
         [InlineData(null, false, false)]
         [InlineData("bob@cyrodor.test", true, false)]
         [InlineData("ANN@cyrodor.test", false, true)]
+        [InlineData("ann@cyrodor.test.example", true, false)]
         public async Task AGoogleSignInOfAnotherAddressOrNoneGivesAnEmptyUserAndOnlyTheVerifiedAddressSignsIn(string email, bool notMatching, bool signsIn)
         {
             var page = new WalletAutheVerificationGooglePage("ann@cyrodor.test", 7, AppAction.NONE);
@@ -139,6 +140,16 @@ namespace Access.Tests
             Assert.Equal(!signsIn, page.Result.IsCompleted);
             if (!signsIn)
                 Assert.Equal(new User().ID, (await page.Result).ID);
+        }
+
+        [Fact]
+        public void PastingPartOfACodeIntoAnEmptyBoxLeavesItEmpty()
+        {
+            var first = new ActivationEntry().Children.OfType<EntryLine>().First();
+
+            first.Text = "12";
+
+            Assert.True(string.IsNullOrEmpty(first.Text));
         }
 
         [Fact]

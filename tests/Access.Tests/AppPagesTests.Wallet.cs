@@ -124,5 +124,53 @@ namespace Access.Tests
             Assert.Equal(new[] { TranslationData.SETTING_AUTO_AUTH_LEASHING, TranslationData.SETTING_AUTO_AUTH_SCANNING, TranslationData.SETTING_AUTO_AUTH_LEASHING_SCANNING, TranslationData.SETTING_AUTO_AUTH_OFF },
                 detail.AutoAuthenValues.Select(v => v.Description));
         }
+
+        [Fact]
+        public void ACardWhoseFormatHasNoCardTypeOpensWithoutAnImageAddress()
+        {
+            var credential = new BuildingAccess
+            {
+                ID = 8751,
+                Custom = new BuildingAccessCustom(),
+                CardSystem = new CardSystem { ID = 8752, CardFormat = new CardFormat { Name = "Format" } }
+            };
+
+            var card = new WalletCardData(credential);
+
+            // No address counts as downloaded, so nothing is fetched.
+            Assert.True(card.FrontImageDownloaded);
+        }
+
+        [Fact]
+        public void TheCardDetailNamesTheIdentitySystemOfAFormatWithNoCardType()
+        {
+            var credential = new BuildingAccess
+            {
+                ID = 8761,
+                Custom = new BuildingAccessCustom(),
+                CardSystem = new CardSystem { ID = 8762, Facility = "12", CardFormat = new CardFormat { Name = "Format" } }
+            };
+
+            var detail = new CardDetailViewModel { CardData = new WalletCardData(credential) };
+
+            Assert.Equal("Format - 12", detail.IdentitySystem);
+        }
+
+        [Fact]
+        public void AnAntiPassbackTimeWrittenOnACommaDecimalPhoneIsReadBackTheSame()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var written = new WalletCredentialSetting { BuildingAccessKey = 8771, AntiPassbackValue = 1.5 }.toJson();
+
+                Assert.Equal(1.5, WalletCredentialSetting.FromJson(written).AntiPassbackValue);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
     }
 }

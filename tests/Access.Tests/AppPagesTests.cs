@@ -213,6 +213,18 @@ namespace Access.Tests
         }
 
         [Fact]
+        public async Task TheBackButtonAnswersAConfirmAsNotAccepted()
+        {
+            var answer = ConfirmPopupPage.ShowConfirm("title", "press back", "Yes", "No");
+
+            var page = await pushed<ConfirmPopupPage>(p => p.Message == "press back");
+            Rg.Plugins.Popup.Popup.SendBackPressed();
+
+            Assert.False(await within(answer));
+            Assert.DoesNotContain(page, PopupNavigation.Instance.PopupStack);
+        }
+
+        [Fact]
         public async Task TheWalletConfirmPopupAnswersThroughItsOwnView()
         {
             var closed = new TaskCompletionSource<PopupResult>();

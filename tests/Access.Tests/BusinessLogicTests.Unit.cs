@@ -36,6 +36,7 @@ namespace Access.Tests
             KeyValueStore2.Init();
             AuthEngineRegistry.setEngine<IAuthV2Leashing>(new AuthV2Stub());
             AuthEngineRegistry.setEngine<IAuthV2Helper>(sReader);
+            AuthEngineRegistry.setEngine<IAuthV2Util>(new com.cyrodor.wallet.authV2.Droid.Services.Implementations.AuthV2UtilDroid());
         }
 
         /// <summary>
@@ -53,9 +54,11 @@ namespace Access.Tests
                 return Task.FromResult(new BleResponseContextV2 { responseBytes = Answer });
             }
 
+            public ErrorDetailV2 HfError;
+
             public Task<ErrorDetailV2> accessHfHelper(CertificateV2 cer, LfRequestContext lfContext, AppletContextV2 appletContextV2)
             {
-                throw new NotSupportedException();
+                return Task.FromResult(HfError);
             }
         }
 
@@ -271,6 +274,53 @@ namespace Access.Tests
             readers.UpdateResponseMode(reader, "helper-301-9");
             Assert.Equal(ResponseUIType.VIBRATE, reader.HelperResponseMode);
             Assert.Equal(ResponseUIType.ALL, reader.ResponseMode);
+        }
+
+        [Theory]
+        [InlineData(false, OpenResult.Success)]
+        [InlineData(true, OpenResult.Fail)]
+        public async Task APkiCredentialOpensOnlyWhenTheReaderAnswersWithoutAnError(bool refused, OpenResult expected)
+        {
+            sReader.HfError = refused ? new ErrorDetailV2 { Message = "refused" } : null;
+            var reader = new Reader { Name = "Server room" };
+            var ba = new BuildingAccess
+            {
+                ID = 46,
+                Certificates = new Certificate(),
+                Custom = new BuildingAccessCustom(),
+                CardSystem = new CardSystem { CardFormat = new CardFormat { Type = "PKI" } }
+            };
+
+            AuthenticationResult result = await ManagerRegistry.Readers.Access(ba, reader, OpenDoorType.Manual, new LfRequestContext(reader) { connectedDevice = "server-room::1" });
+
+            Assert.Equal(expected, result.OpenDoorResult.Result);
+        }
+
+        // ---- The managers' sync of a stored list with the server's ----
+
+        private class DeletionRecordingSystems : BuildingSystemManager
+        {
+            public readonly List<long> Deleted = new List<long>();
+
+            protected override void doBeforeDelete(long id)
+            {
+                Deleted.Add(id);
+                base.doBeforeDelete(id);
+            }
+        }
+
+        [Fact]
+        public void ASyncThatSwapsOneStoredBuildingSystemForAnotherDeletesTheOldOne()
+        {
+            var systems = new DeletionRecordingSystems();
+            var kept = new BuildingSystem { ID = 93011, CompanyID = 9301 };
+            var stored = new List<BuildingSystem> { kept, new BuildingSystem { ID = 93012, CompanyID = 9301 } };
+            var fetched = new List<BuildingSystem> { kept, new BuildingSystem { ID = 93013, CompanyID = 9301 } };
+
+            SyncStatus<BuildingSystem> status = systems.ModelsComparision(stored, fetched);
+
+            Assert.Equal(93013, Assert.Single(status.Models).ID);
+            Assert.Equal(new long[] { 93012 }, systems.Deleted);
         }
 
         // ---- UserManager: the offline-login limit and the licence UUID format ----

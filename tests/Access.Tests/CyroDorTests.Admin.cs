@@ -4,7 +4,9 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using AccessUtilities;
+using com.cyrodor.Access.BL.Managers;
 using com.cyrodor.Access.BL.Models;
+using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller;
 using com.cyrodor.Access.CyroDor.ViewModels.AdminInstaller;
 using com.cyrodor.Access.Models;
 using com.cyrodor.wallet.authV2.Services.Contracts;
@@ -174,6 +176,22 @@ namespace Access.Tests
             }
         }
 
+        [Fact]
+        public void PowerOnWithASolidPowerStateClosesTheLedPageAsPowerOnSolid()
+        {
+            if (Application.Current == null)
+                new Application();
+            var page = new LedPage(reader("lobby", -50));
+            page.IsEnableLED = true;
+            page.ConnectedStateSelected = page.ConnectedStateValues.First(v => v.Value == 1);
+            page.PowerStateSelected = page.PowerStateValues.First(v => v.Value == 4);
+
+            page.UpdateCommand.Execute(null);
+
+            Assert.True(page.Result.IsCompleted);
+            Assert.Equal(ConfigLed.PowerOnSolid, page.LedResult);
+        }
+
         // ---- the firmware list: FirmwarePageViewModel over FirmwareViewerPaging ----
 
         /// <summary>
@@ -252,7 +270,7 @@ namespace Access.Tests
                 await Assert.ThrowsAsync<InvalidOperationException>(() => model.doLoadMoreFirmware());
                 await Assert.ThrowsAsync<InvalidOperationException>(() => model.doLoadMoreFirmware());
 
-                Assert.Equal(new[] { "start", "start" }, loading);
+                Assert.Equal(new[] { "start", "end", "start", "end" }, loading);
             });
         }
     }

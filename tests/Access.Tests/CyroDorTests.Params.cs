@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using AccessUtilities;
 using com.cyrodor.Access.BL.Managers.SensorConfiguration;
 using com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection;
+using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.PagingLoad;
 using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
@@ -129,6 +132,123 @@ namespace Access.Tests
                 Assert.Equal(antiPassback, page.FindByName<ActivationSection>("iActivationSection").AntiPassbackSelected.DoubleValue);
                 Assert.Equal(2d, original.AntiPassBack);
             });
+        }
+
+        [Fact]
+        public void AReaderWithATwoPartVersionOpensWithThatVersionInItsHeader()
+        {
+            withAppUi(() =>
+            {
+                var twoPart = reader(Blank, ChipType.ECOBT);
+                twoPart.Version = new Version(1, 2);
+
+                var page = open(new SensorParamPage(twoPart, false));
+
+                Assert.Equal("1.2", page.FindByName<HeaderDeviceInfo>("iHeaderDeviceInfo").SensorVersion);
+            });
+        }
+
+        [Fact]
+        public void AModuleReaderWithoutConfigDataOpensWithItsModulePickers()
+        {
+            withAppUi(() =>
+            {
+                var bare = reader(Blank, ChipType.ECOBT);
+                bare.OneConfigData = null;
+
+                var page = open(new SensorParamPage(bare, false));
+
+                Assert.NotNull(page.FindByName<HIDRModuleSection>("iHIDRModuleSection").WiegandOutputSelected);
+            });
+        }
+
+        [Fact]
+        public void TheSelfEnrollmentStoredInTheConfigWinsOverTheBleFlag()
+        {
+            withAppUi(() =>
+            {
+                var stored = reader("1234567890ABCDEF", ChipType.ECOBT);
+                stored.BLESelfEnrollment = true;
+                stored.OneConfigData.selfEnrollment = false;
+                stored.ConfigSupportTag = new Cyrodor.ZalleRix.CardSimLib.Proto.ConfigSupportTags();
+                stored.ConfigSupportTag.Tags.Add((uint)TagCommand.TAG_ACCESS_GRANT);
+
+                var page = open(new SensorParamPage(stored, false));
+
+                Assert.False(page.FindByName<ActivationSection>("iActivationSection").IsSelfEnrollment);
+                Assert.False(stored.OneConfigData.selfEnrollment);
+            });
+        }
+
+        [Fact]
+        public void TouchActivationRefusedOnAnOldBuildIsNotSaved()
+        {
+            withAppUi(() =>
+            {
+                var old = reader("1234567890ABCDEF", ChipType.ECOBT);
+                old.ActivationDistance = 90;
+                var section = open(new SensorParamPage(old, false)).FindByName<ActivationSection>("iActivationSection");
+                section.SetActivationSource(long.MinValue);
+
+                // build 0, below the 130 that touch needs
+                section.ActivationLengthSelected = section.ActivationLengthValues.First(v => v.Value == 10);
+                section.ProcessData().GetAwaiter().GetResult();
+
+                Assert.Equal(90, section.IReader.ActivationDistance);
+            });
+        }
+
+        [Fact]
+        public void DaysToStoreChosenAgainKeepTheDayCountEntered()
+        {
+            withAppUi(() =>
+            {
+                var relay = reader("1234567890ABCDEF", ChipType.BLE_STD);
+                relay.KeypadFormatType = 1;
+                relay.PinMaxDaysStore = 7;
+                var section = new RelaySection { IReader = relay };
+
+                section.PinMaxDayStoreOptionSelected = section.PinMaxDayStoreOptionValues[0];
+                section.PinMaxDayStoreOptionSelected = section.PinMaxDayStoreOptionValues[1];
+                section.PinMaxDayStore = 7;
+
+                Assert.Equal(7, relay.PinMaxDaysStore);
+            });
+        }
+
+        /// <summary>The server's profile pages as a page gets them when the server cannot be used.</summary>
+        private class NoServer : com.cyrodor.Access.ISensorManager
+        {
+            public Task<IList<WifiProfileModel>> getCyroDorWifiProfile(string serialNumber) => Task.FromResult<IList<WifiProfileModel>>(null);
+
+            public Task<IList<SensorProfile>> getSensorProfilesWithlimit(User user, int start, int limit) => Task.FromResult<IList<SensorProfile>>(null);
+
+            public Task<IList<SensorProfile>> getCarConfigurationProfilesWithlimit(User user, int start, int limit) => Task.FromResult<IList<SensorProfile>>(null);
+
+            public Task<SensorProfile> getSensorProfileByKey(User user, long sensorProfileKey) => Task.FromResult<SensorProfile>(null);
+        }
+
+        [Fact]
+        public async Task WithoutTheServerTheProfilePickerShowsTheOneProfileHeldForTheReaderAndKeepsTheOthers()
+        {
+            var paging = new SensorProfileViewerPaging();
+            paging.sensorProfiles = new List<SensorProfile>
+            {
+                new SensorProfile { SensorProfileKey = 1, HardwareType = 3 },
+                new SensorProfile { SensorProfileKey = 2, HardwareType = 5 },
+            };
+            DependencyService.RegisterSingleton<com.cyrodor.Access.ISensorManager>(new NoServer());
+            try
+            {
+                var page = await paging.getSensorProfiles(new User { ID = 560 }, 3);
+
+                Assert.Equal(new long[] { 1 }, page.Select(p => p.Key));
+                Assert.Equal(new long[] { 1, 2 }, paging.sensorProfiles.Select(p => p.Key));
+            }
+            finally
+            {
+                DependencyService.Register<com.cyrodor.Access.ISensorManager, com.cyrodor.Access.InstallerSensorManager>();
+            }
         }
 
         /// <summary>

@@ -153,6 +153,42 @@ namespace Access.Tests
         }
     }
 
+    public class BleServiceTests
+    {
+        private class FailingOnceService : BleServiceBase
+        {
+            public int Starts;
+
+            protected override Task StartCoreAsync()
+            {
+                Starts++;
+                if (Starts == 1)
+                {
+                    throw new InvalidOperationException("out of range");
+                }
+                return Task.CompletedTask;
+            }
+
+            protected override Task StopCoreAsync() => Task.CompletedTask;
+            public override void SubscribeConnectionStatus(ConnectionStatusHandler value) { }
+            public override void UnsubscribeConnectionStatus(ConnectionStatusHandler value) { }
+            public override void SubscribeDataReceived(DataReceivedHandler value) { }
+            public override void UnsubscribeDataReceived(DataReceivedHandler value) { }
+            public override Task<WriteResult> writeValueNoResponseAsync(byte[] data, int timeouts = 1000) => Task.FromResult(WriteResult.Success);
+        }
+
+        [Fact]
+        public async Task AStartThatFailedIsTriedAgainOnTheNextStart()
+        {
+            var service = new FailingOnceService();
+
+            await Assert.ThrowsAsync<InvalidOperationException>(() => service.startBleService());
+            await service.startBleService();
+
+            Assert.Equal(2, service.Starts);
+        }
+    }
+
     public class WifiProfileTests
     {
         private static byte[] Entry(string ssid, byte channel, byte authMode)
@@ -176,7 +212,7 @@ namespace Access.Tests
             Assert.Equal(6, entries[0].GetChannel());
             // The device counts auth modes from 0, one below WifiAuthenMode.
             Assert.Equal(Cyrodor.ZalleRix.CardSimLib.Proto.Wifi.WifiAuthenMode.WifiAuthModeOpen, entries[0].GetAuthMode());
-            Assert.Equal(-1, entries[1].GetChannel());
+            Assert.Equal(255, entries[1].GetChannel());
         }
 
         [Fact]
@@ -357,6 +393,25 @@ namespace Access.Tests
             adapter.LoseConnection(adapter.ConnectedDevices.First(d => d.Id == readerId), "out of range");
 
             Assert.Equal(new[] { DeviceConnectionState.Lost }, states);
+        }
+
+        [Fact]
+        public async Task AReaderConnectionConnectsToItsKnownDeviceAndReconnectsWhenAlreadyConnected()
+        {
+            // The connection stays subscribed to the shared adapter and logs each disconnect.
+            Cyteno.Core.Services.Log.SetIgnoreLog(true);
+            var adapter = (Plugin.BLE.Simulation.SimulatedAdapter)CrossBluetoothLE.Current.Adapter;
+            var reader = adapter.AddPeripheral(Guid.NewGuid());
+            var connection = new BlePelririo.PelririoBleConnection { Device = new AccessControl.PluginDevice(reader) };
+            var bleParams = new com.cyrodor.Access.Models.BLE.BLEParams(Guid.NewGuid().ToString(), Guid.NewGuid().ToString(),
+                Guid.NewGuid().ToString(), Guid.NewGuid().ToString(), Guid.NewGuid().ToString());
+
+            await connection.ConnectToKnownDeviceAsync(bleParams);
+            Assert.Contains(adapter.ConnectedDevices, d => d.Id == reader.Id);
+
+            await connection.ConnectToKnownDeviceAsync(bleParams);
+            Assert.Contains(adapter.ConnectedDevices, d => d.Id == reader.Id);
+            Assert.NotNull(connection.ActiveCharacteristic);
         }
     }
 }

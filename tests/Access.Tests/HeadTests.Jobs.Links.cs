@@ -103,5 +103,21 @@ namespace Access.Tests
             Assert.Empty(received);
             Assert.Empty(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack);
         }
+
+        [Fact]
+        public async Task A_push_without_a_notification_part_is_handed_on_and_one_without_a_target_type_is_ignored()
+        {
+            start();
+            var received = new List<IDictionary<string, string>>();
+            Platform.NotificationManager.UpdateRemoteNotificationReceived((type, data, clicked) => received.Add(data));
+
+            push(new Dictionary<string, string> { { "COMPANY_KEY", "1" } });
+            push(new Dictionary<string, string> { { "TARGET_TYPE", "INVITATION" }, { "COMPANY_KEY", "1" } });
+            await Task.Delay(500);
+
+            var data = Assert.Single(received);
+            Assert.Equal("1", data["COMPANY_KEY"]);
+            Assert.False(data.ContainsKey("BODY"));
+        }
     }
 }

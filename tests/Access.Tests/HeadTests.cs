@@ -98,6 +98,27 @@ namespace Access.Tests
             Assert.IsType<NotificationDroid>(DependencyService.Get<Platform.IRemoteNotificationService>());
         }
 
+        [Fact]
+        public void A_notification_pushed_while_no_activity_is_current_opens_the_launcher_when_tapped()
+        {
+            Forms.Init(new Android.App.Activity(), null);
+            var application = new MainApplication(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
+            var current = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = null;
+            try
+            {
+                new NotificationDroid().Push("Door", "was left open");
+            }
+            finally
+            {
+                Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = current;
+            }
+
+            var notifications = (Android.App.NotificationManager)application.GetSystemService(Context.NotificationService);
+            var posted = Assert.Single(notifications.ActiveNotifications.Values, n => n.Text == "was left open");
+            Assert.Equal(typeof(LauncherActivity).FullName, posted.ContentIntent.Intent.Component.ClassName);
+        }
+
         [Theory]
         [InlineData(Platform.PermissionType.Camera, Platform.PermissionResult.Granted)]
         [InlineData(Platform.PermissionType.Location, Platform.PermissionResult.Granted)]
