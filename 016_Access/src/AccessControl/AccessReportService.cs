@@ -84,7 +84,7 @@ namespace AccessControl
             {
                 UserName = element.Username,
                 LocationLatitude = location != null ? location[0].Replace(LazyStringTable.Text23(), LazyStringTable.Text03()) : null,
-                LocationLongtitude = location != null ? location[1].Replace(LazyStringTable.Text23(), LazyStringTable.Text03()) : null,
+                LocationLongtitude = location != null && location.Length > 1 ? location[1].Replace(LazyStringTable.Text23(), LazyStringTable.Text03()) : null,
                 Action = element.Action
             };
             report.SensorType = element.SensorType;
