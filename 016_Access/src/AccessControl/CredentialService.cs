@@ -49,10 +49,10 @@ namespace AccessControl
                 : await getCredentials(user, false);
 
             // Keeps only credentials that have a building system ID of zero or more, are visible
-            // and belong to the given user, nearest reader first. The filter reads user.ID, so a
-            // null user throws here even though the local branch above accepts null.
+            // and belong to the given user, nearest reader first. A null user skips the user
+            // check, matching the local branch above that accepts null.
             var credentials = repoCreds.Where(x => x.CardSystem.BuildingSystemID > -1
-                                                   && x.Visible && x.UserID == user.ID)
+                                                   && x.Visible && (user == null || x.UserID == user.ID))
                 .OrderBy(x => x.AccessibilityReaderNearestDistance)
                 .ToList();
             // Card formats are fetched once for all distinct building system IDs instead of once
