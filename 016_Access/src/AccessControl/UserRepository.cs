@@ -27,7 +27,7 @@ namespace AccessControl
             return A<IList<User>>( async ct =>
             {
                 // Universal users are always excluded from the returned list.
-                return _databaseService.getAll<User>(u => !u.IsUniversalUser);
+                return _databaseService.getAll<User>(u => !u.IsUniversalUser && (filter == null || filter(u)));
             }, 0 );
         }
 
