@@ -51,10 +51,9 @@ namespace App.Access
             // padding is removed.
             byte[] decryptedArray = new byte[aes.GetOutputSize(encryptedArray2.Length)];
             int totalLength = aes.ProcessBytes(encryptedArray2, decryptedArray, 0);
-            aes.DoFinal(decryptedArray, totalLength);
-            // Decodes the whole buffer rather than just the bytes written, so any slack past the
-            // unpadded length is decoded as well.
-            return System.Text.Encoding.UTF8.GetString(decryptedArray, 0, decryptedArray.Length);
+            totalLength += aes.DoFinal(decryptedArray, totalLength);
+            // Decodes just the bytes written, so any slack past the unpadded length is skipped.
+            return System.Text.Encoding.UTF8.GetString(decryptedArray, 0, totalLength);
         }
 
         /// <summary>
