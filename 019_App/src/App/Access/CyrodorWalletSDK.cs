@@ -73,9 +73,8 @@ namespace App.Access
             }
             catch (Exception ex)
             {
-                // ExceptionHandled as shown always returns true, so the fallback below is reached
-                // only if that result changes. The exception is then swallowed and the task
-                // completes normally.
+                // ExceptionHandled returns false when no handler is registered, so the fallback
+                // below runs in that case.
                 if (!(await GlobalExceptionHandler.GetInstance().ExceptionHandled(ex)))
                 {
                     var canBubbleException = false;
@@ -234,8 +233,8 @@ namespace App.Access
             var exceptionToHandle = exception;
 
             // The handler runs on a thread-pool thread, so handlers that touch UI must marshal
-            // back themselves. The returned value is always true, even when no handler is
-            // registered. The flag parameter is not read.
+            // back themselves. The returned value is false when no handler is registered.
+            // The flag parameter is not read.
             return System.Threading.Tasks.Task.Run(() =>
             {
                 // The handler is read once, so a concurrent reassignment cannot turn it null
@@ -245,7 +244,7 @@ namespace App.Access
                 if (action != null)
                     action.Invoke(exceptionToHandle);
 
-                return true;
+                return action != null;
             });
         }
     }
