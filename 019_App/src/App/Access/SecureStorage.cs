@@ -20,8 +20,7 @@ namespace App.Access
         private const string KeyTwoFa = "KEY_TWO_FA";
 
         /// <summary>
-        /// The cache is read under cacheLock in GetValue, but SetValue, RemoveValue and ClearAll
-        /// change it without that lock.
+        /// The cache is used under cacheLock in GetValue, SetValue, RemoveValue and ClearAll.
         /// </summary>
         private static System.Collections.Generic.IDictionary<string, object> cache = new System.Collections.Generic.Dictionary<string, object>();
         private static object cacheLock = new object();
@@ -137,16 +136,19 @@ namespace App.Access
         /// </summary>
         public static void SetValue(string key, object value)
         {
-            if (cache.ContainsKey(key))
+            lock (cacheLock)
             {
-                cache[key] = value;
+                if (cache.ContainsKey(key))
+                {
+                    cache[key] = value;
+                }
+                else
+                {
+                    cache.Add(key, value);
+                }
+                TrackKey(key, true);
+                global::Credentials.PersistentStore.Set(key, value, true);
             }
-            else
-            {
-                cache.Add(key, value);
-            }
-            TrackKey(key, true);
-            global::Credentials.PersistentStore.Set(key, value, true);
         }
 
         /// <summary>
@@ -177,12 +179,15 @@ namespace App.Access
 
         public static void RemoveValue(string key)
         {
-            if (cache.ContainsKey(key))
+            lock (cacheLock)
             {
-                cache.Remove(key);
+                if (cache.ContainsKey(key))
+                {
+                    cache.Remove(key);
+                }
+                TrackKey(key, false);
+                global::Credentials.PersistentStore.Delete(key, true);
             }
-            TrackKey(key, false);
-            global::Credentials.PersistentStore.Delete(key, true);
         }
 
         /// <summary>
@@ -191,12 +196,15 @@ namespace App.Access
         /// </summary>
         public static void ClearAll()
         {
-            var keysHistory = global::Credentials.PersistentStore.Get(Resources.StringTable.GetString46(), true) as System.Collections.Generic.IList<string>;
-            if (keysHistory != null && keysHistory.Count > 0)
+            lock (cacheLock)
             {
-                global::Credentials.PersistentStore.DeleteItems(keysHistory);
+                var keysHistory = global::Credentials.PersistentStore.Get(Resources.StringTable.GetString46(), true) as System.Collections.Generic.IList<string>;
+                if (keysHistory != null && keysHistory.Count > 0)
+                {
+                    global::Credentials.PersistentStore.DeleteItems(keysHistory);
+                }
+                cache.Clear();
             }
-            cache.Clear();
         }
     }
 }
