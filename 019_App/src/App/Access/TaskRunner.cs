@@ -26,13 +26,13 @@ namespace App.Access
 
         public static void RunOnMainThread(Func<Task> action, Action<string> callback = null, string errorCode = "SDK_EXCEPTION")
         {
-            Device.BeginInvokeOnMainThread(() =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 try
                 {
-                    // Only the synchronous part is caught; the returned task is not awaited, so a
-                    // fault after its first await never reaches the callback.
-                    action?.Invoke();
+                    // The returned task is awaited, so a fault after its first await also
+                    // reaches the callback.
+                    if (action != null) await action();
                 }
                 catch (Exception ex)
                 {
