@@ -315,10 +315,9 @@ namespace App.Logging
 				if (_enable) {
 					Log(string.Concat(methodCurrent, StringTable.GetString209()));
 
-					// The when-in-use request is started through RunGuarded and is not awaited
-					// here, so the always-permission status read next may reflect the state before
-					// the user answers.
-					RunGuarded(async () => await CrossPermissions.Current.RequestPermissionAsync<LocationWhenInUsePermission>(), _handler, methodCurrent, false, false);
+					// The when-in-use request runs on the main thread and is awaited, so the
+					// always-permission status read next reflects the user's answer.
+					await Device.InvokeOnMainThreadAsync(() => CrossPermissions.Current.RequestPermissionAsync<LocationWhenInUsePermission>());
 
 					var status = await CrossPermissions.Current.CheckPermissionStatusAsync<LocationAlwaysPermission>();
 
