@@ -282,6 +282,12 @@ namespace App.Logging
                 if (account != null)
                 {
                     StoreAccountSession(account, token);
+                    ReportErrorWithOptions(new SdkModels.Account
+                    {
+                        Id = account.ID.ToString(),
+                        IsByPassActive = !string.IsNullOrEmpty(account.RegistrationKey) ||
+                                         !string.IsNullOrEmpty(account.RegistrationToken)
+                    }, callback, methodName, true);
                     return;
                 }
 
