@@ -193,7 +193,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async delegate
             {
-                await SyncService.K().confirmCredentialUsage(ReadMode(), key, forceRefresh, StringTable.GetString215(), ReadMode(), isCompleted: true, default(CancellationToken));
+                await SyncService.K().confirmCredentialUsage(ReadMode(), payload, forceRefresh, StringTable.GetString215(), ReadMode(), isCompleted: true, default(CancellationToken));
             }, callback, methodName, false, false);
         }
     }
