@@ -109,13 +109,12 @@ namespace Credentials
                 // Refresh User Device Info.
                 User activeUser = user;
                 // The device info is replaced on the same object that is then activated, because
-                // activeUser and user refer to one instance. The server time is set one day behind
-                // now.
+                // activeUser and user refer to one instance. The server time is set to now.
                 activeUser.DeviceInfo = new DeviceInfo()
                 {
                     Now = DateTime.UtcNow,
                     Uptime = DateTime.UtcNow.TimeOfDay,
-                    ServerTime = DateTime.UtcNow.AddDays(-1)
+                    ServerTime = DateTime.UtcNow
                 };
 
                 // Activation happens only when a user was passed in or at least one stored user
