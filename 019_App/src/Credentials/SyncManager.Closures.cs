@@ -35,8 +35,8 @@ namespace Credentials {
         }
 
         /// <summary>
-        /// The active user with its avatar: the callback becomes the manager's logger, through
-        /// which AvatarSyncClosure reports the wallet user.
+        /// The active user with its avatar: the callback becomes the manager's logger, and
+        /// AvatarSyncClosure reports the wallet user through this closure's own callback.
         /// </summary>
         private sealed partial class SimpleSyncClosure {
             internal async Task Run() {

@@ -13,8 +13,7 @@ namespace Credentials {
         private static SyncManager instance;
 
         /// <summary>
-        /// Returns the callback set through SetLogger, which AvatarSyncClosure passes on when it
-        /// reports a result.
+        /// Returns the callback set through SetLogger.
         /// </summary>
         public Action<string> ReadMode() {
             return logger;
@@ -118,8 +117,8 @@ namespace Credentials {
                 MediaFile mediaFile = await SyncService.K().Sync(request, false, accessUser.ID.ToString(), true, default(CancellationToken));
                 // A null media file leaves AvatarUrl unchanged rather than clearing it.
                 walletUser.AvatarUrl = mediaFile?.GetFullPath() ?? walletUser.AvatarUrl;
-                // Uses the manager's current logger, not the closure's own callback.
-                simpleClosure.manager.ReportErrorWithOptions(walletUser, simpleClosure.manager.ReadMode(), simpleClosure.methodName, true);
+                // Uses the closure's own callback, not the manager's current logger.
+                simpleClosure.manager.ReportErrorWithOptions(walletUser, simpleClosure.callback, simpleClosure.methodName, true);
             }
         }
 
