@@ -35,15 +35,14 @@ namespace Draritia.Core
             }
             set
             {
-                // LanguageChanged fires before the new value is stored, so handlers that read
-                // Language during the event still see the old value.
+                // The new value is stored before LanguageChanged fires, so handlers that read
+                // Language during the event see the new value.
                 if (!string.Equals(CurrentLanguage, value))
                 {
+                    CurrentLanguage = value;
                     ForceTranslate();
 
                 }
-                
-                CurrentLanguage = value;
          }
         }
 
