@@ -132,6 +132,8 @@ namespace Draritia.Core.Services {
           var TmpR = URL.Replace("https://", "").Replace("http://", "");
           var zIndex = TmpR.IndexOf(":");
 
+          if (zIndex < 0) zIndex = TmpR.IndexOf("/");
+          if (zIndex < 0) zIndex = TmpR.Length;
           if (zIndex > 0) iServerURL = TmpR.Substring(0, zIndex);
         } // END: if
 
@@ -204,8 +206,9 @@ namespace Draritia.Core.Services {
               var ms = jobj.GetString(ERROR);
 
               if (ms.Equals(INVALID_VERSION)) {
+                var oldVersion = iVersion;
                 Version = null;
-                return ParseArray(request);
+                if (!Version.Equals(oldVersion)) return ParseArray(request);
               }
               if (ms.Equals(WRONG_PASS) || ms.Equals(WRONG_CHECK_CODE)) {
                 IsPassOK = false;
@@ -241,8 +244,9 @@ namespace Draritia.Core.Services {
           jobj = jobj.GetJSONObject(DATA, null);
         } else
         if (jobj.Has(ERROR) && jobj.GetString(ERROR).Equals(INVALID_VERSION)) {
+          var oldVersion = iVersion;
           Version = null;
-          return ParseJSON(request);
+          if (!Version.Equals(oldVersion)) return ParseJSON(request);
         }
 
         return jobj;
