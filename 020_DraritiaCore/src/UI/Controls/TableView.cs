@@ -22,11 +22,11 @@ namespace Draritia.Core.UI.Controls
         #region Specific Bindable Properties
 
         /// <summary>
-        /// Registered under the name "BackgroundColor" with this class as owner. It hides the base
-        /// property, so the wrapper below reads and writes this one, not the inherited one.
+        /// Refers to the inherited "BackgroundColor" property, so the wrapper below reads and writes
+        /// the same value that markup, styles and bindings set by name.
         /// </summary>
         private static readonly BindableProperty BackgroundColorProperty =
-            BindableProperty.Create("BackgroundColor", typeof(Color), typeof(TableView), default(Color), BindingMode.TwoWay);
+            VisualElement.BackgroundColorProperty;
         /// <summary>
         /// Every property here binds two-way by default, so a bound source is updated when the
         /// control's value changes.
