@@ -141,9 +141,9 @@ namespace Draritia.Core.UI
             }
             set
             {
-                // Notifies when the current family is empty or the family or size differs; a
-                // change of attributes alone is not seen.
-                if (iFont.FontFamily.IsNullOrEmpty()  || !iFont.FontFamily.Equals(value.FontFamily) || iFont.FontSize != value.FontSize)
+                // Notifies when the current family is empty or the family, size or attributes
+                // differ.
+                if (iFont.FontFamily.IsNullOrEmpty()  || !iFont.FontFamily.Equals(value.FontFamily) || iFont.FontSize != value.FontSize || iFont.FontAttributes != value.FontAttributes)
                 {
                     iFont = value;
                     OnPropertyChanged("Font");
