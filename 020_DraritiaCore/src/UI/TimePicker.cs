@@ -60,9 +60,9 @@ namespace Draritia.Core.UI
             }
             set
             {
-                // Calls Equals on the current value, so a null current value would throw; the
-                // empty default avoids that until null is assigned.
-                if (((iBackgroundImage.IsNullOrEmpty() && !value.IsNullOrEmpty()) || !iBackgroundImage.Equals(value)))
+                // Compares through string.Equals, so a null current value is handled as well as
+                // the empty default.
+                if (((iBackgroundImage.IsNullOrEmpty() && !value.IsNullOrEmpty()) || !string.Equals(iBackgroundImage, value)))
                 {
                     iBackgroundImage = value;
                     OnPropertyChanged("BackgroundImage");
