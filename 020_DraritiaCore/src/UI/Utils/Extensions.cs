@@ -133,7 +133,7 @@ namespace Draritia.Core.UI.Utils
 		public static string ToHex(this Color c)
 		{
 			// Alpha is left out, e.g. opaque red gives "#FF0000".
-			return "#" + c.R.ToString("X2") + c.G.ToString("X2") + c.B.ToString("X2");
+			return "#" + ((int)Math.Round(c.R * 255)).ToString("X2") + ((int)Math.Round(c.G * 255)).ToString("X2") + ((int)Math.Round(c.B * 255)).ToString("X2");
 		}
     }
 }
