@@ -495,7 +495,7 @@ namespace Draritia.Core.Android.UI.Utils {
 
             if (text.HasVariable(FONT_FAMILY_DIRTY)) {
                 // 같은경우 다시 작업하지 않는다.
-                if (text.GetVariable<string>(FONT_FAMILY_DIRTY).Equals(family))
+                if (string.Equals(text.GetVariable<string>(FONT_FAMILY_DIRTY), family))
                     return;
             } else {
                 if (family.IsNullOrEmpty())
