@@ -75,7 +75,7 @@ namespace Cyteno.Core.Extensions
             var cts = new CancellationTokenSource();
             var token = cts.Token;
 
-            Timer timer = DependencyService.Get<Timer>();
+            Timer timer = DependencyService.Get<Timer>(DependencyFetchTarget.NewInstance);
             // This is a one-shot timer. Whichever of the timer and the source task finishes first
             // decides the proxy; the other's TrySet call is ignored.
             timer.Init(timeout, (sender, e) => {
@@ -149,7 +149,7 @@ namespace Cyteno.Core.Extensions
 			var cts = new CancellationTokenSource();
 			var token = cts.Token;
 
-			Timer timer = DependencyService.Get<Timer>();
+			Timer timer = DependencyService.Get<Timer>(DependencyFetchTarget.NewInstance);
 			// The timer fires only once (autoReset is false). If the source task already set the
 			// proxy, TrySet does nothing here, and the reverse also holds.
 			timer.Init(timeout, (sender, e) => {
@@ -177,15 +177,15 @@ namespace Cyteno.Core.Extensions
         }
 
         /// <summary>
-        /// Copies the final status of the source onto the proxy. Faults pass on the whole
-        /// AggregateException, so awaiting the proxy throws what it wraps.
+        /// Copies the final status of the source onto the proxy. Faults pass on the inner
+        /// exceptions of the AggregateException, so awaiting the proxy throws what it wraps.
         /// </summary>
         internal static void MarshalTaskResults<T>(Task<T> source, TaskCompletionSource<T> proxy)
         {
             switch (source.Status)
             {
                 case TaskStatus.Faulted:
-                    proxy.TrySetException(source.Exception);
+                    proxy.TrySetException(source.Exception.InnerExceptions);
                     break;
                 case TaskStatus.Canceled:
                     proxy.TrySetCanceled();
@@ -201,7 +201,7 @@ namespace Cyteno.Core.Extensions
             switch (source.Status)
             {
                 case TaskStatus.Faulted:
-                    proxy.TrySetException(source.Exception);
+                    proxy.TrySetException(source.Exception.InnerExceptions);
                     break;
                 case TaskStatus.Canceled:
                     proxy.TrySetCanceled();
