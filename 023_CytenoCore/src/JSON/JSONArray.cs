@@ -1,13 +1,16 @@
 using Cyteno.Core.Extensions;
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace Cyteno.Core.JSON
 {
   /// <summary>
   /// Nested JArray and JObject values become JSONArray and JSONObject. Every other element is kept
-  /// as the parsed JToken and is only unwrapped when serialized.
+  /// as the parsed JToken; the typed getters convert it and serializing unwraps it.
   /// </summary>
   public class JSONArray
   {
@@ -50,14 +53,14 @@ namespace Cyteno.Core.JSON
 
     public bool GetBoolean(int index)
     {
-      // These getters unbox without converting. A mismatched element type or an out-of-range index
-      // throws.
-      return (bool)iList[index];
+      // Parsed tokens are converted; other elements are unboxed without converting. A mismatched
+      // element type or an out-of-range index throws.
+      return iList[index] is JToken ? ((JToken)iList[index]).ToObject<bool>() : (bool)iList[index];
     }
 
     public int GetInt(int index)
     {
-      return (int)iList[index];
+      return iList[index] is JToken ? ((JToken)iList[index]).ToObject<int>() : (int)iList[index];
     }
 
     public JSONArray GetJSONArray(int index)
@@ -72,11 +75,11 @@ namespace Cyteno.Core.JSON
 
     public long GetLong(int index)
     {
-      return (long)iList[index];
+      return iList[index] is JToken ? ((JToken)iList[index]).ToObject<long>() : (long)iList[index];
     }
     public string GetString(int index)
     {
-      return (string)iList[index];
+      return iList[index] is JToken ? ((JToken)iList[index]).ToObject<string>() : (string)iList[index];
     }
 
     public int Length()
@@ -117,10 +120,10 @@ namespace Cyteno.Core.JSON
       }
       else if (obj is string)
       {
-        return "\"" + (string)obj + "\"";
+        return JsonConvert.ToString((string)obj);
       }
 
-      return obj.ToString();
+      return Convert.ToString(obj, CultureInfo.InvariantCulture);
     }
 
   }
