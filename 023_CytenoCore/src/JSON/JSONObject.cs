@@ -79,7 +79,8 @@ namespace Cyteno.Core.JSON
       {
         try
         {
-          retVal = (int)iDictionary[key];
+          var value = iDictionary[key];
+          retVal = value is long ? Convert.ToInt32((long)value) : (int)value;
         }
         catch(Exception e)
         {
