@@ -114,9 +114,9 @@ namespace Cyteno.Core.NLog
 
             if (loggingRules != null && loggingRules.Count > 0)
             {
-                // The console rule is created without a rule name, so it is taken as the first
-                // rule in list order not named Stats or Log.
-                var consoleRule = loggingRules.FirstOrDefault(rule => !string.Equals(rule.RuleName, LOG_STATS_NAME) && !string.Equals(rule.RuleName, LOG_FILE_NAME));
+                // The console rule is created without a rule name, so it is found by the
+                // reference kept in iConsoleRule.
+                var consoleRule = loggingRules.FirstOrDefault(rule => ReferenceEquals(rule, iConsoleRule));
 
                 if (consoleRule != null)
                 {
