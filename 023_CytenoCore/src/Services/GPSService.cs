@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
@@ -134,13 +135,13 @@ namespace Cyteno.Core.Services
         {
             string location = string.Empty;
 
-            var gps = await GetLocationNow(tryTimes);
+            var gps = await GetLocationNow(1, tryTimes);
             if (gps != null)
             {
                 location += "?location=";
-                // ToString uses the current culture, so the decimal separator can be a comma.
-                location += "@" + gps.Latitude.ToString();
-                location += "," + gps.Longitude.ToString();
+                // ToString uses the invariant culture, so the decimal separator is always a dot.
+                location += "@" + gps.Latitude.ToString(CultureInfo.InvariantCulture);
+                location += "," + gps.Longitude.ToString(CultureInfo.InvariantCulture);
             }
             
             return location;
