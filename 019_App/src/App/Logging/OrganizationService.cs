@@ -15,7 +15,8 @@ namespace App.Logging
 {
     /// <summary>
     /// Lazily created singleton that turns companies into organizations, adding status labels and
-    /// downloaded logos. Results are pushed through the callback set with Callback, not returned.
+    /// downloaded logos. Results are pushed through callbacks, not returned: the list and the
+    /// invitation answer through the caller's, the logos through the one set with Callback.
     /// </summary>
     public class OrganizationService : SecureWalletBase
     {
@@ -156,9 +157,9 @@ namespace App.Logging
                 {
                     LoadLogo(organization.Id, organization, callback);
                 }
-                // The list goes to the callback set through Callback, not the callback parameter,
-                // which only receives guarded errors.
-                ReportErrorWithOptions(organizations, ReadMode(), methodName, false);
+                // The list goes to the caller's callback; the callback set through Callback only
+                // gets the logo reports.
+                ReportErrorWithOptions(organizations, callback, methodName, false);
             }, callback, methodName, false, false);
         }
 
@@ -193,7 +194,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async delegate
             {
-                await SyncService.K().confirmCredentialUsage(ReadMode(), payload, forceRefresh, StringTable.GetString215(), ReadMode(), isCompleted: true, default(CancellationToken));
+                await SyncService.K().confirmCredentialUsage(ReadMode(), payload, forceRefresh, StringTable.GetString215(), callback, isCompleted: true, default(CancellationToken));
             }, callback, methodName, false, false);
         }
     }
