@@ -13,10 +13,10 @@ namespace Draritia.Core.UI.Controls
     public class Editor : global::Xamarin.Forms.Editor, BoundExtendProperty, IconExtendProperty
     {
         /// <summary>
-        /// Declared under the same name as the inherited BackgroundColor, so the property below
-        /// hides the base one and stores its value here rather than in the base property.
+        /// Refers to the inherited "BackgroundColor" property, so the property below reads and
+        /// writes the same value that markup, styles and bindings set by name.
         /// </summary>
-        private static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create("BackgroundColor", typeof(Color), typeof(Editor), default(Color));
+        private static readonly BindableProperty BackgroundColorProperty = VisualElement.BackgroundColorProperty;
         public static readonly BindableProperty BackgroundImageProperty = BindableProperty.Create("BackgroundImage", typeof(FileImageSource), typeof(Editor), null);
         public static readonly BindableProperty BorderColorProperty = BindableProperty.Create("BorderColor", typeof(Color), typeof(Editor), default(Color));
         public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create("CornerRadius", typeof(int), typeof(Editor), 0);
