@@ -14,10 +14,10 @@ namespace Draritia.Core.UI.Controls
     public class Entry : global::Xamarin.Forms.Entry, BoundExtendProperty, IconExtendProperty, HasTranslate
     {
         /// <summary>
-        /// Hides the inherited BackgroundColor so the property below reads and writes this one
-        /// instead.
+        /// Refers to the inherited BackgroundColor, so the property below reads and writes the
+        /// same value that markup, styles and bindings set by name.
         /// </summary>
-        private static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create("BackgroundColor", typeof(Color), typeof(Entry), default(Color));
+        private static readonly BindableProperty BackgroundColorProperty = VisualElement.BackgroundColorProperty;
         public static readonly BindableProperty BackgroundImageProperty = BindableProperty.Create("BackgroundImage", typeof(FileImageSource), typeof(Entry), null);
         public static readonly BindableProperty BorderColorProperty = BindableProperty.Create("BorderColor", typeof(Color), typeof(Entry), default(Color));
         public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create("CornerRadius", typeof(int), typeof(Entry), 0);
