@@ -14,10 +14,10 @@ namespace Draritia.Core.UI.Controls
         #region Private Access Members
 
         /// <summary>
-        /// Private and declared with the same name as the inherited BackgroundColor, so binding by
-        /// name or through this field reaches this property, not the one on the base view.
+        /// Refers to the inherited BackgroundColor, so binding by name, a style or this field all
+        /// reach the one property on the base view.
         /// </summary>
-        private static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create("BackgroundColor", typeof(Color), typeof(Image), default(Color), defaultBindingMode: BindingMode.TwoWay);
+        private static readonly BindableProperty BackgroundColorProperty = VisualElement.BackgroundColorProperty;
         public                 string            BACKGROUND_COLOR => BackgroundColorProperty.PropertyName;
         /// <summary>
         /// Per-instance store behind the variable methods; keys are case-sensitive and a value may
