@@ -16,10 +16,10 @@ namespace Draritia.Core.UI.Controls
         #region Private Access Members
 
         /// <summary>
-        /// Private field hiding the inherited BackgroundColor by name; BACKGROUND_COLOR exposes the
-        /// name for code that cannot reach the field.
+        /// Refers to the inherited BackgroundColor, so a style or binding by name sets the value
+        /// read here; BACKGROUND_COLOR exposes the name for code that cannot reach the field.
         /// </summary>
-        private static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create("BackgroundColor", typeof(Color), typeof(Label), default(Color), defaultBindingMode: BindingMode.TwoWay);
+        private static readonly BindableProperty BackgroundColorProperty = VisualElement.BackgroundColorProperty;
         public                 string            BACKGROUND_COLOR => BackgroundColorProperty.PropertyName;
         private                IDictionary<string, object> iVariables = new Dictionary<string, object>();
         public static readonly BindableProperty BackgroundImageProperty = BindableProperty.Create("BackgroundImage", typeof(FileImageSource), typeof(Label), defaultBindingMode: BindingMode.TwoWay);
