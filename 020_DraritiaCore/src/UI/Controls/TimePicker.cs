@@ -36,11 +36,11 @@ namespace Draritia.Core.UI.Controls
         #region Specific Bindable Properties
 
         /// <summary>
-        /// This hides the inherited background colour with a private property of the same name, so
-        /// only the wrapper below reaches it.
+        /// Refers to the inherited background colour, so the wrapper below reads and writes the
+        /// same value that markup, styles and bindings set by name.
         /// </summary>
         private static readonly BindableProperty BackgroundColorProperty =
-            BindableProperty.Create("BackgroundColor", typeof(Color), typeof(TimePicker), default(Color), BindingMode.TwoWay);
+            VisualElement.BackgroundColorProperty;
         /// <summary>
         /// Every property here binds two-way by default.
         /// </summary>
