@@ -34,6 +34,7 @@ namespace com.cyrodor.Access.Droid.di
             DependencyService.Register<DeviceService, DeviceServiceAndroid>();
             DependencyService.Register<SecurityService, SecurityServiceAndroid>();
             DependencyService.Register<IToastNotificator, ToastNotificatorDroid>();
+            DependencyService.Register<Timer, TimerAndroid>();
             _isInitialized = true;
         }
 
