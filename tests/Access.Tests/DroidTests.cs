@@ -75,6 +75,40 @@ namespace Access.Tests
             Assert.Null(renderer.Control.Background);
         }
 
+        [Fact]
+        public void A_style_background_colour_fills_the_border_of_core_table_views_and_entries()
+        {
+            activity.Resources.DisplayMetrics.Density = 2f;
+            var table = new Draritia.Core.UI.Controls.TableView { Style = new Style(typeof(Draritia.Core.UI.Controls.TableView)) { Setters = {
+                new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.White },
+                new Setter { Property = Draritia.Core.UI.Controls.TableView.BorderWidthProperty, Value = 1d } } } };
+            var entry = new Draritia.Core.UI.Controls.Entry { Style = new Style(typeof(Draritia.Core.UI.Controls.Entry)) { Setters = {
+                new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.White },
+                new Setter { Property = Draritia.Core.UI.Controls.Entry.BorderWidthProperty, Value = 1d } } } };
+            var tableRenderer = new Draritia.Core.Android.UI.Controls.TableViewRenderer();
+            var entryRenderer = new Draritia.Core.Android.UI.Controls.EntryRenderer();
+
+            tableRenderer.SetElement(table);
+            entryRenderer.SetElement(entry);
+
+            var white = Color.White.ToAndroid().ToArgb();
+            Assert.Equal(white, ((GradientDrawable)((LayerDrawable)tableRenderer.Control.Background).FindDrawableByLayerId(1)).Color.DefaultColor);
+            Assert.Equal(white, ((GradientDrawable)((LayerDrawable)entryRenderer.Control.Background).FindDrawableByLayerId(1)).Color.DefaultColor);
+        }
+
+        [Fact]
+        public void A_font_family_can_be_set_again_after_it_was_cleared()
+        {
+            activity.Resources.DisplayMetrics.Density = 2f;
+            var picker = new Draritia.Core.UI.Controls.TimePicker { FontFamily = "serif" };
+            var renderer = new Draritia.Core.Android.UI.Controls.TimePickerRenderer();
+            renderer.SetElement(picker);
+
+            picker.FontFamily = null;
+
+            Assert.Null(Record.Exception(() => picker.FontFamily = "monospace"));
+        }
+
         [Theory]
         [InlineData(Xamarin.Forms.TextAlignment.End, Xamarin.Forms.TextAlignment.Center, GravityFlags.Right | GravityFlags.CenterVertical)]
         [InlineData(Xamarin.Forms.TextAlignment.Center, Xamarin.Forms.TextAlignment.Center, GravityFlags.CenterHorizontal | GravityFlags.CenterVertical)]

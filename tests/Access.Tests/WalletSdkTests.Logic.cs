@@ -18,8 +18,8 @@ namespace Access.Tests
     /// <summary>
     /// The wallet SDK side's rules through its own code: the passcode rules of 016's
     /// PasscodeService over 019's AsyncWorker and the stored Passcode, the credential 019's
-    /// CredentialManager builds for the SDK, and LoginManager's replies, one of them against a
-    /// local server that the app's settings point at.
+    /// CredentialManager builds for the SDK, LoginManager's replies, one of them against a
+    /// local server that the app's settings point at, and OrganizationService's replies.
     /// </summary>
     [Collection("Forms")]
     public class WalletSdkLogicTests
@@ -227,6 +227,20 @@ namespace Access.Tests
                 listener.Close();
                 Configuration.Get().ServerUrl = previous;
             }
+        }
+
+        // ---- OrganizationService: its replies go to the caller's callback ----
+
+        // With no one signed in the list is the single placeholder organisation -100, and the
+        // invitation is not taken.
+        [Fact]
+        public async Task TheOrganisationListAndTheInvitationAnswerComeBackToTheCaller()
+        {
+            JObject list = await Reply(callback => OrganizationService.ReadFlag().LoadCompanies("5", callback, false));
+            JObject answer = await Reply(callback => OrganizationService.ReadFlag().UpdateCompany("5", "7", true, callback));
+
+            Assert.Equal("-100", (string)Assert.Single(list["Data"])["Id"]);
+            Assert.False((bool)answer["Data"]);
         }
     }
 }

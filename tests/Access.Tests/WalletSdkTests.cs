@@ -83,6 +83,29 @@ namespace Access.Tests
     }
 
     /// <summary>
+    /// A failure of SDK work after its first await still reaches the caller.
+    /// </summary>
+    [Collection("Forms")]
+    public class WalletSdkFailureTests
+    {
+        static WalletSdkFailureTests()
+        {
+            Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+        }
+
+        [Fact]
+        public async Task MainThreadWorkThatFailsAfterItsFirstAwaitAnswersTheCallback()
+        {
+            var answer = new TaskCompletionSource<string>();
+
+            TaskRunner.RunOnMainThread(async () => { await Task.Yield(); throw new InvalidOperationException("late"); }, json => answer.TrySetResult(json));
+
+            Assert.Same(answer.Task, await Task.WhenAny(answer.Task, Task.Delay(5000)));
+            Assert.Contains("late", await answer.Task);
+        }
+    }
+
+    /// <summary>
     /// The JSON envelope the SDK answers with, and enum lookup by value.
     /// </summary>
     public class WalletSdkEnvelopeTests
