@@ -4,7 +4,7 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// Push notifications, as the obfuscated twin of the App handles them (A/dc.3.cs,
+    /// Push notifications, as the obfuscated twin of the App handles them (A/dc.Foreground.cs,
     /// HandleNotificationAsync): the head's Firebase service, and a tapped notification the main
     /// activity is opened with, hand a remote message to NotificationManager, which hands it here
     /// (the App registers it when it is created); its type picks the handler of AccountLoader.

@@ -2,7 +2,7 @@ using System;
 
 namespace com.cyrodor.Access
 {
-    // The sign-in failures the sign-in page tells apart (CredentialPage.2, doExceptionProcessOrganizations).
+    // The sign-in failures the sign-in page tells apart (CredentialPage.SignIn, doExceptionProcessOrganizations).
 
     /// <summary>
     /// The sign-in was cancelled.

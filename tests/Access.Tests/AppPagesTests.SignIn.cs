@@ -14,7 +14,7 @@ namespace Access.Tests
 {
     /// <summary>
     /// The main page the app starts on (002 UI/Pages/MainPage.cs with the CyroDor MenuPage) and the
-    /// sign-in page's checks before a request (002 UI/Pages/CredentialPage.2.cs ValidateData).
+    /// sign-in page's checks before a request (002 UI/Pages/CredentialPage.SignIn.cs ValidateData).
     /// </summary>
     [Collection("Forms")]
     public class AppPagesSignInTests

@@ -7,7 +7,7 @@ using Xamarin.Forms;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    // The pages the sign-in page opens on a failure (CredentialPage.2): plain pages in code.
+    // The pages the sign-in page opens on a failure (CredentialPage.SignIn): plain pages in code.
 
     /// <summary>
     /// Tells the user that the server needs a newer app; the button opens the store page.

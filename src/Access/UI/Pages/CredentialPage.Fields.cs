@@ -24,7 +24,7 @@ namespace com.cyrodor.Access.UI.Pages
     public partial class CredentialPage
     {
         #region fields
-        // Created by the static constructor (CredentialPage.3.cs).
+        // Created by the static constructor (CredentialPage.Sso.cs).
         public static readonly BindableProperty ResentCountDownNumberProperty;
         public static readonly BindableProperty ResentCountDownEmailProperty;
         public static readonly BindableProperty MakeCallCountDownNumberProperty;

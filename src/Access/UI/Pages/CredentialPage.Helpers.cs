@@ -10,8 +10,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The members of the sign-in page that its pieces .2, .5, .6 and .8 use and none of them
-    /// declares.
+    /// The members of the sign-in page that its pieces SignIn, TwoFactor, LoginChecks and
+    /// WalletAuth use and none of them declares.
     /// </summary>
     public partial class CredentialPage
     {

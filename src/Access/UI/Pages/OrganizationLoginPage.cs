@@ -4,7 +4,7 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The sign-in to the chosen organisations (CredentialPage.2, processOrganizations): the
+    /// The sign-in to the chosen organisations (CredentialPage.SignIn, processOrganizations): the
     /// organisations, the one-time code they need and whether it is a registration. The sign-in
     /// is tried again while RetryLogin is set and no user came back.
     /// </summary>

@@ -7,7 +7,7 @@ using com.cyrodor.Access.UI.Pages;
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// The account requests of the sign-in page (CredentialPage.2 names them Manager): each
+    /// The account requests of the sign-in page (CredentialPage.SignIn names them Manager): each
     /// hands on to the authentication and user managers.
     /// </summary>
     public static class CredentialRequests
