@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 
-// The renderers of 004 that nothing registered (the others carry their ExportRenderer beside their
+// The renderers of Access.Droid that nothing registered (the others carry their ExportRenderer beside their
 // class): each is tied to the control it is named after, so the app draws that control with it.
 [assembly: ExportRenderer(typeof(com.cyrodor.Access.CyroDor.UI.Controls.Authentication.MovingStackLayout), typeof(com.cyrodor.Access.share.Droid.CyroDor.Renderers.MovingStackLayoutRenderer))]
 [assembly: ExportRenderer(typeof(com.cyrodor.Access.CyroDor.UI.Controls.Authentication.MovingRelativeLayout), typeof(com.cyrodor.Access.share.Droid.CyroDor.Renderers.MovingRelativeLayoutRenderer))]

@@ -6,7 +6,7 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The App's access to the accounts of the server client (010 AccountApi of the main
+    /// The App's access to the accounts of the server client (AccountApi of the main
     /// PortalClient).
     /// </summary>
     public class AccountManager

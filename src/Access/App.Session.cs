@@ -11,7 +11,7 @@ using Rg.Plugins.Popup.Services;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The App's session state that the sign-out, pairing and location jobs of Acesss/App.cs rest
+    /// The App's session state that the sign-out, pairing and location jobs of App.Actions.cs rest
     /// on: whether a signed-in user is kept, the pages shown for it, and the location permission.
     /// </summary>
     public partial class App

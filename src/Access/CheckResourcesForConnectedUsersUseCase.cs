@@ -18,7 +18,7 @@ namespace com.cyrodor.Access
     }
 
     /// <summary>
-    /// Refreshes the resources the installer pages read offline for a user (002 CyroDor
+    /// Refreshes the resources the installer pages read offline for a user (CyroDor
     /// SensorProfileViewerPaging resolves it through DependencyService).
     /// </summary>
     public interface ICheckResourcesForConnectedUsersUseCase

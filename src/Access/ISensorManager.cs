@@ -37,9 +37,9 @@ namespace com.cyrodor.Access
             return Task.FromResult(profiles);
         }
 
-        // G9: the sensor profile pages (002 CyroDor SensorProfileViewerPaging), from the server
-        // through ReaderManager's paging query ("&start=..&limit=..", as the 010 list queries
-        // write it).
+        // G9: the sensor profile pages (CyroDor SensorProfileViewerPaging), from the server
+        // through ReaderManager's paging query ("&start=..&limit=..", as the App/Auth clients'
+        // list queries write it).
         public Task<IList<SensorProfile>> getSensorProfilesWithlimit(User user, int start, int limit)
         {
             return Platform.ManagerRegistry.Readers.GetSensorProfilesPaging(user, pagingFilter(start, limit));

@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// Logging from any object as 002 CyroDor SensorProfileViewerPaging writes it
+    /// Logging from any object as CyroDor SensorProfileViewerPaging writes it
     /// (this.Log().QueueInformation(this.Tag(), data)): the data is written as JSON to the app's
     /// log (Cyteno.Core.Services.Log).
     /// </summary>

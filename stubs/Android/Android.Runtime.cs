@@ -71,9 +71,10 @@ namespace Android.Runtime
 
         public static IntPtr ToLocalJniHandle(IJavaObject value) => value == null ? IntPtr.Zero : value.Handle;
 
-        // Older generated code (JNIEnv.*) as the SDK binding in 014 calls it (its interface invokers).
-        // These do not reach the Java libraries' classes (Java.Interop's JniClasses): looking one up
-        // fails as it would on a device lacking the library.
+        // Older generated code (JNIEnv.*) as the SDK binding in Access.Droid/Com/Cyrodor/Swdk calls
+        // it (its interface invokers). These do not reach the Java libraries' classes
+        // (Java.Interop's JniClasses): looking one up fails as it would on a device lacking the
+        // library.
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature) => throw new Java.Lang.NoSuchMethodError(name);
         public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => throw new Java.Lang.NoSuchMethodError("");
         public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => throw new Java.Lang.NoSuchMethodError("");

@@ -1,7 +1,7 @@
 // Stand-in for the Android Bluetooth and service-connection types (Mono.Android) that only the
-// AltBeacon binding in 014_Com names in its signatures. The phone's adapter (BluetoothAdapter, in
-// Android.OS.cs) finds no device of its own: these are peers that are only ever handed in, never
-// made here.
+// AltBeacon binding in Access.Droid/AltBeaconOrg names in its signatures. The phone's adapter
+// (BluetoothAdapter, in Android.OS.cs) finds no device of its own: these are peers that are only
+// ever handed in, never made here.
 using System;
 using Android.Runtime;
 

@@ -1,6 +1,7 @@
 // Stand-in for the JNI value and Java collection helpers of Android.Runtime (Mono.Android) that the
-// generated SDK binding in 014_Com calls. With no Java VM here, a collection handed to "Java" is the
-// managed collection itself, held in this process's table of JNI references like any other object.
+// generated SDK binding in Access.Droid/Com/Cyrodor/Swdk calls. With no Java VM here, a collection
+// handed to "Java" is the managed collection itself, held in this process's table of JNI references
+// like any other object.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 // Stand-in for the parts of Java.Lang and Java.Interop (Mono.Android) that only the SDK binding in
-// 014_Com and its Android user 015 name: a Java class object, the Appendable interface, the Float
-// box and the attribute generated code puts on generic Java methods.
+// Access.Droid (Com/Cyrodor/Swdk, AltBeaconOrg, Androidx) and its Android user
+// (Access.Droid/com/cyrodor/wallet/authV2/Droid) name: a Java class object, the Appendable
+// interface, the Float box and the attribute generated code puts on generic Java methods.
 using System;
 using Android.Runtime;
 

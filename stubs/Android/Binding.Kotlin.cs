@@ -1,6 +1,7 @@
 // Stand-in for the Kotlin standard library binding (Xamarin.Kotlin.StdLib) as the SDK binding in
-// 014_Com names it: only the types that binding's signatures use. Kotlin code runs in the Java VM,
-// which this machine lacks, so these are plain peers with no behaviour of their own.
+// Access.Droid/Com/Cyrodor/Swdk names it: only the types that binding's signatures use. Kotlin code
+// runs in the Java VM, which this machine lacks, so these are plain peers with no behaviour of
+// their own.
 using System;
 using Android.Runtime;
 using Java.Interop;

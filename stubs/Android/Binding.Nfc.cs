@@ -1,5 +1,6 @@
-// Stand-in for Android.Nfc (Mono.Android) as the SDK binding's additions in 014_Com call it. This
-// machine has no NFC hardware, so there is no default adapter, as on a device without NFC.
+// Stand-in for Android.Nfc (Mono.Android) as the SDK binding's additions
+// (Access.Droid/com/cyrodor/wallet/authV2/binding/Droid/Additions) call it. This machine has no NFC
+// hardware, so there is no default adapter, as on a device without NFC.
 using Android.Content;
 
 namespace Android.Nfc

@@ -1,5 +1,5 @@
 // Stand-in for the parts of Android.App, Android.Preferences, Android.Util.Base64, Android.Gms.Common,
-// AndroidX.Core.App and AndroidX.AppCompat that the app head (004) calls: alarms, pending intents,
+// AndroidX.Core.App and AndroidX.AppCompat that the app head calls: alarms, pending intents,
 // notifications and their channels, the night-mode switch and the shared preferences, as a process
 // with no device keeps them.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Android.Media parts the app head (004) calls: the audio manager's volumes and a
+// Stand-in for the Android.Media parts the app head calls: the audio manager's volumes and a
 // media player. This machine has no speaker: a player goes through its states and plays nothing.
 using System;
 using Android.Content;

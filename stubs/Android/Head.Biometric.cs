@@ -1,6 +1,6 @@
 // Stand-in for AndroidX.Biometric (BiometricManager, BiometricPrompt), AndroidX.Fragment's
 // FragmentActivity and DialogFragment, LayoutInflater, and AndroidX.Biometric's fingerprint dialog
-// fragment, as the app head (004) calls them. This machine has no biometric hardware: the manager
+// fragment, as the app head calls them. This machine has no biometric hardware: the manager
 // says so, and a prompt ends at once with the "no hardware" error, as on such a device.
 using System;
 using Android.Content;

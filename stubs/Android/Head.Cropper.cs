@@ -1,5 +1,5 @@
 // Stand-in for the Android image cropper library (Com.Theartofdev.Edmodo.Cropper) that the app head's
-// image editor (004 ImageEditorViewRenderer) uses: a view that shows a bitmap with a crop window of a
+// image editor (ImageEditorViewRenderer) uses: a view that shows a bitmap with a crop window of a
 // fixed aspect ratio, rotates it, and gives the bitmap inside the window.
 using System;
 using Android.Content;

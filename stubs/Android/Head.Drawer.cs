@@ -1,5 +1,5 @@
 // Stand-in for AndroidX's DrawerLayout (AndroidX.DrawerLayout.Widget), the base of Xamarin.Forms' Android
-// MasterDetailRenderer that the app head (004 MainPageDroid) derives from. With no surface here a
+// MasterDetailRenderer that the app head (MainPageDroid) derives from. With no surface here a
 // draw happens only when called.
 using Android.Content;
 using Android.Graphics;

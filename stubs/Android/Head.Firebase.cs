@@ -1,5 +1,5 @@
 // Stand-in for Firebase Cloud Messaging (Xamarin.Firebase.Messaging) and the Play services task it
-// answers with (Android.Gms.Tasks, Android.Gms.Extensions), as the app head (004) calls them. Google
+// answers with (Android.Gms.Tasks, Android.Gms.Extensions), as the app head calls them. Google
 // Play services are not on this machine: no token is issued and topics cannot be joined, so each
 // task fails as it does on a device without them.
 using System;

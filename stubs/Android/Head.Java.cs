@@ -1,4 +1,4 @@
-// Stand-in for the Java and Android classes the app head's platform service (004 AppServiceDroid)
+// Stand-in for the Java and Android classes the app head's platform service (AppServiceDroid)
 // calls: network exceptions, zip files and streams, buffered readers, Runtime.exec, signing
 // information, the install source and the alert dialog. Each works on this machine's files and
 // processes as Android's does on the device.

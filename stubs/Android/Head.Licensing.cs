@@ -1,5 +1,5 @@
 // Stand-in for Google Play's licensing library (Google.Android.Vending.Licensing: LicenseChecker and
-// its policies), as the app head (004 WalletAppServiceDroid) calls it. Google Play and its licence
+// its policies), as the app head (WalletAppServiceDroid) calls it. Google Play and its licence
 // server are not on this machine: every check is refused, as a device without a licence sees it.
 using System;
 using Android.Content;

@@ -1,7 +1,8 @@
-// Stand-in for Google Maps on Android (Android.Gms.Maps, Android.Gms.Maps.Model) and Android.Locations,
-// as the app head's map renderer (004 UI/Controls/Map) calls them. Google Play services are not on
-// this machine, so no map view gets a GoogleMap (the renderer's NativeMap stays null) and no location
-// provider is enabled; the model types, the projection and the location math do their real work.
+// Stand-in for Google Maps on Android (Android.Gms.Maps, Android.Gms.Maps.Model) and
+// Android.Locations, as the app head's map renderer (Access.Droid/UI/Controls/Map) calls them.
+// Google Play services are not on this machine, so no map view gets a GoogleMap (the renderer's
+// NativeMap stays null) and no location provider is enabled; the model types, the projection and
+// the location math do their real work.
 using System;
 using System.Collections.Generic;
 using Android.Content;

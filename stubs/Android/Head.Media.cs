@@ -1,5 +1,5 @@
 // Stand-in for the image readers of Android.Provider.MediaStore and Android.Graphics.ImageDecoder
-// that the app head (004) calls: they read an image's size from the file a content URI names.
+// that the app head calls: they read an image's size from the file a content URI names.
 using System;
 using Android.Content;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Android types the app head's media service (004 MediaDroid) takes and reads
+// Stand-in for the Android types the app head's media service (MediaDroid) takes and reads
 // pictures with: parcelable extras, content values, the activities that can handle an intent, the
 // rotation matrix and the EXIF reader. There is no camera, gallery or media provider on this machine.
 using System;

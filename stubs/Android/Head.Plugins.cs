@@ -1,4 +1,4 @@
-// Stand-in for the Android side of the small plugins the app head (004) calls: Plugin.CurrentActivity,
+// Stand-in for the Android side of the small plugins the app head calls: Plugin.CurrentActivity,
 // Plugin.Fingerprint's activity resolver, Plugin.GoogleClient's activity-result hook, Plugin.Permissions'
 // Android result hook, and Glide (Android.Glide). None is served here; each keeps the state it is given.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the trust-process (root detection) SDK binding Com.Cyrodor.ST, which the app head's
-// platform service (004 AppServiceDroid) calls and which is not in the tree. It looks at this
+// platform service (AppServiceDroid) calls and which is not in the tree. It looks at this
 // machine: the device counts as rooted when the process runs as root or an su binary is on the path.
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for Android.R (Android.Resource: the platform's own resource ids), ViewTreeObserver and
-// Java.Lang.SecurityException, as the app head (004) uses them.
+// Java.Lang.SecurityException, as the app head uses them.
 using System;
 
 namespace Android

@@ -1,5 +1,5 @@
 // Stand-in for Android.Webkit's WebView, its settings and client, and the attributes that expose C#
-// methods to a page's JavaScript, as the app head (004) uses them. There is no browser engine here:
+// methods to a page's JavaScript, as the app head uses them. There is no browser engine here:
 // the view keeps the URL it is asked to load, tells its client when the page is finished, and keeps
 // the scripts it is asked to run and the objects it exposes to them.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Xam.Plugin.Connectivity package (not served): the members that 005 and 002 call.
+// Stand-in for the Xam.Plugin.Connectivity package (not served): the members that src/Access calls.
 // This machine's network is asked through System.Net.NetworkInformation.
 using System;
 using System.Net.NetworkInformation;

@@ -1,4 +1,4 @@
-// Stand-in for the Xam.Plugin.VersionTracking package (not served): the members that 005 calls.
+// Stand-in for the Xam.Plugin.VersionTracking package (not served): the members that src/Access calls.
 // The version and build are this process's entry assembly's; the launch history is kept in memory.
 using System;
 using System.Collections.Generic;

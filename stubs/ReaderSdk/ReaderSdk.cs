@@ -1,9 +1,10 @@
-// Stand-in for the reader SDK's Java library that 014_Com binds (com/cyrodor/swdk/..., the maker's
-// own library, which no registry serves), as a phone on which no reader is in range answers: leashing
-// is not supported, a scan runs and finds nothing, the logger and config calls succeed, and the NFC
-// listener the app gives is kept. Only the Java classes and members the app's jobs reach, each under
-// the Java name and JNI signature the binding looks up (Java.Interop's JniClasses); the binding
-// assembly names this library with [assembly: AssemblyMetadata("JavaLibrary", "ReaderSdk")].
+// Stand-in for the reader SDK's Java library that Access.Droid/Com/Cyrodor/Swdk binds
+// (com/cyrodor/swdk/..., the maker's own library, which no registry serves), as a phone on which no
+// reader is in range answers: leashing is not supported, a scan runs and finds nothing, the logger
+// and config calls succeed, and the NFC listener the app gives is kept. Only the Java classes and
+// members the app's jobs reach, each under the Java name and JNI signature the binding looks up
+// (Java.Interop's JniClasses); the binding assembly names this library with
+// [assembly: AssemblyMetadata("JavaLibrary", "ReaderSdk")].
 //
 // Entry point: ReaderSdk.Nfc.Tap(serial, sensorName, credentialSystemId, credentialId, error), a
 // reader tapping the phone: it hands the kept NFC listener one card emulation transaction.
@@ -48,7 +49,8 @@ namespace ReaderSdk
     /// <summary>
     /// The kit's card emulation entry: keeps the app's DESFire delegate. No generated binding names
     /// this class: its Java name is the one the binding's Addition (AuthDesfireServiceKit) calls, a
-    /// guess from the Addition's own name and the kit package 015 imports.
+    /// guess from the Addition's own name and the kit package
+    /// Access.Droid/com/cyrodor/wallet/authV2/Droid imports.
     /// </summary>
     [Register("com/cyrodor/swdk/authv2kit/AuthDesfireServiceKit")]
     class AuthDesfireServiceKit

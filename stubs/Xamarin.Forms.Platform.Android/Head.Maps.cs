@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Maps.Android as the app head (004) calls it: FormsMaps.Init records that
+// Stand-in for Xamarin.Forms.Maps.Android as the app head calls it: FormsMaps.Init records that
 // maps were set up for the activity, and MapRenderer shows a Forms Map in a map view. The GoogleMap
 // comes from Google Play services, which this machine lacks, so NativeMap stays null.
 using Android.App;

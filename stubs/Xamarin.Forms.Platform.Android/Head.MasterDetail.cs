@@ -1,5 +1,5 @@
 // Stand-in for the renderer of Xamarin.Forms' MasterDetailPage on Android (MasterDetailRenderer), which
-// the app head (004 MainPageDroid) derives from: a drawer layout that holds the page.
+// the app head (MainPageDroid) derives from: a drawer layout that holds the page.
 using System;
 using Android.Content;
 using AndroidX.DrawerLayout.Widget;

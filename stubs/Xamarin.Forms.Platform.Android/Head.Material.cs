@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Forms' Material visual on Android (Xamarin.Forms.Material.Android), as the app
-// head's picker renderers (004) use it: the date and time pickers drawn as a text input layout that
+// head's picker renderers use it: the date and time pickers drawn as a text input layout that
 // holds the field showing the value.
 using System;
 using Android.Content;

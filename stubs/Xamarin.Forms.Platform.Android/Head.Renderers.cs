@@ -1,4 +1,4 @@
-// Stand-in for the Xamarin.Forms Android pieces the app head's renderers (004) use beyond the
+// Stand-in for the Xamarin.Forms Android pieces the app head's renderers use beyond the
 // others: the fast Frame renderer (a card with an elevation) and the GetRenderer extension.
 using Android.Content;
 

@@ -12,7 +12,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The server errors' handlers (002 A/ErrorHandler.cs with its table A/ErrorHandler.Table.cs):
+    /// The server errors' handlers (A/ErrorHandler.cs with its table A/ErrorHandler.Table.cs):
     /// Handle runs the handler whose codes hold the error's code, and the generic alert follows
     /// only an unhandled error, and only when the caller asks for it. No user is signed in (the
     /// active user id is one that is not stored), so no handler reaches the App's sign-out.

@@ -12,7 +12,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The jobs of the App's LockScreenApp pieces (002 App/Security/LockScreenApp*.cs) as the
+    /// The jobs of the App's LockScreenApp pieces (LockScreenApp*.cs) as the
     /// running app enters them: the app's start and its coming back (the card data for NFC) and a
     /// shake of the phone (shake to open).
     /// </summary>

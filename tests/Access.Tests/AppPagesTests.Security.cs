@@ -17,7 +17,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The lock-screen helpers of 002 App/Security as a push notification reaches them
+    /// The lock-screen helpers of App/Security as a push notification reaches them
     /// (AccountLoader) and the privacy page's "door and computer" switch (UI/Pages/PrivacyPage.cs).
     /// Not reached here (README, hidden strings): the invitation popup (the invited account's user
     /// is looked up in the stored users' list, whose markers are hidden), the repeated-Uuid rule and

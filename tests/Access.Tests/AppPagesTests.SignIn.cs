@@ -13,8 +13,8 @@ using MenuPageViewModel = com.cyrodor.Access.CyroDor.ViewModels.MenuPage.MenuPag
 namespace Access.Tests
 {
     /// <summary>
-    /// The main page the app starts on (002 UI/Pages/MainPage.cs with the CyroDor MenuPage) and the
-    /// sign-in page's checks before a request (002 UI/Pages/CredentialPage.SignIn.cs ValidateData).
+    /// The main page the app starts on (UI/Pages/MainPage.cs with the CyroDor MenuPage) and the
+    /// sign-in page's checks before a request (UI/Pages/CredentialPage.SignIn.cs ValidateData).
     /// </summary>
     [Collection("Forms")]
     public class AppPagesSignInTests

@@ -13,12 +13,12 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The sign-in verification pages (002 UI/Pages/AuthVerificationPage and the one-time code,
-    /// Google and SAML pages deriving from it), created as LockScreenApp's AccessHelper creates
-    /// them, and their checks before AuthVerificationPage.LoginToCompany signs the credential in.
-    /// A sign-in cannot get past forming its request in this build (010's hidden strings, README):
-    /// that it started is seen by its first step, which removes the credential folder of the
-    /// credential's account (PacsHelper.DeleteAccountAccessCredentialFolder).
+    /// The sign-in verification pages (UI/Pages/AuthVerificationPage and the one-time code, Google
+    /// and SAML pages deriving from it), created as LockScreenApp's AccessHelper creates them, and
+    /// their checks before AuthVerificationPage.LoginToCompany signs the credential in. A sign-in
+    /// cannot get past forming its request in this build (Resources.StringTable's hidden strings,
+    /// README): that it started is seen by its first step, which removes the credential folder of
+    /// the credential's account (PacsHelper.DeleteAccountAccessCredentialFolder).
     /// </summary>
     [Collection("Forms")]
     public class AppPagesVerificationTests : IDisposable

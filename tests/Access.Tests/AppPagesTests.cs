@@ -16,7 +16,7 @@ using static Cyrodor.ZalleRix.CardSimLib.Proto.BitTransformation;
 namespace Access.Tests
 {
     /// <summary>
-    /// The mappings of the converters the pages bind through (002 UI/Controls/Converters).
+    /// The mappings of the converters the pages bind through (UI/Controls/Converters).
     /// </summary>
     public class AppPagesTests
     {
@@ -114,7 +114,7 @@ namespace Access.Tests
     }
 
     /// <summary>
-    /// The confirm popups the pages ask the user through (002 CyroDor ConfirmPopupPage and the
+    /// The confirm popups the pages ask the user through (CyroDor ConfirmPopupPage and the
     /// wallet variant), the command the pages bind their buttons to (UI/CustomCommand.cs), and the
     /// sensor and transformation tables of the installer screens.
     /// </summary>

@@ -15,8 +15,9 @@ using SdkErrorDetailV2 = Com.Cyrodor.Swdk.Authv2kit.Wrapper.Entities.ErrorDetail
 namespace Access.Tests
 {
     /// <summary>
-    /// 015, auth V2 on Android, over the SDK binding (014) on the Android stand-in. The SDK's own Java
-    /// classes are not in this process, so results are handed in as the SDK's callbacks would hand them.
+    /// Auth V2 on Android (Access.Droid/com/cyrodor/wallet/authV2/Droid), over the SDK binding
+    /// (Access.Droid/Com/Cyrodor/Swdk) on the Android stand-in. The SDK's own Java classes are not
+    /// in this process, so results are handed in as the SDK's callbacks would hand them.
     /// </summary>
     [Collection("Forms")]
     public class AuthV2DroidTests

@@ -22,7 +22,7 @@ using ResponseUIType = Cyrodor.ZalleRix.CardSimLib.Proto.ResponseUIType;
 namespace Access.Tests
 {
     /// <summary>
-    /// The rules of the 005 business logic, through the managers as the app joins them
+    /// The rules of the business logic, through the managers as the app joins them
     /// (ManagerRegistry, the active user in AppState, Configuration) and DoorAccessService; records
     /// are kept in the project's in-memory key/value store (KeyValueStore2).
     /// </summary>

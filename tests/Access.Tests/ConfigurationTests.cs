@@ -7,7 +7,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The persistence rules of the app settings (005 Models/Configuration.cs over LocalSettings),
+    /// The persistence rules of the app settings (Models/Configuration.cs over LocalSettings),
     /// kept in the project's in-memory key/value store (KeyValueStore2).
     /// </summary>
     [Collection("Forms")]

@@ -199,7 +199,7 @@ namespace Access.Tests
     }
 
     /// <summary>
-    /// 023's NLogManagerImpl keeps one console rule beside the rule of each file log.
+    /// NLogManagerImpl keeps one console rule beside the rule of each file log.
     /// </summary>
     public class NLogManagerTests
     {
@@ -237,7 +237,7 @@ namespace Access.Tests
     }
 
     /// <summary>
-    /// 023's LocationService turns a fix into the location query text.
+    /// LocationService turns a fix into the location query text.
     /// </summary>
     public class LocationServiceTests
     {

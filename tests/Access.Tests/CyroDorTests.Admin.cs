@@ -20,7 +20,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The admin/installer screens (002 CyroDor ViewModels/AdminInstaller): the list of nearby
+    /// The admin/installer screens (CyroDor/ViewModels/AdminInstaller): the list of nearby
     /// readers, filtered and kept in order by AdminInstallerViewModel, and the firmware list as
     /// FirmwarePageViewModel pages it (FirmwareViewerPaging over FirmwareManager).
     /// </summary>

@@ -18,7 +18,7 @@ using CardOutput = Cyrodor.ZalleRix.CardSimLib.Proto.Configuration.CardOutput;
 namespace Access.Tests
 {
     /// <summary>
-    /// The sensor-parameter pages (002 CyroDor Pages/AdminInstaller/SensorConfiguration): the page
+    /// The sensor-parameter pages (CyroDor/UI/Pages/AdminInstaller/SensorConfiguration): the page
     /// opened on a reader as the admin screens open it, its sections wired by its own one-time
     /// setup, and what it then decides: the configuration its submit writes, the sections the
     /// chosen module output shows, and the anti-passback a new reader's copy starts with.
@@ -32,7 +32,7 @@ namespace Access.Tests
             Forms.Init(new Android.App.Activity(), null);
             if (Application.Current == null)
                 new Application();
-            // the Android head registers its localize service (004 ContextHelper)
+            // the Android head registers its localize service (Access.Droid/di/ContextHelper.cs)
             DependencyService.Register<Cyteno.Core.Services.LocalizeService, com.cyrodor.Access.Droid.Services.LocalizeServiceDroid>();
         }
 

@@ -8,8 +8,9 @@ using DroidAssembly = com.cyrodor.wallet.authV2.Droid.Services.Assembly;
 namespace Access.Tests
 {
     /// <summary>
-    /// The start over the reader SDK (014's Java library, its stand-in in stubs/ReaderSdk) and the
-    /// phone's Bluetooth adapter: a phone with no reader in range.
+    /// The start over the reader SDK (the Java library Access.Droid/Com/Cyrodor/Swdk binds, its
+    /// stand-in in stubs/ReaderSdk) and the phone's Bluetooth adapter: a phone with no reader in
+    /// range.
     /// </summary>
     [Collection("Forms")]
     public class DroidReaderSdkTests
@@ -24,7 +25,8 @@ namespace Access.Tests
         {
             DroidAssembly.Init();
             // The probe that Configuration's LeashingMode makes (LeashingService.IsSupportLeashing),
-            // on the engine 015 registers (other tests give the registry a stand-in engine first).
+            // on the engine Access.Droid/com/cyrodor/wallet/authV2/Droid registers (other tests give the
+            // registry a stand-in engine first).
             var leashing = DependencyService.Get<IAuthV2Leashing>();
 
             Assert.IsType<com.cyrodor.wallet.authV2.Droid.Services.Implementations.AuthV2LeashingDroid>(leashing);

@@ -19,7 +19,9 @@ using TypefaceStyle = Android.Graphics.TypefaceStyle;
 
 namespace Access.Tests
 {
-    /// <summary>The Android parts (021, 022, 008) on the Android stand-in, with Forms started on it.</summary>
+    /// <summary>The Android code of Access.Droid's Draritia/Core/Android, Cyteno/Core/Android,
+    /// App/Templating, App/Resources and com/cyrodor/access/Motion on the Android stand-in, with
+    /// Forms started on it.</summary>
     [Collection("Forms")]
     public class DroidTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The App's deep-link job (AccessApp/AccessApplication.cs): the data of the link the head stored
+    /// The App's deep-link job (AccessApplication.cs): the data of the link the head stored
     /// in the AuthenticateManager, decoded and handed on by the link's kind.
     /// </summary>
     [Collection("Forms")]

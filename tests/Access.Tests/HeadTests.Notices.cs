@@ -7,7 +7,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The app's notices (002 UI/Utils/Toast) on the phone: the head's notificator shows them as Android toasts.
+    /// The app's notices (UI/Utils/Toast) on the phone: the head's notificator shows them as Android toasts.
     /// </summary>
     [Collection("Forms")]
     public class HeadNoticesTests

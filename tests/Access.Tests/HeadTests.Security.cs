@@ -9,8 +9,8 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The security service the start registers (022 SecurityServiceAndroid): the key material of
-    /// the app's setting encryption (005 StringEncryption) is saved once and loaded after a restart.
+    /// The security service the start registers (SecurityServiceAndroid): the key material of
+    /// the app's setting encryption (StringEncryption) is saved once and loaded after a restart.
     /// </summary>
     [Collection("Forms")]
     public class HeadSecurityTests

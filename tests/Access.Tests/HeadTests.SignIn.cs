@@ -95,7 +95,7 @@ namespace Access.Tests
         {
             var previous = App.Access.ListenerRegistry.GetListener();
             var errors = new ErrorRecorder();
-            // The check's request is formed with a hidden string (010's StringTable); the page's
+            // The check's request is formed with a hidden string (Resources.StringTable); the page's
             // handling passes that error on to the app's listener, which shows no notice for it.
             Func<Exception, bool> fromCheck = e => e is ArgumentNullException a && a.ParamName == "format";
             try

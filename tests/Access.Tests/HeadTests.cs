@@ -14,7 +14,7 @@ using DroidUtils = com.cyrodor.Access.Droid.Utils.Utils;
 namespace Access.Tests
 {
     /// <summary>
-    /// The app head (004): the start chain's rules through its own code on the Android stand-in.
+    /// The app head (Access.Droid): the start chain's rules through its own code on the Android stand-in.
     /// </summary>
     [Collection("Forms")]
     public class HeadTests

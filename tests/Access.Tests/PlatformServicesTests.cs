@@ -10,7 +10,7 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The rules of 005's platform services: the access-rule check shared by overlapping callers
+    /// The rules of the platform services: the access-rule check shared by overlapping callers
     /// (AccessControl/AccessRuleChecker.cs), the freshness of a scanned peripheral
     /// (Platform/PeripheralEntry.cs) and the card output read from a reader's bit mask
     /// (Platform/SyncOperations.cs).

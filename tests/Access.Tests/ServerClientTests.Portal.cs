@@ -20,7 +20,7 @@ namespace Access.Tests
 {
     /// <summary>
     /// The clients as the app creates them (ClientRegistry -> PortalClient, its URL from the
-    /// settings), on the same local HttpListener. Compiled once 005 Configuration and 010
+    /// settings), on the same local HttpListener. Compiled once Configuration and
     /// ClientRegistry are in the build (see Access.Tests.csproj).
     /// </summary>
     [Collection("Forms")]

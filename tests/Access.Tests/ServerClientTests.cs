@@ -19,8 +19,8 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The server client layer (010 and its plumbing in Cyteno.Core.Webs) against a local
-    /// HttpListener on 127.0.0.1 at a free port.
+    /// The server client layer (App/Auth, AccountClient, Accounts and their plumbing in
+    /// Cyteno.Core.Webs) against a local HttpListener on 127.0.0.1 at a free port.
     /// </summary>
     public partial class ServerClientTests : IDisposable
     {

@@ -16,8 +16,8 @@ using SdkLicenseStatus = com.cyrodor.wallet.sdk.lib.Models.LicenseStatus;
 namespace Access.Tests
 {
     /// <summary>
-    /// The wallet SDK side's rules through its own code: the passcode rules of 016's
-    /// PasscodeService over 019's AsyncWorker and the stored Passcode, the credential 019's
+    /// The wallet SDK side's rules through its own code: the passcode rules of
+    /// PasscodeService over AsyncWorker and the stored Passcode, the credential
     /// CredentialManager builds for the SDK, LoginManager's replies, one of them against a
     /// local server that the app's settings point at, and OrganizationService's replies.
     /// </summary>

@@ -9,7 +9,7 @@ using Platform;
 namespace AccessControl
 {
 	/// <summary>
-	/// The server calls of the reader SDK, handed on to ReaderManager (whose 010 clients make
+	/// The server calls of the reader SDK, handed on to ReaderManager (whose App/Auth clients make
 	/// them); the profiles fetched become the local sets that SensorProfile.all and
 	/// WifiProfileModel.findAll read.
 	/// </summary>

@@ -5,7 +5,7 @@ namespace AccessUtilities
     public partial class BleScanningService
     {
         /// <summary>
-        /// Starts the scan (002 ExtenderSensorSection's refresh, through ScannerManager).
+        /// Starts the scan (ExtenderSensorSection's refresh, through ScannerManager).
         /// </summary>
         public Task StartScanner(bool isRestarting)
         {

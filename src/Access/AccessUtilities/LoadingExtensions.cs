@@ -59,10 +59,10 @@ namespace AccessUtilities
         }
 
         /// <summary>
-        /// The same for work that is started here (002 CyroDor AccountPageViewModel's sign-out).
+        /// The same for work that is started here (CyroDor AccountPageViewModel's sign-out).
         /// </summary>
         /// <summary>
-        /// The same for a task with a result, which is given back (002 WalletCardItemDetailViewModel).
+        /// The same for a task with a result, which is given back (WalletCardItemDetailViewModel).
         /// </summary>
         public static async Task<T> RunWithLoadingIndicator<T>(this Task<T> task , Action<bool> onBindingIndicator)
         {

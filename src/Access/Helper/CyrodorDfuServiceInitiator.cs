@@ -11,7 +11,7 @@ namespace com.cyrodor.Access.Helper
 {
     /// <summary>
     /// Starts the firmware update of a reader over BLE (DFU). The package (the zip, a stream of
-    /// it, or the downloaded media file) is sent to the reader's bootloader by 001's
+    /// it, or the downloaded media file) is sent to the reader's bootloader by
     /// App.Card.FirmwareUpdater over a BootloaderConnection to the reader's address; its stages,
     /// upload progress and outcome go to the DfuManagerBinding given to Init.
     /// </summary>

@@ -211,7 +211,7 @@ namespace com.cyrodor.Access.Models
 
         public BuildingAccessCustom Custom { get; set; }
 
-        // Read by 002 WalletCardItemDetailViewModel (missing from the first commit): the
+        // Read by WalletCardItemDetailViewModel (missing from the first commit): the
         // credential's type as the detail's title, and whether auto authentication is on (the
         // switch WalletCardData mirrors into Custom).
         [JsonIgnore]

@@ -160,7 +160,7 @@ namespace com.cyrodor.Access.Models
 
 		public WalletCredentialSetting WalletCredentialSetting { get; set; }
 
-		// Read by 002 WalletCardItemDetailViewModel (missing from the first commit): the phone of
+		// Read by WalletCardItemDetailViewModel (missing from the first commit): the phone of
 		// the primary contact, and the anti-passback times a card of this system may pick.
 		[Newtonsoft.Json.JsonIgnore]
 		public string Phone => PrimaryContact?.Phone;

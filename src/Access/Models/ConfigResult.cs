@@ -88,7 +88,7 @@ namespace com.cyrodor.Access.Models
         public bool IsDidCancel { get; set; }
 
         /// <summary>
-        /// The outcome as a transport context of its code (016 ReaderService.configBaseValue
+        /// The outcome as a transport context of its code (ReaderService.configBaseValue
         /// gives a configuration's result so).
         /// </summary>
         public static implicit operator com.cyrodor.Access.BL.Models.PelririoTransportContext<ConfigResultCode>(ConfigResult result)

@@ -90,7 +90,7 @@ namespace com.cyrodor.Access.Models
 		UNDO_SET_DEFAULT = 85,
 		UNDO_CHECK_READY = 86,
 		/// <summary>
-		/// A configuration (or one of its detail steps) ended well (016 ReaderService).
+		/// A configuration (or one of its detail steps) ended well (ReaderService).
 		/// </summary>
 		success = 87
 	}

@@ -142,7 +142,7 @@ namespace com.cyrodor.Access.Models
         ReadInforFailed,
         PresentedUnknownCard,
         /// <summary>
-        /// A completed configuration, as the sensor parameter pages (002 BaseParamsPage) name the
+        /// A completed configuration, as the sensor parameter pages (BaseParamsPage) name the
         /// Success a configuration run ends with; the members after it keep their values.
         /// </summary>
         C_COMPLETED = Success,

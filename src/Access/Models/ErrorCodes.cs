@@ -575,7 +575,7 @@ namespace com.cyrodor.Access.Models
         ERROR_APPLE_ACCESS_GET_PASS_META_DATA_FAILED = 759,
         ERROR_APPLE_ACCESS_LIB_NOT_AVAILABLE = 760,
         ERROR_APPLE_ACCESS_INVALID_OS_VERSION = 761,
-        // Appended: the names 002 DorroZo ServerUtils dispatches on. Those that name a code above
+        // Appended: the names DorroZo ServerUtils dispatches on. Those that name a code above
         // stand for it; the others have no value in the tree and take numbers from 900 on.
         ERROR_RETRICTED_IP = SERVER_RETRICTED_IP,
         ERROR_PARAMS_INVALID = PARAMS_INVALID,

@@ -32,7 +32,7 @@ namespace com.cyrodor.Access.Models
     public string Path { get; set; }
 
     /// <summary>
-    /// The stored media file of that code (016 ReaderService.downloadSelfEnrollmentImage), and
+    /// The stored media file of that code (ReaderService.downloadSelfEnrollmentImage), and
     /// its path.
     /// </summary>
     public static System.Threading.Tasks.Task<MediaFile> find(string mediaCode) => System.Threading.Tasks.Task.FromResult(Platform.ManagerRegistry.MediaFiles.GetMediaFile(mediaCode));

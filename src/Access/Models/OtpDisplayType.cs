@@ -1,7 +1,7 @@
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// How a reader shows that an OTP PIN was asked for (016 ReaderService.requestOtpPin).
+    /// How a reader shows that an OTP PIN was asked for (ReaderService.requestOtpPin).
     /// </summary>
     public enum OtpDisplayType
     {
@@ -10,7 +10,7 @@ namespace com.cyrodor.Access.Models
     }
 
     /// <summary>
-    /// The access mode a reader is put in for an OTP PIN (016 ReaderService.requestOtpPin).
+    /// The access mode a reader is put in for an OTP PIN (ReaderService.requestOtpPin).
     /// </summary>
     public enum SensorMode
     {

@@ -20,7 +20,7 @@ namespace com.cyrodor.Access.Models
     public string PrivacyDetail { get; set; }
 
     /// <summary>
-    /// Whether the policy is the one in force (002 CyroDor AboutPageViewModel keeps only those);
+    /// Whether the policy is the one in force (CyroDor AboutPageViewModel keeps only those);
     /// set for the current policy the server hands out and for an accepted version.
     /// </summary>
     public bool IsActive { get; set; }

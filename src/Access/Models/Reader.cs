@@ -951,7 +951,7 @@ namespace com.cyrodor.Access.Models
             }
         }
 
-        #region The names 016 ReaderService reads (the stored readers are ManagerRegistry.Readers)
+        #region The names ReaderService reads (the stored readers are ManagerRegistry.Readers)
 
         /// <summary>
         /// Query keys: the property a where() compares.
@@ -1120,7 +1120,7 @@ namespace com.cyrodor.Access.Models
 
         #endregion
 
-        #region The names 002 BaseParamsPage (sensor parameter pages) reads and sets
+        #region The names BaseParamsPage (sensor parameter pages) reads and sets
 
         /// <summary>
         /// The sensor profile, configuration template, customer device number and identity

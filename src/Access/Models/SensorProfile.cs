@@ -216,7 +216,7 @@ namespace com.cyrodor.Access.Models
 
         #endregion
 
-        #region The local set of sensor profiles (016 ReaderService; filled from ReaderManager's server calls)
+        #region The local set of sensor profiles (ReaderService; filled from ReaderManager's server calls)
 
         public const string KEY_CARD_SYSTEM_KEY = nameof(CardSystemKey);
         public const string KEY_CARD_SYSTEM = "CARD_SYSTEM";
@@ -227,14 +227,14 @@ namespace com.cyrodor.Access.Models
         public long profileUpdatedAt { get; set; }
 
         /// <summary>
-        /// The profile's key under the name 002 SensorProfileViewerPaging reads.
+        /// The profile's key under the name SensorProfileViewerPaging reads.
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         public long Key => SensorProfileKey;
 
         /// <summary>
         /// The serial number of the one sensor the profile belongs to, empty for a shared profile
-        /// (002 SensorProfileViewerPaging keeps such profiles apart: hardware type -1).
+        /// (SensorProfileViewerPaging keeps such profiles apart: hardware type -1).
         /// </summary>
         public string SerNo { get; set; }
 

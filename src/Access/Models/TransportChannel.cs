@@ -12,7 +12,7 @@ namespace com.cyrodor.Access.Models
         APPLE_VAS = 4,
         HID_ICLASS = 5,
 
-        // The names 002 CyroDor PopupListView gives the channels (aliases, values kept).
+        // The names CyroDor PopupListView gives the channels (aliases, values kept).
         BLE = CYRODOR_BLE,
         MifareDesfire = PHYSICAL_DESFIRE,
         NFC = ANDROID_HCE,

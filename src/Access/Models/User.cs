@@ -129,13 +129,13 @@ namespace com.cyrodor.Access.Models
 		private UserRole iRole;
 
 		/// <summary>
-		/// The id and last sign-in time (ticks) as 016 ReaderService names them.
+		/// The id and last sign-in time (ticks) as ReaderService names them.
 		/// </summary>
 		public long id => ID;
 		public long lastLoggedInAt { get; set; }
 
 		/// <summary>
-		/// The card systems the user reaches (the card system store), looked up by ID as 002 CyroDor
+		/// The card systems the user reaches (the card system store), looked up by ID as CyroDor
 		/// AutoDisconnectSection reads them.
 		/// </summary>
 		[JsonIgnore]
@@ -383,7 +383,7 @@ namespace com.cyrodor.Access.Models
 		public string UserName { get; set; }
 
 		/// <summary>
-		/// The name shown for the user: first and last name, else the user name (002 wallet card
+		/// The name shown for the user: first and last name, else the user name (the wallet card
 		/// detail).
 		/// </summary>
 		[Newtonsoft.Json.JsonIgnore]
@@ -953,7 +953,7 @@ namespace com.cyrodor.Access.Models
 		public bool IsOffline { get; set; }
 
 		/// <summary>
-		/// Whether the user works offline by default (002 SensorProfileViewerPaging refreshes the
+		/// Whether the user works offline by default (SensorProfileViewerPaging refreshes the
 		/// local data for such a user when the server fails): the user stored from the server's
 		/// list while not signed in on this device.
 		/// </summary>
@@ -1029,7 +1029,7 @@ namespace com.cyrodor.Access.Models
 			LoginOfflineExpiration = limit > 0 ? from.AddSeconds(limit) : from;
 		}
 		/// <summary>
-		/// The names 002 CyroDor AccountPageViewModel reads for the profile: the parts of FullName,
+		/// The names CyroDor AccountPageViewModel reads for the profile: the parts of FullName,
 		/// Phone, Role, the sign-in time in milliseconds since 1970 (LoginTime), the local path of
 		/// the stored avatar (the media file of AvatarUrl), the server the app signs in to
 		/// (Configuration, whose ServerUrl it reads) and whether the account signs in with Google.
@@ -1044,7 +1044,7 @@ namespace com.cyrodor.Access.Models
 		public bool IsGoogleUser => Account?.LoginType == LoginType.Google;
 
 		/// <summary>
-		/// The names 002 CyroDor AboutPage reads for the privacy page's address: the user's ID, and
+		/// The names CyroDor AboutPage reads for the privacy page's address: the user's ID, and
 		/// the server's ID of this device (the account's device whose UDID is this device's; 0 when
 		/// the account lists none).
 		/// </summary>
@@ -1053,7 +1053,7 @@ namespace com.cyrodor.Access.Models
 
 		/// <summary>
 		/// The privacy policies the users' accounts accepted (their accepted version), one per
-		/// account, as 002 CyroDor AboutPageViewModel lists them.
+		/// account, as CyroDor AboutPageViewModel lists them.
 		/// </summary>
 		public static IEnumerable<PrivacyPolicy> getAllOwnedConsentsFromUsers(IEnumerable<User> users)
 		{

@@ -11,7 +11,7 @@ namespace com.cyrodor.Access.Models
 
         WIEGAND_OUTPUT_UNKNOWN = 0xFFFF,
 
-        // The names 002 HIDRModuleSection picks the R-module's lines by (aliases, values kept).
+        // The names HIDRModuleSection picks the R-module's lines by (aliases, values kept).
         SeosOsdpLines = OSDP_LINES,
         Default = DEFAULT_LINES,
         SeosWiegandLines = READER_WIEGAND_LINES

@@ -44,7 +44,7 @@ namespace com.cyrodor.Access.Models
             return map;
         }
 
-        #region The local set of Wi-Fi profiles (016 ReaderService; filled from ReaderManager's server calls)
+        #region The local set of Wi-Fi profiles (ReaderService; filled from ReaderManager's server calls)
 
         private static readonly List<WifiProfileModel> kept = new List<WifiProfileModel>();
 

@@ -1,8 +1,10 @@
 namespace Resources
 {
 	/// <summary>
-	/// The accessors of this table that 001 and 019 call. Like the others, each returns null: the
-	/// table's data and decoder are not part of this source.
+	/// The accessors of this table that the firmware code (App/Ble, App/Bluetooth, App/Card,
+	/// App/Devices, EspFirmware, Firmware) and App/Access, App/Logging, Authentication and
+	/// Credentials call. Like the others, each returns null: the table's data and decoder are not
+	/// part of this source.
 	/// </summary>
 	internal partial class StringTable
 	{

@@ -15,7 +15,7 @@ namespace com.cyrodor.Access.Utils
         }
 
         /// <summary>
-        /// An enum member as a choice: its number is the value (002 wallet card detail's
+        /// An enum member as a choice: its number is the value (WalletCardDetailPage's
         /// anti-passback picker), not selected.
         /// </summary>
         public PickerDoubleValue(string description, System.Enum value) : this(System.Convert.ToDouble(value), description, false) {

@@ -533,11 +533,11 @@ delegate bool _JniMarshal_PPLL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0, IntPtr
 delegate short _JniMarshal_PPLS_S (IntPtr jnienv, IntPtr klass, IntPtr p0, short p1);
 delegate int _JniMarshal_PPL_I (IntPtr jnienv, IntPtr klass, IntPtr p0);
 delegate IntPtr _JniMarshal_PPL_L (IntPtr jnienv, IntPtr klass, IntPtr p0);
-// _JniMarshal_PPL_V: built from its copy in 011_Secure src/__NamespaceMapping__.cs (the Droid build holds both bindings in one assembly)
+// _JniMarshal_PPL_V: built from its copy in Access.Droid/__NamespaceMapping__.cs (the Droid build holds both bindings in one assembly)
 delegate bool _JniMarshal_PPL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0);
 delegate void _JniMarshal_PPZI_V (IntPtr jnienv, IntPtr klass, bool p0, int p1);
 delegate IntPtr _JniMarshal_PPZ_L (IntPtr jnienv, IntPtr klass, bool p0);
-// _JniMarshal_PPZ_V: built from its copy in 011_Secure src/__NamespaceMapping__.cs
+// _JniMarshal_PPZ_V: built from its copy in Access.Droid/__NamespaceMapping__.cs
 delegate IntPtr _JniMarshal_PPZiiLL_L (IntPtr jnienv, IntPtr klass, bool p0, uint p1, uint p2, IntPtr p3, IntPtr p4);
 delegate IntPtr _JniMarshal_PPZiiL_L (IntPtr jnienv, IntPtr klass, bool p0, uint p1, uint p2, IntPtr p3);
 delegate sbyte _JniMarshal_PP_B (IntPtr jnienv, IntPtr klass);

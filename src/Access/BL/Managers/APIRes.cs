@@ -13,7 +13,7 @@ namespace com.cyrodor.Access.BL.Managers
     /// <summary>
     /// The raw server calls AuthenticateManager makes: the token and resource calls go through
     /// HTTPConnector on the resource API's paths (Accounts.Console, HttpKeys), the password and
-    /// challenge calls hand on to the 010 AccountApi and PasswordClient.
+    /// challenge calls hand on to AccountApi and PasswordClient.
     /// </summary>
     public static class APIRes
     {

@@ -198,17 +198,17 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
-        /// The instance ManagerRegistry keeps (BuildingManager.Default in 002 WalletCardItemDetailViewModel).
+        /// The instance ManagerRegistry keeps (BuildingManager.Default in WalletCardItemDetailViewModel).
         /// </summary>
         public static BuildingSystemManager Default => ManagerRegistry.BuildingSystems;
 
         /// <summary>
-        /// The same instance (BuildingManager.Instance in 002 AuthenticationResultExtension).
+        /// The same instance (BuildingManager.Instance in AuthenticationResultExtension).
         /// </summary>
         public static BuildingSystemManager Instance => ManagerRegistry.BuildingSystems;
 
         /// <summary>
-        /// The same instance (BuildingSystemManager.GetInstance() in 002 VirtualWalletParamsPage).
+        /// The same instance (BuildingSystemManager.GetInstance() in VirtualWalletParamsPage).
         /// </summary>
         public static BuildingSystemManager GetInstance() => ManagerRegistry.BuildingSystems;
 

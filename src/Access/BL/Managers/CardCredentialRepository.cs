@@ -7,7 +7,7 @@ using com.cyrodor.Access.BL.Models;
 namespace com.cyrodor.Access.BL.Managers
 {
     /// <summary>
-    /// The stored card credentials, and those of an EcoBadge at the server (010 UserApiClient).
+    /// The stored card credentials, and those of an EcoBadge at the server (UserApiClient).
     /// </summary>
     public class CardCredentialRepository : UnitOfWorkRepository<CardCredential>
     {

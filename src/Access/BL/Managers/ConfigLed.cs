@@ -12,7 +12,7 @@ namespace com.cyrodor.Access.BL.Managers
         BLUE,
         DEFAULT,
         /// <summary>
-        /// 016 ReaderService's name for NONE (its LED defaults).
+        /// ReaderService's name for NONE (its LED defaults).
         /// </summary>
         disable = NONE,
         /// <summary>

@@ -8,7 +8,7 @@ using Platform;
 namespace com.cyrodor.Access.BL.Managers
 {
     /// <summary>
-    /// The server's account calls as AuthenticateManager names them: each hands on to the 010
+    /// The server's account calls as AuthenticateManager names them: each hands on to the
     /// AccountApi of the app's main PortalClient (ClientRegistry).
     /// </summary>
     public class CyroDorManager

@@ -16,7 +16,7 @@ namespace com.cyrodor.Access.BL.Managers
     /// <summary>
     /// The server calls UserManager makes by resource path. Each request is signed with a header
     /// token for the signed-in user (ApiResource.getToken) and sent through HTTPConnector on the
-    /// main PortalClient's base URL; calls that have their own 010 client hand on to it.
+    /// main PortalClient's base URL; calls that have their own client (App/Auth) hand on to it.
     /// </summary>
     public class CyrodorApi : ApiResource<User>
     {
@@ -124,7 +124,7 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
-        /// The user's password reset, through the 010 user client.
+        /// The user's password reset, through the user client (UserApiClient).
         /// </summary>
         public Task<bool> ApiResetPassword(CyrodorAccessRequest request, CancellationToken cancellationToken = default(CancellationToken))
         {

@@ -10,7 +10,7 @@ namespace com.cyrodor.Access.BL.Managers
     /// <summary>
     /// The EcoBadge credentials as the virtual wallet page syncs them (missing from the first commit;
     /// written from VirtualWalletParamsPage): the credentials the server keeps for the badge, asked
-    /// through the user manager (UserManager.FetchEcoBadgeCredential, 010 UserApiClient).
+    /// through the user manager (UserManager.FetchEcoBadgeCredential, UserApiClient).
     /// </summary>
     public class EcobadgeManager
     {

@@ -4,7 +4,7 @@ namespace com.cyrodor.Access.BL.Managers
 {
     /// <summary>
     /// The one-command debug log as the sensor parameter pages count it (missing from the first
-    /// commit; written from 002 BaseParamsPage): the configuration tags logDebugOneCommandData has
+    /// commit; written from BaseParamsPage): the configuration tags logDebugOneCommandData has
     /// dumped so far.
     /// </summary>
     public partial class ReaderManager

@@ -92,7 +92,7 @@ namespace com.cyrodor.Access.BL.Managers
         }
 
         /// <summary>
-        /// The instance ManagerRegistry keeps (UserManager.GetInstance() in 002 VirtualWalletParamsPage).
+        /// The instance ManagerRegistry keeps (UserManager.GetInstance() in VirtualWalletParamsPage).
         /// </summary>
         public static UserManager GetInstance() => global::Platform.ManagerRegistry.Users;
     }

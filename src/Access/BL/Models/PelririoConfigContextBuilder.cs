@@ -14,8 +14,8 @@ namespace com.cyrodor.Access.BL.Models {
     }
 
     /// <summary>
-    /// A state handler for a reader configuration built from the details it follows (016
-    /// ReaderService.configBaseValue): for each followed step it keeps the state the step
+    /// A state handler for a reader configuration built from the details it follows
+    /// (ReaderService.configBaseValue): for each followed step it keeps the state the step
     /// reached and logs the step's message when it ends; the run's end state is kept once a step
     /// reports it.
     /// </summary>

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 namespace Cyteno.Core
 {
     /// <summary>
-    /// Awaits a task whose failure the caller does not act on (002 EnrollmentBasePage.SetResult).
+    /// Awaits a task whose failure the caller does not act on (EnrollmentBasePage.SetResult).
     /// </summary>
     public static class TaskDefaultExtensions
     {

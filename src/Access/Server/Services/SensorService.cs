@@ -9,7 +9,7 @@ namespace com.cyrodor.Access.Server.Services
 {
     /// <summary>
     /// The Wi-Fi profiles of the organisation for the sensor pages (missing from the first commit;
-    /// written from 002 WifiSection): all of them, or a page of them after a given profile key.
+    /// written from WifiSection): all of them, or a page of them after a given profile key.
     /// Hands on to the reader service (IReaderService.getWifiProfiles/getWifiProfilesPaging).
     /// </summary>
     public class SensorService

@@ -1029,7 +1029,7 @@ namespace com.cyrodor.Access.TranslatorUtils.Resources {
         
         /// <summary>
         /// The text for a key of this table; a text that is no key (an already translated one, as
-        /// 002 DorroZo ServerUtils passes) comes back as it is.
+        /// DorroZo ServerUtils passes) comes back as it is.
         /// </summary>
         public static string Translate(string text) {
             return (text == null ? null : ResourceManager.GetString(text, resourceCulture)) ?? text;

@@ -58,7 +58,7 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         UpdateStockDeleteCred,
 
         /// <summary>
-        /// The steps 016 ReaderService chains in a ReaderConfigurationCollection (appended after
+        /// The steps ReaderService chains in a ReaderConfigurationCollection (appended after
         /// the wire values, so those stay as they are).
         /// </summary>
         start_connect,

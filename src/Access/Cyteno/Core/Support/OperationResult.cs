@@ -1,7 +1,7 @@
 namespace Cyteno.Core.Support
 {
     /// <summary>
-    /// How an operation ended (missing from the first commit; written from 002 WifiSection, which
+    /// How an operation ended (missing from the first commit; written from WifiSection, which
     /// reads the Flag of a Wi-Fi scan): EXECUTED when it ran to its end, FAILED when it did not.
     /// </summary>
     public class OperationResult

@@ -920,7 +920,7 @@ namespace Cyrodor.ZalleRix.CardSimLib.Proto
       [global::ProtoBuf.ProtoEnum(Name = @"LOCAL_ACS")]
       LocalAcs = 13,
 
-      // The names 002 HIDRModuleSection gives the R-module's outputs (aliases, values kept).
+      // The names HIDRModuleSection gives the R-module's outputs (aliases, values kept).
       Wiegand26CardOutput = Wiegand,
       F2fCardOutput = F2f,
       AccessControlReader = LocalAcs,

@@ -5,7 +5,7 @@ namespace com.cyrodor.Access.UI.Pages.Enrollment.Service
 {
     /// <summary>
     /// Fetches the images the self-enrollment pages show (Gif.setImage): the stored media file of
-    /// the image code, through the reader service (016 ReaderService.downloadSelfEnrollmentImage).
+    /// the image code, through the reader service (ReaderService.downloadSelfEnrollmentImage).
     /// </summary>
     internal class Downloader
     {

@@ -8,7 +8,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.PagingLoad
     public static class Constants
     {
         /// <summary>
-        /// The error code of a toast that shows no code (the toasts' own -1; 002 WifiSection).
+        /// The error code of a toast that shows no code (the toasts' own -1; WifiSection).
         /// </summary>
         public const int NoICON = -1;
 

@@ -30,7 +30,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
         private bool _existedUsbOsdp;
 
         // The SDK services as onInitPageData reads them (context._BLDevices.get(cardSystemId)): the
-        // card-system service of 016's ServiceLocator, which looks the stored card system up.
+        // card-system service of Access.Sdk's ServiceLocator, which looks the stored card system up.
         private readonly SdkContext context = new SdkContext();
 
         private sealed class SdkContext

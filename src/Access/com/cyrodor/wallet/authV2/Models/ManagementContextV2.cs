@@ -128,7 +128,7 @@ namespace com.cyrodor.wallet.authV2.Models
             return result;
         }
 
-        #region As 016 ReaderService names it
+        #region As ReaderService names it
 
         /// <summary>
         /// The sensor profile whose configuration a run writes, and how the reader shows an OTP.
