@@ -298,7 +298,7 @@ namespace com.cyrodor.Access.Models
 
         [JsonIgnore]
         [IgnoreComparision]
-        public a.o HardwareInfo { get; set; }
+        public a.HardwareInfo HardwareInfo { get; set; }
 
         public DateTime ReadNameTime { get; set; } = DateTime.MinValue;
 

@@ -195,9 +195,9 @@ namespace com.cyrodor.Access.Models.ModelsExtension
             return false;
         }
 
-        public static bool IsHidRModule(this a.o hardware)
+        public static bool IsHidRModule(this a.HardwareInfo hardware)
         {
-            return isHidRModule(hardware.a());
+            return isHidRModule(hardware.getChipType());
         }
 
         public static bool IsHidRModuleByHardwareType(this Reader reader)
@@ -807,12 +807,12 @@ namespace com.cyrodor.Access.Models.ModelsExtension
             {
                 return new FirmwareDescriptor.FirmwareVersion() { Major = mainBle.Major, Minor = mainBle.Minor, buildNumber = mainBle.buildNumber };
             }
-            var firmWare = sensor.HardwareInfo?.A();
+            var firmWare = sensor.HardwareInfo?.getFirmwareVersion();
             if (firmWare == null)
             {
                 return null;
             }
-            return new FirmwareDescriptor.FirmwareVersion() { Major = (uint)firmWare.A(), Minor = (uint)firmWare.a(), buildNumber = (uint)firmWare.B() };
+            return new FirmwareDescriptor.FirmwareVersion() { Major = (uint)firmWare.getMajor(), Minor = (uint)firmWare.getMinor(), buildNumber = (uint)firmWare.getBuild() };
         }
 
         public static FirmwareDescriptor.FirmwareVersion? getMainWifiVersion(this Reader sensor)
@@ -822,14 +822,14 @@ namespace com.cyrodor.Access.Models.ModelsExtension
             {
                 return new FirmwareDescriptor.FirmwareVersion() { Major = mainWifi.Major, Minor = mainWifi.Minor, buildNumber = mainWifi.buildNumber };
             }
-            // The WiFi version comes from the hardware info only when that part is of type b.n;
+            // The WiFi version comes from the hardware info only when that part is of type b.WifiModule;
             // otherwise the result is null.
-            var firmware = (sensor.HardwareInfo?.H() as b.n)?.A();
+            var firmware = (sensor.HardwareInfo?.getModule() as b.WifiModule)?.getFirmwareVersion();
             if (firmware == null)
             {
                 return null;
             }
-            return new FirmwareDescriptor.FirmwareVersion() { Major = (uint)firmware.A(), Minor = (uint)firmware.a(), buildNumber = (uint)firmware.B() };
+            return new FirmwareDescriptor.FirmwareVersion() { Major = (uint)firmware.getMajor(), Minor = (uint)firmware.getMinor(), buildNumber = (uint)firmware.getBuild() };
         }
 
         public static string getMainWifiVersionDescription(this Reader sensor)

@@ -17,7 +17,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         // The reader the page shows.
         private Reader iReader;
         // What the last read of the reader returned: its hardware and Wi-Fi information.
-        private global::a.o hardwareInfo;
+        private global::a.HardwareInfo hardwareInfo;
         private WifiInfoV2 wifiInfo;
         // The rows of the section being built (each section creator starts a new list).
         private ObservableCollection<CellViewModel> groupInfoData;

@@ -3,23 +3,23 @@ namespace b
     /// <summary>
     /// A firmware version in a reader's hardware information: major, minor and build number.
     /// </summary>
-    public class m
+    public class FirmwareVersion
     {
         private readonly int iMajor;
         private readonly int iMinor;
         private readonly int iBuild;
 
-        public m(int major, int minor, int build)
+        public FirmwareVersion(int major, int minor, int build)
         {
             iMajor = major;
             iMinor = minor;
             iBuild = build;
         }
 
-        public int A() => iMajor;
+        public int getMajor() => iMajor;
 
-        public int a() => iMinor;
+        public int getMinor() => iMinor;
 
-        public int B() => iBuild;
+        public int getBuild() => iBuild;
     }
 }

@@ -3,15 +3,15 @@ namespace b
     /// <summary>
     /// The Wi-Fi module in a reader's hardware information, with the version of its firmware.
     /// </summary>
-    public class n
+    public class WifiModule
     {
-        private readonly m iFirmware;
+        private readonly FirmwareVersion iFirmware;
 
-        public n(m firmware)
+        public WifiModule(FirmwareVersion firmware)
         {
             iFirmware = firmware;
         }
 
-        public m A() => iFirmware;
+        public FirmwareVersion getFirmwareVersion() => iFirmware;
     }
 }

@@ -4,26 +4,26 @@ namespace a
 {
     /// <summary>
     /// Hardware information of a reader (Reader.HardwareInfo): its chip type, the version of its
-    /// main firmware and, for a reader with a Wi-Fi module, that module (a b.n).
+    /// main firmware and, for a reader with a Wi-Fi module, that module (a b.WifiModule).
     /// </summary>
-    public class o
+    public class HardwareInfo
     {
         private readonly ChipType iChipType;
-        private readonly b.m iFirmware;
+        private readonly b.FirmwareVersion iFirmware;
         private readonly object iModule;
 
-        public o(ChipType chipType, b.m firmware, object module)
+        public HardwareInfo(ChipType chipType, b.FirmwareVersion firmware, object module)
         {
             iChipType = chipType;
             iFirmware = firmware;
             iModule = module;
         }
 
-        public ChipType a() => iChipType;
+        public ChipType getChipType() => iChipType;
 
-        public b.m A() => iFirmware;
+        public b.FirmwareVersion getFirmwareVersion() => iFirmware;
 
-        public object H() => iModule;
+        public object getModule() => iModule;
 
         /// <summary>
         /// The operation values the reader reports with its hardware information; -1 (and 0 for
