@@ -88,7 +88,7 @@ namespace Firmware
 			return this.CertificateHolder;
 		}
 
-		internal global::Firmware.e GetRsaKey()
+		internal global::Firmware.KeyHolder GetRsaKey()
 		{
 			return this.RsaKey;
 		}

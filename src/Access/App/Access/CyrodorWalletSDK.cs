@@ -205,7 +205,7 @@ namespace App.Access
 
 namespace App.Access
 {
-    public class GlobalExceptionHandler : Credentials.G
+    public class GlobalExceptionHandler : Credentials.IExceptionHandler
     {
         private static GlobalExceptionHandler instance;
 
@@ -254,7 +254,7 @@ namespace App.Access
 {
     using System;
 
-    public class TranslatorHelper : Credentials.k
+    public class TranslatorHelper : Credentials.ITranslatorHelper
     {
         private const String Tag = "DORVETRA TranslatorHelperImpl";
 

@@ -267,44 +267,44 @@ namespace App.Ble
 
             foreach (TlvItem tlv in tlvs)
             {
-                switch ((Firmware.O)tlv.Tag())
+                switch ((Firmware.WifiStatusTag)tlv.Tag())
                 {
-                    case Firmware.O.k:
+                    case Firmware.WifiStatusTag.Ssid:
                         this.SetSsid(System.Text.Encoding.UTF8.GetString(tlv.ValueCopy()));
                         break;
-                    case Firmware.O.L:
+                    case Firmware.WifiStatusTag.Band:
                         // Single-byte fields read only the first value byte; an empty value would
                         // throw here.
                         this.SetBand((int)tlv.ValueCopy()[0]);
                         break;
-                    case Firmware.O.l:
+                    case Firmware.WifiStatusTag.State:
                         this.SetState((WIFI_STATE)(int)tlv.ValueCopy()[0]);
                         break;
-                    case Firmware.O.M:
+                    case Firmware.WifiStatusTag.AntennaType:
                         this.SetAntennaType((WIFI_ANTENNA_TYPE)(int)tlv.ValueCopy()[0]);
                         break;
-                    case Firmware.O.N:
+                    case Firmware.WifiStatusTag.ErrorReason:
                         this.SetErrorReason((WIFI_ERROR_REASON)(int)tlv.ValueCopy()[0]);
                         break;
-                    case Firmware.O.n:
+                    case Firmware.WifiStatusTag.ServerConnState:
                         this.SetServerConnState((SERVER_CONN_STATE)(int)tlv.ValueCopy()[0]);
                         break;
-                    case Firmware.O.O:
+                    case Firmware.WifiStatusTag.PollingType:
                         this.SetPollingType((SERVER_POLLING_TYPE)(int)tlv.ValueCopy()[0]);
                         break;
-                    case Firmware.O.P:
+                    case Firmware.WifiStatusTag.ChipInfo:
                         // Nested structures are protobuf messages carried inside the TLV value.
                         this.SetChipInfo(ProtoBuf.Serializer.Deserialize<WifiChipInfo>(new System.IO.MemoryStream(tlv.ValueCopy())));
                         break;
-                    case Firmware.O.p:
+                    case Firmware.WifiStatusTag.ConnectInfo:
                         this.SetConnectInfo(ProtoBuf.Serializer.Deserialize<WifiConnectInfo>(new System.IO.MemoryStream(tlv.ValueCopy())));
                         break;
-                    case Firmware.O.q:
+                    case Firmware.WifiStatusTag.InfoV2:
                         this.SetInfoV2(ProtoBuf.Serializer.Deserialize<WifiInfoV2>(new System.IO.MemoryStream(tlv.ValueCopy())));
                         break;
-                    case Firmware.O.o:
+                    case Firmware.WifiStatusTag.o:
                         break;
-                    case Firmware.O.Q:
+                    case Firmware.WifiStatusTag.Q:
                         break;
                     default:
                         break;

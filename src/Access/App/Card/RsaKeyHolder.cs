@@ -7,7 +7,7 @@ using Org.BouncyCastle.Pkcs;
 
 namespace App.Card
 {
-	public class RsaKeyHolder : global::Firmware.e
+	public class RsaKeyHolder : global::Firmware.KeyHolder
 	{
 		private Org.BouncyCastle.Crypto.Parameters.RsaPrivateCrtKeyParameters privateKey;
 
