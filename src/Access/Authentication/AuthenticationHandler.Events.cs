@@ -23,7 +23,7 @@ namespace Authentication {
 			registered = null;
 		}
 		public void OnAuthenticated(com.cyrodor.Access.Helper.Models.AuthenticationResult result) {
-			authenticated?.Invoke(this, new App.Logging.Z(result));
+			authenticated?.Invoke(this, new App.Logging.AuthenticatedEventArgs(result));
 		}
 	}
 }

@@ -1,6 +1,6 @@
 namespace Authentication {
 	public partial class AuthenticationHandler : App.Logging.AccessResultPublisher {
-		private System.EventHandler<App.Logging.Z> authenticated;
+		private System.EventHandler<App.Logging.AuthenticatedEventArgs> authenticated;
 		private static AuthenticationHandler instance;
 		private AuthenticationHandler() {
 			scopeName = GetType().Name;
@@ -18,8 +18,8 @@ namespace Authentication {
 		private sealed class AuthenticationClosure {
 			public AuthenticationHandler owner;
 			public string methodName;
-			internal void OnAuthenticated(object sender, App.Logging.Z args) {
-				com.cyrodor.Access.Helper.Models.AuthenticationResult result = args.A();
+			internal void OnAuthenticated(object sender, App.Logging.AuthenticatedEventArgs args) {
+				com.cyrodor.Access.Helper.Models.AuthenticationResult result = args.GetResult();
 				// Forwards the result to the owner together with the captured method name, which
 				// the owner uses for reporting.
 				owner.A(result, methodName);

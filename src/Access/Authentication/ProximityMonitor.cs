@@ -81,7 +81,7 @@ namespace Authentication
             {
                 // The same reset flag is passed for both arguments. Either failure delegate
                 // reports FAIL to this callback, whatever the code or message.
-                await global::App.Logging.c.K().InitializeSDK(resetTracker, resetTracker, delegate (ErrorCodes code, string message)
+                await global::App.Logging.SdkInitializer.GetInstance().InitializeSDK(resetTracker, resetTracker, delegate (ErrorCodes code, string message)
                 {
                     ReportError(SWDKErrorCode.FAIL, callback, methodName);
                 }, delegate (ErrorCodes code, string message)

@@ -135,7 +135,7 @@ namespace App.Access
             // TrySetResult is used, so a second callback invocation is ignored and cannot throw on
             // an already completed task.
             var completion = new System.Threading.Tasks.TaskCompletionSource<string>();
-            global::App.Logging.f.a().a(first, second, third, fourth, (result) =>
+            global::App.Logging.AccessServiceImpl.GetInstance().SendRequest(first, second, third, fourth, (result) =>
             {
                 owner.Log(Resources.StringTable.GetString141() + methodName + Resources.StringTable.GetString142());
                 completion.TrySetResult(result);
@@ -155,7 +155,7 @@ namespace App.Access
             owner.Log(Resources.StringTable.GetString121() + methodName + Resources.StringTable.GetString122());
 
             var completion = new System.Threading.Tasks.TaskCompletionSource<String>();
-            global::App.Logging.f.a().A((result) =>
+            global::App.Logging.AccessServiceImpl.GetInstance().ReadFlag((result) =>
             {
                 owner.Log(Resources.StringTable.GetString141() + methodName + Resources.StringTable.GetString142());
                 completion.TrySetResult(result);
@@ -169,7 +169,7 @@ namespace App.Access
         /// </summary>
         public bool IsConnected()
         {
-            return global::App.Logging.f.a().B();
+            return global::App.Logging.AccessServiceImpl.GetInstance().IsConnected();
         }
 
         public string ReadLatest()
@@ -180,7 +180,7 @@ namespace App.Access
             owner.Log(Resources.StringTable.GetString121() + methodName + Resources.StringTable.GetString122());
 
             var completion = new System.Threading.Tasks.TaskCompletionSource<string>();
-            global::App.Logging.f.a().a((result) =>
+            global::App.Logging.AccessServiceImpl.GetInstance().ReadLatest((result) =>
             {
                 owner.Log(Resources.StringTable.GetString141() + methodName + Resources.StringTable.GetString142());
                 completion.TrySetResult(result);
@@ -191,12 +191,12 @@ namespace App.Access
 
         public String ReadDefault()
         {
-            return global::App.Logging.f.a().b();
+            return global::App.Logging.AccessServiceImpl.GetInstance().ReadDefault();
         }
 
         public void Reset()
         {
-            global::App.Logging.f.a().C();
+            global::App.Logging.AccessServiceImpl.GetInstance().Reset();
         }
 
     }

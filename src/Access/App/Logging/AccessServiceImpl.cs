@@ -5,43 +5,43 @@ namespace App.Logging
     /// UserSignoutService; the reads of the native SDK's state, which this build does not hold,
     /// report FAIL.
     /// </summary>
-    public class f
+    public class AccessServiceImpl
     {
-        private static f instance;
+        private static AccessServiceImpl instance;
 
-        public static f a()
+        public static AccessServiceImpl GetInstance()
         {
             if (instance == null)
-                instance = new f();
+                instance = new AccessServiceImpl();
             return instance;
         }
 
-        public void a(string username, string password, string token, string reason, System.Action<string> callback)
+        public void SendRequest(string username, string password, string token, string reason, System.Action<string> callback)
         {
             UserSignoutService.ReadFlag().RequestSignOut(username, password, token, reason, callback);
         }
 
-        public void A(System.Action<string> callback)
+        public void ReadFlag(System.Action<string> callback)
         {
             global::App.Access.SdkResponses.SendError(global::App.Access.ErrorCodeExtensions.ToCodeString(com.cyrodor.wallet.sdk.lib.Const.SWDKErrorCode.FAIL), callback);
         }
 
-        public bool B()
+        public bool IsConnected()
         {
             return UserSignoutService.ReadFlag().HasValidCredential();
         }
 
-        public void a(System.Action<string> callback)
+        public void ReadLatest(System.Action<string> callback)
         {
             global::App.Access.SdkResponses.SendError(global::App.Access.ErrorCodeExtensions.ToCodeString(com.cyrodor.wallet.sdk.lib.Const.SWDKErrorCode.FAIL), callback);
         }
 
-        public string b()
+        public string ReadDefault()
         {
             return null;
         }
 
-        public void C()
+        public void Reset()
         {
         }
     }

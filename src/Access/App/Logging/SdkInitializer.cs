@@ -8,14 +8,14 @@ namespace App.Logging
     /// Starts the SDK's credential scanning through the app's leashing manager; a reset stops
     /// every running mode first.
     /// </summary>
-    public class c
+    public class SdkInitializer
     {
-        private static c instance;
+        private static SdkInitializer instance;
 
-        public static c K()
+        public static SdkInitializer GetInstance()
         {
             if (instance == null)
-                instance = new c();
+                instance = new SdkInitializer();
             return instance;
         }
 
