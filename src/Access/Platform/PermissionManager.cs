@@ -28,7 +28,7 @@ namespace Platform
                         _ipermission = DependencyService.Get<IPermissionService>();
                         if (_ipermission == null)
                         {
-                            throw new System.Exception(R.INTERFACE_NOT_IMPLEMENTED);
+                            throw new System.Exception(NotImplementedMessages.INTERFACE_NOT_IMPLEMENTED);
                         }
                     }
                 }

@@ -349,7 +349,7 @@ namespace com.cyrodor.Access.ViewModels
 
         private async Task<List<EventLogCellViewModel>> FetchLog(int fromIndex = 0, CancellationToken cancellationToken = default)
         {
-            var accessReports = (await SA.Server.GetTransactions(this.GetUserIdentity().ID, fromIndex, ITEM_PER_PAGE,CurrentBuildingAccess?.ID??-1));
+            var accessReports = (await AccessReportApi.Server.GetTransactions(this.GetUserIdentity().ID, fromIndex, ITEM_PER_PAGE,CurrentBuildingAccess?.ID??-1));
             int itemsDisplayed = fromIndex + (accessReports?.Count ?? 0);
             // TotalFoundItem is raised only when this page reaches past what is already shown plus
             // pending items, so it never drops here.
@@ -371,7 +371,7 @@ namespace com.cyrodor.Access.ViewModels
         /// </summary>
         private async Task JobSyncLog()
         {
-            bool success = await SA.Server.SyncLogToServer(this.GetUserIdentity().ID);
+            bool success = await AccessReportApi.Server.SyncLogToServer(this.GetUserIdentity().ID);
             if (!success)
             {
                 App.ShowMessage(TranslationData.SYNC_LOG_SWITCH_WARN);

@@ -6,7 +6,7 @@ using Platform;
 namespace App.Platform
 {
     /// <summary>
-    /// The do* hooks throw R.FUNCTION_NOT_IMPLEMENTED unless a platform subclass overrides them;
+    /// The do* hooks throw NotImplementedMessages.FUNCTION_NOT_IMPLEMENTED unless a platform subclass overrides them;
     /// the public methods only forward to them.
     /// </summary>
     public class PermissionServiceBase : IPermissionService
@@ -16,10 +16,10 @@ namespace App.Platform
             return doCheckStatus(permission);
         }
 
-        protected virtual PermissionResult doCheckStatus(PermissionType permission) { throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
-        protected virtual IDictionary<PermissionType, PermissionResult> doRequest(params PermissionType[] permissions){ throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
-        protected virtual bool doShowRequest(PermissionType permission) { throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
-        public virtual void requestReadUnKownAppPermission(Action<bool> callback) { throw new Exception(R.FUNCTION_NOT_IMPLEMENTED); }
+        protected virtual PermissionResult doCheckStatus(PermissionType permission) { throw new Exception(NotImplementedMessages.FUNCTION_NOT_IMPLEMENTED); }
+        protected virtual IDictionary<PermissionType, PermissionResult> doRequest(params PermissionType[] permissions){ throw new Exception(NotImplementedMessages.FUNCTION_NOT_IMPLEMENTED); }
+        protected virtual bool doShowRequest(PermissionType permission) { throw new Exception(NotImplementedMessages.FUNCTION_NOT_IMPLEMENTED); }
+        public virtual void requestReadUnKownAppPermission(Action<bool> callback) { throw new Exception(NotImplementedMessages.FUNCTION_NOT_IMPLEMENTED); }
 
         public IDictionary<PermissionType, PermissionResult> Request(params PermissionType[] permissions)
         {

@@ -20,19 +20,19 @@ using Xamarin.Forms;
 
 namespace A
 {
-	public class F
+	public class PrivacyPolicyHandler
 	{
 		/// <summary>
 		/// Prompts each account in turn and stops at the first decline, so later accounts are not
 		/// shown the policy; returns true only when every account accepted, including when there
 		/// are none.
 		/// </summary>
-		public async Task<bool> A()
+		public async Task<bool> ConfirmAll()
 		{
 			PrivacyStatus privacyStatus = null;
 			foreach (var account in com.cyrodor.Access.AccountManager.GetInstance().Accounts)
 			{
-				var result = await this.A(account.Value);
+				var result = await this.Confirm(account.Value);
 				if (!result)
 					return false;
 			}
@@ -41,7 +41,7 @@ namespace A
 		}
 
 		[SuppressMessage("ReSharper.DPA", "DPA0007: Large number of DB records", MessageId = "type: System.Collections.Generic.Dictionary`2[System.Int64,com.cyrodor.Access.Models.Account]")]
-		public async Task<bool> A(Account account, CancellationToken cancellationToken = default(CancellationToken))
+		public async Task<bool> Confirm(Account account, CancellationToken cancellationToken = default(CancellationToken))
 		{
 			if (account == null)
 				return false;
@@ -73,7 +73,7 @@ namespace A
 			return accepted;
 		}
 
-		public async Task<bool> A(string newVersion)
+		public async Task<bool> AcceptAll(string newVersion)
 		{
 			if (newVersion.IsNullOrEmpty())
 				return false;

@@ -6,10 +6,10 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The access report calls the event log makes on the server (SA.Server), handed on to the
+    /// The access report calls the event log makes on the server (AccessReportApi.Server), handed on to the
     /// report client (App.Auth AccessReportEndpoint) and the report store (AccessReportManager).
     /// </summary>
-    public static class SA
+    public static class AccessReportApi
     {
         public static class Server
         {
