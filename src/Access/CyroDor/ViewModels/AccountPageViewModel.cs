@@ -18,7 +18,6 @@ using System.Windows.Input;
 using Cyteno.Core.Services;
 using Xamarin.Forms;
 using DorroZo.App.utils;
-using R = AccessUtilities.LoadingExtensions;
 using UIDispatcher = com.cyrodor.Access.TaskHelper;
 using IApplicationContextMenu = Platform.IContextMenuService;
 
@@ -144,7 +143,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
             Task.Factory.StartNew(async () =>
             {
                 var cts = new CancellationTokenSource();
-                await R.RunWithLoadingText(Refresh(cts.Token, true), TranslationData.LOADING,
+                await AccessUtilities.LoadingExtensions.RunWithLoadingText(Refresh(cts.Token, true), TranslationData.LOADING,
                    () =>
                    {
                        cts.Cancel();
@@ -332,7 +331,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
             pendingChangeActiveUserTask = changeActiveUser(userId);
             // The callback gets !status, so every row is marked as changing while the task runs
             // and unmarked when it ends.
-            await R.RunWithLoadingIndicator(pendingChangeActiveUserTask, status => doHandleIndicator(userId, !status));
+            await AccessUtilities.LoadingExtensions.RunWithLoadingIndicator(pendingChangeActiveUserTask, status => doHandleIndicator(userId, !status));
         }
 
         private async Task changeActiveUser(long userId)
@@ -443,7 +442,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                                                            // unregistered before CloudSync starts.
                                                            Task.Factory.StartNew(async () =>
                                                            {
-                                                               await R.RunWithLoadingIndicator(() =>
+                                                               await AccessUtilities.LoadingExtensions.RunWithLoadingIndicator(() =>
                                                                {
                                                                    unregisterAllEvent();
                                                                    return GlobalSetting.CloudSync(true, false, true); 

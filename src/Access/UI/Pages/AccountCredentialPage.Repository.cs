@@ -48,17 +48,6 @@ namespace com.cyrodor.Access.UI.Pages
             void clear();
         }
 
-        /// <summary>
-        /// Shows the loading text while the task runs (AccessUtilities.LoadingExtensions).
-        /// </summary>
-        private static class R
-        {
-            public static Task RunWithLoadingText(Task task, string title, Action onCancel)
-            {
-                return task.RunWithLoadingText(title, onCancel);
-            }
-        }
-
         private class CredentialsManager
         {
             public CredentialsRepository credentialsRepository { get; } = new CredentialsRepository();

@@ -98,7 +98,7 @@ namespace com.cyrodor.Access.UI.Pages
             // A new token source is made on each load, so cancelling one loading message stops
             // only that load.
             var cts = new CancellationTokenSource();
-            await R.RunWithLoadingText(loadCredentials(useLocal, cts.Token), TranslationData.LOADING_CREDENTIALS, () => cts.Cancel());
+            await AccessUtilities.LoadingExtensions.RunWithLoadingText(loadCredentials(useLocal, cts.Token), TranslationData.LOADING_CREDENTIALS, () => cts.Cancel());
         }
 
         async Task loadCredentials(bool useLocal = true, CancellationToken cancellationToken = default)

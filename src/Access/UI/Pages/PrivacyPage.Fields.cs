@@ -110,16 +110,5 @@ namespace com.cyrodor.Access.UI.Pages
                 await ManagerRegistry.BuildingAccesses.Set(credential);
             }
         }
-
-        /// <summary>
-        /// Shows the loading text while the task runs (AccessUtilities.LoadingExtensions).
-        /// </summary>
-        private static class R
-        {
-            public static Task RunWithLoadingText(Task task, string title, Action onCancel)
-            {
-                return task.RunWithLoadingText(title, onCancel);
-            }
-        }
     }
 }

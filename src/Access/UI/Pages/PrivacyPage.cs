@@ -63,7 +63,7 @@ namespace com.cyrodor.Access.UI.Pages
                     // A new source per toggle, so cancelling one pending update from the loading
                     // overlay leaves later toggles unaffected.
                     var cts = new System.Threading.CancellationTokenSource();
-                    await R.RunWithLoadingText(
+                    await AccessUtilities.LoadingExtensions.RunWithLoadingText(
                                                    UpdateTheLocationSetting(iBuildingPicker.GetSourceSelected().Value, obj, cts.Token)
                                                , TranslatorUtils.Resources.TranslationData.PRIVACY_LOADING_BUILDINGS
                                                , () => cts.Cancel());
