@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using AccessUtilities;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.UI.Controls;
 using com.cyrodor.Access.Utils;
