@@ -13,9 +13,9 @@ using Xamarin.Forms;
 
 namespace com.cyrodor.Access {
     /// <summary>
-    /// The members AccessApplication.cs (a piece of the App, the first commit's AccessApplication)
-    /// uses and the first commit lacks, written from that file: each hands on to what does the job
-    /// in the App (its home page, its navigator and its sign-ins).
+    /// The members AccessApplication.cs (a piece of the App, once the class AccessApplication)
+    /// uses and no other piece holds: each hands on to what does the job in the App (its home
+    /// page, its navigator and its sign-ins).
     /// </summary>
     public partial class App {
 

@@ -5,9 +5,9 @@ using com.cyrodor.Access.BL.Managers;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The App members the side menu and its pages call (missing from the first commit; written
-    /// from their callers): the refresh after the menu lost an entry, and the handlers that the
-    /// About page registers for a signed-out account (the twin A/dc's n().A/a).
+    /// The App members the side menu and its pages call: the refresh after the menu lost an
+    /// entry, and the handlers that the About page registers for a signed-out account (the twin
+    /// A/dc's n().A/a).
     /// </summary>
     public partial class App
     {

@@ -6,8 +6,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The App's navigator as DorroZo ServerUtils calls it (App.Nav; missing from the first commit,
-    /// written from that caller): sign-out, a page over everything, closing the popups.
+    /// The App's navigator as DorroZo ServerUtils calls it (App.Nav): sign-out, a page over
+    /// everything, closing the popups.
     /// </summary>
     public partial class App
     {

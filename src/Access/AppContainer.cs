@@ -6,8 +6,7 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The app's shared navigation and Bluetooth state as the wallet page reads it (missing from
-    /// the first commit; written from its caller).
+    /// The app's shared navigation and Bluetooth state as the wallet page reads it.
     /// </summary>
     public static class AppContainer
     {

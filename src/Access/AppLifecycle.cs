@@ -4,8 +4,7 @@ namespace com.cyrodor.Access
 {
     /// <summary>
     /// Whether the app runs in the background, as the wallet page reads it before it redraws its
-    /// cards (missing from the first commit; written from its callers): the state the app set
-    /// itself, else what the platform reports.
+    /// cards: the state the app set itself, else what the platform reports.
     /// </summary>
     public static class AppLifecycle
     {

@@ -4,9 +4,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// Resets the app's stored state (missing from the first commit; written from ErrorBase, whose
-    /// button resets the app after a corrupt database): the local databases and caches, then the
-    /// local settings, then the first pages are shown again.
+    /// Resets the app's stored state (used by ErrorBase, whose button resets the app after a
+    /// corrupt database): the local databases and caches, then the local settings, then the first
+    /// pages are shown again.
     /// </summary>
     public class AppStateManager
     {

@@ -6,9 +6,9 @@ using Platform;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The phone's Bluetooth side as the wallet page drives it (missing from the first commit;
-    /// written from its callers): whether the prompt to turn Bluetooth on is up, and the switch of
-    /// the phone's BLE broadcast (the advertising service the platform registers).
+    /// The phone's Bluetooth side as the wallet page drives it: whether the prompt to turn
+    /// Bluetooth on is up, and the switch of the phone's BLE broadcast (the advertising service
+    /// the platform registers).
     /// </summary>
     public static class BleController
     {

@@ -6,8 +6,7 @@ using Plugin.BLE.Abstractions;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// Hands Bluetooth power changes to the UI (missing from the first commit; written from its
-    /// caller, the wallet card detail view model).
+    /// Hands Bluetooth power changes to the UI (used by the wallet card detail view model).
     /// </summary>
     public static class BluetoothManager
     {

@@ -4,8 +4,8 @@ namespace com.cyrodor.Access
 {
     /// <summary>
     /// The app build's configuration that the agreement pages read their button styles from
-    /// (missing from the first commit; written from AgreementPage and AgreementPopupPage): one
-    /// shared instance holding the build's common constants.
+    /// (used by AgreementPage and AgreementPopupPage): one shared instance holding the build's
+    /// common constants.
     /// </summary>
     public class CyrodorServerConfig
     {

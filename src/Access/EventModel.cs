@@ -3,9 +3,8 @@ using com.cyrodor.Access.Models.Events;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The end of an app event as the App's AccessApplication.cs reports it (missing from the
-    /// first commit, written from that caller): its result and message, held in the event record
-    /// that App.Auth.EventTracker.endAppTag takes.
+    /// The end of an app event as the App's AccessApplication.cs reports it: its result and
+    /// message, held in the event record that App.Auth.EventTracker.endAppTag takes.
     /// </summary>
     public class EventModel : AccountClient.WalletEventRecord
     {

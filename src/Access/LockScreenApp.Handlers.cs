@@ -15,9 +15,9 @@ namespace com.cyrodor.Access
 {
     /// <summary>
     /// The members LockScreenApp (LockScreenApp.cs, now a piece of the App) calls and does not
-    /// declare (missing from the first commit; written from its lines and its callers AccountLoader
-    /// and AccessHelper): the start that completes the readiness the callers wait for, the
-    /// shake-to-open and alarm handling with their guards, and the handlers it registers.
+    /// declare (used by AccountLoader and AccessHelper): the start that completes the readiness the
+    /// callers wait for, the shake-to-open and alarm handling with their guards, and the handlers
+    /// it registers.
     /// </summary>
     public partial class App
     {

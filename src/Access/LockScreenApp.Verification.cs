@@ -4,9 +4,9 @@ using com.cyrodor.Access.UI.Pages;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The verification page AccessHelper falls back to (missing from the first commit; written
-    /// from that caller): an account whose server offers no single sign-on verifies with the
-    /// wallet's verification page, as the App's twin creates it (CreateWalletAuthenticationPage).
+    /// The verification page AccessHelper falls back to: an account whose server offers no single
+    /// sign-on verifies with the wallet's verification page, as the App's twin creates it
+    /// (CreateWalletAuthenticationPage).
     /// </summary>
     public partial class App
     {

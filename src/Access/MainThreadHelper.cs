@@ -6,8 +6,7 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// Puts work on the UI thread (missing from the first commit; written from its callers: the
-    /// captcha popup and the event log view model).
+    /// Puts work on the UI thread (used by the captcha popup and the event log view model).
     /// </summary>
     public static class MainThreadHelper
     {

@@ -8,10 +8,9 @@ namespace com.cyrodor.Access
 {
     /// <summary>
     /// The base of the observers that keep a view model's properties and a stored model in step
-    /// (missing from the first commit; written from its subclass WalletCardItemDetailPagePartial):
-    /// the subclass names the view model type it observes and the map of model property to view
-    /// model property; the base refreshes the wallet's data and subscribes to the events that
-    /// refresh it again.
+    /// (used by its subclass WalletCardItemDetailPagePartial): the subclass names the view model
+    /// type it observes and the map of model property to view model property; the base refreshes
+    /// the wallet's data and subscribes to the events that refresh it again.
     /// </summary>
     public abstract class ObserverPage
     {

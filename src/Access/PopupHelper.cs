@@ -7,8 +7,7 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// Opens the pages a page shows over itself (missing from the first commit; written from its
-    /// callers).
+    /// Opens the pages a page shows over itself.
     /// </summary>
     public static class PopupHelper
     {

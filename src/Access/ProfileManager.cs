@@ -4,8 +4,8 @@ using Access.Sdk;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The credential profile settings of a wallet card (missing from the first commit; written
-    /// from its caller, the wallet card detail view model).
+    /// The credential profile settings of a wallet card (used by the wallet card detail view
+    /// model).
     /// </summary>
     public class ProfileManager
     {

@@ -5,10 +5,9 @@ using com.cyrodor.Access.BL.Managers;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The app's reader-work scenario as the installer page drives it (missing from the first
-    /// commit; written from AdminInstallerPage): whether a reader run keeps the app busy, whether
-    /// a reader is attached to the phone itself, and the one Bluetooth power handler of the page
-    /// on screen.
+    /// The app's reader-work scenario as the installer page drives it (used by
+    /// AdminInstallerPage): whether a reader run keeps the app busy, whether a reader is attached
+    /// to the phone itself, and the one Bluetooth power handler of the page on screen.
     /// </summary>
     public static class Scenario
     {

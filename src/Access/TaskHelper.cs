@@ -6,9 +6,8 @@ using Cyteno.Core.Services;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// Starts the app's background work (missing from the first commit; written from its callers: the
-    /// one-click picker, the event log page and the deep-link handler). A failure goes to the listener
-    /// when one is given, else it is logged.
+    /// Starts the app's background work (used by the one-click picker, the event log page and the
+    /// deep-link handler). A failure goes to the listener when one is given, else it is logged.
     /// </summary>
     public static class TaskHelper
     {

@@ -7,8 +7,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access
 {
     /// <summary>
-    /// The pages' UI helpers (missing from the first commit; written from its callers: the menu page
-    /// and the settings page). Work for the screen goes to the main thread through App.RunOnMain.
+    /// The pages' UI helpers (used by the menu page and the settings page). Work for the screen goes
+    /// to the main thread through App.RunOnMain.
     /// </summary>
     public static class UIHelper
     {

@@ -8,7 +8,7 @@ namespace Access.Tests
 {
     /// <summary>
     /// Hidden log texts (README, Hidden strings): an accessor whose every use is log text returns
-    /// string.Empty, so the log lines on the start's path no longer stop it.
+    /// string.Empty, so the log lines on the start's path do not stop it.
     /// </summary>
     [Collection("Forms")]
     public class LogTextsTests

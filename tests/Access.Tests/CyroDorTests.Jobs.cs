@@ -18,9 +18,9 @@ using MenuPage = com.cyrodor.Access.CyroDor.UI.Pages.MenuPage.MenuPage;
 namespace Access.Tests
 {
     /// <summary>
-    /// Jobs entered from the running app that nothing reached before (issue 21): the admin
-    /// installer's Config tap on a reader (AdminInstallerPage.ChangeParamsCommand, ConfigReader)
-    /// opens the reader's parameter page, the editor of its profile, Wi-Fi, OSDP, keypad...
+    /// Jobs entered from the running app: the admin installer's Config tap on a reader
+    /// (AdminInstallerPage.ChangeParamsCommand, ConfigReader) opens the reader's parameter page,
+    /// the editor of its profile, Wi-Fi, OSDP, keypad...
     /// (CyroDor/UI/Pages/AdminInstaller/SensorConfiguration). Its wiring then stops at the
     /// auto-disconnect section, which reads the signed-in user's card systems from the local
     /// database (its folder is a hidden string), so the sections after it, Wi-Fi among them, are

@@ -1,8 +1,8 @@
 namespace Texts
 {
     /// <summary>
-    /// The strings the code reads from here are hidden in the first commit and their data is not in
-    /// it: each accessor returns null.
+    /// The strings the code reads from here are hidden and their data is not part of this source:
+    /// each accessor returns null.
     /// </summary>
     internal static class TextTable
     {

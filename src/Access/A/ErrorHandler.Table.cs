@@ -8,10 +8,10 @@ using Error = global::App.Auth.ServiceException;
 namespace A
 {
     /// <summary>
-    /// The other half of ErrorHandler (missing from the first commit): the table Handle walks.
-    /// The keys are read from the handler names (and the alert each one shows): each handler is
-    /// keyed by the ErrorCodes whose meaning its name names. Handle takes the first entry whose
-    /// codes hold the error's code, so the order here decides where codes would overlap.
+    /// The other half of ErrorHandler: the table Handle walks. The keys are read from the
+    /// handler names (and the alert each one shows): each handler is keyed by the ErrorCodes
+    /// whose meaning its name names. Handle takes the first entry whose codes hold the error's
+    /// code, so the order here decides where codes would overlap.
     /// </summary>
     public static partial class ErrorHandler
     {

@@ -3,9 +3,9 @@ using Access.Sdk;
 namespace A
 {
     /// <summary>
-    /// The service getters of K (missing from the first commit; written from their callers in
-    /// A/J.cs and c/w.cs): each hands out the app's service of the asked type from
-    /// Access.Sdk.ServiceLocator; the receiver only makes the call available from it.
+    /// The service getters of K (used by A/J.cs and c/w.cs): each hands out the app's service
+    /// of the asked type from Access.Sdk.ServiceLocator; the receiver only makes the call
+    /// available from it.
     /// </summary>
     public static partial class K
     {

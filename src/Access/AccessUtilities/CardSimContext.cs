@@ -12,7 +12,7 @@ namespace AccessUtilities
     /// <summary>
     /// The card a BleSessionBase presents to a reader: its parameters, card type, technology and
     /// key, the exchanger over the session's BLE connection and the APDU channel on it.
-    /// The init package that the card simulation engine builds is not in the first commit:
+    /// The init package that the card simulation engine builds is not part of this source:
     /// getInitPackage is a plain stand-in (init command byte, then the flags).
     /// </summary>
     public class CardSimContext

@@ -2,7 +2,7 @@ namespace AccessUtilities
 {
     /// <summary>
     /// The reader distance filter that DoorAccessService reads when it lists the doors to choose
-    /// from; the first commit names it but does not hold it.
+    /// from; no other file gives its value.
     /// </summary>
     internal static class _AccessSettings
     {

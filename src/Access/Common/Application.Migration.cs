@@ -6,9 +6,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.Common
 {
     /// <summary>
-    /// The start-up checks MigrateApp and WaitSplashScreenTransition make (missing from the first
-    /// commit; written from Common/Application.cs): whether the stored data predates this build,
-    /// the reset of data that can't be migrated, and the server's minimum app version.
+    /// The start-up checks MigrateApp and WaitSplashScreenTransition make (used by
+    /// Common/Application.cs): whether the stored data predates this build, the reset of data
+    /// that can't be migrated, and the server's minimum app version.
     /// </summary>
     public partial class Application
     {

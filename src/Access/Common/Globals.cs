@@ -1,8 +1,8 @@
 namespace Common
 {
     /// <summary>
-    /// The app's global data (missing from the first commit; written from its caller,
-    /// CredentialPage.getSamlAccount): the id the app's requests carry.
+    /// The app's global data (used by CredentialPage.getSamlAccount): the id the
+    /// app's requests carry.
     /// </summary>
     public class Globals
     {

@@ -1,10 +1,9 @@
 namespace com.cyrodor.Access.Const
 {
     /// <summary>
-    /// The app's current colour theme (missing from the first commit; written from RES, which picks
-    /// its theme-dependent image names by the "X2" text of OtherColors.Admin_Color): one shared
-    /// instance whose admin colour is an RGBA value, E60000FF (the admin image set) unless a theme
-    /// sets another.
+    /// The app's current colour theme (used by RES, which picks its theme-dependent image names by
+    /// the "X2" text of OtherColors.Admin_Color): one shared instance whose admin colour is an RGBA
+    /// value, E60000FF (the admin image set) unless a theme sets another.
     /// </summary>
     public class AppTheme
     {

@@ -5,9 +5,9 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 namespace com.cyrodor.Access.CyroDor
 {
     /// <summary>
-    /// Names a reader's hardware type (missing from the first commit; written from its callers: the
-    /// installer list cell and the sensor header). The hardware type is a ChipType value; an unknown
-    /// or unidentified one gets the translated "unidentified" name, which the callers leave out.
+    /// Names a reader's hardware type (used by the installer list cell and the sensor header). The
+    /// hardware type is a ChipType value; an unknown or unidentified one gets the translated
+    /// "unidentified" name, which the callers leave out.
     /// </summary>
     public static class DeviceTypeHelper
     {

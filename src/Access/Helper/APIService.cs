@@ -10,12 +10,12 @@ using Platform;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// The server calls of the company verification page (missing from the first commit; written
-    /// from its caller, WalletAuthVerificationPage). Each hands on to the layer that does the job:
-    /// the sign-in to AuthenticateManager (the AccountApi of the main PortalClient), the
-    /// account's user to CyroDorManager's IdentityManager, the company to the CompanyService
-    /// and the roles to the user stored by UserManager. The account of the last sign-in is kept
-    /// for the calls after it, until RemoveCacheAll.
+    /// The server calls of the company verification page (used by WalletAuthVerificationPage).
+    /// Each hands on to the layer that does the job: the sign-in to AuthenticateManager (the 010
+    /// AccountApi of the main PortalClient), the account's user to CyroDorManager's
+    /// IdentityManager, the company to the CompanyService and the roles to the user stored by
+    /// UserManager. The account of the last sign-in is kept for the calls after it, until
+    /// RemoveCacheAll.
     /// </summary>
     public class APIService
     {

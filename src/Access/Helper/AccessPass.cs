@@ -3,9 +3,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// Whether a credential's access pass can be exported to the phone now (missing from the
-    /// first commit; written from WalletCardItemDetailViewModel, which shows HCE and auto
-    /// authentication only for an available pass).
+    /// Whether a credential's access pass can be exported to the phone now (used by
+    /// WalletCardItemDetailViewModel, which shows HCE and auto authentication only for an
+    /// available pass).
     /// </summary>
     public enum AccessPassExportStatus
     {

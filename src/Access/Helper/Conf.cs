@@ -3,8 +3,7 @@ using com.cyrodor.Access.Models.ModelsExtension;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// The constants the sensor parameter pages read (missing from the first commit; written from
-    /// BaseParamsPage).
+    /// The constants the sensor parameter pages read (used by BaseParamsPage).
     /// </summary>
     public static class Conf
     {

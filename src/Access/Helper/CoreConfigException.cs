@@ -4,8 +4,7 @@ namespace com.cyrodor.Access.Helper
 {
     /// <summary>
     /// A sensor configuration that went wrong although the write ended, as the sensor parameter
-    /// pages report it to the crash service (missing from the first commit; written from
-    /// BaseParamsPage).
+    /// pages report it to the crash service (used by BaseParamsPage).
     /// </summary>
     public class CoreConfigException : Exception
     {

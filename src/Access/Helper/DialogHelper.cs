@@ -6,8 +6,7 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// The dialogs of the sensor parameter pages (missing from the first commit; written from
-    /// BaseParamsPage).
+    /// The dialogs of the sensor parameter pages (used by BaseParamsPage).
     /// </summary>
     public static class DialogHelper
     {

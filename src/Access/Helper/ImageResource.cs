@@ -1,8 +1,8 @@
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// The images the dialogs of the sensor parameter pages show (missing from the first commit;
-    /// written from BaseParamsPage); the file ships with the app's images.
+    /// The images the dialogs of the sensor parameter pages show (used by BaseParamsPage); the
+    /// file ships with the app's images.
     /// </summary>
     public static class ImageResource
     {

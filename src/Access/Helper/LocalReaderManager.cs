@@ -23,10 +23,10 @@ namespace com.cyrodor.Access.Helper
     }
 
     /// <summary>
-    /// Carries a configured reader to the server and the local store (missing from the first
-    /// commit; written from BaseParamsPage): ReaderManager.CreateUpdate creates it under the
-    /// current account when it has no id yet, else updates it, and stores what the server
-    /// returned. Nothing here reads meteringOn.
+    /// Carries a configured reader to the server and the local store (used by
+    /// BaseParamsPage): ReaderManager.CreateUpdate creates it under the current account when
+    /// it has no id yet, else updates it, and stores what the server returned. Nothing here
+    /// reads meteringOn.
     /// </summary>
     public class LocalReaderManager
     {

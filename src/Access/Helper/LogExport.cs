@@ -7,9 +7,9 @@ using Cyteno.Core.Services;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// The log export that LogUtils shares (missing from the first commit; written from LogUtils):
-    /// the support log and the advanced testing log are zipped by UtilsHelper, each zip placed in
-    /// the folder that holds its log folder, under the name UtilsHelper gives it.
+    /// The log export that LogUtils shares (used by LogUtils): the support log and the advanced
+    /// testing log are zipped by UtilsHelper, each zip placed in the folder that holds its log
+    /// folder, under the name UtilsHelper gives it.
     /// </summary>
     public static class SdkLogHelper
     {

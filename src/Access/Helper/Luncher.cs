@@ -5,10 +5,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// The running app as the sensor parameter pages reach it (missing from the first commit;
-    /// written from BaseParamsPage): its context, which translates a text key in the current
-    /// language (Translator), and the page its alerts show over (the page on top of the app's
-    /// navigation).
+    /// The running app as the sensor parameter pages reach it (used by BaseParamsPage): its
+    /// context, which translates a text key in the current language (Translator), and the
+    /// page its alerts show over (the page on top of the app's navigation).
     /// </summary>
     public static class Luncher
     {

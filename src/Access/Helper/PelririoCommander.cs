@@ -10,11 +10,11 @@ using com.cyrodor.Access.Models.ModelsExtension;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// Writes a sensor configuration the way the sensor parameter pages ask for it (missing from
-    /// the first commit; written from BaseParamsPage): the page's request type is mapped to the
-    /// configuration script it stands for, and the run goes to ReaderManager.Config, bounded by
-    /// the timeout (milliseconds). A reader that takes one command is written with the script's
-    /// one-command form, the step script building its data (and standing in when none comes back).
+    /// Writes a sensor configuration the way the sensor parameter pages ask for it (used by
+    /// BaseParamsPage): the page's request type is mapped to the configuration script it stands
+    /// for, and the run goes to ReaderManager.Config, bounded by the timeout (milliseconds). A
+    /// reader that takes one command is written with the script's one-command form, the step
+    /// script building its data (and standing in when none comes back).
     /// </summary>
     public class PelririoCommander
     {

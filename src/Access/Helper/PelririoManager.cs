@@ -5,8 +5,8 @@ namespace com.cyrodor.Access.Helper
 {
     /// <summary>
     /// The readers' BLE side as the sensor configuration pages restart it after a refresh
-    /// (missing from the first commit; written from BaseParamsPage): the scanner drops what it
-    /// found and scans again (BleScanningService.RestartScanner).
+    /// (used by BaseParamsPage): the scanner drops what it found and scans again
+    /// (BleScanningService.RestartScanner).
     /// </summary>
     public class PelririoManager
     {

@@ -6,8 +6,7 @@ namespace com.cyrodor.Access.Helper
 {
     /// <summary>
     /// The readers stored on this device as the sensor parameter pages resolve them from their
-    /// page services (missing from the first commit; written from BaseParamsPage): handed on to
-    /// the reader manager's store.
+    /// page services (used by BaseParamsPage): handed on to the reader manager's store.
     /// </summary>
     public class ReaderLocalService
     {

@@ -3,9 +3,9 @@ using AccessUtilities;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// Hands the pages the runner their background work goes through (missing from the first
-    /// commit; written from BaseParamsPage): the app's UI (IAppUi), whose RunnerHelperAsync runs
-    /// the work and hands a failure to the listener. Null while no UI is set (SessionState).
+    /// Hands the pages the runner their background work goes through (used by BaseParamsPage):
+    /// the app's UI (IAppUi), whose RunnerHelperAsync runs the work and hands a failure to the
+    /// listener. Null while no UI is set (SessionState).
     /// </summary>
     public class RunnerProvider
     {

@@ -3,9 +3,8 @@ using Caching;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// The bounded key-value cache under the name and lower-case members the admin installer page calls
-    /// (missing from the first commit): it is Caching.BoundedCache, get/set/clear handing on to its
-    /// Get/Put/Clear.
+    /// The bounded key-value cache under the name and lower-case members the admin installer page
+    /// calls: it is Caching.BoundedCache, get/set/clear handing on to its Get/Put/Clear.
     /// </summary>
     public class UtilityCaching<TKey, TValue> : BoundedCache<TKey, TValue>
     {

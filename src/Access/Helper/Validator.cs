@@ -6,8 +6,8 @@ using Polly.RateLimit;
 namespace com.cyrodor.Access.Helper
 {
     /// <summary>
-    /// Guards the sign-in page's buttons against repeated taps (missing from the first commit;
-    /// written from its caller, CredentialPage.onClickHelp).
+    /// Guards the sign-in page's buttons against repeated taps (used by
+    /// CredentialPage.onClickHelp).
     /// </summary>
     public static class Validator
     {

@@ -1,7 +1,6 @@
-// The app's hidden log and message strings. Their data and decoder are not in the first commit:
+// The app's hidden log and message strings. Their data and decoder are not part of this source:
 // each accessor the code calls is declared and returns null, except one whose every use is log
-// text (the tag, text or format of a Log/Trace line), which returns string.Empty (PLAN.md, Hidden
-// strings).
+// text (the tag, text or format of a Log/Trace line), which returns string.Empty (see the README).
 namespace Messages
 {
     public static class LogMessages

@@ -1,9 +1,8 @@
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// What a sign-in tells of the signed-in account (AccountDetail.accountInfo, missing from the
-    /// first commit; written from its caller, AuthVerificationPage): the organisation it signed in
-    /// to and its e-mail.
+    /// What a sign-in tells of the signed-in account (AccountDetail.accountInfo, used by
+    /// AuthVerificationPage): the organisation it signed in to and its e-mail.
     /// </summary>
     public class AccountInfo
     {

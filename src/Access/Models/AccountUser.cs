@@ -1,8 +1,7 @@
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// The sign-in limits of an account's user (missing from the first commit; written from its
-    /// caller, WalletAuthVerificationPage).
+    /// The sign-in limits of an account's user (used by WalletAuthVerificationPage).
     /// </summary>
     public static class AccountUser
     {

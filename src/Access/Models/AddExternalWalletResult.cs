@@ -1,8 +1,8 @@
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// How exporting a credential to the phone's external wallet ended (missing from the first
-    /// commit; written from its caller, WalletCardDetailPage.requestAddExternalWallet).
+    /// How exporting a credential to the phone's external wallet ended (used by
+    /// WalletCardDetailPage.requestAddExternalWallet).
     /// </summary>
     public enum enumAddExternalWalletResult
     {

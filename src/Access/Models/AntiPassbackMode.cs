@@ -5,9 +5,9 @@ using System.Reflection;
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// The anti-passback times (seconds) a wallet card may pick (missing from the first commit;
-    /// written from its caller, the wallet card detail's picker, whose values are the setting's
-    /// AntiPassBack value, kept between 0.5 and 30 seconds).
+    /// The anti-passback times (seconds) a wallet card may pick (used by the wallet card
+    /// detail's picker, whose values are the setting's AntiPassBack value, kept between 0.5 and
+    /// 30 seconds).
     /// </summary>
     public enum AntiPassbackMode
     {

@@ -211,9 +211,9 @@ namespace com.cyrodor.Access.Models
 
         public BuildingAccessCustom Custom { get; set; }
 
-        // Read by WalletCardItemDetailViewModel (missing from the first commit): the
-        // credential's type as the detail's title, and whether auto authentication is on (the
-        // switch WalletCardData mirrors into Custom).
+        // Read by WalletCardItemDetailViewModel: the credential's type as the detail's
+        // title, and whether auto authentication is on (the switch WalletCardData mirrors
+        // into Custom).
         [JsonIgnore]
         public string JobType => Type.ToString();
 

@@ -160,8 +160,8 @@ namespace com.cyrodor.Access.Models
 
 		public WalletCredentialSetting WalletCredentialSetting { get; set; }
 
-		// Read by WalletCardItemDetailViewModel (missing from the first commit): the phone of
-		// the primary contact, and the anti-passback times a card of this system may pick.
+		// Read by WalletCardItemDetailViewModel: the phone of the primary contact, and the
+		// anti-passback times a card of this system may pick.
 		[Newtonsoft.Json.JsonIgnore]
 		public string Phone => PrimaryContact?.Phone;
 

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// The answer of a sign-in to a company's server (missing from the first commit; written from
-    /// its caller, WalletAuthVerificationPage): the roles the signed-in user holds there.
+    /// The answer of a sign-in to a company's server (used by WalletAuthVerificationPage): the
+    /// roles the signed-in user holds there.
     /// </summary>
     public class LoginCompany
     {

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// What the company verification page (WalletAuthVerificationPage) ends with (missing from the
-    /// first commit; written from that caller): the signed-in user, the roles the user holds in
-    /// the company, the company and, after an e-mail sign-in, the company sign-in's answer. The
-    /// page's result is a user: the result stands there as its user in that company.
+    /// What the company verification page (WalletAuthVerificationPage) ends with: the signed-in
+    /// user, the roles the user holds in the company, the company and, after an e-mail sign-in,
+    /// the company sign-in's answer. The page's result is a user: the result stands there as its
+    /// user in that company.
     /// </summary>
     public class LoginResult
     {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace com.cyrodor.Access.Models
 {
     /// <summary>
-    /// One page of records the server answered (missing from the first commit; written from its
-    /// caller, WalletAuthVerificationPage, which reads the first of its Results).
+    /// One page of records the server answered (used by WalletAuthVerificationPage, which reads
+    /// the first of its Results).
     /// </summary>
     public class PaginationResponse<T>
     {

@@ -2,8 +2,8 @@ namespace com.cyrodor.Access.Models
 {
     /// <summary>
     /// The single sign-on answer for one organisation: the response the organisation's
-    /// sign-in is made with and the organisation's id (missing from the first commit; written
-    /// from its caller, CredentialPage.getSamlAccount).
+    /// sign-in is made with and the organisation's id (used by
+    /// CredentialPage.getSamlAccount).
     /// </summary>
     public class SSOResponse
     {

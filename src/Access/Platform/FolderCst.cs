@@ -1,8 +1,8 @@
 namespace Platform
 {
     /// <summary>
-    /// Names of the media sub-folders MediaService keeps and cleans; the first commit names them
-    /// but does not hold them.
+    /// Names of the media sub-folders MediaService keeps and cleans; no other file gives their
+    /// values.
     /// </summary>
     public static class FolderCst
     {

@@ -23,8 +23,8 @@ namespace com.cyrodor.Access.Server
     }
 
     /// <summary>
-    /// The APIs called through ApiServerUtil. The first commit names them but not their paths:
-    /// each is the path under the server's URL.
+    /// The APIs called through ApiServerUtil. No file gives their paths: each is the path under
+    /// the server's URL.
     /// </summary>
     public static class AccessServerApi
     {

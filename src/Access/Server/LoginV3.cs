@@ -6,9 +6,8 @@ using Platform;
 namespace com.cyrodor.Access.Server
 {
     /// <summary>
-    /// The sign-in calls of the login pages (missing from the first commit; written from its
-    /// caller, LoginPage): a credential is exchanged for the account through the
-    /// authentication manager.
+    /// The sign-in calls of the login pages (used by LoginPage): a credential is exchanged
+    /// for the account through the authentication manager.
     /// </summary>
     public class LoginV3
     {
@@ -48,8 +47,7 @@ namespace com.cyrodor.Access.Server
     }
 
     /// <summary>
-    /// The device registration of the login pages (missing from the first commit; written from
-    /// its caller, LoginPage.RegisterDevice).
+    /// The device registration of the login pages (used by LoginPage.RegisterDevice).
     /// </summary>
     public static class Api
     {

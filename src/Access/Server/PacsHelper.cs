@@ -15,10 +15,9 @@ using Platform;
 
 namespace com.cyrodor.Access.Server
 {
-    // The sign-in layer AuthVerificationPage is written against (missing from the first commit;
-    // written from that caller): each member hands on to the sign-in layer of this build (the
-    // authentication and user managers, the user service's organisation list, the activation
-    // page, the wallet passcode, the stored preferences).
+    // The sign-in layer AuthVerificationPage is written against: each member hands on to the
+    // sign-in layer of this build (the authentication and user managers, the user service's
+    // organisation list, the activation page, the wallet passcode, the stored preferences).
 
     /// <summary>
     /// The values the sign-in page reads back (AuthVerificationPage.getString): the identity of

@@ -15,8 +15,8 @@ namespace com.cyrodor.Access.Server
 {
     /// <summary>
     /// The organisation server's APIs by name (Call("wallet_v2")), on the configured ApiUrl (or
-    /// ServerUrl). The first commit names these calls but not their paths: each goes to
-    /// {url}/{api}/{call}, with the request as JSON.
+    /// ServerUrl). No file gives the paths of these calls: each goes to {url}/{api}/{call}, with
+    /// the request as JSON.
     /// </summary>
     public class Server
     {

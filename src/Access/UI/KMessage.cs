@@ -3,9 +3,9 @@ using System.Threading.Tasks;
 namespace com.cyrodor.Access.UI
 {
     /// <summary>
-    /// Message prompts (missing from the first commit; written from PasscodePage, which offers the
-    /// passcode lengths this way): an action sheet over the current main page, answering the text of
-    /// the chosen button, the cancel text, or null.
+    /// Message prompts (used by PasscodePage, which offers the passcode lengths this way): an action
+    /// sheet over the current main page, answering the text of the chosen button, the cancel text,
+    /// or null.
     /// </summary>
     public static class KMessage
     {

@@ -1,9 +1,8 @@
 namespace com.cyrodor.Access.UI
 {
     /// <summary>
-    /// The app's life cycle as the passcode page asks for it (missing from the first commit; written
-    /// from PasscodePage): closing the app and whether it is in the foreground, both handed on to
-    /// Platform.ApplicationService.
+    /// The app's life cycle as the passcode page asks for it (used by PasscodePage): closing the app
+    /// and whether it is in the foreground, both handed on to Platform.ApplicationService.
     /// </summary>
     public class Lifecycle
     {

@@ -7,8 +7,8 @@ using Platform;
 namespace com.cyrodor.Access.Utils
 {
     /// <summary>
-    /// Small helpers of the pages (missing from the first commit; written from its callers: the
-    /// credential page and the inline section), each handing on to the layer that does the work.
+    /// Small helpers of the pages (used by the credential page and the inline section), each
+    /// handing on to the layer that does the work.
     /// </summary>
     public static class Util
     {

@@ -4,9 +4,9 @@ using com.cyrodor.Access.UI.Controls.Converters;
 
 namespace com.cyrodor.Access.ViewModels
 {
-    // The part of CardDetailViewModel that fills the fields from CardData (missing from the first
-    // commit; the class comment names it): login, identity system, contact, account, last use,
-    // expiry, the auto-authentication switch and the certificates' expiry.
+    // The part of CardDetailViewModel that fills the fields from CardData (the class comment
+    // names it): login, identity system, contact, account, last use, expiry, the
+    // auto-authentication switch and the certificates' expiry.
     public partial class CardDetailViewModel
     {
         private void SetInfo()

@@ -5,9 +5,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.ViewModels
 {
     /// <summary>
-    /// The members of the event log view model that the first commit calls and does not hold:
-    /// whose log is shown, the conversion of access reports into rows, and the count of rows still
-    /// pending on the device.
+    /// The members of the event log view model that its other pieces call: whose log is shown,
+    /// the conversion of access reports into rows, and the count of rows still pending on the
+    /// device.
     /// </summary>
     public partial class EventLogViewModel
     {

@@ -1424,8 +1424,8 @@ namespace com.cyrodor.Access.ViewModels
         #endregion License
 
         #region credential switches
-        // The switches WalletCardItemDetailPagePartial maps to the card's stored setting
-        // (missing from the first commit; written from that caller).
+        // The switches WalletCardItemDetailPagePartial maps to the card's stored
+        // setting.
         private bool cars, cry, fio, mids, socials, recovery, pushNotification, notifications;
 
         public bool Cars { get => cars; set { cars = value; NotifyPropertyChanged(nameof(Cars)); } }

@@ -4,8 +4,7 @@ using Platform;
 namespace code
 {
     /// <summary>
-    /// The server settings ConnectivityChecker probes; the first commit names them but does not
-    /// hold them.
+    /// The server settings ConnectivityChecker probes; no other file gives their values.
     /// </summary>
     public static class Settings
     {

@@ -3,9 +3,9 @@ namespace da
     /// <summary>
     /// The hidden-string table of the obfuscated classes (the accessors A.J and c.w read, and
     /// the notification types of the App's App.Notifications.cs): each accessor hands out one
-    /// encoded string. Its data and decoder are not in the first commit and are not written
-    /// (PLAN.md, Hidden strings): every accessor returns null, except one whose every use is log
-    /// text (the tag or text of a Log line), which returns string.Empty.
+    /// encoded string. Its data and decoder are not part of this source (see the README): every
+    /// accessor returns null, except one whose every use is log text (the tag or text of a Log
+    /// line), which returns string.Empty.
     /// </summary>
     public static class blt
     {

@@ -6,8 +6,8 @@ using Platform;
 namespace App.Security
 {
     /// <summary>
-    /// The account step of AccessHelper (missing from the first commit; written from its caller
-    /// AccountLoader, whose invitation popup registers the invited account with it).
+    /// The account step of AccessHelper (used by AccountLoader, whose invitation popup
+    /// registers the invited account with it).
     /// </summary>
     public static partial class AccessHelper
     {

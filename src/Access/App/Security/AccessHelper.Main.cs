@@ -5,9 +5,8 @@ using Xamarin.Forms;
 namespace App.Security
 {
     /// <summary>
-    /// The main-thread helpers of AccessHelper (missing from the first commit; written from their
-    /// callers CyrodorEntry, NewAuthenticateControl and AccountLoader), in the way the App's
-    /// RunOnMain and GuiThread do it.
+    /// The main-thread helpers of AccessHelper (used by CyrodorEntry, NewAuthenticateControl and
+    /// AccountLoader), in the way the App's RunOnMain and GuiThread do it.
     /// </summary>
     public static partial class AccessHelper
     {

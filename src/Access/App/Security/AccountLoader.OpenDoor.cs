@@ -5,8 +5,8 @@ using Platform;
 namespace App.Security
 {
     /// <summary>
-    /// The door step of AccountLoader (missing from the first commit; written from its caller
-    /// SyncAndReleaseAsync): an open-door notification opens the door of its building access.
+    /// The door step of AccountLoader (used by SyncAndReleaseAsync): an open-door
+    /// notification opens the door of its building access.
     /// </summary>
     public partial class AccountLoader
     {

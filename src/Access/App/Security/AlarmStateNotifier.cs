@@ -3,10 +3,9 @@ using System;
 namespace App.Security
 {
     /// <summary>
-    /// Tells the app when the alarm state changes (missing from the first commit; written from its
-    /// caller, the App's LockScreenApp.cs, which registers and unregisters its handler
-    /// OnIsAlarmStateChanged).
-    /// Nothing in the tree raises the alarm state.
+    /// Tells the app when the alarm state changes (used by the App's LockScreenApp.cs, which
+    /// registers and unregisters its handler OnIsAlarmStateChanged). Nothing in the tree raises
+    /// the alarm state.
     /// </summary>
     public static class AlarmStateNotifier
     {

@@ -6,9 +6,9 @@ using Xamarin.Forms;
 namespace App.Security
 {
     /// <summary>
-    /// The alert of a rejected association (missing from the first commit; written from its caller
-    /// the App's LockScreenApp.cs): after the delay (ms) the page shows the message, else the
-    /// exception's, and the callback runs once the alert is dismissed.
+    /// The alert of a rejected association (used by the App's LockScreenApp.cs): after the delay
+    /// (ms) the page shows the message, else the exception's, and the callback runs once the alert
+    /// is dismissed.
     /// </summary>
     public static class AssociationAlert
     {

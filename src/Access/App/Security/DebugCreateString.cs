@@ -3,9 +3,9 @@ using System.Diagnostics;
 namespace App.Security
 {
     /// <summary>
-    /// The debug texts of the App's LockScreenApp.cs (missing from the first commit; written from that caller):
-    /// the log levels its structured messages carry ("x|Info|Sync:done"), their separators, and the
-    /// messages it logs. Start marks the time from which DoneElapsedTime measures.
+    /// The debug texts of the App's LockScreenApp.cs: the log levels its structured messages carry
+    /// ("x|Info|Sync:done"), their separators, and the messages it logs. Start marks the time from which
+    /// DoneElapsedTime measures.
     /// </summary>
     public static class DebugCreateString
     {

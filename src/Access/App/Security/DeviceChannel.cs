@@ -4,10 +4,9 @@ using System.Collections.Generic;
 namespace App.Security
 {
     /// <summary>
-    /// The channel DeviceBridge hands device messages to (missing from the first commit; written
-    /// from its caller): a process-wide singleton to which receivers attach; a message goes to each
-    /// attached receiver, and the channel is ready while one is attached (nothing in the tree
-    /// attaches one). StopAll detaches them.
+    /// The channel DeviceBridge hands device messages to: a process-wide singleton to which
+    /// receivers attach; a message goes to each attached receiver, and the channel is ready while
+    /// one is attached (nothing in the tree attaches one). StopAll detaches them.
     /// </summary>
     public class DeviceChannel
     {

@@ -3,9 +3,9 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 namespace App.Security
 {
     /// <summary>
-    /// The texts of the invitation popup by their resource keys (missing from the first commit;
-    /// written from its caller AccountLoader): each is looked up in the app's translations
-    /// (TranslationData) under its key; a key the translations do not hold gives the key itself.
+    /// The texts of the invitation popup by their resource keys (used by AccountLoader): each is
+    /// looked up in the app's translations (TranslationData) under its key; a key the
+    /// translations do not hold gives the key itself.
     /// </summary>
     public static class GlobalResource
     {

@@ -1,8 +1,8 @@
 namespace App.Security
 {
     /// <summary>
-    /// The icons of the invitation popup's buttons (missing from the first commit; written from its
-    /// caller AccountLoader): the names of their images.
+    /// The icons of the invitation popup's buttons (used by AccountLoader): the names of their
+    /// images.
     /// </summary>
     public static class IconFontResource
     {

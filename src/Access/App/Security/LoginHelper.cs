@@ -3,9 +3,8 @@ using Cyteno.Core.Extensions;
 namespace App.Security
 {
     /// <summary>
-    /// The sign-in rules of AccessHelper (missing from the first commit; written from its caller):
-    /// an account given by phone number signs in with a one-time code, as the sign-in pages do
-    /// (CredentialPage, WalletLoginPage).
+    /// The sign-in rules of AccessHelper: an account given by phone number signs in with a
+    /// one-time code, as the sign-in pages do (CredentialPage, WalletLoginPage).
     /// </summary>
     public static class LoginHelper
     {

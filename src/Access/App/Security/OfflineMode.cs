@@ -1,9 +1,9 @@
 namespace App.Security
 {
     /// <summary>
-    /// The first-time flag of the notification handling (missing from the first commit; written
-    /// from its caller AccountLoader): while it is set, a notification that came in while the app
-    /// was not running waits before its door command is issued. It lives for the process.
+    /// The first-time flag of the notification handling (used by AccountLoader): while it is set,
+    /// a notification that came in while the app was not running waits before its door command is
+    /// issued. It lives for the process.
     /// </summary>
     public static class OfflineMode
     {

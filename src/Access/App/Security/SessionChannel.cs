@@ -4,10 +4,9 @@ using System.Collections.Generic;
 namespace App.Security
 {
     /// <summary>
-    /// The channel DeviceBridge hands session messages to (missing from the first commit; written
-    /// from its caller): a process-wide singleton holding one receiver per session id; a message
-    /// goes to the receiver of its session, and is dropped when the session has none (nothing in
-    /// the tree opens one). StopAll ends every session.
+    /// The channel DeviceBridge hands session messages to: a process-wide singleton holding one
+    /// receiver per session id; a message goes to the receiver of its session, and is dropped
+    /// when the session has none (nothing in the tree opens one). StopAll ends every session.
     /// </summary>
     public class SessionChannel
     {

@@ -6,8 +6,8 @@ using Platform;
 namespace App.Security
 {
     /// <summary>
-    /// The services the lock-screen helpers (AccountLoader, AccessHelper) look up (missing from the
-    /// first commit; written from those callers): the managers ManagerRegistry holds.
+    /// The services the lock-screen helpers (AccountLoader, AccessHelper) look up: the managers
+    /// ManagerRegistry holds.
     /// </summary>
     public static class SsoServiceLocator
     {

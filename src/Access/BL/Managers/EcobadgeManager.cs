@@ -8,9 +8,9 @@ using Platform;
 namespace com.cyrodor.Access.BL.Managers
 {
     /// <summary>
-    /// The EcoBadge credentials as the virtual wallet page syncs them (missing from the first commit;
-    /// written from VirtualWalletParamsPage): the credentials the server keeps for the badge, asked
-    /// through the user manager (UserManager.FetchEcoBadgeCredential, UserApiClient).
+    /// The EcoBadge credentials as the virtual wallet page syncs them (used by
+    /// VirtualWalletParamsPage): the credentials the server keeps for the badge, asked through the
+    /// user manager (UserManager.FetchEcoBadgeCredential, UserApiClient).
     /// </summary>
     public class EcobadgeManager
     {

@@ -2,8 +2,8 @@ using Platform;
 
 namespace com.cyrodor.Access.BL.Managers
 {
-    // The managers' singleton accessors as the pages call them (missing from the first commit;
-    // WalletCardItemDetailPagePartial calls getInstance()): each hands out the instance that
+    // The managers' singleton accessors as the pages call them
+    // (WalletCardItemDetailPagePartial calls getInstance()): each hands out the instance that
     // ManagerRegistry keeps.
     public partial class BuildingAccessManager
     {

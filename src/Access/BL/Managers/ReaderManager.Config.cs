@@ -19,10 +19,10 @@ using Technology = com.cyrodor.wallet.authV2.Models.Card.Technology;
 namespace com.cyrodor.Access.BL.Managers
 {
     /// <summary>
-    /// The reader's configuration mode as the installer page drives it (missing from the first
-    /// commit; written from AdminInstallerPage, the reads after the twin A/l.cs): entering it,
-    /// turning the app's authentication off, and the LF reads of a reader's version and hardware
-    /// information, each handing on to the LF session (ReaderSessionHelper), the reader info read
+    /// The reader's configuration mode as the installer page drives it (used by
+    /// AdminInstallerPage; the reads as in the twin A/l.cs): entering it, turning the app's
+    /// authentication off, and the LF reads of a reader's version and hardware information, each
+    /// handing on to the LF session (ReaderSessionHelper), the reader info read
     /// (ReaderManagerHelper) and the event tracker (BleEventManager).
     /// </summary>
     public partial class ReaderManager

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 namespace com.cyrodor.Access.BL.Managers
 {
     /// <summary>
-    /// The one-command debug log as the sensor parameter pages count it (missing from the first
-    /// commit; written from BaseParamsPage): the configuration tags logDebugOneCommandData has
-    /// dumped so far.
+    /// The one-command debug log as the sensor parameter pages count it (used by 002
+    /// BaseParamsPage): the configuration tags logDebugOneCommandData has dumped so far.
     /// </summary>
     public partial class ReaderManager
     {

@@ -57,9 +57,8 @@ namespace com.cyrodor.Access.BL.Managers
     }
 
     /// <summary>
-    /// The app's hash keys (one per use). Their values stand nowhere in the tree and are not
-    /// written here (PLAN.md, Hidden strings): each KEY is null, so SecurityHelper hashes without
-    /// a key.
+    /// The app's hash keys (one per use). Their values stand nowhere in the tree: each KEY is
+    /// null, so SecurityHelper hashes without a key.
     /// </summary>
     public static class CORE
     {

@@ -4,9 +4,8 @@ using Platform;
 namespace com.cyrodor.Access.BL.Managers
 {
     /// <summary>
-    /// The wallet's entry to its managers, as the wallet page calls it (missing from the first
-    /// commit; written from its callers): the full sync of the active user's data and the
-    /// authentication records that still wait to reach the server.
+    /// The wallet's entry to its managers, as the wallet page calls it: the full sync of the
+    /// active user's data and the authentication records that still wait to reach the server.
     /// </summary>
     public class WalletManager
     {

@@ -11,9 +11,8 @@ using ProtoBuf;
 namespace com.cyrodor.Access.BL.Models
 {
     /// <summary>
-    /// Sends configuration commands to a reader and reboots it (missing from the first commit;
-    /// written from ReaderOsdpPage). The sends hand on to the reader service, as TelnetPage and
-    /// ReaderServicePage send theirs.
+    /// Sends configuration commands to a reader and reboots it (used by ReaderOsdpPage). The
+    /// sends hand on to the reader service, as TelnetPage and ReaderServicePage send theirs.
     /// </summary>
     public class PelririoConfigurator
     {

@@ -6,9 +6,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.BL.Models
 {
     /// <summary>
-    /// The custom OSDP configuration of an HID R-module reader as one command (missing from the
-    /// first commit; written from ReaderOsdpPage.sendCustomOSDPConfig): the reader service writes
-    /// the custom configuration, GPIO control, baud rate, address delay and link type of the reader.
+    /// The custom OSDP configuration of an HID R-module reader as one command (used by
+    /// ReaderOsdpPage.sendCustomOSDPConfig): the reader service writes the custom configuration,
+    /// GPIO control, baud rate, address delay and link type of the reader.
     /// </summary>
     public class PelririoOsdpConfig
     {

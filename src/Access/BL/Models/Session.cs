@@ -8,8 +8,8 @@ using ProtoBuf;
 namespace com.cyrodor.Access.BL.Models
 {
     /// <summary>
-    /// The reader-service session of the admin pages (missing from the first commit; written from
-    /// ReaderOsdpPage, which exports a reader's OSDP configuration through it).
+    /// The reader-service session of the admin pages (used by ReaderOsdpPage, which exports a
+    /// reader's OSDP configuration through it).
     /// </summary>
     public class Session
     {

@@ -4,9 +4,8 @@ using Platform;
 namespace com.cyrodor.Access.BL.Services
 {
     /// <summary>
-    /// The sign-in state the error handlers (A.ErrorHandler) look at (missing from the first commit;
-    /// written from its callers): how the signed-in user's account signs in, the login the sign-in
-    /// page remembers, and the signed-in user's id.
+    /// The sign-in state the error handlers (A.ErrorHandler) look at: how the signed-in user's
+    /// account signs in, the login the sign-in page remembers, and the signed-in user's id.
     /// </summary>
     public class LoginService
     {

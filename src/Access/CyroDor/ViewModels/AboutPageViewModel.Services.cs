@@ -10,8 +10,8 @@ using Platform;
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {
     /// <summary>
-    /// The members AboutPageViewModel.cs reads and the first commit lacks (written from that
-    /// file): the wallet SDK, the stored users and their privacy consent, the server's policies.
+    /// The members AboutPageViewModel.cs reads: the wallet SDK, the stored users and their privacy
+    /// consent, the server's policies.
     /// </summary>
     public partial class AboutPageViewModel
     {

@@ -12,8 +12,7 @@ using Platform;
 namespace com.cyrodor.Access.CyroDor.ViewModels
 {
     /// <summary>
-    /// The account view model's members that AccountPageViewModel.cs and AccountPage call and the
-    /// first commit lacks (written from those callers).
+    /// The account view model's members that AccountPageViewModel.cs and AccountPage call.
     /// </summary>
     public partial class AccountPageViewModel
     {
@@ -135,8 +134,8 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
 
         /// <summary>
         /// Signs the active user's account out (App.SignOutAccount: its users are removed and, with
-        /// no user left, the sign-in shows again). The flags the first commit passes (true, false,
-        /// true) name nothing the sign-out reads.
+        /// no user left, the sign-in shows again). The flags its callers pass (true, false, true)
+        /// name nothing the sign-out reads.
         /// </summary>
         public static Task CloudSync(bool signOut, bool keepData, bool notify)
         {

@@ -9,8 +9,8 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
     {
         /// <summary>
         /// Opens the self-enrolment of a credential at a reader (the wallet's right menu with no
-        /// card open; missing from the first commit, written from that caller): the enrolment page
-        /// reports its end through SelfEnrollComplete, and the cards are loaded again then.
+        /// card open): the enrolment page reports its end through SelfEnrollComplete, and the
+        /// cards are loaded again then.
         /// </summary>
         public async Task SelfEnroll(INavigation navigation)
         {

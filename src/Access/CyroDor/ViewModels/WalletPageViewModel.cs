@@ -850,10 +850,9 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
 
         #endregion
 
-        // The members below are called above and missing from the first commit (written from
-        // their callers): the constructor that hooks the view model to the credential sync and
-        // the DESFire caches, the credential service LoadData reads, the card comparison and
-        // rebuild of checkAndLoadCardData, and the location check.
+        // The members below are called above: the constructor that hooks the view model to the
+        // credential sync and the DESFire caches, the credential service LoadData reads, the card
+        // comparison and rebuild of checkAndLoadCardData, and the location check.
         private IBuildingAccessService credentialService => ServiceLocator.get<IBuildingAccessService>();
 
         public WalletPageViewModel()

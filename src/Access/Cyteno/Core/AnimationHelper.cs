@@ -5,8 +5,7 @@ namespace Cyteno.Core
 {
     /// <summary>
     /// Animates a colour from one value to another on a view, as the wallet page fades its
-    /// background (missing from the first commit; written from its callers): a Xamarin.Forms
-    /// Animation that hands each step's colour to the callback.
+    /// background: a Xamarin.Forms Animation that hands each step's colour to the callback.
     /// </summary>
     public static class AnimationHelper
     {

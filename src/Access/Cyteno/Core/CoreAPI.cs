@@ -5,9 +5,8 @@ using Xamarin.Forms;
 namespace Cyteno.Core
 {
     /// <summary>
-    /// Runs work on the UI thread or on a worker thread, as the wallet page calls it (missing from
-    /// the first commit; written from its callers): hands on to Xamarin.Forms' main-thread
-    /// dispatch and to the task pool.
+    /// Runs work on the UI thread or on a worker thread, as the wallet page calls it: hands on to
+    /// Xamarin.Forms' main-thread dispatch and to the task pool.
     /// </summary>
     public static class CoreAPI
     {

@@ -3,8 +3,8 @@ using System;
 namespace com.cyrodor.Access.Server.Models
 {
     /// <summary>
-    /// The state of an organisation (missing from the first commit; written from its caller,
-    /// CredentialPage.getSamlAccount): read from the stored company's status by name.
+    /// The state of an organisation (used by CredentialPage.getSamlAccount): read from the
+    /// stored company's status by name.
     /// </summary>
     public enum OrgStatus
     {

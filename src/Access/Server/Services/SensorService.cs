@@ -8,9 +8,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.Server.Services
 {
     /// <summary>
-    /// The Wi-Fi profiles of the organisation for the sensor pages (missing from the first commit;
-    /// written from WifiSection): all of them, or a page of them after a given profile key.
-    /// Hands on to the reader service (IReaderService.getWifiProfiles/getWifiProfilesPaging).
+    /// The Wi-Fi profiles of the organisation for the sensor pages (used by WifiSection): all
+    /// of them, or a page of them after a given profile key. Hands on to the reader service
+    /// (IReaderService.getWifiProfiles/getWifiProfilesPaging).
     /// </summary>
     public class SensorService
     {

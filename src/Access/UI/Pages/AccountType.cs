@@ -1,10 +1,10 @@
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The kinds of account the sign-in pages tell apart (missing from the first commit; written
-    /// from its callers, CredentialPage.getSamlAccount and LoginPage): the identity check an
-    /// organisation asks for (the pin kinds, named as getSamlAccount compares them with the
-    /// "SSN" pin), an enrolment through the organisation's SSO, and a personal account.
+    /// The kinds of account the sign-in pages tell apart (used by CredentialPage.getSamlAccount
+    /// and LoginPage): the identity check an organisation asks for (the pin kinds, named as
+    /// getSamlAccount compares them with the "SSN" pin), an enrolment through the organisation's
+    /// SSO, and a personal account.
     /// </summary>
     public static class AccountType
     {

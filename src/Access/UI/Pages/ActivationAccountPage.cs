@@ -3,8 +3,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// Where the account activation page is shown from (missing from the first commit; written
-    /// from its caller, LoginPage.DoActivationAccount): the app's UI service.
+    /// Where the account activation page is shown from (used by
+    /// LoginPage.DoActivationAccount): the app's UI service.
     /// </summary>
     public static class ActivationAccountPage
     {

@@ -6,9 +6,9 @@ using Xamarin.Essentials;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    // The change-password page UIService.ExceptionHandled opens (missing from the first commit):
-    // the forgot-password page for the signed-in user, modal on the main page; the renew mode (after
-    // a full logout) asks for a new password as for an expired one.
+    // The change-password page UIService.ExceptionHandled opens: the forgot-password page for the
+    // signed-in user, modal on the main page; the renew mode (after a full logout) asks for a new
+    // password as for an expired one.
     public partial class ActivationVerificationPage
     {
         public static async Task<User> CreateChangePasswordPage(ChangePasswordMode mode)

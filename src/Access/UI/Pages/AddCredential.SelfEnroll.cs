@@ -12,9 +12,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// What AddCredential uses and does not declare (missing from the first commit; written from
-    /// its callers): its views, the request that starts a self-enrolment, the listener of the
-    /// reader connection, and the scan-updated handler that finds the reader to enrol at.
+    /// What AddCredential uses and does not declare: its views, the request that starts a
+    /// self-enrolment, the listener of the reader connection, and the scan-updated handler that
+    /// finds the reader to enrol at.
     /// </summary>
     public partial class AddCredential
     {

@@ -5,8 +5,8 @@ namespace com.cyrodor.Access.UI.Pages
     public partial class AgreementPage
     {
         /// <summary>
-        /// The views Initialize builds (missing from the first commit; written from Initialize and the
-        /// pages that derive from this one, PrivacyPolicyPage and LicenseAgreementPage).
+        /// The views Initialize builds (used by Initialize and the pages that derive from this one,
+        /// PrivacyPolicyPage and LicenseAgreementPage).
         /// </summary>
         protected Label iTitle;
         protected Label iHighlightNote;

@@ -5,8 +5,8 @@ namespace com.cyrodor.Access.UI.Pages
     public partial class AgreementPopupPage
     {
         /// <summary>
-        /// The views Initialize builds (missing from the first commit; written from Initialize and
-        /// LicenseAgreementPage, which derives from this page).
+        /// The views Initialize builds (used by Initialize and LicenseAgreementPage, which derives
+        /// from this page).
         /// </summary>
         protected Label iTitle;
         protected WebView iWebView;

@@ -26,7 +26,7 @@ namespace com.cyrodor.Access.UI.Pages
         // A Google credential the page already holds: activation then needs no Google sign-in.
         protected GoogleCredential googleCredential;
 
-        // The same views under the names the first commit's Initialize reads.
+        // The same views under the names Initialize reads.
         protected ButtonState enb => googleLogin;
         protected ButtonState enc => samlLogin;
         protected ButtonState end => submit;

@@ -6,9 +6,8 @@ namespace com.cyrodor.Access.UI.Pages
     public partial class CaptchaVerificationPupUpPage
     {
         /// <summary>
-        /// The popup's state (missing from the first commit; written from CaptchaVerificationPupUpPage.xaml.cs):
-        /// the entry it shows, the captcha it was opened with, the user (e-mail or phone) it is for,
-        /// and the wrong-code count against its limit.
+        /// The popup's state (used by CaptchaVerificationPupUpPage.xaml.cs): the entry it shows, the captcha it
+        /// was opened with, the user (e-mail or phone) it is for, and the wrong-code count against its limit.
         /// </summary>
         private CaptchaEntry CaptchaEntry;
         private Captcha captcha;

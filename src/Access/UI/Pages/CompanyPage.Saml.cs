@@ -9,10 +9,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The organisation choice of a single sign-on (missing from the first commit; written from
-    /// its caller, CredentialPage.getSamlAccount): the organisations of the user name are
-    /// listed; the one tapped asks for the identity check the sign-in needs, and the choice is
-    /// reported through OnCompanySelected.
+    /// The organisation choice of a single sign-on (used by CredentialPage.getSamlAccount): the
+    /// organisations of the user name are listed; the one tapped asks for the identity check
+    /// the sign-in needs, and the choice is reported through OnCompanySelected.
     /// </summary>
     public partial class CompanyPage
     {

@@ -10,9 +10,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// What CredentialPage.getSamlAccount works with and no piece declares (written from that
-    /// caller): the organisations a user name may sign in to, the signed-in users' companies,
-    /// and the SAML requests of the authentication manager.
+    /// What CredentialPage.getSamlAccount works with and no piece declares: the organisations a
+    /// user name may sign in to, the signed-in users' companies, and the SAML requests of the
+    /// authentication manager.
     /// </summary>
     public partial class CredentialPage
     {

@@ -10,8 +10,8 @@ using Platform;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The members of the sign-in page that its pieces Sso, Animation and OtpFlow use and none
-    /// of them declares (written from those callers).
+    /// The members of the sign-in page that its pieces Sso, Animation and OtpFlow use and none of them
+    /// declares.
     /// </summary>
     public partial class CredentialPage
     {

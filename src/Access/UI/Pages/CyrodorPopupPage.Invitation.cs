@@ -7,9 +7,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The popup as AccountLoader builds an invitation with it (missing from the first commit;
-    /// written from that caller): created with the condition that the invitation still waits for
-    /// an answer, then filled by InitAsync from its providers.
+    /// The popup as AccountLoader builds an invitation with it: created with the condition that
+    /// the invitation still waits for an answer, then filled by InitAsync from its providers.
     /// </summary>
     public partial class CyrodorPopupPage
     {

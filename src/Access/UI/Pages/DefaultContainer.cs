@@ -3,8 +3,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// A page shown modally in its own navigation bar under the given title (missing from the
-    /// first commit; written from its caller, CredentialPage.onClickHelp).
+    /// A page shown modally in its own navigation bar under the given title (used by
+    /// CredentialPage.onClickHelp).
     /// </summary>
     public class DefaultContainer : CustomNavigationPage
     {

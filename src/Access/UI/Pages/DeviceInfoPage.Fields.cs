@@ -3,8 +3,8 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The members the device information page reads (missing from the first commit; written from
-    /// DeviceInfoPage.xaml.cs): this device's id and the signed-in user.
+    /// The members the device information page reads (used by DeviceInfoPage.xaml.cs): this
+    /// device's id and the signed-in user.
     /// </summary>
     public partial class DeviceInfoPage
     {

@@ -5,9 +5,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The constructor and fields of the event log page (missing from the first commit; written
-    /// from EventLogPage.xaml.cs and its callers: the Report menu opens it with no credential, the
-    /// wallet opens it for one card as a modal child page).
+    /// The constructor and fields of the event log page (used by EventLogPage.xaml.cs and its
+    /// callers: the Report menu opens it with no credential, the wallet opens it for one card as a
+    /// modal child page).
     /// </summary>
     public partial class EventLogPage
     {

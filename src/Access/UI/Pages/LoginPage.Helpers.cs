@@ -8,7 +8,7 @@ namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
     /// The members of the login page that LoginPage.cs and its subclasses use and no piece
-    /// declares (written from those callers).
+    /// declares.
     /// </summary>
     public abstract partial class LoginPage
     {

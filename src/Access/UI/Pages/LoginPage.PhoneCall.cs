@@ -12,11 +12,10 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The sign-in by phone call of the login page (missing from the first commit; written from
-    /// its callers, LoginPage.ProcessMakeCall and StartTimerUpdateMakeCallView): the call is
-    /// requested through the SDK's account service, the captcha the server may ask for first
-    /// is shown in the captcha popup, and the call's state is asked of the authentication
-    /// manager.
+    /// The sign-in by phone call of the login page (used by LoginPage.ProcessMakeCall and
+    /// StartTimerUpdateMakeCallView): the call is requested through the SDK's account service,
+    /// the captcha the server may ask for first is shown in the captcha popup, and the call's
+    /// state is asked of the authentication manager.
     /// </summary>
     public abstract partial class LoginPage
     {

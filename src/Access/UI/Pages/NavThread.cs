@@ -4,8 +4,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// Runs page work on the UI thread (missing from the first commit; written from its caller, the
-    /// tutorial page, which hides its spinner from an image's load event).
+    /// Runs page work on the UI thread (used by the tutorial page, which hides its spinner from an
+    /// image's load event).
     /// </summary>
     public static class NavThread
     {

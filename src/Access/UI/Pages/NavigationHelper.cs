@@ -4,8 +4,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// Navigation helpers of the pages (missing from the first commit; written from its callers:
-    /// the side menu's CloseInstallerPage and ServerUtils' messages).
+    /// Navigation helpers of the pages (used by the side menu's CloseInstallerPage and
+    /// ServerUtils' messages).
     /// </summary>
     public static class NavigationHelper
     {

@@ -4,9 +4,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// A notice of the sign-in: its title, its message and one button that closes it (missing
-    /// from the first commit; written from its caller, CredentialPage.onLogin's account-locked
-    /// notice).
+    /// A notice of the sign-in: its title, its message and one button that closes it (used by
+    /// CredentialPage.onLogin's account-locked notice).
     /// </summary>
     public class PopupLogin : BasePopupPage
     {

@@ -12,11 +12,11 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The privacy page's state and location settings (missing from the first commit; written
-    /// from PrivacyPage.cs): the user's buildings (the building systems of the user's credentials)
-    /// in the picker, and the "door and computer" switch, which is the picked building's
-    /// credentials' SendLocation setting (BuildingAccess.PRIVACY_SEND_LOCATION), kept in the
-    /// device's store (a sync keeps the local value).
+    /// The privacy page's state and location settings (used by PrivacyPage.cs): the user's
+    /// buildings (the building systems of the user's credentials) in the picker, and the "door and
+    /// computer" switch, which is the picked building's credentials' SendLocation setting
+    /// (BuildingAccess.PRIVACY_SEND_LOCATION), kept in the device's store (a sync keeps the local
+    /// value).
     /// </summary>
     public partial class PrivacyPage
     {

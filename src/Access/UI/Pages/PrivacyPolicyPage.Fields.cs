@@ -5,10 +5,9 @@ namespace com.cyrodor.Access.UI.Pages
     public partial class PrivacyPolicyPage
     {
         /// <summary>
-        /// The rest of the page (missing from the first commit; written from PrivacyPolicyPage.xaml.cs):
-        /// the account whose policy is shown, the version the shown policy carries, the iOS scaling
-        /// header (the same viewport tag LicenseAgreementPage puts before its HTML) and the
-        /// acceptance call.
+        /// The rest of the page (used by PrivacyPolicyPage.xaml.cs): the account whose policy is shown,
+        /// the version the shown policy carries, the iOS scaling header (the same viewport tag
+        /// LicenseAgreementPage puts before its HTML) and the acceptance call.
         /// </summary>
         private Models.Account iAccount;
         private string iPrivacyVersion;

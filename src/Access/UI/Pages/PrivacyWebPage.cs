@@ -4,8 +4,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// A web page shown modally with its title and a close button (missing from the first commit;
-    /// written from its caller, CyroDor AboutPage, which opens the privacy policy in it).
+    /// A web page shown modally with its title and a close button (used by CyroDor AboutPage,
+    /// which opens the privacy policy in it).
     /// </summary>
     public class PrivacyWebPage : Xamarin.Forms.ContentPage
     {

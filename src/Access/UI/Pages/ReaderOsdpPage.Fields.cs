@@ -7,9 +7,8 @@ using Draritia.Core.UI.Cells;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The fields of the reader OSDP page (missing from the first commit; written from
-    /// ReaderOsdpPage.xaml.cs): the OSDP configuration shown, its cells, and the page's own
-    /// wrapper for a guarded handler.
+    /// The fields of the reader OSDP page (used by ReaderOsdpPage.xaml.cs): the OSDP
+    /// configuration shown, its cells, and the page's own wrapper for a guarded handler.
     /// </summary>
     public partial class ReaderOsdpPage
     {

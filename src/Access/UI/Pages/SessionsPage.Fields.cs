@@ -4,8 +4,8 @@ using com.cyrodor.Access.ViewModels;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// The fields of the sessions page (missing from the first commit; written from
-    /// SessionsPage.xaml.cs and its view, SessionsPage.xaml).
+    /// The fields of the sessions page (used by SessionsPage.xaml.cs and its view,
+    /// SessionsPage.xaml).
     /// </summary>
     public partial class SessionsPage
     {

@@ -5,8 +5,8 @@ using Platform;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    // The member of WalletAuthVerificationPage that its code names and no piece declares
-    // (written from that caller, doLoginCompany).
+    // The member of WalletAuthVerificationPage that its code names (doLoginCompany) and no piece
+    // declares.
     public partial class WalletAuthVerificationPage
     {
         /// <summary>

@@ -8,8 +8,8 @@ using com.cyrodor.wallet.core.Models;
 
 namespace com.cyrodor.Access.UI.Pages
 {
-    // The members of the card detail that WalletCardDetailPage.xaml.cs calls and no piece holds
-    // (missing from the first commit; written from those callers).
+    // The members of the card detail that WalletCardDetailPage.xaml.cs calls and no piece
+    // holds.
     public partial class WalletCardDetailPage
     {
         /// <summary>

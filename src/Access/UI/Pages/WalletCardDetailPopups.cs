@@ -14,10 +14,10 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages
 {
     /// <summary>
-    /// Asks the user to prove it is them before a card's licence or PIN is shown (missing from the
-    /// first commit; written from WalletCardDetailPage): when the page appears the app's passcode
-    /// is asked (PasscodePage, Validate); verified runs onForwardCallback (which closes this page),
-    /// anything else closes the page and runs onBackCallback.
+    /// Asks the user to prove it is them before a card's licence or PIN is shown (used by
+    /// WalletCardDetailPage): when the page appears the app's passcode is asked (PasscodePage,
+    /// Validate); verified runs onForwardCallback (which closes this page), anything else closes
+    /// the page and runs onBackCallback.
     /// </summary>
     public class UserAuthenticationPage : Xamarin.Forms.ContentPage
     {
@@ -74,8 +74,8 @@ namespace com.cyrodor.Access.UI.Pages
     }
 
     /// <summary>
-    /// The popups of a wallet card's licence and PIN (missing from the first commit; written from
-    /// WalletCardDetailPage, which shows them after the user was authenticated).
+    /// The popups of a wallet card's licence and PIN (used by WalletCardDetailPage, which shows
+    /// them after the user was authenticated).
     /// </summary>
     public class PopupsUtils
     {
@@ -103,7 +103,7 @@ namespace com.cyrodor.Access.UI.Pages
     }
 
     /// <summary>
-    /// A popup that shows a view (missing from the first commit; written from WalletCardDetailPage).
+    /// A popup that shows a view (used by WalletCardDetailPage).
     /// </summary>
     public class PopupWrapper : PopupPage
     {
@@ -115,9 +115,9 @@ namespace com.cyrodor.Access.UI.Pages
     }
 
     /// <summary>
-    /// The content of the pass removal popup (missing from the first commit; written from
-    /// WalletCardDetailPage): for Apple Access passes it opens the removal list of the card
-    /// (RemoveApplePassCredentialsPage) and closes the popup.
+    /// The content of the pass removal popup (used by WalletCardDetailPage): for Apple
+    /// Access passes it opens the removal list of the card (RemoveApplePassCredentialsPage)
+    /// and closes the popup.
     /// </summary>
     public class RemovePassCredentialsPage : ContentView
     {

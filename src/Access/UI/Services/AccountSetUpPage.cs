@@ -3,9 +3,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// The account set-up page (missing from the first commit; UIService.ExceptionHandled leaves a
-    /// disabled-biometrics error to it while it is shown): a plain page that knows whether it is
-    /// on screen.
+    /// The account set-up page (UIService.ExceptionHandled leaves a disabled-biometrics error to
+    /// it while it is shown): a plain page that knows whether it is on screen.
     /// </summary>
     public class AccountSetUpPage : Xamarin.Forms.ContentPage
     {

@@ -1,8 +1,8 @@
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// The keys the core library puts in the message of the exceptions it raises (missing from the
-    /// first commit; UIService.ExceptionHandled reads the disabled-biometrics one).
+    /// The keys the core library puts in the message of the exceptions it raises
+    /// (UIService.ExceptionHandled reads the disabled-biometrics one).
     /// </summary>
     public static class CyroDorCoreLibrary
     {

@@ -1,7 +1,7 @@
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// Image files UIService shows (missing from the first commit; the art itself is not in it).
+    /// Image files UIService shows (the art itself is not in the tree).
     /// </summary>
     public static class ImageSources
     {
@@ -10,7 +10,7 @@ namespace com.cyrodor.Access.UI.Services
     }
 
     /// <summary>
-    /// Icon files UIService shows (missing from the first commit; the art itself is not in it).
+    /// Icon files UIService shows (the art itself is not in the tree).
     /// </summary>
     public static class Icons
     {

@@ -8,9 +8,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// The two-factor page of the sign-in (missing from the first commit; written from
-    /// UIService.showTwoFaPage): the activation page's code entry; a complete code signs in again
-    /// through the caller's login with that code, and the user it gives is the page's OTPResult.
+    /// The two-factor page of the sign-in (used by UIService.showTwoFaPage): the activation
+    /// page's code entry; a complete code signs in again through the caller's login with that
+    /// code, and the user it gives is the page's OTPResult.
     /// </summary>
     public class LoginStockpilePage : ActivationVerificationPage
     {

@@ -14,9 +14,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// The reader side of the app's UI that UIService hands on to (missing from the first commit;
-    /// written from UIService's calls): action sheets, the biometric check, notifications, the
-    /// readers' connected state and the runners that pass a failure to an exception listener.
+    /// The reader side of the app's UI that UIService hands on to: action sheets, the biometric
+    /// check, notifications, the readers' connected state and the runners that pass a failure to
+    /// an exception listener.
     /// </summary>
     public static class ReaderBLEManager
     {

@@ -3,8 +3,8 @@ using AccessUtilities;
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// The scanning side of the running UI (missing from the first commit; written from
-    /// UIService.WriteStatisticLog): the mean leashing authentication time of a reader.
+    /// The scanning side of the running UI (used by UIService.WriteStatisticLog): the
+    /// mean leashing authentication time of a reader.
     /// </summary>
     public static class ScanningStoryboardViewModel
     {

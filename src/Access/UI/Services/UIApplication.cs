@@ -7,9 +7,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// The app's running UI as UIService reaches it (missing from the first commit; written from
-    /// UIService's calls): the main page, stopping the reader modes, the account service, the
-    /// passcode check and the time the last authentication was stopped.
+    /// The app's running UI as UIService reaches it: the main page, stopping the reader modes,
+    /// the account service, the passcode check and the time the last authentication was stopped.
     /// </summary>
     public class UIApplication
     {

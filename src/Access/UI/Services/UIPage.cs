@@ -6,9 +6,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Services
 {
     /// <summary>
-    /// A page the app shows (missing from the first commit; written from UIService.ExceptionHandled):
-    /// DeviceHasThisPage looks through the main page, its flyout detail and their navigation and
-    /// modal stacks for a page the predicate picks.
+    /// A page the app shows (used by UIService.ExceptionHandled): DeviceHasThisPage looks through the
+    /// main page, its flyout detail and their navigation and modal stacks for a page the predicate
+    /// picks.
     /// </summary>
     public class UIPage
     {

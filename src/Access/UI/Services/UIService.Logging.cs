@@ -2,9 +2,8 @@ using AccessUtilities;
 
 namespace com.cyrodor.Access.UI.Services
 {
-    // The members UIService reads of itself (missing from the first commit; written from its
-    // lines): the log tag, the separators of the statistics log, and whether the toasts are shown
-    // while the app reports through notifications.
+    // The members UIService reads of itself: the log tag, the separators of the statistics log,
+    // and whether the toasts are shown while the app reports through notifications.
     public partial class UIService
     {
         private const string TAG = nameof(UIService);

@@ -6,9 +6,8 @@ using Platform;
 namespace com.cyrodor.Access.UI.Utils
 {
     /// <summary>
-    /// The session jobs the error handlers (A.ErrorHandler) start (missing from the first commit;
-    /// written from its callers): each hands on to the App's sign-out and session-out jobs and to
-    /// the user manager.
+    /// The session jobs the error handlers (A.ErrorHandler) start: each hands on to the App's
+    /// sign-out and session-out jobs and to the user manager.
     /// </summary>
     public class SessionManager
     {

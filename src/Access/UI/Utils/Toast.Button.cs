@@ -4,10 +4,9 @@ using System.Threading.Tasks;
 namespace com.cyrodor.Access.UI.Utils
 {
     /// <summary>
-    /// An error notice with a button (missing from the first commit; written from its caller,
-    /// DorroZo ServerUtils' same-username message). A notice that hides by itself has no room for
-    /// the button and is shown as the plain error; one that stays is a dialog whose button runs
-    /// the action. True when the button was pressed.
+    /// An error notice with a button (used by DorroZo ServerUtils' same-username message). A
+    /// notice that hides by itself has no room for the button and is shown as the plain error;
+    /// one that stays is a dialog whose button runs the action. True when the button was pressed.
     /// </summary>
     public static partial class Toast
     {

@@ -2,9 +2,8 @@ using System.Threading.Tasks;
 
 namespace com.cyrodor.Access.UI.Utils
 {
-    // The overloads UIService.ToastError/ToastWarning call (missing from the first commit): the
-    // last argument tells that the app reports through notifications (SessionState); the toast
-    // itself is the same one.
+    // The overloads UIService.ToastError/ToastWarning call: the last argument tells that the
+    // app reports through notifications (SessionState); the toast itself is the same one.
     public static partial class Toast
     {
         public static Task<bool> Error(int errorCode, string title, string description, bool translate, bool canDismissOnTap, double hideAfterSeconds, bool fromNotification)

@@ -3,8 +3,8 @@ using System.Threading.Tasks;
 namespace com.cyrodor.Access.UI.Utils
 {
     /// <summary>
-    /// The long alert the sensor parameter pages show (missing from the first commit; written from
-    /// BaseParamsPage): the text as a warning toast, up for a long toast's time.
+    /// The long alert the sensor parameter pages show (used by BaseParamsPage): the text as a
+    /// warning toast, up for a long toast's time.
     /// </summary>
     public static partial class Toast
     {

@@ -6,9 +6,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Utils
 {
     /// <summary>
-    /// Runs UI changes that come from background work on the main thread, one after another in
-    /// the order they were added (missing from the first commit; written from AddCredential, whose
-    /// enrolment steps arrive off the UI thread). An async action is finished before the next starts.
+    /// Runs UI changes that come from background work on the main thread, one after another in the
+    /// order they were added (used by AddCredential, whose enrolment steps arrive off the UI thread).
+    /// An async action is finished before the next starts.
     /// </summary>
     public class UICallQueue
     {

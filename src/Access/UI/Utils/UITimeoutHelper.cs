@@ -6,11 +6,10 @@ using com.cyrodor.Access.UI.Controls;
 namespace com.cyrodor.Access.UI.Utils
 {
     /// <summary>
-    /// Runs a page's loading work with a time limit (missing from the first commit; written from
-    /// BaseParamsPage): the control shows its loading state while the work runs; work that has
-    /// not ended after TIMEOUT_SECONDS is no longer waited for and onCancel is called. A failure of
-    /// the work reaches the caller. A null control shows nothing. TIMEOUT_SECONDS is a guess (no
-    /// file gives the limit).
+    /// Runs a page's loading work with a time limit (used by BaseParamsPage): the control shows its
+    /// loading state while the work runs; work that has not ended after TIMEOUT_SECONDS is no
+    /// longer waited for and onCancel is called. A failure of the work reaches the caller. A null
+    /// control shows nothing. TIMEOUT_SECONDS is a guess (no file gives the limit).
     /// </summary>
     public static class UITimeoutHelper
     {

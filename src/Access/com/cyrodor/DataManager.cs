@@ -4,8 +4,8 @@ using Platform;
 namespace com.cyrodor
 {
     /// <summary>
-    /// The stores as the Apple Access helper names them (missing from the first commit; written
-    /// from that caller): each hands out the manager ManagerRegistry keeps.
+    /// The stores as the Apple Access helper names them: each hands out the manager
+    /// ManagerRegistry keeps.
     /// </summary>
     public static class DataManager
     {

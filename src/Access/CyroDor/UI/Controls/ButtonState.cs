@@ -3,9 +3,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {
     /// <summary>
-    /// The app's rounded button (missing from the first commit; written from its callers: the styles in
-    /// UI/Themes/Theme.cs and the pages that place it): a Button whose corner radius, background colour
-    /// and upper-case text are set through its own bindable properties.
+    /// The app's rounded button (used by the styles in UI/Themes/Theme.cs and the pages that place it):
+    /// a Button whose corner radius, background colour and upper-case text are set through its own
+    /// bindable properties.
     /// </summary>
     public class ButtonState : Button
     {

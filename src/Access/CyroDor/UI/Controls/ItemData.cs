@@ -5,10 +5,10 @@ using Cyrodor.ZalleRix.CardSimLib.Proto.Wifi;
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {
     /// <summary>
-    /// A row of the app's picker pages (missing from the first commit; written from its callers:
-    /// GeneralPickerPage, GeneralMultiItemPickerPage, OneClickGeneralPickerPage, PickerWithLabel,
-    /// OneClickPickerWithLabel, the sensor sections and their XAML): a title with an optional detail
-    /// and icon, the selection mark the rows bind to, and for a scanned Wi-Fi network its signal.
+    /// A row of the app's picker pages (used by GeneralPickerPage, GeneralMultiItemPickerPage,
+    /// OneClickGeneralPickerPage, PickerWithLabel, OneClickPickerWithLabel, the sensor sections and
+    /// their XAML): a title with an optional detail and icon, the selection mark the rows bind to,
+    /// and for a scanned Wi-Fi network its signal.
     /// </summary>
     public class ItemData : INotifyPropertyChanged
     {

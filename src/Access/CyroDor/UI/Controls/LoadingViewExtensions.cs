@@ -6,10 +6,9 @@ using com.cyrodor.Access.UI.Utils;
 namespace com.cyrodor.Access.CyroDor.UI.Controls
 {
     /// <summary>
-    /// Awaits a task while a control shows its loading state (missing from the first commit; written
-    /// from its callers in VirtualWalletParamsPage): the same work as BaseParamsPage's
-    /// UITimeoutHelper.executor, which it hands on to (the loading state while the task runs, onCancel
-    /// once the task outlasts the time limit).
+    /// Awaits a task while a control shows its loading state (used by VirtualWalletParamsPage): the
+    /// same work as BaseParamsPage's UITimeoutHelper.executor, which it hands on to (the loading state
+    /// while the task runs, onCancel once the task outlasts the time limit).
     /// </summary>
     public static class LoadingViewExtensions
     {

@@ -6,9 +6,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
     /// <summary>
-    /// The About page's fields and view (missing from the first commit; written from
-    /// AboutPage.xaml.cs, which reads them): the app and SDK versions, the signed-in users with
-    /// their licence and privacy links, and the support links.
+    /// The About page's fields and view (used by AboutPage.xaml.cs, which reads them): the app
+    /// and SDK versions, the signed-in users with their licence and privacy links, and the
+    /// support links.
     /// </summary>
     public partial class AboutPage
     {

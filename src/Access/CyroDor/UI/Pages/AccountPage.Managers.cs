@@ -12,8 +12,8 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
     /// <summary>
-    /// The account page's fields, view and password dialog (missing from the first commit; written
-    /// from AccountPage.xaml.cs, which reads them).
+    /// The account page's fields, view and password dialog (used by AccountPage.xaml.cs, which
+    /// reads them).
     /// </summary>
     public partial class AccountPage
     {
@@ -76,8 +76,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
     }
 
     /// <summary>
-    /// The managers the account page reaches through one name (missing from the first commit;
-    /// written from its caller, AccountPage): each hands on to the manager that does the work.
+    /// The managers the account page reaches through one name (used by AccountPage): each
+    /// hands on to the manager that does the work.
     /// </summary>
     public static class CurrentManager
     {

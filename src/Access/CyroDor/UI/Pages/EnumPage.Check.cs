@@ -1,5 +1,5 @@
-// The enumeration picker's check box handler (missing from the first commit; EnumPage.xaml uses it):
-// a ticked or unticked row goes to CheckedCommand, which the page sets up in its constructor.
+// The enumeration picker's check box handler (EnumPage.xaml uses it): a ticked or unticked row goes
+// to CheckedCommand, which the page sets up in its constructor.
 using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages

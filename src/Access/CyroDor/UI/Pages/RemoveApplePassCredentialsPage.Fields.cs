@@ -4,7 +4,7 @@ using com.cyrodor.Access.ViewModels;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
-    // The fields and commands of the page (missing from the first commit; written from
+    // The fields and commands of the page (used by
     // RemoveApplePassCredentialsPage.xaml.cs and its view).
     public partial class RemoveApplePassCredentialsPage
     {

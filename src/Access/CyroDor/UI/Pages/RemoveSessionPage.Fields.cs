@@ -6,8 +6,8 @@ using com.cyrodor.Access.ViewModels;
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
     /// <summary>
-    /// The fields of the page that frees device slots of a company (missing from the first
-    /// commit; written from RemoveSessionPage.xaml.cs and its view, RemoveSessionPage.xaml).
+    /// The fields of the page that frees device slots of a company (used by
+    /// RemoveSessionPage.xaml.cs and its view, RemoveSessionPage.xaml).
     /// </summary>
     public partial class RemoveSessionPage
     {

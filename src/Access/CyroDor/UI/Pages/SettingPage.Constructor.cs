@@ -3,10 +3,10 @@ using Xamarin.Forms;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages {
 	/// <summary>
-	/// The settings page's constructor (missing from the first commit; written from its callers,
-	/// the side menu, and from the members SettingPage.xaml.cs reads before they are set: the
-	/// stored configuration, the picker lists, the location check command and, for a page that is
-	/// not the admin's, the Bluetooth handler its finalizer removes).
+	/// The settings page's constructor (used by the side menu): it sets the members
+	/// SettingPage.xaml.cs reads before they are set: the stored configuration, the picker lists,
+	/// the location check command and, for a page that is not the admin's, the Bluetooth handler
+	/// its finalizer removes.
 	/// </summary>
 	public partial class SettingPage {
 		public SettingPage(bool isAdmin = false) {

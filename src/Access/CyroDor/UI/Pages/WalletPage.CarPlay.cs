@@ -3,8 +3,8 @@ using Platform;
 
 namespace com.cyrodor.Access.CyroDor.UI.Pages
 {
-    // The members getSensorsForCarPlay uses (missing from the first commit; written from that
-    // caller): the broadcast switch of the car circuit and the status of the stored readers.
+    // The members getSensorsForCarPlay uses: the broadcast switch of the car circuit and the
+    // status of the stored readers.
     public partial class WalletPage
     {
         private readonly CarCircuitManager carCircuitManager = new CarCircuitManager();

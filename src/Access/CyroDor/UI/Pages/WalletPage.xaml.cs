@@ -820,8 +820,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
             ViewModel.IsDetailRefreshing = false;
         }
 
-        // The members below are used above and missing from the first commit (written from their
-        // callers and comments).
+        // The members below are used above.
         private const string TAG = nameof(WalletPage);
 
         /// <summary>

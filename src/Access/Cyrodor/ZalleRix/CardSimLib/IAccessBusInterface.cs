@@ -5,10 +5,10 @@ using com.cyrodor.Access.Models;
 namespace Cyrodor.ZalleRix.CardSimLib
 {
     /// <summary>
-    /// Builds the CLI command text a reader's CLI send carries (missing from the first commit;
-    /// written from TelnetPage, which stores the text in Reader.CLICommand and sends it with the
-    /// reader service's CLI send and reboot). The reader's CLI words for it stand nowhere in the
-    /// tree; they follow the plain text form of the other CLI sends ("locate").
+    /// Builds the CLI command text a reader's CLI send carries (used by TelnetPage, which stores
+    /// the text in Reader.CLICommand and sends it with the reader service's CLI send and
+    /// reboot). The reader's CLI words for it stand nowhere in the tree; they follow the plain
+    /// text form of the other CLI sends ("locate").
     /// </summary>
     public class IAccessBusInterface
     {

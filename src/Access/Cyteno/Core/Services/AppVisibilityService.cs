@@ -3,9 +3,8 @@ using System;
 namespace Cyteno.Core.Services
 {
     /// <summary>
-    /// Tells who listens that the app came back to the foreground (missing from the first commit;
-    /// written from its caller, the Apple Access result that waits for the app's activation). The
-    /// app's OnResume reports it.
+    /// Tells who listens that the app came back to the foreground (used by the Apple Access
+    /// result that waits for the app's activation). The app's OnResume reports it.
     /// </summary>
     public class AppVisibilityService
     {

@@ -1,8 +1,8 @@
 namespace Cyteno.Core.Support
 {
     /// <summary>
-    /// How an operation ended (missing from the first commit; written from WifiSection, which
-    /// reads the Flag of a Wi-Fi scan): EXECUTED when it ran to its end, FAILED when it did not.
+    /// How an operation ended (used by WifiSection, which reads the Flag of a Wi-Fi scan):
+    /// EXECUTED when it ran to its end, FAILED when it did not.
     /// </summary>
     public class OperationResult
     {

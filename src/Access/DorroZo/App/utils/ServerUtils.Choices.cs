@@ -4,9 +4,9 @@ using com.cyrodor.Access.Models;
 namespace DorroZo.App.utils
 {
     /// <summary>
-    /// The server choices the account page compares the signed-in server with (missing from the
-    /// first commit; written from its caller, CyroDor AccountPageViewModel). No built-in server list
-    /// stands in the tree: the one choice is the server the settings point the app at.
+    /// The server choices the account page compares the signed-in server with (used by CyroDor
+    /// AccountPageViewModel). No built-in server list stands in the tree: the one choice is the
+    /// server the settings point the app at.
     /// </summary>
     public static partial class ServerUtils
     {

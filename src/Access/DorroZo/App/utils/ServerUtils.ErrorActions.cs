@@ -7,8 +7,7 @@ using com.cyrodor.Access.UI.Utils;
 namespace DorroZo.App.utils
 {
     /// <summary>
-    /// The handlers ServerUtils.ERROR_ACTIONS names and ServerUtils.cs lacks (written from that
-    /// table and from the handlers beside them).
+    /// The handlers ServerUtils.ERROR_ACTIONS names and ServerUtils.cs does not hold.
     /// </summary>
     public static partial class ServerUtils
     {
@@ -62,9 +61,9 @@ namespace com.cyrodor.Access.CoreUtils.utils
     using System.Collections.Generic;
 
     /// <summary>
-    /// The cached option labels of the server's resource (missing from the first commit; written
-    /// from its caller, DorroZo ServerUtils, which capitalises a field name from it). Nothing in the
-    /// tree fills premOption, so a lookup fails, as ServerUtils' comment says of a missing entry.
+    /// The cached option labels of the server's resource (used by DorroZo ServerUtils, which
+    /// capitalises a field name from it). Nothing in the tree fills premOption, so a lookup fails,
+    /// as ServerUtils' comment says of a missing entry.
     /// </summary>
     public static class CommonUtils
     {

@@ -6,8 +6,7 @@ namespace SingleUserLogin.UI.ViewModels
 {
     /// <summary>
     /// The organisations one user name belongs to, as the company page lists them for the user
-    /// to pick one (missing from the first commit; written from its caller,
-    /// CredentialPage.getSamlAccount).
+    /// to pick one (used by CredentialPage.getSamlAccount).
     /// </summary>
     public class CompanyViewModel
     {

@@ -10,7 +10,7 @@ using KUI = Draritia.Core.UI.Utils.UI;
 namespace com.cyrodor.Access.UI.Pages.Passcode
 {
     /// <summary>
-    /// The fields of the passcode page (missing from the first commit; written from PasscodePage.cs).
+    /// The fields of the passcode page (used by PasscodePage.cs).
     /// </summary>
     public partial class PasscodePage
     {

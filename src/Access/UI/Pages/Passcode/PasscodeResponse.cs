@@ -4,8 +4,8 @@ using AccessControl;
 namespace com.cyrodor.Access.UI.Pages.Passcode
 {
     /// <summary>
-    /// The outcome a passcode page hands back (missing from the first commit; written from
-    /// PasscodePage, which sets each of these as its result).
+    /// The outcome a passcode page hands back (used by PasscodePage, which sets each of
+    /// these as its result).
     /// </summary>
     public enum Response
     {

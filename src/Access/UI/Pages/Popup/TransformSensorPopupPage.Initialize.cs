@@ -7,9 +7,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.UI.Pages.Popup
 {
     /// <summary>
-    /// The popup's view (missing from the first commit; written from its constructor, CreateButton
-    /// and AdvancedSection.showAdvancedTransformSensor): one switch per transformation, on when
-    /// the item's Status is; OK gives the list with the switches' states, cancel gives null.
+    /// The popup's view (used by its constructor, CreateButton and
+    /// AdvancedSection.showAdvancedTransformSensor): one switch per transformation, on when the
+    /// item's Status is; OK gives the list with the switches' states, cancel gives null.
     /// </summary>
     public partial class TransformSensorPopupPage
     {

@@ -6,9 +6,8 @@ using Platform;
 namespace com.cyrodor.access
 {
     /// <summary>
-    /// The export of a wallet card to the phone's external wallet (missing from the first commit;
-    /// written from its caller, WalletCardDetailPage): the server's exported pass is handed to the
-    /// platform's wallet.
+    /// The export of a wallet card to the phone's external wallet (used by WalletCardDetailPage):
+    /// the server's exported pass is handed to the platform's wallet.
     /// </summary>
     public static class wallet
     {

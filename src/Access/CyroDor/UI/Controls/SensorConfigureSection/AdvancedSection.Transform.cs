@@ -10,9 +10,9 @@ using static Cyrodor.ZalleRix.CardSimLib.Proto.BitTransformation;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The advanced section's transformation cell (missing from the first commit; written from
-    /// AdvancedSection.xaml.cs and TransformSensorPopupPage): the bit transformations the reader
-    /// applies to a card number, picked in the popup and kept in the reader's configuration.
+    /// The advanced section's transformation cell (used by AdvancedSection.xaml.cs and
+    /// TransformSensorPopupPage): the bit transformations the reader applies to a card number,
+    /// picked in the popup and kept in the reader's configuration.
     /// </summary>
     public partial class AdvancedSection
     {

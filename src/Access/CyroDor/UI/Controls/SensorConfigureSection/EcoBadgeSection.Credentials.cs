@@ -5,9 +5,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The badge's credential list as VirtualWalletParamsPage fills it (missing from the first commit;
-    /// written from that caller): SetLoading empties the list and shows the loading state until
-    /// updateCredentialData hands in the credentials the server keeps for the badge.
+    /// The badge's credential list as VirtualWalletParamsPage fills it: SetLoading empties the list
+    /// and shows the loading state until updateCredentialData hands in the credentials the server
+    /// keeps for the badge.
     /// </summary>
     public partial class EcoBadgeSection
     {

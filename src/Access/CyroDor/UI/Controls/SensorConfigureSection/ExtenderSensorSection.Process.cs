@@ -4,10 +4,9 @@ using System.Linq;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The section's part of a sensor configuration as SensorParamPage.ProcessData asks for it (missing
-    /// from the first commit; written from that caller): the chosen extender sensor's settings go onto
-    /// the reader (ApplyExtenderSensor) and its card system is handed to the page
-    /// (BaseParamsPage.UpdateCardSystemID).
+    /// The section's part of a sensor configuration as SensorParamPage.ProcessData asks for it: the
+    /// chosen extender sensor's settings go onto the reader (ApplyExtenderSensor) and its card system
+    /// is handed to the page (BaseParamsPage.UpdateCardSystemID).
     /// </summary>
     public partial class ExtenderSensorSection
     {

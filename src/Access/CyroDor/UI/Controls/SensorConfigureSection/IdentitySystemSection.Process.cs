@@ -3,9 +3,9 @@ using System.Linq;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The section's part of a sensor configuration as SensorParamPage.ProcessData asks for it (missing
-    /// from the first commit; written from that caller): the chosen identity system's domain and
-    /// leashing settings, and whether the customer device number is sent, go onto the reader.
+    /// The section's part of a sensor configuration as SensorParamPage.ProcessData asks for it: the
+    /// chosen identity system's domain and leashing settings, and whether the customer device number is
+    /// sent, go onto the reader.
     /// </summary>
     public partial class IdentitySystemSection
     {

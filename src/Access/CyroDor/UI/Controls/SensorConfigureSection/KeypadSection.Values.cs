@@ -1,8 +1,8 @@
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The keypad section's reading of its number fields (missing from the first commit; written
-    /// from KeypadSection.xaml.cs): an empty or non-numeric field is unset (null).
+    /// The keypad section's reading of its number fields (used by KeypadSection.xaml.cs): an
+    /// empty or non-numeric field is unset (null).
     /// </summary>
     public partial class KeypadSection
     {

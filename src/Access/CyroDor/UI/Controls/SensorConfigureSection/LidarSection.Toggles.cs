@@ -3,8 +3,7 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The lidar section's switches hand their new value to the section's commands (missing from
-    /// the first commit; its view, LidarSection.xaml, is written from LidarSection.xaml.cs).
+    /// The lidar section's switches hand their new value to the section's commands.
     /// </summary>
     public partial class LidarSection
     {

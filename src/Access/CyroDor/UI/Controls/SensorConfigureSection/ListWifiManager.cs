@@ -9,8 +9,8 @@ using Cyteno.Core.Support;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The Wi-Fi networks the reader in use sees (missing from the first commit; written from
-    /// WifiSection's SSID list). The scan hands on to the reader service (IReaderService.getWifiSSID).
+    /// The Wi-Fi networks the reader in use sees (used by WifiSection's SSID list). The scan hands on
+    /// to the reader service (IReaderService.getWifiSSID).
     /// </summary>
     public class ListWifiManager
     {

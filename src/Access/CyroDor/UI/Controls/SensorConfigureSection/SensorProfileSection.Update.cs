@@ -5,9 +5,9 @@ using com.cyrodor.Access.Models;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// A new list of sensor profiles as SensorParamPage.OnUpdateSensorProfile hands it in (missing from
-    /// the first commit; written from that caller): the picker is filled again (RefreshSensorProfile)
-    /// and keeps the profile chosen before when the new list still holds it.
+    /// A new list of sensor profiles as SensorParamPage.OnUpdateSensorProfile hands it in: the picker
+    /// is filled again (RefreshSensorProfile) and keeps the profile chosen before when the new list
+    /// still holds it.
     /// </summary>
     public partial class SensorProfileSection
     {

@@ -10,10 +10,9 @@ using Platform;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The TX power calibration the section's button runs (missing from the first commit; written
-    /// from CalTxPowerCommand and OnTxPowerCalculated): the reader's beacon RSSI is sampled for a
-    /// while, the calibrated value becomes the working copy's TxPower and its text is handed to
-    /// OnTxPowerCalculated.
+    /// The TX power calibration the section's button runs (used by CalTxPowerCommand and
+    /// OnTxPowerCalculated): the reader's beacon RSSI is sampled for a while, the calibrated
+    /// value becomes the working copy's TxPower and its text is handed to OnTxPowerCalculated.
     /// </summary>
     public partial class TxPowerSection
     {

@@ -8,9 +8,9 @@ using TR = com.cyrodor.Access.TranslatorUtils.Resources;
 namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
 {
     /// <summary>
-    /// The part of the Wi-Fi section that fills it from its reader (missing from the first commit;
-    /// written from WifiSection.xaml.cs, which calls refreshData when IReader changes and
-    /// refreshSSIDValues when the manual configuration is shown).
+    /// The part of the Wi-Fi section that fills it from its reader (used by WifiSection.xaml.cs,
+    /// which calls refreshData when IReader changes and refreshSSIDValues when the manual
+    /// configuration is shown).
     /// </summary>
     public partial class WifiSection
     {

@@ -4,9 +4,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
 {
     /// <summary>
-    /// The fields and the view set-up PopupLidarModePage.xaml.cs uses and does not declare
-    /// (missing from the first commit; written from it): the reader whose grid is edited, the
-    /// selections kept while the user switches modes, and the start of the view.
+    /// The fields and the view set-up PopupLidarModePage.xaml.cs uses and does not declare:
+    /// the reader whose grid is edited, the selections kept while the user switches modes,
+    /// and the start of the view.
     /// </summary>
     public partial class PopupLidarModePage
     {

@@ -7,9 +7,9 @@ using Xamarin.Forms;
 namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
 {
 	/// <summary>
-	/// The popup's view (missing from the first commit; written from PopupListView.xaml.cs): the
-	/// title, one tile per entry of ConfigList (icon, title, subtitle) and the cancel button. It is
-	/// built in code: a PopupListView.xaml would give the class a second InitializeComponent.
+	/// The popup's view (used by PopupListView.xaml.cs): the title, one tile per entry of
+	/// ConfigList (icon, title, subtitle) and the cancel button. It is built in code: a
+	/// PopupListView.xaml would give the class a second InitializeComponent.
 	/// </summary>
 	public partial class PopupListView
 	{

@@ -7,9 +7,8 @@ using com.cyrodor.wallet.internalCore.Services.Contracts;
 
 namespace com.cyrodor.Access.UI.Pages.HomePage.AppleAccess
 {
-    // The helpers AppleAccessUIHelper calls (missing from the first commit; written from its
-    // callers): the export's loading alert, the wallet service calls in the form the helper makes
-    // them, the pass library and the exception checks.
+    // The helpers AppleAccessUIHelper calls: the export's loading alert, the wallet service calls
+    // in the form the helper makes them, the pass library and the exception checks.
     public static partial class AppleAccessUIHelper
     {
         /// <summary>

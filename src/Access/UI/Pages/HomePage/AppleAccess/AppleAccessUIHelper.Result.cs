@@ -7,8 +7,8 @@ using com.cyrodor.wallet.internalCore.Models;
 
 namespace com.cyrodor.Access.UI.Pages.HomePage.AppleAccess
 {
-    // The piece of AppleAccessUIHelper that shows a result (missing from the first commit;
-    // written from its callers and the message maps in AppleAccessUIHelper.cs).
+    // The piece of AppleAccessUIHelper that shows a result, through the message maps in
+    // AppleAccessUIHelper.cs.
     public static partial class AppleAccessUIHelper
     {
         /// <summary>

@@ -7,9 +7,9 @@ using Xamarin.Essentials;
 namespace com.cyrodor.Access.UI.Pages.HomePage.AppleAccess
 {
     /// <summary>
-    /// The wallet (VAS) pass files of the cards (missing from the first commit; written from
-    /// WalletCardDetailPage): one file per credential in the app's data folder, and the cards
-    /// whose pass the platform's wallet took.
+    /// The wallet (VAS) pass files of the cards (used by WalletCardDetailPage): one file per
+    /// credential in the app's data folder, and the cards whose pass the platform's wallet
+    /// took.
     /// </summary>
     public static class AppleVasServiceHelper
     {

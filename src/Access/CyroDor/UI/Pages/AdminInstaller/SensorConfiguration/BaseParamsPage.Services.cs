@@ -9,9 +9,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 {
     /// <summary>
     /// The members of the sensor-parameter base page that BaseParamsPage.xaml.cs and the pages
-    /// deriving from it use and do not declare (missing from the first commit; written from those
-    /// callers): the reader being configured, the managers it reads through (Core), the sending
-    /// spinner, the crash report and the page's services.
+    /// deriving from it use and do not declare: the reader being configured, the managers it
+    /// reads through (Core), the sending spinner, the crash report and the page's services.
     /// </summary>
     public partial class BaseParamsPage
     {

@@ -7,8 +7,7 @@ using com.cyrodor.Access.ViewModels;
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 {
     /// <summary>
-    /// The fields and helpers SensorParamPage reads and nothing in the first commit declares (written from
-    /// its callers).
+    /// The fields and helpers SensorParamPage reads and its other pieces do not declare.
     /// </summary>
     public partial class SensorParamPage
     {

@@ -3,9 +3,9 @@ using com.cyrodor.Access.TranslatorUtils;
 namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 {
     /// <summary>
-    /// The text keys the sensor parameter pages name (missing from the first commit; written from
-    /// BaseParamsPage). Each value is its key; Translator gives the key's text in the current
-    /// language, and the key itself while the translation table holds no text for it.
+    /// The text keys the sensor parameter pages name (used by BaseParamsPage). Each value is its
+    /// key; Translator gives the key's text in the current language, and the key itself while the
+    /// translation table holds no text for it.
     /// </summary>
     public static class text
     {

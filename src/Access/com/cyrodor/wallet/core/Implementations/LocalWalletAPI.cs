@@ -5,9 +5,9 @@ using Platform;
 namespace com.cyrodor.wallet.core.Implementations
 {
     /// <summary>
-    /// The wallet's local side (missing from the first commit; written from its caller, the
-    /// wallet page, which imports it with `using static`): the cards as the device stores them,
-    /// in their order, and the switch of the empty-wallet view.
+    /// The wallet's local side (used by the wallet page, which imports it with `using static`):
+    /// the cards as the device stores them, in their order, and the switch of the empty-wallet
+    /// view.
     /// </summary>
     public static class LocalWalletAPI
     {

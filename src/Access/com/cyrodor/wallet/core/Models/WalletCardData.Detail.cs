@@ -4,10 +4,10 @@ using Platform;
 
 namespace com.cyrodor.wallet.core.Models
 {
-    // What the card detail pages read from a card (missing from the first commit; written from
-    // WalletCardItemDetailViewModel, CardDetailViewModel and WalletCardDetailPage): the card's
-    // user and organisation from the stores, the user's status on it, the auto-authentication
-    // switch and the external wallet check.
+    // What the card detail pages read from a card (used by WalletCardItemDetailViewModel,
+    // CardDetailViewModel and WalletCardDetailPage): the card's user and organisation from the
+    // stores, the user's status on it, the auto-authentication switch and the external wallet
+    // check.
     public partial class WalletCardData
     {
         /// <summary>

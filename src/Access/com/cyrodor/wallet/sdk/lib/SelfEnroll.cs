@@ -5,8 +5,8 @@ using Platform;
 namespace com.cyrodor.wallet.sdk.lib
 {
     /// <summary>
-    /// The start of a self-enrolment at a reader, as the enrolment page asks for it (missing from
-    /// the first commit; written from AddCredential): the reader's uuid and the environment named.
+    /// The start of a self-enrolment at a reader, as the enrolment page asks for it (used by
+    /// AddCredential): the reader's uuid and the environment named.
     /// </summary>
     public class SelfEnrollRequest
     {
