@@ -42,18 +42,18 @@ namespace Access.Tests
         public void Callback_adapters_hand_each_result_on_converted_to_its_value_type()
         {
             bool? flag = null;
-            new SwdkCallbackBoolean((value, error) => flag = error == null ? value : (bool?)null)
-                .Invoke(new Java.Lang.Boolean(true), (SdkErrorDetailV2)null);
+            new SwdkCallbackBoolean((value, error) => flag = error == null ? value : null)
+                .Invoke(new Java.Lang.Boolean(true), null);
             string text = null;
-            new SwdkCallbackString((value, error) => text = value).Invoke(new Java.Lang.String("0A1B"), (SdkErrorDetailV2)null);
+            new SwdkCallbackString((value, error) => text = value).Invoke(new Java.Lang.String("0A1B"), null);
             long number = 0;
-            new SwdkCallbackLong((value, error) => number = value).Invoke(new Java.Lang.Long(42L), (SdkErrorDetailV2)null);
+            new SwdkCallbackLong((value, error) => number = value).Invoke(new Java.Lang.Long(42L), null);
             string[] files = null;
             new SwdkCallbackFileWriter((a, b, c, error) => files = new[] { a, b, c })
-                .Invoke(new Java.Lang.String("dir"), new Java.Lang.String("name"), new Java.Lang.String("text"), (SdkErrorDetailV2)null);
+                .Invoke(new Java.Lang.String("dir"), new Java.Lang.String("name"), new Java.Lang.String("text"), null);
             Tuple<string, bool> state = null;
             new SwdkCallbackDeviceStateChange((uuid, connected, error) => state = Tuple.Create(uuid, connected))
-                .Invoke(new Java.Lang.String("reader-1"), new Java.Lang.Boolean(true), (SdkErrorDetailV2)null);
+                .Invoke(new Java.Lang.String("reader-1"), new Java.Lang.Boolean(true), null);
 
             Assert.True(flag);
             Assert.Equal("0A1B", text);
@@ -69,10 +69,10 @@ namespace Access.Tests
             Java.Lang.Integer received = null;
             var called = false;
             new SwdkCallback<Java.Lang.Integer>((value, error) => { received = value; called = error == null; })
-                .Invoke(beacon, (SdkErrorDetailV2)null);
+                .Invoke(beacon, null);
             var errorCalled = false;
             ErrorDetailV2 reported = new ErrorDetailV2();
-            new SwdkErrorCallback(error => { errorCalled = true; reported = error; }).Invoke(null, (SdkErrorDetailV2)null);
+            new SwdkErrorCallback(error => { errorCalled = true; reported = error; }).Invoke(null, null);
             var actionCalled = false;
             new SwdkActionCallback(() => actionCalled = true).Invoke();
 

@@ -92,7 +92,7 @@ namespace com.cyrodor.Access.Droid.Services
             // so the method returns true.
             if ((int)Build.VERSION.SdkInt >= 23)
             {
-                var activity = (Activity)CytenoActivity.GetActivity();
+                var activity = CytenoActivity.GetActivity();
                 // With no current activity there is nothing to check against, so this counts as
                 // not granted.
                 if (activity == null)
@@ -552,14 +552,14 @@ namespace com.cyrodor.Access.Droid.Services
         protected override void doRequestNfc()
         {
             // A null adapter means the device has no NFC, so nothing is shown.
-            var nfcManager = NfcAdapter.GetDefaultAdapter((Activity)CytenoActivity.GetActivity());
+            var nfcManager = NfcAdapter.GetDefaultAdapter(CytenoActivity.GetActivity());
             if (nfcManager != null)
             {
                 if (!nfcManager.IsEnabled)
                 {
                     var intent = new Intent(Settings.ActionNfcSettings);
 
-                    ((Activity)CytenoActivity.GetActivity()).StartActivity(intent);
+                    CytenoActivity.GetActivity().StartActivity(intent);
                 }
             }
         }

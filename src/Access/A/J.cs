@@ -22,9 +22,9 @@ namespace A
         public static void A<TView>(this TView view, Action<TView> action) where TView : View
         {
             TapGestureRecognizer tap = new TapGestureRecognizer();
-            tap.Command = (System.Windows.Input.ICommand) new Command<TView>(action);
-            tap.CommandParameter = (object) view;
-            view.GestureRecognizers.Add((IGestureRecognizer) tap);
+            tap.Command = new Command<TView>(action);
+            tap.CommandParameter = view;
+            view.GestureRecognizers.Add(tap);
         }
 
         public static Cyteno.Core.JSON.JSONObject A(this IDictionary<string, string> values)
@@ -32,7 +32,7 @@ namespace A
             Cyteno.Core.JSON.JSONObject json = new Cyteno.Core.JSON.JSONObject();
             foreach (KeyValuePair<string, string> pair in values)
             {
-                json.Put(pair.Key, (object) pair.Value);
+                json.Put(pair.Key, pair.Value);
             }
 
             return json;

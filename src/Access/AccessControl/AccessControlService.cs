@@ -25,7 +25,7 @@ namespace AccessControl
             // so a true result does not mean the power changed.
             if (Device.RuntimePlatform != Device.Android) return true;
 
-            var result = bluetooth.SetTimeoutValue((long) power);
+            var result = bluetooth.SetTimeoutValue(power);
 
             // The native call signals success with 1; any other value is treated as failure.
             return result == 1;

@@ -49,7 +49,7 @@ namespace AccessControl
                     // Capacity is set from the server total, which must be at least the count of
                     // mapped items or the setter throws ArgumentOutOfRangeException. The cast to
                     // int can wrap if the total exceeds int.MaxValue.
-                    if (resp != null) resp.Capacity = (int)data.Capacity;
+                    if (resp != null) resp.Capacity = data.Capacity;
 
                     listener(resp, null);
                 }));
@@ -64,7 +64,7 @@ namespace AccessControl
                 var l = await Configuration.Get()?.AccessReport?.GetEvenOnBuildingAccess(user, ba, fromTicks, toTicks, startIndex, limit);
                 // The SDK list is copied into a new List, so later changes to the source do not
                 // show through.
-                return l == null ? (List<AccessReport>)null : new List<AccessReport>(l);
+                return l == null ? null : new List<AccessReport>(l);
             }, 0ul);
         }
 

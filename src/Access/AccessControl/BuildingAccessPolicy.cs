@@ -40,11 +40,11 @@ namespace AccessControl
 
         private bool IsAccessible(BuildingAccessEntity buildingAccessItem)
         {
-            logTag = string.Format(LogMessages.j(), (object)buildingAccessItem.Id);
+            logTag = string.Format(LogMessages.j(), buildingAccessItem.Id);
             Log.Debug(logTag, LogMessages.h());
-            Log.Debug(logTag, LogMessages.I() + string.Join<long>(LogMessages.i(), (IEnumerable<long>)cardSystemIds));
-            Log.Debug(logTag, string.Format(LogMessages.J(), (object)openDoorType, (object)autoTriggered));
-            Log.Debug(logTag, string.Format(LogMessages.K(), (object)buildingAccessItem));
+            Log.Debug(logTag, LogMessages.I() + string.Join<long>(LogMessages.i(), cardSystemIds));
+            Log.Debug(logTag, string.Format(LogMessages.J(), openDoorType, autoTriggered));
+            Log.Debug(logTag, string.Format(LogMessages.K(), buildingAccessItem));
             // The checks short-circuit left to right, so a row that fails an earlier check never
             // logs the later ones. Direct open types skip the auto-auth checks entirely.
             return this.IsLicenseAccepted(buildingAccessItem) && this.c(buildingAccessItem) && this.IsCardSystemAllowed(buildingAccessItem) && (this.IsDirectOpenDoorType() || (this.IsAutoAuthModeAllowed(buildingAccessItem) && (this.IsAutoAuthenByTrigger(buildingAccessItem) || this.IsAutoAuthenByDistance(buildingAccessItem))));
@@ -57,21 +57,21 @@ namespace AccessControl
         private bool IsAutoAuthenByTrigger(BuildingAccessEntity buildingAccessItem)
         {
             bool flag = buildingAccessItem.IsSupportAutoAuthen && this.autoTriggered;
-            Log.Debug(this.logTag, string.Format(LogMessages.k(), (object)flag));
+            Log.Debug(this.logTag, string.Format(LogMessages.k(), flag));
             return flag;
         }
 
         private bool IsAutoAuthenByDistance(BuildingAccessEntity buildingAccessItem)
         {
             bool flag = buildingAccessItem.IsSupportAutoAuthen && this.IsWithinDistance(buildingAccessItem);
-            Log.Debug(this.logTag, string.Format(LogMessages.L(), (object)flag));
+            Log.Debug(this.logTag, string.Format(LogMessages.L(), flag));
             return flag;
         }
 
         private bool IsLicenseAccepted(BuildingAccessEntity buildingAccessItem)
         {
             bool flag = !buildingAccessItem.IsWaitingToAcceptLicense;
-            Log.Debug(this.logTag, string.Format(LogMessages.l(), (object)flag));
+            Log.Debug(this.logTag, string.Format(LogMessages.l(), flag));
             return flag;
         }
 
@@ -82,8 +82,8 @@ namespace AccessControl
         /// </summary>
         private bool IsWithinDistance(BuildingAccessEntity buildingAccessItem)
         {
-            bool flag = (double)this.configuredDistance > this.currentDistance || (this.configuredDistance == 0L & (double)buildingAccessItem.ActivationDistance > this.currentDistance);
-            Log.Debug(this.logTag, string.Format(LogMessages.M(), (object)flag));
+            bool flag = this.configuredDistance > this.currentDistance || (this.configuredDistance == 0L & (double)buildingAccessItem.ActivationDistance > this.currentDistance);
+            Log.Debug(this.logTag, string.Format(LogMessages.M(), flag));
             return flag;
         }
 
@@ -94,7 +94,7 @@ namespace AccessControl
         {
             OpenDoorType openDoorType = this.openDoorType;
             bool flag = !(openDoorType != OpenDoorType.Auto && openDoorType != OpenDoorType.Shake);
-            Log.Debug(this.logTag, string.Format(LogMessages.m(), (object)flag));
+            Log.Debug(this.logTag, string.Format(LogMessages.m(), flag));
             return flag;
         }
 
@@ -104,7 +104,7 @@ namespace AccessControl
         private bool IsCardSystemAllowed(BuildingAccessEntity buildingAccessItem)
         {
             bool flag = this.cardSystemIds.Contains(buildingAccessItem.CardSystemId);
-            Log.Debug(this.logTag, string.Format(LogMessages.n(), (object)flag));
+            Log.Debug(this.logTag, string.Format(LogMessages.n(), flag));
             return flag;
         }
 
@@ -123,7 +123,7 @@ namespace AccessControl
             }
             bool flag = this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.LeashingAndScanning || autoAuthenticateMode == AutoAuthMode.Leashing);
             bool flag2 = !this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.Scanning || autoAuthenticateMode == AutoAuthMode.LeashingAndScanning);
-            Log.Debug(this.logTag, string.Format(LogMessages.O(), (object)(AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode, (object)flag, (object)flag2));
+            Log.Debug(this.logTag, string.Format(LogMessages.O(), (AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode, flag, flag2));
             return flag | flag2;
         }
 

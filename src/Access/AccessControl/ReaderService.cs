@@ -595,7 +595,7 @@ namespace AccessControl
 				// condition is read.
 				using (await ReaderUtils.scanningBusy ()) {
 					var res = await Remote.getInstance.setCommand<SensorConditionResult> (SKey.CONDITION, sensor);
-					return (SensorTemperature)res.sensorTemp;
+					return res.sensorTemp;
 				}
 			});
 		}

@@ -313,7 +313,7 @@ namespace AccessUtilities
         /// </summary>
         private async Task<bool> getBLEStatus()
         {
-            var isOkForBleStatus = await ((IAuthV2Ble)IAuthV2Scanning).getStatus();
+            var isOkForBleStatus = await IAuthV2Scanning.getStatus();
             return isOkForBleStatus;
         }
 
@@ -766,8 +766,8 @@ namespace AccessUtilities
                 enableDESFire = Configuration.Get().EnableAuthV2
             };
 
-            await ((IAuthV2Ble)IAuthV2Scanning).initExchanger(context, null,
-                (ICreatorSensorShared)(forLocalManagement ? ManagerRegistry.Readers.getDefaultCreatorSensorGetterForLoCalManagement() :
+            await IAuthV2Scanning.initExchanger(context, null,
+                (forLocalManagement ? ManagerRegistry.Readers.getDefaultCreatorSensorGetterForLoCalManagement() :
                 ManagerRegistry.Readers.getDefaultCreatorSensorGetter(null, ""))
             );
 

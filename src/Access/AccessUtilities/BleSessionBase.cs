@@ -155,7 +155,7 @@ namespace AccessUtilities
 
         public Task InitializeAsync(IDeviceInfo device)
         {
-            ((IBluetoothDevice)Connection).Device = device;
+            Connection.Device = device;
             return Connection.ConnectAsync();
         }
 

@@ -66,7 +66,7 @@ namespace AccessUtilities
         /// </summary>
         public Task InitializeAsync(IDeviceInfo device)
         {
-            ((IBluetoothDevice)Connection).Device = device;
+            Connection.Device = device;
             return Connection.ConnectAsync();
         }
 

@@ -28,7 +28,7 @@ namespace Accounts
 		/// Sentinel meaning "no user". With -1 the token is requested for the account alone. Any
 		/// other value asks for a token for that user inside the account.
 		/// </summary>
-		private const long USER_DEFAULT_ID = (long)-1;
+		private const long USER_DEFAULT_ID = -1;
 		public ApiResource(PortalClient endPoint):base(endPoint){
 		}
 		/// <summary>

@@ -63,7 +63,7 @@ namespace Caching
 
             // Lists of one or two items keep every item, because the minimum cut of one applies
             // only above two items.
-            var start = (int)bottomRemove;
+            var start = bottomRemove;
             var stop = count - topRemove;
             var sum = 0.0;
             var avgCount = 0;

@@ -177,7 +177,7 @@ namespace Credentials
 
             // If no hash is stored yet, changed stays false, so the first call never forces a
             // refresh because of the hash.
-            object storedHash = ((ClientBase)this).ReadSetting(SecureStorage.GetPasscodeKey());
+            object storedHash = this.ReadSetting(SecureStorage.GetPasscodeKey());
             string keyHash = MD5.GetMd5String(key);
 
             // If the saved hash does not equal the current one then get data again.

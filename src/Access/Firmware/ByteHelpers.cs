@@ -15,20 +15,20 @@ namespace Firmware
 			for (int i = 0; i < table.Length; i++)
 			{
 				ushort num = 0;
-				ushort num2 = (ushort)((int)((ushort)((int)((byte)i))) << 8);
+				ushort num2 = (ushort)((ushort)((int)((byte)i)) << 8);
 				for (int j = 0; j < 8; j++)
 				{
 					// Compares the top bits of the running value and the shifted index byte, so
 					// each table entry is the CRC of one byte fed in MSB first.
-					if ((((int)num ^ (int)num2) & 32768) != 0)
+					if (((num ^ num2) & 32768) != 0)
 					{
-						num = (ushort)(((int)num << 1 ^ 4129));
+						num = (ushort)((num << 1 ^ 4129));
 					}
 					else
 					{
 						num <<= 1;
 					}
-					num2 = (ushort)((int)num2 << 1);
+					num2 = (ushort)(num2 << 1);
 				}
 				table[i] = num;
 			}
@@ -37,7 +37,7 @@ namespace Firmware
 			{
 				// The table index is the high byte of crc XORed with the input byte; the cast to
 				// ushort drops the bits shifted out above bit 15.
-				crc = (ushort)((int)crc << 8 ^ (int)table[(int)((byte)((int)crc >> 8 ^ (int)((byte)bytes[i])))]);
+				crc = (ushort)(crc << 8 ^ table[(byte)(crc >> 8 ^ bytes[i])]);
 			}
 			return crc;
 		}

@@ -34,7 +34,7 @@ namespace Firmware
 
 		internal short GetKeyLength()
 		{
-			return (short)2048;
+			return 2048;
 		}
 	}
 

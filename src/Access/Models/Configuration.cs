@@ -47,7 +47,7 @@ namespace com.cyrodor.Access.Models
         public int BackgroundAcessFeedback
         {
             get { return LocalSettings.Get().GetValueOrDefault(Key("BackgroundAcessFeedback"), 1); }
-            set { LocalSettings.Get().AddOrUpdateValue(Key("BackgroundAcessFeedback"), (int)value); }
+            set { LocalSettings.Get().AddOrUpdateValue(Key("BackgroundAcessFeedback"), value); }
         }
 
 
@@ -374,12 +374,12 @@ namespace com.cyrodor.Access.Models
         {
             // When the key is absent, the default is a new empty list, so callers get an empty
             // list.
-            get { return LocalSettings.Get().GetValueOrDefault(Key("RememberSessions"), (IList<RememberSession>)new List<RememberSession>()); }
+            get { return LocalSettings.Get().GetValueOrDefault(Key("RememberSessions"), new List<RememberSession>()); }
             set { LocalSettings.Get().AddOrUpdateValue(Key("RememberSessions"), value); }
         }
         public IList<long> UserSignoutList
         {
-            get { return LocalSettings.Get().GetValueOrDefault(Key("UserSignoutList"), (IList<long>)new List<long>()); }
+            get { return LocalSettings.Get().GetValueOrDefault(Key("UserSignoutList"), new List<long>()); }
             set { LocalSettings.Get().AddOrUpdateValue(Key("UserSignoutList"), value); }
         }
 
@@ -516,7 +516,7 @@ namespace com.cyrodor.Access.Models
                 }
                 catch (Exception)
                 {
-                    var dataTuto = LocalSettings.Get().GetValueOrDefault(Key("TutorialShowed"), (int)0);
+                    var dataTuto = LocalSettings.Get().GetValueOrDefault(Key("TutorialShowed"), 0);
                     return (UserRole)dataTuto;
                 }
             }

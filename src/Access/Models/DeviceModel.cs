@@ -48,8 +48,8 @@ namespace com.cyrodor.Access.Models
 			// Coefficients are read with the invariant culture so a dot is always the decimal
 			// mark.
 			Coefficient1 = Convert.ToDouble(jObject.Get(COEFFICIENT1_KEY, 0), CultureInfo.InvariantCulture);
-			Coefficient2 = Convert.ToDouble(jObject.Get(COEFFICIENT2_KEY, (object)0), CultureInfo.InvariantCulture);
-			Coefficient3 = Convert.ToDouble(jObject.Get(COEFFICIENT3_KEY, (object)0), CultureInfo.InvariantCulture);
+			Coefficient2 = Convert.ToDouble(jObject.Get(COEFFICIENT2_KEY, 0), CultureInfo.InvariantCulture);
+			Coefficient3 = Convert.ToDouble(jObject.Get(COEFFICIENT3_KEY, 0), CultureInfo.InvariantCulture);
 			Version = jObject.GetString(VERSION_KEY);
 			BuildNumber = jObject.GetString(BUILD_NUMBER_KEY);
 			Model = jObject.GetString(MODEL_KEY);

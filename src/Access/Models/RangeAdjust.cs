@@ -59,7 +59,7 @@ namespace com.cyrodor.Access.Models
         {
             get
             {
-                return !string.IsNullOrEmpty(this.RSSI) ? (from x in this.RSSI.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) select Convert.ToInt32(x)).ToArray() : (int[])null;
+                return !string.IsNullOrEmpty(this.RSSI) ? (from x in this.RSSI.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) select Convert.ToInt32(x)).ToArray() : null;
             }
         }
 
@@ -71,7 +71,7 @@ namespace com.cyrodor.Access.Models
         {
             get
             {
-                return !string.IsNullOrEmpty(this.Distance) ? (from x in this.Distance.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) select Convert.ToInt32(x)).ToArray() : (int[])null;
+                return !string.IsNullOrEmpty(this.Distance) ? (from x in this.Distance.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) select Convert.ToInt32(x)).ToArray() : null;
             }
         }
 

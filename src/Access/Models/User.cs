@@ -731,7 +731,7 @@ namespace com.cyrodor.Access.Models
 				var value = jObj.GetString(REQUIRED_OTP_AT_LOGIN_API);
 				// The parse ignores case. A null or empty value clears the field; text that is not
 				// a member name throws. Nothing catches that here.
-				RequiredOtpAtLogin = string.IsNullOrEmpty(value) ? (RequiredOtpAtLoginEnum?)null : (RequiredOtpAtLoginEnum?)Enum.Parse(typeof(RequiredOtpAtLoginEnum), value, true);
+				RequiredOtpAtLogin = string.IsNullOrEmpty(value) ? null : (RequiredOtpAtLoginEnum?)Enum.Parse(typeof(RequiredOtpAtLoginEnum), value, true);
 				return true;
 			}
 			return base.parseCustom(serverKey, jObj);

@@ -26,7 +26,7 @@ namespace com.cyrodor.Access.ViewModels
 
         protected User ActivedUser => (ManagerRegistry.Users.GetActiveUser(false));
 
-        public Page CurrentPage => ((CustomNavigationPage)(((FlyoutPage)App.Instance.GetMainPage()).Detail)).CurrentPage;
+        public Page CurrentPage => ((CustomNavigationPage)(App.Instance.GetMainPage().Detail)).CurrentPage;
 
 
         /// <summary>

@@ -318,10 +318,10 @@ namespace c
                 this.Wallet.updateAntiPassback(setting.AntiPassbackValue);
                 // The engine is only called when the value differs from the cached config, and the
                 // config is then updated to match, so repeated applies do not reissue the call.
-                if (this.Wallet.getConfig().LeashingModePower != (long)((int)setting.LeashingPower))
+                if (this.Wallet.getConfig().LeashingModePower != (int)setting.LeashingPower)
                 {
                     this.Wallet.changeLeashingPower((int)setting.LeashingPower);
-                    this.Wallet.getConfig().LeashingModePower = (long)((int)setting.LeashingPower);
+                    this.Wallet.getConfig().LeashingModePower = (int)setting.LeashingPower;
                 }
                 if (this.Wallet.getConfig().AutoStartBaseOnLocation != setting.IsAutoStartWalletNearSensor)
                 {

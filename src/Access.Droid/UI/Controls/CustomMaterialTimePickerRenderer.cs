@@ -45,7 +45,7 @@ namespace com.cyrodor.Access.Droid.UI.Controls
             {
                 if (view.TextAlignment == PickerTextAlignment.Center)
                 {
-                    (Control as LinearLayout).SetHorizontalGravity(GravityFlags.CenterHorizontal);
+                    Control.SetHorizontalGravity(GravityFlags.CenterHorizontal);
                     // TextAlignment and Gravity are both set because the view may honour either
                     // one, depending on how its layout resolves.
                     EditText.TextAlignment = global::Android.Views.TextAlignment.Center;
@@ -53,13 +53,13 @@ namespace com.cyrodor.Access.Droid.UI.Controls
                 }
                 else if (view.TextAlignment == PickerTextAlignment.Right)
                 {
-                    (Control as LinearLayout).SetHorizontalGravity(GravityFlags.Right);
+                    Control.SetHorizontalGravity(GravityFlags.Right);
                     EditText.TextAlignment = global::Android.Views.TextAlignment.TextEnd;
                     EditText.Gravity = GravityFlags.End;
                 }
                 else
                 {
-                    (Control as LinearLayout).SetHorizontalGravity(GravityFlags.Left);
+                    Control.SetHorizontalGravity(GravityFlags.Left);
                     EditText.TextAlignment = global::Android.Views.TextAlignment.TextStart;
                     EditText.Gravity = GravityFlags.Start;
                 }

@@ -61,7 +61,7 @@ namespace com.cyrodor.Access.Droid.UI.Controls
             GradientDrawable gd = new GradientDrawable();
             gd.SetColor(global::Android.Graphics.Color.Transparent.ToArgb());
             Control.SetBackgroundDrawable(gd);
-            var view = Element as Entry;
+            var view = Element;
             // Only End is handled for horizontal alignment; any other value keeps the gravity set
             // above.
             if (view != null && EditText != null)

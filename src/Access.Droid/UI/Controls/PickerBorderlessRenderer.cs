@@ -45,8 +45,8 @@ namespace com.cyrodor.Access.Droid.UI.Controls
                 Control.Background = null;
                 var relLayoutParams = new ViewGroup.MarginLayoutParams(Control.LayoutParameters);
                 relLayoutParams.SetMargins(0, 0, 0, 0);
-                this.LayoutParameters = (ViewGroup.LayoutParams)relLayoutParams;
-                Control.LayoutParameters = (ViewGroup.LayoutParams)relLayoutParams;
+                this.LayoutParameters = relLayoutParams;
+                Control.LayoutParameters = relLayoutParams;
                 Control.SetPadding(0, 0, 0, 0);
                 this.SetPadding(0, 0, 0, 0);
             }

@@ -27,7 +27,7 @@ namespace com.cyrodor.Access.Droid.UI.Controls
             // Without an image name the default picker background is kept.
             if (Control != null && Element != null && !string.IsNullOrEmpty(picker.Image))
             {
-                Control.Background = (Drawable)AddPickerStyles(picker.Image);
+                Control.Background = AddPickerStyles(picker.Image);
             }
         }
 

@@ -33,10 +33,10 @@ namespace App.Auth {
 			bool flag;
 			try {
 				var jSONObject = new JSONObject();
-				jSONObject.Put(StringTable.GetNameKey(), (object)coreDevice.Name);
-				jSONObject.Put(StringTable.GetHardwareKey(), (object)coreDevice.Hardware);
-				jSONObject.Put(StringTable.GetOperatingSystemKey(), (object)coreDevice.OperatingSystem);
-				jSONObject.Put(StringTable.GetAppVersionKey(), (object)coreDevice.AppVersion);
+				jSONObject.Put(StringTable.GetNameKey(), coreDevice.Name);
+				jSONObject.Put(StringTable.GetHardwareKey(), coreDevice.Hardware);
+				jSONObject.Put(StringTable.GetOperatingSystemKey(), coreDevice.OperatingSystem);
+				jSONObject.Put(StringTable.GetAppVersionKey(), coreDevice.AppVersion);
 				// The header token is built once here and the lambda returns that same value on
 				// every call.
 				var token = getHeaderToken(accountID, userId, StringTable.GetDeviceTokenName(), StringTable.GetDeviceTokenType(), null);

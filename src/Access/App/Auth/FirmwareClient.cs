@@ -38,7 +38,7 @@ namespace App.Auth
         {
             // Each listed firmware is stamped with the requesting userID through the UserIdentity
             // cast; a null filter sends an empty JSON object.
-            return base.doList(accountID, userID, (pagingFilter != null) ? new JSONObject(SerializePagingFilter.toJson(pagingFilter)) : new JSONObject(), (firmware) => ((UserIdentity)firmware).UserID = userID, timeOut, cancellationToken);
+            return base.doList(accountID, userID, (pagingFilter != null) ? new JSONObject(SerializePagingFilter.toJson(pagingFilter)) : new JSONObject(), (firmware) => firmware.UserID = userID, timeOut, cancellationToken);
         }
 
         /// <summary>

@@ -19,8 +19,8 @@ namespace App.Auth
         {
             string str = StringTable.gG();
             JSONObject jSONObject = new JSONObject();
-            jSONObject.Put(StringTable.fq(), (object)licenseKey);
-            jSONObject.Put(StringTable.Ew(), (object)status.ToString());
+            jSONObject.Put(StringTable.fq(), licenseKey);
+            jSONObject.Put(StringTable.Ew(), status.ToString());
             JSONObject root = await postJson(str, jSONObject, () => getHeaderToken(accountID, userID, StringTable.EZ(), StringTable.FY(), null), accountID, default(System.Threading.CancellationToken)).ConfigureAwait(continueOnCapturedContext: false);
             root = getData(root);
             return root != null && root.Has(StringTable.fr());
@@ -30,7 +30,7 @@ namespace App.Auth
         {
             string str = StringTable.gG();
             JSONObject jSONObject = new JSONObject();
-            jSONObject.Put(StringTable.fq(), (object)licenseKey);
+            jSONObject.Put(StringTable.fq(), licenseKey);
             JSONObject root = await postJson(str, jSONObject, () => getHeaderToken(accountID, userID, StringTable.EZ(), StringTable.FY(), null), accountID, default(System.Threading.CancellationToken)).ConfigureAwait(continueOnCapturedContext: false);
             root = getData(root);
             return root != null && root.Has(StringTable.Ew()) ? (LicenseStatus)Enum.Parse(typeof(LicenseStatus), root.GetString(StringTable.Ew())) : LicenseStatus.UNKNOW;

@@ -235,7 +235,7 @@ namespace App.Auth
             for (int i = 0; i < count; i++)
             {
                 CardCredential credential = new CardCredential();
-                ((Base)credential).Parse(array.GetJSONObject(i));
+                credential.Parse(array.GetJSONObject(i));
                 result.Add(credential);
             }
             return result;
@@ -262,7 +262,7 @@ namespace App.Auth
             if (jSONObject != null)
             {
                 User result = new User();
-                ((Base)result).Parse(jSONObject);
+                result.Parse(jSONObject);
                 return result;
             }
             return null;

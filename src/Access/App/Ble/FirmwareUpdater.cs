@@ -72,7 +72,7 @@ namespace App.Ble {
                 int previousCount = recordCount;
                 recordCount = previousCount + 1;
                 // Example: record 3 of 12 gives 3 * 100 / 12 = 25.
-                int progress = (int) ((double) (recordCount * 100) / totalRecords);
+                int progress = (int) ((recordCount * 100) / totalRecords);
                 this.progressHandler.Invoke(progress, record.Length);
             }
 

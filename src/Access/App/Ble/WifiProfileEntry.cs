@@ -77,7 +77,7 @@ namespace App.Ble
             // characters.
             entry.SetSsid(System.Text.Encoding.UTF8.GetString(ssid));
             // The channel byte is read as unsigned, so 0xFF becomes 255.
-            entry.SetChannel((int)data[33]);
+            entry.SetChannel(data[33]);
             // The device's auth mode is offset by one from WifiAuthenMode, e.g. device byte 0 maps
             // to enum value 1.
             entry.SetAuthMode((WifiAuthenMode)(data[34] + 1));

@@ -275,7 +275,7 @@ namespace App.Ble
                     case Firmware.WifiStatusTag.Band:
                         // Single-byte fields read only the first value byte; an empty value would
                         // throw here.
-                        this.SetBand((int)tlv.ValueCopy()[0]);
+                        this.SetBand(tlv.ValueCopy()[0]);
                         break;
                     case Firmware.WifiStatusTag.State:
                         this.SetState((WIFI_STATE)(int)tlv.ValueCopy()[0]);

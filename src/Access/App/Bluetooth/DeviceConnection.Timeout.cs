@@ -19,7 +19,7 @@ namespace App.Bluetooth
             {
                 AsyncTimeoutPolicy timeoutPolicy = Policy.TimeoutAsync(TimeSpan.FromMilliseconds(timeout), TimeoutStrategy.Pessimistic);
                 Task<T0> policyResultTask = timeoutPolicy.ExecuteAsync(() => task);
-                if ((await Task.WhenAny(tcs.Task, policyResultTask)).Equals((object)tcs.Task))
+                if ((await Task.WhenAny(tcs.Task, policyResultTask)).Equals(tcs.Task))
                 {
                     await stopBleService();
 

@@ -267,7 +267,7 @@ namespace App.Bluetooth
                     // The wait ends when either link event completes tcs; if neither arrives
                     // within 12000 ms, Polly's pessimistic strategy stops awaiting tcs.Task and
                     // throws a TimeoutRejectedException out of this method.
-                    await ((AsyncPolicy)Policy.TimeoutAsync(
+                    await (Policy.TimeoutAsync(
                         TimeSpan.FromMilliseconds(12000),
                         TimeoutStrategy.Pessimistic))
                     .ExecuteAsync(() => tcs.Task);

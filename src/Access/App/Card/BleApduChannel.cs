@@ -115,7 +115,7 @@ namespace App.Card
             // result is the five header bytes with a zero length.
             byte[] r = { 0xFF, 0x00, 0x00, 0x00, 0x00 };
 
-			r[1] = (byte)dataType;
+			r[1] = dataType;
 			r[2] = 0x00;
 
 			if (data != null && data.Length > 0)

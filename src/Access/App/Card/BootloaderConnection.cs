@@ -86,7 +86,7 @@ namespace App.Card
             do
             {
                 previous = current;
-                ConnectionStatusHandler combined = (ConnectionStatusHandler)Delegate.Combine((Delegate)previous, (Delegate)value);
+                ConnectionStatusHandler combined = (ConnectionStatusHandler)Delegate.Combine(previous, value);
                 current = Interlocked.CompareExchange<ConnectionStatusHandler>(ref this.connectionStatusHandler, combined, previous);
             }
             while ((object)current != (object)previous);
@@ -101,7 +101,7 @@ namespace App.Card
             do
             {
                 previous = current;
-                ConnectionStatusHandler combined = (ConnectionStatusHandler)Delegate.Remove((Delegate)previous, (Delegate)value);
+                ConnectionStatusHandler combined = (ConnectionStatusHandler)Delegate.Remove(previous, value);
                 current = Interlocked.CompareExchange<ConnectionStatusHandler>(ref this.connectionStatusHandler, combined, previous);
             }
             while ((object)current != (object)previous);
@@ -114,7 +114,7 @@ namespace App.Card
             do
             {
                 previous = current;
-                DataReceivedHandler combined = (DataReceivedHandler)Delegate.Combine((Delegate)previous, (Delegate)value);
+                DataReceivedHandler combined = (DataReceivedHandler)Delegate.Combine(previous, value);
                 current = Interlocked.CompareExchange<DataReceivedHandler>(ref this.dataReceivedHandler, combined, previous);
             }
             while ((object)current != (object)previous);
@@ -127,7 +127,7 @@ namespace App.Card
             do
             {
                 previous = current;
-                DataReceivedHandler combined = (DataReceivedHandler)Delegate.Remove((Delegate)previous, (Delegate)value);
+                DataReceivedHandler combined = (DataReceivedHandler)Delegate.Remove(previous, value);
                 current = Interlocked.CompareExchange<DataReceivedHandler>(ref this.dataReceivedHandler, combined, previous);
             }
             while ((object)current != (object)previous);
@@ -418,7 +418,7 @@ namespace App.Card
                 Task<T0> policyResultTask = timeoutPolicy.ExecuteAsync(() => task);
                 // Races the call against the disconnect signal; a disconnect during the wait stops
                 // the service and throws an ArchiveException carrying deviceName as Detail.
-                if ((await Task.WhenAny(DisconnectSource.Task, policyResultTask)).Equals((object)DisconnectSource.Task))
+                if ((await Task.WhenAny(DisconnectSource.Task, policyResultTask)).Equals(DisconnectSource.Task))
                 {
                     await stopBleService();
 

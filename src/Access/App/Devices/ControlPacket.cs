@@ -174,14 +174,14 @@ namespace App.Devices
             for (int j = 0; j < dataLength; ++j)
             {
                 ushort val = SoftdeviceReq[j];
-                packet[i++] = (byte)((ushort)val & 0xff);
-                packet[i++] = (byte)((ushort)val >> 8);
+                packet[i++] = (byte)(val & 0xff);
+                packet[i++] = (byte)(val >> 8);
             }
 
             // Last two bytes: firmware CRC
-            packet[i++] = (byte)((ushort)firmwareCRC16 & 0xff);
+            packet[i++] = (byte)(firmwareCRC16 & 0xff);
             // The CRC must be the last two bytes. The index i now equals packet.Length.
-            packet[i++] = (byte)((ushort)firmwareCRC16 >> 8);
+            packet[i++] = (byte)(firmwareCRC16 >> 8);
 
             return packet;
         }

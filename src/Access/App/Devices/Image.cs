@@ -40,7 +40,7 @@ namespace App.Devices
             JObject json = JObject.Parse(data);
             // The dictionary copy is used only to test which keys exist. Values are read from the
             // JObject.
-            Dictionary<string, object> j = ((JToken)json).ToObject<Dictionary<string, object>>();
+            Dictionary<string, object> j = json.ToObject<Dictionary<string, object>>();
             // A missing key leaves the path null rather than throwing.
             if (j.ContainsKey(StringTable.GetString107()))
             {

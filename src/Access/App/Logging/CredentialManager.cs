@@ -83,7 +83,7 @@ namespace App.Logging
             IList<CardData> sendData = UtilsHelper.ToCardData(await SyncService.C().SyncAll(!forceRefresh, new CancellationToken(), false, useCache));
             // The synced list is stored under the login key so later calls such as
             // UpdateAuthenticateAsync can read it back without another network sync.
-            this.WriteSetting(hashCode, (object)sendData);
+            this.WriteSetting(hashCode, sendData);
             return sendData;
         }
 
@@ -94,7 +94,7 @@ namespace App.Logging
           MediaFile backImage = null)
         {
             if (access == null)
-                return (Credential)null;
+                return null;
             CardSystem cardSystem = access.CardSystem;
             BuildingSystem buildingSystem = cardSystem?.BuildingSystem;
             // With no custom settings the card counts as changeable; when changes are disabled,
@@ -106,7 +106,7 @@ namespace App.Logging
                 // A changeable card without custom settings reports a null auto status rather than
                 // a default.
                 if (access.Custom == null)
-                    autoStatus = (string)null;
+                    autoStatus = null;
                 else
                     autoStatus = access.Custom.AutoStatus.ToString();
             }
@@ -121,9 +121,9 @@ namespace App.Logging
                 Id = access.ID.ToString(),
                 Username = user?.UserName ?? string.Empty,
                 UserIdentifier = !string.IsNullOrEmpty(access.Name) ? access.Name : user?.UserName,
-                IdentitySystemId = (buildingSystem != null ? buildingSystem.ID.ToString() : (string)null) ?? string.Empty,
+                IdentitySystemId = (buildingSystem != null ? buildingSystem.ID.ToString() : null) ?? string.Empty,
                 IdentitySystemName = buildingSystem?.Domain ?? string.Empty,
-                CredentialSystemId = (cardSystem != null ? cardSystem.ID.ToString() : (string)null) ?? string.Empty,
+                CredentialSystemId = (cardSystem != null ? cardSystem.ID.ToString() : null) ?? string.Empty,
                 CredentialIdentifier = access.CardNumber.ToString(),
                 ContactEmail = buildingSystem?.PrimaryContact?.Email ?? string.Empty,
                 OrganizationName = ((CompanyIdentity)buildingSystem)?.Company?.Name ?? user?.CompanyName,
@@ -232,7 +232,7 @@ namespace App.Logging
           Func<SelfEnrollStep, Task<bool>> stepCallback,
           CancellationToken cancellation = default(CancellationToken))
         {
-            SelfEnrollInfo selfEnrollInfo = (SelfEnrollInfo)null;
+            SelfEnrollInfo selfEnrollInfo = null;
             string methodName = MethodBase.GetCurrentMethod().Name;
             try
             {
@@ -270,7 +270,7 @@ namespace App.Logging
             catch (Exception ex)
             {
                 this.Log(methodName + StringTable.GetString23() + ex.Message + StringTable.GetString21() + ex.StackTrace);
-                selfEnrollInfo = (SelfEnrollInfo)null;
+                selfEnrollInfo = null;
             }
             return selfEnrollInfo;
         }

@@ -404,7 +404,7 @@ namespace com.cyrodor.Access.BL.Managers
 			var universalIds = universals.Select(arg => arg.ID);
 			// The universal flag is derived from the card system ID encoded in the serial, not
 			// from CardSystemID.
-			readersToConfigure.ForEach(arg => arg.IsUniversalSensor = universalIds.Contains((Int64)arg.CardSystemIdFromSerial));
+			readersToConfigure.ForEach(arg => arg.IsUniversalSensor = universalIds.Contains(arg.CardSystemIdFromSerial));
 			LogInfo($"GetInstallingReaders() - {readersToConfigure.Count}");
 			return readersToConfigure;
 		}
@@ -472,7 +472,7 @@ namespace com.cyrodor.Access.BL.Managers
 			// server call is made for it.
 			if (!string.Equals(identifier, SensorConfiguration.SensorConfiguration.HELP_SENSOR_SERIAL, StringComparison.OrdinalIgnoreCase))
 			{
-				var passingCardSystem = (await ManagerRegistry.CardSystems.GetAsync(major)) ?? (await ManagerRegistry.CardSystems.GetAsync((uint)0));
+				var passingCardSystem = (await ManagerRegistry.CardSystems.GetAsync(major)) ?? (await ManagerRegistry.CardSystems.GetAsync(0));
 				if (passingCardSystem == null)
 				{
 					throw new Exception("Cannot found any card system to update configuration time");
@@ -494,7 +494,7 @@ namespace com.cyrodor.Access.BL.Managers
 		{
 			// Either half being zero makes this a no-op.
 			if (major == 0 || minor == 0) { return; }
-			long readerId = Reader.generateReaderID((Int32)major, (Int32)minor);
+			long readerId = Reader.generateReaderID(major, minor);
 			var reader = ManagerRegistry.Readers.Get(readerId);
 			// Only fills an empty device ID and never overwrites an existing one.
 			if (reader != null && string.IsNullOrEmpty(reader.DeviceId))

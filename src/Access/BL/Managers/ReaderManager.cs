@@ -1015,7 +1015,7 @@ namespace com.cyrodor.Access.BL.Managers
                     key = ReaderManagerHelper.getTransportKey(cardSystem.AesKey, reader.Serial);
                 }
 
-                ((IBleAdapterService)PelririoDeviceCommProvider.Session.Connection).Adapter.IsForceRefreshCache = true;
+                PelririoDeviceCommProvider.Session.Connection.Adapter.IsForceRefreshCache = true;
                 PelririoDeviceCommProvider.Session.Setup(BLESecureParams, Cyrodor.ZalleRix.CardSimLib.Card.CardType.Wiegand26, Cyrodor.ZalleRix.CardSimLib.Card.Technology.Hid, key);
                 await PelririoDeviceCommProvider.Session.InitializeAsync(reader.IsUniversalSensor);
                 if (PelririoDeviceCommProvider.Session.Connection.ActiveCharacteristic.CanWrite)
@@ -1044,7 +1044,7 @@ namespace com.cyrodor.Access.BL.Managers
                 {
                     LogInfo("ignore EnableDFU ex= " + ex);
                 }
-                ((IBleAdapterService)PelririoDeviceCommProvider.Session.Connection).Adapter.IsForceRefreshCache = false;
+                PelririoDeviceCommProvider.Session.Connection.Adapter.IsForceRefreshCache = false;
             }
             return new PelririoTransportContext<Nothing>(flag, false);
         }

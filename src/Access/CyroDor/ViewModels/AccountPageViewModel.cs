@@ -252,7 +252,7 @@ namespace com.cyrodor.Access.CyroDor.ViewModels
                 // activeUser.LastLogin is passed as is. Example: 1700000000 becomes 1700000000000.
                 // When GlobalSetting.LastLogin is null the product is null and the user's own
                 // value is used instead.
-                LastLogin = TimeUtils.FormatToProtocol((long?)GlobalSetting.LastLogin * 1000 ?? activeUser.LastLogin, TranslationData.CURRENT_DATE_TIME_FORMAT) ?? notAvailableStr;
+                LastLogin = TimeUtils.FormatToProtocol(GlobalSetting.LastLogin * 1000 ?? activeUser.LastLogin, TranslationData.CURRENT_DATE_TIME_FORMAT) ?? notAvailableStr;
                 // A null formatted result means there is no sync time, so "never synced" is shown
                 // rather than "not available".
                 LastSync = TimeUtils.FormatToProtocol(DataManager.LastSyncTime, TranslationData.CURRENT_DATE_TIME_FORMAT) ?? TranslationData.ACCOUNT_NEVER_SYNCED;

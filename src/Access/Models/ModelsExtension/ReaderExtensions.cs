@@ -523,7 +523,7 @@ namespace com.cyrodor.Access.Models.ModelsExtension
         {
             // Falls back to 900 both when the helper range is not supported and when the config
             // carries no value.
-            return !reader.IsSupportLeashingV3HelperRange() ? 900 : (reader.OneConfigData?.helperLeashingConfig?.maxActivationRange ?? (uint)900);
+            return !reader.IsSupportLeashingV3HelperRange() ? 900 : (reader.OneConfigData?.helperLeashingConfig?.maxActivationRange ?? 900);
         }
         #endregion
 

@@ -123,7 +123,7 @@ namespace com.cyrodor.Access.UI.Pages
                     {
                         // If the result is not this grouped collection type, the cast yields null
                         // and the list shows nothing.
-                        iListCredentials.ItemsSource = result as ObservableCollection<Grouping<long, BuildingAccess>>;
+                        iListCredentials.ItemsSource = result;
                     }
                 })
                 .onErrorShowAlert()

@@ -95,7 +95,7 @@ namespace com.cyrodor.Access.UI.Pages
             if (action != null)
             {
                 await Navigation.PopModalAsync();
-                return action as PhoneExt;
+                return action;
             }
             else
             {
@@ -196,7 +196,7 @@ namespace com.cyrodor.Access.UI.Pages
                 }
                 // Remembers the signed-in identity so it can be offered on the next launch.
                 Preferences.Set(RES.LAST_LOGGED_IN_USER, user.UserName);
-                if ((Page) Application.Current.MainPage == null)
+                if (Application.Current.MainPage == null)
                 {
                     SetResult(user);
                     return;

@@ -63,7 +63,7 @@ namespace com.cyrodor.Access.UI.Pages
             // The description starts empty and is then replaced by the formatted text, which needs
             // iDescription set by CreateMainView first.
             this.Content = this.CreateMainView(title, string.Empty, actions, null);
-            ((Label)this.iDescription).FormattedText = descFormatted;
+            this.iDescription.FormattedText = descFormatted;
         }
 
         public CyrodorPopupPage(string title, string message, PopupAction[] actions)

@@ -180,7 +180,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         protected virtual Page getCurrentPage()
         {
-            return ((FlyoutPage)App.Instance?.GetMainPage())?.Detail;
+            return App.Instance?.GetMainPage()?.Detail;
         }
 
         protected override void Initialize(string emailPhone = "", Company companyOfEmail = null, bool enableServerUrl = false, bool showAnimation = false)

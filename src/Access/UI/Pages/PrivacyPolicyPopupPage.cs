@@ -33,7 +33,7 @@ namespace com.cyrodor.Access.UI.Pages
             this.Content = this.CreateMainView(title, desc, actions, () => { });
             // Tapping outside must not dismiss the notice; the user has to pick View or Accept.
             this.CloseWhenBackgroundIsClicked = false;
-            ((Xamarin.Forms.Image)this.iLogo).Source = ImageSource.FromFile("privacy.png");
+            this.iLogo.Source = ImageSource.FromFile("privacy.png");
         }
 
         const int PRIVACY_HEIGHT = 200;

@@ -31,8 +31,8 @@ namespace com.cyrodor.Access.UI.Pages
         { 
             InitializeComponent();
 
-            NavigationPage.SetBackButtonTitle(((FlyoutPage)DC.FlyoutMain).Detail, string.Empty);
-            NavigationPage.SetHasBackButton(((FlyoutPage)DC.FlyoutMain).Detail,true);
+            NavigationPage.SetBackButtonTitle(DC.FlyoutMain.Detail, string.Empty);
+            NavigationPage.SetHasBackButton(DC.FlyoutMain.Detail,true);
 
             // The view model comes from the binding context set by the XAML, so this cast must run
             // after InitializeComponent.

@@ -26,7 +26,7 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     // The credential must be a UserIdentity, because the cast throws for any other
                     // type. The ID passed is that of the card's own user.
-                    var result = await Loading.RunWithLoadingText(access.wallet.ExportCredentialToExternalWallet(iWalletCardPageViewModel.CardData.ID, ((UserIdentity)iWalletCardPageViewModel.CardData.Credential).UserID));
+                    var result = await Loading.RunWithLoadingText(access.wallet.ExportCredentialToExternalWallet(iWalletCardPageViewModel.CardData.ID, iWalletCardPageViewModel.CardData.Credential.UserID));
                     // The loading overlay is hidden before any toast is shown, so messages never
                     // appear beneath the spinner.
                     await Loading.Hide();

@@ -98,7 +98,7 @@ namespace com.cyrodor.Access.UI.Services
                     return;
                 }
                 // The cast assumes the selected entry's Value holds a long.
-                var idSelectedChange = await selectedIndexChanged((long)picker.GetSourceSelected().Value);
+                var idSelectedChange = await selectedIndexChanged(picker.GetSourceSelected().Value);
                 // The callback's return value is compared against int.MinValue, not long.MinValue,
                 // so only int.MinValue means "keep the user's choice".
                 if (idSelectedChange != int.MinValue)

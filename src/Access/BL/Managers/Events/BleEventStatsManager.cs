@@ -107,7 +107,7 @@ namespace com.cyrodor.Access.BL.Managers.Events
             // The tag event is labelled with the first command (index 0) of the operation.
             var sensorCommandStr = lfContext.ToSensorCommand(commandIndex: 0, commandType: sensorConfigType).ToString();
             var tag = validEventType.DescriptionText() + " - " + lfContext.DestinationReaderName;
-            var tagEvent = BleEventStats.create(currentReader.Mac, currentReader.ButtonSerial, currentReader.RSSI, (int)currentReader.SensorTypeID, sensorCommandStr, tag);
+            var tagEvent = BleEventStats.create(currentReader.Mac, currentReader.ButtonSerial, currentReader.RSSI, currentReader.SensorTypeID, sensorCommandStr, tag);
 
             if(currentReader is AccessEndpointReader fromReader)
             {

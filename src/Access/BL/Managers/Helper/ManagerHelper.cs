@@ -16,7 +16,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             }
             else
             {
-                var manager = (System.Type)managers[key];
+                var manager = managers[key];
                 return manager;
             }
         }

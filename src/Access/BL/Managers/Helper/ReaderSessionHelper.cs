@@ -44,7 +44,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper {
                 Log.Debug(nameof(ReaderSessionHelper), "BeginManagement.............now read and check response");
                 // Reads up to 120 bytes of command APDU. A null reply leaves the context out of
                 // session.
-                var response = await authV2Management.readCommandApdu(managementContextV2.uuid, (short)120);
+                var response = await authV2Management.readCommandApdu(managementContextV2.uuid, 120);
                 if (response != null) {
                     var encryptCommand = response.toHexString();
                     Log.Debug(nameof(ReaderSessionHelper), "BeginManagement.............response encryptCommand = " + encryptCommand);

@@ -119,7 +119,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         }
         public Object ReturnCommandParameter
         {
-            get { return (Object)GetValue(ReturnCommandParameterProperty); }
+            get { return GetValue(ReturnCommandParameterProperty); }
             set { SetValue(ReturnCommandParameterProperty, value); }
         }
         
@@ -148,7 +148,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         }
         public Object TextChangedCommandParameter
         {
-            get { return (Object)GetValue(TextChangedCommandParameterProperty); }
+            get { return GetValue(TextChangedCommandParameterProperty); }
             set { SetValue(TextChangedCommandParameterProperty, value); }
         }
         public System.Windows.Input.ICommand TextChangedCommand

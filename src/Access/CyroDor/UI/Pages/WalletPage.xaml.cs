@@ -233,7 +233,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages
                 // supplies credential, QR token and update time, which are matched by ID. A card
                 // with no remote match is updated with nulls and a default time.
                 var remoteCredential = remoteSource.FirstOrDefault(c => c.ID == item.ID);
-                item.update((remoteCredential?.Credential as BuildingAccess, remoteCredential?.QRToken, remoteCredential?.UpdatedTime ?? default));
+                item.update((remoteCredential?.Credential, remoteCredential?.QRToken, remoteCredential?.UpdatedTime ?? default));
                 
                 CardItemView card;
                 var existedCard = CardList.FirstOrDefault(c => c.ID == item.ID);

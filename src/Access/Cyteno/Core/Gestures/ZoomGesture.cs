@@ -74,7 +74,7 @@ namespace Cyteno.Core.Gestures
         /// </summary>
         public static void Disabled(View view, bool disabled)
         {
-            view.SetValue(ZoomDisabledProperty, (bool)disabled);
+            view.SetValue(ZoomDisabledProperty, disabled);
         }
 
         public static bool IsDisabled(View view)

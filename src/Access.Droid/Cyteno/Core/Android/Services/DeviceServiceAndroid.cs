@@ -24,7 +24,7 @@ private readonly IDeviceServiceAndroid deviceServiceAndroid;
 public DeviceServiceAndroid()
 {
     this.deviceServiceAndroid =
-        (IDeviceServiceAndroid) DependencyService.Get<IDeviceServiceAndroid>(DependencyFetchTarget.GlobalInstance);
+        DependencyService.Get<IDeviceServiceAndroid>(DependencyFetchTarget.GlobalInstance);
 }
 
 protected override bool doDirectoryCreate(string path)
@@ -155,7 +155,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device app build number: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device app build number: " + ex);
     }
 
     string appVersion = "";
@@ -167,7 +167,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device app version number: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device app version number: " + ex);
     }
 
     string appPackageName = "";
@@ -207,7 +207,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device name : " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device name : " + ex);
     }
 
     string hardware = "";
@@ -217,7 +217,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device hardware: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device hardware: " + ex);
     }
 
     string locale = "";
@@ -229,7 +229,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device locale: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device locale: " + ex);
     }
 
     string networkMac = "";
@@ -256,7 +256,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device mac address: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device mac address: " + ex);
     }
 
     // -1 marks free storage as unknown.
@@ -271,7 +271,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device memory available: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device memory available: " + ex);
     }
 
     // The notification token is always this fixed placeholder here.
@@ -283,7 +283,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device model: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device model: " + ex);
     }
 
     string udid = "";
@@ -294,7 +294,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device UDID: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device UDID: " + ex);
     }
 
     // Upper-casing keeps the id input the same however the setting's case comes back.
@@ -302,8 +302,8 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
         udid = udid.ToUpper();
     // Only the model name and the upper-cased android_id feed GenerateUDID, so the derived id
     // changes if either input changes.
-    var jsonObject = new Cyteno.Core.JSON.JSONObject().Put("model_name", (object) model)
-        .Put("android_id", (object) udid);
+    var jsonObject = new Cyteno.Core.JSON.JSONObject().Put("model_name", model)
+        .Put("android_id", udid);
     // This call is outside any try block, so an exception here escapes doGetDeviceInformation,
     // unlike the guarded reads around it.
     var id = this.deviceServiceAndroid.GenerateUDID(jsonObject);
@@ -316,7 +316,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device OS Name: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device OS Name: " + ex);
     }
 
     string osVersion = "";
@@ -326,7 +326,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device OS Version: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device OS Version: " + ex);
     }
 
     // Defaults to true, so any failure while reading memory info reports the device as low-end.
@@ -352,10 +352,10 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device ram: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get device ram: " + ex);
     }
 
-    return (Cyteno.Core.Services.DeviceInfo) new Cyteno.Core.Services.DeviceInfoImpl()
+    return new Cyteno.Core.Services.DeviceInfoImpl()
     {
         AppBuildNumber = str1,
         AppVersion = appVersion,
@@ -368,7 +368,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
         NetworkMac = networkMac,
         MemoryAvailable = num,
         NotificationToken = notificationToken,
-        ScreenInformation = (Cyteno.Core.Services.ScreenInfo) screenInfoImpl,
+        ScreenInformation = screenInfoImpl,
         UDID = id,
         Model = model,
         OSName = str2,
@@ -389,7 +389,7 @@ protected override TimeSpan doGetUptime()
     }
     catch (Exception ex)
     {
-        Cyteno.Core.Services.Log.Error(Tag, "Cannot get uptime: " + (object) ex);
+        Cyteno.Core.Services.Log.Error(Tag, "Cannot get uptime: " + ex);
     }
 
     return timeSpan;
@@ -553,7 +553,7 @@ protected override string doMineType(string filename)
     var extensionFromUrl = global::Android.Webkit.MimeTypeMap.GetFileExtensionFromUrl(filename);
     return extensionFromUrl != null
         ? global::Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension(extensionFromUrl)
-        : (string) null;
+        : null;
 }
 
 public override bool ValidImage(string filePath)

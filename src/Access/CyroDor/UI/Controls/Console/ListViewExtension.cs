@@ -11,7 +11,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.Console
         /// </summary>
         public static void ScrollToFirst(this ListView listView)
         {
-            var first = (listView.ItemsSource as IEnumerable)?.Cast<object>().FirstOrDefault();
+            var first = listView.ItemsSource?.Cast<object>().FirstOrDefault();
             if (first != null)
             {
                 listView.ScrollTo(first, ScrollToPosition.Start, false);

@@ -91,12 +91,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
 
                         // Only connected values 1, 3 and 4 yield a result. For 3 and 4 the power
                         // selection is not read.
-                        switch ((long)connectedState.Value)
+                        switch (connectedState.Value)
                         {
                             case 1: //PowerOn
                                 // With connected value 1, only power values 2, 3 and 4 yield a
                                 // result. Any other power value leaves the page without a result.
-                                switch ((long)powerState.Value)
+                                switch (powerState.Value)
                                 {
                                     case 4: //Solid
                                         SetResult(ConfigLed.PowerOnSolid);

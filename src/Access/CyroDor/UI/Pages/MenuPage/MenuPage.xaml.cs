@@ -34,7 +34,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.MenuPage
 			// Only acts when the flyout detail is a NavigationPage whose top page is the installer
 			// page; otherwise nothing is popped. MainPage must be set before this is called or the
 			// cast throws.
-			if ( ( ( ( Xamarin.Forms.FlyoutPage ) MainPage ).Detail as Xamarin.Forms.NavigationPage )?.CurrentPage is AdminInstallerPage installerPage )
+			if ( ( MainPage.Detail as Xamarin.Forms.NavigationPage )?.CurrentPage is AdminInstallerPage installerPage )
 			{
 				await NavigationHelper.PopPageAsync( installerPage.Navigation, MainPage );
 			}

@@ -9,7 +9,7 @@ namespace Cyteno.Core.Gestures.Recognizers
         /// <summary>
         /// Required hold time in seconds, default 0.5.
         /// </summary>
-        public static readonly BindableProperty MinimumSecondPressDurationProperty = BindableProperty.Create("MinimumSecondPressDuration", typeof(double), typeof(LongTapGestureRecognizer), (double)0.5);
+        public static readonly BindableProperty MinimumSecondPressDurationProperty = BindableProperty.Create("MinimumSecondPressDuration", typeof(double), typeof(LongTapGestureRecognizer), 0.5);
 
         public event EventHandler<TappedEventArgs> Tapped;
 

@@ -45,7 +45,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
             iOriginalReader = reader;
             // Edits go to a shallow clone, so the caller's reader stays unchanged until SetResult
             // hands back the configured copy. Nested objects are still shared with the original.
-            iReader = reader.ShallowClone() as Reader;
+            iReader = reader.ShallowClone();
 
             isNewReader = iReader.IsNewReader();
             
@@ -260,7 +260,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
         private async Task<(IList<BuildingSystem>, BuildingSystem)>
             doSetSelectedIdentitySystem(User activeUser, GenericObjectViewerPaging viewerPaging)
         {
-            var manager = (BuildingSystemManager)Core.BuildingSystemManager;
+            var manager = Core.BuildingSystemManager;
 
             var origin = await manager.ListByCompanyAsync(activeUser.CompanyID);
             var buildingSystems = origin ?? new List<BuildingSystem>();

@@ -34,7 +34,7 @@ namespace com.cyrodor.Access.share.Droid.CyroDor.Renderers
                 // getOffset is converted to pixels with the density so it can be compared against
                 // the frame height.
                 var element_bottom = com.cyrodor.Access.Droid.Utils.Utils.getOffset(Element) * Density;
-                var offset = (element_bottom - (double)screenRect.Height()) / Density;
+                var offset = (element_bottom - screenRect.Height()) / Density;
 
                 if (offset > 0)
                 {

@@ -39,7 +39,7 @@ namespace com.cyrodor.Access.share.Droid.CyroDor.Renderers
                 {
                     // With a 1200 px visible frame and a 1300 px element bottom, the margin
                     // becomes 100 px, given in dp (50 at density 2).
-                    double offset = (element_bottom - (double)screenRect.Height()) / Density;
+                    double offset = (element_bottom - screenRect.Height()) / Density;
 
                     if (offset > 0)
                     {

@@ -275,7 +275,7 @@ public static class Extensions
         var manufacturerData = manufacturerDataHexString?.toBytes();
         // TxPowerLevel is cast to a non-null Number, so a missing value throws here instead of
         // mapping to null.
-        return new BluetoothPeripheralV2(name, uuid, rssi, manufacturerData, ((Number) txPowerLevel).IntValue(), other.AdvertiseServiceUUID);
+        return new BluetoothPeripheralV2(name, uuid, rssi, manufacturerData, txPowerLevel.IntValue(), other.AdvertiseServiceUUID);
     }
 
     public static eCertificateV2? map(this CertificateV2? other)
