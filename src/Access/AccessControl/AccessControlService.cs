@@ -159,23 +159,20 @@ namespace AccessControl
         /// </summary>
         public int updateAntiPassback(double duration)
         {
-            var result = bluetooth.SetReopenDoor(duration);
-            return result;
+            return bluetooth.SetReopenDoor(duration);
         }
         public bool accessFeedback(int mode)
         {
             int result = bluetooth.SetBackgroundAccessFeedback(mode);
             // Success is the numeric value of SWDKErrorCode.SUCCESS, so the native layer and the
             // enum must share that value.
-            var output = result == (int)SWDKErrorCode.SUCCESS;
-            return output;
+            return result == (int)SWDKErrorCode.SUCCESS;
         }
 
         public bool enableShake(bool enable)
         {
             int result = bluetooth.WriteFlag(enable);
-            var output = result == (int)SWDKErrorCode.SUCCESS;
-            return output;
+            return result == (int)SWDKErrorCode.SUCCESS;
         }
 
         public void setLeashingV3Interval(int ms) => getConfig().LeashingV3Interval = ms;

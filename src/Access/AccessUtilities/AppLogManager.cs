@@ -59,8 +59,7 @@ namespace AccessUtilities
 
             LogManager.Configuration = config;
 
-            LogService logService = new AppLogService(LogManager.GetLogger(this.tag));
-            return logService;
+            return new AppLogService(LogManager.GetLogger(this.tag));
         }
 
         /// <summary>

@@ -71,8 +71,7 @@ namespace AccessUtilities
                 // Any failure falls back to defaults; unlike the no-data path, UserId is not set
                 // here, so callers get the default's user id.
                 Log.Exception(TAG, LogMessages.DoLogicWalletSettingError(), ex);
-                var sv = GetDefaultSetting();
-                return sv;
+                return GetDefaultSetting();
             }
         }
 

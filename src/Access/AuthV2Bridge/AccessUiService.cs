@@ -184,8 +184,7 @@ namespace AuthV2Bridge
             {
                 try
                 {
-                    var re = await runner().ConfigureAwait(false);
-                    return re;
+                    return await runner().ConfigureAwait(false);
                 }
                 catch (Exception ex)
                 {

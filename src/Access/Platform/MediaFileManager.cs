@@ -132,8 +132,7 @@ namespace Platform
             if (media == null)
                 return null;
             media.UserID = userId;
-            var res = await ManagerRegistry.MediaFiles.Set(media);
-            return res;
+            return await ManagerRegistry.MediaFiles.Set(media);
         }
 
         public async Task<MediaFile> SaveMedia(string code, byte[] fileAsBytes, PermissionStatus scale = PermissionStatus.High)

@@ -421,8 +421,7 @@ namespace com.cyrodor.Access.Utils
         public static Stream Base64ToByteStream(string base64String)
         {
             var data = base64String.Base64Bytes();
-            System.IO.Stream stream = new System.IO.MemoryStream(data);
-            return stream;
+            return new System.IO.MemoryStream(data);
         }
 
         public static void GetAccessFeedback(int value, out bool vibrate, out bool buzzer)

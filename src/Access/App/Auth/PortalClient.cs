@@ -775,8 +775,7 @@ namespace App.Auth
                         }
                         if (!stringResult.IsNullOrEmpty())
                         {
-                            var jsonObject = new JSONObject(stringResult);
-                            return jsonObject;
+                            return new JSONObject(stringResult);
                         }
                     
                         throw exceptionToLaunch;

@@ -86,8 +86,7 @@ namespace App.Ble {
         /// parsed bytes only when the format string pads them.
         /// </summary>
         public string GetTlvHexString() {
-            string result = this.valueOffset > 0 ? this.ValueHex() : this.TagHex() + this.LengthHex() + this.ValueHex();
-            return result;
+            return this.valueOffset > 0 ? this.ValueHex() : this.TagHex() + this.LengthHex() + this.ValueHex();
         }
         
         public static ICollection<TlvItem> ParseTlv(string tlv) {

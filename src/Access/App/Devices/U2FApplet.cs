@@ -44,8 +44,7 @@ namespace App.Devices {
         private ECPrivateKeyParameters BuildPrivateKey(byte[] keyBytes) {
             X9ECParameters curveParams = NistNamedCurves.GetByName(StringTable.GetString131());
             ECDomainParameters domain = new ECDomainParameters(curveParams.Curve, curveParams.G, curveParams.N, curveParams.H, curveParams.GetSeed());
-            ECPrivateKeyParameters ddPar = new ECPrivateKeyParameters(new BigInteger(1, keyBytes), domain);
-            return ddPar;
+            return new ECPrivateKeyParameters(new BigInteger(1, keyBytes), domain);
         }
 
         /// <summary>

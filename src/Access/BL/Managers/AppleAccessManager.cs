@@ -21,8 +21,7 @@ namespace com.cyrodor.Access.BL.Managers
         /// </summary>
         public async System.Threading.Tasks.Task<Boolean> revokeDeviceWithApplePass(User user, string deviceUdid, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
-            var result = await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetMetricStore().revokeDeviceWithApplePass(user, deviceUdid, cancellationToken);
-            return result;
+            return await global::App.Auth.ClientRegistry.GetOrRegisterMain().GetMetricStore().revokeDeviceWithApplePass(user, deviceUdid, cancellationToken);
         }
     }
 }

@@ -424,8 +424,7 @@ namespace com.cyrodor.Access.BL.Managers
 
             Account acc = new Account();
             acc.Credential = credential;
-            Account rsp = await CyroDorManager.Instance.CreateAccount(acc, detail, cancellationToken);
-            return rsp;
+            return await CyroDorManager.Instance.CreateAccount(acc, detail, cancellationToken);
         }
 
         async Task<User> FetchUser(Account acc, Company company, String otp,CancellationToken cancellationToken=default)

@@ -411,8 +411,7 @@ namespace com.cyrodor.Access.BL.Managers
         }
         public async Task<IList<TModel>> Set(IList<TModel> objs)
         {
-            var result = await doSet(objs);
-            return result;
+            return await doSet(objs);
         }
     }
 }

@@ -314,8 +314,7 @@ namespace com.cyrodor.Access.BL.Managers
 		/// <param name="lfContext">Context.</param>
 		public async Task<HidReaderVersion> GetHidReaderVersion(LfRequestContext lfContext)
 		{
-			var result = await doGetInfo<HidReaderVersion>(lfContext, ApduCmd.GetHidReaderVersion, null);
-			return result;
+			return await doGetInfo<HidReaderVersion>(lfContext, ApduCmd.GetHidReaderVersion, null);
 		}
 
 		public async Task<FactoryConfig> GetFactoryConfig(Reader reader, LfRequestContext lfContext)

@@ -1078,8 +1078,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public async Task<PelririoTransportContext<byte[]>> ReadApduCommandV2(LfRequestContext lfContext, int failedAttempts)
         {
-            var result = await HandleApduCommandV2(ApduCmd.GET_SET_CMD, lfContext, null, Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE.GetCommand, true, failedAttempts);
-            return result;
+            return await HandleApduCommandV2(ApduCmd.GET_SET_CMD, lfContext, null, Cyrodor.ZalleRix.CardSimLib.APDU_CMD_TYPE.GetCommand, true, failedAttempts);
         }
 
         public async Task<PelririoTransportContext<byte[]>> WriteSecureV2(LfRequestContext lfContext, int failedAttempts)

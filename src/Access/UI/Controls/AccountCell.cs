@@ -57,8 +57,7 @@ namespace com.cyrodor.Access.UI.Controls
         /// </summary>
         public long GetUserID()
         {
-            var r = iUserID.Text.ToLong();
-            return r;
+            return iUserID.Text.ToLong();
         }
 
         private void initialize()

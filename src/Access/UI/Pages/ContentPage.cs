@@ -518,8 +518,7 @@ namespace com.cyrodor.Access.UI.Pages
                 {
                     return true;
                 }
-                var rs = await doExceptionHandled(error);
-                return rs;
+                return await doExceptionHandled(error);
             }
             catch (Exception err)
             {

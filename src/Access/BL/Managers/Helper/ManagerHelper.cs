@@ -16,8 +16,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             }
             else
             {
-                var manager = managers[key];
-                return manager;
+                return managers[key];
             }
         }
     }
