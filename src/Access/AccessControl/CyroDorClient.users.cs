@@ -28,7 +28,7 @@ namespace AccessControl {
             // other exception propagates.
             var retryPolicy = Policy
                 .Handle<NetworkException>()
-                .RetryAsync(3);
+                .RetryAsync(UnauthendicatedRetryCounter);
 
             await retryPolicy.ExecuteAsync(async () => {
                 user = await ManagerRegistry.Authentication.SetUser(account, company, null, syncNotification, cancellationToken);

@@ -73,9 +73,8 @@ namespace Platform
                 list.Insert(0, new LengthItem(0, system.Replace(Resources.f(), systemItem.Description)));
             }
 
-            // Touch sits right after the system entry when there is one, otherwise first. Its
-            // literal 10 equals TouchActivationValue.
-            list.Insert(systemItem == null ? 0 : 1,new LengthItem(10, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.SENSOR_ACTIVATION_TOUCH)));
+            // Touch sits right after the system entry when there is one, otherwise first.
+            list.Insert(systemItem == null ? 0 : 1,new LengthItem(TouchActivationValue, SessionState.GetInstance().GetConnectionState().Translate(TRANSLATOR_KEY.SENSOR_ACTIVATION_TOUCH)));
             if (iUseFeet)
             {
                 list.Add(new LengthItem(450, $"{Resources.s()}{450}{Resources.r()}"));

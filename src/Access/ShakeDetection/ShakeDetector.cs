@@ -77,17 +77,17 @@ namespace ShakeDetection {
             }
         }
         
-        private double currentX = 999.999;
+        private double currentX = UnsetReading;
         
-        private double currentY = 999.999;
+        private double currentY = UnsetReading;
         
-        private double currentZ = 999.999;
+        private double currentZ = UnsetReading;
         
-        private double previousX = 999.999;
+        private double previousX = UnsetReading;
         
-        private double previousY = 999.999;
+        private double previousY = UnsetReading;
         
-        private double previousZ = 999.999;
+        private double previousZ = UnsetReading;
         
         /// <summary>
         /// Only a change on Y or Z counts by itself; X counts only together with Y or Z. With
@@ -116,12 +116,12 @@ namespace ShakeDetection {
         public bool DetectShake() {
             // Only X is checked for a missing previous reading, so X needs two updates before any
             // detection.
-            if (this.PreviousX.Equals(999.999)) {
+            if (this.PreviousX.Equals(UnsetReading)) {
                 return false;
             }
             if (((this.isShaking == false) 
-                        && (2D <= this.shakeCount))) {
-                if (this.ExceedsThreshold(0.5)) {
+                        && (MinShakeCount <= this.shakeCount))) {
+                if (this.ExceedsThreshold(ShakeThreshold)) {
                     this.isShaking = true;
                     // Restarting the count here means another shake can't be reported until the
                     // device has been still.
@@ -129,10 +129,10 @@ namespace ShakeDetection {
                     return true;
                 }
             }
-            if (this.ExceedsThreshold(0.5)) {
+            if (this.ExceedsThreshold(ShakeThreshold)) {
                 this.shakeCount = (this.shakeCount + 1);
             }
-            else if (this.ExceedsThreshold(0.2) == false) {
+            else if (this.ExceedsThreshold(StillThreshold) == false) {
                 this.shakeCount = 0;
                 this.isShaking = false;
             }

@@ -343,9 +343,9 @@ namespace App.Auth
             EventTracker.EventObserver = null;
             EventTracker.currentAppTagId = -1L;
             // Each cache is created with a capacity of 200 entries.
-            EventTracker.appEventCache = new BoundedCache<long, EventStats>(200u);
-            EventTracker.bleEventCache = new BoundedCache<long, BleEventStats>(200u);
-            EventTracker.apiEventCache = new BoundedCache<string, ApiEventStats>(200u);
+            EventTracker.appEventCache = new BoundedCache<long, EventStats>(MaxCacheSize);
+            EventTracker.bleEventCache = new BoundedCache<long, BleEventStats>(MaxCacheSize);
+            EventTracker.apiEventCache = new BoundedCache<string, ApiEventStats>(MaxCacheSize);
             // Event types whose end call is deferred until finalTag.
             var eventTypes = new List<EventType>();
             eventTypes.Add(EventType.EVENT_READ_ONLY);

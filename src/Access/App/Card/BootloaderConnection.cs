@@ -41,7 +41,7 @@ namespace App.Card
 
         protected const int RequestedMtu = 517;
 
-        private int packetSize = 17;
+        private int packetSize = DefaultPacketSize;
 
         protected IAdapter Adapter = CrossBluetoothLE.Current.Adapter;
 
@@ -248,7 +248,7 @@ namespace App.Card
                 if (ConnectedDevice != null)
                 {
                     LogMessage(StringTable.GetString275());
-                    await Policy.TimeoutAsync(TimeSpan.FromMilliseconds(12000), TimeoutStrategy.Pessimistic).ExecuteAsync(
+                    await Policy.TimeoutAsync(TimeSpan.FromMilliseconds(DisconnectTimeoutMs), TimeoutStrategy.Pessimistic).ExecuteAsync(
                          () => GetDisconnectTask()
                      );
                 }
@@ -290,7 +290,7 @@ namespace App.Card
             TimeoutRejectedException into = null;
             try
             {
-                IList<IService> services = await RunWithTimeoutAsync(5500, device.GetServicesAsync(), StringTable.GetString276());
+                IList<IService> services = await RunWithTimeoutAsync(ServiceDiscoveryTimeoutMs, device.GetServicesAsync(), StringTable.GetString276());
                 if (services != null && services.Count > 0)
                 {
                     foreach (IService item in services)
@@ -332,7 +332,7 @@ namespace App.Card
             // Up to four attempts, each cancelled after 40 seconds.
             while (i < 4)
             {
-                using (var src = new CancellationTokenSource(40000))
+                using (var src = new CancellationTokenSource(ConnectTimeoutMs))
                 {
                     try
                     {

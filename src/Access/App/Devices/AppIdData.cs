@@ -17,12 +17,12 @@ namespace App.Devices {
         }
         
         public byte[] getAppIdData() {
-            byte[] randomBytes = new byte[6];
+            byte[] randomBytes = new byte[RandomLength];
             using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create()) {
                 rng.GetBytes(randomBytes);
             }
-            byte[] appId = new byte[7];
-            appId[0] = 1;
+            byte[] appId = new byte[AppIdLength];
+            appId[0] = AppIdType;
             Array.Copy(randomBytes, 0, appId, 1, randomBytes.Length);
             return appId;
         }

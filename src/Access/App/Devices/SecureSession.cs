@@ -57,7 +57,7 @@ namespace App.Devices
 			return BitConverter.ToUInt32(bytes, 0);
 		}
 
-		public async Task<byte[]> readCommandApdu(int timeouts = 604800)
+		public async Task<byte[]> readCommandApdu(int timeouts = DefaultTimeout)
 		{
 			byte[] command = await transport.readCommandApdu(timeouts);
 			if (iv == null)
@@ -126,7 +126,7 @@ namespace App.Devices
 			return paddedBufferedBlockCipher.DoFinal(command);
 		}
 
-		public Task sendResponseApdu(byte[] reponseApdu, int timeouts = 604800)
+		public Task sendResponseApdu(byte[] reponseApdu, int timeouts = DefaultTimeout)
 		{
 			PaddedBufferedBlockCipher paddedBufferedBlockCipher = CreateCipher(forEncryption: true);
 			byte[] encrypted = new byte[paddedBufferedBlockCipher.GetOutputSize(reponseApdu.Length)];
@@ -152,7 +152,7 @@ namespace App.Devices
 			return paddedBufferedBlockCipher;
 		}
 
-		public async Task sendInitPackage(byte[] initPackage, int timeouts = 604800)
+		public async Task sendInitPackage(byte[] initPackage, int timeouts = DefaultTimeout)
 		{
 			iv = null;
 			nonceSent = false;

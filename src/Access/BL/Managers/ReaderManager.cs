@@ -1020,9 +1020,9 @@ namespace com.cyrodor.Access.BL.Managers
                 await PelririoDeviceCommProvider.Session.InitializeAsync(reader.IsUniversalSensor);
                 if (PelririoDeviceCommProvider.Session.Connection.ActiveCharacteristic.CanWrite)
                 {
-                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(3000, true);
+                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(TIMEOUT_READ_COMMAND, true);
                     await PelririoDeviceCommProvider.Session.WriteSecureAsync(HexConverter.ToHex(""));
-                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(3000, true);
+                    await PelririoDeviceCommProvider.Session.ReadCommandApdu().TimeoutAfter(TIMEOUT_READ_COMMAND, true);
                 }
                 else
                 {

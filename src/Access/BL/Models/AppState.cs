@@ -17,7 +17,7 @@ namespace com.cyrodor.Access.BL.Models {
         private static readonly object Locker = new object();
         private static ObjectStore<AppState> AppStateStores = new ObjectStore<AppState>();
         private long iLastUser;
-        public long ID { get; private set; } = 9999L;
+        public long ID { get; private set; } = PK_UNIQUE;
         public long ActiveUserID { get; set; }
         public long LocalStoreId() {
             return this.ID;

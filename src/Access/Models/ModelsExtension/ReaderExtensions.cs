@@ -309,9 +309,9 @@ namespace com.cyrodor.Access.Models.ModelsExtension
 
         public static ChipType GetChipType(this Reader reader)
         {
-            // -1 means the chip type is unknown: there is no reader, no version, or reading the
-            // revision threw. No family check below returns true for it.
-            var result = (ChipType)(-1);
+            // UNDEFINED means the chip type is unknown: there is no reader, no version, or reading
+            // the revision threw. No family check below returns true for it.
+            var result = ChipType.UNDEFINED;
             try
             {
                 if (reader?.Version != null)
@@ -323,7 +323,7 @@ namespace com.cyrodor.Access.Models.ModelsExtension
             }
             catch
             {
-                result = (ChipType)(-1);
+                result = ChipType.UNDEFINED;
             }
             return result;
         }

@@ -100,7 +100,7 @@ namespace com.cyrodor.Access.UI.Controls
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 HorizontalOptions = LayoutOptions.Fill,
                 InputTransparent = true,
-                WidthRequest = 60,
+                WidthRequest = ICON_LENGTH,
             };
             icon.Children.Add(this.Icon);
             icon.BackgroundColor = com.cyrodor.Access.UI.Themes.Theme.ColorMenuItemBackground;
