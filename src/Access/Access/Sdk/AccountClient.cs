@@ -32,8 +32,8 @@ namespace Access.Sdk {
         /// The clients come from shared factory accessors and are kept for the life of this object.
         /// Every request below goes through them.
         /// </summary>
-        readonly ApiClient apiClient = ApiClient.A();
-        readonly LegacyAuthClient legacyAuthClient = LegacyAuthClient.a();
+        readonly ApiClient apiClient = ApiClient.GetInstance();
+        readonly LegacyAuthClient legacyAuthClient = LegacyAuthClient.GetInstance();
 
         /// <summary>
         /// This holds the last Google or OAuth token passed to authenticateWithGoogleOauthToken or
@@ -59,8 +59,8 @@ namespace Access.Sdk {
                 // There are three nested steps: the first call, then a details lookup on its
                 // result, then the real activation. The activation only runs after both earlier
                 // responses have arrived.
-                apiClient.A(userIdentifier, password, pin, legacy => {
-                    apiClient.d(legacy, details => {
+                apiClient.StartAccountActivation(userIdentifier, password, pin, legacy => {
+                    apiClient.GetOAuthToken(legacy, details => {
                         // The parse error is checked here before data.verificationType is read.
                         var values = JsonParser.parseData<AuthenticationInfo>(details);
                         var data = values.Item1;
@@ -88,7 +88,7 @@ namespace Access.Sdk {
                             return;
                         }
 
-                        apiClient.e(userIdentifier, password, pin, activeDataString =>  {
+                        apiClient.ActivateAccount(userIdentifier, password, pin, activeDataString =>  {
                             var values1 = JsonParser.parseData<Account>(activeDataString);
                             var data1 = values1.Item1;
                             var error1 = values1.Item2;
@@ -109,7 +109,7 @@ namespace Access.Sdk {
 
         public Task<AuthenticationInfo> activateAccountChecking(string userIdentifier, string pin) {
             return ErrorCodeMapper.asAsync<AuthenticationInfo>((callback) =>  {
-                apiClient.D(userIdentifier, pin, (data) => {
+                apiClient.ActivateAccountChecking(userIdentifier, pin, (data) => {
                     var values = JsonParser.parseData<AuthenticationInfo>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -124,7 +124,7 @@ namespace Access.Sdk {
 
         public Task<Account> activateDevice(string accountId, string pin) {
             return ErrorCodeMapper.asAsync<Account>((callback) => {
-                apiClient.e(accountId, pin, text => {
+                apiClient.ActivateDevice(accountId, pin, text => {
                     var data = JsonParser.parseData<Account>(text);
                     var account = data.Item1;
                     var err = data.Item2;
@@ -143,7 +143,7 @@ namespace Access.Sdk {
 
         public Task<Account> authenticateWithEmail(string email, string password) {
             return ErrorCodeMapper.asAsync<Account>((callback) => {
-                apiClient.A(email, password, (data) => {
+                apiClient.AuthenticateWithEmail(email, password, (data) => {
                     var values = JsonParser.parseData<Account>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -161,7 +161,7 @@ namespace Access.Sdk {
                 // The token is stored before the request is sent, so it stays in lastToken even if
                 // this sign-in fails.
                 lastToken = googleToken;
-                apiClient.a(email, googleToken, googleLoginStatusString => {
+                apiClient.AuthenticateWithGoogleOauthToken(email, googleToken, googleLoginStatusString => {
                     var accountResult = JsonParser.parseData<Account>(googleLoginStatusString);
                     if (accountResult.Item2 != null) {
                         callback(null, accountResult.Item2);
@@ -175,7 +175,7 @@ namespace Access.Sdk {
         public Task<Account> authenticateWithSaml(string email, string pin) {
             return ErrorCodeMapper.asAsync<Account>((callback) =>  {
                 // The SAML sign-in adds a fixed string from LazyStringTable as a third argument.
-                apiClient.B(email, pin, LazyStringTable.Text03(), (string data) => {
+                apiClient.AuthenticateWithSaml(email, pin, LazyStringTable.Text03(), (string data) => {
                     var values = JsonParser.parseData<Account>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -190,7 +190,7 @@ namespace Access.Sdk {
 
         public Task<string> getOAuthToken(string username) {
             return ErrorCodeMapper.asAsync<string>((callback) => {
-                apiClient.d(username, (string data) => {
+                apiClient.GetOAuthToken(username, (string data) => {
                     var values = JsonParser.parseData<com.cyrodor.wallet.sdk.lib.Models.User>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -210,7 +210,7 @@ namespace Access.Sdk {
                 // Like the Google path, this stores the token before the result is known. A later
                 // registerDevice with no password will send it.
                 lastToken = token;
-                apiClient.B(email, token, (string data) => {
+                apiClient.AuthenticateWithOAuthToken(email, token, (string data) => {
                     var values = JsonParser.parseData<Account>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -251,7 +251,7 @@ namespace Access.Sdk {
         /// <param name="newPassword">New password.</param>
         public Task<bool> changeUserPassword(string userIdentifier, string oldPassword, string newPassword) {
             return ErrorCodeMapper.asAsync<bool>((callback) =>  {
-                legacyAuthClient.A(userIdentifier, oldPassword, newPassword, (string data)  =>{
+                legacyAuthClient.ChangeUserPassword(userIdentifier, oldPassword, newPassword, (string data)  =>{
                     var values = JsonParser.parseData<bool>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -267,7 +267,7 @@ namespace Access.Sdk {
 
         public Task<AccountStatus> getAccountStatus(string userIdentifier) {
             return ErrorCodeMapper.asAsync<AccountStatus>((callback) =>  {
-                apiClient.C(userIdentifier, (rt) => {
+                apiClient.GetAccountStatus(userIdentifier, (rt) => {
                     var values = JsonParser.parseData<string>(rt);
                     var accounStatusString = values.Item1;
                     var error = values.Item2;
@@ -289,7 +289,7 @@ namespace Access.Sdk {
 
         public Task<AuthenticationInfo> getAuthenticationInfo(string email) {
             return ErrorCodeMapper.asAsync<AuthenticationInfo>((callback) => {
-                apiClient.c(email, (string data) => {
+                apiClient.GetAuthenticationInfo(email, (string data) => {
                     var values = JsonParser.parseData<AuthenticationInfo>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -304,7 +304,7 @@ namespace Access.Sdk {
 
         public Task<PhoneCallResult> getPhoneCallStatus(string phoneNumber) {
             return ErrorCodeMapper.asAsync<PhoneCallResult>((callback) =>  {
-                apiClient.E(phoneNumber, (string data) => {
+                apiClient.GetPhoneCallStatus(phoneNumber, (string data) => {
                     var values = JsonParser.parseData<PhoneCallResult>(data);
                     var phoneCallResult = values.Item1;
                     var error = values.Item2;
@@ -325,7 +325,7 @@ namespace Access.Sdk {
 
         public Task<Account> registerAccount(string email, string firstName, string lastName, long countryCode) {
             return ErrorCodeMapper.asAsync<Account>((callback) =>  {
-                apiClient.A(email, firstName, lastName, countryCode, data => {
+                apiClient.RegisterAccount(email, firstName, lastName, countryCode, data => {
                     var values = JsonParser.parseData<Account>(data);
                     var account = values.Item1;
                     var error = values.Item2;
@@ -344,7 +344,7 @@ namespace Access.Sdk {
             return ErrorCodeMapper.asAsync<Account>((callback) =>  {
                 // With a null or empty encryptPassword this sends lastToken instead. If no
                 // token-based sign-in has run yet, lastToken is still null.
-                apiClient.E(userIdentifier, encryptPassword.IsNullOrEmpty() ? this.lastToken : encryptPassword, data => {
+                apiClient.RegisterDevice(userIdentifier, encryptPassword.IsNullOrEmpty() ? this.lastToken : encryptPassword, data => {
                     var account = JsonParser.parseData<Account>(data);
                     // Both the parsed value and the error are passed on as they are, so a caller
                     // can get a partial Account together with an error.
@@ -355,7 +355,7 @@ namespace Access.Sdk {
 
         public Task<Account> SaveAccountData(Account account, bool forRegisterDevice = false) {
             return ErrorCodeMapper.asAsync<Account>((callback) => {
-                apiClient.A(account, forRegisterDevice, (string data) => {
+                apiClient.SaveAccountData(account, forRegisterDevice, (string data) => {
                     var values = JsonParser.parseData<Account>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -371,7 +371,7 @@ namespace Access.Sdk {
 
         public Task<Captcha> requestNewActivationCode(string accountId, string captchaCode, bool isActiveDevice) {
             return ErrorCodeMapper.asAsync<Captcha>((callback) => {
-                apiClient.A(accountId, captchaCode, isActiveDevice, data => {
+                apiClient.RequestNewActivationCode(accountId, captchaCode, isActiveDevice, data => {
                     var values = JsonParser.parseData<Captcha>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -396,7 +396,7 @@ namespace Access.Sdk {
 
         public Task<Captcha> requestNewActivationCodeHasNotAccountId(string phoneNumber, string captchaCode) {
             return ErrorCodeMapper.asAsync<Captcha>((callback) => {
-                apiClient.C(phoneNumber, captchaCode, data => {
+                apiClient.RequestNewActivationCodeHasNotAccountId(phoneNumber, captchaCode, data => {
                     var values = JsonParser.parseData<Captcha>(data);
                     var result = values.Item1;
                     var error = values.Item2;
@@ -424,7 +424,7 @@ namespace Access.Sdk {
                 bool isCallback = false;
                 // This overload takes no captcha and sends the same fixed table string in the
                 // captcha's place.
-                apiClient.b(phoneNumber, LazyStringTable.Text03(), data => {
+                apiClient.RequestOtpCodeForPhoneNumber(phoneNumber, LazyStringTable.Text03(), data => {
                     if (isCallback) {
                         return;
                     }
@@ -453,7 +453,7 @@ namespace Access.Sdk {
             return ErrorCodeMapper.asAsync<Captcha>((callback) => {
                 // This is the same single-delivery guard as the overload without a captcha.
                 bool isCallback = false;
-                apiClient.b(phoneNumber, captchaCode, data => {
+                apiClient.RequestOtpCodeForPhoneNumber(phoneNumber, captchaCode, data => {
                     if (isCallback) {
                         return;
                     }
@@ -480,7 +480,7 @@ namespace Access.Sdk {
 
         public Task<CallResultInternal> requestPhoneCallForOtpCode(string phoneNumber, string captchaCode, bool isLogin) {
             return ErrorCodeMapper.asAsync<CallResultInternal>((callback) => {
-                apiClient.a(phoneNumber, captchaCode, isLogin, data => {
+                apiClient.RequestPhoneCallForOtpCode(phoneNumber, captchaCode, isLogin, data => {
                     var values = JsonParser.parseData<CallResultInternal>(data);
                     var callRes = values.Item1;
                     var err = values.Item2;
@@ -501,7 +501,7 @@ namespace Access.Sdk {
 
         public Task<bool> verifyCaptcha(string phoneNumber, long captchaKey, string verifyCode) {
             return ErrorCodeMapper.asAsync<bool>((callback) => {
-                apiClient.a(phoneNumber, captchaKey, verifyCode, (string data)  => {
+                apiClient.VerifyCaptcha(phoneNumber, captchaKey, verifyCode, (string data)  => {
                     var values = JsonParser.parseData<string>(data);
                     var error = values.Item2;
                     // Every error, including network or server failures, becomes false with no
@@ -517,7 +517,7 @@ namespace Access.Sdk {
 
         public Task<Captcha> refreshCaptcha(string userIdentifier) {
             return ErrorCodeMapper.asAsync<Captcha>((callback) =>  {
-                apiClient.a(userIdentifier, rt => {
+                apiClient.RefreshCaptcha(userIdentifier, rt => {
                     var values = JsonParser.parseData<Captcha>(rt);
                     var captcha = values.Item1;
                     var error = values.Item2;
@@ -532,7 +532,7 @@ namespace Access.Sdk {
 
         public Task<bool> requestResetPassword(string userIdentifier) {
             return ErrorCodeMapper.asAsync<bool>((callback) => {
-                legacyAuthClient.A(userIdentifier, rt => {
+                legacyAuthClient.RequestResetPassword(userIdentifier, rt => {
                     var values = JsonParser.parseData<string>(rt);
                     var responseData = values.Item1;
                     var error = values.Item2;
@@ -559,7 +559,7 @@ namespace Access.Sdk {
         /// <param name="otpCode">Otp code.</param>
         public Task<Account> verifyOtp(string phoneNumber, string otpCode) {
             return ErrorCodeMapper.asAsync<Account>((callback) => {
-                apiClient.c(phoneNumber, otpCode, rt => {
+                apiClient.VerifyOtp(phoneNumber, otpCode, rt => {
                     var values = JsonParser.parseData<Account>(rt);
                     var account = values.Item1;
                     var error = values.Item2;
@@ -582,7 +582,7 @@ namespace Access.Sdk {
         /// <param name="syncNotification">If set to <c>true</c> sync notification.</param>
         public Task<User> selectOrganization(string accountId, string organizationId, string otp, bool syncNotification) {
             return ErrorCodeMapper.asAsync<User>((callback) =>  {
-                apiClient.A(accountId, organizationId, otp, syncNotification, (string data) => {
+                apiClient.SelectOrganization(accountId, organizationId, otp, syncNotification, (string data) => {
                     var values = JsonParser.parseData<User>(data);
                     var result = values.Item1;
                     var error = values.Item2;

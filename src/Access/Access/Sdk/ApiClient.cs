@@ -18,7 +18,7 @@ namespace Access.Sdk
     {
         private static ApiClient current;
 
-        public static ApiClient A() => current ?? (current = new ApiClient());
+        public static ApiClient GetInstance() => current ?? (current = new ApiClient());
 
         private static async void reply<T>(Func<Task<T>> call, Action<string> completion)
         {
@@ -36,68 +36,68 @@ namespace Access.Sdk
         }
 
         // sign-in
-        public void A(string email, string password, Action<string> completion) => LoginManager.ReadMode().LoginWithPassword(email, password, completion);
+        public void AuthenticateWithEmail(string email, string password, Action<string> completion) => LoginManager.ReadMode().LoginWithPassword(email, password, completion);
 
-        public void a(string email, string googleToken, Action<string> completion) => LoginManager.ReadMode().LoginWithGoogle(email, googleToken, completion);
+        public void AuthenticateWithGoogleOauthToken(string email, string googleToken, Action<string> completion) => LoginManager.ReadMode().LoginWithGoogle(email, googleToken, completion);
 
-        public void B(string email, string token, Action<string> completion) => LoginManager.ReadMode().LoginWithOAuth(email, token, completion);
+        public void AuthenticateWithOAuthToken(string email, string token, Action<string> completion) => LoginManager.ReadMode().LoginWithOAuth(email, token, completion);
 
-        public void c(string phoneNumber, string otpCode, Action<string> completion) => LoginManager.ReadMode().LoginWithOtp(phoneNumber, otpCode, completion);
+        public void VerifyOtp(string phoneNumber, string otpCode, Action<string> completion) => LoginManager.ReadMode().LoginWithOtp(phoneNumber, otpCode, completion);
 
-        public void B(string email, string pin, string relayState, Action<string> completion) =>
+        public void AuthenticateWithSaml(string email, string pin, string relayState, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.BuildSamlURLForLogin(email, -1, relayState), completion);
 
-        public void d(string username, Action<string> completion) =>
+        public void GetOAuthToken(string username, Action<string> completion) =>
             reply(async () => new com.cyrodor.wallet.sdk.lib.Models.User { Username = username, Token = await ManagerRegistry.Authentication.getOAuthSSOReDirectURL(username) }, completion);
 
         // otp and captcha
-        public void b(string phoneNumber, string captchaCode, Action<string> completion) =>
+        public void RequestOtpCodeForPhoneNumber(string phoneNumber, string captchaCode, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.RequestOTP(phoneNumber, -1, captchaCode), completion);
 
-        public void a(string phoneNumber, long captchaKey, string verifyCode, Action<string> completion) =>
+        public void VerifyCaptcha(string phoneNumber, long captchaKey, string verifyCode, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.VerifyCaptcha(phoneNumber, captchaKey, verifyCode), completion);
 
-        public void a(string phoneNumber, string captchaCode, bool isLogin, Action<string> completion) =>
+        public void RequestPhoneCallForOtpCode(string phoneNumber, string captchaCode, bool isLogin, Action<string> completion) =>
             reply(() => isLogin
                 ? ManagerRegistry.Authentication.requestCallOtpToLogin(phoneNumber, -1, captchaCode)
                 : ManagerRegistry.Authentication.requestCallOtpToActive(phoneNumber, -1, captchaCode), completion);
 
-        public void a(string userIdentifier, Action<string> completion) =>
+        public void RefreshCaptcha(string userIdentifier, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.RefreshCaptcha(userIdentifier, -1), completion);
 
-        public void C(string phoneNumber, string captchaCode, Action<string> completion) =>
+        public void RequestNewActivationCodeHasNotAccountId(string phoneNumber, string captchaCode, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.reRequestOtpV3(phoneNumber, -1, captchaCode), completion);
 
         // account
-        public void c(string email, Action<string> completion) =>
+        public void GetAuthenticationInfo(string email, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.GetSupportSsoServer(email), completion);
 
-        public void C(string userIdentifier, Action<string> completion) =>
+        public void GetAccountStatus(string userIdentifier, Action<string> completion) =>
             reply(async () => (await ManagerRegistry.Authentication.Existing(userIdentifier) ? (int)AccountStatus.Active : (int)AccountStatus.Inactive).ToString(), completion);
 
-        public void D(string userIdentifier, string pin, Action<string> completion) =>
+        public void ActivateAccountChecking(string userIdentifier, string pin, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.ActiveChecking(userIdentifier, pin), completion);
 
-        public void A(string userIdentifier, string password, string pin, Action<string> completion) => throw new NotSupportedException();
+        public void StartAccountActivation(string userIdentifier, string password, string pin, Action<string> completion) => throw new NotSupportedException();
 
-        public void e(string userIdentifier, string password, string pin, Action<string> completion) => throw new NotSupportedException();
+        public void ActivateAccount(string userIdentifier, string password, string pin, Action<string> completion) => throw new NotSupportedException();
 
-        public void e(string accountId, string pin, Action<string> completion) => throw new NotSupportedException();
+        public void ActivateDevice(string accountId, string pin, Action<string> completion) => throw new NotSupportedException();
 
-        public void E(string phoneNumber, Action<string> completion) => throw new NotSupportedException();
+        public void GetPhoneCallStatus(string phoneNumber, Action<string> completion) => throw new NotSupportedException();
 
-        public void E(string userIdentifier, string encryptPassword, Action<string> completion) => throw new NotSupportedException();
+        public void RegisterDevice(string userIdentifier, string encryptPassword, Action<string> completion) => throw new NotSupportedException();
 
-        public void A(string email, string firstName, string lastName, long countryCode, Action<string> completion) => throw new NotSupportedException();
+        public void RegisterAccount(string email, string firstName, string lastName, long countryCode, Action<string> completion) => throw new NotSupportedException();
 
-        public void A(Account account, bool forRegisterDevice, Action<string> completion) => throw new NotSupportedException();
+        public void SaveAccountData(Account account, bool forRegisterDevice, Action<string> completion) => throw new NotSupportedException();
 
-        public void A(string accountId, string captchaCode, bool isActiveDevice, Action<string> completion) => throw new NotSupportedException();
+        public void RequestNewActivationCode(string accountId, string captchaCode, bool isActiveDevice, Action<string> completion) => throw new NotSupportedException();
 
         /// <summary>
         /// Joins the organisation for the signed-in account, which must be the one named.
         /// </summary>
-        public void A(string accountId, string organizationId, string otp, bool syncNotification, Action<string> completion) =>
+        public void SelectOrganization(string accountId, string organizationId, string otp, bool syncNotification, Action<string> completion) =>
             reply(async () =>
             {
                 var account = SyncService.K().loggedInAccount();
@@ -114,12 +114,12 @@ namespace Access.Sdk
     {
         private static LegacyAuthClient current;
 
-        public static LegacyAuthClient a() => current ?? (current = new LegacyAuthClient());
+        public static LegacyAuthClient GetInstance() => current ?? (current = new LegacyAuthClient());
 
         /// <summary>
         /// Changes the password of the signed-in account, which must be the one named.
         /// </summary>
-        public async void A(string userIdentifier, string oldPassword, string newPassword, Action<string> completion)
+        public async void ChangeUserPassword(string userIdentifier, string oldPassword, string newPassword, Action<string> completion)
         {
             var body = new DataBody();
             try
@@ -137,6 +137,6 @@ namespace Access.Sdk
             completion?.Invoke(body.toJson());
         }
 
-        public void A(string userIdentifier, Action<string> completion) => throw new NotSupportedException();
+        public void RequestResetPassword(string userIdentifier, Action<string> completion) => throw new NotSupportedException();
     }
 }
