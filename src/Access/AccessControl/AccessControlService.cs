@@ -222,7 +222,7 @@ namespace AccessControl
             getConfig().EnableUniversalCredential = enabled;
             if (needResyncData)
             {
-                await WalletClient.a().A(false);
+                await WalletClient.GetInstance().SyncAll(false);
             }
 
             completeAction?.Invoke(getConfig().EnableUniversalCredential);

@@ -35,7 +35,7 @@ namespace AccessControl
 
         public CredentialService()
         {
-            walletClient = WalletClient.a();
+            walletClient = WalletClient.GetInstance();
             orientationHelper = DatabaseImpl.instance();
             identityStore = ServiceLocator.get<IIdentityStore>();
         }
@@ -57,7 +57,7 @@ namespace AccessControl
                 .ToList();
             // Card formats are fetched once for all distinct building system IDs instead of once
             // per group.
-            var dicCardFormat = await WalletClient.a()
+            var dicCardFormat = await WalletClient.GetInstance()
                 .getCardFormatDictionary(credentials.Select(x => x.CardSystem.BuildingSystemID)
                     .Distinct().ToList());
 
@@ -106,7 +106,7 @@ namespace AccessControl
                     Log.Debug(LazyStringTable.Text34(),
                         string.Empty + (user?.UserName ?? LazyStringTable.Text29()) + string.Empty + cache);
 
-                    var credentials = await walletClient.A(user);
+                    var credentials = await walletClient.GetCredentials(user);
                     return credentials.ToList();
                 }
                 catch (Exception e)
@@ -150,7 +150,7 @@ namespace AccessControl
         {
             return await ErrorCodeMapper.asAsync<ExportedCredential>(callback =>
                 {
-                    walletClient.A(credentialId, userId, json =>
+                    walletClient.ExportCredentialToExternalWallet(credentialId, userId, json =>
                     {
                         Cyteno.Core.Services.Log.Debug(LazyStringTable.Text34(), LazyStringTable.Text35() + json);
                         ParseAndInvoke<ExportedCredential>(callback, json);
@@ -202,7 +202,7 @@ namespace AccessControl
             // Unlike the other wrappers, the caller's cancellationToken does reach the SDK call.
             return await ErrorCodeMapper.asAsync<AppleAccessData>((callback) =>
             {
-                walletClient.A(
+                walletClient.GetAppleAccessData(
                     serialNumber,
                     json =>
                     {
@@ -217,7 +217,7 @@ namespace AccessControl
         {
             return await A(async (ct) =>
             {
-                var errorCode = await walletClient.A(credentialId, enabled);
+                var errorCode = await walletClient.EnableAutoAuthentication(credentialId, enabled);
                 Log.Debug(LazyStringTable.Text34(), string.Format(LazyStringTable.Text43(), errorCode));
                 // Success alone maps to true. Every other error code returns false and is only
                 // logged.
@@ -240,23 +240,23 @@ namespace AccessControl
         {
             // Only this wrapper hands the session token to the SDK, so the enrollment steps can be
             // cancelled through sessionID.
-            return await A(async (ct) => await walletClient.A(reader, coreUuid, sensorSerialNumber,
+            return await A(async (ct) => await walletClient.Enroll(reader, coreUuid, sensorSerialNumber,
                     cardSystemId, stepAction, ct), sessionID);
         }
 
         public async Task<BuildingAccess> syncData(User user, BuildingAccess ba, ulong sessionID = 0)
         {
-            return await A(async (ct) => await walletClient.A(user, ba), sessionID);
+            return await A(async (ct) => await walletClient.SyncData(user, ba), sessionID);
         }
 
         public async Task<BuildingSystem> Sync(long id, User user = null, ulong sessionID = 0)
         {
-            return await A(async (ct) => await walletClient.A(id, user), sessionID);
+            return await A(async (ct) => await walletClient.Sync(id, user), sessionID);
         }
 
         public async Task<IList<BuildingAccess>> syncAll(bool useLocal = true, ulong sessionID = 0)
         {
-            return await A(async (ct) => await walletClient.A(useLocal), sessionID);
+            return await A(async (ct) => await walletClient.SyncAll(useLocal), sessionID);
         }
     }
 }

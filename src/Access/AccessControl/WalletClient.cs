@@ -20,7 +20,7 @@ namespace AccessControl
     {
         private static WalletClient current;
 
-        public static WalletClient a()
+        public static WalletClient GetInstance()
         {
             if (current == null) current = new WalletClient();
             return current;
@@ -29,7 +29,7 @@ namespace AccessControl
         /// <summary>
         /// The stored credentials of the user, or of every user when none is given.
         /// </summary>
-        public Task<IList<BuildingAccess>> A(User user)
+        public Task<IList<BuildingAccess>> GetCredentials(User user)
         {
             return ManagerRegistry.BuildingAccesses.GetAllAsync(ba => user == null || ba.UserID == user.ID);
         }
@@ -54,7 +54,7 @@ namespace AccessControl
         /// <summary>
         /// Export to an external wallet is not offered on this platform.
         /// </summary>
-        public void A(long credentialId, long userId, Action<string> completion)
+        public void ExportCredentialToExternalWallet(long credentialId, long userId, Action<string> completion)
         {
             throw new NotSupportedException();
         }
@@ -73,33 +73,33 @@ namespace AccessControl
         /// <summary>
         /// Apple Access data is not offered on this platform.
         /// </summary>
-        public void A(string serialNumber, Action<string> completion, CancellationToken cancellationToken)
+        public void GetAppleAccessData(string serialNumber, Action<string> completion, CancellationToken cancellationToken)
         {
             throw new NotSupportedException();
         }
 
-        public Task<SWDKErrorCode> A(long credentialId, bool enabled)
+        public Task<SWDKErrorCode> EnableAutoAuthentication(long credentialId, bool enabled)
         {
             return App.Logging.CredentialManager.ReadFlag().UpdateAuthenticateAsync(credentialId, enabled);
         }
 
-        public Task<SelfEnrollInfo> A(Reader reader, string coreUuid, string sensorSerialNumber, long cardSystemId,
+        public Task<SelfEnrollInfo> Enroll(Reader reader, string coreUuid, string sensorSerialNumber, long cardSystemId,
             Func<SelfEnrollStep, Task<bool>> stepAction, CancellationToken cancellationToken)
         {
             return App.Logging.CredentialManager.ReadFlag().EnrollSelfAsync(reader, coreUuid, sensorSerialNumber, cardSystemId, stepAction, cancellationToken);
         }
 
-        public Task<BuildingAccess> A(User user, BuildingAccess ba)
+        public Task<BuildingAccess> SyncData(User user, BuildingAccess ba)
         {
             return ManagerRegistry.BuildingAccesses.fetchById(ba);
         }
 
-        public Task<BuildingSystem> A(long id, User user)
+        public Task<BuildingSystem> Sync(long id, User user)
         {
             return ManagerRegistry.BuildingSystems.Sync(id, user);
         }
 
-        public Task<IList<BuildingAccess>> A(bool useLocal)
+        public Task<IList<BuildingAccess>> SyncAll(bool useLocal)
         {
             return ManagerRegistry.BuildingAccesses.SyncAll(useLocal);
         }
