@@ -57,7 +57,7 @@ namespace AccessControl
 
         public Task<IList<AccessReport>> fetchByBuildingAccess(User user, BuildingAccess ba, long fromTicks, long toTicks, int startIndex, int limit, ulong sessionID = 0)
         {
-            return A<IList<AccessReport>>(async token =>
+            return RunInSession<IList<AccessReport>>(async token =>
             {
                 // If Configuration.Get() or AccessReport is null, the ?. chain yields a null task,
                 // and awaiting it throws NullReferenceException.

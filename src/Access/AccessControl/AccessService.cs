@@ -13,6 +13,6 @@ namespace AccessControl
         public static ICardFormatService instance() => singleton ?? (singleton = new AccessService());
 
         public System.Threading.Tasks.Task<System.Collections.Generic.IDictionary<long, com.cyrodor.Access.Models.CardFormat>> getCardFormats(com.cyrodor.Access.Models.User user, bool useLocal = false, ulong sessionID = 0)
-            => A(ct => global::Platform.ManagerRegistry.CardTypes.GetCardFormats(user, useLocal, ct), sessionID);
+            => RunInSession(ct => global::Platform.ManagerRegistry.CardTypes.GetCardFormats(user, useLocal, ct), sessionID);
     }
 }

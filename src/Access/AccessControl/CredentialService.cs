@@ -99,7 +99,7 @@ namespace AccessControl
         {
             // Runs under the session base with session ID 0. The token it passes in is not used by
             // this body.
-            return await A(async (ct) =>
+            return await RunInSession(async (ct) =>
             {
                 try
                 {
@@ -176,7 +176,7 @@ namespace AccessControl
         {
             // The cancellationToken parameter is not forwarded. The call runs with the default
             // session.
-            return await A(async (ct) =>
+            return await RunInSession(async (ct) =>
             {
                 var errorCode = await walletClient.A(licenseAgreementKey, userId, status);
                 Log.Debug(LazyStringTable.Text34(), string.Format(LazyStringTable.Text43(), errorCode));
@@ -190,7 +190,7 @@ namespace AccessControl
             long userId = -1, CancellationToken cancellationToken = default)
         {
             // A userId of -1 is passed straight through to the wallet client.
-            return await A(async (ct) =>
+            return await RunInSession(async (ct) =>
             {
                 return await walletClient.A(buildingAccessKey, userId);
             }, default);
@@ -215,7 +215,7 @@ namespace AccessControl
 
         public async Task<bool> enableAutoAuthentication(long credentialId, bool enabled)
         {
-            return await A(async (ct) =>
+            return await RunInSession(async (ct) =>
             {
                 var errorCode = await walletClient.EnableAutoAuthentication(credentialId, enabled);
                 Log.Debug(LazyStringTable.Text34(), string.Format(LazyStringTable.Text43(), errorCode));
@@ -240,23 +240,23 @@ namespace AccessControl
         {
             // Only this wrapper hands the session token to the SDK, so the enrollment steps can be
             // cancelled through sessionID.
-            return await A(async (ct) => await walletClient.Enroll(reader, coreUuid, sensorSerialNumber,
+            return await RunInSession(async (ct) => await walletClient.Enroll(reader, coreUuid, sensorSerialNumber,
                     cardSystemId, stepAction, ct), sessionID);
         }
 
         public async Task<BuildingAccess> syncData(User user, BuildingAccess ba, ulong sessionID = 0)
         {
-            return await A(async (ct) => await walletClient.SyncData(user, ba), sessionID);
+            return await RunInSession(async (ct) => await walletClient.SyncData(user, ba), sessionID);
         }
 
         public async Task<BuildingSystem> Sync(long id, User user = null, ulong sessionID = 0)
         {
-            return await A(async (ct) => await walletClient.Sync(id, user), sessionID);
+            return await RunInSession(async (ct) => await walletClient.Sync(id, user), sessionID);
         }
 
         public async Task<IList<BuildingAccess>> syncAll(bool useLocal = true, ulong sessionID = 0)
         {
-            return await A(async (ct) => await walletClient.SyncAll(useLocal), sessionID);
+            return await RunInSession(async (ct) => await walletClient.SyncAll(useLocal), sessionID);
         }
     }
 }

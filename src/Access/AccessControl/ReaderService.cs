@@ -63,7 +63,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<ConfigResult>> config (Reader sensor, Action<PelririoConfigContext> handleState, ReaderConfigType type, ReaderConfigType fallbackType = ReaderConfigType.start_connect, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				// The main action continues past Bluetooth errors so the fallback action still
 				// runs; the fallback's own success is ignored and only a failure throws.
@@ -85,7 +85,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<PelririoTransportContext<ConfigResult>> reset (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				var collection = new ReaderConfigurationCollection ();
 				// Both steps must succeed: the reader is rebooted and restored first, then HID is
 				// restarted on the restored reader.
@@ -102,7 +102,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<Reader> createUpdate (Reader sensor, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// If the connection fails, the stop_and_success policy ends the run without
@@ -138,7 +138,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> restartHidReader (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				return await collection
@@ -150,7 +150,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<string>> sendCLICommand (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// HID is stopped first so the command is sent without the HID service running;
@@ -165,7 +165,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<string>> sendLocateByCLICommand (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// Bonds are removed and the reader is switched to wallet mode and back to app mode
@@ -184,7 +184,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<string>> sendCLICommandAndReboot (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// Removing bonds stops the run on success; the command step only runs on the path
@@ -199,7 +199,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> powerCycleRModule (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collectionPowerCycle = new ReaderConfigurationCollection ();
 				// HID is stopped and restarted around the power cycle, and every step ignores its
@@ -217,7 +217,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> reboot (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collectionPowerCycle = new ReaderConfigurationCollection ();
 				return await collectionPowerCycle
@@ -229,7 +229,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> enableLed (Reader sensor, bool enable, Action<PelririoConfigContext> handleState, ConfigLed connectedState = ConfigLed.disable, ConfigLed powerState = ConfigLed.disable, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collectionConfig = new ReaderConfigurationCollection ();
 				// The enable, connectedState and powerState arguments are not passed to the action
@@ -245,7 +245,7 @@ namespace AccessControl
 
 		public Task<Reader> requestOtpPin (long sensorId, long userId = -1, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				var rest = new RestApi ();
 				var res = await rest.getOtpPin (sensorId, userId);
 				Reader sensor = null;
@@ -268,7 +268,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<PelririoTransportContext<ConfigResultCode>> configBaseValue (Reader sensor, ManagementContextV2 contextV2, Action onConfigUniversal = null, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				var isAllowed = Reader.checkAllowedReader (sensor.Serial);
 				if (!isAllowed) {
 					return PelririoTransport.ConfigResult.notImplement;
@@ -354,7 +354,7 @@ namespace AccessControl
 		/// <param name="cardSystemKey">CardSystemKey</param>
 		public Task<long> generateDeviceNumber (User user, long cardSystemKey, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				return await RestApi.getCardSystemDeviceNumber (cardSystemKey);
 			}, sessionID);
 		}
@@ -371,7 +371,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> sendCustomOSDPConfig (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// The detail steps are declared together before the actions; the link type step
@@ -397,7 +397,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<Nothing>> updateOSDPInfo (Reader sensor, Action<PelririoConfigContext> handleState, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// The OSDP configuration step must succeed before the OSDP detail is written, and
@@ -602,7 +602,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<ConfigResultCode>> generateTransportKey (Reader sensor, ManagementContextV2 context, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				var configResult = await collection
@@ -623,7 +623,7 @@ namespace AccessControl
 
 		public Task<PelririoTransportContext<ConfigResultCode>> factoryReset (Reader sensor, ManagementContextV2 managementContextV2, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var collection = new ReaderConfigurationCollection ();
 				// Reading Pelririo info first never fails the run; only the factory reset step must
@@ -639,7 +639,7 @@ namespace AccessControl
 
 		public Task<long> fetchPelririoProgramTime (Reader sensor, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var context = ManagementContextV2.create ();
 				context.convenientDevice (sensor, SensorUtils.NeedUpgradeYes);
@@ -657,14 +657,14 @@ namespace AccessControl
 
 		public Task<IList<SensorProfile>> getSensorProfiles (User user, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				return await SensorProfile.all ();
 			}, sessionID);
 		}
 
 		public Task<SensorProfile> getSensorProfileByKey (User user, long sensorProfileKey, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				var sensorProfileFetch = SensorProfile.where (SensorProfile.KEY_CARD_SYSTEM_KEY, sensorProfileKey).findFirst ();
 
 				// The local store is checked first and the server is queried only when no profile
@@ -687,7 +687,7 @@ namespace AccessControl
 
 		public Task<IList<SensorProfile>> getSensorProfilesPaging (User user, string filterBuilder, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				// The server call refreshes local storage; the returned list comes from the local
 				// store, not the response.
 				await RestApi.getAllSensorProfile (filterBuilder);
@@ -710,7 +710,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<IList<Reader>> fetchByCardSystemSupportKeypad (long id, User user = null, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				var query = Reader.where (Reader.KEY_CARD_SYSTEM_ID, id).where (Reader.KEY_SUPPORT_KEY_PAD, true);
 				// The user filter is added only when a user is given; without one, every keypad
 				// reader in the card system is returned.
@@ -723,7 +723,7 @@ namespace AccessControl
 
 		public Task<IList<WifiSSIDModel>> getWifiSSID (Reader sensor, ulong sessionID = 0UL, bool runInOneSession = false)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				List<WifiSSIDModel> listWifi = new List<WifiSSIDModel> ();
 
 				if (runInOneSession) {
@@ -751,7 +751,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<IList<WifiProfileModel>> getWifiProfiles (ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				return await WifiProfileModel.findAll ();
 			}, sessionID);
 		}
@@ -764,7 +764,7 @@ namespace AccessControl
 		/// </param>
 		public Task<IList<WifiProfileModel>> getWifiProfilesPaging (string filterPaging, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				// The server call refreshes local storage and the result is read back from the
 				// local store.
 				await RestApi.getAllWifiProfile (filterPaging);
@@ -777,7 +777,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<WifiProfileModel> getWifiProfilesByKey (long wifiProfileKey, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 
 				var wifiProfileFetch = WifiProfileModel.findByKey (wifiProfileKey);
 				return wifiProfileFetch;
@@ -800,7 +800,7 @@ namespace AccessControl
 		/// </summary>
 		public Task<Reader> fetchBySerial (string serialNumber, Reader old, ulong sessionID = 0UL)
 		{
-			return A (async cancellationToken => {
+			return RunInSession (async cancellationToken => {
 				// A reader found by serial wins; otherwise the old reader is looked up or created
 				// from its own data.
 				Reader sensorFetch = Reader.findBySerialNumber (serialNumber);

@@ -15,7 +15,7 @@ namespace AccessControl
         /// </summary>
         public Task<IList<User>> refreshAll(ulong sessionID = 0)
         {
-            return A<IList<User>>(async ct =>
+            return RunInSession<IList<User>>(async ct =>
             {
                 await ManagerRegistry.Users.FetchAll(ct);
                 return _databaseService.getAll<User>(u => !u.IsUniversalUser);
@@ -41,7 +41,7 @@ namespace AccessControl
 
         public Task<bool> terminateDeviceSession(long deviceInfoKey)
         {
-            return A<bool>(async ct =>
+            return RunInSession<bool>(async ct =>
             {
                 await ManagerRegistry.Users.SignOut(deviceInfoKey);
                 return true;
@@ -50,7 +50,7 @@ namespace AccessControl
 
         public Task<User> fetch(Account account, long companyKey, ulong sessionID = 0)
         {
-            return A<User>(ct => ManagerRegistry.Users.Fetch(account, companyKey, ct), sessionID);
+            return RunInSession<User>(ct => ManagerRegistry.Users.Fetch(account, companyKey, ct), sessionID);
         }
 
         public Task<bool> deleteDefaultCompany(User currentUser, long newCompanyId, bool buildingAccessSyncAllLocal = false)
@@ -60,7 +60,7 @@ namespace AccessControl
 
         public Task<User> syncAllData(long accountId, long userID, ulong sessionID = 0, bool throwException = false)
         {
-            return A<User>(ct => ManagerRegistry.Users.SyncAllData(accountId, userID, ct, throwException), sessionID);
+            return RunInSession<User>(ct => ManagerRegistry.Users.SyncAllData(accountId, userID, ct, throwException), sessionID);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace AccessControl
 
         public Task<IList<User>> getAll(Func<User, bool> filter = default )
         {
-            return A<IList<User>>( async ct =>
+            return RunInSession<IList<User>>( async ct =>
             {
                 // Universal users are always excluded from the returned list.
                 return _databaseService.getAll<User>(u => !u.IsUniversalUser && (filter == null || filter(u)));

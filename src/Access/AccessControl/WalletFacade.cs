@@ -101,7 +101,7 @@ namespace AccessControl
         /// </summary>
         public Task<bool> initializeUniversal(ulong sessionID = 0)
         {
-            return A<bool>( async ct =>
+            return RunInSession<bool>( async ct =>
             {
                 var user = UserRepository.instance().getActiveUser();
                 if ( user == null )

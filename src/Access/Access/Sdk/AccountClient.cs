@@ -226,7 +226,7 @@ namespace Access.Sdk {
         public Task<Account> authenticate(Credential cre, ulong sessionID = 0) {
             // This runs through the cancellable session base. sessionID 0 is the default passed
             // when the caller gives none.
-            return this.A<Account>(async (CancellationToken token) => {
+            return this.RunInSession<Account>(async (CancellationToken token) => {
                 return await Platform.ManagerRegistry.Authentication.Authenticate(cre, false, token);
             }, sessionID);
         }
@@ -237,7 +237,7 @@ namespace Access.Sdk {
         /// <returns>The user.</returns>
         /// <param name="user">User.</param>
         public Task<User> setUser(User user, ulong sessionID = 0) {
-            return this.A<User> (async (CancellationToken token) => {
+            return this.RunInSession<User> (async (CancellationToken token) => {
                 return await Platform.ManagerRegistry.Authentication.SetUser(user, false, token);
             }, sessionID);
         }

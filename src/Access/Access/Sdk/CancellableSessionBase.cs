@@ -108,7 +108,7 @@ namespace Access.Sdk
         /// session when it ends; failures are logged and cancellations turn into
         /// TaskCanceledException.
         /// </summary>
-        protected async System.Threading.Tasks.Task<T> A<T>(System.Func<CancellationToken, System.Threading.Tasks.Task<T>> func, ulong sessionID)
+        protected async System.Threading.Tasks.Task<T> RunInSession<T>(System.Func<CancellationToken, System.Threading.Tasks.Task<T>> func, ulong sessionID)
         {
             var token = createTokenIfNotExists(sessionID);
             try
