@@ -127,8 +127,8 @@ namespace Authentication
                 CredentialManager.ReadFlag().SyncCardsAsync(false, false);
                 // Removing before adding keeps one handler per event when Activate is called more
                 // than once.
-                SyncService.L().ReadersChanged -= OnReadersChanged;
-                SyncService.L().ReadersChanged += OnReadersChanged;
+                SyncService.GetReaderManager().ReadersChanged -= OnReadersChanged;
+                SyncService.GetReaderManager().ReadersChanged += OnReadersChanged;
                 IBluetoothLE current = CrossBluetoothLE.Current;
                 current.StateChanged -= OnBluetoothStateChanged;
                 current.StateChanged += OnBluetoothStateChanged;
@@ -162,7 +162,7 @@ namespace Authentication
             string methodName = MethodBase.GetCurrentMethod().Name;
             try
             {
-                SyncService.L().ReadersChanged -= OnReadersChanged;
+                SyncService.GetReaderManager().ReadersChanged -= OnReadersChanged;
                 if (rememberCallback)
                 {
                     rememberedCallback = ReadMode();
@@ -287,7 +287,7 @@ namespace Authentication
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async delegate
             {
-                BuildingAccess access = SyncService.C().Get(credentialId);
+                BuildingAccess access = SyncService.GetBuildingAccessManager().Get(credentialId);
                 if (access == null)
                 {
                     ReportError(SWDKErrorCode.CREDENTIAL_DOESNT_EXIST, callback, methodName);

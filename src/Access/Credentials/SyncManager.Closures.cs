@@ -62,7 +62,7 @@ namespace Credentials {
         private sealed partial class CancellableSyncClosure {
             internal async Task Run() {
                 AccountFilter accountFilter = new AccountFilter();
-                accountFilter.account = await SyncService.K().validateAccountV1(methodName, cancellationToken);
+                accountFilter.account = await SyncService.GetSyncApi().validateAccountV1(methodName, cancellationToken);
                 if (accountFilter.account == null) {
                     manager.ReportError(SWDKErrorCode.NOT_FOUND_ACCOUNT_CONTEXT, callback, methodName);
                     return;
@@ -70,7 +70,7 @@ namespace Credentials {
 
                 CompanyListClosure companyClosure = new CompanyListClosure();
                 companyClosure.accountFilter = accountFilter;
-                companyClosure.companies = await SyncService.K().getAllCompanies(false, true, methodName, cancellationToken);
+                companyClosure.companies = await SyncService.GetSyncApi().getAllCompanies(false, true, methodName, cancellationToken);
                 companyClosure.index = 0;
                 foreach (Company company in companyClosure.companies) {
                     cancellationToken.ThrowIfCancellationRequested();
@@ -94,7 +94,7 @@ namespace Credentials {
         private sealed partial class ContextSyncClosure {
             internal async Task Run() {
                 long userId;
-                User user = long.TryParse(source, out userId) ? await SyncService.M().GetAsync(userId) : SyncService.GetUserManager().GetActiveUser(false);
+                User user = long.TryParse(source, out userId) ? await SyncService.GetUserManager().GetAsync(userId) : SyncService.GetUserManager().GetActiveUser(false);
                 SyncRequest request = new SyncRequest();
                 request.A(key);
                 request.a(true);
@@ -103,7 +103,7 @@ namespace Credentials {
                     request.a(user.ID);
                 }
 
-                MediaFile mediaFile = await SyncService.K().Sync(request, false, label, true, default(CancellationToken));
+                MediaFile mediaFile = await SyncService.GetSyncApi().Sync(request, false, label, true, default(CancellationToken));
                 if (mediaFile == null) {
                     manager.ReportError(SWDKErrorCode.FAIL, callback, methodName);
                     return;
@@ -135,7 +135,7 @@ namespace Credentials {
                 request.a(true);
                 request.A(user.AccountID);
                 request.a(user.ID);
-                MediaFile mediaFile = await SyncService.K().Sync(request, false, label, true, default(CancellationToken));
+                MediaFile mediaFile = await SyncService.GetSyncApi().Sync(request, false, label, true, default(CancellationToken));
                 walletUser.AvatarUrl = mediaFile?.GetFullPath() ?? walletUser.AvatarUrl;
                 manager.ReportErrorWithOptions(walletUser, callback, methodName, true);
             }
@@ -147,7 +147,7 @@ namespace Credentials {
         private sealed partial class StringSyncClosure {
             internal async Task Run() {
                 long userId;
-                User user = long.TryParse(key, out userId) ? await SyncService.M().GetAsync(userId) : null;
+                User user = long.TryParse(key, out userId) ? await SyncService.GetUserManager().GetAsync(userId) : null;
                 if (user == null) {
                     manager.ReportError(SWDKErrorCode.USER_DOESNT_EXIST, callback, methodName);
                     return;

@@ -114,7 +114,7 @@ namespace Credentials {
                 request.a(true);
                 request.A(accessUser.AccountID);
                 request.a(accessUser.ID);
-                MediaFile mediaFile = await SyncService.K().Sync(request, false, accessUser.ID.ToString(), true, default(CancellationToken));
+                MediaFile mediaFile = await SyncService.GetSyncApi().Sync(request, false, accessUser.ID.ToString(), true, default(CancellationToken));
                 // A null media file leaves AvatarUrl unchanged rather than clearing it.
                 walletUser.AvatarUrl = mediaFile?.GetFullPath() ?? walletUser.AvatarUrl;
                 // Uses the closure's own callback, not the manager's current logger.
@@ -163,7 +163,7 @@ namespace Credentials {
                 // The flag is true only when index equals companies.Count, so index must be
                 // advanced past the current company before this runs; with 3 companies it is true
                 // when index is 3.
-                return await SyncService.b().SetUser(companyClosure.accountFilter.account, company, null, companyClosure.index == companyClosure.companies.Count, default(CancellationToken));
+                return await SyncService.GetAuthenticateManager().SetUser(companyClosure.accountFilter.account, company, null, companyClosure.index == companyClosure.companies.Count, default(CancellationToken));
             }
         }
 

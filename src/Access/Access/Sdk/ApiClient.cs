@@ -100,7 +100,7 @@ namespace Access.Sdk
         public void SelectOrganization(string accountId, string organizationId, string otp, bool syncNotification, Action<string> completion) =>
             reply(async () =>
             {
-                var account = SyncService.K().loggedInAccount();
+                var account = SyncService.GetSyncApi().loggedInAccount();
                 if (account == null || account.ID.ToString() != accountId)
                     throw new InvalidOperationException(accountId);
                 return await ManagerRegistry.Authentication.SetUser(account, new Company { ID = Convert.ToInt64(organizationId) }, otp, syncNotification);
@@ -124,7 +124,7 @@ namespace Access.Sdk
             var body = new DataBody();
             try
             {
-                var account = SyncService.K().loggedInAccount();
+                var account = SyncService.GetSyncApi().loggedInAccount();
                 if (account == null)
                     throw new InvalidOperationException(userIdentifier);
                 body.Data = await ManagerRegistry.Authentication.ChangePass(account.ID, oldPassword, newPassword);

@@ -58,7 +58,7 @@ namespace App.Access
         {
             // Returns the first match across card types in store order; null when no format has
             // the ID.
-            foreach (var cardType in await SyncService.F().GetAllAsync())
+            foreach (var cardType in await SyncService.GetCardTypeManager().GetAllAsync())
             {
                 var cardFormat = cardType.CardFormats.Where(c => c.ID == cardFormatId).FirstOrDefault();
                 if (cardFormat != null)

@@ -62,9 +62,9 @@ namespace App.Logging
         /// </summary>
         private async Task CacheAccessesAsync()
         {
-            IList<BuildingAccess> all = await SyncService.C().GetAllAsync();
+            IList<BuildingAccess> all = await SyncService.GetBuildingAccessManager().GetAllAsync();
             for (int index = 0; index < all.Count; ++index)
-                SyncService.C().CacheSet(all[index]);
+                SyncService.GetBuildingAccessManager().CacheSet(all[index]);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace App.Logging
             string hashCode = SecureStorage.GetLoginKey();
             // The SyncAll flag is the inverse of forceRefresh, so a forced refresh passes false
             // there.
-            IList<CardData> sendData = UtilsHelper.ToCardData(await SyncService.C().SyncAll(!forceRefresh, new CancellationToken(), false, useCache));
+            IList<CardData> sendData = UtilsHelper.ToCardData(await SyncService.GetBuildingAccessManager().SyncAll(!forceRefresh, new CancellationToken(), false, useCache));
             // The synced list is stored under the login key so later calls such as
             // UpdateAuthenticateAsync can read it back without another network sync.
             this.WriteSetting(hashCode, sendData);
@@ -112,10 +112,10 @@ namespace App.Logging
             }
             else
                 autoStatus = AutoAuthenticateStatus.Off.ToString();
-            bool sensorConnected = SyncService.L().HasPKIConnected(access.ID);
+            bool sensorConnected = SyncService.GetReaderManager().HasPKIConnected(access.ID);
             string sensorName = string.Empty;
             if (sensorConnected)
-                sensorName = SyncService.L().GetConnectedReader(access.ID);
+                sensorName = SyncService.GetReaderManager().GetConnectedReader(access.ID);
             return new Credential()
             {
                 Id = access.ID.ToString(),
@@ -144,10 +144,10 @@ namespace App.Logging
         private Credential BuildCredential(CardData card)
         {
             // Both image lookups read card.Credential, so a card without a credential throws here.
-            MediaFile frontImage = SyncService.K().GetMediaFile(card.FrontImageUrl, card.Credential.UserID);
-            MediaFile backImage = SyncService.K().GetMediaFile(card.BackImageUrl, card.Credential.UserID);
+            MediaFile frontImage = SyncService.GetSyncApi().GetMediaFile(card.FrontImageUrl, card.Credential.UserID);
+            MediaFile backImage = SyncService.GetSyncApi().GetMediaFile(card.BackImageUrl, card.Credential.UserID);
             BuildingAccess credential = card.Credential;
-            User user = SyncService.M().Get(credential.UserID);
+            User user = SyncService.GetUserManager().Get(credential.UserID);
             return this.BuildCredential(credential, user, frontImage, backImage);
         }
 
@@ -174,8 +174,8 @@ namespace App.Logging
                 {
                     // The sensor session is only disconnected when the range is a single id and
                     // that card has a connected sensor; wider ranges do nothing.
-                    if (startId == endId && SyncService.L().HasPKIConnected(endId))
-                        await SyncService.L().DisconnectHf(AccessEvent.TapOut);
+                    if (startId == endId && SyncService.GetReaderManager().HasPKIConnected(endId))
+                        await SyncService.GetReaderManager().DisconnectHf(AccessEvent.TapOut);
                 }
                 catch (Exception ex)
                 {
@@ -237,7 +237,7 @@ namespace App.Logging
             try
             {
                 await this.CacheAccessesAsync();
-                User user = await SyncService.M().GetAsync(identityId);
+                User user = await SyncService.GetUserManager().GetAsync(identityId);
                 if (user != null)
                 {
                     long companyId = user.CompanyID;
@@ -250,7 +250,7 @@ namespace App.Logging
                         cancellation);
                     // The sensor lookup uses the identity id, not an id from the enrollment
                     // context.
-                    string sensorName = SyncService.L().GetConnectedReader(identityId);
+                    string sensorName = SyncService.GetReaderManager().GetConnectedReader(identityId);
                     // With no connected sensor the result stays null even after an enrollment
                     // attempt, so null does not by itself mean an exception occurred.
                     if (!string.IsNullOrEmpty(sensorName))
@@ -299,7 +299,7 @@ namespace App.Logging
                 return onEvent(this, new com.cyrodor.wallet.sdk.lib.SelfEnrollMessage(new com.cyrodor.wallet.sdk.lib.SelfEnrollEvent(eventName, step)));
             }
 
-            User user = SyncService.M().GetActiveUser(false);
+            User user = SyncService.GetUserManager().GetActiveUser(false);
             SelfEnrollmentContext context = await reader.SelfEnrollAsync(
                 reader.uuid,
                 data?.workflowId ?? reader.Serial,
@@ -346,7 +346,7 @@ namespace App.Logging
             CancellationToken cancellationToken = default(CancellationToken))
         {
             long cardSystemId = reader.CardSystemID;
-            SelfEnrollmentContext context = await SyncService.e().CheckSelfEnroll(cardSystemId, serial, cancellationToken);
+            SelfEnrollmentContext context = await SyncService.GetCardSystemManager().CheckSelfEnroll(cardSystemId, serial, cancellationToken);
             context.CardSystemId = cardSystemId;
             // The server names the company the card system enrols for; without it the user's.
             if (context.CompanyId <= 0)
@@ -357,14 +357,14 @@ namespace App.Logging
                 return context;
             }
 
-            string wiegand = await SyncService.L().GetWiegand(reader, coreUuid, serial, context.AesKey, () => tapCard?.Invoke(), cancellationToken);
+            string wiegand = await SyncService.GetReaderManager().GetWiegand(reader, coreUuid, serial, context.AesKey, () => tapCard?.Invoke(), cancellationToken);
             if (string.IsNullOrEmpty(wiegand))
             {
                 context.StepOnFailed = SelfEnrollStep.TapCard;
                 return context;
             }
 
-            if (!await SyncService.e().CheckWiegand(cardSystemId, wiegand, cancellationToken))
+            if (!await SyncService.GetCardSystemManager().CheckWiegand(cardSystemId, wiegand, cancellationToken))
             {
                 context.StepOnFailed = SelfEnrollStep.VerifyCard;
                 return context;
@@ -377,7 +377,7 @@ namespace App.Logging
                 return context;
             }
 
-            BuildingAccess credential = await SyncService.C().AddSelfEnrollment(SyncService.M().GetActiveUser(false), cardSystemId, serial, wiegand, cancellationToken: cancellationToken);
+            BuildingAccess credential = await SyncService.GetBuildingAccessManager().AddSelfEnrollment(SyncService.GetUserManager().GetActiveUser(false), cardSystemId, serial, wiegand, cancellationToken: cancellationToken);
             if (credential == null)
                 context.StepOnFailed = SelfEnrollStep.UploadingCard;
             return context;

@@ -106,7 +106,7 @@ namespace App.Logging
                 }
 
                 account.ActivateOneTime = activateOneTime;
-                Account activated = await SyncService.b().Active(account, account.Credential, pin);
+                Account activated = await SyncService.GetAuthenticateManager().Active(account, account.Credential, pin);
                 if (activated == null)
                 {
                     ReportError(SWDKErrorCode.ACTIVATION_CODE_IS_INVALID, callback, methodName);
@@ -140,7 +140,7 @@ namespace App.Logging
                 Account account = ReadStoredAccount(accountId);
                 if (account == null)
                 {
-                    Account loggedIn = SyncService.K().loggedInAccount();
+                    Account loggedIn = SyncService.GetSyncApi().loggedInAccount();
                     account = loggedIn != null && loggedIn.ID.ToString() == accountId ? loggedIn : null;
                 }
 
@@ -150,7 +150,7 @@ namespace App.Logging
                     return;
                 }
 
-                User user = await SyncService.b().SetUser(account, new Company { ID = Convert.ToInt64(organizationId) }, otp, syncNotification);
+                User user = await SyncService.GetAuthenticateManager().SetUser(account, new Company { ID = Convert.ToInt64(organizationId) }, otp, syncNotification);
                 if (user == null)
                 {
                     ReportError(SWDKErrorCode.LOGIN_USER_NOT_FOUND, callback, methodName);
@@ -198,7 +198,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async () =>
             {
-                ActivationCheckingResult result = await SyncService.b().ActiveChecking(username, pin);
+                ActivationCheckingResult result = await SyncService.GetAuthenticateManager().ActiveChecking(username, pin);
                 if (result == null)
                 {
                     ReportError(SWDKErrorCode.ACTIVATION_CODE_IS_INVALID, callback, methodName);
@@ -210,7 +210,7 @@ namespace App.Logging
                 user.PhoneNumber = result.Info?.Phone;
                 if (result.IsSupportSSO)
                 {
-                    user.Token = await SyncService.b().BuildSamlURLForActivation(username, pin, result.Info?.CompanyKey ?? -1, relayState);
+                    user.Token = await SyncService.GetAuthenticateManager().BuildSamlURLForActivation(username, pin, result.Info?.CompanyKey ?? -1, relayState);
                 }
 
                 ReportErrorWithOptions(user, callback, methodName, true);
@@ -274,7 +274,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async () =>
             {
-                string url = await SyncService.b().getOAuthSSOReDirectURL(username);
+                string url = await SyncService.GetAuthenticateManager().getOAuthSSOReDirectURL(username);
                 if (url.IsNullOrEmpty())
                 {
                     ReportError(SWDKErrorCode.FAIL, callback, methodName);
@@ -296,7 +296,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async () =>
             {
-                SamlServer server = await SyncService.b().GetSamlServer(username);
+                SamlServer server = await SyncService.GetAuthenticateManager().GetSamlServer(username);
                 if (server == null)
                 {
                     ReportError(SWDKErrorCode.FAIL, callback, methodName);
@@ -324,7 +324,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async () =>
             {
-                bool pending = await SyncService.b().PendingActivation(username);
+                bool pending = await SyncService.GetAuthenticateManager().PendingActivation(username);
                 ReportErrorWithOptions(pending, callback, methodName, true);
             }, callback, methodName, false, false);
         }
@@ -338,19 +338,19 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async () =>
             {
-                if (!captchaKey.IsNullOrEmpty() && !await SyncService.b().VerifyCaptcha(username, Convert.ToInt64(captchaKey), captchaCode))
+                if (!captchaKey.IsNullOrEmpty() && !await SyncService.GetAuthenticateManager().VerifyCaptcha(username, Convert.ToInt64(captchaKey), captchaCode))
                 {
                     ReportError(SWDKErrorCode.CAPTCHA_INVALID, callback, methodName);
                     return;
                 }
 
-                if (!await SyncService.b().Existing(username))
+                if (!await SyncService.GetAuthenticateManager().Existing(username))
                 {
                     ReportError(SWDKErrorCode.USER_DOESNT_EXIST, callback, methodName);
                     return;
                 }
 
-                SsoServerInfo info = await SyncService.b().GetSupportSsoServer(username);
+                SsoServerInfo info = await SyncService.GetAuthenticateManager().GetSupportSsoServer(username);
                 ReportErrorWithOptions(new SdkModels.AuthenticationInfo
                 {
                     IsSupportSaml = info?.serverInfo?.samlRequestPageURL != null,
@@ -429,7 +429,7 @@ namespace App.Logging
                     return;
                 }
 
-                RequestCallResult call = await SyncService.b().GetCallStatus(phoneNumber, callId);
+                RequestCallResult call = await SyncService.GetAuthenticateManager().GetCallStatus(phoneNumber, callId);
                 if (call == null)
                 {
                     ReportError(SWDKErrorCode.FAIL, callback, methodName);

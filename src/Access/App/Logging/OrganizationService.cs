@@ -77,7 +77,7 @@ namespace App.Logging
             IList<Company> list;
             // The cancellationToken argument is not passed on; both server calls always get
             // default(CancellationToken).
-            list = await SyncService.K().getAllCompanies(true, true, StringTable.GetString215(), default(CancellationToken));
+            list = await SyncService.GetSyncApi().getAllCompanies(true, true, StringTable.GetString215(), default(CancellationToken));
             if (list != null && list.Count > 0)
             {
                 // A list that already holds ID -1 is returned unchanged, so the entry is never
@@ -87,7 +87,7 @@ namespace App.Logging
                     return list;
                 }
                 // The -1 entry is added only when account validation returns null.
-                if (await SyncService.K().validateAccountV1(StringTable.GetString215(), default(CancellationToken)) == null)
+                if (await SyncService.GetSyncApi().validateAccountV1(StringTable.GetString215(), default(CancellationToken)) == null)
                 {
                     list.Add(new Company
                     {
@@ -112,7 +112,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod()?.Name;
             RunGuardedAsync(async delegate
             {
-                await SyncService.K().confirmCredentialUsage(readerId, readerIds, StringTable.GetString215());
+                await SyncService.GetSyncApi().confirmCredentialUsage(readerId, readerIds, StringTable.GetString215());
             }, callback, methodName, false, false);
         }
 
@@ -121,7 +121,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async delegate
             {
-                Account account = SyncService.K().loggedInAccount();
+                Account account = SyncService.GetSyncApi().loggedInAccount();
                 // With filterEnabled false every company is kept, including the added -1 entry and
                 // ones still needing acceptance.
                 Func<Company, bool> isVisible = delegate (Company company)
@@ -181,7 +181,7 @@ namespace App.Logging
                 // request if it has a logo.
                 request.A(Convert.ToInt64(companyId));
                 request.A(true);
-                MediaFile file = await SyncService.K().Sync(request, false, StringTable.GetString215(), true, default(CancellationToken));
+                MediaFile file = await SyncService.GetSyncApi().Sync(request, false, StringTable.GetString215(), true, default(CancellationToken));
                 // A failed download keeps the remote URL, so Image holds either a local file path
                 // or the original URL.
                 organization.Image = file != null ? file.GetFullPath() : logoUrl;
@@ -194,7 +194,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async delegate
             {
-                await SyncService.K().confirmCredentialUsage(ReadMode(), payload, forceRefresh, StringTable.GetString215(), callback, isCompleted: true, default(CancellationToken));
+                await SyncService.GetSyncApi().confirmCredentialUsage(ReadMode(), payload, forceRefresh, StringTable.GetString215(), callback, isCompleted: true, default(CancellationToken));
             }, callback, methodName, false, false);
         }
     }

@@ -24,7 +24,7 @@ namespace App.Logging {
 			string methodName = System.Reflection.MethodBase.GetCurrentMethod().Name;
 			RunGuardedAsync(async delegate {
 				System.Collections.Generic.List<com.cyrodor.wallet.sdk.lib.Models.CredentialSystem> credentialSystems = new System.Collections.Generic.List<com.cyrodor.wallet.sdk.lib.Models.CredentialSystem>();
-				System.Collections.Generic.IList<com.cyrodor.Access.Models.CardSystem> cardSystems = await SyncService.e().GetAllAsync();
+				System.Collections.Generic.IList<com.cyrodor.Access.Models.CardSystem> cardSystems = await SyncService.GetCardSystemManager().GetAllAsync();
 				for (int i = 0; i < cardSystems.Count; i++) {
 					com.cyrodor.Access.Models.CardSystem cs = cardSystems[i];
 					// One awaited lookup per card system, so this loop makes N sequential calls. A
@@ -118,7 +118,7 @@ namespace App.Logging {
 			RunGuardedAsync(async delegate {
 				// The null-conditional means a null list from GetAllAsync is reported as null
 				// rather than throwing. Each building system maps Domain to Name.
-				ReportErrorWithOptions(((await SyncService.D().GetAllAsync()))?.Select((com.cyrodor.Access.Models.BuildingSystem bs) => new com.cyrodor.wallet.sdk.lib.Models.IdentitySystem {
+				ReportErrorWithOptions(((await SyncService.GetBuildingSystemManager().GetAllAsync()))?.Select((com.cyrodor.Access.Models.BuildingSystem bs) => new com.cyrodor.wallet.sdk.lib.Models.IdentitySystem {
 					Id = bs.ID.ToString(),
 					Name = bs.Domain
 				}).ToList(), callback, methodName, true);
@@ -129,14 +129,14 @@ namespace App.Logging {
 			RunGuardedAsync(async delegate {
 				// Argument order differs from this method's signature: the service takes accessId,
 				// status, then licenseId.
-				bool licenseStatusAsync = await SyncService.D().UpdateLicenseStatus(accessId, status, licenseId, cancellationToken);
+				bool licenseStatusAsync = await SyncService.GetBuildingSystemManager().UpdateLicenseStatus(accessId, status, licenseId, cancellationToken);
 				ReportErrorWithOptions(licenseStatusAsync, callback, methodName, true);
 			}, callback, methodName, false, false);
 		}
 		public void RetrieveLicenseAgreement(long licenseId, long accessId, System.Action<string> callback, System.Threading.CancellationToken cancellationToken = default) {
 			string methodName = System.Reflection.MethodBase.GetCurrentMethod().Name;
 			RunGuardedAsync(async delegate {
-				com.cyrodor.Access.Models.LicenseAgreement licenseAgreement = await SyncService.D().RetrieveLicenseAgreementForBuildingAccess(licenseId, accessId, cancellationToken);
+				com.cyrodor.Access.Models.LicenseAgreement licenseAgreement = await SyncService.GetBuildingSystemManager().RetrieveLicenseAgreementForBuildingAccess(licenseId, accessId, cancellationToken);
 				ReportErrorWithOptions(licenseAgreement, callback, methodName, true);
 			}, callback, methodName, false, false);
 		}

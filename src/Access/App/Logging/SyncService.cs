@@ -32,39 +32,33 @@ namespace App.Logging
 
         public static BuildingAccessManager GetBuildingAccessManager() => ManagerRegistry.BuildingAccesses;
 
-        public static AuthenticateManager b() => ManagerRegistry.Authentication;
+        public static AuthenticateManager GetAuthenticateManager() => ManagerRegistry.Authentication;
 
-        public static BuildingAccessManager C() => ManagerRegistry.BuildingAccesses;
+        public static BuildingSystemManager GetBuildingSystemManager() => ManagerRegistry.BuildingSystems;
 
-        public static BuildingSystemManager D() => ManagerRegistry.BuildingSystems;
+        public static CardTypeManager GetCardTypeManager() => ManagerRegistry.CardTypes;
 
-        public static CardSystemManager e() => ManagerRegistry.CardSystems;
-
-        public static CardTypeManager F() => ManagerRegistry.CardTypes;
-
-        public static SyncApi K()
+        public static SyncApi GetSyncApi()
         {
             if (api == null)
                 api = new SyncApi();
             return api;
         }
 
-        public static ReaderManager L() => ManagerRegistry.Readers;
+        public static ReaderManager GetReaderManager() => ManagerRegistry.Readers;
 
-        public static UserManager M() => ManagerRegistry.Users;
+        public string GetMD5Password(string password) => GetAuthenticateManager().GetMD5Password(password);
 
-        public string GetMD5Password(string password) => b().GetMD5Password(password);
+        public Task<bool> RequestOTP(string username) => GetAuthenticateManager().RequestOTP(username);
 
-        public Task<bool> RequestOTP(string username) => b().RequestOTP(username);
-
-        public Task<bool> RequestOTP(string username, long index, string captchaKey) => b().RequestOTP(username, index, captchaKey);
+        public Task<bool> RequestOTP(string username, long index, string captchaKey) => GetAuthenticateManager().RequestOTP(username, index, captchaKey);
 
         /// <summary>
         /// A captcha for the user and index; the index of the reply is the captcha's key.
         /// </summary>
         public async Task<CaptchaInfo> GetCaptcha(string username, long index)
         {
-            var captcha = await b().RequestCaptcha(username, index);
+            var captcha = await GetAuthenticateManager().RequestCaptcha(username, index);
             if (captcha == null)
                 return null;
             return new CaptchaInfo { index = captcha.key, status = CaptchaStatus.OK, maskedRequest = username };
@@ -72,21 +66,21 @@ namespace App.Logging
 
         public Task<CaptchaInfo> GetCaptcha() => GetCaptcha(null, -1);
 
-        public Task<Account> GetAccount(Credential credential) => b().Authenticate(credential);
+        public Task<Account> GetAccount(Credential credential) => GetAuthenticateManager().Authenticate(credential);
 
-        public Task<Account> GetAccount(string email, string ssoToken) => b().Authenticate(new OAuthCredential(email, ssoToken));
+        public Task<Account> GetAccount(string email, string ssoToken) => GetAuthenticateManager().Authenticate(new OAuthCredential(email, ssoToken));
 
         /// <summary>
         /// Checks the captcha first; a wrong one gives no account.
         /// </summary>
         public async Task<Account> GetAccount(string email, string ssoToken, string captchaKey, long index)
         {
-            if (!await b().VerifyCaptcha(email, index, captchaKey))
+            if (!await GetAuthenticateManager().VerifyCaptcha(email, index, captchaKey))
                 return null;
             return await GetAccount(email, ssoToken);
         }
 
-        public Task<PasswordValidationStatus> ValidatePasswordPolicy(string password, string username) => b().ValidatePasswordPolicy(username, password);
+        public Task<PasswordValidationStatus> ValidatePasswordPolicy(string password, string username) => GetAuthenticateManager().ValidatePasswordPolicy(username, password);
     }
 
     public enum CaptchaStatus
