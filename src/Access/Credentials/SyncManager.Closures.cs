@@ -96,11 +96,11 @@ namespace Credentials {
                 long userId;
                 User user = long.TryParse(source, out userId) ? await SyncService.GetUserManager().GetAsync(userId) : SyncService.GetUserManager().GetActiveUser(false);
                 SyncRequest request = new SyncRequest();
-                request.A(key);
-                request.a(true);
+                request.SetFileName(key);
+                request.SetUseLocal(true);
                 if (user != null) {
-                    request.A(user.AccountID);
-                    request.a(user.ID);
+                    request.SetAccountId(user.AccountID);
+                    request.SetUserId(user.ID);
                 }
 
                 MediaFile mediaFile = await SyncService.GetSyncApi().Sync(request, false, label, true, default(CancellationToken));
@@ -131,10 +131,10 @@ namespace Credentials {
 
                 WalletModels.User walletUser = ToWalletUser(user);
                 SyncRequest request = new SyncRequest();
-                request.A(user.AvatarUrl);
-                request.a(true);
-                request.A(user.AccountID);
-                request.a(user.ID);
+                request.SetFileName(user.AvatarUrl);
+                request.SetUseLocal(true);
+                request.SetAccountId(user.AccountID);
+                request.SetUserId(user.ID);
                 MediaFile mediaFile = await SyncService.GetSyncApi().Sync(request, false, label, true, default(CancellationToken));
                 walletUser.AvatarUrl = mediaFile?.GetFullPath() ?? walletUser.AvatarUrl;
                 manager.ReportErrorWithOptions(walletUser, callback, methodName, true);

@@ -110,10 +110,10 @@ namespace Credentials {
 
             internal async Task Run() {
                 SyncRequest request = new SyncRequest();
-                request.A(accessUser.AvatarUrl);
-                request.a(true);
-                request.A(accessUser.AccountID);
-                request.a(accessUser.ID);
+                request.SetFileName(accessUser.AvatarUrl);
+                request.SetUseLocal(true);
+                request.SetAccountId(accessUser.AccountID);
+                request.SetUserId(accessUser.ID);
                 MediaFile mediaFile = await SyncService.GetSyncApi().Sync(request, false, accessUser.ID.ToString(), true, default(CancellationToken));
                 // A null media file leaves AvatarUrl unchanged rather than clearing it.
                 walletUser.AvatarUrl = mediaFile?.GetFullPath() ?? walletUser.AvatarUrl;

@@ -175,12 +175,12 @@ namespace App.Logging
             RunGuardedAsync(async delegate
             {
                 SyncRequest request = new SyncRequest();
-                request.A(logoUrl);
-                request.a(true);
+                request.SetFileName(logoUrl);
+                request.SetUseLocal(true);
                 // Convert.ToInt64 accepts negative IDs, so the -100 placeholder can reach this
                 // request if it has a logo.
-                request.A(Convert.ToInt64(companyId));
-                request.A(true);
+                request.SetAccountId(Convert.ToInt64(companyId));
+                request.SetIsLogo(true);
                 MediaFile file = await SyncService.GetSyncApi().Sync(request, false, StringTable.GetString215(), true, default(CancellationToken));
                 // A failed download keeps the remote URL, so Image holds either a local file path
                 // or the original URL.

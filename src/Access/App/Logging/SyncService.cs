@@ -113,15 +113,15 @@ namespace App.Logging
         public bool UseLocal { get; private set; }
         public bool IsLogo { get; private set; }
 
-        public void A(string fileName) => FileName = fileName;
+        public void SetFileName(string fileName) => FileName = fileName;
 
-        public void A(long accountId) => AccountId = accountId;
+        public void SetAccountId(long accountId) => AccountId = accountId;
 
-        public void a(long userId) => UserId = userId;
+        public void SetUserId(long userId) => UserId = userId;
 
-        public void a(bool useLocal) => UseLocal = useLocal;
+        public void SetUseLocal(bool useLocal) => UseLocal = useLocal;
 
-        public void A(bool isLogo) => IsLogo = isLogo;
+        public void SetIsLogo(bool isLogo) => IsLogo = isLogo;
     }
 
     /// <summary>
