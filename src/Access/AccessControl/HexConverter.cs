@@ -52,16 +52,6 @@ namespace AccessControl
             return Classes.ToHex(value);
         }
 
-        public static string A(byte[] bytes)
-        {
-            return Classes.EncodeHex(bytes);
-        }
-
-        public static byte[] A(string hex)
-        {
-            return Classes.DecodeHex(hex);
-        }
-
         public static byte[] HexToByteArray(string hex)
         {
             return Classes.DecodeHex(hex);

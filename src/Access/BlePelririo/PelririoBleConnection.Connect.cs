@@ -488,7 +488,7 @@ namespace BlePelririo
                 stopwatchTimeWrite.Start();
             }
 
-            this.Trace($"[WriteAsync] -> array: {HexConverter.A(data)}");
+            this.Trace($"[WriteAsync] -> array: {HexConverter.ToHex(data)}");
             try
             {
                 var result = false;

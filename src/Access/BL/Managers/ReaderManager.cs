@@ -1172,9 +1172,9 @@ namespace com.cyrodor.Access.BL.Managers
         {
             // Only the read command and the encrypt data are passed through. The -1 and "-1"
             // arguments leave the other manufacture fields unset.
-            SerialParser responseData = await generateManufacture(-1, HexConverter.A(readCommand), -1,
-                "-1", "-1", "-1", true, HexConverter.A(encrypt));
-            return HexConverter.A(responseData.ReadData);
+            SerialParser responseData = await generateManufacture(-1, HexConverter.ToHex(readCommand), -1,
+                "-1", "-1", "-1", true, HexConverter.ToHex(encrypt));
+            return HexConverter.HexToByteArray(responseData.ReadData);
         }
         #endregion
 

@@ -66,7 +66,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller
         private static byte[] build(int requestType, int commandType, string dataHex)
         {
             var hex = HexConverter.ToHex((sbyte)requestType) + HexConverter.ToHex((ushort)commandType) + (dataHex ?? string.Empty);
-            return HexConverter.A(hex);
+            return HexConverter.HexToByteArray(hex);
         }
     }
 }
