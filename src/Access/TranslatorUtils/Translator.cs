@@ -68,14 +68,6 @@ namespace com.cyrodor.Access.TranslatorUtils
             return Translate(key);
         }
 
-        /// <summary>
-        /// The key's text in the current language (Translate).
-        /// </summary>
-        public static string M(string key)
-        {
-            return Translate(key);
-        }
-
         public static bool HasKey(string key)
         {
             // HasKey must normalise a key exactly as doTranslate does, or the two disagree on

@@ -367,7 +367,7 @@ namespace com.cyrodor.Access.UI.Pages
                     }
                     else
                     {
-                        new ExceptionHandle().Handle(caller: this, exception: new BlockLogicException(Translator.M("ACCOUNT_NOT_SUPPORT_YET")));
+                        new ExceptionHandle().Handle(caller: this, exception: new BlockLogicException(Translator.Translate("ACCOUNT_NOT_SUPPORT_YET")));
                     }
 
                 }
