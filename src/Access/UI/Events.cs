@@ -7,7 +7,7 @@ using B = AccessUtilities;
 
 namespace com.cyrodor.Access.UI
 {
-    using A = com.cyrodor.wallet.sdk.lib.ThreadUtils;
+    using ThreadUtils = com.cyrodor.wallet.sdk.lib.ThreadUtils;
     public static class Events
     {
         private static void afterBound(string title)
@@ -15,7 +15,7 @@ namespace com.cyrodor.Access.UI
             // A null or empty title means beforeBound showed no loading message, so there is
             // nothing to hide.
             if (!title.IsNullOrEmpty())
-                A.H(async () =>
+                ThreadUtils.RunOnMainThread(async () =>
                 {
                     await Loading.Hide();
                 }, null);
@@ -37,7 +37,7 @@ namespace com.cyrodor.Access.UI
             // Only a non-empty title shows a loading message. isTranslate is passed through to
             // Loading.Show.
             if (!title.IsNullOrEmpty())
-                A.H(async () =>
+                ThreadUtils.RunOnMainThread(async () =>
                 {
                     await Loading.Show(title, isTranslate);
                 }, null);
@@ -51,7 +51,7 @@ namespace com.cyrodor.Access.UI
         {
             sender.IsEnabled = false;
             if (!title.IsNullOrEmpty())
-                A.H(async () =>
+                ThreadUtils.RunOnMainThread(async () =>
                 {
                     await Loading.Show(title, isTranslate);
                 }, null);

@@ -145,7 +145,7 @@ namespace com.cyrodor.Access.UI.Pages
             if (!iBatteryWarningShowing && !ApplicationService.TestModeEnabled() && checkBattery)
             {
                 var listener = ListenerRegistry.GetListener();
-                ThreadUtils.H(async () =>
+                ThreadUtils.RunOnMainThread(async () =>
                 {
                     try
                     {
@@ -467,7 +467,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         protected virtual async Task doAppearing()
         {
-            ThreadUtils.H(async () =>
+            ThreadUtils.RunOnMainThread(async () =>
             {
                 CheckBattery(SessionState.GetInstance().UsingReader);
 

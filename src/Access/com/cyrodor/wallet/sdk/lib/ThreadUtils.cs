@@ -13,7 +13,7 @@ namespace com.cyrodor.wallet.sdk.lib
         /// Starts the action on the main thread and returns at once; a failure goes to the
         /// listener when one is given.
         /// </summary>
-        public static void H(Func<Task> action, AccessUtilities.IExceptionListener listener)
+        public static void RunOnMainThread(Func<Task> action, AccessUtilities.IExceptionListener listener)
         {
             Device.BeginInvokeOnMainThread(async () =>
             {
