@@ -33,7 +33,7 @@ namespace AccessUtilities
             bool isForceSync = true,
             CancellationToken cancellationToken = default)
         {
-            var sep = com.cyrodor.Access.Server.Server.S;
+            var sep = com.cyrodor.Access.Server.Server.Instance;
             var api = sep.Call("wallet_v2");
             var credentialSystemIDs = settings.Select(setting => setting.BuildingSystemKey).ToArray();
             var req = new GetSettingRequest()

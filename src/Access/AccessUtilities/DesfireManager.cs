@@ -331,7 +331,7 @@ namespace AccessUtilities
             DateTime checkTime,
             CancellationToken cancellationToken)
         {
-            var response = await com.cyrodor.Access.Server.Server.S.Call("wallet_v2")
+            var response = await com.cyrodor.Access.Server.Server.Instance.Call("wallet_v2")
                 .GetDataByMobileVersion(
                     new DesfireDataRequest
                     {

@@ -30,7 +30,7 @@ namespace com.cyrodor.Access.Helper
     /// </summary>
     public class LocalReaderManager
     {
-        public static LocalReaderManager A { get; } = new LocalReaderManager();
+        public static LocalReaderManager Instance { get; } = new LocalReaderManager();
 
         public async Task TransportAsync(TransportModel model)
         {

@@ -18,7 +18,7 @@ namespace com.cyrodor.Access.Helper
     /// </summary>
     public class PelririoCommander
     {
-        public static PelririoCommander A { get; } = new PelririoCommander();
+        public static PelririoCommander Instance { get; } = new PelririoCommander();
 
         /// <summary>
         /// The script each page-level request stands for; a type not listed is a script already.

@@ -20,7 +20,7 @@ namespace com.cyrodor.Access.Server
     /// </summary>
     public class Server
     {
-        public static Server S { get; } = new Server();
+        public static Server Instance { get; } = new Server();
 
         public ServerApi Call(string api)
         {

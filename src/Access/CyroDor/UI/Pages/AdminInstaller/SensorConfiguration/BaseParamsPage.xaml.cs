@@ -385,7 +385,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
                 // The timestamp is set before the write so the value sent to the sensor and the
                 // one transported afterwards are the same.
                 iReader.LastUpdatedOn = DateTime.UtcNow;
-                ret = await PelririoCommander.A.WriteConfigAsync(iReader, configType, onConfigStateHandle,
+                ret = await PelririoCommander.Instance.WriteConfigAsync(iReader, configType, onConfigStateHandle,
                     timeout: Conf.Const.READER_CONFIG_TIMEOUT);
 
                 var timesForAllLogsConfig = Core.SensorDebugLog.OneCommandDataLogs.Count() -
@@ -394,7 +394,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration
 
                 // The configured reader is transported after the write. Metering is on only when
                 // the API URL contains "live".
-                await LocalReaderManager.A.TransportAsync(new TransportModel
+                await LocalReaderManager.Instance.TransportAsync(new TransportModel
                 {
                     type = TransportType.Reader,
                     reader = iReader,
