@@ -8,7 +8,7 @@ namespace App.Auth
         /// <summary>
         /// The "not given" value of the optional GenerateManufacture arguments.
         /// </summary>
-        public const string F = "-1";
+        public const string NotGiven = "-1";
         public const string equal = "=";
         public const string dot = ".";
 

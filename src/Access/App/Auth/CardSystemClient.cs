@@ -133,10 +133,10 @@ namespace App.Auth
             // and every later part is concatenated onto it without any escaping of the values.
             url += ApiKeys.equal + EndPointKeys.MANUFLIST;
 
-            // Each optional part is skipped when its value equals ApiKeys.F, so callers pass that
+            // Each optional part is skipped when its value equals ApiKeys.NotGiven, so callers pass that
             // value to leave a part out of the URL. The defaults of "-1" are appended unless they
-            // match ApiKeys.F.
-            if (command != ApiKeys.F)
+            // match ApiKeys.NotGiven.
+            if (command != ApiKeys.NotGiven)
             {
                 // In read mode the command is sent as a named query parameter; otherwise it is
                 // joined to the list segment with ApiKeys.dot, so the same command value yields
@@ -144,15 +144,15 @@ namespace App.Auth
                 var separateSymbol = isRead ? "&" + ApiKeys.card_system_generate_command + ApiKeys.equal : ApiKeys.dot;
                 url = url + separateSymbol + command;
             }
-            if (serial != ApiKeys.F)
+            if (serial != ApiKeys.NotGiven)
                 url = url + ApiKeys.card_system_generate_serial + serial;
-            if (txpower != ApiKeys.F)
+            if (txpower != ApiKeys.NotGiven)
                 url = url + ApiKeys.card_system_generate_txpower + txpower;
-            if (doorName != ApiKeys.F)
+            if (doorName != ApiKeys.NotGiven)
                 url = url + ApiKeys.card_system_generate_doorname + doorName;
-            if (pelririoKey != ApiKeys.F)
+            if (pelririoKey != ApiKeys.NotGiven)
                 url = url + "&pelririoKey=" + pelririoKey;
-            if (encryptData != ApiKeys.F)
+            if (encryptData != ApiKeys.NotGiven)
                 url = url + "&encryptData=" + encryptData;
 
             var token = await getToken(accountID, userID, ApiKeys.TOKEN, url);
