@@ -138,7 +138,7 @@ namespace Access.Tests
                 access.Custom = new BuildingAccessCustom { EnabledChangeStatus = changeable, AutoStatus = stored };
             }
 
-            var credential = CredentialManager.ReadFlag().BuildCredential(access, new User { UserName = "ann" });
+            var credential = CredentialManager.GetInstance().BuildCredential(access, new User { UserName = "ann" });
 
             Assert.Equal(expected, credential.AutoAuthenticate);
             Assert.Equal(expectedChangeable, credential.AutoAuthenticateChangeable);
@@ -149,8 +149,8 @@ namespace Access.Tests
         {
             var user = new User { UserName = "ann", Company = new Company { Name = "Acme" } };
 
-            var unnamed = CredentialManager.ReadFlag().BuildCredential(new BuildingAccess { ID = 602 }, user);
-            var named = CredentialManager.ReadFlag().BuildCredential(new BuildingAccess { ID = 603, Name = "Badge" }, user);
+            var unnamed = CredentialManager.GetInstance().BuildCredential(new BuildingAccess { ID = 602 }, user);
+            var named = CredentialManager.GetInstance().BuildCredential(new BuildingAccess { ID = 603, Name = "Badge" }, user);
 
             Assert.Equal("ann", unnamed.UserIdentifier);
             Assert.Equal("Badge", named.UserIdentifier);
@@ -167,7 +167,7 @@ namespace Access.Tests
         {
             var access = new BuildingAccess { ID = 604, LicenseAgreementStatus = status };
 
-            Assert.Equal(expected, CredentialManager.ReadFlag().BuildCredential(access, null).LicenseStatus);
+            Assert.Equal(expected, CredentialManager.GetInstance().BuildCredential(access, null).LicenseStatus);
         }
 
         // ---- LoginManager: its replies to the SDK ----
@@ -183,8 +183,8 @@ namespace Access.Tests
         [Fact]
         public async Task AOneTimeCodeLoginIsAcceptedAndResumingWithoutACaptchaIsRefused()
         {
-            JObject accepted = await Reply(callback => LoginManager.ReadMode().LoginWithUsername("ann@cyrodor.test", callback));
-            JObject refused = await Reply(callback => LoginManager.ReadMode().TryResumeSession("bob@cyrodor.test", callback));
+            JObject accepted = await Reply(callback => LoginManager.GetInstance().LoginWithUsername("ann@cyrodor.test", callback));
+            JObject refused = await Reply(callback => LoginManager.GetInstance().TryResumeSession("bob@cyrodor.test", callback));
 
             Assert.Equal("1", (string)accepted["Error"]["Code"]);
             Assert.Equal("2", (string)refused["Error"]["Code"]);
@@ -215,7 +215,7 @@ namespace Access.Tests
             {
                 Configuration.Get().ServerUrl = server;
 
-                JObject reply = await Reply(callback => LoginManager.ReadMode().RequestAccountByCompany("carl@cyrodor.test", "session-token", null, -1, callback));
+                JObject reply = await Reply(callback => LoginManager.GetInstance().RequestAccountByCompany("carl@cyrodor.test", "session-token", null, -1, callback));
 
                 // The account token is asked for the OAuth user name at this device.
                 lock (received) Assert.Equal("GET /accounts/carl@cyrodor.test:oa:." + Configuration.Get().DeviceID + "/token", Assert.Single(received));
@@ -236,8 +236,8 @@ namespace Access.Tests
         [Fact]
         public async Task TheOrganisationListAndTheInvitationAnswerComeBackToTheCaller()
         {
-            JObject list = await Reply(callback => OrganizationService.ReadFlag().LoadCompanies("5", callback, false));
-            JObject answer = await Reply(callback => OrganizationService.ReadFlag().UpdateCompany("5", "7", true, callback));
+            JObject list = await Reply(callback => OrganizationService.GetInstance().LoadCompanies("5", callback, false));
+            JObject answer = await Reply(callback => OrganizationService.GetInstance().UpdateCompany("5", "7", true, callback));
 
             Assert.Equal("-100", (string)Assert.Single(list["Data"])["Id"]);
             Assert.False((bool)answer["Data"]);

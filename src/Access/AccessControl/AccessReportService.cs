@@ -22,7 +22,7 @@ namespace AccessControl
         private static AccessReportService instanceInstance;
 
         private readonly IIdentityStore Database = DatabaseImpl.instance();
-        private readonly App.Logging.AccessHistorySync API = App.Logging.AccessHistorySync.ReadMode();
+        private readonly App.Logging.AccessHistorySync API = App.Logging.AccessHistorySync.GetInstance();
         public static IAccessReportService instance()
         {
             return instanceInstance ?? (instanceInstance = new AccessReportService());

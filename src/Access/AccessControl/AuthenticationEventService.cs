@@ -31,7 +31,7 @@ namespace AccessControl
         {
             return instanceInstance ?? (instanceInstance = new AuthenticationEventService());
         }
-        readonly Authentication.AuthenticationHandler receiverImpl = Authentication.AuthenticationHandler.ReadMode();
+        readonly Authentication.AuthenticationHandler receiverImpl = Authentication.AuthenticationHandler.GetInstance();
         public void registerAuthenticationEvent(Action<AuthenticationResult> onResult)
         {
             ((IAuthenticationSource)receiverImpl).SetAuthenticationListener(dataEnc =>

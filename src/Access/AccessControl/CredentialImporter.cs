@@ -13,7 +13,7 @@ namespace AccessControl
         public void trustedIssuerInitialize(string trustedIssuerData, string applicationUUID,
             Action<ErrorDetail> completion = null)
         {
-            Credentials.CredentialManager.ReadMode().SyncIfChanged(applicationUUID, trustedIssuerData,
+            Credentials.CredentialManager.GetInstance().SyncIfChanged(applicationUUID, trustedIssuerData,
                 json => completion?.Invoke(JsonParser.parseError(json)));
         }
 
@@ -22,7 +22,7 @@ namespace AccessControl
         /// </summary>
         public void listImportedCredentials(Action<Credential[], ErrorDetail> completion = null)
         {
-            Credentials.CredentialManager.ReadMode().RequestRefresh(json =>
+            Credentials.CredentialManager.GetInstance().RequestRefresh(json =>
             {
                 if (json != null && json.TrimStart().StartsWith("["))
                 {
@@ -37,7 +37,7 @@ namespace AccessControl
 
         public void validateAndImportCredential(string credentialData, Action<Credential, ErrorDetail> completion = null)
         {
-            Credentials.CredentialManager.ReadMode().RequestCredential(credentialData, json =>
+            Credentials.CredentialManager.GetInstance().RequestCredential(credentialData, json =>
             {
                 var (credential, error) = JsonParser.parseData<Credential>(json);
                 completion?.Invoke(credential, error);

@@ -27,7 +27,7 @@ namespace AccessControl
         /// </summary>
         private static CredentialService2 instanceInstance;
         private readonly IIdentityStore Database = DatabaseImpl.instance();
-        readonly Authentication.ProximityMonitor receiverImpl = Authentication.ProximityMonitor.ReadFlag();
+        readonly Authentication.ProximityMonitor receiverImpl = Authentication.ProximityMonitor.GetInstance();
         public static IScanningService instance()
         {
             return instanceInstance ?? (instanceInstance = new CredentialService2());

@@ -15,7 +15,7 @@ namespace AccessControl
     {
         private static OrganizationService instanceInstance;
 
-        private readonly App.Logging.OrganizationService API = App.Logging.OrganizationService.ReadFlag();
+        private readonly App.Logging.OrganizationService API = App.Logging.OrganizationService.GetInstance();
         /// <summary>
         /// Holds the last fetched list and is replaced on every getOrganizations reply, even when
         /// that reply carries an error.

@@ -80,13 +80,13 @@ namespace AccessControl
 
         public Task<SWDKErrorCode> EnableAutoAuthentication(long credentialId, bool enabled)
         {
-            return App.Logging.CredentialManager.ReadFlag().UpdateAuthenticateAsync(credentialId, enabled);
+            return App.Logging.CredentialManager.GetInstance().UpdateAuthenticateAsync(credentialId, enabled);
         }
 
         public Task<SelfEnrollInfo> Enroll(Reader reader, string coreUuid, string sensorSerialNumber, long cardSystemId,
             Func<SelfEnrollStep, Task<bool>> stepAction, CancellationToken cancellationToken)
         {
-            return App.Logging.CredentialManager.ReadFlag().EnrollSelfAsync(reader, coreUuid, sensorSerialNumber, cardSystemId, stepAction, cancellationToken);
+            return App.Logging.CredentialManager.GetInstance().EnrollSelfAsync(reader, coreUuid, sensorSerialNumber, cardSystemId, stepAction, cancellationToken);
         }
 
         public Task<BuildingAccess> SyncData(User user, BuildingAccess ba)

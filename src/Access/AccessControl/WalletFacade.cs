@@ -87,7 +87,7 @@ namespace AccessControl
                 return false;
             }
 
-            App.Logging.UserSignoutService.ReadFlag().AddUserSignout( user.AccountID );
+            App.Logging.UserSignoutService.GetInstance().AddUserSignout( user.AccountID );
             if ( restartApp != null )
             {
                 return await restartApp();

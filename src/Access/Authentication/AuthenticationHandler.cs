@@ -5,7 +5,7 @@ namespace Authentication {
 		private AuthenticationHandler() {
 			scopeName = GetType().Name;
 		}
-		public static AuthenticationHandler ReadMode() {
+		public static AuthenticationHandler GetInstance() {
 			if (instance == null) {
 				instance = new AuthenticationHandler();
 			}

@@ -62,7 +62,7 @@ namespace Authentication
             scopeName = GetType().Name;
         }
 
-        public static ProximityMonitor ReadFlag()
+        public static ProximityMonitor GetInstance()
         {
             if (instance == null)
             {
@@ -89,7 +89,7 @@ namespace Authentication
                     ReportError(SWDKErrorCode.FAIL, callback, methodName);
                 });
                 // Runs only after InitializeSDK has finished.
-                await CredentialManager.ReadFlag().UseSWDK();
+                await CredentialManager.GetInstance().UseSWDK();
             };
         }
 
@@ -124,7 +124,7 @@ namespace Authentication
             {
                 // This call is not awaited, so card sync can still be running when the handlers
                 // are attached.
-                CredentialManager.ReadFlag().SyncCardsAsync(false, false);
+                CredentialManager.GetInstance().SyncCardsAsync(false, false);
                 // Removing before adding keeps one handler per event when Activate is called more
                 // than once.
                 SyncService.GetReaderManager().ReadersChanged -= OnReadersChanged;

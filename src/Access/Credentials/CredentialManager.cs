@@ -75,7 +75,7 @@ namespace Credentials
         /// Get SingleTon Object.
         /// </summary>
         /// <returns>CredentialManager Object.</returns>
-        public static new CredentialManager ReadMode()
+        public static CredentialManager GetInstance()
         {
             // The lazy creation has no lock, so concurrent first calls can create separate
             // instances, each with its own semaphore.
@@ -189,7 +189,7 @@ namespace Credentials
             {
                 // The request runs only from the refresh callback, whatever that result is. The
                 // return keeps it from also running directly.
-                App.Logging.CredentialManager.ReadFlag().SyncWithCallback(true, async result =>
+                App.Logging.CredentialManager.GetInstance().SyncWithCallback(true, async result =>
                 {
                     await this.ExecuteAsync(key, payload, callback);
                 });
@@ -219,7 +219,7 @@ namespace Credentials
             String methodName = MethodInfo.GetCurrentMethod().Name;
 
             // The first argument is fixed to false for every refresh requested here.
-            App.Logging.CredentialManager.ReadFlag().SyncWithCallback(false, result =>
+            App.Logging.CredentialManager.GetInstance().SyncWithCallback(false, result =>
             {
                 // Run Normal Callback.
                 this.Log(methodName + StringTable.GetString180() + result);
@@ -340,7 +340,7 @@ namespace Credentials
                                     await SyncService.GetBuildingAccessManager().Set(buildingAccess);
 
                                     // Sent Back Result.
-                                    Models.Credential result = App.Logging.CredentialManager.ReadFlag().BuildCredential(
+                                    Models.Credential result = App.Logging.CredentialManager.GetInstance().BuildCredential(
                                         buildingAccess,
                                         user
                                     );

@@ -24,7 +24,7 @@ namespace Credentials {
         }
 
         /// <summary>
-        /// Private so ReadFlag is the only way to get an instance; scopeName takes the runtime type
+        /// Private so GetInstance is the only way to get an instance; scopeName takes the runtime type
         /// name.
         /// </summary>
         private SyncManager () {
@@ -35,7 +35,7 @@ namespace Credentials {
         /// Gets the singleton instance
         /// </summary>
         /// <returns></returns>
-        public static SyncManager ReadFlag() {
+        public static SyncManager GetInstance() {
             if (instance == null) {
                 instance = new SyncManager ();
             }

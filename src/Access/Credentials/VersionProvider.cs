@@ -18,7 +18,7 @@ namespace Credentials
         /// The null check is not synchronized, so two threads calling at once can each build an
         /// instance.
         /// </summary>
-        public static VersionProvider ReadMode()
+        public static VersionProvider GetInstance()
         {
             if (instance == null)
             {

@@ -36,13 +36,13 @@ namespace Access.Sdk
         }
 
         // sign-in
-        public void AuthenticateWithEmail(string email, string password, Action<string> completion) => LoginManager.ReadMode().LoginWithPassword(email, password, completion);
+        public void AuthenticateWithEmail(string email, string password, Action<string> completion) => LoginManager.GetInstance().LoginWithPassword(email, password, completion);
 
-        public void AuthenticateWithGoogleOauthToken(string email, string googleToken, Action<string> completion) => LoginManager.ReadMode().LoginWithGoogle(email, googleToken, completion);
+        public void AuthenticateWithGoogleOauthToken(string email, string googleToken, Action<string> completion) => LoginManager.GetInstance().LoginWithGoogle(email, googleToken, completion);
 
-        public void AuthenticateWithOAuthToken(string email, string token, Action<string> completion) => LoginManager.ReadMode().LoginWithOAuth(email, token, completion);
+        public void AuthenticateWithOAuthToken(string email, string token, Action<string> completion) => LoginManager.GetInstance().LoginWithOAuth(email, token, completion);
 
-        public void VerifyOtp(string phoneNumber, string otpCode, Action<string> completion) => LoginManager.ReadMode().LoginWithOtp(phoneNumber, otpCode, completion);
+        public void VerifyOtp(string phoneNumber, string otpCode, Action<string> completion) => LoginManager.GetInstance().LoginWithOtp(phoneNumber, otpCode, completion);
 
         public void AuthenticateWithSaml(string email, string pin, string relayState, Action<string> completion) =>
             reply(() => ManagerRegistry.Authentication.BuildSamlURLForLogin(email, -1, relayState), completion);

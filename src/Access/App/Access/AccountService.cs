@@ -20,7 +20,7 @@ namespace App.Access
             this.scopeName = GetType().Name;
         }
 
-        public static new AccountService ReadMode()
+        public static AccountService GetInstance()
         {
             if (instance == null)
                 instance = new AccountService();
@@ -37,7 +37,7 @@ namespace App.Access
             var taskCompletionSource = new TaskCompletionSource<string>();
             bool resultSent = false;
 
-            CredentialManager.ReadFlag().SyncWithCallback(syncht, (stateResults) =>
+            CredentialManager.GetInstance().SyncWithCallback(syncht, (stateResults) =>
             {
                 if (!resultSent)
                 {
@@ -64,7 +64,7 @@ namespace App.Access
             bool resultSent = false;
 
             // Blocks with no timeout of its own; timeOut is only handed to the credential sync.
-            CredentialManager.ReadFlag().SyncRangeWithCallback(timeOut, -1L, (stateResults) =>
+            CredentialManager.GetInstance().SyncRangeWithCallback(timeOut, -1L, (stateResults) =>
             {
                 if (!resultSent)
                 {
@@ -90,7 +90,7 @@ namespace App.Access
             var taskCompletionSource = new TaskCompletionSource<int>();
             bool resultSent = false;
 
-            CredentialManager.ReadFlag().SyncReaderWithCallback(timeOut, syncht, (stateResults) =>
+            CredentialManager.GetInstance().SyncReaderWithCallback(timeOut, syncht, (stateResults) =>
             {
                 if (!resultSent)
                 {

@@ -27,7 +27,7 @@ namespace App.Access
             this.scopeName = GetType().Name;
         }
 
-        public static new AuthenticationService ReadMode()
+        public static AuthenticationService GetInstance()
         {
             if (instance == null)
                 instance = new AuthenticationService();
@@ -39,7 +39,7 @@ namespace App.Access
         public new bool ReadFlag()
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
-            bool result = ProximityMonitor.ReadFlag().IsEnabled();
+            bool result = ProximityMonitor.GetInstance().IsEnabled();
             Log(String.Format(StringTable.GetString137(), methodName, result));
             return result;
         }
@@ -54,7 +54,7 @@ namespace App.Access
 
             var taskCompletionSource = new TaskCompletionSource<string>();
             bool resultSent = false;
-            ProximityMonitor.ReadFlag().Start(syncht, (stateResults) =>
+            ProximityMonitor.GetInstance().Start(syncht, (stateResults) =>
             {
                 if (!resultSent)
                 {
@@ -84,7 +84,7 @@ namespace App.Access
                 bool resultSent = false;
                 // The call blocks until RefreshAccess calls back; the completion log includes the
                 // reply text.
-                ProximityMonitor.ReadFlag().RefreshAccess(timeOut, (stateResults) =>
+                ProximityMonitor.GetInstance().RefreshAccess(timeOut, (stateResults) =>
                 {
                     if (!resultSent)
                     {

@@ -115,7 +115,7 @@ namespace App.Access
             scopeName = GetType().Name;
         }
 
-        public static AccessService ReadMode()
+        public static AccessService GetInstance()
         {
             // Same unlocked lazy creation as the exception handler; there is only one instance per
             // process once assigned.

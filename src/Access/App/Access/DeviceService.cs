@@ -19,7 +19,7 @@ namespace App.Access
             this.scopeName = GetType().Name;
         }
 
-        public static new DeviceService ReadMode()
+        public static DeviceService GetInstance()
         {
             if (instance == null)
                 instance = new DeviceService();
@@ -39,7 +39,7 @@ namespace App.Access
 
             var taskCompletionSource = new TaskCompletionSource<string>();
             bool resultSent = false;
-            BuildingSyncService.ReadMode().SyncBuildings((stateResults) =>
+            BuildingSyncService.GetInstance().SyncBuildings((stateResults) =>
             {
                 if (!resultSent)
                 {

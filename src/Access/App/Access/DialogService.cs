@@ -165,7 +165,7 @@ namespace App.Access
              if (access != null)
             {
                 var openDoorResult = new OpenDoorResult(OpenResult.Connect, readerConnected?.GetName());
-                ProximityMonitor.ReadFlag().PublishDoorResult(openDoorResult, access.ID, Resources.StringTable.GetString7(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
+                ProximityMonitor.GetInstance().PublishDoorResult(openDoorResult, access.ID, Resources.StringTable.GetString7(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
             }
         }
 
@@ -178,7 +178,7 @@ namespace App.Access
              if (access != null)
             {
                 var openDoorResult = new OpenDoorResult(OpenResult.Connect, readerConnected?.GetName());
-                AuthenticationHandler.ReadMode().PublishDoorResult(openDoorResult, access.ID, Resources.StringTable.GetString8(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
+                AuthenticationHandler.GetInstance().PublishDoorResult(openDoorResult, access.ID, Resources.StringTable.GetString8(), AccessEvent.HandleLogin, DeviceConnectionState.Connected);
             }
         }
 
@@ -310,7 +310,7 @@ namespace App.Access
         {
             if (showMessage)
             {
-                 ProximityMonitor.ReadFlag().HandleAuthentication(authenticationResult);
+                 ProximityMonitor.GetInstance().HandleAuthentication(authenticationResult);
             }
         }
 
@@ -384,7 +384,7 @@ namespace App.Access
         /// </summary>
         public void HandleAuthenResult(AuthenticationResult authenticationResult)
         {
-             ProximityMonitor.ReadFlag().HandleAuthentication(authenticationResult);
+             ProximityMonitor.GetInstance().HandleAuthentication(authenticationResult);
         }
 
         public Task<User> showTwoFaPage(INavigation navigator, Account account, IList<Company> orgs, string pageTitle, bool isSkip, bool isCheckTwoFactor, Func<string, bool, Task<User>> loginAction)

@@ -15,14 +15,14 @@ namespace App.Access
     public class GatewayProxy : ClientBase
     {
         /// <summary>
-        /// Shared single instance created lazily by ReadMode. There is no lock, so two threads
-        /// reaching ReadMode at once can each construct an instance; each works the same, but only
+        /// Shared single instance created lazily by GetInstance. There is no lock, so two threads
+        /// reaching GetInstance at once can each construct an instance; each works the same, but only
         /// the last one assigned is kept.
         /// </summary>
         private static GatewayProxy instance;
 
         /// <summary>
-        /// Private so that instances come only from ReadMode. scopeName is inherited from
+        /// Private so that instances come only from GetInstance. scopeName is inherited from
         /// ClientBase and is replaced here with the runtime type name, so log lines from this class
         /// carry that name instead of the string-table default.
         /// </summary>
@@ -31,12 +31,7 @@ namespace App.Access
             this.scopeName = base.GetType().Name;
         }
 
-        /// <summary>
-        /// Hides ClientBase.ReadMode, which returns an OperationMode read from secure storage. Code
-        /// that calls ReadMode through a ClientBase reference still gets that mode value, not this
-        /// instance.
-        /// </summary>
-        public static new GatewayProxy ReadMode()
+        public static GatewayProxy GetInstance()
         {
             if (instance == null)
             {
@@ -75,7 +70,7 @@ namespace App.Access
             o.completed = false;
             // The completion must be assigned before this line. Some LoginManager calls may invoke
             // the callback synchronously, and OnResult would then dereference a null completion.
-            LoginManager.ReadMode().LoginWithPassword(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().LoginWithPassword(m, n, new Action<string>(o.OnResult));
             // Task.Result waits without a timeout. If a faulted task reached here it would surface
             // as an AggregateException, although the shown callbacks only ever set a result.
             return o.completion.Task.Result;
@@ -89,7 +84,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().LoginWithGoogle(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().LoginWithGoogle(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -101,7 +96,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().LoginWithOAuth(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().LoginWithOAuth(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -118,7 +113,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().LoginWithUsername(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().LoginWithUsername(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -130,7 +125,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().RemoveAccount(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().RemoveAccount(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -144,7 +139,7 @@ namespace App.Access
             o.completed = false;
             // The false flag is passed straight to ResumeAccountSession. Publish calls
             // RestoreAccountSession with true, so these two are not interchangeable.
-            LoginManager.ReadMode().ResumeAccountSession(m, n, false, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().ResumeAccountSession(m, n, false, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -156,7 +151,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().LoginWithOtp(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().LoginWithOtp(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -169,7 +164,7 @@ namespace App.Access
             p.completion = new TaskCompletionSource<string>();
             p.completed = false;
             // The fourth argument is fixed at true; callers cannot choose it.
-            LoginManager.ReadMode().ResolveCompanySession(m, n, o, true, new Action<string>(p.OnResult));
+            LoginManager.GetInstance().ResolveCompanySession(m, n, o, true, new Action<string>(p.OnResult));
             return p.completion.Task.Result;
         }
 
@@ -183,7 +178,7 @@ namespace App.Access
             q.completed = false;
             // The long limit is passed through to RequestAccountByCompany without any range check
             // here. Zero or negative values reach the callee as given.
-            LoginManager.ReadMode().RequestAccountByCompany(m, n, o, p, new Action<string>(q.OnResult));
+            LoginManager.GetInstance().RequestAccountByCompany(m, n, o, p, new Action<string>(q.OnResult));
             return q.completion.Task.Result;
         }
 
@@ -195,7 +190,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().LoginWithSso(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().LoginWithSso(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -207,7 +202,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
             p.completion = new TaskCompletionSource<string>();
             p.completed = false;
-            LoginManager.ReadMode().ScheduleActivationCheck(m, n, o, new Action<string>(p.OnResult));
+            LoginManager.GetInstance().ScheduleActivationCheck(m, n, o, new Action<string>(p.OnResult));
             return p.completion.Task.Result;
         }
 
@@ -219,7 +214,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().ScheduleEmailLogin(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().ScheduleEmailLogin(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -231,7 +226,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().ScheduleTokenLogin(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().ScheduleTokenLogin(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -247,7 +242,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().LoginWithAuthCode(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().LoginWithAuthCode(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -259,7 +254,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().ScheduleLogout(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().ScheduleLogout(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -271,7 +266,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().ScheduleSamlLogin(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().ScheduleSamlLogin(m, n, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -283,7 +278,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().ScheduleAuthorize(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().ScheduleAuthorize(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -295,7 +290,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().ScheduleSamlServerLookup(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().ScheduleSamlServerLookup(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -307,7 +302,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().ScheduleDeviceCheck(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().ScheduleDeviceCheck(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -323,7 +318,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
             p.completion = new TaskCompletionSource<string>();
             p.completed = false;
-            LoginManager.ReadMode().ScheduleUserLookup(m, n, o, new Action<string>(p.OnResult));
+            LoginManager.GetInstance().ScheduleUserLookup(m, n, o, new Action<string>(p.OnResult));
             return p.completion.Task.Result;
         }
 
@@ -338,7 +333,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
             p.completion = new TaskCompletionSource<string>();
             p.completed = false;
-            LoginManager.ReadMode().ScheduleUserValidation(m, n, o, new Action<string>(p.OnResult));
+            LoginManager.GetInstance().ScheduleUserValidation(m, n, o, new Action<string>(p.OnResult));
             return p.completion.Task.Result;
         }
 
@@ -350,7 +345,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().ScheduleOtpDelivery(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().ScheduleOtpDelivery(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -362,7 +357,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
             o.completion = new TaskCompletionSource<string>();
             o.completed = false;
-            LoginManager.ReadMode().RestoreAccountSession(m, n, true, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().RestoreAccountSession(m, n, true, new Action<string>(o.OnResult));
             return o.completion.Task.Result;
         }
 
@@ -374,7 +369,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().ScheduleCallLookup(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().ScheduleCallLookup(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 
@@ -386,7 +381,7 @@ namespace App.Access
             base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
             n.completion = new TaskCompletionSource<string>();
             n.completed = false;
-            LoginManager.ReadMode().TryResumeSession(m, new Action<string>(n.OnResult));
+            LoginManager.GetInstance().TryResumeSession(m, new Action<string>(n.OnResult));
             return n.completion.Task.Result;
         }
 

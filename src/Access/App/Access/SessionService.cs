@@ -19,7 +19,7 @@ namespace App.Access
             this.scopeName = GetType().Name;
         }
 
-        public static new SessionService ReadMode()
+        public static SessionService GetInstance()
         {
             if (instance == null)
                 instance = new SessionService();
@@ -39,7 +39,7 @@ namespace App.Access
 
             var taskCompletionSource = new TaskCompletionSource<string>();
             bool resultSent = false;
-            CardSystemSync.ReadMode().SyncCardSystems((stateResults) =>
+            CardSystemSync.GetInstance().SyncCardSystems((stateResults) =>
             {
                 if (!resultSent)
                 {

@@ -20,7 +20,7 @@ namespace App.Access
             this.scopeName = GetType().Name;
         }
 
-        public static new StorageService ReadMode()
+        public static StorageService GetInstance()
         {
             if (instance == null)
                 instance = new StorageService();
@@ -36,7 +36,7 @@ namespace App.Access
 
             var taskCompletionSource = new TaskCompletionSource<string>();
             bool resultSent = false;
-            OrganizationService.ReadFlag().LoadCompanies(pin, (stateResults) =>
+            OrganizationService.GetInstance().LoadCompanies(pin, (stateResults) =>
             {
                 if (!resultSent)
                 {
@@ -61,7 +61,7 @@ namespace App.Access
 
             var taskCompletionSource = new TaskCompletionSource<string>();
             bool resultSent = false;
-            OrganizationService.ReadFlag().UpdateCompany(otp, pin, syncht, (stateResults) =>
+            OrganizationService.GetInstance().UpdateCompany(otp, pin, syncht, (stateResults) =>
             {
                 if (!resultSent)
                 {

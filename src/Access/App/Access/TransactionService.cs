@@ -19,7 +19,7 @@ namespace App.Access
             this.scopeName = GetType().Name;
         }
 
-        public static new TransactionService ReadMode()
+        public static TransactionService GetInstance()
         {
             if (instance == null)
                 instance = new TransactionService();
@@ -38,7 +38,7 @@ namespace App.Access
 
             var taskCompletionSource = new TaskCompletionSource<string>();
             bool resultSent = false;
-            AccessHistorySync.ReadMode().SyncAccessEvents(accountId, deviceId, (stateResults) =>
+            AccessHistorySync.GetInstance().SyncAccessEvents(accountId, deviceId, (stateResults) =>
             {
                 if (!resultSent)
                 {
@@ -62,7 +62,7 @@ namespace App.Access
 
             // The first argument is always null here; the remaining values are forwarded in the
             // order received.
-            AccessHistorySync.ReadMode().SyncUserAccessEvents(null, profileID, deviceID,  accountType, accountStatus, (stateResults) =>
+            AccessHistorySync.GetInstance().SyncUserAccessEvents(null, profileID, deviceID,  accountType, accountStatus, (stateResults) =>
             {
                 if (!resultSent)
                 {

@@ -27,7 +27,7 @@ namespace App.Access
         /// Lazily creates the single instance; the null check has no lock, so two threads calling
         /// this at the same time can each build an instance.
         /// </summary>
-        public static new WalletService ReadMode()
+        public static WalletService GetInstance()
         {
             if (instance == null)
                 instance = new WalletService();

@@ -6,7 +6,7 @@ namespace App.Logging {
 		private AccessHistorySync() {
 			scopeName = GetType().Name;
 		}
-		public static AccessHistorySync ReadMode() {
+		public static AccessHistorySync GetInstance() {
 			if (instance == null) {
 				instance = new AccessHistorySync();
 			}

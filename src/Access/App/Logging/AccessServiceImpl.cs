@@ -18,7 +18,7 @@ namespace App.Logging
 
         public void SendRequest(string username, string password, string token, string reason, System.Action<string> callback)
         {
-            UserSignoutService.ReadFlag().RequestSignOut(username, password, token, reason, callback);
+            UserSignoutService.GetInstance().RequestSignOut(username, password, token, reason, callback);
         }
 
         public void ReadFlag(System.Action<string> callback)
@@ -28,7 +28,7 @@ namespace App.Logging
 
         public bool IsConnected()
         {
-            return UserSignoutService.ReadFlag().HasValidCredential();
+            return UserSignoutService.GetInstance().HasValidCredential();
         }
 
         public void ReadLatest(System.Action<string> callback)

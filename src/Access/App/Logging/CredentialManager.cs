@@ -18,7 +18,7 @@ using User = com.cyrodor.Access.Models.User;
 namespace App.Logging
 {
     /// <summary>
-    /// Single shared instance reached through ReadFlag; the check-then-create there is not locked,
+    /// Single shared instance reached through GetInstance; the check-then-create there is not locked,
     /// so concurrent first calls can each build an instance.
     /// </summary>
     public class CredentialManager : SecureWalletBase
@@ -50,7 +50,7 @@ namespace App.Logging
         /// The scope name comes from the runtime type and is set once here.
         /// </summary>
         private CredentialManager() => this.scopeName = this.GetType().Name;
-        public static new CredentialManager ReadFlag()
+        public static CredentialManager GetInstance()
         {
             if (CredentialManager.instance == null)
                 CredentialManager.instance = new CredentialManager();

@@ -263,7 +263,7 @@ namespace App.Logging
 
             AppContextHolder.SetSessionActive(false);
             AppContextHolder.SetSessionToken(null);
-            UserSignoutService.ReadFlag().RequestSignOut(username, null, null, null, callback);
+            UserSignoutService.GetInstance().RequestSignOut(username, null, null, null, callback);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace App.Logging
             scopeName = GetType().Name;
         }
 
-        public static LoginManager ReadMode()
+        public static LoginManager GetInstance()
         {
             if (instance == null)
             {

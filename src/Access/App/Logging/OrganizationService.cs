@@ -25,7 +25,7 @@ namespace App.Logging
         private const string EmptyLogoFileName = "empty_logo.png";
 
         /// <summary>
-        /// Lazy creation is not locked, so two threads calling ReadFlag at once can each build an
+        /// Lazy creation is not locked, so two threads calling GetInstance at once can each build an
         /// instance.
         /// </summary>
         private static OrganizationService instance;
@@ -57,7 +57,7 @@ namespace App.Logging
             scopeName = GetType().Name;
         }
 
-        public static OrganizationService ReadFlag()
+        public static OrganizationService GetInstance()
         {
             if (instance == null)
             {

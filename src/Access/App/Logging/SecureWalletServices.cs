@@ -14,7 +14,7 @@ namespace App.Logging {
 		/// Lazy singleton with no locking, so two threads calling this at once for the first time
 		/// can each build an instance.
 		/// </summary>
-		public static CardSystemSync ReadMode() {
+		public static CardSystemSync GetInstance() {
 			if (instance == null) {
 				instance = new CardSystemSync();
 			}
@@ -107,7 +107,7 @@ namespace App.Logging {
 		private BuildingSyncService() {
 			scopeName = GetType().Name;
 		}
-		public static BuildingSyncService ReadMode() {
+		public static BuildingSyncService GetInstance() {
 			if (instance == null) {
 				instance = new BuildingSyncService();
 			}

@@ -51,7 +51,7 @@ namespace App.Logging
         /// <summary>
         /// Singleton instance
         /// </summary>
-        public static new UserSignoutService ReadFlag()
+        public static UserSignoutService GetInstance()
         {
             // The instance is created on the first call, and every later call returns that same
             // instance.

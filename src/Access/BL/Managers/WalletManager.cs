@@ -41,7 +41,7 @@ namespace com.cyrodor.Access.BL.Managers
 
         public global::App.Logging.CredentialManager getCredentialManager()
         {
-            return global::App.Logging.CredentialManager.ReadFlag();
+            return global::App.Logging.CredentialManager.GetInstance();
         }
 
         /// <summary>
