@@ -52,7 +52,7 @@ namespace Authentication
             }
         }
 
-        public Action<String> ReadMode()
+        public Action<String> GetCallback()
         {
             return callback;
         }
@@ -134,7 +134,7 @@ namespace Authentication
                 current.StateChanged += OnBluetoothStateChanged;
                 // A callback set directly takes priority over a remembered one, and the remembered
                 // one is always cleared afterwards.
-                if (ReadMode() == null)
+                if (GetCallback() == null)
                 {
                     Callback = rememberedCallback;
                 }
@@ -165,7 +165,7 @@ namespace Authentication
                 SyncService.GetReaderManager().ReadersChanged -= OnReadersChanged;
                 if (rememberCallback)
                 {
-                    rememberedCallback = ReadMode();
+                    rememberedCallback = GetCallback();
                 }
                 else
                 {
@@ -216,7 +216,7 @@ namespace Authentication
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
             // With no callback set nothing is computed, and stored cards are not updated.
-            if (ReadMode() == null)
+            if (GetCallback() == null)
             {
                 return;
             }
@@ -228,7 +228,7 @@ namespace Authentication
                 // No stored cards sends an empty event list, so listeners can clear their state.
                 if (value == null)
                 {
-                    ReportErrorWithOptions(new List<CredentialRangingEvent>(), ReadMode(), methodName, false);
+                    ReportErrorWithOptions(new List<CredentialRangingEvent>(), GetCallback(), methodName, false);
                     return;
                 }
                 if (value is IList<CardData> list && list.Count > 0)
@@ -254,7 +254,7 @@ namespace Authentication
                     if (enumerable != null && enumerable.Count() > 0)
                     {
                         IList<CredentialRangingEvent> newValue = enumerable.ToList();
-                        ReportErrorWithOptions(newValue, ReadMode(), methodName, false);
+                        ReportErrorWithOptions(newValue, GetCallback(), methodName, false);
                         // Saved only after reporting, so the stored colors match what was just
                         // sent.
                         WriteSetting(text, list);
@@ -262,7 +262,7 @@ namespace Authentication
                 }
                 else
                 {
-                    ReportErrorWithOptions(new List<CredentialRangingEvent>(), ReadMode(), methodName, false);
+                    ReportErrorWithOptions(new List<CredentialRangingEvent>(), GetCallback(), methodName, false);
                 }
             }, null, methodName, false, false);
         }

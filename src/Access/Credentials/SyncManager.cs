@@ -15,7 +15,7 @@ namespace Credentials {
         /// <summary>
         /// Returns the callback set through SetLogger.
         /// </summary>
-        public Action<string> ReadMode() {
+        public Action<string> GetLogger() {
             return logger;
         }
 

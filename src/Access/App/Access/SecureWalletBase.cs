@@ -17,7 +17,7 @@ namespace App.Access
             session = value;
         }
 
-        public GlobalExceptionHandler ReadMode()
+        public GlobalExceptionHandler GetSession()
         {
             return session;
         }

@@ -65,7 +65,7 @@ namespace App.Logging
 			logSink = _sink;
 		}
 
-		public System.Action<string> ReadMode()
+		public System.Action<string> GetLogSink()
 		{
 			return logSink;
 		}

@@ -45,7 +45,7 @@ namespace App.Logging
         private Action<string> logCallback;
         private static CredentialManager instance;
         public void SetLogCallback(Action<string> callback) => this.logCallback = callback;
-        public new Action<string> ReadMode() => this.logCallback;
+        public Action<string> GetLogCallback() => this.logCallback;
         /// <summary>
         /// The scope name comes from the runtime type and is set once here.
         /// </summary>

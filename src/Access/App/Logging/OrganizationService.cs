@@ -30,7 +30,7 @@ namespace App.Logging
         /// </summary>
         private static OrganizationService instance;
 
-        public Action<String> ReadMode()
+        public Action<String> GetCallback()
         {
             return callback;
         }
@@ -185,7 +185,7 @@ namespace App.Logging
                 // A failed download keeps the remote URL, so Image holds either a local file path
                 // or the original URL.
                 organization.Image = file != null ? file.GetFullPath() : logoUrl;
-                ReportErrorWithOptions(organization, ReadMode(), methodName, false);
+                ReportErrorWithOptions(organization, GetCallback(), methodName, false);
             }, callback, methodName, false, false);
         }
 
@@ -194,7 +194,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             RunGuardedAsync(async delegate
             {
-                await SyncService.GetSyncApi().confirmCredentialUsage(ReadMode(), payload, forceRefresh, StringTable.GetString215(), callback, isCompleted: true, default(CancellationToken));
+                await SyncService.GetSyncApi().confirmCredentialUsage(GetCallback(), payload, forceRefresh, StringTable.GetString215(), callback, isCompleted: true, default(CancellationToken));
             }, callback, methodName, false, false);
         }
     }

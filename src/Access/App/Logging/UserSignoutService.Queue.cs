@@ -45,7 +45,7 @@ namespace App.Logging
             }
 
             AddUserSignout(user.AccountID);
-            ReadMode()?.Invoke(reason, true);
+            GetSignoutCallback()?.Invoke(reason, true);
             ReportErrorWithOptions(SWDKErrorCode.SUCCESS, callback, methodName, true);
         }
     }

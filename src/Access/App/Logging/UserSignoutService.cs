@@ -67,7 +67,7 @@ namespace App.Logging
             signoutCallback = callback;
         }
 
-        public new Action<string, bool> ReadMode()
+        public Action<string, bool> GetSignoutCallback()
         {
             return signoutCallback;
         }
