@@ -400,7 +400,7 @@ namespace App.Logging
 		#region Tools
 		public bool IsServiceRunning ()
 		{
-			return Driver.GetInstance().ReadFlag();
+			return Driver.GetInstance().IsAppActive();
 		}
 		#endregion
 

@@ -56,7 +56,7 @@ namespace App.Logging
             return instance;
         }
 
-        public bool ReadFlag()
+        public bool IsAppActive()
         {
             return global::AccessControl.AppManager.GetInstance().IsAppActive;
         }
