@@ -29,23 +29,23 @@ namespace App.Card
         private bool timedOut;
         private CancellationToken? activeCancelToken;
         private bool allowLinkLoss;
-        public bool Connection()
+        public bool IsLinkLossAllowed()
         {
             return this.allowLinkLoss;
         }
 
-        private void SetConnection(bool p)
+        private void SetAllowLinkLoss(bool p)
         {
             this.allowLinkLoss = p;
         }
 
         private IMultiPartMessage firmware;
-        public IMultiPartMessage Callback()
+        public IMultiPartMessage GetFirmware()
         {
             return this.firmware;
         }
 
-        private void SetCallback(IMultiPartMessage p)
+        private void SetFirmware(IMultiPartMessage p)
         {
             this.firmware = p;
         }
@@ -55,8 +55,8 @@ namespace App.Card
         public FirmwareUpdater(BootloaderConnection dataService, IMultiPartMessage firmware, bool allowLinkLoss = false)
         {
             bootloader = dataService;
-            this.SetCallback(firmware);
-            this.SetConnection(allowLinkLoss);
+            this.SetFirmware(firmware);
+            this.SetAllowLinkLoss(allowLinkLoss);
             this.handledSteps = new Dictionary<string, bool>();
         }
 
@@ -98,7 +98,7 @@ namespace App.Card
                 if (cancelToken != null) cancelToken.Value.ThrowIfCancellationRequested();
                 if (cancelToken != null) cancelToken.Value.ThrowIfCancellationRequested();
 
-                result = await SendControlAsync(this.Callback().Flags(), this.Callback().PartHeader());
+                result = await SendControlAsync(this.GetFirmware().Flags(), this.GetFirmware().PartHeader());
 
                 if (cancelToken != null) cancelToken.Value.ThrowIfCancellationRequested();
             }
@@ -133,7 +133,7 @@ namespace App.Card
                         switch (data[1])
                         {
                             case 1:
-                                result = await this.SendFirmwareAsync(this.Callback().Checksum());
+                                result = await this.SendFirmwareAsync(this.GetFirmware().Checksum());
                                 break;
                             case 2:
                                 result = await this.BeginSessionAsync();
@@ -159,14 +159,14 @@ namespace App.Card
                                     // The transfer resumes from the device's offset only when it
                                     // lies within the payload. Zero or an out-of-range value
                                     // starts the part over.
-                                    if (num > 0 && num <= this.Callback().Payload().Length)
+                                    if (num > 0 && num <= this.GetFirmware().Payload().Length)
                                     {
                                         this.offset = num;
                                         await this.SendChunksAsync(12);
                                     }
                                     else
                                     {
-                                        result = await this.SendControlAsync(this.Callback().Flags(), this.Callback().PartHeader());
+                                        result = await this.SendControlAsync(this.GetFirmware().Flags(), this.GetFirmware().PartHeader());
                                     }
                                     break;
                                 }
@@ -178,7 +178,7 @@ namespace App.Card
                     }
                     else if (data[1] == 7)
                     {
-                        result = await this.SendControlAsync(this.Callback().Flags(), this.Callback().PartHeader());
+                        result = await this.SendControlAsync(this.GetFirmware().Flags(), this.GetFirmware().PartHeader());
                     }
                     else
                     {
@@ -402,7 +402,7 @@ namespace App.Card
         {
             if (!this.AlreadyHandled(StringTable.GetString252()))
             {
-                var num = this.Callback().Payload().Length;
+                var num = this.GetFirmware().Payload().Length;
                 // Ceiling division into 20-byte chunks, for example 45 bytes gives (45 + 19) / 20
                 // = 3 chunks.
                 var num2 = (num + 20 - 1) / 20;
@@ -429,7 +429,7 @@ namespace App.Card
                     var num6 = Math.Min(num5, 20);
 
                     var array = new byte[num6];
-                    Array.Copy(this.Callback().Payload(), this.offset, array, 0, num6);
+                    Array.Copy(this.GetFirmware().Payload(), this.offset, array, 0, num6);
 
                     try
                     {
@@ -603,9 +603,9 @@ namespace App.Card
         /// </summary>
         private async Task AdvancePartAsync()
         {
-            if (this.Callback().HasNextPart())
+            if (this.GetFirmware().HasNextPart())
             {
-                this.Callback().SwitchToNextPart();
+                this.GetFirmware().SwitchToNextPart();
                 this.offset = 0;
                 this.handledSteps.Clear();
                 TransferStatus status = await this.RunUpdateAsync(this.activeCancelToken, false);
