@@ -59,7 +59,7 @@ namespace EspFirmware {
                 this.Transport?.Invoke(StringTable.GetString172());
                 ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
 
-                await this.Connection();
+                await this.EnterBootloaderAsync();
 
                 await Task.Delay(1000);
 
@@ -112,7 +112,7 @@ namespace EspFirmware {
                 this.Transport?.Invoke(StringTable.GetString172());
                 ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
 
-                await this.Connection();
+                await this.EnterBootloaderAsync();
 
                 await Task.Delay(1000);
 

@@ -43,11 +43,11 @@ namespace App.Bluetooth
             {
                 this.Transport?.Invoke(StringTable.GetString172());
                 ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
-                await this.Connection();
+                await this.EnterBootloaderAsync();
                 // Fixed one-second pauses separate the handshake, size announcement, upload and
                 // final command stages.
                 await Task.Delay(1000);
-                var packetSize = await this.Callback();
+                var packetSize = await this.ReadComCapacityAsync();
                 this.Transport?.Invoke(StringTable.GetString299());
 
                 // The package is serialized to memory first so its exact length is known before

@@ -76,7 +76,7 @@ namespace App.Devices
                 throw new Exception(StringTable.GetString175());
         }
 
-        protected new async Task Connection()
+        protected async Task EnterBootloaderAsync()
         {
             byte[] command = global::Firmware.ApduHelper.makeBleApduCommand(ApduCmd.PropEnterBootloader);
 
@@ -86,7 +86,7 @@ namespace App.Devices
                 throw new Exception(StringTable.GetString213());
         }
 
-        protected new async Task<int> Callback()
+        protected async Task<int> ReadComCapacityAsync()
         {
             var command = global::Firmware.ApduHelper.makeBleApduCommand(ApduCmd.CheckPelririoComCapacity);
 
