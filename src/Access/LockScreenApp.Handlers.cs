@@ -29,16 +29,16 @@ namespace com.cyrodor.Access
         /// <summary>
         /// True while a shake-to-open runs (the app is busy).
         /// </summary>
-        private bool bmu;
+        private bool isBusy;
 
         /// <summary>
         /// True while the alarm sound plays.
         /// </summary>
-        private bool bmt;
+        private bool isAlarmPlaying;
 
-        private readonly object bmm = new object();
+        private readonly object alarmLock = new object();
 
-        private ICommand boe;
+        private ICommand command;
 
         /// <summary>
         /// The running App, under the name LockScreenApp's lines use.
@@ -78,7 +78,7 @@ namespace com.cyrodor.Access
 
         public bool IsBusy()
         {
-            return bmu;
+            return isBusy;
         }
 
         /// <summary>
@@ -91,11 +91,11 @@ namespace com.cyrodor.Access
 
         /// <summary>
         /// Shake to open: the nearest of the readers in range is opened with the shake credential,
-        /// as the wallet's push-to-open does (DoorAccessService); bmu holds off a second shake.
+        /// as the wallet's push-to-open does (DoorAccessService); isBusy holds off a second shake.
         /// </summary>
         private async Task SendShakeAlertAsync()
         {
-            bmu = true;
+            isBusy = true;
             try
             {
                 var readers = SessionState.GetInstance().GetPelririoEngine()?.scannedPeripherals?
@@ -110,16 +110,16 @@ namespace com.cyrodor.Access
             }
             finally
             {
-                bmu = false;
+                isBusy = false;
             }
         }
 
         /// <summary>
-        /// Plays the alarm sound once; bmt holds off a second start while it is loaded.
+        /// Plays the alarm sound once; isAlarmPlaying holds off a second start while it is loaded.
         /// </summary>
         private Task PlayAlarmSoundAsync()
         {
-            bmt = true;
+            isAlarmPlaying = true;
             try
             {
                 var sound = typeof(App).Assembly.GetManifestResourceStream(ALARM_SOUND);
@@ -132,7 +132,7 @@ namespace com.cyrodor.Access
             }
             finally
             {
-                bmt = false;
+                isAlarmPlaying = false;
             }
             return Task.CompletedTask;
         }

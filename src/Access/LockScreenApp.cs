@@ -126,11 +126,11 @@ namespace com.cyrodor.Access {
 
                 // Checked before and again inside the lock, so the common case skips locking while
                 // two shakes that arrive together still start at most one alert task.
-                if (! bmu)
+                if (! isBusy)
                 {
                     lock (_object)
                     {
-                        if (! bmu)
+                        if (! isBusy)
                         {
                             // Fire-and-forget keeps the shake handler from blocking; any failure
                             // inside the alert task is not seen here.
@@ -151,13 +151,13 @@ namespace com.cyrodor.Access {
         {
             PrintFunc(DebugCreateString.ALARM_STATE);
 
-            // Same check-lock-check pattern as the alert, guarded by bmt and bmm, so overlapping
+            // Same check-lock-check pattern as the alert, guarded by isAlarmPlaying and alarmLock, so overlapping
             // shakes start the alarm sound only once.
-            if (! bmt)
+            if (! isAlarmPlaying)
             {
-                lock (bmm)
+                lock (alarmLock)
                 {
-                    if (! bmt)
+                    if (! isAlarmPlaying)
                     {
                         // The returned task is not awaited or observed.
                         Task.Run(PlayAlarmSoundAsync);
@@ -291,8 +291,8 @@ namespace com.cyrodor.Access {
         /// </summary>
         public ICommand Command
         {
-            private get => boe;
-            set => boe = value;
+            private get => command;
+            set => command = value;
         }
 
 
