@@ -26,12 +26,6 @@ namespace com.cyrodor.Access.UI.Pages
         // A Google credential the page already holds: activation then needs no Google sign-in.
         protected GoogleCredential googleCredential;
 
-        // The same views under the names Initialize reads.
-        protected ButtonState enb => googleLogin;
-        protected ButtonState enc => samlLogin;
-        protected ButtonState end => submit;
-        protected CyrodorEntry ene => confirmPass;
-
         public AuthenCreationPage(ActivationCheckingResult activationCheckingResult, string activationPin) : base(activationCheckingResult?.Username ?? "")
         {
             initPage(activationCheckingResult, activationPin);

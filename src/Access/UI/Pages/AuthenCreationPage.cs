@@ -168,7 +168,7 @@ namespace com.cyrodor.Access.UI.Pages
                 }
                 finally
                 {
-                    enb.EndClicked();
+                    this.googleLogin.EndClicked();
                 }
             });
             LoginSamlButtonCommand = new Command((obj) =>
@@ -179,7 +179,7 @@ namespace com.cyrodor.Access.UI.Pages
                 }
                 finally
                 {
-                    enc.EndClicked();
+                    this.samlLogin.EndClicked();
                 }
             });
             PasswordTextChanged = new Command((model) =>
@@ -200,7 +200,7 @@ namespace com.cyrodor.Access.UI.Pages
                 }
                 finally
                 {
-                    end.EndClicked();
+                    submit.EndClicked();
                 }
             });
         }
@@ -241,7 +241,7 @@ namespace com.cyrodor.Access.UI.Pages
             // This runs on every keystroke. It only drives the button state and never shows a
             // toast, so a partly typed confirmation stays silent.
             var password = AuthenPasswordEntry.Text;
-            var confirmPass = ene.Text;
+            var confirmPass = this.confirmPass.Text;
             // An empty password never validates, even when both fields are empty and therefore
             // equal.
             if (!string.IsNullOrEmpty(password) && string.Equals(password, confirmPass))
@@ -365,7 +365,7 @@ namespace com.cyrodor.Access.UI.Pages
         private async Task<bool> ValidData()
         {
             var password = AuthenPasswordEntry.Text;
-            var confirmpass = ene.Text;
+            var confirmpass = confirmPass.Text;
             // When both fields are empty, the confirmation message is the one shown, because the
             // confirmation field is tested first.
             if (confirmpass.IsNullOrEmpty() || password.IsNullOrEmpty())
