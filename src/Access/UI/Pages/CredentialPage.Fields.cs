@@ -79,7 +79,6 @@ namespace com.cyrodor.Access.UI.Pages
 
         // The code cells of the one-time password: Initialize creates them as iActivationEntry.
         protected ActivationEntry otpView => iActivationEntry;
-        protected ActivationEntry esh => iActivationEntry;
 
         protected AppPackage AppPackageType => Cyteno.Core.Services.Device.Info.AppPackageType;
 

@@ -42,7 +42,7 @@ namespace com.cyrodor.Access.UI.Pages
 
         protected override Task doDisappearing()
         {
-            this.esh?.UnFocusFocusFistCell();
+            this.otpView?.UnFocusFocusFistCell();
             // Saves the width at disappearing so doAppearing can tell whether the size changed
             // while the page was hidden.
             this.iOldWidth = this.iCurrentWidth;
@@ -620,11 +620,11 @@ namespace com.cyrodor.Access.UI.Pages
         protected virtual void ShowPasswordSection()
         {
 
-            if (this.esh != null)
+            if (this.otpView != null)
             {
                 if (EmailPhone.IsPhoneNumber(DefaultCountry))
                 {
-                    this.esh.Visible = true;
+                    this.otpView.Visible = true;
                     this.iActivationCodeTitle.IsVisible = true;
                     this.iActivationCodeSubTitle.IsVisible = true;
                     this.LoginButton.IsEnabled = false;
@@ -816,9 +816,9 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         protected async Task<bool> RequestOTP(String phone, bool showResult = false)
         {
-            if (this.esh != null && this.esh.SafeIsDefined())
+            if (this.otpView != null && this.otpView.SafeIsDefined())
             {
-                if (!await this.esh.DoRequestOTP(phone, showResult))
+                if (!await this.otpView.DoRequestOTP(phone, showResult))
                 {
                     Log.Debug("RequestFailed! Show alert to User!");
                     var type = RequestFailedType.EmailRequestFailed;
@@ -891,9 +891,9 @@ namespace com.cyrodor.Access.UI.Pages
 
                     await ServerUrlEntry.MoveFocus();
                 }
-                if (esh != null && esh.Visible)
+                if (otpView != null && otpView.Visible)
                 {
-                    await this.esh.FocusFistCell();
+                    await this.otpView.FocusFistCell();
                     return;
                 }
                 if (this.EmailPhone.IsPhoneNumber(this.DefaultCountry))
@@ -947,7 +947,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 App.RunOnMain(async () =>
                 {
-                    if (this.esh == null || this.esh.Visible == false)
+                    if (this.otpView == null || this.otpView.Visible == false)
                     {
                         this.ServerUrlEntry.Focus();
                     }
@@ -978,7 +978,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             if (!this.PasswordEntry.IsVisible)
             {
-                return esh.GetCode();
+                return otpView.GetCode();
             }
             return PasswordEntry.Text;
         }
@@ -1032,9 +1032,9 @@ namespace com.cyrodor.Access.UI.Pages
             await base.doAppearing();
             // Code cells are refocused only when the entered value is a phone number and the cells
             // are visible.
-            if (this.esh != null && this.EmailPhone.IsPhoneNumber(this.DefaultCountry) && this.esh.Visible == true)
+            if (this.otpView != null && this.EmailPhone.IsPhoneNumber(this.DefaultCountry) && this.otpView.Visible == true)
             {
-                await this.esh.FocusFistCell();
+                await this.otpView.FocusFistCell();
             }
             if (this.iOldWidth != iCurrentWidth)
             {
