@@ -22,7 +22,7 @@ namespace Authentication {
 				com.cyrodor.Access.Helper.Models.AuthenticationResult result = args.GetResult();
 				// Forwards the result to the owner together with the captured method name, which
 				// the owner uses for reporting.
-				owner.A(result, methodName);
+				owner.PublishAuthenticationResult(result, methodName);
 			}
 		}
 	}

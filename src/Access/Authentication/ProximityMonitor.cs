@@ -301,7 +301,7 @@ namespace Authentication
         public void HandleAuthentication(AuthenticationResult result)
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
-            A(result, methodName);
+            PublishAuthenticationResult(result, methodName);
         }
     }
 }

@@ -65,7 +65,7 @@ namespace App.Logging {
 		/// <summary>
 		/// Publishes an authentication outcome: its door result against its credential.
 		/// </summary>
-		protected void A(com.cyrodor.Access.Helper.Models.AuthenticationResult result, string methodName) {
+		protected void PublishAuthenticationResult(com.cyrodor.Access.Helper.Models.AuthenticationResult result, string methodName) {
 			PublishDoorResult(result?.OpenDoorResult, result?.BuildingAccess?.ID ?? -1, methodName);
 		}
 		protected void PublishDoorOpenFailure(com.cyrodor.Access.Models.Reader reader, com.cyrodor.Access.Models.AccessEvent accessEvent, System.Nullable<Plugin.BLE.Abstractions.EventArgs.DeviceConnectionState> connectionState, com.cyrodor.Access.Models.BuildingAccess buildingAccess) {
