@@ -73,7 +73,7 @@ namespace com.cyrodor.Access
         public static void UpdateProgressDialog(com.cyrodor.Access.UI.Pages.LoadingPopupPage progressDialog,
             com.cyrodor.Access.BL.Models.PelririoConfigContext context)
         {
-            com.cyrodor.Access.UI.Pages.LoadingPopupPageConfig.Do(progressDialog, context);
+            com.cyrodor.Access.UI.Pages.LoadingPopupPageConfig.UpdateConfigState(progressDialog, context);
         }
 
         /// <summary>

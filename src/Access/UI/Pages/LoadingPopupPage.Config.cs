@@ -13,7 +13,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// Hands the state on to the app's UI (IAppUi.OnConfigStateHandle), which updates this
         /// popup. Nothing is done while no popup is shown.
         /// </summary>
-        public static void Do(this LoadingPopupPage page, PelririoConfigContext context)
+        public static void UpdateConfigState(this LoadingPopupPage page, PelririoConfigContext context)
         {
             if (page == null)
             {
@@ -27,7 +27,7 @@ namespace com.cyrodor.Access.UI.Pages
         /// </summary>
         public static void handlePelririoConfigation(this LoadingPopupPage page, PelririoConfigContext context)
         {
-            Do(page, context);
+            UpdateConfigState(page, context);
         }
     }
 }

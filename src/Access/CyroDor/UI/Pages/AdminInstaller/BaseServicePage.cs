@@ -22,7 +22,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller {
         protected Reader iReader;
         protected void onConfigStateHandle(PelririoConfigContext context)
         {
-            iProgressDialog.Do(context);
+            iProgressDialog.UpdateConfigState(context);
         }
 
         /// <summary>
