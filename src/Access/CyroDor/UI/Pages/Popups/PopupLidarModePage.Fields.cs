@@ -26,14 +26,14 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups
         private static Cyteno.Core.Services.ScreenInfo ScreenInformation => Cyteno.Core.Services.Device.Info.ScreenInformation;
 
         /// <summary>
-        /// The title, the confirm button (its text and keo behind it), then the grid of the
+        /// The title, the confirm button (its text and okClicked behind it), then the grid of the
         /// reader's current mode.
         /// </summary>
         private void buildModeView(string title, string ok)
         {
             ActionTitle = title;
             Ok = ok;
-            OkCommand = new Command(keo);
+            OkCommand = new Command(okClicked);
             InitializeComponent();
             createModeGrid();
         }

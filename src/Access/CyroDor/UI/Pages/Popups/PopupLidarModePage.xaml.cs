@@ -71,12 +71,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.Popups {
         }
         public PopupLidarModePage(String title, String cancel, Reader reader) : base(null) {
             // Tapping outside doesn't close the popup, so it only closes through the validated
-            // path in keo.
+            // path in okClicked.
             CloseWhenBackgroundIsClicked = false;
             iReader = reader;
             this.buildModeView(title, cancel);
         }
-        private async void keo(object item) {
+        private async void okClicked(object item) {
             if (validGridSelection()) {
                 // The popup is closed before the result is set. An invalid selection leaves it
                 // open with an error toast.
