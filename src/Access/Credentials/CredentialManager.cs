@@ -185,7 +185,7 @@ namespace Credentials
 
             // The non-short-circuit | evaluates both conditions. Either the secondary mode or a
             // changed hash forces a refresh before the request runs.
-            if (((ClientBase)this).ReadMode() == OperationMode.Secondary | changed)
+            if (ReadMode() == OperationMode.Secondary | changed)
             {
                 // The request runs only from the refresh callback, whatever that result is. The
                 // return keeps it from also running directly.
@@ -244,7 +244,7 @@ namespace Credentials
 
             // Credentials can be added here only in offline mode. Every other mode gets
             // CAN_NOT_REQUEST_CREDENTIAL_IN_ONLINE_MODE.
-            if (((ClientBase)this).ReadMode() == OperationMode.Offline)
+            if (ReadMode() == OperationMode.Offline)
             {
                 // The payload has to decode to a non-empty string. Otherwise the request fails as
                 // invalid data without being queued.

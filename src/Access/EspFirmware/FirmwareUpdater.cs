@@ -57,7 +57,7 @@ namespace EspFirmware {
         private async Task<bool> FlashMainApplicationAsync() {
             try {
                 this.Transport?.Invoke(StringTable.GetString172());
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
+                Callback?.Invoke(ProgressStage.Authenticating);
 
                 await this.EnterBootloaderAsync();
 
@@ -73,7 +73,7 @@ namespace EspFirmware {
                 // is sent.
                 await this.SendFlashSizeAsync((uint)this.TotalBytes);
 
-                ((BleConnectionBase)this).Connection?.Invoke(0, 0);
+                Connection?.Invoke(0, 0);
                 this.Transport?.Invoke(StringTable.GetString173());
 
                 // The .dat file is uploaded before the .bin, and the start command is only sent
@@ -91,12 +91,12 @@ namespace EspFirmware {
 
                var bytes = ApduHelper.makeBleApduCommand(ApduCmd.EspReaderDfu, null, APDU_CMD_TYPE.DEFAULT);
 
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticated);
+                Callback?.Invoke(ProgressStage.Authenticated);
                 // The start command is sent without waiting for a response, so a true result only
                 // means the bytes were written.
                 await this.sendData(bytes);
 
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Transmitted);
+                Callback?.Invoke(ProgressStage.Transmitted);
 
                 return true;
             }
@@ -110,7 +110,7 @@ namespace EspFirmware {
         private async Task<bool> FlashEspApplicationAsync() {
             try {
                 this.Transport?.Invoke(StringTable.GetString172());
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
+                Callback?.Invoke(ProgressStage.Authenticating);
 
                 await this.EnterBootloaderAsync();
 
@@ -126,7 +126,7 @@ namespace EspFirmware {
                 this.BytesSent = 0;
                 await this.SendFlashSizeAsync((uint)this.TotalBytes);
 
-                ((BleConnectionBase)this).Connection?.Invoke(0, 0);
+                Connection?.Invoke(0, 0);
 
                 await this.UploadFileAsync(filename, FirmwarePackageReader.getFileStream(this.archive, this.espPackageFile).BaseStream, FirmwarePackageReader.getFileSize(this.archive, this.espPackageFile),
                     this.DefaultCapacity);
@@ -135,12 +135,12 @@ namespace EspFirmware {
                 
                 var bytes = ApduHelper.makeBleApduCommand(this.updateType == ProgressState.Idle ? ApduCmd.EspUpdate : ApduCmd.ChipUpdate, null, APDU_CMD_TYPE.DEFAULT);
 
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticated);
+                Callback?.Invoke(ProgressStage.Authenticated);
                 // Unlike the main-application path, this one waits for and checks the device's
                 // reply to the start command.
                 var ret = await this.sendDataAndCheckResponse(bytes, 10);
 
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Transmitted);
+                Callback?.Invoke(ProgressStage.Transmitted);
                 return ret;
             }
             catch (Exception e) {

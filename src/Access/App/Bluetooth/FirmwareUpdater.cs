@@ -42,7 +42,7 @@ namespace App.Bluetooth
             try
             {
                 this.Transport?.Invoke(StringTable.GetString172());
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticating);
+                Callback?.Invoke(ProgressStage.Authenticating);
                 await this.EnterBootloaderAsync();
                 // Fixed one-second pauses separate the handshake, size announcement, upload and
                 // final command stages.
@@ -63,17 +63,17 @@ namespace App.Bluetooth
                 await this.SendFlashSizeAsync((uint)this.TotalBytes);
                 await Task.Delay(1000);
 
-                ((BleConnectionBase)this).Connection?.Invoke(0, 0);
+                Connection?.Invoke(0, 0);
 
                 await this.UploadFileAsync(fileName, stream, stream.Length, packetSize);
                 await Task.Delay(1000);
 
                 var command = ApduHelper.makeBleApduCommand(ApduCmd.PropSingleFileDfu, null, APDU_CMD_TYPE.DEFAULT);
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Authenticated);
+                Callback?.Invoke(ProgressStage.Authenticated);
                 // The PropSingleFileDfu command is sent only after the whole file is uploaded; its
                 // response decides the returned result.
                 var result = await this.sendDataAndCheckResponse(command, 10);
-                ((BleConnectionBase)this).Callback?.Invoke(ProgressStage.Transmitted);
+                Callback?.Invoke(ProgressStage.Transmitted);
 
                 return result;
             }

@@ -132,7 +132,7 @@ namespace App.Logging
             string methodName = MethodBase.GetCurrentMethod().Name;
             // In Building mode the sign-out is queued rather than started at once. In every other
             // mode it starts immediately through RunGuardedAsync.
-            if (((ClientBase)this).ReadMode() == OperationMode.Building)
+            if (ReadMode() == OperationMode.Building)
             {
                 // The queued action ignores its own argument and uses the username, password,
                 // token, reason and callback captured here.
@@ -151,7 +151,7 @@ namespace App.Logging
             return ((user != null && user.Account != null
                 && user.Account.Credential != null
                 && user.Account.Credential.IsValid)
-                || ((ClientBase)this).ReadMode() == OperationMode.Building);
+                || ReadMode() == OperationMode.Building);
         }
     }
 
