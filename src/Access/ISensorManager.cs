@@ -37,7 +37,7 @@ namespace com.cyrodor.Access
             return Task.FromResult(profiles);
         }
 
-        // G9: the sensor profile pages (CyroDor SensorProfileViewerPaging), from the server
+        // The sensor profile pages (CyroDor SensorProfileViewerPaging), from the server
         // through ReaderManager's paging query ("&start=..&limit=..", as the App/Auth clients'
         // list queries write it).
         public Task<IList<SensorProfile>> getSensorProfilesWithlimit(User user, int start, int limit)

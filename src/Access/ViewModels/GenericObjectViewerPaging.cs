@@ -35,7 +35,7 @@ namespace com.cyrodor.Access.ViewModels
             startIndex += previousFetchedItem;
         }
 
-        // G9: the online/offline paging the profile pages use (CyroDor SensorProfileViewerPaging).
+        // The online/offline paging the profile pages use (CyroDor SensorProfileViewerPaging).
         // Online, a page comes from the server; offline (no connection, or a server page that
         // failed) it comes from the list already held.
 
@@ -87,7 +87,7 @@ namespace com.cyrodor.Access.ViewModels
             return Plugin.Connectivity.CrossConnectivity.Current.CheckInternet();
         }
 
-        // G12: the cursor paging of the Wi-Fi profile list (WifiSection, WifiProfileViewerPaging):
+        // The cursor paging of the Wi-Fi profile list (WifiSection, WifiProfileViewerPaging):
         // the key of the last profile fetched, the number of all profiles (0 until the first page
         // told it), the page size, and a placeholder row while more pages remain.
         public long LastWifiProfileID { get; set; }

@@ -21,7 +21,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.PagingLoad
             return wifiProfiles;
         }
 
-        // G12: the paging of WifiSection's Wi-Fi profile picker. The picker asks for pages by
+        // The paging of WifiSection's Wi-Fi profile picker. The picker asks for pages by
         // ViewPagingRequestEvent; they are handed on as a request with the offset (0: load anew)
         // and the session, and each page the Wi-Fi section's SensorService gives is counted.
 
