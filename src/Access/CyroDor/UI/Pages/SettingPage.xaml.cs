@@ -29,7 +29,6 @@ using Xamarin.Forms;
 using ErrorHandler = AccessUtilities.TaskRunner;
 using ErrorReporter = Platform.CrashReporter;
 using LocationHelper = Platform.ApplicationService;
-using DependencyResolver = Xamarin.Forms.DependencyService;
 using LoadingHelper = AccessUtilities.LoadingExtensions;
 using WalletSettingsHelper = AccessUtilities.WalletSettingHelper;
 using SettingsSyncManager = AccessControl.AccessManager2;
@@ -274,7 +273,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
                     if (initConfig.AutoStartBaseOnLocation)
                     {
                         var isLocationAlways = LocationHelper.IsLocationAlways();
-                        var supportAccuracyAuthorization = await DependencyResolver.Get<IAuthV2Beacon>().isEnableAccuracyAuthorization();
+                        var supportAccuracyAuthorization = await DependencyService.Get<IAuthV2Beacon>().isEnableAccuracyAuthorization();
 
                         // The prompt stays visible until location is always on and accuracy
                         // authorization is enabled.
