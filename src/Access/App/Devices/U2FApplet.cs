@@ -48,8 +48,8 @@ namespace App.Devices {
         }
 
         /// <summary>
-        /// Handles a registration. Request layout: bytes 7 to 38 are copied into array, bytes 39 to
-        /// 70 into array2, so the request must hold at least 71 bytes.
+        /// Handles a registration. Request layout: bytes 7 to 38 are copied into challenge, bytes 39 to
+        /// 70 into application, so the request must hold at least 71 bytes.
         /// </summary>
         public byte[] register(byte[] req) {
             MemoryStream @in = new MemoryStream();
@@ -65,10 +65,10 @@ namespace App.Devices {
             // registration or signature.
             cardData.SetUserPresent(false);
 
-            byte[] array = new byte[32];
-            byte[] array2 = new byte[32];
-            Array.Copy(req, 7, array, 0, 32);
-            Array.Copy(req, 39, array2, 0, 32);
+            byte[] challenge = new byte[32];
+            byte[] application = new byte[32];
+            Array.Copy(req, 7, challenge, 0, 32);
+            Array.Copy(req, 39, application, 0, 32);
 
             ECKeyPairGenerator eCKeyPairGenerator = new ECKeyPairGenerator(StringTable.GetString132());
             KeyGenerationParameters parameters = new KeyGenerationParameters(SecureRandom.GetInstance(StringTable.GetString133()), 256);
@@ -83,30 +83,30 @@ namespace App.Devices {
             @in.WriteByte(5);
             byte[] encoded = eCPublicKeyParameters.Q.GetEncoded();
             ByteArrayUtil.write(@in, encoded);
-            // The key handle is array2 followed by the private scalar, encrypted with the card AES
+            // The key handle is application followed by the private scalar, encrypted with the card AES
             // key; sign later checks those first 32 bytes against its request.
             MemoryStream memoryStream = new MemoryStream();
-            ByteArrayUtil.write(memoryStream, array2);
+            ByteArrayUtil.write(memoryStream, application);
             ByteArrayUtil.write(memoryStream, eCPrivateKeyParameters.D.ToByteArray());
-            byte[] array3 = AesHelper.Encrypt(cardData.GetAesKey(), memoryStream.ToArray());
+            byte[] keyHandle = AesHelper.Encrypt(cardData.GetAesKey(), memoryStream.ToArray());
             // The length is written as a single byte, so a wrapped handle over 255 bytes would be
             // cut off.
-            @in.WriteByte((byte)array3.Length);
-            ByteArrayUtil.write(@in, array3);
+            @in.WriteByte((byte)keyHandle.Length);
+            ByteArrayUtil.write(@in, keyHandle);
             ByteArrayUtil.write(@in, cardData.GetCertificate());
 
-            // Signed with the card's own key over a 0 byte, array2, array, the handle and the
+            // Signed with the card's own key over a 0 byte, application, challenge, the handle and the
             // public point, in that order.
             ISigner signer = SignerUtilities.GetSigner(StringTable.GetString134());
             signer.Init(forSigning: true, BuildPrivateKey(cardData.GetPrivateKey()));
             signer.Update(0);
-            signer.BlockUpdate(array2, 0, array2.Length);
-            signer.BlockUpdate(array, 0, array.Length);
-            signer.BlockUpdate(array3, 0, array3.Length);
+            signer.BlockUpdate(application, 0, application.Length);
+            signer.BlockUpdate(challenge, 0, challenge.Length);
+            signer.BlockUpdate(keyHandle, 0, keyHandle.Length);
             signer.BlockUpdate(encoded, 0, encoded.Length);
-            byte[] array4 = signer.GenerateSignature();
+            byte[] signature = signer.GenerateSignature();
 
-            ByteArrayUtil.write(@in, array4);
+            ByteArrayUtil.write(@in, signature);
             ByteArrayUtil.write(@in, new byte[] { 144, 0 });
             return @in.ToArray();
         }
@@ -124,40 +124,40 @@ namespace App.Devices {
         }
 
         /// <summary>
-        /// Handles a sign request. Bytes 7 to 38 are copied into array, bytes 39 to 70 into array2,
+        /// Handles a sign request. Bytes 7 to 38 are copied into challenge, bytes 39 to 70 into application,
         /// byte 71 is the handle length, and the handle follows.
         /// </summary>
         public byte[] sign(byte[] req) {
             MemoryStream @out = new MemoryStream();
-            int num = 7;
-            byte b = req[2];
-            byte[] array = new byte[32];
-            Array.Copy(req, num, array, 0, array.Length);
-            num += array.Length;
-            byte[] array2 = new byte[32];
-            Array.Copy(req, num, array2, 0, array2.Length);
-            num += array2.Length;
-            byte[] array3 = new byte[req[num++]];
-            Array.Copy(req, num, array3, 0, array3.Length);
-            array3 = AesHelper.Decrypt(cardData.GetAesKey(), array3);
-            byte[] array4 = new byte[32];
-            Array.Copy(array3, 0, array4, 0, array4.Length);
-            byte[] array5 = new byte[array3.Length - 32];
-            Array.Copy(array3, 32, array5, 0, array5.Length);
-            // A handle whose first 32 bytes differ from array2 is rejected before any presence
+            int offset = 7;
+            byte control = req[2];
+            byte[] challenge = new byte[32];
+            Array.Copy(req, offset, challenge, 0, challenge.Length);
+            offset += challenge.Length;
+            byte[] application = new byte[32];
+            Array.Copy(req, offset, application, 0, application.Length);
+            offset += application.Length;
+            byte[] keyHandle = new byte[req[offset++]];
+            Array.Copy(req, offset, keyHandle, 0, keyHandle.Length);
+            keyHandle = AesHelper.Decrypt(cardData.GetAesKey(), keyHandle);
+            byte[] handleApplication = new byte[32];
+            Array.Copy(keyHandle, 0, handleApplication, 0, handleApplication.Length);
+            byte[] privateKey = new byte[keyHandle.Length - 32];
+            Array.Copy(keyHandle, 32, privateKey, 0, privateKey.Length);
+            // A handle whose first 32 bytes differ from application is rejected before any presence
             // check.
-            if (!array4.SequenceEqual(array2)) {
+            if (!handleApplication.SequenceEqual(application)) {
                 ByteArrayUtil.write(@out, new byte[] { 106, 128 });
                 return @out.ToArray();
             }
 
             // req[2] with value 7 returns the presence status without signing; only the value 3
             // goes on to sign.
-            if (b == 7) {
+            if (control == 7) {
                 ByteArrayUtil.write(@out, new byte[] { 105, 133 });
                 return @out.ToArray();
             }
-            if (b != 3) {
+            if (control != 3) {
                 ByteArrayUtil.write(@out, new byte[] { 106, 128 });
                 return @out.ToArray();
             }
@@ -169,25 +169,25 @@ namespace App.Devices {
             cardData.SetUserPresent(false);
         
             // The counter is signed and returned at its value before the increment.
-            byte[] array6 = EncodeCounter(cardData.GetCounter());
-            // Signs array2, a 1 byte, the counter, then array, in that order.
+            byte[] counterBytes = EncodeCounter(cardData.GetCounter());
+            // Signs application, a 1 byte, the counter, then challenge, in that order.
             ISigner signer = SignerUtilities.GetSigner(StringTable.GetString134());
-            signer.Init(forSigning: true, BuildPrivateKey(array5));
-            signer.BlockUpdate(array2, 0, array2.Length);
+            signer.Init(forSigning: true, BuildPrivateKey(privateKey));
+            signer.BlockUpdate(application, 0, application.Length);
             signer.Update(1);
 
-            signer.BlockUpdate(array6, 0, array6.Length);
+            signer.BlockUpdate(counterBytes, 0, counterBytes.Length);
 
-            signer.BlockUpdate(array, 0, array.Length);
+            signer.BlockUpdate(challenge, 0, challenge.Length);
 
-            byte[] array7 = signer.GenerateSignature();
+            byte[] signature = signer.GenerateSignature();
             CardState u2FCardData = cardData;
-            uint num2 = u2FCardData.GetCounter();
+            uint counter = u2FCardData.GetCounter();
             // Counts one signature.
-            u2FCardData.SetCounter(num2 + 1); 
+            u2FCardData.SetCounter(counter + 1); 
             @out.WriteByte(1);
-            ByteArrayUtil.write(@out, array6);
-            ByteArrayUtil.write(@out, array7);
+            ByteArrayUtil.write(@out, counterBytes);
+            ByteArrayUtil.write(@out, signature);
             ByteArrayUtil.write(@out, new byte[2] { 144, 0 });
             return @out.ToArray();
         }
