@@ -34,9 +34,9 @@ namespace App.Card
             return this.allowLinkLoss;
         }
 
-        private void SetAllowLinkLoss(bool p)
+        private void SetAllowLinkLoss(bool value)
         {
-            this.allowLinkLoss = p;
+            this.allowLinkLoss = value;
         }
 
         private IMultiPartMessage firmware;
@@ -45,9 +45,9 @@ namespace App.Card
             return this.firmware;
         }
 
-        private void SetFirmware(IMultiPartMessage p)
+        private void SetFirmware(IMultiPartMessage value)
         {
-            this.firmware = p;
+            this.firmware = value;
         }
 
         private BootloaderConnection bootloader;
@@ -154,14 +154,14 @@ namespace App.Card
                                     // A resume response carries a 32-bit offset at bytes 3..6. If
                                     // fewer bytes arrive it counts as 0, which restarts from the
                                     // control command.
-                                    int num = data.Length >= 7 ? BitConverter.ToInt32(data, 3) : 0;
-                                    this.Log(StringTable.GetString241() + num.ToString());
+                                    int resumeOffset = data.Length >= 7 ? BitConverter.ToInt32(data, 3) : 0;
+                                    this.Log(StringTable.GetString241() + resumeOffset.ToString());
                                     // The transfer resumes from the device's offset only when it
                                     // lies within the payload. Zero or an out-of-range value
                                     // starts the part over.
-                                    if (num > 0 && num <= this.GetFirmware().Payload().Length)
+                                    if (resumeOffset > 0 && resumeOffset <= this.GetFirmware().Payload().Length)
                                     {
-                                        this.offset = num;
+                                        this.offset = resumeOffset;
                                         await this.SendChunksAsync(12);
                                     }
                                     else
@@ -266,9 +266,9 @@ namespace App.Card
         /// Sends opcode 2 0 to announce the init packet, then the packet in 20-byte chunks, then
         /// opcode 2 1 to end it. Any failed write or exception reports ChunkSkipped.
         /// </summary>
-        private async Task<TransferStatus> SendFirmwareAsync(byte[] p)
+        private async Task<TransferStatus> SendFirmwareAsync(byte[] initPacket)
         {
-            this.Log(GetLogBytes(p, StringTable.GetString243()));
+            this.Log(GetLogBytes(initPacket, StringTable.GetString243()));
             TransferStatus result = TransferStatus.Idle;
             if (this.AlreadyHandled(StringTable.GetString244()))
             {
@@ -286,7 +286,7 @@ namespace App.Card
                 bool written = await this.bootloader.WriteControlPointCharacteristicAsync(writeData, 10);
                 if (written)
                 {
-                    await this.WriteChunksAsync(p);
+                    await this.WriteChunksAsync(initPacket);
                     this.Log(StringTable.GetString246());
                     writeData = new byte[]
                     {
@@ -396,44 +396,44 @@ namespace App.Card
         /// <summary>
         /// Sends up to maxChunks 20-byte packets starting at offset, then arms a 60 second packet
         /// timeout that is cancelled when the device acknowledges the burst. With maxChunks 0 the
-        /// bound is the total chunk count, and the loop still stops only when t reaches zero.
+        /// bound is the total chunk count, and the loop still stops only when chunksToSend reaches zero.
         /// </summary>
         private async Task SendChunksAsync(int maxChunks)
         {
             if (!this.AlreadyHandled(StringTable.GetString252()))
             {
-                var num = this.GetFirmware().Payload().Length;
+                var length = this.GetFirmware().Payload().Length;
                 // Ceiling division into 20-byte chunks, for example 45 bytes gives (45 + 19) / 20
                 // = 3 chunks.
-                var num2 = (num + 20 - 1) / 20;
+                var totalChunks = (length + 20 - 1) / 20;
                 // Chunks already sent, rounded up, so a partial last chunk counts as sent. With
                 // offset 40 of 45 this gives 2, which leaves 1 chunk.
-                var num3 = (this.offset + 20 - 1) / 20;
-                var i = num2 - num3;
+                var sentChunks = (this.offset + 20 - 1) / 20;
+                var remainingChunks = totalChunks - sentChunks;
 
-                var t = 0;
+                var chunksToSend = 0;
                 if (maxChunks == 0)
                 {
-                    t = num2;
+                    chunksToSend = totalChunks;
                 }
                 else
                 {
                     // The remaining chunk count caps the burst so the loop never reads past the
-                    // payload. When offset equals the length, i is 0 and nothing is written.
-                    t = Math.Min(maxChunks, i);
+                    // payload. When offset equals the length, remainingChunks is 0 and nothing is written.
+                    chunksToSend = Math.Min(maxChunks, remainingChunks);
                 }
 
-                while (t > 0)
+                while (chunksToSend > 0)
                 {
-                    var num5 = num - this.offset;
-                    var num6 = Math.Min(num5, 20);
+                    var remaining = length - this.offset;
+                    var chunkLength = Math.Min(remaining, 20);
 
-                    var array = new byte[num6];
-                    Array.Copy(this.GetFirmware().Payload(), this.offset, array, 0, num6);
+                    var chunk = new byte[chunkLength];
+                    Array.Copy(this.GetFirmware().Payload(), this.offset, chunk, 0, chunkLength);
 
                     try
                     {
-                        await this.bootloader.WritePacketCharacteristicWithouResponeAsync(array);
+                        await this.bootloader.WritePacketCharacteristicWithouResponeAsync(chunk);
                     }
                     catch (Exception ex)
                     {
@@ -443,14 +443,14 @@ namespace App.Card
                         return;
                     }
 
-                    this.offset += num6;
+                    this.offset += chunkLength;
 
-                    var num7 = t;
-                    t = num7 - 1;
+                    var num7 = chunksToSend;
+                    chunksToSend = num7 - 1;
 
                     // Integer percentage of bytes sent. For example 40 of 45 bytes gives 88.
-                    var percentage = this.offset * 100 / num;
-                    base.Connection?.Invoke(percentage, num6);
+                    var percentage = this.offset * 100 / length;
+                    base.Connection?.Invoke(percentage, chunkLength);
                 }
 
                 // The timer is created after the burst, so a slow write does not consume the
@@ -482,7 +482,7 @@ namespace App.Card
             }
             else
             {
-                bool flag = false;
+                bool written = false;
                 try
                 {
                     byte[] writeData = new byte[]
@@ -491,7 +491,7 @@ namespace App.Card
                         (byte)command
                     };
                     this.Log(StringTable.GetString256() + command.ToString() + StringTable.GetString257());
-                    flag = await this.bootloader.WriteControlPointCharacteristicAsync(writeData, 10);
+                    written = await this.bootloader.WriteControlPointCharacteristicAsync(writeData, 10);
                 }
                 catch (Exception ex)
                 {
@@ -499,7 +499,7 @@ namespace App.Card
                     result = TransferStatus.ChunkSkipped;
                 }
 
-                if (flag)
+                if (written)
                 {
                     await this.SendHeaderAsync(header);
                 }
@@ -519,18 +519,18 @@ namespace App.Card
         /// <summary>
         /// Splits into 20-byte writes. An empty array sends nothing.
         /// </summary>
-        private async Task WriteChunksAsync(byte[] p)
+        private async Task WriteChunksAsync(byte[] data)
         {
             int position = 0;
-            int num = p.Length;
-            while (num > 0)
+            int remaining = data.Length;
+            while (remaining > 0)
             {
-                int num2 = Math.Min(num, 20);
-                byte[] array = new byte[num2];
-                Array.Copy(p, position, array, 0, num2);
-                await this.bootloader.WritePacketCharacteristicWithouResponeAsync(array);
-                position += num2;
-                num -= num2;
+                int chunkLength = Math.Min(remaining, 20);
+                byte[] chunk = new byte[chunkLength];
+                Array.Copy(data, position, chunk, 0, chunkLength);
+                await this.bootloader.WritePacketCharacteristicWithouResponeAsync(chunk);
+                position += chunkLength;
+                remaining -= chunkLength;
             }
         }
 
@@ -539,14 +539,14 @@ namespace App.Card
         /// soft device, then second application order. It is sent as one write without any 20-byte
         /// split.
         /// </summary>
-        private async Task SendHeaderAsync(FirmwareVersion p)
+        private async Task SendHeaderAsync(FirmwareVersion version)
         {
-            byte[] bytes = BitConverter.GetBytes(p.GetApplication());
-            byte[] bytes2 = BitConverter.GetBytes(p.GetBootloader());
-            byte[] bytes3 = BitConverter.GetBytes(p.GetSoftDevice());
-            byte[] bytes4 = BitConverter.GetBytes(p.GetStmApplication());
+            byte[] applicationBytes = BitConverter.GetBytes(version.GetApplication());
+            byte[] bootloaderBytes = BitConverter.GetBytes(version.GetBootloader());
+            byte[] softDeviceBytes = BitConverter.GetBytes(version.GetSoftDevice());
+            byte[] stmApplicationBytes = BitConverter.GetBytes(version.GetStmApplication());
 
-            byte[] writeData = bytes.Concat(bytes2).Concat(bytes3).Concat(bytes4).ToArray();
+            byte[] writeData = applicationBytes.Concat(bootloaderBytes).Concat(softDeviceBytes).Concat(stmApplicationBytes).ToArray();
 
             this.Log(StringTable.GetString259() + GetLogBytes(writeData, StringTable.GetString260()));
             await this.bootloader.WritePacketCharacteristicWithouResponeAsync(writeData);
@@ -574,18 +574,18 @@ namespace App.Card
             return result;
         }
 
-        private async Task<TransferStatus> SendOffsetAsync(int p)
+        private async Task<TransferStatus> SendOffsetAsync(int count)
         {
             TransferStatus result = TransferStatus.Idle;
             try
             {
-                this.Log(StringTable.GetString262() + p);
+                this.Log(StringTable.GetString262() + count);
                 // Packs the count as a 16-bit little-endian value after opcode 8. For example 12
                 // becomes 08 0C 00.
-                var title = BitConverter.GetBytes((short)p);
+                var countBytes = BitConverter.GetBytes((short)count);
                 byte[] writeData = new byte[3];
                 writeData[0] = 8;
-                Array.Copy(title, 0, writeData, 1, 2);
+                Array.Copy(countBytes, 0, writeData, 1, 2);
                 await this.bootloader.WriteControlPointCharacteristicAsync(writeData, 10);
             }
             catch (Exception ex)
@@ -641,13 +641,13 @@ namespace App.Card
         /// Guarded because several paths may try to finish the same transfer and SetResult throws
         /// on a second call.
         /// </summary>
-        private void Complete(TransferStatus p)
+        private void Complete(TransferStatus status)
         {
-            this.Log(StringTable.GetString192() + p.ToString());
+            this.Log(StringTable.GetString192() + status.ToString());
             bool flag = this.completion != null && !this.completion.Task.IsCompleted;
             if (flag)
             {
-                this.completion.SetResult(p);
+                this.completion.SetResult(status);
             }
         }
 
@@ -656,42 +656,42 @@ namespace App.Card
         /// connecting or disconnected link, and last a timeout. TrySetResult is used so that a
         /// result set first by another path is not overwritten.
         /// </summary>
-        private async Task FinishUpdateAsync(ProgressStage p, DeviceConnectionStatus q)
+        private async Task FinishUpdateAsync(ProgressStage stage, DeviceConnectionStatus connStatus)
         {
             this.Log(StringTable.GetString263());
-            TransferStatus f = TransferStatus.Idle;
+            TransferStatus status = TransferStatus.Idle;
             if (this.activeCancelToken.HasValue)
             {
                 CancellationToken? cancelToken = this.activeCancelToken;
                 bool? isCancelled = (cancelToken.HasValue) ? new bool?(cancelToken.GetValueOrDefault().IsCancellationRequested) : null;
                 if (isCancelled == true)
                 {
-                    f = TransferStatus.Received;
-                    p = ProgressStage.Verifying;
+                    status = TransferStatus.Received;
+                    stage = ProgressStage.Verifying;
                 }
             }
-            if (p == ProgressStage.Verifying)
+            if (stage == ProgressStage.Verifying)
             {
-                f = TransferStatus.Received;
+                status = TransferStatus.Received;
             }
-            else if (q != null && q.State == DeviceConnectionState.Connecting)
+            else if (connStatus != null && connStatus.State == DeviceConnectionState.Connecting)
             {
-                f = TransferStatus.PacketSent;
+                status = TransferStatus.PacketSent;
             }
-            else if (q != null && q.State == DeviceConnectionState.Disconnected)
+            else if (connStatus != null && connStatus.State == DeviceConnectionState.Disconnected)
             {
-                f = TransferStatus.PacketSent;
+                status = TransferStatus.PacketSent;
             }
             else if (this.timedOut)
             {
-                f = TransferStatus.TransferCompleted;
+                status = TransferStatus.TransferCompleted;
             }
-            base.Callback?.Invoke(p);
+            base.Callback?.Invoke(stage);
             this.DisposeTimeout();
             bool flag = this.completion != null && !this.completion.Task.IsCompleted;
             if (flag)
             {
-                this.completion.TrySetResult(f);
+                this.completion.TrySetResult(status);
             }
         }
 
