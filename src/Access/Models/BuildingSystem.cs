@@ -226,10 +226,10 @@ namespace com.cyrodor.Access.Models
 			}
 			if (string.Equals(serverKey, IDENTITY_SYSTEM_TYPE_API))
 			{
-				string text2 = jObj.GetString(IDENTITY_SYSTEM_TYPE_API);
-				if (!string.IsNullOrEmpty(text2))
+				string identityType = jObj.GetString(IDENTITY_SYSTEM_TYPE_API);
+				if (!string.IsNullOrEmpty(identityType))
 				{
-					IdentitySystemType = IdentitySystemTypeConverter.From(text2);
+					IdentitySystemType = IdentitySystemTypeConverter.From(identityType);
 				}
 				return true;
 			}
@@ -250,10 +250,10 @@ namespace com.cyrodor.Access.Models
 				// The nested object is turned back into JSON text for
 				// WalletCredentialSetting.FromJson. When no object is present, the current setting
 				// is kept.
-				string text3 = jObj.GetJSONObject(WALLET_CREDENTIAL_SETTING_API, null)?.ToString();
-				if (text3 != null)
+				string settingJson = jObj.GetJSONObject(WALLET_CREDENTIAL_SETTING_API, null)?.ToString();
+				if (settingJson != null)
 				{
-					WalletCredentialSetting = WalletCredentialSetting.FromJson(text3);
+					WalletCredentialSetting = WalletCredentialSetting.FromJson(settingJson);
 				}
 				return true;
 			}
