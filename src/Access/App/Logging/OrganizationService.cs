@@ -130,17 +130,17 @@ namespace App.Logging
                     {
                         return true;
                     }
-                    bool flag = company.ID != -1;
+                    bool notPlaceholder = company.ID != -1;
                     // The second condition is already covered by the first, so this is true for
                     // every status except NONE.
-                    bool flag2 = company.UserAcceptanceStatus != AcceptanceStatus.NONE || company.UserAcceptanceStatus == AcceptanceStatus.ACCEPTED;
+                    bool hasAcceptanceStatus = company.UserAcceptanceStatus != AcceptanceStatus.NONE || company.UserAcceptanceStatus == AcceptanceStatus.ACCEPTED;
                     // The login method must be allowed by the company; a null Allowed flag counts
                     // as not allowed.
-                    bool flag3 = (account.LoginType == LoginType.Basic || account.LoginType == LoginType.Basic) && company.BasicAuthAllowed == true;
-                    bool flag4 = (account.LoginType == LoginType.Google || account.LoginType == LoginType.Google) && company.GoogleOAuth2Allowed == true;
-                    bool flag5 = account.LoginType == LoginType.OAuth && company.SamlOAuth2Allowed == true;
-                    bool flag6 = flag3 || flag4 || flag5;
-                    return flag && flag2 && flag6;
+                    bool basicAllowed = (account.LoginType == LoginType.Basic || account.LoginType == LoginType.Basic) && company.BasicAuthAllowed == true;
+                    bool googleAllowed = (account.LoginType == LoginType.Google || account.LoginType == LoginType.Google) && company.GoogleOAuth2Allowed == true;
+                    bool samlAllowed = account.LoginType == LoginType.OAuth && company.SamlOAuth2Allowed == true;
+                    bool loginAllowed = basicAllowed || googleAllowed || samlAllowed;
+                    return notPlaceholder && hasAcceptanceStatus && loginAllowed;
                 };
                 IList<Company> companies = await GetCompaniesAsync(account);
                 List<Organization> organizations = companies.Where(isVisible).Select((Company company) => new Organization
