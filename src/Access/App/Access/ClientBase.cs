@@ -18,19 +18,19 @@ namespace App.Access
         {
         }
 
-        protected internal object ReadSetting(string k)
+        protected internal object ReadSetting(string key)
         {
-            return SecureStorage.GetValue(k);
+            return SecureStorage.GetValue(key);
         }
 
-        protected void WriteSetting(string k, object l)
+        protected void WriteSetting(string key, object value)
         {
-            SecureStorage.SetValue(k, l);
+            SecureStorage.SetValue(key, value);
         }
 
-        protected void Log(string k)
+        protected void Log(string message)
         {
-            AccessHelpers.LogDebug(this.scopeName, k);
+            AccessHelpers.LogDebug(this.scopeName, message);
         }
 
         /// <summary>
@@ -39,10 +39,10 @@ namespace App.Access
         /// </summary>
         protected internal OperationMode ReadMode()
         {
-            object obj2 = this.ReadSetting(SecureStorage.GetBuildingAccessKey());
-            if (obj2 != null)
+            object stored = this.ReadSetting(SecureStorage.GetBuildingAccessKey());
+            if (stored != null)
             {
-                return (OperationMode) Enum.Parse(typeof(OperationMode), obj2.ToString());
+                return (OperationMode) Enum.Parse(typeof(OperationMode), stored.ToString());
             }
             return OperationMode.Primary;
         }
@@ -53,15 +53,15 @@ namespace App.Access
         /// </summary>
         protected bool ReadFlag()
         {
-            object obj2 = this.ReadSetting(SecureStorage.GetScanningModeKey());
-            return ((obj2 != null) && ((bool) obj2));
+            object stored = this.ReadSetting(SecureStorage.GetScanningModeKey());
+            return ((stored != null) && ((bool) stored));
         }
 
-        protected void WriteFlag(bool k)
+        protected void WriteFlag(bool value)
         {
             // Uses the same key that ReadFlag reads, so the two stay paired.
             string str = SecureStorage.GetScanningModeKey();
-            this.WriteSetting(str, k);
+            this.WriteSetting(str, value);
         }
     }
 }
