@@ -32,25 +32,25 @@ namespace App.Access
         private static string DecryptHybrid(byte[] data, Org.BouncyCastle.Crypto.ICipherParameters key)
         {
             var ms = new System.IO.MemoryStream(data);
-            byte[] encryptedArray1 = new byte[256];
-            ms.Read(encryptedArray1, 0, encryptedArray1.Length);
-            byte[] array2 = new byte[16];
-            ms.Read(array2, 0, array2.Length);
+            byte[] encryptedKey = new byte[256];
+            ms.Read(encryptedKey, 0, encryptedKey.Length);
+            byte[] iv = new byte[16];
+            ms.Read(iv, 0, iv.Length);
             // Inputs shorter than 272 bytes give a negative length here, so the array allocation
             // throws.
-            byte[] encryptedArray2 = new byte[data.Length - array2.Length - encryptedArray1.Length];
-            ms.Read(encryptedArray2, 0, encryptedArray2.Length);
+            byte[] ciphertext = new byte[data.Length - iv.Length - encryptedKey.Length];
+            ms.Read(ciphertext, 0, ciphertext.Length);
             var pkcs1Engine = new Org.BouncyCastle.Crypto.Encodings.Pkcs1Encoding(new Org.BouncyCastle.Crypto.Engines.RsaEngine());
             pkcs1Engine.Init(false, key);
             // Recovers the AES key, which sits PKCS#1-padded inside the first block.
-            byte[] aesKey = pkcs1Engine.ProcessBlock(encryptedArray1, 0, encryptedArray1.Length);
+            byte[] aesKey = pkcs1Engine.ProcessBlock(encryptedKey, 0, encryptedKey.Length);
             var aes = new Org.BouncyCastle.Crypto.Paddings.PaddedBufferedBlockCipher(new Org.BouncyCastle.Crypto.Modes.CbcBlockCipher(new Org.BouncyCastle.Crypto.Engines.AesEngine()), new Org.BouncyCastle.Crypto.Paddings.Pkcs7Padding());
-            var parameters = new Org.BouncyCastle.Crypto.Parameters.ParametersWithIV(new Org.BouncyCastle.Crypto.Parameters.KeyParameter(aesKey), array2);
+            var parameters = new Org.BouncyCastle.Crypto.Parameters.ParametersWithIV(new Org.BouncyCastle.Crypto.Parameters.KeyParameter(aesKey), iv);
             aes.Init(false, parameters);
             // GetOutputSize is an upper bound, so the buffer can be longer than the plaintext once
             // padding is removed.
-            byte[] decryptedArray = new byte[aes.GetOutputSize(encryptedArray2.Length)];
-            int totalLength = aes.ProcessBytes(encryptedArray2, decryptedArray, 0);
+            byte[] decryptedArray = new byte[aes.GetOutputSize(ciphertext.Length)];
+            int totalLength = aes.ProcessBytes(ciphertext, decryptedArray, 0);
             totalLength += aes.DoFinal(decryptedArray, totalLength);
             // Decodes just the bytes written, so any slack past the unpadded length is skipped.
             return System.Text.Encoding.UTF8.GetString(decryptedArray, 0, totalLength);
