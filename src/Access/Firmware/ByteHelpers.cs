@@ -14,23 +14,23 @@ namespace Firmware
 			ushort[] table = new ushort[256];
 			for (int i = 0; i < table.Length; i++)
 			{
-				ushort num = 0;
-				ushort num2 = (ushort)((ushort)((int)((byte)i)) << 8);
+				ushort entry = 0;
+				ushort shiftedIndex = (ushort)((ushort)((int)((byte)i)) << 8);
 				for (int j = 0; j < 8; j++)
 				{
 					// Compares the top bits of the running value and the shifted index byte, so
 					// each table entry is the CRC of one byte fed in MSB first.
-					if (((num ^ num2) & 32768) != 0)
+					if (((entry ^ shiftedIndex) & 32768) != 0)
 					{
-						num = (ushort)((num << 1 ^ 4129));
+						entry = (ushort)((entry << 1 ^ 4129));
 					}
 					else
 					{
-						num <<= 1;
+						entry <<= 1;
 					}
-					num2 = (ushort)(num2 << 1);
+					shiftedIndex = (ushort)(shiftedIndex << 1);
 				}
-				table[i] = num;
+				table[i] = entry;
 			}
 			ushort crc = ushort.MaxValue;
 			for (int i = 0; i < bytes.Length; i++)
