@@ -121,10 +121,10 @@ namespace AccessControl
             {
                 return false;
             }
-            bool flag = this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.LeashingAndScanning || autoAuthenticateMode == AutoAuthMode.Leashing);
-            bool flag2 = !this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.Scanning || autoAuthenticateMode == AutoAuthMode.LeashingAndScanning);
-            Log.Debug(this.logTag, string.Format(LogMessages.O(), (AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode, flag, flag2));
-            return flag | flag2;
+            bool leashingAllowed = this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.LeashingAndScanning || autoAuthenticateMode == AutoAuthMode.Leashing);
+            bool scanningAllowed = !this.autoTriggered && (autoAuthenticateMode == AutoAuthMode.Scanning || autoAuthenticateMode == AutoAuthMode.LeashingAndScanning);
+            Log.Debug(this.logTag, string.Format(LogMessages.O(), (AutoAuthMode)(int)buildingAccessItem.AutoAuthenticateMode, leashingAllowed, scanningAllowed));
+            return leashingAllowed | scanningAllowed;
         }
 
         private readonly OpenDoorType openDoorType;
