@@ -53,16 +53,16 @@ namespace com.cyrodor.Access.Models
 				}
 				if (jSONArray != null && jSONArray.Length() > 0)
 				{
-					int num = 0;
-					int num2 = jSONArray.Length();
-					while (num < num2)
+					int index = 0;
+					int count = jSONArray.Length();
+					while (index < count)
 					{
 						// Every element must be a JSON object holding SECTOR and VALUE.
-						JSONObject jsonobject = jSONArray.GetJSONObject(num);
+						JSONObject jsonobject = jSONArray.GetJSONObject(index);
 						MifareSector mifareSector = new MifareSector();
 						mifareSector.Parse(jsonobject);
 						Sectors.Add(mifareSector);
-						num++;
+						index++;
 					}
 				}
 				return true;
