@@ -229,16 +229,16 @@ namespace Codec {
         /// The separator follows every item, the last one included. Example: "a", "b" with ","
         /// gives "a,b,".
         /// </summary>
-        public static string JoinWith(List<string> list, string str) {
-            var obj = new StringBuilder();
+        public static string JoinWith(List<string> list, string separator) {
+            var builder = new StringBuilder();
             int n = list.Count, i = 0;
 
             for (; i < n; i++) {
-                var obj2 = list[i];
-                obj.Append(obj2 + str);
+                var item = list[i];
+                builder.Append(item + separator);
             }
 
-            return obj.ToString();
+            return builder.ToString();
         }
 
         /// <summary>
