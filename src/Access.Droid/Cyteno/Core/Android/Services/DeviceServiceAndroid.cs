@@ -146,10 +146,10 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
             displayMetrics.HeightPixels / displayMetrics.Density));
     // Each field starts empty and is read in its own try block, so one failing lookup is logged
     // and leaves only that field empty.
-    string str1 = "";
+    string appBuildNumber = "";
     try
     {
-        str1 = Xamarin.Forms.Forms.Context.PackageManager
+        appBuildNumber = Xamarin.Forms.Forms.Context.PackageManager
             .GetPackageInfo(Xamarin.Forms.Forms.Context.PackageName, 0)
             .VersionCode.ToString();
     }
@@ -260,14 +260,14 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     }
 
     // -1 marks free storage as unknown.
-    long num = -1;
+    long memoryAvailable = -1;
     try
     {
         var statFs = new global::Android.OS.StatFs(global::Android.OS.Environment.DataDirectory.AbsolutePath);
         // Free bytes on the data partition are free blocks times block size, both as longs.
         // Example: 2,000,000 blocks of 4096 bytes gives 8,192,000,000. The value stays -1 when
         // StatFs fails.
-        num = statFs.AvailableBlocksLong * statFs.BlockSizeLong;
+        memoryAvailable = statFs.AvailableBlocksLong * statFs.BlockSizeLong;
     }
     catch (Exception ex)
     {
@@ -307,12 +307,12 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
     // This call is outside any try block, so an exception here escapes doGetDeviceInformation,
     // unlike the guarded reads around it.
     var id = this.deviceServiceAndroid.GenerateUDID(jsonObject);
-    var str2 = "";
+    var osName = "";
     try
     {
         // The OS name holds the SdkInt enum name, not the release string. The release string goes
         // in osVersion.
-        str2 = "Android " + global::Android.OS.Build.VERSION.SdkInt.ToString();
+        osName = "Android " + global::Android.OS.Build.VERSION.SdkInt.ToString();
     }
     catch (Exception ex)
     {
@@ -357,7 +357,7 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
 
     return new Cyteno.Core.Services.DeviceInfoImpl()
     {
-        AppBuildNumber = str1,
+        AppBuildNumber = appBuildNumber,
         AppVersion = appVersion,
         AppPackageName = appPackageName,
         AppPackageType = Cyteno.Core.Services.DeviceInfoImpl.GetAppPackage(appPackageName),
@@ -366,12 +366,12 @@ protected override Cyteno.Core.Services.DeviceInfo doGetDeviceInformation()
         Hardware = hardware,
         Locale = locale,
         NetworkMac = networkMac,
-        MemoryAvailable = num,
+        MemoryAvailable = memoryAvailable,
         NotificationToken = notificationToken,
         ScreenInformation = screenInfoImpl,
         UDID = id,
         Model = model,
-        OSName = str2,
+        OSName = osName,
         OSVersion = osVersion,
         Platform = TargetPlatform.Android,
         IsLowEndDevice = isLowEndDevice
