@@ -951,15 +951,15 @@ namespace com.cyrodor.Access.Utils
         {
             // Lowering first means UpperFirst capitalises only the first character. The default
             // case returns the input unchanged. An empty string throws for UpperFirst.
-            var str2 = str.ToLowerInvariant();
+            var lowered = str.ToLowerInvariant();
             switch (key)
             {
                 case StringConverterToCase.Upper:
-                    return str2.ToUpper(CultureInfo.InvariantCulture);
+                    return lowered.ToUpper(CultureInfo.InvariantCulture);
                 case StringConverterToCase.Lower:
-                    return str2.ToLower(CultureInfo.InvariantCulture);
+                    return lowered.ToLower(CultureInfo.InvariantCulture);
                 case StringConverterToCase.UpperFirst:
-                    var upper = str2[0].ToString().ToUpper(CultureInfo.InvariantCulture);
+                    var upper = lowered[0].ToString().ToUpper(CultureInfo.InvariantCulture);
                     return upper + (str.Length > 1
                                ? str.Substring(1).ToLower(CultureInfo.InvariantCulture)
                                : string.Empty);
