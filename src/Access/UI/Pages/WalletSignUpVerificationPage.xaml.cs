@@ -390,13 +390,13 @@ namespace com.cyrodor.Access.UI.Pages
             // Push popup for activate account
             await UIHelper.RunUiTask(() => Navigation.PushModalAsync(activationVerificationPage));
 
-            var result2 = await activationVerificationPage.Result;
+            var activationResult = await activationVerificationPage.Result;
 
-            if (result2 != null)
+            if (activationResult != null)
             {
                 await UIHelper.RunUiTask(() => Navigation.PopModalAsync(false));
-                await ActivationAccountSuccessPage.ShowActivationAccountSuccessPage(Navigation, result2.Account.UserName);
-                SetResult(result2);
+                await ActivationAccountSuccessPage.ShowActivationAccountSuccessPage(Navigation, activationResult.Account.UserName);
+                SetResult(activationResult);
             }
         }
         #endregion
