@@ -3,7 +3,6 @@ using System;
 using System.Threading.Tasks;
 using Cyteno.Core.Extensions;
 using Xamarin.Forms;
-using B = AccessUtilities;
 
 namespace com.cyrodor.Access.UI
 {
@@ -59,7 +58,7 @@ namespace com.cyrodor.Access.UI
 
         public static Action Bound(
             Func<Task> handler,
-            B::IExceptionListener listener = null,
+            AccessUtilities.IExceptionListener listener = null,
             string title = null,
             bool isTranslate = true)
         {
@@ -100,7 +99,7 @@ namespace com.cyrodor.Access.UI
 
         public static EventHandler Bound(
             Func<object, EventArgs, Task> handler,
-            B::IExceptionListener listener = null,
+            AccessUtilities.IExceptionListener listener = null,
             string title = null,
             bool isTranslate = true)
         {
@@ -136,7 +135,7 @@ namespace com.cyrodor.Access.UI
 
         public static EventHandler BoundOnNewTask(
             Func<object, EventArgs, Task> handler,
-            B::IExceptionListener listener = null,
+            AccessUtilities.IExceptionListener listener = null,
             string title = null,
             bool isTranslate = true)
         {
@@ -177,7 +176,7 @@ namespace com.cyrodor.Access.UI
             Action<EventHandler> addEvent,
             Action<EventHandler> removeEvent,
             Func<object, EventArgs, Task> handler,
-            B::IExceptionListener listener,
+            AccessUtilities.IExceptionListener listener,
             string title = null,
             bool isTranslate = true
             )
@@ -225,7 +224,7 @@ namespace com.cyrodor.Access.UI
         /// afterBound is never called, so the network/server handler is not invoked. Only the
         /// listener sees failures.
         /// </summary>
-        public static async Task Bound(Func<object[], Task> runner, B::IExceptionListener listener, params object[] args)
+        public static async Task Bound(Func<object[], Task> runner, AccessUtilities.IExceptionListener listener, params object[] args)
         {
             if (runner == null)
                 throw new ArgumentNullException(nameof(runner));
@@ -244,7 +243,7 @@ namespace com.cyrodor.Access.UI
 
         public static Action<T> Bound<T>(
             Func<T, Task> handler,
-            B::IExceptionListener listener,
+            AccessUtilities.IExceptionListener listener,
             string title = null,
             bool isTranslate = true)
                                     where T : VisualElement
@@ -282,7 +281,7 @@ namespace com.cyrodor.Access.UI
         /// </summary>
         public static Action<T> BoundSync<T>(
            Func<T, Task> handler,
-           B::IExceptionListener listener = null,
+           AccessUtilities.IExceptionListener listener = null,
            string title = null,
            bool isTranslate = true)
         {
@@ -314,7 +313,7 @@ namespace com.cyrodor.Access.UI
 
         public static EventHandler<T> Bound<T>(
             Func<object, T, Task> handler,
-            B::IExceptionListener listener,
+            AccessUtilities.IExceptionListener listener,
             string title = null,
             bool isTranslate = true)
                                     where T : EventArgs
@@ -345,7 +344,7 @@ namespace com.cyrodor.Access.UI
             };
         }
 
-        public static async Task<T> Bound<T>(Func<object[], Task<T>> runner, B::IExceptionListener listener, params object[] args)
+        public static async Task<T> Bound<T>(Func<object[], Task<T>> runner, AccessUtilities.IExceptionListener listener, params object[] args)
         {
             if (runner == null)
                 throw new ArgumentNullException(nameof(runner));
@@ -368,7 +367,7 @@ namespace com.cyrodor.Access.UI
         /// <summary>
         /// The runner is invoked synchronously. Only the listener call is awaited.
         /// </summary>
-        public static async Task BoundSync(Action<object[]> runner, B::IExceptionListener listener, params object[] args)
+        public static async Task BoundSync(Action<object[]> runner, AccessUtilities.IExceptionListener listener, params object[] args)
         {
             if (runner == null)
                 throw new ArgumentNullException(nameof(runner));
@@ -384,7 +383,7 @@ namespace com.cyrodor.Access.UI
             }
         }
 
-        public static Action BoundSync(Action runner, B::IExceptionListener listener)
+        public static Action BoundSync(Action runner, AccessUtilities.IExceptionListener listener)
         {
             if (runner == null)
                 throw new ArgumentNullException(nameof(runner));
@@ -406,7 +405,7 @@ namespace com.cyrodor.Access.UI
 
         public static EventHandler BoundSync(
             Action<object, EventArgs> handler,
-            B::IExceptionListener listener = null,
+            AccessUtilities.IExceptionListener listener = null,
             string title = null,
             bool isTranslate = true)
         {
@@ -439,7 +438,7 @@ namespace com.cyrodor.Access.UI
 
         public static Action BoundSync(
             Action handler,
-            B::IExceptionListener listener,
+            AccessUtilities.IExceptionListener listener,
             string title = null,
             bool isTranslate = true)
         {
@@ -471,7 +470,7 @@ namespace com.cyrodor.Access.UI
 
         public static EventHandler<T> BoundSync<T>(
             Action<object, T> handler,
-            B::IExceptionListener listener = null,
+            AccessUtilities.IExceptionListener listener = null,
             string title = null,
             bool isTranslate = true)
                                     where T : EventArgs
@@ -509,7 +508,7 @@ namespace com.cyrodor.Access.UI
         public static void BoundTapped(
             TapGestureRecognizer tap,
             Func<object, EventArgs, Task> handler,
-            B::IExceptionListener listener,
+            AccessUtilities.IExceptionListener listener,
             string title = null,
             bool isTranslate = true)
         {
