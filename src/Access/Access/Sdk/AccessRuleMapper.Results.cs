@@ -12,25 +12,25 @@ namespace Access.Sdk
 		/// The SDK's authentication reply as the app's result: the door outcome from the reply's
 		/// code, the reader name and GUID, and the stored credential it names.
 		/// </summary>
-		public static AuthenticationResult parseAuthenticationResult(DeviceAuthenticationResult k)
+		public static AuthenticationResult parseAuthenticationResult(DeviceAuthenticationResult reply)
 		{
-			if (k == null)
+			if (reply == null)
 			{
 				return null;
 			}
 
-			var openDoorResult = new OpenDoorResult(toOpenResult(k.Result), k.DeviceName)
+			var openDoorResult = new OpenDoorResult(toOpenResult(reply.Result), reply.DeviceName)
 			{
-				BleGuid = k.BleGuid,
-				accessEvent = k.accessEvent,
-				deviceConnectionState = k.deviceConnectionState,
-				authTime = k.authTime,
-				IsOverDESFire = k.isOverDESFire,
+				BleGuid = reply.BleGuid,
+				accessEvent = reply.accessEvent,
+				deviceConnectionState = reply.deviceConnectionState,
+				authTime = reply.authTime,
+				IsOverDESFire = reply.isOverDESFire,
 			};
 			return new AuthenticationResult(openDoorResult)
 			{
-				BleGuid = k.BleGuid,
-				BuildingAccess = findCredential(long.TryParse(k.CredentialId, out var credentialId) ? credentialId : -1L),
+				BleGuid = reply.BleGuid,
+				BuildingAccess = findCredential(long.TryParse(reply.CredentialId, out var credentialId) ? credentialId : -1L),
 			};
 		}
 
@@ -38,22 +38,22 @@ namespace Access.Sdk
 		/// A manual authentication that ended with an error code: the door outcome of that code for
 		/// the credential.
 		/// </summary>
-		public static AuthenticationResult parseAuthenticationResult(long k, ErrorDetail l)
+		public static AuthenticationResult parseAuthenticationResult(long credentialId, ErrorDetail error)
 		{
-			return new AuthenticationResult(new OpenDoorResult(toOpenResult(l?.Code), null))
+			return new AuthenticationResult(new OpenDoorResult(toOpenResult(error?.Code), null))
 			{
-				BuildingAccess = findCredential(k),
+				BuildingAccess = findCredential(credentialId),
 			};
 		}
 
-		private static OpenResult toOpenResult(string k)
+		private static OpenResult toOpenResult(string errorCode)
 		{
-			return EnumParser.find(int.TryParse(k, out var code) ? code : (int)SWDKErrorCode.FAIL, SWDKErrorCode.FAIL).ToOpenResult();
+			return EnumParser.find(int.TryParse(errorCode, out var code) ? code : (int)SWDKErrorCode.FAIL, SWDKErrorCode.FAIL).ToOpenResult();
 		}
 
-		private static BuildingAccess findCredential(long k)
+		private static BuildingAccess findCredential(long credentialId)
 		{
-			return Platform.ManagerRegistry.BuildingAccesses.Get(k);
+			return Platform.ManagerRegistry.BuildingAccesses.Get(credentialId);
 		}
 	}
 }

@@ -10,9 +10,9 @@ namespace Access.Sdk
 		/// it: passcode or biometric is FULL, passcode OPERATIONAL, biometric INVITATION, else
 		/// Standard.
 		/// </summary>
-		private static LedState toAccessRuleType(ActivationMethod k)
+		private static LedState toAccessRuleType(ActivationMethod activationMethod)
 		{
-			switch (k)
+			switch (activationMethod)
 			{
 				case ActivationMethod.PASSCODE_OR_BIOMETRIC:
 					return LedState.FULL;

@@ -10,37 +10,37 @@ namespace Access.Sdk
 		/// Turns a vendor SDK error for an activation method into an access rule result, or null
 		/// when the error has no mapping.
 		/// </summary>
-		private static AccessRuleResult toAccessRuleResult(ActivationMethod k, SWDKErrorCode l)
+		private static AccessRuleResult toAccessRuleResult(ActivationMethod activationMethod, SWDKErrorCode errorCode)
 		{
-			var m = new AccessRuleResult
+			var result = new AccessRuleResult
 			{
-				AccessRuleType = toAccessRuleType(k)
+				AccessRuleType = toAccessRuleType(activationMethod)
 			};
 
-			switch (l)
+			switch (errorCode)
 			{
 				case SWDKErrorCode.SAClientSpecificErrorPasscodeInvalid:
-					m.Response = AccessResponse.PASSCODE_INVALID;
+					result.Response = AccessResponse.PASSCODE_INVALID;
 					break;
 				case SWDKErrorCode.SAClientSpecificErrorPasscodeInvalidFormat:
-					m.Response = AccessResponse.PASSCODE_FORMAT_INVALID;
+					result.Response = AccessResponse.PASSCODE_FORMAT_INVALID;
 					break;
 				case SWDKErrorCode.APIFailIntegrityJwsSignatureVerificationFailed:
-					m.Response = AccessResponse.EXPIRED_INTEGRITY_TOKEN;
+					result.Response = AccessResponse.EXPIRED_INTEGRITY_TOKEN;
 					break;
 				case SWDKErrorCode.SAClientSpecificErrorPasscodeAttemptsExceeded:
-					m.Response = AccessResponse.SIGNED_OUT_ALL_DEVICES;
+					result.Response = AccessResponse.SIGNED_OUT_ALL_DEVICES;
 					break;
 				// An unregistered application also signals that a passcode must be set up.
 				case SWDKErrorCode.ApplicationNotRegistered:
-					m.Response = AccessResponse.INVALID_SETTINGS;
-					m.NeedSetupPasscode = true;
+					result.Response = AccessResponse.INVALID_SETTINGS;
+					result.NeedSetupPasscode = true;
 					break;
 				case SWDKErrorCode.DeviceNotVerified:
 				case SWDKErrorCode.DeviceNotTrusted:
 				case SWDKErrorCode.InvalidGeolocationTOTP:
-					m.Response = AccessResponse.GEO_CODE_CHECK_FAIL;
-					m.GeoGranted = false;
+					result.Response = AccessResponse.GEO_CODE_CHECK_FAIL;
+					result.GeoGranted = false;
 					break;
 				// These codes leave Response unset, so the method returns null for them, as for
 				// any unlisted code.
@@ -50,7 +50,7 @@ namespace Access.Sdk
 			}
 
 			// UND is treated as "no mapping", so only errors handled above produce a result.
-			return (m.Response ?? AccessResponse.UND) != AccessResponse.UND ? m : null;
+			return (result.Response ?? AccessResponse.UND) != AccessResponse.UND ? result : null;
 		}
 	}
 }
