@@ -34,12 +34,12 @@ namespace Access.Sdk
         /// A non-numeric or out-of-int-range code throws in int.Parse, is logged, and yields
         /// UNKNOWN.
         /// </summary>
-        private static ErrorCodes toErrorCode(string k)
+        private static ErrorCodes toErrorCode(string code)
         {
             var result = ErrorCodes.UNKNOWN;
             try
             {
-                var errorCode = (SWDKErrorCode) int.Parse(k);
+                var errorCode = (SWDKErrorCode) int.Parse(code);
                 if (errorCodeMap.ContainsKey(errorCode))
                 {
                     errorCodeMap.TryGetValue(errorCode, out result);
@@ -120,13 +120,13 @@ namespace Access.Sdk
             public int DelayMs;
             public Action<T, TError> Callback;
 
-            public void Debounce(T k, TError l)
+            public void Debounce(T value, TError argument)
             {
-                var q = new DebounceContinuation<T, TError>
+                var continuation = new DebounceContinuation<T, TError>
                 {
                     Owner = this,
-                    Value = k,
-                    Argument = l
+                    Value = value,
+                    Argument = argument
                 };
                 // Cancelling the previous delay drops its pending value, so only the latest one is
                 // delivered.
@@ -134,7 +134,7 @@ namespace Access.Sdk
                 Cts = new CancellationTokenSource();
                 // Runs on the default scheduler, so Callback is invoked off the calling thread.
                 Task.Delay(DelayMs, Cts.Token).
-                    ContinueWith(q.OnDelayElapsed, TaskScheduler.Default);
+                    ContinueWith(continuation.OnDelayElapsed, TaskScheduler.Default);
             }
         }
 
@@ -147,9 +147,9 @@ namespace Access.Sdk
             /// <summary>
             /// A cancelled delay means a newer value superseded this one.
             /// </summary>
-            public void OnDelayElapsed(Task k)
+            public void OnDelayElapsed(Task delay)
             {
-                if (!k.IsCanceled)
+                if (!delay.IsCanceled)
                 {
                     Owner.Callback(Value, Argument);
                 }
