@@ -445,8 +445,7 @@ namespace App.Card
 
                     this.offset += chunkLength;
 
-                    var num7 = chunksToSend;
-                    chunksToSend = num7 - 1;
+                    chunksToSend--;
 
                     // Integer percentage of bytes sent. For example 40 of 45 bytes gives 88.
                     var percentage = this.offset * 100 / length;
@@ -619,8 +618,7 @@ namespace App.Card
                 this.bootloader.cleanUp();
                 base.Callback?.Invoke(ProgressStage.Transmitted);
                 this.DisposeTimeout();
-                bool flag = this.completion != null && !this.completion.Task.IsCompleted;
-                if (flag)
+                if (this.completion != null && !this.completion.Task.IsCompleted)
                 {
                     this.completion.SetResult(TransferStatus.Idle);
                 }
@@ -644,8 +642,7 @@ namespace App.Card
         private void Complete(TransferStatus status)
         {
             this.Log(StringTable.GetString192() + status.ToString());
-            bool flag = this.completion != null && !this.completion.Task.IsCompleted;
-            if (flag)
+            if (this.completion != null && !this.completion.Task.IsCompleted)
             {
                 this.completion.SetResult(status);
             }
@@ -688,8 +685,7 @@ namespace App.Card
             }
             base.Callback?.Invoke(stage);
             this.DisposeTimeout();
-            bool flag = this.completion != null && !this.completion.Task.IsCompleted;
-            if (flag)
+            if (this.completion != null && !this.completion.Task.IsCompleted)
             {
                 this.completion.TrySetResult(status);
             }
