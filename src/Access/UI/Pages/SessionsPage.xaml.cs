@@ -2,7 +2,6 @@ using System;
 using com.cyrodor.Access.Models;
 using com.cyrodor.Access.ViewModels;
 using Xamarin.Forms;
-using B = AccessUtilities;
 using com.cyrodor.Access.TranslatorUtils.Resources;
 using System.Threading.Tasks;
 using com.cyrodor.Access.CyroDor.UI;
@@ -41,7 +40,7 @@ namespace com.cyrodor.Access.UI.Pages
 
             TerminateSessionCommand = new Command<SessionCellViewModel>(async (obj) =>
             {
-                await B.LoadingExtensions.RunWithLoadingText(iSessionViewModel.TerminalSession(obj), TranslationData.SESSION_REMOVING, true);
+                await AccessUtilities.LoadingExtensions.RunWithLoadingText(iSessionViewModel.TerminalSession(obj), TranslationData.SESSION_REMOVING, true);
             });
 
             this.DoLoadMoreCommand = new Command((sender) =>
@@ -65,13 +64,13 @@ namespace com.cyrodor.Access.UI.Pages
         {
             try
             {
-                await B.TaskRunner.RunAndHandleError(async () => {
+                await AccessUtilities.TaskRunner.RunAndHandleError(async () => {
 
                     var cts = new System.Threading.CancellationTokenSource();
 
                     // Passing cts.Cancel lets the loading overlay cancel the refresh token while
                     // it is still running.
-                    await B.LoadingExtensions.RunWithLoadingText(iSessionViewModel.RefreshByAccount(cts.Token), TranslationData.LOADING, cts.Cancel);
+                    await AccessUtilities.LoadingExtensions.RunWithLoadingText(iSessionViewModel.RefreshByAccount(cts.Token), TranslationData.LOADING, cts.Cancel);
 
 
                 }, async ex => {
