@@ -45,9 +45,9 @@ namespace App.Access
         /// cannot reach the protected base Log through it, and the public Log on this class is
         /// hidden by the new sign-in method of that name.
         /// </summary>
-        private void WriteLog(string m)
+        private void WriteLog(string message)
         {
-            base.Log(m);
+            base.Log(message);
         }
 
         /// <summary>
