@@ -55,49 +55,49 @@ namespace App.Access
         /// invoked, this call never returns. If it is invoked on the same thread that is waiting,
         /// for example a UI thread that the SDK posts back to, the wait deadlocks.
         /// </summary>
-        public string Query(string m, string n)
+        public string Query(string username, string password)
         {
-            QueryCallback o = new QueryCallback();
-            o.owner = this;
+            QueryCallback callback = new QueryCallback();
+            callback.owner = this;
             // Names the log entry after the gateway method rather than the LoginManager call.
             // Every callback kind reuses this field when it logs the result.
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
             // A new source is made per call, so each blocking wait sees only its own reply. The
             // callback holder is also new per call, which keeps concurrent calls from sharing the
             // completed flag.
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
             // The completion must be assigned before this line. Some LoginManager calls may invoke
             // the callback synchronously, and OnResult would then dereference a null completion.
-            LoginManager.GetInstance().LoginWithPassword(m, n, new Action<string>(o.OnResult));
+            LoginManager.GetInstance().LoginWithPassword(username, password, new Action<string>(callback.OnResult));
             // Task.Result waits without a timeout. If a faulted task reached here it would surface
             // as an AggregateException, although the shown callbacks only ever set a result.
-            return o.completion.Task.Result;
+            return callback.completion.Task.Result;
         }
 
-        public string Submit(string m, string n)
+        public string Submit(string username, string idToken)
         {
-            SubmitCallback o = new SubmitCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().LoginWithGoogle(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            SubmitCallback callback = new SubmitCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().LoginWithGoogle(username, idToken, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string Update(string m, string n)
+        public string Update(string username, string token)
         {
-            UpdateCallback o = new UpdateCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().LoginWithOAuth(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            UpdateCallback callback = new UpdateCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().LoginWithOAuth(username, token, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         /// <summary>
@@ -105,16 +105,16 @@ namespace App.Access
         /// version starts a username sign-in instead, so inside this class a secure-storage read
         /// must be written as base.ReadSetting.
         /// </summary>
-        public new string ReadSetting(string m)
+        public new string ReadSetting(string username)
         {
-            LookupCallback n = new LookupCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().LoginWithUsername(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            LookupCallback callback = new LookupCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().LoginWithUsername(username, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Remove(string m, string n)
@@ -143,16 +143,16 @@ namespace App.Access
             return o.completion.Task.Result;
         }
 
-        public string Store(string m, string n)
+        public string Store(string username, string otp)
         {
-            StoreCallback o = new StoreCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().LoginWithOtp(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            StoreCallback callback = new StoreCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().LoginWithOtp(username, otp, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Transfer(string m, string n, string o)
@@ -182,16 +182,16 @@ namespace App.Access
             return q.completion.Task.Result;
         }
 
-        public string Import(string m, string n)
+        public string Import(string username, string ssoResponse)
         {
-            ImportCallback o = new ImportCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().LoginWithSso(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            ImportCallback callback = new ImportCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().LoginWithSso(username, ssoResponse, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Export(string m, string n, string o)
@@ -206,44 +206,44 @@ namespace App.Access
             return p.completion.Task.Result;
         }
 
-        public string Sync(string m, string n)
+        public string Sync(string email, string password)
         {
-            SyncCallback o = new SyncCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().ScheduleEmailLogin(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            SyncCallback callback = new SyncCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleEmailLogin(email, password, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string Merge(string m, string n)
+        public string Merge(string username, string token)
         {
-            MergeCallback o = new MergeCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().ScheduleTokenLogin(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            MergeCallback callback = new MergeCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleTokenLogin(username, token, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         /// <summary>
         /// Hides ClientBase.Log. A call to Log on this class starts an auth-code sign-in and blocks
         /// until it finishes, so the class's own logging has to go through base.Log or WriteLog.
         /// </summary>
-        public new string Log(string m)
+        public new string Log(string code)
         {
-            LoadCallback n = new LoadCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().LoginWithAuthCode(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            LoadCallback callback = new LoadCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().LoginWithAuthCode(code, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Save(string m)
@@ -258,16 +258,16 @@ namespace App.Access
             return n.completion.Task.Result;
         }
 
-        public string Replace(string m, string n)
+        public string Replace(string usernamePrefix, string samlResponse)
         {
-            ReplaceCallback o = new ReplaceCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().ScheduleSamlLogin(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            ReplaceCallback callback = new ReplaceCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleSamlLogin(usernamePrefix, samlResponse, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Delete(string m)
