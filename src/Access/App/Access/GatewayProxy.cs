@@ -117,30 +117,30 @@ namespace App.Access
             return callback.completion.Task.Result;
         }
 
-        public string Remove(string m, string n)
+        public string Remove(string accountId, string username)
         {
-            RemoveCallback o = new RemoveCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().RemoveAccount(m, n, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            RemoveCallback callback = new RemoveCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().RemoveAccount(accountId, username, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string Search(string m, string n)
+        public string Search(string accountId, string pin)
         {
-            SearchCallback o = new SearchCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
+            SearchCallback callback = new SearchCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
             // The false flag is passed straight to ResumeAccountSession. Publish calls
             // RestoreAccountSession with true, so these two are not interchangeable.
-            LoginManager.GetInstance().ResumeAccountSession(m, n, false, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            LoginManager.GetInstance().ResumeAccountSession(accountId, pin, false, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Store(string username, string otp)
@@ -155,31 +155,31 @@ namespace App.Access
             return callback.completion.Task.Result;
         }
 
-        public string Transfer(string m, string n, string o)
+        public string Transfer(string accountId, string organizationId, string otp)
         {
-            TransferCallback p = new TransferCallback();
-            p.owner = this;
-            p.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
-            p.completion = new TaskCompletionSource<string>();
-            p.completed = false;
+            TransferCallback callback = new TransferCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
             // The fourth argument is fixed at true; callers cannot choose it.
-            LoginManager.GetInstance().ResolveCompanySession(m, n, o, true, new Action<string>(p.OnResult));
-            return p.completion.Task.Result;
+            LoginManager.GetInstance().ResolveCompanySession(accountId, organizationId, otp, true, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string TransferWithLimit(string m, string n, string o, long p)
+        public string TransferWithLimit(string email, string token, string captchaKey, long index)
         {
-            TransferWithLimitCallback q = new TransferWithLimitCallback();
-            q.owner = this;
-            q.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + q.methodName + StringTable.GetString122());
-            q.completion = new TaskCompletionSource<string>();
-            q.completed = false;
+            TransferWithLimitCallback callback = new TransferWithLimitCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
             // The long limit is passed through to RequestAccountByCompany without any range check
             // here. Zero or negative values reach the callee as given.
-            LoginManager.GetInstance().RequestAccountByCompany(m, n, o, p, new Action<string>(q.OnResult));
-            return q.completion.Task.Result;
+            LoginManager.GetInstance().RequestAccountByCompany(email, token, captchaKey, index, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Import(string username, string ssoResponse)
@@ -349,16 +349,16 @@ namespace App.Access
             return n.completion.Task.Result;
         }
 
-        public string Publish(string m, string n)
+        public string Publish(string accountId, string pin)
         {
-            PublishCallback o = new PublishCallback();
-            o.owner = this;
-            o.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + o.methodName + StringTable.GetString122());
-            o.completion = new TaskCompletionSource<string>();
-            o.completed = false;
-            LoginManager.GetInstance().RestoreAccountSession(m, n, true, new Action<string>(o.OnResult));
-            return o.completion.Task.Result;
+            PublishCallback callback = new PublishCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().RestoreAccountSession(accountId, pin, true, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Close(string m)
