@@ -194,16 +194,16 @@ namespace App.Access
             return callback.completion.Task.Result;
         }
 
-        public string Export(string m, string n, string o)
+        public string Export(string username, string pin, string relayState)
         {
-            ExportCallback p = new ExportCallback();
-            p.owner = this;
-            p.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
-            p.completion = new TaskCompletionSource<string>();
-            p.completed = false;
-            LoginManager.GetInstance().ScheduleActivationCheck(m, n, o, new Action<string>(p.OnResult));
-            return p.completion.Task.Result;
+            ExportCallback callback = new ExportCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleActivationCheck(username, pin, relayState, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Sync(string email, string password)
@@ -246,16 +246,16 @@ namespace App.Access
             return callback.completion.Task.Result;
         }
 
-        public string Save(string m)
+        public string Save(string username)
         {
-            SaveCallback n = new SaveCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().ScheduleLogout(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            SaveCallback callback = new SaveCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleLogout(username, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Replace(string usernamePrefix, string samlResponse)
@@ -270,83 +270,83 @@ namespace App.Access
             return callback.completion.Task.Result;
         }
 
-        public string Delete(string m)
+        public string Delete(string username)
         {
-            DeleteCallback n = new DeleteCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().ScheduleAuthorize(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            DeleteCallback callback = new DeleteCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleAuthorize(username, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string Fetch(string m)
+        public string Fetch(string username)
         {
-            FetchCallback n = new FetchCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().ScheduleSamlServerLookup(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            FetchCallback callback = new FetchCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleSamlServerLookup(username, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string Verify(string m)
+        public string Verify(string username)
         {
-            VerifyCallback n = new VerifyCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().ScheduleDeviceCheck(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            VerifyCallback callback = new VerifyCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleDeviceCheck(username, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         /// <summary>
         /// The third argument is optional. A null value is forwarded unchanged to
         /// ScheduleUserLookup, so the callee decides what an absent value means.
         /// </summary>
-        public string Apply(string m, string n, string o = null)
+        public string Apply(string username, string captchaCode, string captchaKey = null)
         {
-            ApplyCallback p = new ApplyCallback();
-            p.owner = this;
-            p.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
-            p.completion = new TaskCompletionSource<string>();
-            p.completed = false;
-            LoginManager.GetInstance().ScheduleUserLookup(m, n, o, new Action<string>(p.OnResult));
-            return p.completion.Task.Result;
+            ApplyCallback callback = new ApplyCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleUserLookup(username, captchaCode, captchaKey, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         /// <summary>
         /// As with Apply, the optional third argument is forwarded as null when it is omitted.
         /// </summary>
-        public string Commit(string m, string n, string o = null)
+        public string Commit(string username, string password, string confirmation = null)
         {
-            CommitCallback p = new CommitCallback();
-            p.owner = this;
-            p.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + p.methodName + StringTable.GetString122());
-            p.completion = new TaskCompletionSource<string>();
-            p.completed = false;
-            LoginManager.GetInstance().ScheduleUserValidation(m, n, o, new Action<string>(p.OnResult));
-            return p.completion.Task.Result;
+            CommitCallback callback = new CommitCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleUserValidation(username, password, confirmation, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string Open(string m)
+        public string Open(string phoneNumber)
         {
-            OpenCallback n = new OpenCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().ScheduleOtpDelivery(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            OpenCallback callback = new OpenCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleOtpDelivery(phoneNumber, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         public string Publish(string accountId, string pin)
@@ -361,28 +361,28 @@ namespace App.Access
             return callback.completion.Task.Result;
         }
 
-        public string Close(string m)
+        public string Close(string phoneNumber)
         {
-            CloseCallback n = new CloseCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().ScheduleCallLookup(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            CloseCallback callback = new CloseCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().ScheduleCallLookup(phoneNumber, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
-        public string Check(string m)
+        public string Check(string username)
         {
-            CheckCallback n = new CheckCallback();
-            n.owner = this;
-            n.methodName = MethodBase.GetCurrentMethod().Name;
-            base.Log(StringTable.GetString121() + n.methodName + StringTable.GetString122());
-            n.completion = new TaskCompletionSource<string>();
-            n.completed = false;
-            LoginManager.GetInstance().TryResumeSession(m, new Action<string>(n.OnResult));
-            return n.completion.Task.Result;
+            CheckCallback callback = new CheckCallback();
+            callback.owner = this;
+            callback.methodName = MethodBase.GetCurrentMethod().Name;
+            base.Log(StringTable.GetString121() + callback.methodName + StringTable.GetString122());
+            callback.completion = new TaskCompletionSource<string>();
+            callback.completed = false;
+            LoginManager.GetInstance().TryResumeSession(username, new Action<string>(callback.OnResult));
+            return callback.completion.Task.Result;
         }
 
         // Nested Types
