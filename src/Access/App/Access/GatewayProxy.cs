@@ -408,7 +408,7 @@ namespace App.Access
             /// a lock, so two replies racing on different threads can both pass the check.
             /// TrySetResult still keeps just one value, but two result lines may then be logged.
             /// </summary>
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
@@ -421,7 +421,7 @@ namespace App.Access
                     completed = true;
                     // TrySetResult is used instead of SetResult, so a second completion does not
                     // throw even if it gets past the flag check.
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -439,13 +439,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -463,13 +463,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -487,13 +487,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -511,13 +511,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -535,13 +535,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -559,13 +559,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -583,13 +583,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -607,13 +607,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -631,13 +631,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -655,13 +655,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -679,13 +679,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -703,13 +703,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -727,13 +727,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -751,13 +751,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -775,13 +775,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -799,13 +799,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -823,13 +823,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -847,13 +847,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -871,13 +871,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -895,13 +895,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -919,13 +919,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -943,13 +943,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -967,13 +967,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
@@ -991,13 +991,13 @@ namespace App.Access
             {
             }
 
-            internal void OnResult(string m)
+            internal void OnResult(string result)
             {
                 if (!completed)
                 {
                     owner.WriteLog(StringTable.GetString141() + methodName + StringTable.GetString142());
                     completed = true;
-                    completion.TrySetResult(m);
+                    completion.TrySetResult(result);
                 }
             }
         }
