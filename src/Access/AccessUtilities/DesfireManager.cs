@@ -380,7 +380,7 @@ namespace AccessUtilities
 
             // Fetches only when the server clock has reached checkTime or passed it. This stops a
             // fetch of data stamped ahead of server time. A failed time call means no fetch.
-            if (response.IsSuccess && response.Data.DateTime.FromJavaTicks() <= checkTime)
+            if (response.IsSuccess && response.Data.DateTime.FromJavaTicks() >= checkTime)
             {
                 data = await this.fetch(user, credential.CardSystem.BuildingSystemID,
                     checkTime,
