@@ -211,6 +211,28 @@ namespace Access.Tests
         }
 
         [Fact]
+        public void AnAuthV2ReaderInRelayLockModeOpensWithTheSmartCredentialRequestNotTheLegacyRelayData()
+        {
+            var ba = new BuildingAccess
+            {
+                ID = 45,
+                CardInfo = "0A 0B 0C",
+                CardSystem = new CardSystem
+                {
+                    AesKey = com.cyrodor.Access.BL.Managers.Helper.ReaderManagerHelper.DEFAULT_S_A_B_R_KEY,
+                    CardFormat = new CardFormat { Type = "MIFARE Classic 1k" },
+                    BuildingSystem = new BuildingSystem { RelayLockTrigger = RelayLockType.HOLD_CONTACT }
+                }
+            };
+            // An inline reader has relay lock mode; a build above 230 gives it auth command v2.
+            var reader = new Reader { Serial = "0000001200000345", Version = new Version(1, 0, 231, (int)Cyrodor.ZalleRix.CardSimLib.ChipType.INLINE) };
+
+            string request = ManagerRegistry.Readers.getOpenRequest(ba, reader, 0);
+
+            Assert.StartsWith("FF01", request, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
         public void AReaderNameIsWrittenAsItsLengthThenItsTextCutToTwentyCharacters()
         {
             ReaderManager readers = ManagerRegistry.Readers;

@@ -29,11 +29,11 @@ namespace com.cyrodor.Access.BL.Managers.Helper
         {
             {isRemainingSupportWiegand, buildRemainingSupportWiegandData},
             {isOtherCustom, buildOtherCustomData},
+            {isV2WithRelayLock, buildV2WithRelayLockAndOutputData},
             {isRelayLock, buildRelayLockData},
             {isRelayWithKeypadAccess, buildRelayLockData},
             {isLfCustom, buildOtherCustomData},
             {isV2HidWithRfidOutput, buildV2HidWithRfidOutputData},
-            {isV2WithRelayLock, buildV2WithRelayLockAndOutputData},
             {isRemainingSupportV2, buildRemainingSupportV2Data},
             {isSupportWiegand, buildWiegandData},
             {isUsbKeyboard, buildUsbKeyboardData}
@@ -51,7 +51,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
             foreach (var keyValuePair in OpenRequestDataBuilderDict)
             {
                 // The predicates are not exclusive. For example, a relay-lock reader that also
-                // supports auth command v2 matches isRelayLock before isV2WithRelayLock is
+                // supports auth command v2 matches isV2WithRelayLock before isRelayLock is
                 // reached.
                 if (keyValuePair.Key.Invoke(ba, reader))
                 {
