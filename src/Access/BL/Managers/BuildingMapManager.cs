@@ -102,20 +102,17 @@ namespace com.cyrodor.Access.BL.Managers
                     }
                 }
             }
-            // Walks the maps in order and stops at the first one without a reader, so only a
-            // covered prefix counts. Example: maps A,B,C with A and B covered gives i = 2, which
-            // is Half; with only B covered i stays 0, which is None. An empty list gives i ==
-            // count == 0, which is Full.
+            // Counts the maps that have a reader. Example: maps A,B,C with A and B covered gives
+            // i = 2, which is Half; with only B covered i = 1, also Half; with none covered i
+            // stays 0, which is None. An empty list gives i == count == 0, which is Full.
             var count = bm.Count;
             int i = 0;
-            while (i < count)
+            foreach (var map in bm)
             {
-                var map = bm[i];
-                if (!localBms.ContainsKey(map.ID))
+                if (localBms.ContainsKey(map.ID))
                 {
-                    break;
+                    i++;
                 }
-                i++;
             }
 
             if (i == count)
