@@ -411,7 +411,7 @@ namespace AccessUtilities
                     OpenDoorRequest = ef(),
                     TransactionId = transaction.id,
                     Action = eG(),
-                    OpenResult = result == OpenResult.NfcSuccess ? OpenResult.Fail : result
+                    OpenResult = result == OpenResult.NfcSuccess ? OpenResult.Success : result
                 },
                 BuildingAccess = ba
             };
