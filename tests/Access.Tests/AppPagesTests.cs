@@ -279,6 +279,17 @@ namespace Access.Tests
         }
 
         [Fact]
+        public async Task PoppingToAPageTypeNotOnTheStackStopsAtTheRoot()
+        {
+            var root = new Xamarin.Forms.ContentPage();
+            var navigation = new CustomNavigationPage(root);
+            await navigation.PushAsync(new Xamarin.Forms.ContentPage());
+
+            Assert.Null(await within(navigation.PopAsyncTo(typeof(TabbedPage), false)));
+            Assert.Same(root, navigation.CurrentPage);
+        }
+
+        [Fact]
         public async Task AProgressPopupShowsTheRoundedPercentWithItsStepText()
         {
             var progress = new LoadingPopupPage("Syncing", null, true) { extraText = " (3/7)" };

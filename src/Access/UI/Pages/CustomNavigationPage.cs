@@ -133,6 +133,9 @@ namespace com.cyrodor.Access.UI.Pages
 					// do not match.
 					if (CurrentPage != null && CurrentPage.GetType() != pageType)
 					{
+						// The root page cannot be popped, so the type is not on the stack.
+						if (Navigation.NavigationStack.Count < 2)
+							return null;
 						await Navigation.PopAsync(isAnimated);
 						return await PopAsyncTo(pageType, isAnimated);
 					}
