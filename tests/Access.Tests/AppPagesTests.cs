@@ -279,6 +279,13 @@ namespace Access.Tests
         }
 
         [Fact]
+        public void AReaderRowShowsTheReadersFriendlyName()
+        {
+            var row = new com.cyrodor.Access.UI.Controls.ListReaderCell { BindingContext = new Reader { Name = "Reader 1", FriendlyName = "Front door" } };
+            Assert.NotNull(find<Label>(row.View, l => l.Text == "Front door"));
+        }
+
+        [Fact]
         public async Task PoppingToAPageTypeNotOnTheStackStopsAtTheRoot()
         {
             var root = new Xamarin.Forms.ContentPage();

@@ -28,8 +28,9 @@ namespace com.cyrodor.Access.UI.Controls
 
 
 			var labelName = Draritia.Core.UI.Utils.UI.Label ("sc.cyrodor.access.name", String.Empty, "Label.Left");
-			// The binding expression calls GetName() rather than naming a property.
-			labelName.SetBinding<Reader> (Xamarin.Forms.Label.TextProperty, reader => reader.GetName (), BindingMode.OneWay);
+			// A binding path cannot call GetName(), so the name is set from each reader the row is
+			// bound to.
+			labelName.BindingContextChanged += (sender, e) => labelName.Text = (labelName.BindingContext as Reader)?.GetName ();
 
 			var labelDescription = Draritia.Core.UI.Utils.UI.Label ("sc.cyrodor.access.description", String.Empty, "Label.Description");
 			labelDescription.SetBinding<Reader> (Xamarin.Forms.Label.TextProperty, reader => reader.Serial);
