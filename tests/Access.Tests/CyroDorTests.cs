@@ -78,6 +78,17 @@ namespace Access.Tests
         }
 
         [Fact]
+        public void ATrimmedEntryKeepsTheSpaceTypedBetweenWords()
+        {
+            var field = new EntryWithImage { TrimText = true };
+            var entry = (Xamarin.Forms.Entry)field.FindByName("txtLocalEntry");
+            foreach (var typed in " a b")
+                entry.Text += typed;
+
+            Assert.Equal("a b", field.Text);
+        }
+
+        [Fact]
         public void ARangeIsReadFromItsTextWithBothEndsIncluded()
         {
             var range = EntryWithLabelOptionHEX.RangeType.Parse("0-255");

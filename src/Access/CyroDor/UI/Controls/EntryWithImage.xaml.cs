@@ -53,7 +53,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         public static readonly BindableProperty ReturnCommandParameterProperty = BindableProperty.Create(nameof(ReturnCommandParameter), typeof(object), typeof(EntryWithImage), null, BindingMode.OneWay);
         public static readonly BindableProperty ReturnTypeTextProperty = BindableProperty.Create(nameof(ReturnTypeText), typeof(ReturnType), typeof(EntryWithImage), null, BindingMode.OneWay);
         
-        // used to auto-trim the result from entry
+        // used to auto-trim leading spaces from the entry as it is typed
         public static readonly BindableProperty TrimTextProperty = BindableProperty.Create(nameof(TrimText), typeof(bool), typeof(EntryWithImage), default(bool), BindingMode.TwoWay);
 
         /// <summary>
@@ -282,12 +282,12 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
 
         private void Entry_TextChanged(object sender, EventArgs eventArgs)
         {
-            // Trimming runs on every change, so a trailing space is removed as soon as it is
-            // typed: typing "a b" gives "a", then "a " becomes "a", then "ab". Trim is idempotent,
-            // so if this assignment raises TextChanged again, the repeated pass leaves Text
-            // unchanged and stops there.
+            // Trimming runs on every change, so only leading spaces are removed: a trailing space
+            // may be the one between two words still being typed. TrimStart is idempotent, so if
+            // this assignment raises TextChanged again, the repeated pass leaves Text unchanged
+            // and stops there.
             if (TrimText && Text != null)
-                Text = Text.Trim();
+                Text = Text.TrimStart();
 
             // With ShowRightICon off, the clear icon stays hidden whatever the text is. With it
             // on, the icon shows only for non-empty text.
