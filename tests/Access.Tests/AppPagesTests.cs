@@ -297,6 +297,19 @@ namespace Access.Tests
         }
 
         [Fact]
+        public async Task RemovingPagesToATypeTwiceOnTheStackKeepsTheUpperOne()
+        {
+            var navigation = new CustomNavigationPage(new Xamarin.Forms.ContentPage());
+            var upper = new Xamarin.Forms.ContentPage();
+            await navigation.PushAsync(upper);
+
+            Assert.Same(upper, navigation.RemovePageTo(typeof(Xamarin.Forms.ContentPage)));
+            for (int i = 0; i < 100 && navigation.CurrentPage != upper; i++)
+                await Task.Delay(20);
+            Assert.Same(upper, navigation.CurrentPage);
+        }
+
+        [Fact]
         public async Task AProgressPopupShowsTheRoundedPercentWithItsStepText()
         {
             var progress = new LoadingPopupPage("Syncing", null, true) { extraText = " (3/7)" };

@@ -154,7 +154,7 @@ namespace com.cyrodor.Access.UI.Pages
 		{
 			if (pageType != null)
 			{
-				var foundPage = Navigation.NavigationStack.SingleOrDefault(s => s.GetType() == pageType);
+				var foundPage = Navigation.NavigationStack.LastOrDefault(s => s.GetType() == pageType);
 				// If the top page is not a ContentPage, a blank one is pushed first so the target
 				// can end on top after the final pop.
 				if (!(Navigation.NavigationStack.Last() is ContentPage))
