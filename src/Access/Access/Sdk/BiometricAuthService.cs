@@ -21,21 +21,21 @@ namespace Access.Sdk
 
         /// <summary>
         /// Any parse error in the native result is reported as Cancelled rather than a distinct
-        /// failure, so a real user cancel and a failed scan look the same here.
+        /// failure; a parsed code other than SUCCESS is reported as Cancelled for a user cancel
+        /// and as Failed otherwise.
         /// </summary>
         public async Task<AuthResult> verify(string title, string message, bool vibrateWhenFailed) => await ErrorCodeMapper.asAsync<AuthResult>((completeAction) =>
         {
             App.Logging.AsyncWorker.GetInstance().AuthenticateBiometric(message, title, (result) =>
             {
-                // Only the error half of the parsed pair is checked; a result that parses without
-                // error counts as success whatever its code.
-                if (JsonParser.parseData<SWDKErrorCode>(result).Item2 != null)
+                var (code, error) = JsonParser.parseData<SWDKErrorCode>(result);
+                if (error != null)
                 {
                     completeAction(AuthResult.Cancelled, null);
                     return;
                 }
 
-                completeAction(AuthResult.Success, null);
+                completeAction(code == SWDKErrorCode.SUCCESS ? AuthResult.Success : code == SWDKErrorCode.PASSCODE_CANCELLED ? AuthResult.Cancelled : AuthResult.Failed, null);
             });
         });
 
