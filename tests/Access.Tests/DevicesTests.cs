@@ -355,6 +355,78 @@ namespace Access.Tests
         }
     }
 
+    public class DfuUploadTests
+    {
+        // Answers like a DFU target: a create drops the object not yet executed, the checksum
+        // covers everything received, and the first execute is refused.
+        private class RefusesFirstExecute : DfuClientBase
+        {
+            public App.Card.BleApduChannel Channel;
+            private readonly List<byte> executed = new List<byte>();
+            private readonly List<byte> current = new List<byte>();
+            private bool refused;
+
+            public override Task<bool> WriteControlPointCharacteristicAsync(byte[] data)
+            {
+                byte status = 1;
+                byte[] payload = new byte[0];
+                if (data[0] == 0x01)
+                {
+                    current.Clear();
+                }
+                else if (data[0] == 0x03)
+                {
+                    byte[] all = executed.Concat(current).ToArray();
+                    var crc = new Crc32();
+                    crc.Update(all);
+                    payload = BitConverter.GetBytes(all.Length).Concat(BitConverter.GetBytes(crc.Checksum)).ToArray();
+                }
+                else if (data[0] == 0x04 && !refused)
+                {
+                    refused = true;
+                    status = 0x0A;
+                }
+                else if (data[0] == 0x04)
+                {
+                    executed.AddRange(current);
+                    current.Clear();
+                }
+                byte[] reply = new byte[] { 0x60, data[0], status }.Concat(payload).ToArray();
+                // Notifications arrive on their own, not inside the write.
+                Task.Run(() => Channel.onBleDataReceived(reply));
+                return Task.FromResult(true);
+            }
+
+            public override Task<bool> WritePacketCharacteristicWithouResponeAsync(byte[] data)
+            {
+                current.AddRange(data);
+                return Task.FromResult(true);
+            }
+
+            public override Task<WriteResult> writeValueNoResponseAsync(byte[] data) => Task.FromResult(WriteResult.Success);
+            public override void cleanUp() { }
+            public override Task<bool> discoverCharacteristic() => Task.FromResult(true);
+        }
+
+        [Fact]
+        public async Task ABlockWhoseExecuteFailedIsSentAgainWithTheChecksumItStartedFrom()
+        {
+            var bootloader = new BootloaderConnection(Guid.NewGuid()) { PacketSize = 20 };
+            var target = new RefusesFirstExecute();
+            typeof(BootloaderConnection).GetField("dfuClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bootloader, target);
+            var channel = new App.Card.BleApduChannel(bootloader, null);
+            target.Channel = channel;
+            byte[] block = Enumerable.Range(0, 50).Select(i => (byte)i).ToArray();
+            var send = typeof(App.Card.BleApduChannel).GetMethod("sendBlockWithRetry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+            var crc = await (Task<Crc32>)send.Invoke(channel, new object[] { block, 0, new Crc32() });
+
+            var expected = new Crc32();
+            expected.Update(block);
+            Assert.Equal(expected.Checksum, crc.Checksum);
+        }
+    }
+
     public class SimulatedReaderTests
     {
         [Fact]

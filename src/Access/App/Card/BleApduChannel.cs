@@ -253,9 +253,10 @@ namespace App.Card
 				try
 				{
 					await this.sendControlCode(data.Length);
-					crc = await this.writeBlock(data, offset, crc);
+					// Each try starts from a copy, so a failed try leaves the caller's CRC as it was.
+					var blockCrc = await this.writeBlock(data, offset, new Crc32(crc.Checksum));
 					await this.sendCommit();
-					return crc;
+					return blockCrc;
 				}
 				catch (Exception)
 				{

@@ -17,6 +17,14 @@ namespace App.Devices
             Reset();
         }
 
+        /// <summary>
+        /// Continues from a checksum already computed, so Update chains on from it.
+        /// </summary>
+        public Crc32(uint checksum)
+        {
+            Checksum = checksum;
+        }
+
         //  Return a 32-bit CRC of the contents of the buffer.
 
         //  for algorithm see http://www.w3.org/TR/PNG/#D-CRCAppendix
