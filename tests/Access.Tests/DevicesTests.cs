@@ -345,6 +345,17 @@ namespace Access.Tests
         }
 
         [Fact]
+        public void APartVersionGivesBackEachValueItWasBuiltWith()
+        {
+            var version = new App.Devices.FirmwareVersion(1, 2, 3, 4);
+
+            Assert.Equal(1, version.GetSoftDevice());
+            Assert.Equal(2, version.GetBootloader());
+            Assert.Equal(3, version.GetApplication());
+            Assert.Equal(4, version.GetStmApplication());
+        }
+
+        [Fact]
         public void AnArchiveWithoutItsManifestIsRejected()
         {
             var zip = Zip(("app.bin", new byte[] { 1, 2, 3, 4 }));

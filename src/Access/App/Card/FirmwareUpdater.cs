@@ -534,8 +534,8 @@ namespace App.Card
         }
 
         /// <summary>
-        /// The header is the four version values as BitConverter bytes, in application, bootloader,
-        /// soft device, then second application order. It is sent as one write without any 20-byte
+        /// The header is the four version values as BitConverter bytes, in soft device, bootloader,
+        /// application, then second application order. It is sent as one write without any 20-byte
         /// split.
         /// </summary>
         private async Task SendHeaderAsync(FirmwareVersion version)
@@ -545,7 +545,7 @@ namespace App.Card
             byte[] softDeviceBytes = BitConverter.GetBytes(version.GetSoftDevice());
             byte[] stmApplicationBytes = BitConverter.GetBytes(version.GetStmApplication());
 
-            byte[] writeData = applicationBytes.Concat(bootloaderBytes).Concat(softDeviceBytes).Concat(stmApplicationBytes).ToArray();
+            byte[] writeData = softDeviceBytes.Concat(bootloaderBytes).Concat(applicationBytes).Concat(stmApplicationBytes).ToArray();
 
             this.Log(StringTable.GetString259() + GetLogBytes(writeData, StringTable.GetString260()));
             await this.bootloader.WritePacketCharacteristicWithouResponeAsync(writeData);

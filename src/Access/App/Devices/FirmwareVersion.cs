@@ -15,7 +15,7 @@ namespace App.Devices {
         private int stmApplication;
 
         public int GetSoftDevice() {
-            return application;
+            return softdevice;
         }
 
         public int GetBootloader() {
@@ -23,7 +23,7 @@ namespace App.Devices {
         }
 
         public int GetApplication() {
-            return softdevice;
+            return application;
         }
 
         public int GetStmApplication() {
