@@ -369,13 +369,13 @@ namespace Access.Tests
     public class DfuUploadTests
     {
         // Answers like a DFU target: a create drops the object not yet executed, the checksum
-        // covers everything received, and the first execute is refused.
-        private class RefusesFirstExecute : DfuClientBase
+        // covers everything received, and the first execute is refused if asked.
+        private class DfuTarget : DfuClientBase
         {
             public App.Card.BleApduChannel Channel;
-            private readonly List<byte> executed = new List<byte>();
-            private readonly List<byte> current = new List<byte>();
-            private bool refused;
+            public readonly List<byte> Executed = new List<byte>();
+            public readonly List<byte> Current = new List<byte>();
+            public bool RefuseFirstExecute;
 
             public override Task<bool> WriteControlPointCharacteristicAsync(byte[] data)
             {
@@ -383,24 +383,24 @@ namespace Access.Tests
                 byte[] payload = new byte[0];
                 if (data[0] == 0x01)
                 {
-                    current.Clear();
+                    Current.Clear();
                 }
                 else if (data[0] == 0x03)
                 {
-                    byte[] all = executed.Concat(current).ToArray();
+                    byte[] all = Executed.Concat(Current).ToArray();
                     var crc = new Crc32();
                     crc.Update(all);
                     payload = BitConverter.GetBytes(all.Length).Concat(BitConverter.GetBytes(crc.Checksum)).ToArray();
                 }
-                else if (data[0] == 0x04 && !refused)
+                else if (data[0] == 0x04 && RefuseFirstExecute)
                 {
-                    refused = true;
+                    RefuseFirstExecute = false;
                     status = 0x0A;
                 }
                 else if (data[0] == 0x04)
                 {
-                    executed.AddRange(current);
-                    current.Clear();
+                    Executed.AddRange(Current);
+                    Current.Clear();
                 }
                 byte[] reply = new byte[] { 0x60, data[0], status }.Concat(payload).ToArray();
                 // Notifications arrive on their own, not inside the write.
@@ -410,7 +410,7 @@ namespace Access.Tests
 
             public override Task<bool> WritePacketCharacteristicWithouResponeAsync(byte[] data)
             {
-                current.AddRange(data);
+                Current.AddRange(data);
                 return Task.FromResult(true);
             }
 
@@ -419,14 +419,18 @@ namespace Access.Tests
             public override Task<bool> discoverCharacteristic() => Task.FromResult(true);
         }
 
+        private static App.Card.BleApduChannel ChannelTo(DfuTarget target)
+        {
+            var bootloader = new BootloaderConnection(Guid.NewGuid()) { PacketSize = 20 };
+            typeof(BootloaderConnection).GetField("dfuClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bootloader, target);
+            return target.Channel = new App.Card.BleApduChannel(bootloader, null);
+        }
+
         [Fact]
         public async Task ABlockWhoseExecuteFailedIsSentAgainWithTheChecksumItStartedFrom()
         {
-            var bootloader = new BootloaderConnection(Guid.NewGuid()) { PacketSize = 20 };
-            var target = new RefusesFirstExecute();
-            typeof(BootloaderConnection).GetField("dfuClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bootloader, target);
-            var channel = new App.Card.BleApduChannel(bootloader, null);
-            target.Channel = channel;
+            var target = new DfuTarget { RefuseFirstExecute = true };
+            var channel = ChannelTo(target);
             byte[] block = Enumerable.Range(0, 50).Select(i => (byte)i).ToArray();
             var send = typeof(App.Card.BleApduChannel).GetMethod("sendBlockWithRetry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
@@ -435,6 +439,22 @@ namespace Access.Tests
             var expected = new Crc32();
             expected.Update(block);
             Assert.Equal(expected.Checksum, crc.Checksum);
+        }
+
+        [Fact]
+        public async Task ResumingSendsOnlyTheBytesPastWhatTheDeviceHolds()
+        {
+            var target = new DfuTarget();
+            var channel = ChannelTo(target);
+            byte[] data = Enumerable.Range(0, 50).Select(i => (byte)i).ToArray();
+            target.Current.AddRange(data.Take(20));
+            var held = new Crc32();
+            held.Update(data, 0, 20);
+            var status = new Firmware.BleResponse(BitConverter.GetBytes(20).Concat(BitConverter.GetBytes(held.Checksum)).ToArray());
+            var resume = typeof(App.Card.BleApduChannel).GetMethod("validateProfileAndCard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+            Assert.True(await (Task<bool>)resume.Invoke(channel, new object[] { status, data }));
+            Assert.Equal(data, target.Executed);
         }
     }
 

@@ -405,7 +405,10 @@ namespace App.Card
 			{
 				try
 				{
-					await this.writeBlock(data, serial_info.Status, crc);
+					// Only the bytes past the device's prefix are sent.
+					var rest = new byte[data.Length - serial_info.Status];
+					Array.Copy(data, serial_info.Status, rest, 0, rest.Length);
+					await this.writeBlock(rest, serial_info.Status, crc);
 				}
 				catch (Exception)
 				{
