@@ -79,7 +79,7 @@ namespace com.cyrodor.Access.BL.Managers
             }
 
             var relatedReaders = (await UnitOfWork.Readers.GetAllAsync()).ToList();
-            relatedReaders.RemoveAll(m => m.CardSystemID == user.Account.CardSystemID);
+            relatedReaders.RemoveAll(m => m.CardSystemID != user.Account.CardSystemID);
             if (relatedReaders.Count > 0)
             {
                 var keys = new List<long>();
