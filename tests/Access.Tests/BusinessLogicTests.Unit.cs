@@ -298,6 +298,19 @@ namespace Access.Tests
             Assert.Equal(ResponseUIType.ALL, reader.ResponseMode);
         }
 
+        [Fact]
+        public void LoggingAConfigurationMasksTheTelnetPasswordOnlyInTheLog()
+        {
+            var configuration = new Cyrodor.ZalleRix.CardSimLib.Proto.Configuration
+            {
+                telnetServerConfig = new Cyrodor.ZalleRix.CardSimLib.Proto.TelnetServerConfig { Password = "telnet-pass" }
+            };
+
+            ManagerRegistry.Readers.logDebugOneCommandData(configuration, new List<string> { "telnetServerConfig" }, "Read sensor data");
+
+            Assert.Equal("telnet-pass", configuration.telnetServerConfig.Password);
+        }
+
         [Theory]
         [InlineData(false, OpenResult.Success)]
         [InlineData(true, OpenResult.Fail)]

@@ -240,7 +240,7 @@ namespace com.cyrodor.Access.BL.Managers
         {
             TaskRunner.RunAndSuppressError(() =>
             {
-                var configurationCloned = configuration.ShallowClone();
+                var configurationCloned = configuration.DeepClone();
 
                 if (configurationCloned.telnetServerConfig != null
                     && !string.IsNullOrEmpty(configurationCloned.telnetServerConfig.Password))
