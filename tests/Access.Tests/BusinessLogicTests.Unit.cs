@@ -311,6 +311,15 @@ namespace Access.Tests
             Assert.Equal("telnet-pass", configuration.telnetServerConfig.Password);
         }
 
+        [Fact]
+        public async Task DfuIsNotReportedEnabledWhenTheReaderFailsToEnableIt()
+        {
+            // No DFU session can be set up with this reader, so enabling it fails.
+            var state = await global::AccessControl.ReaderService.instance().enableDFU(new Reader { Identifier = Guid.NewGuid().ToString() });
+
+            Assert.False(state.isSuccess);
+        }
+
         [Theory]
         [InlineData(false, OpenResult.Success)]
         [InlineData(true, OpenResult.Fail)]

@@ -364,6 +364,9 @@ namespace AccessControl
 			return ErrorCodeMapper.asAsync (async () => {
 				DfuContext dfuContext = new DfuContext (sensor);
 				var dfuState = await dfuContext.enableDFU ();
+				if (!dfuState.isSuccess) {
+					return dfuState;
+				}
 
 				return PelririoTransport.ConfigResult.success (StringUtils.getBase64DfuStatus (SensorUtils.DFU_ENABLE, CoreConstants.ENABLE_SUCCESS)).fill (sensor);
 			});

@@ -1026,6 +1026,7 @@ namespace com.cyrodor.Access.BL.Managers
                 }
                 else
                 {
+                    flag = false;
                     await PelririoDeviceCommProvider.Session.DeinitializeAsync();
                 }
             }
