@@ -206,7 +206,7 @@ namespace com.cyrodor.Access.UI.Pages
                     }
                     
                     //Login with mobile number
-                    User user = null;
+                    User user = await Task.Run(async () => await APIService.Instance.Login(getInputEmailPhone(), getInputPassword()));
                     PaginationResponse<Company> companyResponse;
 
                     companyResponse = await Task.Run(async () => await APIService.Instance.GetCompanyByID(CompanyID));
