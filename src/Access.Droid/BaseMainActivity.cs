@@ -356,11 +356,12 @@ namespace com.cyrodor.Access.Droid
 
         public override void OnBackPressed()
         {
-            // When popups are open, the back press goes to the popup; the page back handler below
-            // still runs as well.
+            // When popups are open, the back press goes to the popup only; the page back handler
+            // below runs when none is open.
             if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 Popup.SendBackPressed(() => base.OnBackPressed());
+                return;
             }
 
             HardwareBackBtnHandle(result =>

@@ -4,8 +4,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.Content;
 using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
+using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
 using com.cyrodor.Access.Droid;
 using com.cyrodor.Access.UI.Pages;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
 
@@ -65,11 +67,9 @@ namespace Access.Tests
             public void OnActivityStarted(Android.App.Activity activity) { }
         }
 
-        [Fact]
-        public async Task Back_on_the_sign_in_page_goes_to_the_home_screen()
+        // Presses back, recording the intents handed to other apps and the activities stopped.
+        static (List<Intent> taken, StopRecorder stops) pressBack(MainActivity activity)
         {
-            await startAtSignIn();
-            var activity = (MainActivity)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
             var stops = new StopRecorder();
             ((Android.App.Application)Android.App.Application.Context).RegisterActivityLifecycleCallbacks(stops);
             var taken = new List<Intent>();
@@ -84,10 +84,35 @@ namespace Access.Tests
                 Android.App.OtherApps.Opened -= take;
                 ((Android.App.Application)Android.App.Application.Context).UnregisterActivityLifecycleCallbacks(stops);
             }
+            return (taken, stops);
+        }
+
+        [Fact]
+        public async Task Back_on_the_sign_in_page_goes_to_the_home_screen()
+        {
+            await startAtSignIn();
+            var activity = (MainActivity)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+            var (taken, stops) = pressBack(activity);
             var home = Assert.Single(taken);
             Assert.Equal(Intent.ActionMain, home.Action);
             Assert.Contains(Intent.CategoryHome, home.Categories);
             Assert.Contains(activity, stops.Stopped);
+        }
+
+        [Fact]
+        public async Task Back_with_a_popup_open_closes_only_the_popup()
+        {
+            await startAtSignIn();
+            var activity = (MainActivity)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+            var answer = ConfirmPopupPage.ShowConfirm("title", "back with a popup", "Yes", "No");
+            ConfirmPopupPage popup = null;
+            for (int i = 0; i < 100 && popup == null; i++, await Task.Delay(50))
+                popup = PopupNavigation.Instance.PopupStack.OfType<ConfirmPopupPage>().LastOrDefault(p => p.Message == "back with a popup");
+            var (taken, stops) = pressBack(activity);
+            Assert.False(await answer);
+            Assert.DoesNotContain(popup, PopupNavigation.Instance.PopupStack);
+            Assert.Empty(taken);
+            Assert.DoesNotContain(activity, stops.Stopped);
         }
 
         [Fact]
