@@ -7,6 +7,7 @@ using com.cyrodor.Access.CyroDor.UI.Controls.Authentication;
 using com.cyrodor.Access.CyroDor.UI.Pages.Popups;
 using com.cyrodor.Access.Droid;
 using com.cyrodor.Access.UI.Pages;
+using com.cyrodor.Access.UI.Pages.Passcode;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
@@ -14,7 +15,8 @@ using Xunit;
 namespace Access.Tests
 {
     /// <summary>
-    /// The sign-in page's button (WalletLoginPage) in the app as the phone starts it.
+    /// The sign-in page's button (WalletLoginPage) in the app as the phone starts it, the back key
+    /// and the passcode page (PasscodePage) over it.
     /// </summary>
     [Collection("Forms")]
     public class HeadSignInTests
@@ -113,6 +115,41 @@ namespace Access.Tests
             Assert.DoesNotContain(popup, PopupNavigation.Instance.PopupStack);
             Assert.Empty(taken);
             Assert.DoesNotContain(activity, stops.Stopped);
+        }
+
+        [Fact]
+        public async Task A_cancelled_passcode_popup_answers_idle()
+        {
+            await startAtSignIn();
+            var page = new PasscodePage(PasscodeTarget.Validate, null);
+            await PopupNavigation.Instance.PushAsync(page);
+            for (int i = 0; i < 100 && shown() != page; i++)
+                await Task.Delay(50);
+
+            page.cancelPasscode();
+
+            Assert.Same(page.Result, await Task.WhenAny(page.Result, Task.Delay(5000)));
+            Assert.Equal(Response.IDLE, await page.Result);
+            for (int i = 0; i < 100 && PopupNavigation.Instance.PopupStack.Contains(page); i++)
+                await Task.Delay(50);
+            Assert.DoesNotContain(page, PopupNavigation.Instance.PopupStack);
+        }
+
+        [Fact]
+        public async Task A_passcode_page_cancelled_in_the_navigation_answers_idle()
+        {
+            await startAtSignIn();
+            var navigation = Application.Current.MainPage.Navigation;
+            var check = com.cyrodor.Access.UI.Services.UIApplication.GetInstance().CheckPasscode(null);
+            for (int i = 0; i < 100 && !(navigation.NavigationStack.LastOrDefault() is PasscodePage); i++)
+                await Task.Delay(50);
+            var page = Assert.IsType<PasscodePage>(navigation.NavigationStack.Last());
+
+            page.cancelPasscode();
+
+            Assert.Same(check, await Task.WhenAny(check, Task.Delay(5000)));
+            Assert.Equal(Response.IDLE, await check);
+            Assert.DoesNotContain(page, navigation.NavigationStack);
         }
 
         [Fact]

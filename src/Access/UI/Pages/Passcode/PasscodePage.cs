@@ -442,14 +442,14 @@ namespace com.cyrodor.Access.UI.Pages.Passcode
 
         public void cancelPasscode(bool timeout = false)
         {
-            // The pop and the result run on a background task, so the caller's awaited result
-            // completes only after the page has been removed. The page is not closed with
+            // The result and the pop run on a background task. The result is set first, as the
+            // pop runs OnDisappearing, which would set None. The page is not closed with
             // animation.
             _ = Task.Run(async () =>
             {
-                await PopupNavigation.Instance.PopAsync(this, false);
                 // A timeout reports Timeout; a manual cancel reports IDLE.
                 SetResult(timeout ? Response.Timeout : Response.IDLE);
+                await PopupNavigation.Instance.PopAsync(this, false);
             });
         }
 
