@@ -115,8 +115,9 @@ namespace Access.Tests
 
     /// <summary>
     /// The confirm popups the pages ask the user through (CyroDor ConfirmPopupPage and the
-    /// wallet variant), the command the pages bind their buttons to (UI/CustomCommand.cs), and the
-    /// sensor and transformation tables of the installer screens.
+    /// wallet variant), the command the pages bind their buttons to (UI/CustomCommand.cs), the
+    /// reader's OTP PIN request (PinSetupPopupPage), and the sensor and transformation tables of
+    /// the installer screens.
     /// </summary>
     [Collection("Forms")]
     public class AppPopupsTests
@@ -126,6 +127,8 @@ namespace Access.Tests
             Forms.Init(new Android.App.Activity(), null);
             if (Application.Current == null)
                 new Application();
+            // The platform service an alert asks whether the app is in the background.
+            DependencyService.Register<Platform.IPlatformService, com.cyrodor.Access.Droid.Services.ShareAppServiceDroid>();
         }
 
         private static async Task<T> pushed<T>(Func<T, bool> match) where T : Rg.Plugins.Popup.Pages.PopupPage
@@ -324,6 +327,46 @@ namespace Access.Tests
             Assert.NotNull(percent);
             Assert.Equal("Syncing", progress.GetId());
             Assert.Equal("LoadingPopupPage", new LoadingPopupPage(null, null, false).GetId());
+        }
+
+        [Fact]
+        public async Task AnOtpPinErrorAnswerIsNotShownAsThePinAndTheLoadingCloses()
+        {
+            var url = "http://127.0.0.1:" + ServerClientTests.FreePort();
+            var server = new System.Net.HttpListener();
+            server.Prefixes.Add(url + "/");
+            server.Start();
+            _ = server.GetContextAsync().ContinueWith(t =>
+            {
+                t.Result.Response.StatusCode = 404;
+                t.Result.Response.OutputStream.Write(System.Text.Encoding.UTF8.GetBytes("no such reader"));
+                t.Result.Response.Close();
+            });
+            Configuration.Get().ServerUrl = url;
+            try
+            {
+                var request = PinSetupPopupPage.RequestAndShowOtpPin(5);
+
+                Assert.Same(request, await Task.WhenAny(request, Task.Delay(5000)));
+                await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => request);
+                Assert.DoesNotContain(PopupNavigation.Instance.PopupStack, p => p is LoadingPopupPage);
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public async Task AnOtpPinRequestThatFailsClosesTheLoading()
+        {
+            Configuration.Get().ServerUrl = "http://127.0.0.1:" + ServerClientTests.FreePort();
+
+            var request = PinSetupPopupPage.RequestAndShowOtpPin(5);
+
+            Assert.Same(request, await Task.WhenAny(request, Task.Delay(5000)));
+            await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => request);
+            Assert.DoesNotContain(PopupNavigation.Instance.PopupStack, p => p is LoadingPopupPage);
         }
 
         [Theory]

@@ -117,18 +117,26 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 ["readerId"] = readerId
             };
-            var response = await ApiServerUtil.GetServer().PostAsync(AccessServerApi.OTP_CODE_API, data);
+            string responseString;
+            try
+            {
+                var response = await ApiServerUtil.GetServer().PostAsync(AccessServerApi.OTP_CODE_API, data);
 
-            // The response is disposed when the method exits, so its body must be read before
-            // then.
-            using var httpResponseMessage = ((HttpWebResult)response).Response as HttpResponseMessage;
-            var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
-            toaster.Hide();
-            // The popup is closed before the alert, so the alert appears over the page beneath it.
-            // This pops whatever popup is on top, even when the method is called from outside this
-            // page.
-            await PopupNavigation.Instance.PopAsync(false);
-            Loading.HideLoading();
+                // The response is disposed when this block exits, so its body must be read before
+                // then. An error status throws, so its body is never shown as the PIN.
+                using var httpResponseMessage = ((HttpWebResult)response).Response as HttpResponseMessage;
+                httpResponseMessage.EnsureSuccessStatusCode();
+                responseString = await httpResponseMessage.Content.ReadAsStringAsync();
+            }
+            finally
+            {
+                toaster.Hide();
+                // The popup is closed before the alert, so the alert appears over the page
+                // beneath it. This pops whatever popup is on top, even when the method is called
+                // from outside this page.
+                await PopupNavigation.Instance.PopAsync(false);
+                Loading.HideLoading();
+            }
             // The server's response body is shown to the user as is, as the PIN text.
             await Loading.AlertAsync(responseString, TranslationData.OTP_PIN, TranslationData.OK, false, typeIcon: "ic_info.png");
 
