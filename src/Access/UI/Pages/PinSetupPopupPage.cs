@@ -43,7 +43,7 @@ namespace com.cyrodor.Access.UI.Pages
                     {
                         var pin = readerList
                                 .Where(r => r.ID == newSelected)
-                                .FirstOrDefault().OtpPin.ToString() ?? "";
+                                .FirstOrDefault().OtpPin?.ToString() ?? "";
 
 						// An empty PIN is only logged. The popup stays open and no alert is shown.
 						if (string.IsNullOrEmpty(pin))
