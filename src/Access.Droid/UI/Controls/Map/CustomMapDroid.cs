@@ -74,6 +74,7 @@ namespace com.cyrodor.Access.Droid.UI.Controls.Map
             if (iControl == null)
             {
                 SetNativeControl(new MapView(Context));
+                iControl = Control;
             }
             iPcl = e.NewElement as CustomMap;
 
