@@ -24,19 +24,19 @@ namespace Access.Tests
             var reports = new System.Collections.Generic.List<bool>();
             // first reading: no previous value yet; then two strong readings; the third reports
             foreach (var y in new double[] { 0, 1, 0, 1 })
-                reports.Add(read(detector, 0, y, 0));
+                reports.Add(read(detector, 0, y, y));
             Assert.Equal(new[] { false, false, false, true }, reports);
 
             // shaking on does not report again
             Assert.False(read(detector, 0, 0, 0));
-            Assert.False(read(detector, 0, 1, 0));
+            Assert.False(read(detector, 0, 1, 1));
             Assert.False(read(detector, 0, 0, 0));
 
             // a still reading ends the shake; the next shake needs two strong readings again
             Assert.False(read(detector, 0, 0, 0));
-            Assert.False(read(detector, 0, 1, 0));
+            Assert.False(read(detector, 0, 1, 1));
             Assert.False(read(detector, 0, 0, 0));
-            Assert.True(read(detector, 0, 1, 0));
+            Assert.True(read(detector, 0, 1, 1));
         }
 
         [Fact]
@@ -55,11 +55,23 @@ namespace Access.Tests
         }
 
         [Fact]
+        public void MovementOnYOrZAloneIsNotAShake()
+        {
+            var onY = new ShakeDetector();
+            var onZ = new ShakeDetector();
+            for (int i = 0; i < 6; i++)
+            {
+                Assert.False(read(onY, 0, i % 2, 0));
+                Assert.False(read(onZ, 0, 0, i % 2));
+            }
+        }
+
+        [Fact]
         public void AChangeBelowTheThresholdIsNotStrong()
         {
             var detector = new ShakeDetector();
             read(detector, 0, 0, 0);
-            read(detector, 0, 0.5, 0);
+            read(detector, 0, 0.5, 0.5);
             Assert.False(detector.ExceedsThreshold(ShakeDetector.ShakeThreshold));
             Assert.True(detector.ExceedsThreshold(ShakeDetector.StillThreshold));
         }

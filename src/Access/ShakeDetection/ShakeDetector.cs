@@ -90,8 +90,8 @@ namespace ShakeDetection {
         private double previousZ = UnsetReading;
         
         /// <summary>
-        /// Only a change on Y or Z counts by itself; X counts only together with Y or Z. With
-        /// threshold 0.5, deltas (0.6, 0.1, 0.1) give false and (0.1, 0.6, 0.1) give true.
+        /// A change counts only on two axes or more; no axis counts by itself. With threshold 0.5,
+        /// deltas (0.1, 0.6, 0.1) give false and (0.1, 0.6, 0.6) give true.
         /// </summary>
         public bool ExceedsThreshold(double threshold) {
             double deltaX = Math.Abs((this.CurrentX - this.PreviousX));
@@ -106,7 +106,7 @@ namespace ShakeDetection {
                 return true;
             }
             return ((deltaZ > threshold) 
-                        || (deltaY > threshold));
+                        && (deltaY > threshold));
         }
         
         /// <summary>
