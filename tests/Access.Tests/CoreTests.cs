@@ -196,6 +196,13 @@ namespace Access.Tests
             Assert.Equal("aXa-a", StringHelper.ReplaceFrom("aXaXa", "X", "-", 2));
             Assert.Equal("abab7", StringHelper.PadLeft("7", 4, "ab"));
         }
+
+        [Fact]
+        public void BetweenIgnoresTheCaseOfTheMarkersOnlyWhenAsked()
+        {
+            Assert.Equal("Xy", StringHelper.Between("<B>Xy</b>", "<b>", "</b>"));
+            Assert.Null(StringHelper.Between("<B>Xy</b>", "<b>", "</b>", false));
+        }
     }
 
     /// <summary>

@@ -111,8 +111,8 @@ namespace Codec {
                 return StringTable.GetString0();
 
             string obj = text;
-            // The uppercasing happens when ignoreCase is false.
-            if (ignoreCase == false) {
+            // The uppercasing happens when ignoreCase is true.
+            if (ignoreCase) {
                 text = text.ToUpper();
                 open = open.ToUpper();
                 close = close.ToUpper();
