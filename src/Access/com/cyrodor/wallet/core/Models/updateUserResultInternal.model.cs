@@ -5,8 +5,8 @@ namespace com.cyrodor.wallet.core.Models;
 public class UpdateUserResult
 {
     /// <summary>
-    /// updateStatus is typed as AppOrientation, so it holds that enum's values.
+    /// updateStatus holds the ResultCode of the update, as passcodeStatus does for the passcode.
     /// </summary>
-    public AppOrientation updateStatus { get; set; }
+    public ResultCode updateStatus { get; set; }
     public ResultCode passcodeStatus { get; set; }
 }
