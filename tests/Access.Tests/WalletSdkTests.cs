@@ -83,7 +83,8 @@ namespace Access.Tests
     }
 
     /// <summary>
-    /// A failure of SDK work after its first await still reaches the caller.
+    /// A failure of SDK work after its first await still reaches the caller, and the callback of
+    /// the work it came from.
     /// </summary>
     [Collection("Forms")]
     public class WalletSdkFailureTests
@@ -102,6 +103,33 @@ namespace Access.Tests
 
             Assert.Same(answer.Task, await Task.WhenAny(answer.Task, Task.Delay(5000)));
             Assert.Contains("late", await answer.Task);
+        }
+
+        [Fact]
+        public async Task TwoBackgroundTasksEachHandTheirErrorsToTheirOwnCallback()
+        {
+            var answerA = new TaskCompletionSource<string>();
+            var answerB = new TaskCompletionSource<string>();
+            var bStarted = new TaskCompletionSource<bool>();
+            var aDone = new TaskCompletionSource<bool>();
+
+            TaskRunner.RunInBackground(async () =>
+            {
+                await bStarted.Task;
+                await GlobalExceptionHandler.GetInstance().ExceptionHandled(new InvalidOperationException("from A"));
+                aDone.TrySetResult(true);
+            }, json => answerA.TrySetResult(json));
+            TaskRunner.RunInBackground(async () =>
+            {
+                bStarted.TrySetResult(true);
+                await aDone.Task;
+                await GlobalExceptionHandler.GetInstance().ExceptionHandled(new InvalidOperationException("from B"));
+            }, json => answerB.TrySetResult(json));
+
+            var both = Task.WhenAll(answerA.Task, answerB.Task);
+            Assert.Same(both, await Task.WhenAny(both, Task.Delay(5000)));
+            Assert.Contains("from A", await answerA.Task);
+            Assert.Contains("from B", await answerB.Task);
         }
     }
 

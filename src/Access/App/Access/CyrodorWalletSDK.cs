@@ -209,12 +209,13 @@ namespace App.Access
     {
         private static GlobalExceptionHandler instance;
 
-        private System.Action<System.Exception> handler;
+        // Each background task (TaskRunner.RunInBackground) sets and clears its own handler.
+        private static readonly System.Threading.AsyncLocal<System.Action<System.Exception>> handler = new System.Threading.AsyncLocal<System.Action<System.Exception>>();
 
         public System.Action<System.Exception> ExceptionHandler
         {
-            get { return handler; }
-            set { handler = value; }
+            get { return handler.Value; }
+            set { handler.Value = value; }
         }
 
         public static GlobalExceptionHandler GetInstance()
