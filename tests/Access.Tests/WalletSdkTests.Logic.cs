@@ -88,6 +88,14 @@ namespace Access.Tests
             Assert.Equal(string.Empty, Stored.Secret);
         }
 
+        // The worker's NEW_SECRET_INVALID (20) reads as SERVER_ERROR here too, as in initPasscode.
+        [Fact]
+        public void ChangingFromNoPasscodeToAnEmptyOneIsRefusedAsInitPasscodeRefusesIt()
+        {
+            Assert.Equal(PasscodeAction.SERVER_ERROR, iPasscodes.changePasscode(string.Empty, string.Empty));
+            Assert.False(Stored.Initialized);
+        }
+
         [Fact]
         public void EachWrongPasscodeCountsAndTheRightOneClearsTheCount()
         {

@@ -56,10 +56,10 @@ namespace AccessControl
 
         public PasscodeAction changePasscode(string oldPasscode, string newPasscode)
         {
-            // REG_RESULT_UNAVAILABLE is not mapped here, unlike in initPasscode, so it throws.
             switch (pinService.ChangePasscode(oldPasscode, newPasscode))
             {
                 case REG_RESULT_INVALID_PIN: return PasscodeAction.FAILED;
+                case REG_RESULT_UNAVAILABLE: return PasscodeAction.SERVER_ERROR;
                 case SETUP_RESULT_SAME_SECRET: return PasscodeAction.SAME_SECRET;
                 case REG_RESULT_SUCCESS: return PasscodeAction.SUCCESS;
                 default: throw new InvalidOperationException();
