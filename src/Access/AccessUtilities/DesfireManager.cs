@@ -352,7 +352,8 @@ namespace AccessUtilities
             {
                 // Error 1005 means no update is needed, but the cached copy is used only if it is
                 // loaded locally.
-                if (this.hasData(credentialId: identitySystemId))
+                if (listState.FirstOrDefault(entry => entry.GetIdentitySystemId() == identitySystemId &&
+                                                      entry.GetState() == ValidationState.loadedLocal) != null)
                 {
                     return this.GetAll().First(x => x.IdentitySystemId == identitySystemId);
                 }
