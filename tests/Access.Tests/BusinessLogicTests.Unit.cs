@@ -367,6 +367,20 @@ namespace Access.Tests
             Assert.Equal(new long[] { 93012 }, systems.Deleted);
         }
 
+        // ---- MediaFileManager: a stored image and its file on disk ----
+
+        [Fact]
+        public async Task TheFileOfADeletedMediaRecordIsDeletedFromDisk()
+        {
+            Cyteno.Core.Services.Device.SetDeviceService(ServerClientTests.sDevice);
+            string path = Cyteno.Core.Services.Device.Path(Cyteno.Core.Services.DeviceFolder.ExternalPublicPictures, "media-520.jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+            // What the manager does with the file of a record deleted from its store.
+            Assert.True(await ManagerRegistry.MediaFiles.Delete(new MediaFile { Path = path, UserID = 520 }.GetFullPath()));
+            Assert.False(File.Exists(path));
+        }
+
         // ---- UserManager: the offline-login limit and the licence UUID format ----
 
         [Theory]

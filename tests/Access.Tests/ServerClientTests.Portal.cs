@@ -61,6 +61,7 @@ namespace Access.Tests
             protected override bool doDirectoryExists(string path) { return Directory.Exists(path); }
             protected override bool doDirectoryCreate(string path) { Directory.CreateDirectory(path); return true; }
             protected override bool doFileExists(string path) { return File.Exists(path); }
+            protected override bool doFileDelete(string path) { File.Delete(path); return true; }
         }
 
         internal static readonly TestDevice sDevice = new TestDevice();

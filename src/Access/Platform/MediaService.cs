@@ -97,8 +97,8 @@ namespace Platform
         }
 
         /// <summary>
-        /// Only deletes directories; a path to a plain file returns false and leaves the file in
-        /// place. Nothing is awaited, so this completes synchronously.
+        /// Deletes the directory or the file at the path; a path to neither returns false. Nothing
+        /// is awaited, so this completes synchronously.
         /// </summary>
         public static async Task<bool> Delete(string filePath)
         {
@@ -107,6 +107,10 @@ namespace Platform
             {
                 ApplicationService.DeleteDirectory(filePath);
                 result = true;
+            }
+            else if (Device.FileExists(filePath))
+            {
+                result = Device.FileDelete(filePath);
             }
             return result;
         }
