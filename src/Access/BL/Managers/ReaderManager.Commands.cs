@@ -739,7 +739,8 @@ namespace com.cyrodor.Access.BL.Managers
         /// <summary>
         /// Spaces are removed before the header checks. When the fixed header is present it is
         /// removed from the front. Otherwise the first matching entry of
-        /// BLEOpenDoorHeaderUnsupportCmd is removed and the rest of the list is skipped.
+        /// BLEOpenDoorHeaderUnsupportCmd is removed from the front and the rest of the list is
+        /// skipped.
         /// </summary>
         string getBlobCard(BuildingAccess ba)
         {
@@ -759,7 +760,7 @@ namespace com.cyrodor.Access.BL.Managers
                     {
                         if (blobCard.StartsWith(cmd, StringComparison.CurrentCulture))
                         {
-                            blobCard = blobCard.Replace(cmd, string.Empty);
+                            blobCard = blobCard.Remove(0, cmd.Length);
                             break;
                         }
                     }

@@ -283,7 +283,7 @@ namespace com.cyrodor.Access.BL.Managers.Helper
                     // Only the first matching header is handled. The loop stops after one match.
                     if (openDoorData.StartsWith(iosHeader, StringComparison.CurrentCulture))
                     {
-                        openDoorData = openDoorData.Replace(iosHeader, string.Empty);
+                        openDoorData = openDoorData.Remove(0, iosHeader.Length);
                         break;
                     }
                 }
