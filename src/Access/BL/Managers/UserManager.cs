@@ -355,7 +355,7 @@ namespace com.cyrodor.Access.BL.Managers
                                     userInDb.AccountID = accountId;
                                     userInDb.SetLoginOfflineDetail(new DateTimeOffset(resp.LastLoggedIn).DateTime);
                                     await ManagerRegistry.Users.Set(userInDb);
-                                    if (user.CompanyID == userId && updatedUser == null)
+                                    if (user.ID == userId && updatedUser == null)
                                     {
                                         updatedUser = userInDb;
                                         allUserInThisAreFilled = true;
@@ -376,7 +376,7 @@ namespace com.cyrodor.Access.BL.Managers
                                     user.LoginOfflineExpiration = new DateTimeOffset(resp.LastLoggedIn).DateTime;
                                     user.SetLoginOfflineDetail();
                                     await ManagerRegistry.Users.Set(user);
-                                    if (user.CompanyID == userId && updatedUser == null)
+                                    if (user.ID == userId && updatedUser == null)
                                     {
                                         updatedUser = user;
                                         allUserInThisAreFilled = true;
