@@ -229,6 +229,29 @@ namespace Access.Tests
             }
         }
 
+        class CameraDeniedActivity : Activity
+        {
+            public override Android.Content.PM.Permission CheckSelfPermission(string permission) =>
+                permission == Android.Manifest.Permission.Camera ? Android.Content.PM.Permission.Denied : base.CheckSelfPermission(permission);
+        }
+
+        [Fact]
+        public void PermissionDroid_request_keeps_the_granted_statuses_when_another_needs_a_prompt()
+        {
+            var previous = Forms.Context;
+            Forms.Init(new CameraDeniedActivity(), null);
+            try
+            {
+                var results = new com.cyrodor.Access.Droid.Services.PermissionDroid().Request(Platform.PermissionType.Location, Platform.PermissionType.Camera);
+
+                Assert.Equal(Platform.PermissionResult.Granted, results[Platform.PermissionType.Location]);
+            }
+            finally
+            {
+                Forms.Init(previous, null);
+            }
+        }
+
         class InputPage : App.Templating.TemplateBase
         {
             public override void Execute()

@@ -105,9 +105,8 @@ namespace com.cyrodor.Access.Droid.Services
             }
             else
             {
-                var resultsProxy = new Dictionary<PermissionType, PermissionResult>();
                 AndroidX.Core.App.ActivityCompat.RequestPermissions(activity, list.ToArray(), PERMISSION_CODE);
-                return resultsProxy;
+                return iResults;
             }
         }
 
