@@ -330,9 +330,9 @@ namespace Draritia.Core.Android.UI.Pages
                     if (barTitleFont.IsDefault())
                     {
                         title.Typeface = iBarTitleFont;
-                        // TextSize takes the pixel value captured from TextSize, so the original
-                        // size comes back unchanged.
-                        title.TextSize = iBarTitleFontSize;
+                        // The size captured from TextSize is in pixels, so it is set back in
+                        // pixels and the original size comes back unchanged.
+                        title.SetTextSize(ComplexUnitType.Px, iBarTitleFontSize);
                         return;
                     }
 					else
