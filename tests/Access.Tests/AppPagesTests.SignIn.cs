@@ -14,7 +14,8 @@ namespace Access.Tests
 {
     /// <summary>
     /// The main page the app starts on (UI/Pages/MainPage.cs with the CyroDor MenuPage) and the
-    /// sign-in page's checks before a request (UI/Pages/CredentialPage.SignIn.cs ValidateData).
+    /// sign-in page's checks before a request (UI/Pages/CredentialPage.SignIn.cs ValidateData), and
+    /// the password change page's reset of a forgotten password (UI/Pages/ForgetPasswordPage).
     /// </summary>
     [Collection("Forms")]
     public class AppPagesSignInTests
@@ -101,6 +102,42 @@ namespace Access.Tests
 
             lock (sNotices.Titles)
                 Assert.True(sNotices.Titles.Any(t => t != null && t.Contains(code)), string.Join("|", sNotices.Titles));
+        }
+
+        /// <summary>A reset whose limited-time change the server refuses (a wrong check code).</summary>
+        private class RefusedReset : ForgetPasswordPage.IForgetPassword
+        {
+            public bool ResetRan;
+
+            public Task<bool> ChangepassLimitedTime(string emailPhone, string newPassword, string checkCode) => Task.FromResult(false);
+
+            public Task<com.cyrodor.Access.Models.User> AfterForgetResetPass(string emailPhone, string newPassword)
+            {
+                ResetRan = true;
+                return Task.FromResult(new com.cyrodor.Access.Models.User());
+            }
+        }
+
+        private class ResetPage : ForgetPasswordPage
+        {
+            public ResetPage(IForgetPassword forget) : base("someone@example.com")
+            {
+                CurrentForget = forget;
+                CheckCode = "0000";
+            }
+        }
+
+        [Fact]
+        public async Task AForgottenPasswordChangeTheServerRefusesFailsWithoutTheResetStep()
+        {
+            var forget = new RefusedReset();
+            var page = new ResetPage(forget);
+
+            var result = await (Task<ForgetPasswordPage.ChangePassResult>)typeof(ForgetPasswordPage)
+                .GetMethod("doChangePass", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, null);
+
+            Assert.Equal(ForgetPasswordPage.ResultState.Failed, result.state);
+            Assert.False(forget.ResetRan);
         }
 
         private class CountryPage : ListPhoneExtPage

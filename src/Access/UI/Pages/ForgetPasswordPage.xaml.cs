@@ -290,7 +290,7 @@ namespace com.cyrodor.Access.UI.Pages
             {
                 var doResult = await CurrentForget.ChangepassLimitedTime(EmailPhone, ConfirmPasswordText, CheckCode);
 
-                var User = await CurrentForget.AfterForgetResetPass(EmailPhone, NewPasswordText);
+                var User = doResult ? await CurrentForget.AfterForgetResetPass(EmailPhone, NewPasswordText) : null;
                 if (User != null)
                 {
                     result.state = ResultState.Success;
