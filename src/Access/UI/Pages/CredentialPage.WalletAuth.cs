@@ -17,7 +17,7 @@ namespace com.cyrodor.Access.UI.Pages
         {
             // Stays null unless a name and token both came back and the name matched.
             String result = null;
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(async () =>
             {
                 var url = await WalletService.GetInstance().getOAuthSSOReDirectURL(userName);
                 LoginPage loginPage = new WalletLoginSamlPage(userName, url);
