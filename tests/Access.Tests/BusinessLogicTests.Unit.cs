@@ -320,6 +320,14 @@ namespace Access.Tests
             Assert.False(state.isSuccess);
         }
 
+        [Fact]
+        public async Task ACliCommandTheReaderNeverGetsIsNotReportedSent()
+        {
+            var state = await global::AccessControl.ReaderService.instance().sendCLICommand(new Reader { Identifier = Guid.NewGuid().ToString() }, null);
+
+            Assert.False(state.isSuccess);
+        }
+
         [Theory]
         [InlineData(false, OpenResult.Success)]
         [InlineData(true, OpenResult.Fail)]

@@ -148,8 +148,9 @@ namespace AccessControl
 			var scriptType = scripts.Where (s => s.Key.SequenceEqual (types)).Select (s => (ReaderConfigType?)s.Value).FirstOrDefault ();
 			if (scriptType != null) {
 				// The whole chain is one script of ReaderManager: its policies are those of the
-				// chain's first step that must succeed (else the first step).
-				var policy = actions.FirstOrDefault (a => a.successPolicy == SuccessPolicy.all_must_success) ?? actions[0];
+				// chain's first step that must succeed, else of its first step whose result is not
+				// ignored (else the first step).
+				var policy = actions.FirstOrDefault (a => a.successPolicy == SuccessPolicy.all_must_success) ?? actions.FirstOrDefault (a => a.successPolicy != SuccessPolicy.ignored) ?? actions[0];
 				var outcome = await runWithRetry (sensor, scriptType.Value, policy.retryPolicy, cancellationToken);
 				apply (context, outcome, policy, out _);
 				reportEnd (context);
