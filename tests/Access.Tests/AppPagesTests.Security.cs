@@ -18,7 +18,8 @@ namespace Access.Tests
 {
     /// <summary>
     /// The lock-screen helpers of App/Security as a push notification reaches them
-    /// (AccountLoader) and the privacy page's "door and computer" switch (UI/Pages/PrivacyPage.cs).
+    /// (AccountLoader), the privacy page's "door and computer" switch (UI/Pages/PrivacyPage.cs) and
+    /// the pickers the UI factory builds (Draritia/Core/UI/Utils/UI.cs).
     /// Not reached here (README, hidden strings): the invitation popup (the invited account's user
     /// is looked up in the stored users' list, whose markers are hidden), the repeated-Uuid rule and
     /// the privacy toggle's store and c/w.D() (ManagerRegistry.BuildingAccesses: its SQLite path is
@@ -112,6 +113,17 @@ namespace Access.Tests
             Assert.Equal(new[] { true, false, true, false }, shown);
             // Setting the switch for a picked building is not taken as the user's edit.
             Assert.Equal(new[] { true, false }, mixed.Select(c => c.SendLocation));
+        }
+
+        [Fact]
+        public void APickerBuiltWithItemsStartsOnTheSelectedOne()
+        {
+            if (Application.Current == null)
+                new Application();
+            var picker = Draritia.Core.UI.Utils.UI.Picker("picker", string.Empty, new[] { "A", "B", "C" }, 1);
+
+            Assert.Equal(1, picker.SelectedIndex);
+            Assert.Equal("B", picker.SelectedItem);
         }
     }
 }

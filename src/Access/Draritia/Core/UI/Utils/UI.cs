@@ -527,13 +527,13 @@ namespace Draritia.Core.UI.Utils
             var viewLayout = Picker<T>();
             viewLayout.StyleId = id;
             viewLayout.TranslateKey = titleTranslateKey;
-            // The index is assigned before the items below are added.
-            viewLayout.SelectedIndex = selected;
 
             // A null or empty array adds nothing. Duplicate strings are added as separate entries.
             if(items != null && items.Length != 0)
                 for(int i=0, len = items.Length; i< len; i++)
                     viewLayout.Items.Add(items[i]);
+            // The index is assigned once the items are there, so the picker does not clamp it.
+            viewLayout.SelectedIndex = selected;
             
             if (selectedIndexChanged != null)
                 viewLayout.SelectedIndexChanged += selectedIndexChanged;
