@@ -67,7 +67,8 @@ namespace Access.Tests
             Assert.Equal(false, convert(converter, DayOfWeek.Friday));
             Assert.Equal(false, convert(inverted, DayOfWeek.Monday));
             Assert.Equal(DayOfWeek.Monday, converter.ConvertBack(true, typeof(DayOfWeek), null, null));
-            Assert.Equal(default(DayOfWeek), converter.ConvertBack(false, typeof(DayOfWeek), null, null));
+            // A toggle of another value turned off leaves the chosen value to its own toggle.
+            Assert.Same(Binding.DoNothing, converter.ConvertBack(false, typeof(DayOfWeek), null, null));
         }
 
         [Fact]

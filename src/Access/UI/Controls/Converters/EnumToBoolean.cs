@@ -26,9 +26,9 @@ namespace com.cyrodor.Access.UI.Controls.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Going back gives the target value when the bool matches iIsTrue, and default(T)
-            // otherwise.
-            return ((bool)value) != iIsTrue ? default(T): iTargetValue;
+            // Going back gives the target value when the bool matches iIsTrue, and otherwise
+            // leaves the source as it is: another value is the one chosen.
+            return ((bool)value) != iIsTrue ? Binding.DoNothing : iTargetValue;
         }
     }
 }
