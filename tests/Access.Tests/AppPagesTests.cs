@@ -72,6 +72,12 @@ namespace Access.Tests
         }
 
         [Fact]
+        public void AltitudeTextThatIsNotANumberLeavesTheAltitude()
+        {
+            Assert.Same(Binding.DoNothing, new AltitudeToString().ConvertBack("12,,5m", typeof(double), null, null));
+        }
+
+        [Fact]
         public void EmptyTextsFallBackToTheirDefault()
         {
             Assert.Equal("none", convert(new DefaultString("none"), null));

@@ -43,9 +43,9 @@ namespace com.cyrodor.Access.UI.Controls.Converters
         {
             try
             {
-                // A string that cannot be parsed leaves altitude at 0, so ConvertBack returns 0
-                // rather than failing.
-                double.TryParse((string)value, out double altitude);
+                // A string that cannot be parsed leaves the bound altitude as it is.
+                if (!double.TryParse((string)value, out double altitude))
+                    return Binding.DoNothing;
                 double convertToYard = Translator.Language == "en" ? 3.281 : 1;
 
                 // Undoes Convert apart from rounding: 32.81 in "en" gives 32.81 × 100 / 3.281 =
