@@ -1,4 +1,5 @@
 using com.cyrodor.Access.CyroDor.UI.Controls;
+using com.cyrodor.Access.UI.Pages;
 using ShakeDetection;
 using Xunit;
 
@@ -79,7 +80,7 @@ namespace Access.Tests
 
     /// <summary>
     /// The numeric field of the reader configuration sections: the range it accepts, and the value
-    /// shown in decimal or hex.
+    /// shown in decimal or hex; the e-mail or phone field's country picker (EmailPhoneEntry).
     /// </summary>
     [Collection("Forms")]
     public class SensorConfigurationValueTests
@@ -98,6 +99,27 @@ namespace Access.Tests
                 entry.Text += typed;
 
             Assert.Equal("a b", field.Text);
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task PickingACountryWithNoNumberTypedClosesThePicker()
+        {
+            if (Xamarin.Forms.Application.Current == null)
+                new Xamarin.Forms.Application();
+            // The language the country list is set to, as MainApplication registers it.
+            Xamarin.Forms.DependencyService.Register<Cyteno.Core.Services.LocalizeService, com.cyrodor.Access.Droid.Services.LocalizeServiceDroid>();
+            var field = new EmailPhoneEntry { Text = "" };
+            var navigation = new Xamarin.Forms.NavigationPage(new Xamarin.Forms.ContentPage { Content = field });
+            var picker = new ListPhoneExtPage(true, "US");
+            var answered = new System.Threading.Tasks.TaskCompletionSource<PhoneNumbers.PhoneNumber>();
+            var popped = new System.Threading.Tasks.TaskCompletionSource<Xamarin.Forms.Page>();
+            navigation.Popped += (s, e) => popped.TrySetResult(e.Page);
+
+            field.ShowCountryCode(picker, number => answered.TrySetResult(number));
+            picker.SetResult(new PhoneExt { Key = 49, Value = "DE" });
+
+            Assert.Null(await answered.Task.WaitAsync(System.TimeSpan.FromSeconds(5)));
+            Assert.Same(picker, await popped.Task.WaitAsync(System.TimeSpan.FromSeconds(5)));
         }
 
         [Fact]

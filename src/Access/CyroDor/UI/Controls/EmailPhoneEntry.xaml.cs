@@ -209,10 +209,16 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                     PhoneNumberUtil phoneUtil = PhoneNumberUtil.GetInstance();
                     // Parse throws NumberParseException when Text cannot be read as a number for
                     // that region, for example when it is empty or holds an email address. The
-                    // exception stays inside the async continuation and never reaches the caller,
-                    // so neither the callback nor the pop runs.
-                    PhoneNumber phoneNumber = phoneUtil.Parse(this.Text, result.Value);
-                    this.HasPhoneCode = phoneNumber.HasCountryCode;
+                    // number is then null: the text and code stay, and the callback gets null.
+                    PhoneNumber phoneNumber = null;
+                    try
+                    {
+                        phoneNumber = phoneUtil.Parse(this.Text, result.Value);
+                    }
+                    catch (NumberParseException)
+                    {
+                    }
+                    this.HasPhoneCode = phoneNumber?.HasCountryCode == true;
                     this.PhoneCode = result;
                     // This rebuilds the number as '+' plus the country code plus the national
                     // number. For example, Text "2025550123" with region "US" becomes
