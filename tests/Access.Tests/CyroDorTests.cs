@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using System.Threading.Tasks;
 using com.cyrodor.Access.CyroDor.UI.Controls;
 using com.cyrodor.Access.UI.Pages;
 using ShakeDetection;
@@ -102,7 +106,7 @@ namespace Access.Tests
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task PickingACountryWithNoNumberTypedClosesThePicker()
+        public async Task PickingACountryWithNoNumberTypedClosesThePicker()
         {
             if (Xamarin.Forms.Application.Current == null)
                 new Xamarin.Forms.Application();
@@ -120,6 +124,53 @@ namespace Access.Tests
 
             Assert.Null(await answered.Task.WaitAsync(System.TimeSpan.FromSeconds(5)));
             Assert.Same(picker, await popped.Task.WaitAsync(System.TimeSpan.FromSeconds(5)));
+        }
+
+        /// <summary>A UI thread: the messages posted to its context run on it, one at a time.</summary>
+        private sealed class UiThread : SynchronizationContext, IDisposable
+        {
+            private readonly BlockingCollection<Action> iQueue = new BlockingCollection<Action>();
+            public readonly Thread Thread;
+
+            public UiThread()
+            {
+                Thread = new Thread(() =>
+                {
+                    SetSynchronizationContext(this);
+                    foreach (var message in iQueue.GetConsumingEnumerable())
+                        message();
+                });
+                Thread.Start();
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => iQueue.Add(() => d(state));
+
+            public void Dispose() => iQueue.CompleteAdding();
+        }
+
+        [Fact]
+        public async Task ThePickedCountryIsSetOnTheThreadThatOpenedThePicker()
+        {
+            if (Xamarin.Forms.Application.Current == null)
+                new Xamarin.Forms.Application();
+            Xamarin.Forms.DependencyService.Register<Cyteno.Core.Services.LocalizeService, com.cyrodor.Access.Droid.Services.LocalizeServiceDroid>();
+            var field = new EmailPhoneEntry { Text = "2025550123" };
+            new Xamarin.Forms.NavigationPage(new Xamarin.Forms.ContentPage { Content = field });
+            var picker = new ListPhoneExtPage(true, "US");
+            var setOn = new TaskCompletionSource<Thread>();
+            field.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(EmailPhoneEntry.PhoneCode))
+                    setOn.TrySetResult(Thread.CurrentThread);
+            };
+
+            using (var ui = new UiThread())
+            {
+                ui.Post(unused => field.ShowCountryCode(picker), null);
+                picker.SetResult(new PhoneExt { Key = 1, Value = "US" });
+
+                Assert.Same(ui.Thread, await setOn.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            }
         }
 
         [Fact]

@@ -196,9 +196,8 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
         {
             if (page == null)
                 page = new ListPhoneExtPage(true, "US");
-            // The continuation runs after the push finishes, on a thread chosen by the default
-            // scheduler. So Text, PhoneCode and CodeText are set from there, and only the callback
-            // and the pop are sent back to the main thread.
+            // The continuation runs after the push finishes, back on the calling (main) thread, so
+            // Text, PhoneCode and CodeText are set there.
             Navigation.PushAsync(page).ContinueWith(async unused =>
             {
                 // The picker's Result completes after the user picks an entry or leaves. A null
@@ -242,7 +241,7 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls
                 }
                 else
                     Device.BeginInvokeOnMainThread(() => afterSelectedCountryCode?.Invoke(null));
-            });
+            }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         public void HideIcon()
