@@ -22,7 +22,8 @@ namespace Access.Tests
     /// <summary>
     /// The admin/installer screens (CyroDor/ViewModels/AdminInstaller): the list of nearby
     /// readers, filtered and kept in order by AdminInstallerViewModel, and the firmware list as
-    /// FirmwarePageViewModel pages it (FirmwareViewerPaging over FirmwareManager).
+    /// FirmwarePageViewModel pages it (FirmwareViewerPaging over FirmwareManager); the admin's
+    /// settings page's dummy sensors command (CyroDor/UI/Pages/SettingPage.xaml.cs).
     /// </summary>
     [Collection("Forms")]
     public class CyroDorAdminTests
@@ -272,6 +273,39 @@ namespace Access.Tests
 
                 Assert.Equal(new[] { "start", "end", "start", "end" }, loading);
             });
+        }
+
+        /// <summary>A screen of the app: while it is shown, the app is in the foreground.</summary>
+        public sealed class ShownActivity : Android.App.Activity
+        {
+            public static ShownActivity Shown;
+
+            protected override void OnCreate(Android.OS.Bundle savedInstanceState) => Shown = this;
+        }
+
+        [Fact]
+        public async Task TheAdminsSettingPageCreatesTheDummySensorsWhileTheAppIsShown()
+        {
+            if (Application.Current == null)
+                new Application();
+            DependencyService.Register<IPlatformService, com.cyrodor.Access.Droid.Services.ShareAppServiceDroid>();
+            IAppUi previousUi = SessionState.GetInstance().GetPrimaryCredentials();
+            SessionState.GetInstance().SetPrimaryCredentials(new com.cyrodor.Access.UI.Services.UIService());
+            var page = new com.cyrodor.Access.CyroDor.UI.Pages.SettingPage(true);
+            SessionState.GetInstance().SetPrimaryCredentials(previousUi);
+            var context = Android.App.Application.Context;
+            context.StartActivity(new Android.Content.Intent(context, typeof(ShownActivity)));
+            try
+            {
+                var created = (Task)typeof(com.cyrodor.Access.CyroDor.UI.Pages.SettingPage).GetMethod("createDummySensors", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, null);
+
+                // An alert that the user must be an admin would wait for its answer.
+                await created.WaitAsync(TimeSpan.FromSeconds(10));
+            }
+            finally
+            {
+                ShownActivity.Shown.Finish();
+            }
         }
     }
 }

@@ -1272,9 +1272,9 @@ namespace com.cyrodor.Access.CyroDor.UI.Pages {
 		{
 			await ErrorHandler.RunAndHandleError(async () =>
 			{
-				// Sensors are generated only while the app reports being in the background.
-				// Otherwise an alert is shown.
-				if (AppState.IsInBackground())
+				// Sensors are generated only on the admin's settings page. Otherwise an alert is
+				// shown.
+				if (isAdmin)
 				{
 					await Task.Delay(1000);
 					var sensorService = ServiceLocator.get<IReaderService>();
