@@ -65,6 +65,26 @@ namespace Access.Tests
             Assert.False(reader.ToPut().Has("ENABLE_AUTHEN_WITH_UNIVERSAL"));
         }
 
+        private class Note : Base
+        {
+            [System.Runtime.Serialization.DataMember(Name = "NOTE_KEY")]
+            public long ID { get; set; }
+
+            [System.Runtime.Serialization.DataMember]
+            public string Text { get; set; }
+        }
+
+        [Fact]
+        public void ADataMemberWithoutANameIsKeyedByThePropertyName()
+        {
+            var note = new Note();
+            note.Parse(new JSONObject("{\"NOTE_KEY\":5,\"Text\":\"hello\"}"));
+
+            Assert.Equal(5L, note.ID);
+            Assert.Equal("hello", note.Text);
+            Assert.Equal("hello", note.ToPut().GetString("Text"));
+        }
+
         [Fact]
         public void TheIdFromBeaconMajorAndMinorMatchesTheIdFromTheSerial()
         {

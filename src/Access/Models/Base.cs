@@ -144,9 +144,8 @@ namespace com.cyrodor.Access.Models
         }
 
         /// <summary>
-        /// This needs a DataMember attribute with an explicit Name. If the attribute is missing,
-        /// First throws. If the Name is missing, the default argument's TypedValue.Value is null
-        /// and ToString throws.
+        /// This needs a DataMember attribute. If the attribute is missing, First throws. If its
+        /// Name is missing, the property's own name is the server name, as DataMember means.
         /// </summary>
         private string doGetDataMemberName(PropertyInfo property)
         {
@@ -154,7 +153,7 @@ namespace com.cyrodor.Access.Models
                 .CustomAttributes
                 .First(f => f.AttributeType == typeof(DataMemberAttribute))
                 .NamedArguments.FirstOrDefault(f => f.MemberName == "Name")
-                .TypedValue.Value.ToString();
+                .TypedValue.Value?.ToString() ?? property.Name;
         }
 
         protected string GetPropertyAPIName(string propertyName)
