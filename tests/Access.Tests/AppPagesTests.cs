@@ -320,6 +320,19 @@ namespace Access.Tests
         }
 
         [Fact]
+        public async Task RemovingPagesToATypeNotOnTheStackLeavesTheStack()
+        {
+            var root = new Xamarin.Forms.ContentPage();
+            var navigation = new CustomNavigationPage(root);
+            var upper = new Xamarin.Forms.ContentPage();
+            await navigation.PushAsync(upper);
+
+            Assert.Null(navigation.RemovePageTo(typeof(TabbedPage)));
+            await Task.Delay(100);
+            Assert.Equal(new Page[] { root, upper }, navigation.Navigation.NavigationStack);
+        }
+
+        [Fact]
         public async Task AProgressPopupShowsTheRoundedPercentWithItsStepText()
         {
             var progress = new LoadingPopupPage("Syncing", null, true) { extraText = " (3/7)" };

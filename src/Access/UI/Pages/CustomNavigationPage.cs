@@ -152,7 +152,8 @@ namespace com.cyrodor.Access.UI.Pages
 		}
 		public Page RemovePageTo(Type pageType, Action onComplete = null)
 		{
-			if (pageType != null)
+			// A type that is not on the stack leaves the stack as it is.
+			if (pageType != null && Navigation.NavigationStack.Any(s => s.GetType() == pageType))
 			{
 				var foundPage = Navigation.NavigationStack.LastOrDefault(s => s.GetType() == pageType);
 				// If the top page is not a ContentPage, a blank one is pushed first so the target
