@@ -333,6 +333,21 @@ namespace Access.Tests
         }
 
         [Fact]
+        public async Task RemovingPagesToTheTypeOfTheTopPageKeepsThePagesBelow()
+        {
+            var root = new Xamarin.Forms.ContentPage();
+            var navigation = new CustomNavigationPage(root);
+            var middle = new Xamarin.Forms.ContentPage();
+            var top = new com.cyrodor.Access.UI.Pages.ContentPage(false);
+            await navigation.PushAsync(middle);
+            await navigation.PushAsync(top);
+
+            Assert.Same(top, navigation.RemovePageTo(top.GetType()));
+            await Task.Delay(100);
+            Assert.Equal(new Page[] { root, middle, top }, navigation.Navigation.NavigationStack);
+        }
+
+        [Fact]
         public async Task AProgressPopupShowsTheRoundedPercentWithItsStepText()
         {
             var progress = new LoadingPopupPage("Syncing", null, true) { extraText = " (3/7)" };

@@ -166,7 +166,8 @@ namespace com.cyrodor.Access.UI.Pages
 				else
 				{
 					int count = Navigation.NavigationStack.Count;
-					if (count > 2)
+					// When the target is the top page already, nothing below it is removed.
+					if (count > 2 && foundPage != Navigation.NavigationStack.Last())
 					{
 						// Walks down from just below the top page, removing each page until the
 						// target type is found; the top page stays for the pop.
@@ -195,7 +196,6 @@ namespace com.cyrodor.Access.UI.Pages
 					{
 						onComplete?.Invoke();
 					}
-					// If no page matched, this is the last page looked at, not the target.
 					return foundPage;
 				}
 			}
