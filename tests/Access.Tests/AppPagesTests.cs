@@ -348,6 +348,21 @@ namespace Access.Tests
         }
 
         [Fact]
+        public async Task AfterRemovingPagesTheCallbackRunsOnTheThreadThatAsked()
+        {
+            var navigation = new CustomNavigationPage(new Xamarin.Forms.ContentPage());
+            await navigation.PushAsync(new Xamarin.Forms.ContentPage());
+            var ranOn = new TaskCompletionSource<System.Threading.Thread>();
+
+            using (var ui = new SensorConfigurationValueTests.UiThread())
+            {
+                ui.Post(unused => navigation.RemovePageTo(typeof(Xamarin.Forms.ContentPage), () => ranOn.TrySetResult(System.Threading.Thread.CurrentThread)), null);
+
+                Assert.Same(ui.Thread, await within(ranOn.Task));
+            }
+        }
+
+        [Fact]
         public async Task AProgressPopupShowsTheRoundedPercentWithItsStepText()
         {
             var progress = new LoadingPopupPage("Syncing", null, true) { extraText = " (3/7)" };

@@ -127,7 +127,7 @@ namespace Access.Tests
         }
 
         /// <summary>A UI thread: the messages posted to its context run on it, one at a time.</summary>
-        private sealed class UiThread : SynchronizationContext, IDisposable
+        internal sealed class UiThread : SynchronizationContext, IDisposable
         {
             private readonly BlockingCollection<Action> iQueue = new BlockingCollection<Action>();
             public readonly Thread Thread;

@@ -186,11 +186,14 @@ namespace com.cyrodor.Access.UI.Pages
 							}
 						}
 						// The pop is not awaited, so onComplete runs after the method has already
-						// returned.
+						// returned, back on the calling (main) thread; an error of the pop goes to
+						// the exception handling first.
 						Navigation.PopAsync(false).ContinueWith(t =>
 						{
+							if (t.IsFaulted)
+								ExceptionHandled(t.Exception.GetBaseException());
 							onComplete?.Invoke();
-						});
+						}, TaskScheduler.FromCurrentSynchronizationContext());
 					}
 					else
 					{
