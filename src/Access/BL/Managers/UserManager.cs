@@ -511,6 +511,8 @@ namespace com.cyrodor.Access.BL.Managers
                     }
                 }
 
+                if (resp == null) return updatedUser;
+
                 var accountIDs = resp.BuildingAccesses.Select(ba => ba.BuildingSystemID);
                 var buildingSystemFetch = new List<CyrodorAccessResponse<BuildingSystem>>();
                 foreach (var id in accountIDs)
