@@ -427,6 +427,19 @@ namespace Access.Tests
             Assert.False(ManagerRegistry.Users.CheckLiscense(null));
         }
 
+        // ---- UserManager: a failed request of the invitation ----
+
+        [Fact]
+        public async Task AnInvitationWhoseUpdateRequestFailsIsNotReportedAccepted()
+        {
+            // No server listens at the address, so the update request fails.
+            Configuration.Get().ServerUrl = "http://127.0.0.1:" + ServerClientTests.FreePort() + "/";
+
+            bool accepted = await ManagerRegistry.Users.AcceptInvitation(new Account { ID = 5401, UserID = 540 }, new Company { ID = 541, AdministratorAccountID = 5402 }, Company.ACCEPTED_STATUS);
+
+            Assert.False(accepted);
+        }
+
         // ---- FirmwareManager: the firmware list is fetched page by page from the server ----
 
         [Fact]

@@ -878,7 +878,7 @@ namespace com.cyrodor.Access.BL.Managers
             {
                 Log.Error("UserManager.cs", e.GetStackTrace());
             }
-            return true;
+            return false;
         }
 
 
