@@ -8,6 +8,7 @@ using com.cyrodor.Access.TranslatorUtils.Resources;
 using com.cyrodor.Access.ViewModels;
 using com.cyrodor.wallet.core.Models;
 using Platform;
+using Plugin.BLE.Abstractions;
 using Xamarin.Forms;
 using Xunit;
 
@@ -170,6 +171,30 @@ namespace Access.Tests
             finally
             {
                 System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Theory]
+        [InlineData(BluetoothState.Off, false)]
+        [InlineData(BluetoothState.On, true)]
+        public async Task ACardOpensItsDoorOnlyWhileBluetoothIsOnWithTheAppInTheForeground(BluetoothState state, bool opens)
+        {
+            DependencyService.Register<IPlatformService, com.cyrodor.Access.Droid.Services.ShareAppServiceDroid>();
+            var app = AccessControl.AppManager.GetInstance();
+            bool active = app.IsAppActive;
+            app.IsAppActive = true;
+            try
+            {
+                // the card as its credential (whose store is a hidden string here) and the radio's
+                // StateChanged leave it: with the radio's state cached
+                var card = new com.cyrodor.Access.Heper.Models.CardData();
+                typeof(com.cyrodor.Access.Heper.Models.CardData).GetField("iBleState", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(card, state);
+
+                Assert.Equal(opens, await card.CheckBluetooth());
+            }
+            finally
+            {
+                app.IsAppActive = active;
             }
         }
     }

@@ -6,7 +6,6 @@ using Plugin.BLE;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
 using AccessUtilities;
-using AccessControl;
 using Platform;
 using com.cyrodor.Access;
 using com.cyrodor.Access.Helper;
@@ -795,9 +794,9 @@ namespace com.cyrodor.Access.Heper.Models
 
         public async Task<bool> CheckBluetooth()
         {
-            await CheckBluetooth(AppManager.GetInstance().IsAppActive);
-            // The result is the app-active flag, the same value passed to the check above.
-            return AppManager.GetInstance().IsAppActive;
+            await CheckBluetooth(iBleState == BluetoothState.On);
+            // The result is the cached Bluetooth state, the same value passed to the check above.
+            return iBleState == BluetoothState.On;
         }
 
         public async Task CheckBluetooth(bool status)
