@@ -216,6 +216,18 @@ namespace Access.Tests
             });
         }
 
+        [Theory]
+        [InlineData(true, false, "01")]
+        [InlineData(false, true, "00")]
+        public async Task TheBitTransformationStepWritesTheReadersTransformationSettingNotItsAntenna(bool transform, bool antenna, string data)
+        {
+            var configured = reader("1234567890ABCDEF", ChipType.ECOBT);
+            configured.EnableBitTransform = transform;
+            configured.UseWifiExternalAntenna = antenna;
+
+            Assert.Equal(data, await ReaderConfigScript.GetBitTransform(configured));
+        }
+
         /// <summary>The server's profile pages as a page gets them when the server cannot be used.</summary>
         private class NoServer : com.cyrodor.Access.ISensorManager
         {

@@ -2090,8 +2090,8 @@ namespace com.cyrodor.Access.BL.Managers.SensorConfiguration
         public static async Task<string> GetBitTransform(Reader reader)
         {
             byte out_byte = 0;
-            // The value comes from the external-antenna flag, the same as the antenna mode step.
-            if (reader.UseWifiExternalAntenna)
+            // The value comes from the reader's bit-transformation setting.
+            if (reader.EnableBitTransform)
             {
                 out_byte = 1;
             }
