@@ -10,6 +10,7 @@ using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.PagingLoad;
 using com.cyrodor.Access.CyroDor.UI.Pages.AdminInstaller.SensorConfiguration;
 using com.cyrodor.Access.Helper;
 using com.cyrodor.Access.Models;
+using com.cyrodor.Access.Utils;
 using Cyrodor.ZalleRix.CardSimLib;
 using Xamarin.Forms;
 using Xunit;
@@ -226,6 +227,24 @@ namespace Access.Tests
             configured.UseWifiExternalAntenna = antenna;
 
             Assert.Equal(data, await ReaderConfigScript.GetBitTransform(configured));
+        }
+
+        [Fact]
+        public void ReplacingTheExtenderListUnderAChosenExtenderLeavesNoneChosen()
+        {
+            withAppUi(() =>
+            {
+                var section = new ExtenderSensorSection();
+                // one extender found, not among the picker's values, so choosing applies nothing
+                typeof(ExtenderSensorSection).GetField("iExtenderReaderList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(section, new List<Reader> { new Reader { ID = 5 } });
+                section.ExtendReaderValues = new List<PickerValue> { new PickerValue(1, "A") };
+                section.ExtendReaderSelected = section.ExtendReaderValues[0];
+
+                // the picker clears its selection to null when its items are replaced
+                section.ExtendReaderValues = new List<PickerValue> { new PickerValue(2, "B") };
+
+                Assert.Null(section.ExtendReaderSelected);
+            });
         }
 
         /// <summary>The server's profile pages as a page gets them when the server cannot be used.</summary>

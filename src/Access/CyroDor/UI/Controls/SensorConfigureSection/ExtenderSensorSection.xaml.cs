@@ -61,9 +61,10 @@ namespace com.cyrodor.Access.CyroDor.UI.Controls.SensorConfigureSection
             get => extendReaderSelected; set
             {
                 extendReaderSelected = value;
-                if (ExtendReaderValues == null) return;
-                // Runs only once a list has been built. The first match by ID is applied; an
-                // unmatched ID gives null, and ApplyExtenderSensor then returns without changes.
+                if (ExtendReaderValues == null || extendReaderSelected == null) return;
+                // Runs only once a list has been built and a value is chosen. The first match by
+                // ID is applied; an unmatched ID gives null, and ApplyExtenderSensor then returns
+                // without changes.
                 var reader = iExtenderReaderList.FirstOrDefault(rd => rd.ID == extendReaderSelected.Value);
                 ApplyExtenderSensor(reader);
                 OnPropertyChanged();
