@@ -240,10 +240,10 @@ namespace com.cyrodor.Access.UI.Pages
                          }
                          else
                          {
-                             // An OTP already verified in this session is reused here, so only the
-                             // OTP-required companies are processed, without showing the
+                             // An OTP already verified in this session is reused here, so all the
+                             // selected companies are processed with it, without showing the
                              // two-factor page again.
-                             user = await processOrganizationsRemote(navigation, companies2FA, acc, savedOtp, isRegister, cancellationToken);
+                             user = await processOrganizationsRemote(navigation, companies, acc, savedOtp, isRegister, cancellationToken);
                          }
                      }
                      else
