@@ -20,15 +20,16 @@ namespace com.cyrodor.Access.UI.Pages
     public abstract partial class LoginPage
     {
         /// <summary>
-        /// Asks the server to call the phone number typed in. The server either places the call
-        /// or asks for a captcha first (StepCaptcha, its image and key in captchaResult).
+        /// Asks the server to call the phone number typed in, with the captcha answer when one was
+        /// typed. The server either places the call or asks for a captcha first (StepCaptcha, its
+        /// image and key in captchaResult).
         /// </summary>
-        protected async Task<PhoneCallChallenge> RequestPhoneCallForCaptcha(CancellationToken cancellationToken)
+        protected async Task<PhoneCallChallenge> RequestPhoneCallForCaptcha(CancellationToken cancellationToken, string captchaCode = null)
         {
             try
             {
                 cancellationToken.ThrowIfCancellationRequested();
-                var call = await authService.requestPhoneCallForOtpCode(getInputEmailPhone(), null, true);
+                var call = await authService.requestPhoneCallForOtpCode(getInputEmailPhone(), captchaCode, true);
                 if (call == null)
                 {
                     return new PhoneCallChallenge { status = AuthTwoFAResult.None, apiError = new ApiException(-1, TranslatorUtils.Resources.TranslationData.REQUEST_SENT_ERROR) };

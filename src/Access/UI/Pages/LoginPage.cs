@@ -530,7 +530,7 @@ namespace com.cyrodor.Access.UI.Pages
                                     TaskHelper.RunAndForget(async () =>
                                     {
                                         var callRequest = await App.RunWithLoadingText(
-                                            RequestPhoneCallForCaptcha(cts.Token),
+                                            RequestPhoneCallForCaptcha(cts.Token, dialog.Data),
                                             TranslationData.REQUESTING, () => cts.Cancel());
 
                                         if (callRequest == null || callRequest.callResult == null ||
@@ -541,9 +541,11 @@ namespace com.cyrodor.Access.UI.Pages
                                             return;
                                         }
 
-                                        if (callRequest.status != AuthTwoFAResult.StepCaptcha)
+                                        // A new captcha means the answer was refused; any other
+                                        // status means the call was requested.
+                                        if (callRequest.status == AuthTwoFAResult.StepCaptcha)
                                         {
-                                            await Toast.Error(callRequest.apiError.code, TranslationData.ERROR,
+                                            await Toast.Error(callRequest.apiError?.code ?? 242, TranslationData.ERROR,
                                                 TranslationData.REQUEST_SENT_ERROR);
                                         }
 
