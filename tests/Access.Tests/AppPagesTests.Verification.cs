@@ -167,6 +167,31 @@ namespace Access.Tests
         }
 
         [Fact]
+        public async Task APhoneSignInAtTheMostFailedAttemptsClosesThePageAndItsLoading()
+        {
+            const string phone = "+15550003";
+            var account = new Account { UserName = phone, Attempt = AccountUser.MAX_LOGIN_FAILED };
+            Platform.ManagerRegistry.Authentication.CacheSet(account);
+            try
+            {
+                var page = new WalletAuthVerificationPage(phone, 7, AppAction.NONE) { IsInputtedMobileNumber = true };
+                page.FindByName<CyrodorEntry>("Password_Entry").Text = "secret";
+
+                page.LoginCommand.Execute(null);
+                await waitFor(() => page.Result.IsCompleted);
+                await waitFor(() => !Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Any(p => p is LoadingPopupPage));
+
+                Assert.True(page.Result.IsCompleted);
+                Assert.DoesNotContain(Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack, p => p is LoadingPopupPage);
+            }
+            finally
+            {
+                account.Attempt = 0;
+                await com.cyrodor.Access.UI.Loading.Hide();
+            }
+        }
+
+        [Fact]
         public async Task BackingOutOfTheCodePageAnswersNoUser()
         {
             var page = new WalletAuthVerificationOTPPage("+15550002", 7, AppAction.NONE);

@@ -201,6 +201,7 @@ namespace com.cyrodor.Access.UI.Pages
                     // result without contacting the server.
                     if (Account.Attempt == AccountUser.MAX_LOGIN_FAILED)
                     {
+                        HideLoading();
                         SetResult(null);
                         return;
                     }
@@ -226,6 +227,7 @@ namespace com.cyrodor.Access.UI.Pages
                     }
                     else
                     {
+                        HideLoading();
                         await DisplayAlert(COMPANY, DATA_RETURN_FAIL.Replace("[x]", LOCATION), OK);
                         SetResult(null);
                     }
@@ -260,6 +262,7 @@ namespace com.cyrodor.Access.UI.Pages
                     }
                     else
                     {
+                        HideLoading();
                         await DisplayAlert(COMPANY, DATA_RETURN_FAIL.Replace("[x]", LOCATION), OK);
                         SetResult(null);
                     }
