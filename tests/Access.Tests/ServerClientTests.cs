@@ -242,5 +242,26 @@ namespace Access.Tests
             RequestThrottle.update(key, modified, false);
             Assert.True(RequestThrottle.isOk(key, modified));
         }
+
+        // ---- the older server API (Draritia ServerAPI) ----
+
+        private class OlderApi : Draritia.Core.Services.ServerAPI
+        {
+            public static JSONArray Array(Func<string> request) => ParseArray(request);
+            public static void SetPassword(string password) => Password = password;
+        }
+
+        [Fact]
+        public void AfterAWrongPasswordTheNewPasswordSendsTheNextRequest()
+        {
+            Assert.Equal(0, OlderApi.Array(() => "{\"error\":\"wrong password\"}").Length());
+
+            OlderApi.SetPassword("new secret");
+            int sent = 0;
+            var list = OlderApi.Array(() => { sent++; return "{\"chk-code\":\"1234\",\"data\":[7]}"; });
+
+            Assert.Equal(1, sent);
+            Assert.Equal(1, list.Length());
+        }
     }
 }

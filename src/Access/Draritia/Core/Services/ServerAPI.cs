@@ -85,7 +85,7 @@ namespace Draritia.Core.Services {
     private static string Uid = "0";
     private static string iVersion = null;
 
-    private static void setPassword(string value) { iPassword = value; }
+    private static void setPassword(string value) { iPassword = value; IsPassOK = true; }
 
     private static void setVersion(string value) { iVersion = value; }
     private static string getVersion() {
