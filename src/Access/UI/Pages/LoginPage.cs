@@ -493,7 +493,7 @@ namespace com.cyrodor.Access.UI.Pages
                 // failed request.
                 if (result.status != AuthTwoFAResult.StepCaptcha)
                 {
-                    await Toast.Error(result.apiError.code, TranslationData.ERROR, TranslationData.REQUEST_SENT_ERROR);
+                    await Toast.Error(result.apiError?.code ?? 242, TranslationData.ERROR, TranslationData.REQUEST_SENT_ERROR);
                     return false;
                 }
 
