@@ -791,7 +791,12 @@ namespace App.Card
                 }
                 if (status == TransferStatus.Idle)
                 {
-                    status = await this.completion.Task;
+                    // Notifications are dropped once the caller cancels, so the cancel itself
+                    // ends the wait.
+                    using (cancelToken?.Register(() => this.FinishUpdateAsync(ProgressStage.Verifying, null)))
+                    {
+                        status = await this.completion.Task;
+                    }
                     this.isRunning = false;
                 }
             }
